@@ -1,0 +1,6 @@
+namespace GALVENO.Services.Steel.FireDesign;
+
+public interface IBoltStrategy
+{
+    double GetBoltkbTheta(double temperature);
+}

@@ -1,0 +1,23 @@
+namespace PrideZa.ConnectionBasicTypes.Data
+{
+    /// <summary>
+    /// Defintion of the unity check types for the bolt and anchor plate
+    /// </summary>
+    public enum UnityCheckType
+    {
+        /// <summary>
+        /// Unity check only tension resistance of the bolt / anchor plate
+        /// </summary>
+        Tension,
+
+        /// <summary>
+        /// Unity check only shear resistance of the bolt / NOT USED FOR ANCHOR PLATE
+        /// </summary>
+        Shear,
+
+        /// <summary>
+        /// Unity check shear and tension interaction
+        /// </summary>
+        Interaction
+    } 
+}

@@ -1,0 +1,8 @@
+namespace IdeaRcsRestApi.Controllers
+{
+	using Microsoft.AspNetCore.SignalR;
+
+	public class ProgressHub : Hub
+	{
+	}
+}

@@ -1,0 +1,11 @@
+namespace Materials
+{
+    /// <summary>
+    /// Empty type with only a parameterless constructor.
+    /// </summary>
+    public class Materials
+    {
+        public Materials() { }
+    }
+
+}

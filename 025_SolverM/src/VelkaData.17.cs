@@ -1,0 +1,17 @@
+using Serilog;
+using SolverMc;
+using SolverMi.XML;
+using static SolverM.VelkaData.Member;
+using Newtonsoft.Json;
+
+namespace SolverM
+{
+  /// <summary>
+  /// Výsledná data celého modelu (podkreslit, že tohle je prázdné staveniště - volnost ohledně podkladů)
+  /// Velká data s uloženým mezivýpočtem, ten nebude zbytečně opakován 
+  /// </summary>
+  [System.Serializable()]
+  public partial class VelkaData
+  {
+  }
+}

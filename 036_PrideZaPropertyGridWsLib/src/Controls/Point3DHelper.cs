@@ -1,0 +1,48 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using SyneLin.OpenModel.Geometry3D;
+using Point3D = SyneLin.OpenModel.Geometry3D.Point3D;
+
+namespace PrideZa.PropertyGrid.WsLib.Controls
+{
+	/// <summary>
+	/// Converts 3D points to and from text with one caller-chosen separator character.
+	/// </summary>
+	public static class Point3DHelper
+	{
+		public static Point3D FromString(string value, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
+		{
+			string[] array = value.Split(new char[1] { valueSeparator }, StringSplitOptions.RemoveEmptyEntries);
+			// Reading ignores the converterParameter and culture arguments and always passes
+			// "default" and null, while writing uses them.
+			double x = (double)converter.ConvertBack(array[0], typeof(double), "default", null);
+			// Missing Y and Z default to zero, so "4" reads as (4, 0, 0); empty text leaves no
+			// first part to read.
+			double y = 0.0;
+			if (array.Length >= 2)
+			{
+				y = (double)converter.ConvertBack(array[1], typeof(double), "default", null);
+			}
+			double z = 0.0;
+			if (array.Length >= 3)
+			{
+				z = (double)converter.ConvertBack(array[2], typeof(double), "default", null);
+			}
+			return new Point3D
+			{
+				X = x,
+				Y = y,
+				Z = z
+			};
+		}
+
+		public static string ToMyString(this Point3D point, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
+		{
+			object obj = converter.Convert(point.X, typeof(string), converterParameter, culture);
+			object obj2 = converter.Convert(point.Y, typeof(string), converterParameter, culture);
+			object obj3 = converter.Convert(point.Z, typeof(string), converterParameter, culture);
+			return $"{obj}{valueSeparator}{obj2}{valueSeparator}{obj3}";
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
+namespace PrideZa.PropertyGrid.WsLib.Controls
+{
+	/// <summary>
+	/// Converts 2D points to and from text with one caller-chosen separator character.
+	/// </summary>
+	public static class PointClassHelper
+	{
+		public static string ToMyString(this GALVENO.UI.Common.PointClass point, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
+		{
+			object obj = converter.Convert(point.X, typeof(string), converterParameter, culture);
+			object obj2 = converter.Convert(point.Y, typeof(string), converterParameter, culture);
+			return $"{obj}{valueSeparator}{obj2}";
+		}
+
+		public static GALVENO.UI.Common.PointClass FromString(string value, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
+		{
+			string[] array = value.Split(new char[1] { valueSeparator }, StringSplitOptions.RemoveEmptyEntries);
+			// Reading always passes "default" and null to the converter, whatever the caller
+			// gives.
+			double x = (double)converter.ConvertBack(array[0], typeof(double), "default", null);
+			// A missing Y reads as zero; parts after the second are ignored.
+			double y = 0.0;
+			if (array.Length >= 2)
+			{
+				y = (double)converter.ConvertBack(array[1], typeof(double), "default", null);
+			}
+			return new GALVENO.UI.Common.PointClass(x, y);
+		}
+	}
+}

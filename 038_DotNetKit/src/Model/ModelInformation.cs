@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Newtonsoft.Json;
+
+using Trimble.Package.Manager;
+
+namespace DotNetKit.Model
+{
+	/// <summary>
+	/// The class is exposed to COM and marked Serializable. Both ToJson and ToXml serialize it, and
+	/// ToXml defines the on-disk format that ModelHelpers reads back.
+	/// </summary>
+	[ComVisible(true)]
+	[Serializable]
+	public class ModelInformation : IModelInfo
+	{
+		public string ModelPath { get; set; } = string.Empty;
+		public string Description { get; set; } = "";
+		public string EnvironmentName { get; set; } = "";
+		public string EnvironmentVersion { get; set; } = "";
+		public string EnvironmentId { get; set; } = "";
+		public string ZipFile { get; set; } = "";
+		public string Tags { get; set; } = "";
+		public string ProductVersion { get; set; } = "";
+		public string Version { get; set; } = "";
+		public string LastModifiedBy { get; set; } = "";
+		/// <summary>
+		/// Initialized to an empty set so ReadTPackPackages can add to it without a null check.
+		/// </summary>
+		public HashSet<TpackPackage> TpackPackages { get; set; } = new HashSet<TpackPackage>();
+
+		public ModelInformation()
+		{
+		}
+
+		/// <summary>
+		/// Copies through CopyModelInfoToDestination, so the new object shares the same
+		/// TpackPackages set instance as the source.
+		/// </summary>
+		public ModelInformation(ModelInformation copy)
+		{
+			CopyModelInfoToDestination(copy, this);
+		}
+
+		public static void CopyModelInfoToDestination(ModelInformation copy, ModelInformation destination)
+		{
+			// A null source or destination is silently ignored rather than thrown.
+			if (destination == null || copy == null)
+				return;
+			destination.Designer = copy.Designer;
+			destination.Pinned = copy.Pinned;
+			destination.ModelPath = copy.ModelPath;
+			destination.ModelFileLocation = copy.ModelFileLocation;
+			destination.ThumbnailPath = copy.ThumbnailPath;
+			destination.LastModified = copy.LastModified;
+			destination.LastOpened = copy.LastOpened;
+			destination.LastModifiedDate = copy.LastModifiedDate;
+			destination.LastOpenedDate = copy.LastOpenedDate;
+			destination.LastModifiedBy = copy.LastModifiedBy;
+
+			destination.Description = copy.Description;
+			destination.ProjectDescription = copy.ProjectDescription;
+			destination.Name = copy.Name;
+			destination.Version = copy.Version;
+			destination.EnvironmentName = copy.EnvironmentName;
+			destination.EnvironmentVersion = copy.EnvironmentVersion;
+			destination.EnvironmentId = copy.EnvironmentId;
+			destination.Id = copy.Id;
+			destination.ZipFile = copy.ZipFile;
+			destination.Tags = copy.Tags;
+			destination.ProductVersion = copy.ProductVersion;
+			destination.ModelType = copy.ModelType;
+			destination.Created = copy.Created;
+			destination.CreatedDate = copy.CreatedDate;
+			// The reference is assigned, not copied, so adding a package to one object shows up in
+			// the other.
+			destination.TpackPackages = copy.TpackPackages;
+			destination.IsValid = copy.IsValid;
+			destination.IsTemplate = copy.IsTemplate;
+			destination.Template = copy.Template;
+			destination.TrimbleConnectId = copy.TrimbleConnectId;
+			destination.ModelGuid = copy.ModelGuid;
+			destination.ModelDatabaseVersion = copy.ModelDatabaseVersion;
+			destination.SharingSoftware = copy.SharingSoftware;
+			destination.SharingServiceType = copy.SharingServiceType;
+			destination.SharingRealm = copy.SharingRealm;
+			destination.SharingCode = copy.SharingCode;
+			destination.SharingDiscipline = copy.SharingDiscipline;
+			destination.SharingPacketGuid = copy.SharingPacketGuid;
+			destination.SharingPacketNumber = copy.SharingPacketNumber;
+
+			destination.CreatedBy = copy.CreatedBy;
+			destination.CreatedByDate = copy.CreatedByDate;
+			destination.CreatedByDateTxt = copy.CreatedByDateTxt;
+			destination.SharedBy = copy.SharedBy;
+			destination.SharedByDate = copy.SharedByDate;
+			destination.SharedByDateTxt = copy.SharedByDateTxt;
+
+			//project
+			destination.ProjectNumber = copy.ProjectNumber;
+			destination.ProjectName = copy.ProjectName;
+			destination.ProjectBuilder = copy.ProjectBuilder;
+			destination.ProjectObject = copy.ProjectObject;
+			destination.ProjectLocation = copy.ProjectLocation;
+			destination.ProjectAddress = copy.ProjectAddress;
+			destination.ProjectPostalBox = copy.ProjectPostalBox;
+			destination.ProjectCity = copy.ProjectCity;
+			destination.ProjectRegion = copy.ProjectRegion;
+			destination.ProjectPostalCode = copy.ProjectPostalCode;
+			destination.ProjectCountry = copy.ProjectCountry;
+			destination.ProjectStartDate = copy.ProjectStartDate;
+			destination.ProjectEndDate = copy.ProjectEndDate;
+			destination.ProjectGuid = copy.ProjectGuid;
+			destination.ProjectInfo1 = copy.ProjectInfo1;
+			destination.ProjectInfo2 = copy.ProjectInfo2;
+			destination.IncludesProjectInfo = copy.IncludesProjectInfo;
+
+			//regional settings
+			destination.RegionalSettings = copy.RegionalSettings;
+			destination.SystemLocale = copy.SystemLocale;
+			destination.IsUtf8BetaFeatureEnabled = copy.IsUtf8BetaFeatureEnabled;
+			destination.TimeFormatLongInfo = copy.TimeFormatLongInfo;
+			destination.TimeFormatShortInfo = copy.TimeFormatShortInfo;
+			destination.DateFormatLongInfo = copy.DateFormatLongInfo;
+			destination.DateFormatShortInfo = copy.DateFormatShortInfo;
+			destination.FirstDayOfTheWeekInfo = copy.FirstDayOfTheWeekInfo;
+		}
+
+		//Optional things
+		public string CreatedBy { get; set; }
+		public DateTime CreatedByDate { get; set; }
+		public string CreatedByDateTxt { get; set; }
+		public DateTime SharedByDate { get; set; }
+		public string SharedByDateTxt { get; set; }
+		public string SharedBy { get; set; }
+
+		public string IsTemplate { get; set; }
+		public string Template { get; set; }
+		public string TrimbleConnectId { get; set; }
+
+		public bool IsValid { get; set; }
+		public bool IncludesProjectInfo { get; set; }
+
+		/// <summary>
+		/// ModelFolder is not copied by CopyModelInfoToDestination, and it is not written by ToXml.
+		/// </summary>
+		public string ModelFolder { get; set; }
+		public string ModelFileLocation { get; set; }
+
+		public string ThumbnailPath { get; set; }
+
+		public string SystemLocale { get; set; }
+		public string RegionalSettings { get; set; }
+
+		public bool Pinned { get; set; }
+		public string LastModified { get; set; }
+		public string Name { get; set; }
+		public string Designer { get; set; }
+		public string Id { get; set; }
+		public string LastOpened { get; set; }
+		public string Created { get; set; }
+
+		public DateTime LastModifiedDate { get; set; }
+		public DateTime LastOpenedDate { get; set; }
+		public DateTime CreatedDate { get; set; }
+
+		public ModelType ModelType { get; set; }
+		public string ModelGuid { get; set; }
+		public string ModelDatabaseVersion { get; set; }
+
+		public string SharingSoftware { get; set; }
+		public string SharingServiceType { get; set; }
+		public string SharingRealm { get; set; }
+		public string SharingCode { get; set; }
+		public string SharingDiscipline { get; set; }
+		public string SharingPacketGuid { get; set; }
+		public string SharingPacketNumber { get; set; }
+
+		public string ProjectNumber { get; set; }
+		public string ProjectName { get; set; }
+		public string ProjectBuilder { get; set; }
+		public string ProjectObject { get; set; }
+		public string ProjectLocation { get; set; }
+		public string ProjectAddress { get; set; }
+		public string ProjectPostalBox { get; set; }
+		public string ProjectCity { get; set; }
+		public string ProjectRegion { get; set; }
+		public string ProjectPostalCode { get; set; }
+		public string ProjectCountry { get; set; }
+		public string ProjectStartDate { get; set; }
+		public string ProjectEndDate { get; set; }
+		public string ProjectGuid { get; set; }
+		public string ProjectInfo1 { get; set; }
+		public string ProjectInfo2 { get; set; }
+
+		public bool IsUtf8BetaFeatureEnabled { get; set; }
+		public string TimeFormatLongInfo { get; set; }
+		public string TimeFormatShortInfo { get; set; }
+		public string DateFormatLongInfo { get; set; }
+		public string DateFormatShortInfo { get; set; }
+		public string FirstDayOfTheWeekInfo { get; set; }
+
+		public string ProjectDescription { get; set; }
+
+		public string ToJson()
+		{
+			return JsonConvert.SerializeObject(this);
+		}
+
+		/// <summary>
+		/// This is the identity used for lookups. Shared models use Id, others use the folder path,
+		/// and the name is used only when no path is set.
+		/// </summary>
+		public string Key()
+		{
+			if (this.ModelType == ModelType.ModelSharing)
+				return Id;
+
+			if (string.IsNullOrEmpty(ModelPath))
+				return Name;
+
+			return ModelPath;
+		}
+
+		public string ToXml()
+		{
+			using (var strWriter = new StringWriter())
+			{
+				// Values are concatenated without xml escaping, so a value containing '<' or '&'
+				// produces a file that XDocument.Parse rejects. When that happens,
+				// ReadModelInformation returns only basic info.
+				strWriter.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\"?>");
+				strWriter.WriteLine("<!DOCTYPE TeklaStructuresModels>");
+				strWriter.WriteLine("<TeklaStructuresModels>");
+				strWriter.WriteLine("    <Model>");
+				strWriter.WriteLine("        <Name>" + Name + "</Name>");
+				strWriter.WriteLine("        <Designer>" + Designer + "</Designer>");
+				strWriter.WriteLine("        <Description>" + Description + "</Description>");
+				strWriter.WriteLine("        <Version>" + Version + "</Version>");
+				strWriter.WriteLine("        <ProductVersion>" + ProductVersion + "</ProductVersion>");
+				strWriter.WriteLine("        <RegionalSettings>" + RegionalSettings + "</RegionalSettings>");
+				strWriter.WriteLine("        <SystemLocale>" + SystemLocale + "</SystemLocale>");
+				// The bool is written as "True" or "False". The reader compares it ignoring case,
+				// so the value round-trips.
+				strWriter.WriteLine("        <Utf8BetaEnabled>" + IsUtf8BetaFeatureEnabled + "</Utf8BetaEnabled>");
+				strWriter.WriteLine("        <TimeFormatLong>" + TimeFormatLongInfo + "</TimeFormatLong>");
+				strWriter.WriteLine("        <TimeFormatShort>" + TimeFormatShortInfo + "</TimeFormatShort>");
+				strWriter.WriteLine("        <DateFormatLong>" + DateFormatLongInfo + "</DateFormatLong>");
+				strWriter.WriteLine("        <DateFormatShort>" + DateFormatShortInfo + "</DateFormatShort>");
+				strWriter.WriteLine("        <FirstDayOfWeek>" + FirstDayOfTheWeekInfo + "</FirstDayOfWeek>");
+				strWriter.WriteLine("        <Guid>" + ModelGuid + "</Guid>");
+				strWriter.WriteLine("        <TeklaStructuresDatabaseVersion>" + ModelDatabaseVersion + "</TeklaStructuresDatabaseVersion>");
+				strWriter.WriteLine("        <IsTemplate>" + IsTemplate + "</IsTemplate>");
+				strWriter.WriteLine("        <Template>" + Template + "</Template>");
+				strWriter.WriteLine("        <Environment>" + EnvironmentName + "</Environment>");
+				strWriter.WriteLine("        <EnvironmentVersion>" + EnvironmentVersion + "</EnvironmentVersion>");
+				//Write env id or Id
+				if (string.IsNullOrEmpty(EnvironmentId))
+				{
+					strWriter.WriteLine("        <EnvironmentId>" + Id + "</EnvironmentId>");
+				}
+				else
+				{
+					strWriter.WriteLine("        <EnvironmentId>" + EnvironmentId + "</EnvironmentId>");
+				}
+				strWriter.WriteLine("        <ConnectedId>" + TrimbleConnectId + "</ConnectedId>");
+				strWriter.WriteLine("        <Tags>" + Tags + "</Tags>");
+				strWriter.WriteLine("        <LastOpened>" + LastOpened + "</LastOpened>");
+				strWriter.WriteLine("        <LastModified>" + LastModified + "</LastModified>");
+				strWriter.WriteLine("        <ProjectName>" + ProjectName + "</ProjectName>");
+				strWriter.WriteLine("        <ProjectNumber>" + ProjectNumber + "</ProjectNumber>");
+				strWriter.WriteLine("        <ProjectBuilder>" + ProjectBuilder + "</ProjectBuilder>");
+				strWriter.WriteLine("        <ProjectObject>" + ProjectObject + "</ProjectObject>");
+				strWriter.WriteLine("        <ProjectLocation>" + ProjectLocation + "</ProjectLocation>");
+				strWriter.WriteLine("        <ProjectAddress>" + ProjectAddress + "</ProjectAddress>");
+				strWriter.WriteLine("        <ProjectPostalBox>" + ProjectPostalBox + "</ProjectPostalBox>");
+				// The element name differs from the property name. ProjectCity is stored as
+				// ProjectTown, matching what the reader expects.
+				strWriter.WriteLine("        <ProjectTown>" + ProjectCity + "</ProjectTown>");
+				strWriter.WriteLine("        <ProjectRegion>" + ProjectRegion + "</ProjectRegion>");
+				strWriter.WriteLine("        <ProjectPostalCode>" + ProjectPostalCode + "</ProjectPostalCode>");
+				strWriter.WriteLine("        <ProjectCountry>" + ProjectCountry + "</ProjectCountry>");
+				strWriter.WriteLine("        <ProjectStartDate>" + ProjectStartDate + "</ProjectStartDate>");
+				strWriter.WriteLine("        <ProjectEndDate>" + ProjectEndDate + "</ProjectEndDate>");
+				strWriter.WriteLine("        <ProjectInfo1>" + ProjectInfo1 + "</ProjectInfo1>");
+				strWriter.WriteLine("        <ProjectInfo2>" + ProjectInfo2 + "</ProjectInfo2>");
+				strWriter.WriteLine("        <ProjectGuid>" + ProjectGuid + "</ProjectGuid>");
+				strWriter.WriteLine("        <ProjectDescription>" + ProjectDescription + "</ProjectDescription>");
+
+				//TpackPAckages
+				if (TpackPackages.Any())
+				{
+					strWriter.WriteLine("        <TPackPackages>");
+					foreach (var tpackPackage in TpackPackages)
+					{
+						strWriter.WriteLine("                <TPackPackage Name=\"" + tpackPackage.Name + "\" Version=\"" + tpackPackage.Version + "\" />");
+					}
+					strWriter.WriteLine("        </TPackPackages>");
+				}
+				else
+				{
+					strWriter.WriteLine("        <TPackPackages/>");
+				}
+
+				//sharing
+				if (string.IsNullOrEmpty(SharingPacketGuid))
+				{
+					strWriter.WriteLine("        <SharingInfo/>");
+				}
+				else
+				{
+					strWriter.WriteLine("        <SharingInfo>");
+					strWriter.WriteLine("                <ServiceType>" + SharingServiceType + "</ServiceType>");
+					strWriter.WriteLine("                <Realm>" + SharingRealm + "</Realm>");
+					strWriter.WriteLine("                <Software>" + SharingSoftware + "</Software>");
+					strWriter.WriteLine("                <Code>" + SharingCode + "</Code>");
+					strWriter.WriteLine("                <Discipline>" + SharingDiscipline + "</Discipline>");
+					strWriter.WriteLine("                <PacketGuid>" + SharingPacketGuid + "</PacketGuid>");
+					strWriter.WriteLine("                <PacketNumber>" + SharingPacketNumber + "</PacketNumber>");
+					strWriter.WriteLine("        </SharingInfo>");
+				}
+				strWriter.WriteLine("    </Model>");
+				strWriter.WriteLine("</TeklaStructuresModels>");
+				return strWriter.ToString();
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using GALVENO.BasicTypes.Grouping;
+using GALVENO.BasicTypes.MathTypes;
+using CI.ConcreteResults;
+using GALVENO.Geometry2D;
+using GALVENO.ServicesCommon;
+using GALVENO.Geometry3D;
+
+namespace GALVENO.Services.Concrete.SectionModel
+{
+	public class GeomSteelPolygonComponent : GeomPolygonComponent, IGeomSteelCssPolygonCompModel
+    {
+        /// <summary>
+        /// Always Steel for this type, so analysis and results treat this polygon region as
+        /// structural steel.
+        /// </summary>
+        public override CssCompModelAttribute Attribute => CssCompModelAttribute.Steel;
+
+        public GeomSteelPolygonComponent(object parent) : base(parent)
+		{
+		}
+		
+	}
+}

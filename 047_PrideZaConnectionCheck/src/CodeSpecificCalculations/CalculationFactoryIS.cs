@@ -1,0 +1,15 @@
+using PrideZa.ConnectionCheck.Detailing;
+
+namespace PrideZa.ConnectionCheck.CodeSpecificCalculations
+{
+    /// <summary>
+    /// Only the detailing limits are overridden; the other calculators come from the base factory.
+    /// </summary>
+    public class CalculationFactoryIS : CodeSpecificCalculationFactory
+    {
+        public override IDetailingConstraints GetCodeSpecificDetailingConstraints()
+        {
+            return new IS.DetailingConstraintsIS();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using GALVENO.MathUnits;
+using GALVENO.Results.Checks;
+using System;
+using GALVENO.AnalysisInterface.Inputs;
+using GALVENO.MathUnits.Serialization;
+using GALVENO.MathUnits.Serialization.Xml;
+using GALVENO.Math;
+using GALVENO.Services.CSS;
+using GALVENO.Services.Setup.Concrete;
+namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
+{
+  /// <summary>
+  /// The action stages in section results designed for EC2.
+  /// </summary>
+  [Serializable]
+  public class ResActionStagesInSectionEC2 : ResActionStagesInSection
+  {
+    /// <summary>
+    /// A public parameterless constructor is required for XML serialization to create instances
+    /// when reading results back.
+    /// </summary>
+    public ResActionStagesInSectionEC2() : base()
+    {
+    }
+  }
+}

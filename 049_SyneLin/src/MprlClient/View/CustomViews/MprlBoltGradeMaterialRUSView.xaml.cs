@@ -1,0 +1,17 @@
+namespace SyneLin.MprlClient.View.CustomViews {
+	using System.Windows;
+	using System.Windows.Controls;
+
+    /// <summary>
+    /// Interaction logic for MprlBoltGradeMaterialRUSView.xaml
+    /// </summary>
+    public partial class MprlBoltGradeMaterialRUSView : UserControl {
+        /// <summary>
+        /// Builds the controls declared in the paired XAML; without it nothing renders.
+        /// </summary>
+        public MprlBoltGradeMaterialRUSView() {
+            InitializeComponent();
+		}
+	}
+
+}

@@ -1,0 +1,20 @@
+namespace SyneLin.MprlClient.View.CustomViews {
+	using SyneLin.MprlModel.MaterialValues;
+	using SyneLin.MprlModel.StorageManager;
+	using SyneLin.MprlModel.Utilities;
+	using System.Windows;
+	using System.Windows.Controls;
+
+    /// <summary>
+    /// Interaction logic for MprlReinfMaterialGFRPView.xaml
+    /// </summary>
+    public partial class MprlReinfMaterialGFRPView : UserControl {
+        /// <summary>
+        /// InitializeComponent loads the controls declared in the paired XAML; without it nothing
+        /// renders.
+        /// </summary>
+        public MprlReinfMaterialGFRPView() {
+            InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace ConModeler.ConnectionPlugIn;
+
+/// <summary>
+/// SelectPlatesProp.
+/// </summary>
+public class SelectPlatesProp : List<SelectOpCmdWithFilterSwitchProp>
+{
+}

@@ -1,0 +1,28 @@
+namespace PrideZa.ConDesignProposer.Common.Impl
+{
+    /// <summary>
+    /// Represents a container of a connection design item (e.g. designs in the CBD database).
+    /// </summary>
+    public class CdiDesignItem_V9
+    {
+        /// <summary>
+        /// Gets or sets the Con design item.
+        /// </summary>
+        public ConDesignItem ConDesignItem { get; set; }
+
+        /// <summary>
+        /// Gets or sets the URL for the design item picture.
+        /// </summary>
+        public string PictureUrl { get; set; }
+
+        /// <summary>
+        /// Gets or sets the URL for the CON project.
+        /// </summary>
+        public string ProjectUrl { get; set; }
+
+        /// <summary>
+        /// Gets or sets the URL for 3d scene of CON project.
+        /// </summary>
+        public string Scene3dUrl { get; set; }
+    }
+}

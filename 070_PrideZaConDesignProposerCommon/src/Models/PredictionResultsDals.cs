@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace PrideZa.ConDesignProposer.Common.Models
+{
+    /// <summary>
+    /// result of prediction
+    /// </summary>
+    public class PredictionResultsDals : List<PredictionResultsDal>
+    {
+    }
+}

@@ -1,0 +1,17 @@
+namespace PrideZa.ConDesignProposer.Common
+{
+    /// <summary>
+    /// Tri-state filter applied per design option when selecting proposed designs.
+    /// </summary>
+    public enum TripleStateButtonState
+    {
+        /// <summary>
+        /// Option has no effect on filtering.
+        /// </summary>
+        Ignore,
+
+        Must,
+
+        MustNot
+    }
+}

@@ -1,0 +1,21 @@
+using GALVENO.DataModel;
+using GALVENO.StructModel;
+using GALVENO.StructModel.Structure;
+using SyneLin;
+using PrideZa.Public;
+using PrideZa.Public.Results.RcsQuery;
+using PrideZa.Store.Model;
+using PrideZa.Store.Projection;
+using PrideZa.Store.Validation;
+
+namespace PrideZa.Store.Services
+{
+    /// <summary>
+    /// Creates the connection model inside a connection point. With update set, an existing model
+    /// is refreshed.
+    /// </summary>
+    public interface IConnProjectCreator
+    {
+        void CreateIdeaConInConnectionPoint(IIdeaProject project, ContainerStorageImmutable storage, IConnectionPoint connectionPoint, bool update);
+    }
+}

@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Data;
+using System.ComponentModel;
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Collections.ObjectModel;
+
+using GALVENO.StructModel.Libraries.Material;
+using GALVENO.UI.StructModel.Libraries.Material;
+
+namespace GALVENO.UI.StructModel.Libraries.Material.Filter
+{
+  /// <summary>
+  /// Copies a bound collection into a new list of IMatPrestressSteel without changing the source.
+  /// </summary>
+  public class MaterialENTendonFilter : IValueConverter, INotifyPropertyChanged
+  {
+    public MaterialENTendonFilter()
+    {
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+      IEnumerable val = value as IEnumerable;
+      List<IMatPrestressSteel> list2 = new List<IMatPrestressSteel>();
+      if (val != null)
+      {
+        // The foreach casts each entry, so an entry of another type throws InvalidCastException
+        // here.
+        foreach (IMatPrestressSteel item in val)
+        {
+          if (item != null)
+          {
+            list2.Add(item);
+          }
+          else
+          {
+            // Reached only for a null entry, and one null entry aborts the whole conversion.
+            throw new NotImplementedException("Collection contains object which does not implements interface IMatPrestressSteel!");
+          }
+        }
+
+        return list2;
+      }
+
+      // A null or non-enumerable value gives null, while an empty collection gives an empty list.
+      return null;
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+      throw new NotImplementedException("This converter converts only in one direction");
+    }
+
+    protected virtual void OnFilterUpdated()
+    {
+      PropertyChanged?.Invoke(this, null);
+    }
+  }
+}

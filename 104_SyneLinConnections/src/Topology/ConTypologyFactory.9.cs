@@ -1,0 +1,6 @@
+namespace SyneLin.Connections.Topology
+{
+	public partial class ConTypologyFactory
+	{
+	}
+}

@@ -1,0 +1,27 @@
+using SyneLin.Controls.PropertyGrid.Editors;
+using SyneLin.Controls.Primitives;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ConDesignBrowserUI.PropertyGrid
+{
+    /// <summary>
+    /// Interaction logic for RatingPGItemEditor.xaml
+    /// </summary>
+    public partial class RatingPGItemEditor : UserControl, ICustomPGEditorControl
+    {
+        public RatingPGItemEditor()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Focuses the inner RadRating rather than the UserControl, so a focus request from the
+        /// grid lands on the rating itself.
+        /// </summary>
+        public void SetFocus()
+        {
+            this.ratingControl.Focus();
+        }
+    }
+}

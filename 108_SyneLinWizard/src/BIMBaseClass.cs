@@ -1,0 +1,19 @@
+namespace SyneLin.Wizard
+{
+    using GALVENO.StructModel.DefaultMaterialsComponent;
+    using GALVENO.StructModel.Properties;
+
+    /// <summary>
+    /// Common base for items shown in the BIM property grid; it adds no properties itself.
+    /// </summary>
+    public class BIMBaseClass : PropertyGridViewModel
+    {
+        public BIMBaseClass()
+        {
+        }
+
+        protected override void BuildProperties()
+        {
+        }
+    }
+}

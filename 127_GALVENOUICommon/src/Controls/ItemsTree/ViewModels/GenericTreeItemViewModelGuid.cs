@@ -1,0 +1,27 @@
+namespace GALVENO.UI.Common.Controls.ItemsTree.ViewModels {
+  using System;
+  using GALVENO.UI.Common.Controls.ItemsTree.TreeDescriptor;
+  using System.Collections.ObjectModel;
+
+  /// <summary>
+  /// Generic tree item view model with a Guid value as the tree item.
+  /// </summary>
+  public sealed class GenericTreeItemViewModelGuid : GenericTreeItemViewModel<Guid> {
+    /// <summary>
+    /// Constructor.
+    /// </summary>
+    /// <param name="name">Left text item.</param>
+    /// <param name="contextMenu">Right click menu.</param>
+    /// <param name="isGroupNode">Draw thin if group node.</param>
+    /// <param name="nodes">Child nodes.</param>
+    /// <param name="treeDescriptor">The tree item descriptor.</param>
+    public GenericTreeItemViewModelGuid(
+      string name,
+      ObservableCollection<IContextMenuItemViewModel> contextMenu,
+      bool isGroupNode,
+      ObservableCollection<ITreeItemViewModel<Guid>> nodes,
+      ITreeDescriptor<Guid> treeDescriptor)
+      : base(name, contextMenu, isGroupNode, nodes, treeDescriptor) {
+    }
+  }
+}

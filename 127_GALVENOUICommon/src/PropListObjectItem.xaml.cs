@@ -1,0 +1,11 @@
+namespace GALVENO.UI.Common
+{
+
+	/// <summary>
+	/// Marker row type; PropListTemplateSelector gives it PropListObjectDataTemplate.
+	/// </summary>
+	public class PropListObjectItem : PropListItemBase
+	{
+		
+	}
+}

@@ -1,0 +1,13 @@
+namespace SyneLin.Common
+{
+    /// <summary>
+    /// Interface IRecentFileElement
+    /// </summary>
+    public interface IRecentFileElement
+    {
+        /// <summary>
+        /// FileName
+        /// </summary>
+        string FileName { get; set; }
+    }
+}

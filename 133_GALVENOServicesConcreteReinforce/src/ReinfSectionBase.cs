@@ -1,0 +1,237 @@
+using System.Xml.Serialization;
+using System.Collections.Generic;
+using System.Collections;
+using GALVENO.DataModel;
+using System.Linq;
+using GALVENO.DataModel.Exceptions;
+using GALVENO.Services.Common;
+using GALVENO.Services.Geometry;
+using Geo2dService = GALVENO.Geometry2D;
+using GALVENO.BasicTypes;
+using CI.Math;
+
+namespace GALVENO.Services.Concrete.ReinforcedSection
+{
+	public abstract partial class ReinfSectionBase : ElementWithAttributes, IReinforcedSection, IReinforcedSectionCom, IReinforcedSectionObserver
+	{
+		#region Class members	
+
+		/// <summary>
+		/// Changes ids of components according to a new mapping in a dictionary. The
+		/// dictionary may not need to contain all ids in the section. If there is no entry in
+		/// the dictionary for a specific id, the id is not changed.
+		/// </summary>
+		/// <param name="idsMap">Dictionary key is the current id, value is the new id.</param>
+		public void ChangeComponentIds(IDictionary<int, int> idsMap)
+		{
+			ideaLogger.LogInformation("Changing reinforcement bar IDs", null);
+			// A null group list ends the whole method, so bars, cages, stirrups and looped shear
+			// bars are then left unchanged too.
+			if (ReinforcementGroups == null)
+				return;
+			// The loop runs over a copy, so it is not affected if the group collection changes
+			// while ids are changed.
+			foreach (var group in ReinforcementGroups.ToList())
+			{
+				// For an in-line layer both the typical bar and the layer are remapped; any other
+				// layer has only its own id remapped.
+				var bar = group.Layer as IBarTypePosLayerInLine;
+				if (bar != null)
+				{
+					int newId;
+					if (idsMap.TryGetValue(bar.TypicalBar.Id, out newId))
+					{
+						// Entries that map an id to itself are skipped, so such an entry does not
+						// mark a part for saving.
+						if (bar.TypicalBar.Id != newId)
+						{
+							bar.TypicalBar.ChangeId(bar.TypicalBar.Id, newId);
+							(bar.TypicalBar as PersistentBase)?.MakeDirty();
+						}
+					}
+					if (idsMap.TryGetValue(bar.Layer.Id, out newId))
+					{
+						if (bar.Layer.Id != newId)
+						{
+							bar.Layer.ChangeId(bar.Layer.Id, newId);
+							(bar.Layer as PersistentBase)?.MakeDirty();
+						}
+					}
+				}
+				else
+				{
+					int newId;
+					if (idsMap.TryGetValue(group.Layer.Id, out newId))
+					{
+						if (group.Layer.Id != newId)
+						{
+							group.Layer.ChangeId(group.Layer.Id, newId);
+							(group.Layer as PersistentBase)?.MakeDirty();
+						}
+					}
+				}
+
+				foreach (var bar1 in group.ReinfBars)
+				{
+					int? id = (bar1).Id;
+					// A bar without an id is looked up as -10, so it is renumbered only if the map
+					// has a key of -10.
+					int idVal = (id != null) ? (int)id : -10;
+					int newId;
+					if (idsMap.TryGetValue(idVal, out newId))
+					{
+						if (idVal != newId)
+						{
+							bar1.Id = newId;
+							bar1.MakeDirty();
+						}
+					}
+				}
+			}
+
+			foreach (var group in ReinfBars)
+			{
+				foreach (var bar in group.ReinfBars)
+				{
+					int? id = (bar).Id;
+					int idVal = (id != null) ? (int)id : -10;
+					int newId;
+					if (idsMap.TryGetValue(idVal, out newId))
+					{
+						if (idVal != newId)
+						{
+							bar.Id = newId;
+							bar.MakeDirty();
+						}
+					}
+				}
+			}
+
+			foreach (var group in BarCages)
+			{
+				foreach (var bar in group.ReinfBars)
+				{
+					int? id = (bar).Id;
+					int idVal = (id != null) ? (int)id : -10;
+					int newId;
+					if (idsMap.TryGetValue(idVal, out newId))
+					{
+						if (idVal != newId)
+						{
+							bar.Id = newId;
+							bar.MakeDirty();
+						}
+					}
+				}
+			}
+
+			foreach (var sh in Stirrups)
+			{
+				foreach (var pt in sh.SectionPoint)
+				{
+					if (pt is IInputVertexFullCssPoly)
+					{
+						foreach (var pt2D in (pt as IInputVertexFullCssPoly).DirectionPoints2d)
+						{
+							int newId;
+							if (idsMap.TryGetValue((pt2D).Id, out newId))
+							{
+								if ((pt2D).Id != newId)
+								{
+									(pt2D).ChangeId((pt2D).Id, newId);
+									(pt2D as PersistentBase)?.MakeDirty(); // OneStirrup is persistent class => all subelments will be saved also	
+								}
+							}
+						}
+
+						// This is checked only for full vertices, which get both their direction
+						// points and their own id remapped.
+						if (pt is IInputVertexCssPoly)
+						{
+							int newId;
+							if (idsMap.TryGetValue((pt as IInputVertexCssPoly).Id, out newId))
+							{
+								if ((pt as IInputVertexCssPoly).Id != newId)
+								{
+									(pt as IInputVertexCssPoly).Id = newId;
+									(pt as PersistentBase)?.MakeDirty(); // OneStirrup is persistent class => all subelments will be saved also	
+								}
+							}
+						}
+					}
+					else
+					{
+						int newId;
+						if (idsMap.TryGetValue(pt.Id, out newId))
+						{
+							if (pt.Id != newId)
+							{
+								pt.ChangeId(pt.Id, newId);
+								(pt as PersistentBase)?.MakeDirty(); // OneStirrup is persistent class => all subelments will be saved also	
+							}
+						}
+					}
+				}
+
+				// The stirrup is always marked, even when none of its ids changed, so its
+				// sub-elements are saved with it.
+				sh.MakeDirty();
+
+				foreach (var edg in sh.EdgeData)
+				{
+					foreach (var cssEdgeData in edg.CircleData)
+					{
+						int newId;
+						if (idsMap.TryGetValue(cssEdgeData.Id, out newId))
+						{
+							if (cssEdgeData.Id != newId)
+							{
+								cssEdgeData.ChangeId(cssEdgeData.Id, newId);
+								(cssEdgeData as PersistentBase)?.MakeDirty();
+							}
+						}
+					}
+				}
+			}
+
+			foreach (var loop in ShearLoopedBars)
+			{
+				foreach (var item in loop.CircleData)
+				{
+					foreach (var pt in item.SectionPoint)
+					{
+						if (pt is IInputVertexFullCssPoly)
+						{
+							foreach (var pt2D in (pt as IInputVertexFullCssPoly).DirectionPoints2d)
+							{
+								int newId;
+								if (idsMap.TryGetValue((pt2D).Id, out newId))
+								{
+									if ((pt2D).Id != newId)
+									{
+										(pt2D).ChangeId((pt2D).Id, newId);
+										(pt2D as PersistentBase)?.MakeDirty(); // OneShearLoopedBar is persistent class => all subelments will be saved also	
+									}
+								}
+							}
+						}
+						else
+						{
+							int newId;
+							if (idsMap.TryGetValue(pt.Id, out newId))
+							{
+								if (pt.Id != newId)
+								{
+									pt.ChangeId(pt.Id, newId);
+									(pt as PersistentBase)?.MakeDirty(); // OneShearLoopedBar is persistent class => all subelments will be saved also	
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		#endregion // Class members
+
+	}
+}

@@ -1,0 +1,15 @@
+using GALVENO.BasicTypes.Observer;
+using System.Xml.Serialization;
+using GALVENO.Geometry2D.Math;
+
+namespace GALVENO.Services.Concrete.ReinforcedSection
+{
+    /// <summary>
+    /// Bar position on a layer of a circular stirrup, tied to a component by id.
+    /// </summary>
+    public interface IBarTypePosLayerOnCicleStirrup: IBarTypePos
+    {
+        int IdComponent { get; set; }
+    }
+
+}

@@ -1,0 +1,48 @@
+using GALVENO.StructModel;
+using System;
+using System.Collections.Generic;
+using FridaWsdl;
+using GALVENO.StructModel.Libraries;
+using GALVENO.StructModel.Libraries.Material;
+using GALVENO.StructModel.Libraries.Load;
+using GALVENO.StructModel.Libraries.Concrete;
+using GALVENO.StructModel.Libraries.CrossSection;
+using GALVENO.StructModel.Libraries.CrossSection.Rebar;
+using GALVENO.StructModel.Libraries.CrossSection.Tendon;
+using GALVENO.StructModel.Libraries.CrossSection.TendonDuct;
+using GALVENO.StructModel.Libraries.StandardSection;
+using GALVENO.StructModel.Libraries.StandardSection.CrossSection;
+using GALVENO.StructModel.Libraries.Slab;
+using GALVENO.StructModel.DataBase;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+
+namespace GALVENO.Services.Concrete.ReinforcedSection {
+
+  /// <summary>Interface de la sección de hormigón armado</summary>
+  [Guid("2BA50D42-C915-494c-B9A9-4EFEA74C6432")]
+  [ComVisible(true)]
+  public interface IReinforcedSectionCom  {
+
+    /// <summary>
+    /// The concrete outline that the bars, tendons and ducts of this section belong to; it can be
+    /// replaced through the setter.
+    /// </summary>
+    ICrossSectionCom CrossSectionCom { get; set; }
+    
+    /// <summary>
+    /// Non-generic IList so that COM clients can read it; the element type is not fixed by this
+    /// interface, so callers must cast each item.
+    /// </summary>
+    IList LongReinfCom { get; }
+    
+    /// <summary>
+    /// Read-only reference; any change to the tendon layers goes through the list itself or through
+    /// the creator interfaces.
+    /// </summary>
+    IList TendonLayersCom { get; }
+    
+    IList TendonDuctLayersCom { get; }
+  }
+}

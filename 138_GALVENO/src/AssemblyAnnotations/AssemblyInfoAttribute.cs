@@ -1,0 +1,9 @@
+namespace AssemblyAnnotations
+{
+    internal class AssemblyInfoAttribute : System.Attribute
+    {
+        public AssemblyInfoAttribute(string str)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GALVENO.StructModel.Libraries.Prestress
+{
+    /// <summary>
+    /// Holds no state, so any two instances are interchangeable.
+    /// </summary>
+    public class PrestressingJack : IPrestressingJack
+    {
+        public PrestressingJack()
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using PrideZa.SharedSettings;
+
+namespace PrideZa.ConnectionSharedSettings.UI.PropertyGridResources.Member
+{
+    /// <summary>
+    /// Member variant of the HKG steel grid; it differs only by IsMember.
+    /// </summary>
+    public class SteelHKGMemberPropertyGrid : SteelHKGPropertyGrid
+    {
+        public SteelHKGMemberPropertyGrid(IKeyBuilder keyBuilder) : base(keyBuilder) 
+        {
+
+        }
+
+        /// <summary>
+        /// Always true, so the base grid runs its member-specific behaviour.
+        /// </summary>
+        protected override bool IsMember => true;
+    }
+}

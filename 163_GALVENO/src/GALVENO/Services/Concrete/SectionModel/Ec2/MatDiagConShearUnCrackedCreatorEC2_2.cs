@@ -1,0 +1,90 @@
+using GALVENO.Analysis;
+using GALVENO.Services.MemberData.Concrete;
+using GALVENO.Services.NonConformity;
+using GALVENO.Services.Setup;
+using GALVENO.Services.Setup.Concrete.Ec2;
+using GALVENO.StructModel.Libraries.Material;
+using GALVENO.StructModel.Libraries.Material.ECEN;
+using System.Collections.Generic;
+
+namespace GALVENO.Services.Concrete.SectionModel.Ec2
+{
+    // CZ NA EN 1992-1-1 - CZ
+    // March 2016
+    // 3.1.2 Concrete
+    // (6) Ve sluèitelnosti s NCI k 3.1.2(6)
+
+    /// <summary>
+    /// Used for
+    /// ULS Non-cracked - Shear - EC2_2
+    /// </summary>
+    internal class MatDiagConShearUnCrackedCreatorEC2_2 : MatDiagCreatorBaseECEN, IMatConcreteDiagramCreator
+    {
+        public MatDiagConShearUnCrackedCreatorEC2_2(IConcSetupECEN setup) : base(setup)
+        { }
+
+        public IStressStrainDiagram GetDiagram(IMaterial material, double depth, double age, double creepCoefficient, IConcreteMemberData memberData, int timeAxisIndex, NonConformityInSection nonConformityInSection, double? temperature = null)
+        {
+            // Outside the age window checked below, the strength functions take this flag to
+            // decide whether ages under three days may still be evaluated.
+            bool allowCheckFor3Days = memberData?.AllowCheckInAgeLess3Days(timeAxisIndex) ?? false;
+            var mat = material as IMatConcreteECEN;
+
+            var diag = MatDiagCreatorHelper.GetDiagram();
+
+            diag.Material = material;
+
+            // If the age check fails, the diagram comes back empty, with only its material set and
+            // not marked decisive.
+            if (TestOfMaterialConcreteEC2_Age(mat, age, nonConformityInSection, allowCheckFor3Days))
+            {
+                diag.DecisiveDiagram = true;
+
+                // Also stiffness diagram
+                double Ecm = mat.Ecm_t(age, Setup.NA_3_1_2_6_NCI_HighStrengthConcrete());
+                double Fctm = mat.Fctm_fl_t(depth, age, Setup?.StressLimit_TypeFctm ?? false, Setup.NA_3_1_2_6_NCI_HighStrengthConcrete());
+                double Fck = mat.Fck_t(age, allowCheckFor3Days, Setup.NA_3_1_2_6_NCI_HighStrengthConcrete());
+                // A zero modulus would make the strain limits below divide by zero, so the diagram
+                // is returned without points or limits.
+                if (Ecm.IsZero())
+                {
+                    return diag;
+                }
+
+                // This is a linear elastic line through the origin, from strain -0.5 to +0.5, so
+                // it covers any strain the section solver can reach. The real range is limited by
+                // MinStrain and MaxStrain.
+                List<StressStrainPoint> points = new(3)
+                {
+                    new StressStrainPoint(-0.5, -0.5 * Ecm, StressStrainPointType.Virtual),
+                    new StressStrainPoint(0, 0, StressStrainPointType.Virtual),
+                    new StressStrainPoint(0.5, 0.5 * Ecm, StressStrainPointType.Virtual)
+                };
+
+                diag.AddPoints(points.GetEnumerator());
+
+                var fctk = mat.Fctk_0_05_t(age, Setup.NA_3_1_2_6_NCI_HighStrengthConcrete());
+
+                // This uses the fundamental combination. For example, fctk 2.0 with gammac 1.5
+                // gives about 1.33.
+                double Fctri = fctk / Setup.NA_2_4_2_4_1_gammac(CombinationType.FUNDAMENTAL);
+
+                // Under annex code NA, Fctd_t is used instead. This variant passes true to
+                // NA_Alphact, while the EC2_1_1 creators pass false.
+                if (Setup.AnnexCode == NationalAnnexCode.NA)
+                {
+                    Fctri = mat.Fctd_t(Setup.NA_Alphact(true), Setup.NA_2_4_2_4_1_gammac(CombinationType.FUNDAMENTAL), age, Setup.NA_3_1_2_6_NCI_HighStrengthConcrete());
+                }
+
+                // The limits are taken from the elastic slope. For example, 1.33 / 30000 is about
+                // 4.4e-5 in tension, and -30 / 30000 is -0.001 in compression.
+                diag.MaxStrain = Fctri / Ecm;
+                diag.MaxStress = Fctri;
+                diag.MinStrain = -Fck / Ecm;
+                diag.MinStress = -Fck;
+            }
+
+            return diag;
+        }
+    }
+}

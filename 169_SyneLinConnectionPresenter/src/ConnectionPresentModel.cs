@@ -1,0 +1,14 @@
+using GALVENO.DataModel;
+
+namespace SyneLin.ConnectionPresenter
+{
+	/// <summary>
+	/// Empty data model; items come from DataModelBase.
+	/// </summary>
+	public class ConnectionPresentModel : DataModelBase
+	{
+		public ConnectionPresentModel()
+		{
+		}
+	}
+}

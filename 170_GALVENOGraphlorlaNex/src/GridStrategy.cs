@@ -1,0 +1,10 @@
+namespace GALVENO.GraphlorlaNex
+{
+	public enum GridStrategy
+	{
+		/// <summary>
+		/// Holds a single member.
+		/// </summary>
+		GridLine
+	}
+}

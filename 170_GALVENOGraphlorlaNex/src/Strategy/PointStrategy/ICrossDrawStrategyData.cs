@@ -1,0 +1,11 @@
+namespace GALVENO.GraphlorlaNex.Strategy.PointStrategy
+{
+  /// <summary>
+  /// Cross marker at a point.
+  /// </summary>
+  public interface ICrossDrawStrategyData : IPointDrawStrategyData, IDrawStrategyData
+  {
+    double Size { get; }
+    float LineThickness { get; }
+  }
+}

@@ -1,0 +1,8 @@
+namespace PrideZa.ConnectionBasicTypes.Check.Anchors.AnchorsCheckTypes
+{
+    public interface IStandOffAnchorsInteractionChecks
+    {
+        void StandOffInteractionTensionShearSteelCheck();
+        void StandOffInteractionTensionShearConcreteCheck();
+    }
+}

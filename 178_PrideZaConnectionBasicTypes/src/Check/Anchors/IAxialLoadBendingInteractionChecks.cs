@@ -1,0 +1,8 @@
+namespace PrideZa.ConnectionBasicTypes.Check.Anchors
+{
+    public interface IAxialLoadBendingInteractionChecks
+    {
+        void InteractionTensionShearSteelCheck();
+        void CompressionBendingInteractionCheck();
+    }
+}

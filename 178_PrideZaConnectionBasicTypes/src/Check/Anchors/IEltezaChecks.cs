@@ -1,0 +1,7 @@
+namespace PrideZa.ConnectionBasicTypes.Check.Anchors
+{
+    public interface IEltezaChecks
+    {
+        void AnchorBearingResistanceCheck();
+    }
+}

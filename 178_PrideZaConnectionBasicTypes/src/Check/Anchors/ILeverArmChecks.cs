@@ -1,0 +1,7 @@
+namespace PrideZa.ConnectionBasicTypes.Check.Anchors
+{
+    public interface ILeverArmChecks
+    {
+        void AnchorShearResistanceCheckLeverArm();
+    }
+}

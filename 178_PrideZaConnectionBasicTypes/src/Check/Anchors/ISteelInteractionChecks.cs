@@ -1,0 +1,7 @@
+namespace PrideZa.ConnectionBasicTypes.Check.Anchors
+{
+    public interface ISteelInteractionChecks
+    {
+        void InteractionTensionShearSteelCheck();
+    }
+}

@@ -1,0 +1,147 @@
+#pragma warning disable SA1601 // Partial elements should be documented
+namespace PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings
+{
+	/// <summary>
+	/// Factory defaults for the Hong Kong steel code, laid over the shared metric defaults from the
+	/// generic base class.
+	/// </summary>
+	public sealed class FactorySettingsSteelHKG : FactorySettingsSteel<SteelHKG>
+	{
+		protected override void FillMetric(SteelHKG steel)
+		{
+			// The base defaults must be filled first; every assignment below overrides or extends
+			// them, so moving this call later would overwrite the code-specific values.
+			base.FillMetric(steel);
+
+			// Materials
+			steel.Materials.MaterialDefaults.SteelGradeOpenRolledSections = MprlConstants.MprlConstantsHKG.S355;
+			steel.Materials.MaterialDefaults.SteelGradePlates = MprlConstants.MprlConstantsHKG.S355;
+			steel.Materials.MaterialDefaults.SteelGradeAngles = MprlConstants.MprlConstantsHKG.S355;
+			steel.Materials.MaterialDefaults.SteelGradeChannels = MprlConstants.MprlConstantsHKG.S355;
+			steel.Materials.MaterialDefaults.SteelGradeHollowStructuralSections = MprlConstants.MprlConstantsHKG.S355;
+
+
+			steel.Materials.MaterialDefaults.BoltAssembly = MprlConstants.MprlConstantsHKG.M16ISO8_8;
+
+			steel.Materials.MaterialDefaults.WeldGrade = MprlConstants.MprlConstantsHKG.EN42;
+
+			steel.Materials.MaterialDefaults.ConcreteGrade = MprlConstants.MprlConstantsHKG.C25;
+
+			// analysis
+			AnalysisGeneralHKG generalAnalysis = steel.Calculation.Analysis.AnalysisGeneral;
+			// The shared analysis defaults go into CalculationCommon, while code-specific options
+			// live on steel.Calculation, so both objects are filled.
+			FillMetricAnalysisAndChecks(steel.CalculationCommon.Analysis.AnalysisGeneral);
+			generalAnalysis.FilletWeldCheck = Data.WeldCheckMethodHK.NoDistortionCapacity;
+
+			CodeFactorsHKG codeFactors = steel.Calculation.Analysis.CodeFactors;
+			codeFactors.GammaM1 = 1;
+			codeFactors.GammaM2 = 1.2;
+			codeFactors.GammaM = 1.5;
+			// Filled before the friction coefficient is set below, so the 0.45 replaces whatever
+			// the shared concrete block defaults put there.
+			FillMetricConcreteBlock(steel.CalculationCommon.Analysis.ConcreteBlock);
+
+			steel.CalculationCommon.Analysis.ConcreteBlock.FrictionCoefficientConcrete = 0.45;
+
+			// checks
+			ChecksHKG checks = steel.Calculation.Checks;
+			// Shared check defaults first; the Hong Kong specific bolt distance and bracing flag
+			// are set on a separate object afterwards.
+			FillCheckSettings(steel.CalculationCommon.Checks);
+
+			checks.DistanceBetweenBolts = 2.2;
+			checks.BracedSystem = false;
+
+			// model
+			var connectionModel = steel.CalculationCommon.Model.ModelGeneral;
+			// Connection and member models get the same shared model, mesh and solver defaults.
+			FillModelSettings(connectionModel);
+			var memberModel = steel.CalculationCommon.Model.Member_ModelGeneral;
+			FillModelSettings(memberModel);
+
+			var connectionMesh = steel.CalculationCommon.Model.Mesh;
+			FillMeshSettings(connectionMesh);
+			var memberMesh = steel.CalculationCommon.Model.Member_Mesh;
+			FillMeshSettings(memberMesh);
+
+			var connectionSolver = steel.CalculationCommon.Model.Solver;
+			FillSolverSettings(connectionSolver);
+			var memberSolver = steel.CalculationCommon.Model.Member_Solver;
+			FillSolverSettings(memberSolver);
+
+			// costs
+			Cost cost = steel.Cost;
+			cost.CostUserPreferences.CalculateCost = true;
+			cost.CostUserPreferences.CurrencyUnitSymbol = "HK$";
+			// A null key appears to act as a catch-all entry covering every steel grade, plate
+			// thickness or bolt diameter; adding instead of replacing means a second call would
+			// leave two entries in the list.
+			cost.CostDefaults.SteelParts.UnitCosts.Add(new SteelGradeUnitCost() { SteelGradeId = null, UnitCost = 15 });
+			cost.CostDefaults.FilletWelds.UnitCosts.Add(new PlateThicknessWeldCost { PlateThickness = null, UnitCost = 350 });
+			cost.CostDefaults.ButtWelds.UnitCosts.Add(new PlateThicknessWeldCost { PlateThickness = null, UnitCost = 450 });
+			cost.CostDefaults.ButtWelds.AssumeDoubleBevelWeld = true;
+			cost.CostDefaults.ButtWelds.ThicknessLowerLimit = 0.04;
+			// The bolt cost list is created here because entries are added to it right away.
+			BoltGradeCost boltGradeCost = new BoltGradeCost() { UnitCosts = new System.Collections.Generic.List<BoltDiameterCost>() };
+			boltGradeCost.UnitCosts.Add(new BoltDiameterCost { BoltDiameter = null, UnitCost = 45 });
+			cost.CostDefaults.BoltAssemblies.UnitCosts.Add(boltGradeCost);
+			// Drilling is priced as a fraction of the bolt assembly price: with 45 per bolt, 0.3
+			// gives 13.5 per hole.
+			cost.CostDefaults.HoleDrilling.PercOfBoltAssemblyPrice = 0.3;
+
+			// design
+			Design design = steel.Design;
+			design.General.General.WeldSizeIndicationMethod = GALVENO.ApplicationSettings.PreDesign.WeldSizeType.LegAndTroatSize;
+			design.General.General.BeamResistancePercentageForPreDesign = 0.4;
+			design.General.General.ManufacturingPreference = GALVENO.ApplicationSettings.PreDesign.ManufacturingPreference.Compromise;
+			design.General.General.MaxNumberOfFinplateBoltRows = 2;
+			design.General.General.CleatSectionId = MprlConstants.MprlConstantsHKG.RSEA;
+
+			design.General.Autodesign.WeldsAutodesignMethod = WeldAutodesignMethod.FullStrength;
+			design.General.Autodesign.WeldsOverstrengthFactor = 1.40;
+			design.General.Autodesign.WeldsTargetCapacityUtilization = 0.9;
+			design.General.Autodesign.BoltsTargetCapacityUtilization = 0.9;
+			design.General.BoltsDetailing.EndDistance = 2;
+			design.General.BoltsDetailing.EdgeDistance = 2;
+			design.General.BoltsDetailing.Spacing = 3;
+			design.General.BoltsDetailing.WallDistance = 2.3;
+
+			// fire
+			Fire fire = steel.Design.Fire;
+			fire.TemperatureCalculation = GALVENO.StructModel.Structure.FireExposure.FireDesignCalculationMode.Standard;
+
+			fire.FireCurve.FireResistanceClass = GALVENO.StructModel.Structure.FireExposure.FireResistanceClassType.R120;
+			// The fire values below match in all three codes and would have to be changed in each
+			// file separately.
+			fire.FireCurve.FireCurveType = GALVENO.ApplicationSettings.FireDesign.FireCurveType.NaturalFire;
+			fire.FireCurve.AlphaC = 25;
+			fire.FireCurve.EpsM = 0.7;
+			fire.FireCurve.EpsF = 1;
+
+			fire.MaterialDegradation.SteelPlates = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EN1993_1_2;
+			fire.MaterialDegradation.Bolts = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EN1993_1_2;
+			fire.MaterialDegradation.Welds = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EN1993_1_2;
+
+			fire.FireProtection.IsFireProtection = true;
+			fire.FireProtection.Encasement = GALVENO.ApplicationSettings.FireDesign.FireProtectionEncasementType.Unhardened;
+			fire.FireProtection.SpecificHeatCp = 1700;
+			fire.FireProtection.ThicknessDp = 0.03;
+			fire.FireProtection.ThermalConductivityLambdaP = 0.2;
+			fire.FireProtection.UnitMassRhoP = 800;
+
+			// Loads
+			Loads loads = steel.Loads;
+			loads.LoadExtremesLimits.N_limit = 100;
+			loads.LoadExtremesLimits.Vy_limit = 100;
+			loads.LoadExtremesLimits.Vz_limit = 100;
+			loads.LoadExtremesLimits.Mx_limit = 50;
+			loads.LoadExtremesLimits.My_limit = 50;
+			loads.LoadExtremesLimits.Mz_limit = 50;
+
+			// Outputs
+			Report report = steel.Outputs.Report;
+			FillReport(report);
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using PrideZa.SharedSettings;
+using PrideZa.SharedSettings.Providers;
+
+namespace PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings
+{
+    /// <summary>
+    /// Class representing unit type <see cref="SteelCHN"/> factory with specific user provider and <see cref="GeneralSettings"/>.
+    /// </summary>
+    public sealed class SteelCHNMetricFactoryProvider : UnitSystemFactoryProvider<SteelCHN>
+    {
+        /// <summary>
+        /// One static settings instance is shared by every provider of this type; TreeData returns
+        /// that same tree, so changes to it are seen by all users.
+        /// </summary>
+        private static readonly FactorySettingsSteelCHN factorySettings = new FactorySettingsSteelCHN();
+
+        /// <summary>
+        /// <see cref="SteelCHNMetricFactoryProvider"/> constructor.
+        /// </summary>
+        /// <param name="keyBuilder">The key builder.</param>
+        /// <param name="valuesToObjectTreeConverter">The values to object tree converter.</param>
+        public SteelCHNMetricFactoryProvider(
+            IKeyBuilder keyBuilder,
+            IValuesToObjectTreeConverter valuesToObjectTreeConverter)
+            : base(keyBuilder, valuesToObjectTreeConverter)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override SteelCHN TreeData => factorySettings.Metric;
+    }
+}

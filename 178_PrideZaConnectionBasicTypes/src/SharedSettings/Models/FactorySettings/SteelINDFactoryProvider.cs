@@ -1,0 +1,28 @@
+using PrideZa.SharedSettings;
+using PrideZa.SharedSettings.Attributes;
+using PrideZa.SharedSettings.Models;
+using PrideZa.SharedSettings.Providers;
+
+namespace PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings
+{
+    /// <summary>
+    /// Class representing type <see cref="SteelIND"/> factory with specific user provider and <see cref="GeneralSettings"/>.
+    /// </summary>
+    public sealed class SteelINDFactoryProvider : FactoryProvider<SteelIND>
+    {
+        /// <summary>
+        /// <see cref="SteelINDFactoryProvider"/> constructor.
+        /// </summary>
+        /// <param name="metricFactoryProvider">The unit metric factory provider.</param>
+        /// <param name="imperialFactoryProvider">The unit imperial factory provider.</param>
+        /// <param name="generalSettings">The general settings provider.</param>
+        public SteelINDFactoryProvider(
+            SteelINDMetricFactoryProvider metricFactoryProvider,
+            SteelINDImperialFactoryProvider imperialFactoryProvider,
+            [UseProviders(typeof(WindowsUserProvider), typeof(GeneralSettingsMetricFactoryProvider))]
+            ISettings<GeneralSettings> generalSettings)
+            : base(metricFactoryProvider, imperialFactoryProvider, generalSettings)
+        {
+        }
+    }
+}

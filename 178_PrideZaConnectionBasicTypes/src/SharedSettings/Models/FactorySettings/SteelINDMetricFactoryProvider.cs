@@ -1,0 +1,32 @@
+using PrideZa.SharedSettings;
+using PrideZa.SharedSettings.Providers;
+
+namespace PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings
+{
+    /// <summary>
+    /// Class representing unit type <see cref="SteelIND"/> factory with specific user provider and <see cref="GeneralSettings"/>.
+    /// </summary>
+    public sealed class SteelINDMetricFactoryProvider : UnitSystemFactoryProvider<SteelIND>
+    {
+        /// <summary>
+        /// One static settings instance is shared by every provider of this type; TreeData returns
+        /// that same tree, so changes to it are seen by all users.
+        /// </summary>
+        private static readonly FactorySettingsSteelIND factorySettings = new FactorySettingsSteelIND();
+
+        /// <summary>
+        /// <see cref="SteelINDMetricFactoryProvider"/> constructor.
+        /// </summary>
+        /// <param name="keyBuilder">The key builder.</param>
+        /// <param name="valuesToObjectTreeConverter">The values to object tree converter.</param>
+        public SteelINDMetricFactoryProvider(
+            IKeyBuilder keyBuilder,
+            IValuesToObjectTreeConverter valuesToObjectTreeConverter)
+            : base(keyBuilder, valuesToObjectTreeConverter)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override SteelIND TreeData => factorySettings.Metric;
+    }
+}

@@ -1,0 +1,14 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Place where forces are applied.
+	/// </summary>
+	public enum ForcesIn
+	{
+		Position,
+		Node,
+		Bolts,
+		SelectedMemberFace
+	}
+
+}

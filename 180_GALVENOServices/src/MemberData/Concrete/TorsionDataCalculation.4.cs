@@ -1,0 +1,273 @@
+using GALVENO.GiCL2D;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GALVENO.Geometry2D;
+using GALVENO.Services.Concrete.ReinforcedSection;
+using System.Windows;
+using GALVENO.Services.Setup;
+using EffCssNotCreated = GALVENO.Services.NonConformity.Concrete.Ec2.ReinfSectiEffCssNotCreated;
+using System.Collections.CI.Common;
+using CI.Maths.Measure;
+using GALVENO.Services.NonConformity.Concrete;
+using GALVENO.Services.NonConformity.Concrete.Ec2;
+using GALVENO.Services.NonConformity;
+using GALVENO.StructModel.Libraries.Reinforcement;
+using GALVENO.StructModel.Libraries.CrossSection;
+using GALVENO.StructModel.Libraries.Material;
+using GALVENO.Services.Concrete.SectionModel;
+using GALVENO.Geometry2D.GeomTools2D;
+using CI.Utilities;
+
+namespace GALVENO.Services.MemberData.Concrete;
+
+public partial class TorsionDataCalculation
+{
+	private static IRegion2D CreateAlternativeCssFinal(IPolyLine2D cssOutline, bool isOutline, double thickWall, double? torsionMoment, ICalculationSetup concSetup, INonConformityInSection nonConformity, out IRegion2D regionInAxis, out double effCssThickness)
+	{
+		regionInAxis = null;
+		effCssThickness = 0.0;
+		ObservableList<IPolyLine2D> observableList = new ObservableList<IPolyLine2D>();
+		// The array holds one point per segment: the start point and every segment end but the
+		// last. The closing point is left out because the polygon closes by itself.
+		Point[] array = new Point[cssOutline.Segments.Count()];
+		array.SetValue(new Point(cssOutline.StartPoint.X, cssOutline.StartPoint.Y), 0);
+		int num = 0;
+		while (num < cssOutline.Segments.Count() - 1)
+		{
+			Point[] array2 = array;
+			double x = cssOutline.Segments.ElementAt(num).EndPoint.X;
+			IdaComPoint2D endPoint = cssOutline.Segments.ElementAt(num).EndPoint;
+			array2.SetValue(new Point(x, endPoint.Y), num + 1);
+			num++;
+		}
+		PolygonOffset polygonOffset = array.ToPoygon(bDefaultPolygons: true, bDefaultHoles: true);
+		double num2 = thickWall;
+		Rect rect = cssOutline.CalculateExtremes();
+		// The offset is tried only when the wall is less than half the width and half the height
+		// of the bounding box. Outside that range the effective region stays empty, and no warning
+		// is added here.
+		if (num2 <= rect.Width / 2.0 - 1E-10)
+		{
+			double num3 = thickWall;
+			rect = cssOutline.CalculateExtremes();
+			if (num3 <= rect.Height / 2.0 - 1E-10)
+			{
+				IPolygonReader[] array3 = polygonOffset.Offset(isOutline ? thickWall : (thickWall * -1.0));
+				if (array3 == null || array3.Length < 1)
+				{
+					AddNonconf(concSetup, nonConformity, typeof(EffCssNotCreated).GUID, torsionMoment);
+					return null;
+				}
+				if (array3.Length > 1)
+				{
+					double num4 = thickWall / 2.0;
+					double num5 = thickWall - num4;
+					int num6 = 0;
+					int num7 = 20;
+					// The bisection on the offset distance runs at most 20 times, or stops once
+					// the half step shrinks to 0.0001 within 1E-05. Each pass halves the step, so
+					// from a 100 wall the steps go 50, 25, 12.5 and so on.
+					for (double num8 = 0.0001; num6 < num7 && MathHelper.IsNotEqual(num4, num8, 1E-05); num6++)
+					{
+						IPolygonReader[] array4 = polygonOffset.Offset(isOutline ? num5 : (num5 * -1.0));
+						num4 /= 2.0;
+						// One polygon or none means the outline is still in one piece at this
+						// distance, so the next try goes thicker. Two or more means the outline
+						// has split, so it goes thinner.
+						if (array4 == null || array4.Length <= 1)
+						{
+							num5 += num4;
+						}
+						else
+						{
+							num5 -= num4;
+						}
+					}
+					// The result is taken only if an offset at the final distance gives polygons.
+					// Otherwise the split polygons and the first wall thickness stay in use.
+					if (num6 > 0)
+					{
+						IPolygonReader[] array5 = polygonOffset.Offset(isOutline ? num5 : (num5 * -1.0));
+						if (array5 != null && array5.Length != 0)
+						{
+							array3 = array5;
+							thickWall = num5;
+						}
+					}
+				}
+				if (array3 != null && array3.Length != 0)
+				{
+					IPolygonReader[] array6 = array3;
+					foreach (IPolygonReader polygonReader in array6)
+					{
+						if (polygonReader == null)
+						{
+							continue;
+						}
+						List<Point> points = polygonReader.GetPoints().ToList();
+						PolyLine2D polyLine2D = new PolyLine2D(points.Count);
+						polyLine2D.StartPoint = new IdaComPoint2D(points.FirstOrDefault());
+						for (int j = 1; j < points.Count(); j++)
+						{
+							polyLine2D.Segments.Add(new LineSegment2D(points.ElementAt(j)));
+						}
+						polyLine2D.Segments.Add(new LineSegment2D(points.FirstOrDefault()));
+						observableList.Add(polyLine2D);
+					}
+				}
+			}
+		}
+		IPolyLine2D pLopen = null;
+		// The line in the wall axis comes from offsetting by half the wall, and it uses the wall
+		// thickness found by the search above.
+		double num9 = thickWall / 2.0;
+		double num10 = num9;
+		rect = cssOutline.CalculateExtremes();
+		if (num10 <= rect.Width / 2.0 - 1E-10)
+		{
+			double num11 = num9;
+			rect = cssOutline.CalculateExtremes();
+			if (num11 <= rect.Height / 2.0 - 1E-10)
+			{
+				IPolygonReader[] array7 = polygonOffset.Offset(isOutline ? num9 : (num9 * -1.0));
+				if (array7 == null || array7.Length < 1)
+				{
+					AddNonconf(concSetup, nonConformity, typeof(EffCssNotCreated).GUID, torsionMoment);
+					return null;
+				}
+				// When the half offset splits but the full offset gave one boundary, the axis is
+				// rebuilt by offsetting that boundary's free area back the other way. The rebuilt
+				// axis is kept only if it is one polygon with as many points as the boundary has
+				// segments.
+				if (array7 != null && array7.Length > 1 && observableList.Count() == 1)
+				{
+					IPolyLine2D outerBoundary = observableList.FirstOrDefault();
+					DiscretizationParam discretizationParam = new DiscretizationParam();
+					discretizationParam.AddArcStep(5.0);
+					discretizationParam.AddMaxPointDist(double.MaxValue);
+					discretizationParam.SetMinArcSteps(1);
+					DiscretizationParam discretization = discretizationParam;
+					IPolygon2D polygon2D = outerBoundary.GetFreeSpaceAreaFromOffset(discretization);
+					// The closing point repeats the first, so it is removed before offsetting.
+					if (polygon2D.FirstOrDefault().IsEqualTo(polygon2D.LastOrDefault(), 1E-06))
+					{
+						polygon2D.RemoveAt(polygon2D.Count - 1);
+					}
+					IPolygonReader[] array9 = polygon2D.ToArray().ToPoygon(bDefaultPolygons: true, bDefaultHoles: true).Offset(isOutline ? (num9 * -1.0) : num9);
+					if (array9 != null && array9.Length == 1 && array9[0].GetPoints().Count() == outerBoundary.Segments.Count())
+					{
+						array7 = array9;
+					}
+				}
+				if (array7 != null && array7.Length != 0)
+				{
+					List<Point> points2 = array7[0].GetPoints().ToList();
+					pLopen = new PolyLine2D(points2.Count);
+					pLopen.StartPoint = new IdaComPoint2D(points2.FirstOrDefault());
+					for (int num12 = 1; num12 < points2.Count(); num12++)
+					{
+						pLopen.Segments.Add(new LineSegment2D(points2.ElementAt(num12)));
+					}
+					pLopen.Segments.Add(new LineSegment2D(points2.FirstOrDefault()));
+				}
+				regionInAxis = new Region2D(pLopen);
+			}
+		}
+		// This is the thickness after the search, which may be less than the given thickWall.
+		effCssThickness = thickWall;
+		return cssOutline.GetCssAreaFromInnerOffset(observableList);
+	}
+
+	/// <summary>
+	/// Returns NaN when no component has openings, or no distance projects onto an outline segment.
+	/// </summary>
+	private static double GetMaxOpeningWallThickness(IReinforcedSection reinfSection)
+	{
+		double result = double.NaN;
+		foreach (ICssComponent item in reinfSection.Css().Components)
+		{
+			if (item.Geometry.Openings == null)
+			{
+				continue;
+			}
+			if (item.Geometry.Openings.Count() <= 0)
+			{
+				continue;
+			}
+			foreach (IPolyLine2D item2 in item.Geometry.Openings)
+			{
+				Point to = item2.StartPoint.ToPoint();
+				foreach (ISegment2D item3 in item2.Segments)
+				{
+					// The midpoint and the end of each opening edge are both measured against
+					// every outline segment.
+					double num = (to.X + item3.EndPoint.X) / 2.0;
+					double num2 = to.Y;
+					Point arcCenter = new Point(num, (num2 + item3.EndPoint.Y) / 2.0);
+					Point p2 = item.Geometry.Outline.StartPoint.ToPoint();
+					foreach (ISegment2D item4 in item.Geometry.Outline.Segments)
+					{
+						double num3 = DistanceFromLine(p2, item4.EndPoint.ToPoint(), arcCenter);
+						if (!double.IsNaN(num3))
+						{
+							result = (double.IsNaN(result) ? num3 : Math.Max(result, num3));
+						}
+						num3 = DistanceFromLine(p2, item4.EndPoint.ToPoint(), item3.EndPoint.ToPoint());
+						if (!double.IsNaN(num3))
+						{
+							result = (double.IsNaN(result) ? num3 : Math.Max(result, num3));
+						}
+						p2 = item4.EndPoint.ToPoint();
+					}
+					to = item3.EndPoint.ToPoint();
+				}
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Returns NaN when the foot of the perpendicular falls outside the segment p1 to p2, within a
+	/// 1E-10 tolerance.
+	/// </summary>
+	private static double DistanceFromLine(Point p1, Point p2, Point p)
+	{
+		Point point = PointExtensions.GetNearestPointOnLine(p1, p2, p);
+		if (MathHelper.IsLesserOrEqual(p1.DistanceFrom(point), p1.DistanceFrom(p2), 1E-10) && MathHelper.IsLesserOrEqual(p2.DistanceFrom(point), p1.DistanceFrom(p2), 1E-10))
+		{
+			return p.DistanceFrom(point);
+		}
+		return double.NaN;
+	}
+
+	private static IOneStirrup GetTorsionStirrupFromRect(double width, double height, double teff, double diam, double dist, IMatReinforcement material, IReinforcedSectModel model, IReinforcedSection reinfSection)
+	{
+		// Returns null when there is no material, or when the diameter or spacing is zero or less.
+		if (MathHelper.IsLesserOrEqual(diam, 0.0, 1E-10) || MathHelper.IsLesserOrEqual(dist, 0.0, 1E-10) || material == null)
+		{
+			return null;
+		}
+		return reinfSection.CreateOneStirrup(width, height, teff, diam, dist, material);
+	}
+
+	private static void AddNonconf(ICalculationSetup concSetup, INonConformityInSection nonConformity, Guid issue, double? torsionMoment)
+	{
+		if (nonConformity == null || concSetup == null)
+		{
+			return;
+		}
+		INonConformity nonConformity2 = null;
+		// When the torsion moment is zero within 0.001, a different message is recorded in place
+		// of the given issue. A null moment keeps the given issue.
+		if (torsionMoment.HasValue && MathHelper.IsZero(torsionMoment.Value, 0.001))
+		{
+			nonConformity2 = concSetup.MessagesDefs.Expand(typeof(ReinfSectiEffCssNotCreatedNoTorsionMoment).GUID);
+		}
+		else
+		{
+			nonConformity2 = concSetup.MessagesDefs.Expand(issue);
+		}
+		nonConformity.Add(nonConformity2);
+	}
+}
