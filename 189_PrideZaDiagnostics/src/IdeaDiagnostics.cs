@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Net.Http;
 using PrideZa.Diagnostics.Internal;
+using PrideZa.Diagnostics.TraceLog;
 using Sentry;
 
 namespace PrideZa.Diagnostics
@@ -66,20 +68,75 @@ namespace PrideZa.Diagnostics
 				ApplicationName = applicationName ?? string.Empty;
 				ApplicationTechnicalName = applicationTechnicalName ?? string.Empty;
 				LogWriter.Configure(settings?.LogFolder, logFileName, false, logToConsole, settings?.MinimumLogLevel ?? LogLevel.Trace);
-				current = new Session();
-				GetLogger("diagnostics").LogDebug("Diagnostics of {Application} started, log file {LogFile}", ApplicationName, LogWriter.LogFilePath);
+				IIdeaLogger logger = GetLogger("diagnostics");
+				logger.LogDebug("Diagnostics of {Application} started, log file {LogFile}", ApplicationName, LogWriter.LogFilePath);
+				IIdeaSentryCollector collector = null;
+				if (string.IsNullOrEmpty(sentryDsn))
+				{
+					logger.LogDebug("No Sentry DSN given, errors are not reported");
+				}
+				else if (TrackingDisabled)
+				{
+					logger.LogDebug("Tracking is disabled ({Variable}), errors are not reported", DisableTrackingVariable);
+				}
+				else if (!IsValidDsn(sentryDsn))
+				{
+					logger.LogWarning("The Sentry DSN '{Dsn}' is not valid, errors are not reported", sentryDsn);
+				}
+				else
+				{
+					collector = new InProcessSentryCollector(ideaWindowsInformationGetter ?? new IdeaWindowsInformationGetter(), null, httpMessageHandler);
+					bool production = ideaEnvironmentTypeProvider == null || ideaEnvironmentTypeProvider.RunningInProductionEnvironment();
+					string technicalName = ApplicationTechnicalName;
+					collector.Init(sentryDsn, () => GetEventTags(showApplicationTechnicalNameInSentry, technicalName), production ? "production" : "development", settings);
+				}
+				current = new Session(collector);
 				return current;
 			}
 		}
 
 		/// <summary>
-		/// Init for a plugin: the log file and the application are named after the assembly of
-		/// <typeparamref name="T"/>.
+		/// Init with the settings of the kind <typeparamref name="T"/> (a plugin host's): the log
+		/// file and the application are named after it.
 		/// </summary>
 		public static IDisposable Init<T>()
+			where T : IIdeaDiagnosticsSettings, new()
 		{
-			string assemblyName = typeof(T).Assembly.GetName().Name;
-			return Init(assemblyName + ".log", applicationName: assemblyName, applicationTechnicalName: assemblyName);
+			string name = typeof(T).Name;
+			return Init(name + ".log", applicationName: name, applicationTechnicalName: name, settings: new T());
+		}
+
+		/// <summary>Environment variable that, set to 1, keeps the diagnostics from sending anything.</summary>
+		internal const string DisableTrackingVariable = "DisableIdeaTracking";
+
+		private static bool TrackingDisabled
+		{
+			get { return Environment.GetEnvironmentVariable(DisableTrackingVariable) == "1"; }
+		}
+
+		/// <summary>A DSN is a URL with the project's public key as user and its id as last path part.</summary>
+		private static bool IsValidDsn(string dsn)
+		{
+			return Uri.TryCreate(dsn, UriKind.Absolute, out Uri uri)
+				&& (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
+				&& !string.IsNullOrEmpty(uri.UserInfo)
+				&& uri.AbsolutePath.Trim('/').Length > 0;
+		}
+
+		private static Dictionary<string, string> GetEventTags(bool withTechnicalName, string technicalName)
+		{
+			var tags = new Dictionary<string, string> { { "application", ApplicationName } };
+			if (withTechnicalName && !string.IsNullOrEmpty(technicalName))
+			{
+				tags["application.technical"] = technicalName;
+			}
+			return tags;
+		}
+
+		/// <summary>Adds a log line to the breadcrumbs of the next Sentry event.</summary>
+		internal static void AddBreadcrumb(LogLevel level, string category, string text)
+		{
+			current?.Collector?.AddBreadcrumb(text, category, level);
 		}
 
 		/// <summary>Reports an error line to Sentry when Init set up a collector.</summary>
@@ -97,9 +154,22 @@ namespace PrideZa.Diagnostics
 		{
 			private bool disposed;
 
+			public Session(IIdeaSentryCollector collector)
+			{
+				Collector = collector;
+			}
+
+			public IIdeaSentryCollector Collector { get; }
+
 			public SentryId Report(LogLevel level, string text, Exception exception, Action<IIdeaAttachmentAppender> appendAttachments)
 			{
-				return SentryId.Empty;
+				if (Collector == null)
+				{
+					return SentryId.Empty;
+				}
+				return exception != null
+					? Collector.CaptureException(exception, level, appendAttachments)
+					: Collector.CaptureMessage(text, level, appendAttachments);
 			}
 
 			public void Dispose()
@@ -116,6 +186,7 @@ namespace PrideZa.Diagnostics
 					{
 						current = null;
 					}
+					Collector?.Dispose();
 				}
 			}
 		}

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using PrideZa.Diagnostics.UserEvents;
+using PrideZa.Diagnostics.TraceLog;
 using Sentry;
 
 namespace PrideZa.Diagnostics
@@ -208,6 +209,10 @@ namespace PrideZa.Diagnostics
 				text += " {" + string.Join(", ", properties.Select(p => p.Key + "=" + p.Value)) + "}";
 			}
 			LogWriter.Write(level, writtenName, text, exception);
+			if (level >= LogLevel.Information && level < LogLevel.Error)
+			{
+				IdeaDiagnostics.AddBreadcrumb(level, writtenName, text);
+			}
 			return text;
 		}
 

@@ -32,4 +32,12 @@ namespace PrideZa.Diagnostics.UserEvents
 		{
 		}
 	}
+
+	public class ParametricTemplatePublishedEvent : IdeaUserEvent
+	{
+		public ParametricTemplatePublishedEvent(string designSetType)
+			: base("ConnectionDesign", "ParametricTemplatePublished", designSetType)
+		{
+		}
+	}
 }

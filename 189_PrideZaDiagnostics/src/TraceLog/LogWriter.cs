@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 
-namespace PrideZa.Diagnostics
+namespace PrideZa.Diagnostics.TraceLog
 {
 	/// <summary>
 	/// Writes the log lines of all loggers: to the log file set by <see cref="IdeaDiagnostics.Init"/>

@@ -1,0 +1,13 @@
+using System;
+
+namespace PrideZa.Diagnostics
+{
+	public static class TextTools
+	{
+		/// <summary>Writes a version as major.minor.build.revision (the parts it has).</summary>
+		public static string FormatData(Version version)
+		{
+			return version == null ? string.Empty : version.ToString();
+		}
+	}
+}
