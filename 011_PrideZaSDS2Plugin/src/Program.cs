@@ -104,12 +104,12 @@ internal class Program
             AppDomain.CurrentDomain.ProcessExit += new EventHandler(CurrentDomain_ProcessExit);
 
             ideaDiagnostics = IdeaDiagnostics.Init(
-                logFile: "PrideZaSDS2Plugin.log",
-                appendLogFile: false,
-                sentryDns: "<SENTRY_DSN>",
+                logFileName: "PrideZaSDS2Plugin.log",
+                logToConsole: false,
+                sentryDsn: "<SENTRY_DSN>",
                 showApplicationTechnicalNameInSentry: true,
-                appName: "Hybrid SDS2 Plugin",
-                appTechnicalName: "hybridSDS2"
+                applicationName: "Hybrid SDS2 Plugin",
+                applicationTechnicalName: "hybridSDS2"
             );
 
             ideaLogger.LogEventInformation(new ApplicationStartedEvent());

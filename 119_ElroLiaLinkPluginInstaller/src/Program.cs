@@ -14,10 +14,10 @@ namespace ElroLiaLinkPluginInstaller
 			// the installer; when there is none, logging goes only to the file.
 			bool isConsoleAvailable = Kernel32Native.AttachConsole(-1);
 			IdeaDiagnostics.Init(
-				fileName: "AxisLinkPluginInstaller.log", 
-				isConsoleAvailable: isConsoleAvailable,
-				enableSentry: true, 
-				toolName: "AxisLinkPluginInstaller");
+				logFileName: "AxisLinkPluginInstaller.log", 
+				logToConsole: isConsoleAvailable,
+				showApplicationTechnicalNameInSentry: true, 
+				applicationName: "AxisLinkPluginInstaller");
 			logger.LogInformation($"AxisLinkPluginInstaller started");
 			try
 			{

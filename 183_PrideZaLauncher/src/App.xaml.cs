@@ -37,13 +37,13 @@ public partial class App : AsyncApplicationBase
         // Diagnostics are set up after InitializeComponent, so the performance transaction above
         // runs before this Init call.
         this.ideaDiagnostics = IdeaDiagnostics.Init(
-            logName: "PrideZaLauncher.log",
-            enableAttachmentLogging: false,
-            avalonUserInterfaceDSN: "https://<sentry-public-key>@<sentry-org>.ingest.sentry.io/<sentry-project-id>",
+            logFileName: "PrideZaLauncher.log",
+            logToConsole: false,
+            sentryDsn: "https://<sentry-public-key>@<sentry-org>.ingest.sentry.io/<sentry-project-id>",
             enablePerformanceTransactions: true,
-            releasePrefix: "PrideZa Launcher",
-            standaloneSentryEnvironment: "prideza",
-            enablePrideZaDll: false,
+            applicationName: "PrideZa Launcher",
+            applicationTechnicalName: "prideza",
+            showApplicationTechnicalNameInSentry: false,
             settings: null,
             httpMessageHandler: null,
             ideaWindowsInformationGetter: serviceProvider.GetRequiredService<IIdeaWindowsInformationGetter>(),
