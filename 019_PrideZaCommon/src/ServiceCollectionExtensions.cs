@@ -3,7 +3,9 @@ using PrideZa.Common.HttpLogger;
 using PrideZa.Common.Proxy;
 using PrideZa.Diagnostics;
 using PrideZa.Diagnostics.Internal;
+using PrideZa.Common.Tools;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Http;
 using Polly;
 using Polly.Contrib.WaitAndRetry;
@@ -24,6 +26,7 @@ namespace PrideZa.Common
         {
             serviceCollection.AddTransient<CorrelationIdDelegatingHandler>();
             serviceCollection.AddTransient<HttpRequestLogger>();
+            serviceCollection.TryAddTransient<IWindowsCredentialManager, WindowsCredentialManager>();
             serviceCollection.AddTransient<IIdeaProxyConfigurationStorage, IdeaProxyConfigurationStorage>();
             serviceCollection.AddTransient<ProxyHttpClientHandler>();
             serviceCollection.AddTransient<WebProxyTargetSwitcher>();
