@@ -1,5 +1,6 @@
 using System;
 using GALVENO.Services.Setup;
+using GALVENO.StructModel.CodeEditions;
 using SyneLin.WsLibCssService;
 
 namespace GALVENO.Common
@@ -67,7 +68,7 @@ namespace GALVENO.Common
         /// <param name="code">Country code</param>
         /// <param name="subCode">Subcode (in case of US)</param>
         /// <returns>Country code name</returns>
-        public static string GetCodeName(this CountryCode code, AmericanSubcode subCode = AmericanSubcode.NONE)
+        public static string GetCodeName(this CountryCode code, AmericanSubcode subCode = AmericanSubcode.None)
         {
             switch (code)
             {
@@ -78,13 +79,13 @@ namespace GALVENO.Common
                 case CountryCode.AMERICAN:
                     var subcodes = "AISC";
                     // A subcode without a case here, including NONE, leaves the bare "AISC" name,
-                    // e.g. ISC360_LRFD_16 gives "AISC - LRFD (2016)".
+                    // e.g. LRFD16 gives "AISC - LRFD (2016)".
                     switch (subCode)
                     {
-                        case AmericanSubcode.ISC360_ASD_16: subcodes += " - ASD (2016)"; break;
-                        case AmericanSubcode.ISC360_LRFD_16: subcodes += " - LRFD (2016)"; break;
-                        case AmericanSubcode.ISC360_ASD_10: subcodes += " - ASD (2010)"; break;
-                        case AmericanSubcode.ISC360_LRFD_10: subcodes += " - LRFD (2010)"; break;
+                        case AmericanSubcode.ASD16: subcodes += " - ASD (2016)"; break;
+                        case AmericanSubcode.LRFD16: subcodes += " - LRFD (2016)"; break;
+                        case AmericanSubcode.ASD10: subcodes += " - ASD (2010)"; break;
+                        case AmericanSubcode.LRFD10: subcodes += " - LRFD (2010)"; break;
                     }
                     return subcodes;
                 case CountryCode.CANADIAN: return "CSA";
@@ -105,7 +106,7 @@ namespace GALVENO.Common
         /// <param name="code">Code type</param>
         /// <param name="subCode">Subcode</param>
         /// <returns>Country code name</returns>
-        public static string GetCodeName(this CodeType code, AmericanSubcode subCode = AmericanSubcode.NONE)
+        public static string GetCodeName(this CodeType code, AmericanSubcode subCode = AmericanSubcode.None)
         {
             // A CodeType not handled by GetCountryCode throws before a name is looked up.
             return code.GetCountryCode().GetCodeName(subCode);
@@ -169,16 +170,16 @@ namespace GALVENO.Common
             switch (americanSubcode)
             {
                 // The 2016 and 2010 editions share one icon per method, ASD or LRFD.
-                case AmericanSubcode.ISC360_ASD_16:
+                case AmericanSubcode.ASD16:
                     return new System.Uri(@"pack://application:,,,/ConModeler;component/Images/ASD 32x32.png");
-                case AmericanSubcode.ISC360_ASD_10:
+                case AmericanSubcode.ASD10:
                     return new System.Uri(@"pack://application:,,,/ConModeler;component/Images/ASD 32x32.png");
-                case AmericanSubcode.ISC360_LRFD_16:
+                case AmericanSubcode.LRFD16:
                     return new System.Uri(@"pack://application:,,,/ConModeler;component/Images/LRFD 32x32.png");
-                case AmericanSubcode.ISC360_LRFD_10:
+                case AmericanSubcode.LRFD10:
                     return new System.Uri(@"pack://application:,,,/ConModeler;component/Images/LRFD 32x32.png");
 
-                // NONE and any other subcode throw; callers must check for a real subcode first.
+                // None and any other subcode throw; callers must check for a real subcode first.
                 default:
                     throw new NotImplementedException();
             }
