@@ -15,7 +15,7 @@ namespace GALVENO.Common.UnitConverters
         {
             // Uses plain unit conversion from StraightConverter with no power applied. The Angle
             // unit setting supplies both the factor and the decimals.
-            Key = Units.UnitsEnum.Angle;
+            Key = GALVENO.Units.UnitsEnum.Angle;
         }
     }
 }

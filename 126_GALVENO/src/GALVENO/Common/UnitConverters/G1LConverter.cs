@@ -47,7 +47,7 @@ namespace GALVENO.Common.UnitConverters
             // The factor is inverted because a per-length quantity scales opposite to length.
             // Example: a factor of 1000 (mm) gives 0.001, so 5 m⁻¹ becomes 0.005 mm⁻¹. A factor of
             // zero would give Infinity.
-            double divider = 1 / UnitDataControler.Instance.Convert(Units.UnitsEnum.Size, 1);
+            double divider = 1 / UnitDataControler.Instance.Convert(GALVENO.Units.UnitsEnum.Size, 1);
             double convertedValue = divider * (double)value;
 
             // Noise under 1e-12 becomes zero. Inverse values can be small, so this threshold can
@@ -73,12 +73,12 @@ namespace GALVENO.Common.UnitConverters
                 if (parameter.ToString() == "signOnly")
                 {
                     // The plain-text sign writes the exponent as the literal "-1".
-                    return UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Size).SelectedUnit.Sign + "-1";
+                    return UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Size).SelectedUnit.Sign + "-1";
                 }
 
                 if (parameter.ToString() == "htmlSign")
                 {
-                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Size);
+                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Size);
                     if (udi.SelectedUnit.HtmlSign != null)
                     {
                         return udi.SelectedUnit.HtmlSign + "<sup>-1</sup>";
@@ -97,7 +97,7 @@ namespace GALVENO.Common.UnitConverters
             }
 
             // Default output uses the Size decimals, which can round small inverse values to 0.
-            return StraightConverter.FormatMetricValue(convertedValue, Units.UnitsEnum.Size, culture);
+            return StraightConverter.FormatMetricValue(convertedValue, GALVENO.Units.UnitsEnum.Size, culture);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace GALVENO.Common.UnitConverters
             {
                 // This is the reciprocal of the inverse factor, which undoes the division used in
                 // Convert.
-                double divider = 1 / UnitDataControler.Instance.ConvertBack(Units.UnitsEnum.Size, 1);
+                double divider = 1 / UnitDataControler.Instance.ConvertBack(GALVENO.Units.UnitsEnum.Size, 1);
                 return convertedValue * divider;
             }
             else

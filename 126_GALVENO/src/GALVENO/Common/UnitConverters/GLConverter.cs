@@ -14,7 +14,7 @@ namespace GALVENO.Common.UnitConverters
         public GLConverter()
         {
             // Uses the Size unit setting, not Length, even though the class describes a length.
-            Key = Units.UnitsEnum.Size;
+            Key = GALVENO.Units.UnitsEnum.Size;
         }
     }
 }

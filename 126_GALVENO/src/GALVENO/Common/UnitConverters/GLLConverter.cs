@@ -46,7 +46,7 @@ namespace GALVENO.Common.UnitConverters
 
             // The Size factor is squared for an area. Example: a factor of 100 (cm) gives 1e4, so
             // 0.5 m² becomes 5000 cm².
-            double divider = Math.Pow(UnitDataControler.Instance.Convert(Units.UnitsEnum.Size, 1), 2);
+            double divider = Math.Pow(UnitDataControler.Instance.Convert(GALVENO.Units.UnitsEnum.Size, 1), 2);
             double convertedValue = divider * (double)value;
 
             // Noise under 1e-12 becomes zero before any output branch.
@@ -71,12 +71,12 @@ namespace GALVENO.Common.UnitConverters
 
                 if (parameter.ToString() == "signOnly")
                 {
-                    return UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Size).SelectedUnit.Sign + "2";
+                    return UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Size).SelectedUnit.Sign + "2";
                 }
 
                 if (parameter.ToString() == "htmlSign")
                 {
-                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Size);
+                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Size);
                     if (udi.SelectedUnit.HtmlSign != null)
                     {
                         return udi.SelectedUnit.HtmlSign + "<sup>2</sup>";
@@ -95,7 +95,7 @@ namespace GALVENO.Common.UnitConverters
             }
 
             // Default output uses the Size decimals and format expression.
-            return StraightConverter.FormatMetricValue(convertedValue, Units.UnitsEnum.Size, culture);
+            return StraightConverter.FormatMetricValue(convertedValue, GALVENO.Units.UnitsEnum.Size, culture);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace GALVENO.Common.UnitConverters
             if (double.TryParse(txt, NumberStyles.Float | NumberStyles.AllowThousands, culture, out convertedValue))
             {
                 // The inverse Size factor is squared to return metric m².
-                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(Units.UnitsEnum.Size, 1), 2);
+                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(GALVENO.Units.UnitsEnum.Size, 1), 2);
                 return convertedValue * divider;
             }
             else

@@ -15,7 +15,7 @@ namespace GALVENO.Common.UnitConverters
         {
             // Uses the Length unit setting, with scaling and formatting inherited from
             // BaseLengthConverter.
-            Key = Units.UnitsEnum.Length;
+            Key = GALVENO.Units.UnitsEnum.Length;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace GALVENO.Common.UnitConverters
     {
         public PLLConverter()
         {
-            Key = Units.UnitsEnum.Length;
+            Key = GALVENO.Units.UnitsEnum.Length;
         }
 
         /// <summary>

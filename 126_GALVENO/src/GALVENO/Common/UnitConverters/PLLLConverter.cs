@@ -46,7 +46,7 @@ namespace GALVENO.Common.UnitConverters
 
             // The Length factor is cubed for a volume. Example: a factor of 1000 (mm) gives 1e9,
             // so 1e-6 m³ becomes 1000 mm³.
-            double divider = Math.Pow(UnitDataControler.Instance.Convert(Units.UnitsEnum.Length, 1), 3);
+            double divider = Math.Pow(UnitDataControler.Instance.Convert(GALVENO.Units.UnitsEnum.Length, 1), 3);
             var convertedValue = divider * (double)value;
 
             // The threshold here is 1e-14, lower than for areas, so smaller cubed values are kept.
@@ -67,12 +67,12 @@ namespace GALVENO.Common.UnitConverters
                 // order does not change the result.
                 if (parameter.ToString() == "signOnly")
                 {
-                    return UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length).SelectedUnit.Sign + "3";
+                    return UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length).SelectedUnit.Sign + "3";
                 }
 
                 if (parameter.ToString() == "htmlSign")
                 {
-                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length);
+                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length);
                     if (udi.SelectedUnit.HtmlSign != null)
                     {
                         return udi.SelectedUnit.HtmlSign + "<sup>3</sup>";
@@ -97,7 +97,7 @@ namespace GALVENO.Common.UnitConverters
             }
 
             // The default path rounds with the Length decimals and format expression.
-            return StraightConverter.FormatMetricValue(convertedValue, Units.UnitsEnum.Length, culture);
+            return StraightConverter.FormatMetricValue(convertedValue, GALVENO.Units.UnitsEnum.Length, culture);
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace GALVENO.Common.UnitConverters
             if (double.TryParse(txt, NumberStyles.Float | NumberStyles.AllowThousands, culture, out convertedValue))
             {
                 // The inverse factor is cubed so the result goes back to metric m³.
-                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(Units.UnitsEnum.Length, 1), 3);
+                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(GALVENO.Units.UnitsEnum.Length, 1), 3);
                 return convertedValue * divider;
             }
             else

@@ -47,7 +47,7 @@ namespace GALVENO.Common.UnitConverters
 
             // The factor to the fourth power converts the section value. Example: a factor of 1000
             // (mm) gives 1e12, so 1e-8 m⁴ becomes 10000 mm⁴.
-            double divider = Math.Pow(UnitDataControler.Instance.Convert(Units.UnitsEnum.Length, 1), 4);
+            double divider = Math.Pow(UnitDataControler.Instance.Convert(GALVENO.Units.UnitsEnum.Length, 1), 4);
             var convertedValue = divider * (double)value;
 
             // The zero threshold is 1e-16 because fourth powers of small lengths become very
@@ -74,12 +74,12 @@ namespace GALVENO.Common.UnitConverters
 
                 if (parameter.ToString() == "signOnly")
                 {
-                    return UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length).SelectedUnit.Sign + "4";
+                    return UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length).SelectedUnit.Sign + "4";
                 }
 
                 if (parameter.ToString() == "htmlSign")
                 {
-                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length);
+                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length);
                     if (udi.SelectedUnit.HtmlSign != null)
                     {
                         return udi.SelectedUnit.HtmlSign + "<sup>4</sup>";
@@ -98,7 +98,7 @@ namespace GALVENO.Common.UnitConverters
             }
             
             // The default path formats with the Length decimals and format expression.
-            return StraightConverter.FormatMetricValue(convertedValue, Units.UnitsEnum.Length, culture);
+            return StraightConverter.FormatMetricValue(convertedValue, GALVENO.Units.UnitsEnum.Length, culture);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace GALVENO.Common.UnitConverters
             if (double.TryParse(txt, NumberStyles.Float | NumberStyles.AllowThousands, culture, out convertedValue))
             {
                 // The inverse factor to the fourth power brings the value back to metric m⁴.
-                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(Units.UnitsEnum.Length, 1), 4);
+                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(GALVENO.Units.UnitsEnum.Length, 1), 4);
                 return convertedValue * divider;
             }
             else

@@ -46,7 +46,7 @@ namespace GALVENO.Common.UnitConverters
 
             // Sixth power: a factor of 1000 (mm) gives 1e18, so 1e-12 m⁶ becomes 1e6 mm⁶. Small
             // results are not zeroed here.
-            double divider = Math.Pow(UnitDataControler.Instance.Convert(Units.UnitsEnum.Length, 1), 6);
+            double divider = Math.Pow(UnitDataControler.Instance.Convert(GALVENO.Units.UnitsEnum.Length, 1), 6);
 
             // The raw product is returned because this converter skips the near-zero check.
             if ((string)parameter == "double")
@@ -64,12 +64,12 @@ namespace GALVENO.Common.UnitConverters
 
                 if (parameter.ToString() == "signOnly")
                 {
-                    return UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length).SelectedUnit.Sign + "6";
+                    return UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length).SelectedUnit.Sign + "6";
                 }
 
                 if (parameter.ToString() == "htmlSign")
                 {
-                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length);
+                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length);
                     if (udi.SelectedUnit.HtmlSign != null)
                     {
                         return udi.SelectedUnit.HtmlSign + "<sup>6</sup>";
@@ -89,7 +89,7 @@ namespace GALVENO.Common.UnitConverters
 
             // Default output rounds using the Length decimals; near-zero values still become 0
             // inside FormatMetricValue.
-            return StraightConverter.FormatMetricValue(divider * (double)value, Units.UnitsEnum.Length, culture);
+            return StraightConverter.FormatMetricValue(divider * (double)value, GALVENO.Units.UnitsEnum.Length, culture);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace GALVENO.Common.UnitConverters
             if (double.TryParse(txt, NumberStyles.Float | NumberStyles.AllowThousands, culture, out convertedValue))
             {
                 // The inverse factor to the sixth power brings the value back to metric m⁶.
-                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(Units.UnitsEnum.Length, 1), 6);
+                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(GALVENO.Units.UnitsEnum.Length, 1), 6);
                 return convertedValue * divider;
             }
             else

@@ -47,7 +47,7 @@ namespace GALVENO.Common.UnitConverters
 
             // Only the length part is converted: the value is per metre, so the "/m" denominator
             // stays metric. Example: a factor of 1000 for mm turns 0.002 m²/m into 2000 mm²/m.
-            double divider = Math.Pow(UnitDataControler.Instance.Convert(Units.UnitsEnum.Length, 1), 2);
+            double divider = Math.Pow(UnitDataControler.Instance.Convert(GALVENO.Units.UnitsEnum.Length, 1), 2);
             double convertedValue = divider * (double)value;
 
             // Noise under 1e-12 is set to zero before any branch reads convertedValue.
@@ -75,13 +75,13 @@ namespace GALVENO.Common.UnitConverters
                 if (parameter.ToString() == "signOnly")
                 {
                     // The "/m" suffix is fixed text and does not follow the selected length unit.
-                    return UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length).SelectedUnit.Sign
+                    return UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length).SelectedUnit.Sign
                            + "2/m";
                 }
 
                 if (parameter.ToString() == "htmlSign")
                 {
-                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(Units.UnitsEnum.Length);
+                    IUnitsDataItem udi = UnitDataControler.Instance.UnitDataObject(GALVENO.Units.UnitsEnum.Length);
                     if (udi.SelectedUnit.HtmlSign != null)
                     {
                         return udi.SelectedUnit.HtmlSign + "<sup>2</sup>/m";
@@ -101,7 +101,7 @@ namespace GALVENO.Common.UnitConverters
 
             // Decimals and the format expression come from the Length unit setting, not from a
             // separate setting for this quantity.
-            return StraightConverter.FormatMetricValue(convertedValue, Units.UnitsEnum.Length, culture);
+            return StraightConverter.FormatMetricValue(convertedValue, GALVENO.Units.UnitsEnum.Length, culture);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace GALVENO.Common.UnitConverters
             {
                 // Multiplying by the squared inverse factor brings the typed value back to metric
                 // m²/m.
-                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(Units.UnitsEnum.Length, 1), 2);
+                double divider = Math.Pow(UnitDataControler.Instance.ConvertBack(GALVENO.Units.UnitsEnum.Length, 1), 2);
                 return convertedValue * divider;
             }
             else

@@ -14,7 +14,7 @@ namespace GALVENO.Common.UnitConverters
         /// <summary>
         /// Stores metric kind for each converter.
         /// </summary>
-        public Units.UnitsEnum Key { get; protected set; }
+        public GALVENO.Units.UnitsEnum Key { get; protected set; }
 
         /// <inheritdoc/>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
@@ -260,7 +260,7 @@ namespace GALVENO.Common.UnitConverters
         /// <param name="value">The value in metric.</param>
         /// <param name="culture">The culture.</param>
         /// <returns>Formatted value.</returns>   
-        internal static string FormatMetricValue(double value, Units.UnitsEnum key, CultureInfo culture)
+        internal static string FormatMetricValue(double value, GALVENO.Units.UnitsEnum key, CultureInfo culture)
         {
             // The index (int)key assumes the Data list is ordered to match UnitsEnum.
             int digits = UnitDataControler.Instance.UnitsData.Data[(int)key].Decimals;

@@ -1,0 +1,46 @@
+using System;
+
+namespace GALVENO
+{
+	/// <summary>
+	/// Comparisons of doubles within a tolerance (absolute difference), used across the
+	/// calculations instead of exact comparison.
+	/// </summary>
+	public static class Extension
+	{
+		/// <summary>Tolerance used where the caller gives none.</summary>
+		public const double DefaultTolerance = 1e-10;
+
+		public static bool IsZero(this double value, double tolerance = DefaultTolerance)
+		{
+			return Math.Abs(value) <= tolerance;
+		}
+
+		public static bool IsEqual(this double value, double other, double tolerance = DefaultTolerance)
+		{
+			return Math.Abs(value - other) <= tolerance;
+		}
+
+		/// <summary>True when value is less than other by more than the tolerance.</summary>
+		public static bool IsLesser(this double value, double other, double tolerance = DefaultTolerance)
+		{
+			return value < other - tolerance;
+		}
+
+		/// <summary>True when value is greater than other by more than the tolerance.</summary>
+		public static bool IsGreater(this double value, double other, double tolerance = DefaultTolerance)
+		{
+			return value > other + tolerance;
+		}
+
+		public static bool IsLesserOrEqual(this double value, double other, double tolerance = DefaultTolerance)
+		{
+			return value <= other + tolerance;
+		}
+
+		public static bool IsGreaterOrEqual(this double value, double other, double tolerance = DefaultTolerance)
+		{
+			return value >= other - tolerance;
+		}
+	}
+}

@@ -1,0 +1,66 @@
+namespace GALVENO.Units
+{
+	/// <summary>
+	/// Kind of quantity shown in a chosen unit. The value is also the index of the kind's item in
+	/// UnitDataControler.Instance.UnitsData.Data; the Cs kinds are the ones of the connection
+	/// settings. Names set equal to another are other names callers use for the same kind.
+	/// </summary>
+	public enum UnitsEnum
+	{
+		None = 0,
+		UNDEF = None,
+		Undefined = None,
+		Length = 1,
+		Size = 2,
+		SizeSmall = 3,
+		Stress = 4,
+		Force = 5,
+		BendMoment = 6,
+		Angle = 7,
+		Mass = 8,
+		Temperature = 9,
+		Time = 10,
+		ShortTime = 11,
+		Coeff = 12,
+		Coefficient = Coeff,
+		RelativeHumidity = 13,
+		HeatTransfer = 14,
+		HeatTransferCoefficient = 15,
+		ThermalConductivity = 16,
+		DensityOfMass = 17,
+		DensityOfSpecificHeat = 18,
+		Thickness = 19,
+		PlateThickness = 20,
+		MaterialThicknesSmall = 21,
+		Length_Small = 22,
+		speciallength = 23,
+		Dimensionless_Angle = 24,
+		NonPhysical = 25,
+		Bars = 26,
+		CsLength = 27,
+		CsAngle = 28,
+		CsForce = 29,
+		CsMoment = 30,
+		CsPress = 31,
+		CsMass = 32,
+		CsTemperature = 33,
+		CsFlexuralStiffness = 34,
+		CsFlexuralStiffnessT = 35,
+		CsForcePerUnitLength = 36,
+		CsTranslationalStiffness = 37,
+		CsCoefficient = 38,
+		CsTime = 39,
+		CsDensity = 40,
+		CsRelativeHumidity = 41,
+		CsThermalConductivity = 42,
+		CsHeatTransferCoefficient = 43,
+		CsRotationalStiffness = 44,
+		CsSpecificHeat = 45,
+		CsAxialDeformation = 46,
+		CsHorizontalDeformation = 47,
+		CsAngularDeformation = 48,
+		CsHorizontalForce = 49,
+		CsRelativeHorizontalForce = 50,
+		CsRelativeAxialForce = 51
+	}
+}
