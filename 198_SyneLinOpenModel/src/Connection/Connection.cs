@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+
+namespace SyneLin.OpenModel.Connection
+{
+	/// <summary>
+	/// What a connection transfers between its members (flags).
+	/// </summary>
+	[Flags]
+	public enum LoadTransferType
+	{
+		None = 0,
+		Moment = 1,
+		Shear = 2,
+		Truss = 4,
+	}
+
+	/// <summary>
+	/// A member that ends or passes at a connection point.
+	/// </summary>
+	public class ConnectedMember : OpenElementId
+	{
+		public ReferenceElement MemberId { get; set; }
+	}
+
+	/// <summary>
+	/// A connection at a node of the model, with the members that meet there.
+	/// </summary>
+	public class ConnectionPoint : OpenElementId
+	{
+		public string Name { get; set; }
+
+		public ReferenceElement Node { get; set; }
+
+		public List<ConnectedMember> ConnectedMembers { get; set; } = new List<ConnectedMember>();
+
+		/// <summary>
+		/// File the connection program keeps this connection in.
+		/// </summary>
+		public string ProjectFileName { get; set; }
+	}
+
+	/// <summary>
+	/// Detailed geometry of a connection: its beams, plates and cuts.
+	/// </summary>
+	public class ConnectionData
+	{
+		public ReferenceElement ConnectionPoint { get; set; }
+
+		public List<BeamData> Beams { get; set; }
+
+		public List<PlateData> Plates { get; set; }
+	}
+
+	/// <summary>
+	/// A beam of a connection.
+	/// </summary>
+	public class BeamData : OpenElementId
+	{
+		/// <summary>
+		/// Id of the beam in the source program.
+		/// </summary>
+		public string OriginalModelId { get; set; }
+
+		/// <summary>
+		/// True for a beam added in the connection only (not a member of the model).
+		/// </summary>
+		public bool IsAdded { get; set; }
+
+		public ReferenceElement AddedMember { get; set; }
+
+		public bool MirrorY { get; set; }
+
+		public bool RefLineInCenterOfGravity { get; set; }
+
+		public bool AutoAddCutByWorkplane { get; set; }
+
+		public List<CutData> Cuts { get; set; }
+	}
+
+	/// <summary>
+	/// A plate of a connection.
+	/// </summary>
+	public class PlateData : OpenElementId
+	{
+		public string OriginalModelId { get; set; }
+	}
+
+	/// <summary>
+	/// A cut of a beam by a plane.
+	/// </summary>
+	public class CutData
+	{
+	}
+
+	/// <summary>
+	/// Settings a link passes when it asks for a connection project to be made from a model.
+	/// </summary>
+	public class IdeaConImportSettings
+	{
+		public string ConnectionFileName { get; set; }
+
+		public string DesignCode { get; set; }
+
+		public bool CanChangeDesignCodeInWizard { get; set; }
+
+		public bool UseWizard { get; set; }
+
+		public bool StartPrideZaApp { get; set; }
+
+		public string ProjectName { get; set; }
+
+		public string ProjectDescription { get; set; }
+
+		public string BimAppCode { get; set; }
+
+		public string RunningApplication { get; set; }
+
+		public bool OrderMembersById { get; set; }
+
+		public bool ExportAllLinearCombination { get; set; }
+
+		public string DefaultBoltAssembly { get; set; }
+
+		public string DefaultSteelMaterial { get; set; }
+
+		public string DefaultWeldMaterial { get; set; }
+	}
+}
