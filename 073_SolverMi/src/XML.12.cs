@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml;
 using System.Xml.Schema;
-using MATHNET_XML = MathNet.Numerics.LinearAlgebra.Double;
-using zennefen.WSApp10;
-using Microsoft.Office.Interop.Excel;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SolverMi
 {
