@@ -3,7 +3,7 @@ namespace SolverM
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using FileLX;
+  using static SolverM.FileLX;
   using static System.Math;
 
   /// <summary>

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Serilog.Core;
 using Serilog.Sinks.File;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

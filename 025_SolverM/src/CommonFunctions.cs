@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Windows;
-using VelkaData;
+using static SolverM.VelkaData;
 
 namespace SolverM
 {

@@ -3,8 +3,8 @@ using SolverMc;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using VelkaData;
-using VelkaData.Sections;
+using static SolverM.VelkaData;
+using static SolverM.VelkaData.Sections;
 
 namespace SolverM
 {

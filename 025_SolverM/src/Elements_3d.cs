@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using VelkaData.FiniteElementData;
+using static SolverM.VelkaData.FiniteElementData;
 
 namespace SolverM
 {

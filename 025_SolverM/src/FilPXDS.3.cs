@@ -1,5 +1,5 @@
 using System;
-using VelkaData.FiniteElementData;
+using static SolverM.VelkaData.FiniteElementData;
 
 namespace SolverM
 {

@@ -1,10 +1,10 @@
-using Errors;
-using MinorTask;
+using static SolverM.Errors;
+using static SolverM.MinorTask;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using VelkaData;
+using static SolverM.VelkaData;
 using static SolverM.FilPXDS.Elements_2D;
 
 namespace SolverM

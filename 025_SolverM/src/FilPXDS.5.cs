@@ -5,7 +5,7 @@ using SolverMc;
 
 namespace SolverM
 {
-    using static VelkaData;
+    using static SolverM.VelkaData;
 
     /// <summary>
     /// Defines the <see cref="FilPXDS" />

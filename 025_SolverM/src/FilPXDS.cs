@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using SolverM.Errors;
+using static SolverM.Errors;
 using SolverMc;
 using SolverMi;
 using System;

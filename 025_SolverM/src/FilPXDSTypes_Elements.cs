@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Collections;
-using VelkaData;
+using static SolverM.VelkaData;
 using System.Xml.Serialization;
 using SolverMc;
 

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using static VelkaData;
+using static SolverM.VelkaData;
 
 namespace SolverM
 {

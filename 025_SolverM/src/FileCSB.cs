@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SolverMc;
-using VelkaData;
-using VelkaData.StructureModification;
+using static SolverM.VelkaData;
+using static SolverM.VelkaData.StructureModification;
 using static SolverMc.FemPnLin;
 
 namespace SolverM

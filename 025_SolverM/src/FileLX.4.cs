@@ -6,7 +6,7 @@ namespace SolverM
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using VelkaData;
+    using static SolverM.VelkaData;
 
     public partial class FileLX
     {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using VelkaData;
-using static VelkaData.StructureModification;
+using static SolverM.VelkaData;
+using static SolverM.VelkaData.StructureModification;
 using System.Runtime;
 using SolverMc;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VelkaData;
+using static SolverM.VelkaData;
 
 namespace SolverM
 {

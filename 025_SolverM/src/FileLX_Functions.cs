@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VelkaData;
+using static SolverM.VelkaData;
 
 using static SolverM.FileLX.FreeLoad;
-using static VelkaData.Sections;
+using static SolverM.VelkaData.Sections;
 using static VelkaData.Constant;
 
 namespace SolverM

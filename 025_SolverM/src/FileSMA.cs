@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using MinorTask;
+using static SolverM.MinorTask;
 using SolverMc;
-using static VelkaData.Mesh.Mto;
+using static SolverM.VelkaData.Mesh.Mto;
 
 namespace SolverM
 {

@@ -4,11 +4,11 @@ using System.Linq;
 using System.Data;
 using System.IO;
 using SolverMc;
-using FilPXDS;
-using FileLX.NodalLoad;
-using Errors;
+using static SolverM.FilPXDS;
+using static SolverM.FileLX.NodalLoad;
+using static SolverM.Errors;
 using element_tria6 = System.Collections.Generic.List<FileSP.Dataa>;
-using static VelkaData;
+using static SolverM.VelkaData;
 
 
 namespace SolverM

@@ -1,4 +1,4 @@
-using MinorTask;
+using static SolverM.MinorTask;
 using SolverMc;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using NewCommunication;
+using static SolverM.NewCommunication;
 using SolverMc;
 using Wrapper;
 

@@ -1,6 +1,6 @@
 using Deployment.Diagnostics;
 
-using NewCommunication;
+using static SolverM.NewCommunication;
 
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-using MinorTask;
-using NewCommunication;
+using static SolverM.MinorTask;
+using static SolverM.NewCommunication;
 using System;
 using System.Collections.Generic;
 using System.IO;

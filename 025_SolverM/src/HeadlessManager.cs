@@ -1,6 +1,6 @@
 using System.Threading;
 using System.Threading.Channels;
-using NewCommunication;
+using static SolverM.NewCommunication;
 using Newtonsoft.Json;
 using Serilog;
 using SolverMc;

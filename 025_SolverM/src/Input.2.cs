@@ -1,9 +1,9 @@
-using MinorTask;
+using static SolverM.MinorTask;
 using Newtonsoft.Json;
 using SolverM.Properties;
 using SolverMc;
 using SolverMc.AnalysesInfo;
-using SolverMc.Functions;
+using static SolverMc.Functions;
 using SolverMi;
 using SolverMi.Utils;
 using System;
@@ -12,11 +12,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using VelkaData;
-using VelkaData.StructureModification;
-using VelkaData.TimeAnalysis;
+using static SolverM.VelkaData;
+using static SolverM.VelkaData.StructureModification;
+using static SolverM.VelkaData.TimeAnalysis;
 using Wrapper;
-using static VelkaData.StructureModification.MemberModification;
+using static SolverM.VelkaData.StructureModification.MemberModification;
 
 namespace SolverM
 {

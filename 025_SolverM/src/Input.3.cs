@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using SolverMc;
 using System.Threading.Tasks;
-using SolverMc.Functions;
-using static VelkaData.SpectralAnalysis.MethodClass;
+using static SolverMc.Functions;
+using static SolverM.VelkaData.SpectralAnalysis.MethodClass;
 
 namespace SolverM
 {

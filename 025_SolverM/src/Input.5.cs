@@ -1,8 +1,8 @@
-using NewCommunication;
+using static SolverM.NewCommunication;
 using System;
 using System.IO;
 using System.Linq;
-using VelkaData;
+using static SolverM.VelkaData;
 using SolverMc.AnalysesInfo;
 using SolverMc;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using SolverMc;
-using VelkaData;
+using static SolverM.VelkaData;
 using Newtonsoft.Json.Linq;
 using System.Diagnostics.Contracts;
 using static SolverMc.Functions;

@@ -4,11 +4,11 @@ namespace SolverM
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-    using static Errors;
+    using static SolverM.Errors;
     using static SolverM.MinorTask;
     using static SolverMc.FilesMy;
     using static SolverMc.Functions;
-    using static VelkaData;
+    using static SolverM.VelkaData;
     using Newtonsoft.Json;
     using SolverMc;
     using File = System.IO.File;

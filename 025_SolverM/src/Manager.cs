@@ -18,7 +18,7 @@ using SolverMi;
 using Serilog;
 using Serilog.Events;
 
-using NewCommunication;
+using static SolverM.NewCommunication;
 using Action = NewCommunication.Action;
 
 namespace SolverM

@@ -3,9 +3,9 @@ using System;
 using System.Collections.Generic;
 using static SolverM.FileLX.LXFunction;
 using static SolverMi.VelkaConstants;
-using static VelkaData.Sections;
+using static SolverM.VelkaData.Sections;
 
-using VelkaData;
+using static SolverM.VelkaData;
 using SolverMc;
 using System.Linq;
 using System.IO;

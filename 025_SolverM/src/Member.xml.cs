@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Serilog;
 using SolverMc;
-using SolverMi.XML;
+using static SolverMi.XML;
 using static SolverM.VelkaData.Member;
 using Newtonsoft.Json;
 

@@ -1,5 +1,5 @@
 using System;
-using VelkaData;
+using static SolverM.VelkaData;
 using static SolverM.FileLX.LXFunction;
 using static SolverM.FileLX.MemberLoad;
 using static SolverMc.Functions;

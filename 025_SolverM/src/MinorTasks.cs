@@ -1,5 +1,5 @@
 using Microsoft.VisualBasic.Devices;
-using NewCommunication;
+using static SolverM.NewCommunication;
 using Newtonsoft.Json;
 using Serilog;
 using SolverM;

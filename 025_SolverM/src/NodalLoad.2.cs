@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using VelkaData;
-using MinorTask;
+using static SolverM.VelkaData;
+using static SolverM.MinorTask;
 using SolverMc;
 using static SolverMc.Functions;
 using static SolverMc.Functions.Mathematical;

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
-using VelkaData;
+using static SolverM.VelkaData;
 using SolverMc;
 
 namespace SolverM

@@ -5,7 +5,7 @@ using SolverM.Worker;
 using SolverM.AvaloniaUi;
 using System.Collections.Concurrent;
 using System.Threading.Channels;
-using NewCommunication;
+using static SolverM.NewCommunication;
 using Serilog;
 using static SolverM.Ico;
 using Newtonsoft.Json;

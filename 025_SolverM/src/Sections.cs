@@ -5,7 +5,7 @@ using System.Linq;
 
 using SolverMc;
 using SolverMc.Geometry;
-using SolverMi.XML;
+using static SolverMi.XML;
 using SolverMi.RawData;
 using SolverMi.Params;
 

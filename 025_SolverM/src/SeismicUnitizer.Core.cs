@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using VelkaData;
+using static SolverM.VelkaData;
 using static SolverM.FilePKON;
 
 namespace SolverM

@@ -19,7 +19,7 @@ namespace SolverM
     using System.Threading.Tasks;
     using System.Windows.Input;
     using System.Windows.Markup;
-    using VelkaData;
+    using static SolverM.VelkaData;
 
     public partial class SolutionProgress : Window
     {

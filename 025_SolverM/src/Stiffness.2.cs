@@ -3,12 +3,12 @@ namespace SolverM
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Errors;
+    using static SolverM.Errors;
     using SolverMc;
     using System.Windows.Documents;
-    using VelkaData;
-    using VelkaData.Sections;
-    using VelkaData.StructureModification;
+    using static SolverM.VelkaData;
+    using static SolverM.VelkaData.Sections;
+    using static SolverM.VelkaData.StructureModification;
     using Wrapper;
 
     public partial class FilPXDS

@@ -4,7 +4,7 @@ using SolverM;
 using SolverM.V_erze.Mesh;
 using SolverMc;
 using SolverMc.Math.Numerical_methods;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System;
-using SolverMi.XML;
+using static SolverMi.XML;
 
 namespace SolverM {
     public partial class VelkaData {

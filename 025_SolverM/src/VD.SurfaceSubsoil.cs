@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using SolverMi.XML;
+using static SolverMi.XML;
 
 namespace SolverM {
     public partial class VelkaData {

@@ -3,7 +3,7 @@ using Serilog;
 using SolverM;
 using SolverMc;
 using SolverMc.DS;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using Serilog;
 using SolverMc;
-using SolverMi.XML;
+using static SolverMi.XML;
 using static SolverM.VelkaData.Member;
 using Newtonsoft.Json;
 

@@ -1,4 +1,4 @@
-using FileLX.SolidLoad;
+using static SolverM.FileLX.SolidLoad;
 using FortranFunctions;
 using S.K_tren;
 using S_uhly;

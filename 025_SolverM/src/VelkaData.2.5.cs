@@ -1,7 +1,7 @@
 using Serilog;
 using SolverMc.AnalysesInfo;
 using SolverMc.LoadingForces;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

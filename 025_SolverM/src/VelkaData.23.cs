@@ -4,7 +4,7 @@ using SolverM.Location.Dcl.Tools;
 using SolverM.Location.Rep.Builders;
 using SolverMc;
 using SolverMc.Manager;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -2,7 +2,7 @@ using Serilog;
 using SolverMc;
 using SolverMc.AnalysesInfo;
 using SolverMc.LoadingForces;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,7 @@
 #define RSpring
 
 
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,12 +1,12 @@
 using SolverM.XML;
-using SolverMc.Functions;
+using static SolverMc.Functions;
 using Wrapper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using SolverM;
-using SolverMi.XML;
+using static SolverMi.XML;
 using XMLSchema;
 
 namespace SolverM

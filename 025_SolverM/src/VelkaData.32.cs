@@ -1,6 +1,6 @@
 using SolverMc;
 using SolverMc.AnalysesInfo;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

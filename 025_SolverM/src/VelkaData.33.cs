@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SolverMi.XML;
-using SolverMc.Functions;
+using static SolverMi.XML;
+using static SolverMc.Functions;
 
 namespace SolverM
 {

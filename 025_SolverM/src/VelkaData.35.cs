@@ -1,7 +1,7 @@
 using Serilog;
 using SolverM.Extensions;
 using SolverMi.Extensions;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

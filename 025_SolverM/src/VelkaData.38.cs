@@ -8,7 +8,7 @@ using Wrapper;
 using Newtonsoft.Json;
 using SolverM.Error;
 
-using SolverMi.XML;
+using static SolverMi.XML;
 using System.IO.MemoryMappedFiles;
 using System.Windows.Threading;
 using System.Diagnostics.Eventing.Reader;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using SolverMi.XML;
+using static SolverMi.XML;
 
 using Newtonsoft.Json;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime;
 
 using SolverMc;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System.Threading.Tasks;
 
 namespace SolverM

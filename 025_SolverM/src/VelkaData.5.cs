@@ -1,4 +1,4 @@
-using FileLX.SolidLoad;
+using static SolverM.FileLX.SolidLoad;
 using FortranFunctions;
 using SolverMc;
 using SolverMi;

@@ -1,8 +1,8 @@
-using MinorTask;
+using static SolverM.MinorTask;
 using Newtonsoft.Json.Linq;
 using Serilog;
 using SolverMc;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using SolverM;
 using SolverMc;
 using SolverMi;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Windows;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System;
 using System.Xml.Schema;
-using NewCommunication;
+using static SolverM.NewCommunication;
 using SolverM.NumOper;
 using SolverM.ProcessDataFromXml;
 using System.IO;

@@ -1,9 +1,9 @@
-using Input;
-using MinorTask;
+using static SolverM.Input;
+using static SolverM.MinorTask;
 using Newtonsoft.Json.Linq;
 using SolverMc;
 using SolverMc.AnalysesInfo;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.IO;
 using System.Linq;

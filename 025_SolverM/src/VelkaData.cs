@@ -6,7 +6,7 @@ using System.Windows;
 using System.IO;
 using SolverMc;
 using SolverMi;
-using NewCommunication;
+using static SolverM.NewCommunication;
 
 using Action = NewCommunication.Action;
 using BinaryFormatter = System.Runtime.Serialization.Formatters.Binary.BinaryFormatter;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FileLX.MemberLoad;
+using static SolverM.FileLX.MemberLoad;
 using Newtonsoft.Json;
 using SolverMc;
 using static SolverM.VelkaData;

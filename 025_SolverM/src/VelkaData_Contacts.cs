@@ -2,7 +2,7 @@ using System.Linq;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using SolverMi.XML;
+using static SolverMi.XML;
 using SolverMc;
 using static SolverMc.SolverMSettings;
 

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Serilog.Core;
 using SolverM.IOExtensions;
 using SolverMc;
-using SolverMi.XML;
+using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

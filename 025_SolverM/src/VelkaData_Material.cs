@@ -1,6 +1,6 @@
 using SolverMi.geometry;
-using SolverMi.XML;
-using Errors;
+using static SolverMi.XML;
+using static SolverM.Errors;
 using System;
 using System.Collections.Generic;
 using System.Linq;
