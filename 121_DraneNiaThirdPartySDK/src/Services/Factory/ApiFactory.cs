@@ -1,3 +1,4 @@
+using DraneNia.ThirdParty.SDK.Commands.Registration;
 using DraneNia.ThirdParty.SDK.Models.Infrastructure;
 using DraneNia.ThirdParty.SDK.Services.Communication;
 using DraneNia.ThirdParty.SDK.Services.Infrastructure;
@@ -87,7 +88,7 @@ namespace DraneNia.ThirdParty.SDK.Services.Factory
             {
                 communicatorForThirdPartyWithConnector = CreateApiCommunicatorForThirdPartyWithConnector(logger, CreateUntilConditionWorker(), CreateJsonService());
             }
-            return new ThirdPartySdkIntegrator(logger, processService, communicatorForThirdPartyWithConnector);
+            return new ThirdPartySdkIntegrator(logger, processService, communicatorForThirdPartyWithConnector, new TortetraLauncherService(processService));
         }
 
         /// <summary>
