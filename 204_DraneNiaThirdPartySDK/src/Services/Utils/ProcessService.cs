@@ -1,15 +1,39 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 
 namespace DraneNia.ThirdParty.SDK.Services.Utils
 {
+    /// <summary>
+    /// Under Mono a managed program runs as the "mono" process, so a program that is not found by
+    /// its process name is looked for among the mono processes by the assembly on their command
+    /// line.
+    /// </summary>
     internal sealed class ProcessService : IProcessService
     {
         public int GetProcessIdByName(string processName)
         {
-            var process = Process.GetProcessesByName(processName).FirstOrDefault(p => !p.HasExited);
+            var process = Process.GetProcessesByName(processName).FirstOrDefault(p => !p.HasExited)
+                ?? Process.GetProcesses().FirstOrDefault(p => p.ProcessName.StartsWith("mono", StringComparison.Ordinal) && RunsAssembly(p, processName));
             return process?.Id ?? -1;
+        }
+
+        private static bool RunsAssembly(Process process, string processName)
+        {
+            try
+            {
+                string commandLine = File.ReadAllText($"/proc/{process.Id}/cmdline");
+                return commandLine.Split('\0').Skip(1).Any(arg => string.Equals(Path.GetFileNameWithoutExtension(arg), processName, StringComparison.OrdinalIgnoreCase) && arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase));
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
         }
 
         public Process Start(ProcessStartInfo startInfo)
