@@ -11,7 +11,7 @@ namespace GALVENO
 	/// <summary>
 	/// Contains extension methods for the <see cref="IDictionary{TKey,TValue}"/> interface.
 	/// </summary>
-	public static class DictionaryExtension
+	public static partial class DictionaryExtension
 	{
 		/// <summary>
 		/// Deserializes the <see cref="XElement"/> to the <see cref="IDictionary{TKey,TValue}"/>

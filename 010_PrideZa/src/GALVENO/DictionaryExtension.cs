@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 namespace GALVENO
 {
-    public static class DictionaryExtension
+    public static partial class DictionaryExtension
     {
         public static XElement WriteXElement<TKey, TInterface, TObject>(this ImmutableDictionary<TKey, TInterface> collection, XmlSerializer ser, string name)
     where TInterface : class

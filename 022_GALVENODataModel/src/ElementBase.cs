@@ -1,0 +1,138 @@
+using System;
+using System.Windows;
+using System.Xml.Serialization;
+
+namespace GALVENO.DataModel
+{
+	/// <summary>
+	/// Base class of the model items kept in a container: id, name, container id and the link to
+	/// the container storage through which lazily loaded references are resolved.
+	/// </summary>
+	public class ElementBase : PersistentBase, IModelItem, ISerializableToStorage, IWeakEventListener
+	{
+		private int id;
+		private string name;
+		private Guid containerId;
+		private ItemInContainerId storageIdentifier;
+
+		/// <summary>
+		/// Set when the item is put into a container. An item read back from the database finds
+		/// the provider of the container storage that is the database root.
+		/// </summary>
+		[NonSerialized]
+		private IStorageProvider<ISerializableToStorage> storageProvider;
+
+		/// <summary>
+		/// Id of the item in its container.
+		/// </summary>
+		public int Id
+		{
+			get => id;
+			set => id = value;
+		}
+
+		public virtual string Name
+		{
+			get => name;
+			set
+			{
+				name = value;
+				Modify();
+				OnPropertyChanged(nameof(Name));
+			}
+		}
+
+		/// <summary>
+		/// Id of the container that holds the item; Guid.Empty when it is in none.
+		/// </summary>
+		public Guid ContainerID
+		{
+			get => containerId;
+			set => containerId = value;
+		}
+
+		/// <summary>
+		/// Where the item is stored (container type and id); null when it is not stored.
+		/// </summary>
+		public ItemInContainerId StorageIdentifier
+		{
+			get => storageIdentifier;
+			set => storageIdentifier = value;
+		}
+
+		/// <summary>
+		/// Provider of the container storage the item is in; null when it is in none.
+		/// </summary>
+		[XmlIgnore]
+		public IStorageProvider<ISerializableToStorage> StorageProvider
+		{
+			get
+			{
+				if (storageProvider != null)
+					return storageProvider;
+				if (Storage != null && Storage.Root is IContainerStorage cont)
+					return cont.StorageProvider;
+				return null;
+			}
+			set => storageProvider = value;
+		}
+
+		/// <summary>
+		/// Ties the item to the container storage and its place in it.
+		/// </summary>
+		public void Initialize(IStorageProvider<ISerializableToStorage> provider, ItemInContainerId identifier)
+		{
+			storageProvider = provider;
+			storageIdentifier = identifier;
+		}
+
+		/// <summary>
+		/// Moves the item to the container of another id.
+		/// </summary>
+		public void ChangeContainerId(Guid newContainerId)
+		{
+			containerId = newContainerId;
+			if (storageIdentifier != null)
+			{
+				storageIdentifier.ContainerType = newContainerId;
+				storageIdentifier.Modify();
+			}
+		}
+
+		/// <summary>
+		/// Unties the item from its container after it is removed.
+		/// </summary>
+		public void ResetContainerId()
+		{
+			containerId = Guid.Empty;
+			storageIdentifier = null;
+			storageProvider = null;
+			Modify();
+		}
+
+		/// <summary>
+		/// Orders model items by id.
+		/// </summary>
+		public int CompareTo(object obj)
+		{
+			if (obj == null)
+				return 1;
+			if (obj is IModelItem other)
+				return id.CompareTo(other.Id);
+			throw new ArgumentException("Object is not a model item", nameof(obj));
+		}
+
+		bool IWeakEventListener.ReceiveWeakEvent(Type managerType, object sender, EventArgs e)
+		{
+			return ReceiveWeakEventTo(managerType, sender, e);
+		}
+
+		/// <summary>
+		/// Receives a weak event; true when handled.
+		/// </summary>
+		protected virtual bool ReceiveWeakEventTo(Type managerType, object sender, EventArgs e)
+		{
+			return false;
+		}
+	}
+}

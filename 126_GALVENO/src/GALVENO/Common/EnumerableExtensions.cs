@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace GALVENO.Common
+{
+	/// <summary>
+	/// Extension methods for sequences.
+	/// </summary>
+	public static class EnumerableExtensions
+	{
+		/// <summary>
+		/// Runs the action on each item of the sequence, in order.
+		/// </summary>
+		public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+		{
+			foreach (var item in source)
+			{
+				action(item);
+			}
+		}
+	}
+}
