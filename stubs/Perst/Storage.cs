@@ -42,7 +42,7 @@ namespace Perst
 
 		public Storage CreateStorage()
 		{
-			return new Storage();
+			return new StorageImpl();
 		}
 	}
 
@@ -90,7 +90,8 @@ namespace Perst
 			}
 		}
 
-		/// <summary>Opens (or creates) the file; an existing file's root is read back.</summary>
+		/// <summary>Opens (or creates) the file; an existing file's root is read back. An unreadable
+		/// file throws StorageError.</summary>
 		public void Open(string filePath, long pagePoolSize)
 		{
 			if (opened)
@@ -119,9 +120,11 @@ namespace Perst
 				}
 				catch (Exception ex)
 				{
-					file.Dispose();
-					file = null;
-					opened = false;
+					// The storage stays open with no root, so a caller that goes on gets an empty
+					// database whose next commit replaces the unreadable file.
+					root = null;
+					objects.Clear();
+					nextOid = 1;
 					throw ex as StorageError ?? new StorageError("Database file " + filePath + " is corrupted", ex);
 				}
 			}
