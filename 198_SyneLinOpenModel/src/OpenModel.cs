@@ -23,6 +23,17 @@ namespace SyneLin.OpenModel
 	[XmlRoot("OpenModel")]
 	public class OpenModel
 	{
+		/// <summary>
+		/// Version of the XML form this class writes; the version manager (166) upgrades older models to it.
+		/// </summary>
+		public const string CurrentVersion = "2.0";
+
+		/// <summary>
+		/// Version of the XML form of this model.
+		/// </summary>
+		[XmlAttribute]
+		public string Version { get; set; } = CurrentVersion;
+
 		public OriginSettings OriginSettings { get; set; }
 
 		public ProjectData ProjectData { get; set; }

@@ -15,7 +15,7 @@ namespace Tests.SyneLinOpenModel
 	public class OpenModelXmlTests
 	{
 		// Two members on three points, a steel material, a cross-section, a load case in a group.
-		private static OpenModel TwoMemberModel()
+		internal static OpenModel TwoMemberModel()
 		{
 			var model = new OpenModel { OriginSettings = new OriginSettings { CountryCode = CountryCode.ECEN, ProjectName = "frame" } };
 			var steel = new MatSteelEc2 { Id = 1, Name = "S355", E = 210e9, fy = 355e6, fu = 490e6, fy40 = 335e6 };
