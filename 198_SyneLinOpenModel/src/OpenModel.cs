@@ -52,6 +52,10 @@ namespace SyneLin.OpenModel
 
 		public List<MatConcrete> MatConcrete { get; set; } = new List<MatConcrete>();
 
+		public List<MaterialBoltGrade> MatBoltGrade { get; set; } = new List<MaterialBoltGrade>();
+
+		public List<BoltAssembly> BoltAssembly { get; set; } = new List<BoltAssembly>();
+
 		public List<CrossSection.CrossSection> CrossSection { get; set; } = new List<CrossSection.CrossSection>();
 
 		public List<Element1D> Element1D { get; set; } = new List<Element1D>();
@@ -63,6 +67,8 @@ namespace SyneLin.OpenModel
 		public List<LoadCase> LoadCase { get; set; } = new List<LoadCase>();
 
 		public List<CombiInput> CombiInput { get; set; } = new List<CombiInput>();
+
+		public List<ResultClass> ResultClass { get; set; } = new List<ResultClass>();
 
 		public List<ConnectionPoint> ConnectionPoint { get; set; } = new List<ConnectionPoint>();
 

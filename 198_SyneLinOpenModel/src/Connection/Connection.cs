@@ -21,6 +21,11 @@ namespace SyneLin.OpenModel.Connection
 	public class ConnectedMember : OpenElementId
 	{
 		public ReferenceElement MemberId { get; set; }
+
+		/// <summary>
+		/// True when the member passes through the connection.
+		/// </summary>
+		public bool IsContinuous { get; set; }
 	}
 
 	/// <summary>
@@ -50,6 +55,16 @@ namespace SyneLin.OpenModel.Connection
 		public List<BeamData> Beams { get; set; }
 
 		public List<PlateData> Plates { get; set; }
+
+		public List<BoltGrid> BoltGrids { get; set; }
+
+		public List<AnchorGrid> AnchorGrids { get; set; }
+
+		public List<WeldData> Welds { get; set; }
+
+		public List<CutBeamByBeamData> CutBeamByBeams { get; set; }
+
+		public List<FoldedPlateData> FoldedPlates { get; set; }
 	}
 
 	/// <summary>
@@ -84,6 +99,11 @@ namespace SyneLin.OpenModel.Connection
 	public class PlateData : OpenElementId
 	{
 		public string OriginalModelId { get; set; }
+
+		/// <summary>
+		/// Outline of the plate in its plane.
+		/// </summary>
+		public Geometry2D.Region2D Geometry { get; set; }
 	}
 
 	/// <summary>
@@ -91,6 +111,9 @@ namespace SyneLin.OpenModel.Connection
 	/// </summary>
 	public class CutData
 	{
+		public Geometry3D.Point3D PlanePoint { get; set; }
+
+		public Geometry3D.Vector3D NormalVector { get; set; }
 	}
 
 	/// <summary>

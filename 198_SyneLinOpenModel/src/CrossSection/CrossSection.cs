@@ -59,6 +59,11 @@ namespace SyneLin.OpenModel.CrossSection
 		public ReferenceElement Material { get; set; }
 
 		public Geometry2D.Region2D Geometry { get; set; }
+
+		/// <summary>
+		/// Construction phase the component is cast in.
+		/// </summary>
+		public int Phase { get; set; }
 	}
 
 	/// <summary>

@@ -135,6 +135,13 @@ namespace SyneLin.OpenModel.Material
 	}
 
 	/// <summary>
+	/// Grade of bolts.
+	/// </summary>
+	public class MaterialBoltGrade : Material
+	{
+	}
+
+	/// <summary>
 	/// Concrete.
 	/// </summary>
 	[XmlInclude(typeof(MatConcreteEc2))]
