@@ -10,7 +10,6 @@ namespace SyneLin.OpenModel.Code { }
 namespace SyneLin.OpenModel.Collections { }
 namespace SyneLin.OpenModel.Concrete { }
 namespace SyneLin.OpenModel.Concrete.Additional { }
-namespace SyneLin.OpenModel.Concrete.CheckResult { }
 namespace SyneLin.OpenModel.Concrete.Load { }
 namespace SyneLin.OpenModel.Connection.Components { }
 namespace SyneLin.OpenModel.Connection.PointReinforcement { }

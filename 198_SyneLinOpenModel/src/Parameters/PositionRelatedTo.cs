@@ -14,3 +14,22 @@ namespace SyneLin.OpenModel.Parameters
 		ToStiffener,
 	}
 }
+
+namespace SyneLin.OpenModel.Parameters
+{
+	/// <summary>
+	/// Layout of a grid of connectors (bolts, anchors, studs).
+	/// </summary>
+	public enum ConnectorGridType
+	{
+		Exterior,
+		ExteriorFirst,
+		ExteriorLast,
+		Interior,
+		LeftRight,
+		Cross,
+		DoubleConnector,
+		SingleConnectors2X,
+		MultiConnectors2X,
+	}
+}
