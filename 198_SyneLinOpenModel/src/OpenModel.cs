@@ -52,6 +52,10 @@ namespace SyneLin.OpenModel
 
 		public List<MatConcrete> MatConcrete { get; set; } = new List<MatConcrete>();
 
+		public List<MatReinforcement> MatReinforcement { get; set; } = new List<MatReinforcement>();
+
+		public List<MatPrestressSteel> MatPrestressSteel { get; set; } = new List<MatPrestressSteel>();
+
 		public List<MaterialBoltGrade> MatBoltGrade { get; set; } = new List<MaterialBoltGrade>();
 
 		public List<BoltAssembly> BoltAssembly { get; set; } = new List<BoltAssembly>();

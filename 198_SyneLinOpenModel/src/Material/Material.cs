@@ -142,6 +142,20 @@ namespace SyneLin.OpenModel.Material
 	}
 
 	/// <summary>
+	/// Reinforcement steel.
+	/// </summary>
+	public class MatReinforcement : Material
+	{
+	}
+
+	/// <summary>
+	/// Prestressing steel of tendons.
+	/// </summary>
+	public class MatPrestressSteel : Material
+	{
+	}
+
+	/// <summary>
 	/// Concrete.
 	/// </summary>
 	[XmlInclude(typeof(MatConcreteEc2))]
