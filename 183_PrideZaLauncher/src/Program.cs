@@ -100,9 +100,9 @@ public class Program : AsyncWpfAppStartupBase
         // the staging and production URLs.
         services.AddHttpClientWithBaseAddressByEnvironmentType<ILauncherBackendService, LauncherBackendService>(
                 ideaCurrentUserInformationGetter => ideaCurrentUserInformationGetter.GetLauncherBackendUrlEnvironmentValue(),
-                staging: "https://staging.launcher.vendor.example/",
-                production: "https://launcher.vendor.example/",
-                configureHttpClient: (provider, client) =>
+                stagingBaseUrl: "https://staging.launcher.vendor.example/",
+                productionBaseUrl: "https://launcher.vendor.example/",
+                configureClient: (provider, client) =>
                 {
                     // The base address is already set when this runs, so the debug log shows the
                     // address that was resolved.
