@@ -8,7 +8,14 @@ using Xunit;
 
 namespace Tests.PrideZaDiagnostics
 {
+	/// <summary>The tests that start processes run alone, after the others, so that no other test sees them come and go.</summary>
+	[CollectionDefinition("processes", DisableParallelization = true)]
+	public class ProcessCollection
+	{
+	}
+
 	/// <summary>Runs PrideZa.Diagnostics.OoPSentry.exe as a process, with the event as JSON on its input.</summary>
+	[Collection("processes")]
 	public class OoPSentryTests
 	{
 		private const string EventWithMessage =
