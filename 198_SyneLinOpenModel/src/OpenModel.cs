@@ -23,6 +23,17 @@ namespace SyneLin.OpenModel
 	[XmlRoot("OpenModel")]
 	public class OpenModel
 	{
+		/// <summary>
+		/// Version of the XML form this class writes; the version manager (166) upgrades older models to it.
+		/// </summary>
+		public const string CurrentVersion = "2.0";
+
+		/// <summary>
+		/// Version of the XML form of this model.
+		/// </summary>
+		[XmlAttribute]
+		public string Version { get; set; } = CurrentVersion;
+
 		public OriginSettings OriginSettings { get; set; }
 
 		public ProjectData ProjectData { get; set; }
@@ -41,6 +52,14 @@ namespace SyneLin.OpenModel
 
 		public List<MatConcrete> MatConcrete { get; set; } = new List<MatConcrete>();
 
+		public List<MatReinforcement> MatReinforcement { get; set; } = new List<MatReinforcement>();
+
+		public List<MatPrestressSteel> MatPrestressSteel { get; set; } = new List<MatPrestressSteel>();
+
+		public List<MaterialBoltGrade> MatBoltGrade { get; set; } = new List<MaterialBoltGrade>();
+
+		public List<BoltAssembly> BoltAssembly { get; set; } = new List<BoltAssembly>();
+
 		public List<CrossSection.CrossSection> CrossSection { get; set; } = new List<CrossSection.CrossSection>();
 
 		public List<Element1D> Element1D { get; set; } = new List<Element1D>();
@@ -52,6 +71,8 @@ namespace SyneLin.OpenModel
 		public List<LoadCase> LoadCase { get; set; } = new List<LoadCase>();
 
 		public List<CombiInput> CombiInput { get; set; } = new List<CombiInput>();
+
+		public List<ResultClass> ResultClass { get; set; } = new List<ResultClass>();
 
 		public List<ConnectionPoint> ConnectionPoint { get; set; } = new List<ConnectionPoint>();
 
