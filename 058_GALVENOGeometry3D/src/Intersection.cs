@@ -1,4 +1,3 @@
-using GALVENO.Geometry3D.GeometryModel;
 
 
 

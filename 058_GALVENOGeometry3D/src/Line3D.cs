@@ -1,4 +1,4 @@
-using System.Windows.Media.Media3D;
+using WM = System.Windows.Media.Media3D;
 
 namespace GALVENO.Geometry3D
 {
@@ -7,9 +7,9 @@ namespace GALVENO.Geometry3D
     [DebuggerDisplay("{P1}; {P2}")]
     public struct Line3D
     {
-        public Point3D P1, P2;
+        public WM.Point3D P1, P2;
 
-        public Line3D(Point3D p1, Point3D p2)
+        public Line3D(WM.Point3D p1, WM.Point3D p2)
         {
             this.P1 = p1;
             this.P2 = p2;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Windows.Media.Media3D;
+using WM = System.Windows.Media.Media3D;
 
 namespace GALVENO.Geometry3D
 {
@@ -34,14 +34,14 @@ namespace GALVENO.Geometry3D
         /// <summary>
         /// Returns new segments, each shifted by direction, and leaves the input list untouched.
         /// </summary>
-        public static List<Line3D> Move(this List<Line3D> lines, Vector3D direction)
+        public static List<Line3D> Move(this List<Line3D> lines, WM.Vector3D direction)
         {
             var lines2 = new List<Line3D>(lines.Count);
 
             foreach (var line in lines)
             {
-                var point1 = new Point3D(line.P1.X + direction.X, line.P1.Y + direction.Y, line.P1.Z + direction.Z);
-                var point2 = new Point3D(line.P2.X + direction.X, line.P2.Y + direction.Y, line.P2.Z + direction.Z);
+                var point1 = new WM.Point3D(line.P1.X + direction.X, line.P1.Y + direction.Y, line.P1.Z + direction.Z);
+                var point2 = new WM.Point3D(line.P2.X + direction.X, line.P2.Y + direction.Y, line.P2.Z + direction.Z);
                 lines2.Add(new Line3D(point1, point2));
             }
 

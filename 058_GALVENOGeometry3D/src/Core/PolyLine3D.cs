@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+
+namespace GALVENO.Geometry3D
+{
+	/// <summary>
+	/// A chain of 3D segments, the end of each being the start of the next.
+	/// </summary>
+	public interface IPolyLine3D
+	{
+		int Id { get; }
+
+		/// <summary>The segments in order. Adding or removing here changes the polyline.</summary>
+		IList<ISegment3D> Segments { get; }
+
+		int Count { get; }
+
+		ISegment3D this[int index] { get; }
+
+		/// <summary>True when the end of the last segment is the start of the first.</summary>
+		bool IsClosed { get; }
+
+		void Add(ISegment3D segment);
+	}
+
+	public class PolyLine3D : IPolyLine3D, INotifyPropertyChanged
+	{
+		private readonly ObservableCollection<ISegment3D> segments = new ObservableCollection<ISegment3D>();
+
+		public PolyLine3D()
+		{
+			segments.CollectionChanged += SegmentsChanged;
+		}
+
+		public PolyLine3D(IEnumerable<ISegment3D> segments)
+			: this()
+		{
+			foreach (var segment in segments)
+			{
+				this.segments.Add(segment);
+			}
+		}
+
+		/// <summary>
+		/// Deep copy: new segments on new points; joints shared in the source stay shared.
+		/// </summary>
+		public PolyLine3D(IPolyLine3D source)
+			: this()
+		{
+			var points = new Dictionary<IPoint3D, IPoint3D>();
+			foreach (var segment in source.Segments)
+			{
+				segments.Add(GeomOperation.CopySegment(segment, points));
+			}
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		public int Id { get; set; }
+
+		public IList<ISegment3D> Segments
+		{
+			get { return segments; }
+		}
+
+		public int Count
+		{
+			get { return segments.Count; }
+		}
+
+		public ISegment3D this[int index]
+		{
+			get { return segments[index]; }
+		}
+
+		public bool IsClosed
+		{
+			get
+			{
+				if (segments.Count == 0)
+				{
+					return false;
+				}
+
+				return GeomOperation.IsEqual(segments[0].StartPoint, segments[segments.Count - 1].EndPoint, GeomOperation.Epsilon);
+			}
+		}
+
+		public void Add(ISegment3D segment)
+		{
+			segments.Add(segment);
+		}
+
+		/// <summary>Tells listeners that the polyline changed.</summary>
+		public void Modify()
+		{
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
+		}
+
+		private void SegmentsChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Segments)));
+		}
+	}
+}

@@ -1,0 +1,166 @@
+using System.ComponentModel;
+using System.Diagnostics;
+
+namespace GALVENO.Geometry3D
+{
+	/// <summary>
+	/// Kind of a 3D segment.
+	/// </summary>
+	public enum SegmentType
+	{
+		/// <summary>Straight line from the start point to the end point.</summary>
+		Line,
+
+		/// <summary>Circular arc through the start, intermediate and end points.</summary>
+		Circle,
+
+		/// <summary>Parabola through the start, intermediate (at half of the parameter) and end points.</summary>
+		Parabola,
+	}
+
+	/// <summary>
+	/// A segment of a 3D polyline.
+	/// </summary>
+	public interface ISegment3D
+	{
+		IPoint3D StartPoint { get; set; }
+
+		IPoint3D EndPoint { get; set; }
+
+		SegmentType SegmentType { get; }
+	}
+
+	/// <summary>
+	/// A straight 3D segment.
+	/// </summary>
+	public interface ILineSegment3D : ISegment3D
+	{
+	}
+
+	/// <summary>
+	/// A curved 3D segment given by three points.
+	/// </summary>
+	public interface IArcSegment3D : ISegment3D
+	{
+		IPoint3D IntermedPoint { get; set; }
+	}
+
+	/// <summary>
+	/// Common part of the segments: the points are kept by reference, so segments of one
+	/// polyline can share their joints.
+	/// </summary>
+	public abstract class Segment3DBase : ISegment3D, INotifyPropertyChanged
+	{
+		private IPoint3D startPoint;
+		private IPoint3D endPoint;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		public int Id { get; set; }
+
+		public IPoint3D StartPoint
+		{
+			get { return startPoint; }
+			set { if (startPoint != value) { startPoint = value; OnPropertyChanged(nameof(StartPoint)); } }
+		}
+
+		public IPoint3D EndPoint
+		{
+			get { return endPoint; }
+			set { if (endPoint != value) { endPoint = value; OnPropertyChanged(nameof(EndPoint)); } }
+		}
+
+		public abstract SegmentType SegmentType { get; }
+
+		/// <summary>Tells listeners that the segment changed.</summary>
+		public void Modify()
+		{
+			OnPropertyChanged(null);
+		}
+
+		protected void OnPropertyChanged(string propertyName)
+		{
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+		}
+	}
+
+	[DebuggerDisplay("Line {StartPoint} - {EndPoint}")]
+	public class LineSegment3D : Segment3DBase, ILineSegment3D
+	{
+		public LineSegment3D()
+		{
+		}
+
+		public LineSegment3D(IPoint3D startPoint, IPoint3D endPoint)
+		{
+			StartPoint = startPoint;
+			EndPoint = endPoint;
+		}
+
+		public override SegmentType SegmentType
+		{
+			get { return SegmentType.Line; }
+		}
+
+		public static LineSegment3D Create(IPoint3D startPoint, IPoint3D endPoint)
+		{
+			return new LineSegment3D(startPoint, endPoint);
+		}
+
+		/// <summary>Unit vector from the start point to the end point.</summary>
+		public Vector3D GetDirection()
+		{
+			return GeomOperation.Subtract(EndPoint, StartPoint).Normalize;
+		}
+	}
+
+	[DebuggerDisplay("Arc {StartPoint} - {IntermedPoint} - {EndPoint}")]
+	public class ArcSegment3D : Segment3DBase, IArcSegment3D
+	{
+		private IPoint3D intermedPoint;
+
+		public ArcSegment3D()
+		{
+		}
+
+		public ArcSegment3D(IPoint3D startPoint, IPoint3D intermedPoint, IPoint3D endPoint)
+		{
+			StartPoint = startPoint;
+			this.intermedPoint = intermedPoint;
+			EndPoint = endPoint;
+		}
+
+		public IPoint3D IntermedPoint
+		{
+			get { return intermedPoint; }
+			set { if (intermedPoint != value) { intermedPoint = value; OnPropertyChanged(nameof(IntermedPoint)); } }
+		}
+
+		public override SegmentType SegmentType
+		{
+			get { return SegmentType.Circle; }
+		}
+	}
+
+	/// <summary>
+	/// A parabolic 3D segment: P(t) = S (1 - t)(1 - 2t) + 4 M t (1 - t) + E t (2t - 1), t from 0 to 1,
+	/// so it passes through the start S, the intermediate point M (t = 0.5) and the end E.
+	/// </summary>
+	[DebuggerDisplay("Parabola {StartPoint} - {IntermedPoint} - {EndPoint}")]
+	public class ParabolaSegment3D : ArcSegment3D
+	{
+		public ParabolaSegment3D()
+		{
+		}
+
+		public ParabolaSegment3D(IPoint3D startPoint, IPoint3D intermedPoint, IPoint3D endPoint)
+			: base(startPoint, intermedPoint, endPoint)
+		{
+		}
+
+		public override SegmentType SegmentType
+		{
+			get { return SegmentType.Parabola; }
+		}
+	}
+}

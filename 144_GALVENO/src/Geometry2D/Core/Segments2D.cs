@@ -1,0 +1,146 @@
+using System;
+using System.Diagnostics;
+using System.Windows;
+
+namespace GALVENO.Geometry2D
+{
+	/// <summary>
+	/// A segment of a 2D polyline. It holds only its end point: its start is the end of the
+	/// segment before it (or the polyline's start point), which the methods take as an argument.
+	/// </summary>
+	public interface ISegment2D
+	{
+		Point EndPoint { get; set; }
+
+		/// <summary>Length of the segment drawn from the given start point.</summary>
+		double GetLength(ref Point startPoint);
+
+		/// <summary>Bounding box of the segment drawn from the given start point.</summary>
+		Rect GetBounds(ref Point startPoint);
+	}
+
+	[DebuggerDisplay("Line to {EndPoint}")]
+	public class LineSegment2D : ISegment2D
+	{
+		public LineSegment2D()
+		{
+		}
+
+		public LineSegment2D(Point endPoint)
+		{
+			EndPoint = endPoint;
+		}
+
+		public Point EndPoint { get; set; }
+
+		public double GetLength(ref Point startPoint)
+		{
+			return (EndPoint - startPoint).Length;
+		}
+
+		public Rect GetBounds(ref Point startPoint)
+		{
+			return new Rect(startPoint, EndPoint);
+		}
+	}
+
+	/// <summary>
+	/// A circular arc from the start point (the end of the segment before) through Point to
+	/// EndPoint.
+	/// </summary>
+	[DebuggerDisplay("Arc through {Point} to {EndPoint}")]
+	public class CircularArcSegment2D : ISegment2D
+	{
+		public CircularArcSegment2D()
+		{
+		}
+
+		public CircularArcSegment2D(Point endPoint, Point point)
+		{
+			EndPoint = endPoint;
+			Point = point;
+		}
+
+		public Point EndPoint { get; set; }
+
+		/// <summary>The point the arc passes through between its start and its end.</summary>
+		public Point Point { get; set; }
+
+		/// <summary>Centre of the circle through the start point, Point and EndPoint.</summary>
+		public Point GetCenter(ref Point startPoint)
+		{
+			Point a = startPoint, b = Point, c = EndPoint;
+			double d = 2 * (a.X * (b.Y - c.Y) + b.X * (c.Y - a.Y) + c.X * (a.Y - b.Y));
+			if (d == 0)
+			{
+				throw new InvalidOperationException("The three points of the arc lie on one line.");
+			}
+
+			double a2 = a.X * a.X + a.Y * a.Y, b2 = b.X * b.X + b.Y * b.Y, c2 = c.X * c.X + c.Y * c.Y;
+			return new Point(
+				(a2 * (b.Y - c.Y) + b2 * (c.Y - a.Y) + c2 * (a.Y - b.Y)) / d,
+				(a2 * (c.X - b.X) + b2 * (a.X - c.X) + c2 * (b.X - a.X)) / d);
+		}
+
+		public double GetRadius(ref Point startPoint)
+		{
+			return (startPoint - GetCenter(ref startPoint)).Length;
+		}
+
+		/// <summary>True when the arc turns counter-clockwise (to the left) from its start.</summary>
+		public bool IsCounterClockwise(ref Point startPoint)
+		{
+			return Vector.CrossProduct(Point - startPoint, EndPoint - Point) > 0;
+		}
+
+		/// <summary>Angle the arc sweeps, in radians, always positive (up to 2 pi).</summary>
+		public double GetAngle(ref Point startPoint)
+		{
+			Point centre = GetCenter(ref startPoint);
+			double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
+			double a1 = Math.Atan2(EndPoint.Y - centre.Y, EndPoint.X - centre.X);
+			double sweep = IsCounterClockwise(ref startPoint) ? a1 - a0 : a0 - a1;
+			while (sweep <= 0)
+			{
+				sweep += 2 * Math.PI;
+			}
+
+			return sweep;
+		}
+
+		public double GetLength(ref Point startPoint)
+		{
+			return GetRadius(ref startPoint) * GetAngle(ref startPoint);
+		}
+
+		/// <summary>
+		/// The ends plus every quadrant point of the circle (0, 90, 180, 270 degrees) that the arc
+		/// passes.
+		/// </summary>
+		public Rect GetBounds(ref Point startPoint)
+		{
+			var rect = new Rect(startPoint, EndPoint);
+			Point centre = GetCenter(ref startPoint);
+			double r = (startPoint - centre).Length;
+			double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
+			double sweep = GetAngle(ref startPoint);
+			double dir = IsCounterClockwise(ref startPoint) ? 1 : -1;
+			for (int k = 0; k < 4; k++)
+			{
+				double q = k * Math.PI / 2;
+				double along = dir > 0 ? q - a0 : a0 - q;
+				while (along < 0)
+				{
+					along += 2 * Math.PI;
+				}
+
+				if (along <= sweep)
+				{
+					rect.Union(new Point(centre.X + r * Math.Cos(q), centre.Y + r * Math.Sin(q)));
+				}
+			}
+
+			return rect;
+		}
+	}
+}
