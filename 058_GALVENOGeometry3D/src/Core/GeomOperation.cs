@@ -22,34 +22,29 @@ namespace GALVENO.Geometry3D
 
 		#region Numbers
 
-		public static bool IsEqual(this double a, double b, double tolerance = Epsilon)
+		public static bool IsEqual(double a, double b, double tolerance = Epsilon)
 		{
 			return Math.Abs(a - b) <= tolerance;
 		}
 
-		public static bool IsLess(this double a, double b, double tolerance = Epsilon)
+		public static bool IsLess(double a, double b, double tolerance = Epsilon)
 		{
 			return a < b - tolerance;
 		}
 
-		public static bool IsGreater(this double a, double b, double tolerance = Epsilon)
+		public static bool IsGreater(double a, double b, double tolerance = Epsilon)
 		{
 			return a > b + tolerance;
 		}
 
-		public static bool IsLessOrEqual(this double a, double b, double tolerance = Epsilon)
+		public static bool IsLessOrEqual(double a, double b, double tolerance = Epsilon)
 		{
 			return a <= b + tolerance;
 		}
 
-		public static bool IsGreaterOrEqual(this double a, double b, double tolerance = Epsilon)
+		public static bool IsGreaterOrEqual(double a, double b, double tolerance = Epsilon)
 		{
 			return a >= b - tolerance;
-		}
-
-		public static bool IsZero(this double a, double tolerance = Epsilon)
-		{
-			return Math.Abs(a) <= tolerance;
 		}
 
 		#endregion
