@@ -1,0 +1,29 @@
+using System.IO;
+using SyneLin.Common;
+using SyneLin.WsLib;
+using Xunit;
+
+namespace Tests.SyneLin044
+{
+	public class DataSerializerTests
+	{
+		[Fact]
+		public void Data_record_round_trips_through_binary_and_xml()
+		{
+			var rec = new DataRec { Id = 7, TypeValue = TypeValue.Object, Data = new byte[] { 1, 2, 3 } };
+
+			DataRec fromBin = DataSerializer<DataRec>.ReadBIN(DataSerializer<DataRec>.WriteBIN(rec));
+			DataRec fromXml = DataSerializer<DataRec>.ReadXmlFromString(DataSerializer<DataRec>.WriteToXmlString(rec));
+
+			Assert.True(rec.Equals(fromBin));
+			Assert.True(rec.Equals(fromXml));
+			Assert.Equal(TypeValue.Object, fromXml.TypeValue);
+		}
+
+		[Fact]
+		public void Missing_file_reads_as_null()
+		{
+			Assert.Null(DataSerializer.ReadXML(Path.Combine(Path.GetTempPath(), "no-such-file.xml"), typeof(DataRec)));
+		}
+	}
+}
