@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading;
+using Microsoft.Win32.SafeHandles;
 
 namespace PrideZa.FileLocking
 {
@@ -16,7 +17,13 @@ namespace PrideZa.FileLocking
 		/// <summary>How long opening waits for the file to be released.</summary>
 		public static readonly TimeSpan DefaultTimeout = TimeSpan.FromSeconds(30);
 
-		private const int RetryDelayMilliseconds = 50;
+		private const int RetryDelayMilliseconds = 20;
+
+		[ThreadStatic]
+		private static FileStream lastOpened;
+
+		// The stream that opened the file; it holds the file until this stream is disposed.
+		private readonly FileStream opening;
 
 		public ExclusiveFileStream(string path, FileMode mode)
 			: this(path, mode, FileOptions.None)
@@ -24,11 +31,22 @@ namespace PrideZa.FileLocking
 		}
 
 		public ExclusiveFileStream(string path, FileMode mode, FileOptions options)
-			: base(WaitUntilFree(path, mode), mode, FileAccess.ReadWrite, FileShare.None, 4096, options)
+			: base(Open(path, mode, options), FileAccess.ReadWrite)
 		{
+			opening = lastOpened;
+			lastOpened = null;
 		}
 
-		private static string WaitUntilFree(string path, FileMode mode)
+		protected override void Dispose(bool disposing)
+		{
+			base.Dispose(disposing);
+			if (disposing)
+			{
+				opening?.Dispose();
+			}
+		}
+
+		private static SafeFileHandle Open(string path, FileMode mode, FileOptions options)
 		{
 			if (mode != FileMode.Open && mode != FileMode.Truncate)
 			{
@@ -40,24 +58,19 @@ namespace PrideZa.FileLocking
 			}
 
 			DateTime giveUp = DateTime.UtcNow + DefaultTimeout;
-			while (File.Exists(path) && DateTime.UtcNow < giveUp)
+			while (true)
 			{
 				try
 				{
-					// Opening without changing the file tells whether another stream holds it.
-					using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-					{
-					}
-
-					break;
+					lastOpened = new FileStream(path, mode, FileAccess.ReadWrite, FileShare.None, 4096, options);
+					return lastOpened.SafeFileHandle;
 				}
-				catch (IOException)
+				catch (IOException) when (mode != FileMode.CreateNew && File.Exists(path) && DateTime.UtcNow < giveUp)
 				{
+					// Held by another stream: wait and try again.
 					Thread.Sleep(RetryDelayMilliseconds);
 				}
 			}
-
-			return path;
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Tests.GALVENO126
 			Assert.Equal(new[] { "p5", "p11", "p10", "p9", "p8", "p7", "p6", "p4", "p3", "p2" }, names.Select(n => n.Replace(".ideaCon", "")).ToArray());
 
 			var stored = new RecentFiles();
-			using (var stream = File.OpenRead(listFile))
+			using (var stream = new PrideZa.FileLocking.ExclusiveFileStream(listFile, FileMode.Open))
 			{
 				stored.Read(stream);
 			}
