@@ -105,6 +105,11 @@ namespace ModelExchanger.AnalysisDataModel.Interfaces
         Length? WidthRightForForcesLength { get; set; }
     }
 
+    /// <summary>A result row of the analysis model.</summary>
+    public interface IResultAnalysisObject : IAnalysisObject
+    {
+    }
+
     /// <summary>What a point action acts on.</summary>
     public interface IPointStructuralReference
     {

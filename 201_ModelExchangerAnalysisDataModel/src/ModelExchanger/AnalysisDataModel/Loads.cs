@@ -170,7 +170,7 @@ namespace ModelExchanger.AnalysisDataModel.Loads
 
     /// <summary>A curve action: a value at the start and the end of a part of a curve.</summary>
     public abstract class StructuralCurveActionAbstract<TDirection, TValue> : StructuralActionBase, IHasCoordinateDefinition
-        where TDirection : struct, Enum
+        where TDirection : Enum
         where TValue : struct, IQuantity
     {
         protected StructuralCurveActionAbstract()

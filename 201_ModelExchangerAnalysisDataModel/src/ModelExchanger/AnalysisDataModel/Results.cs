@@ -1,15 +1,11 @@
 using System;
+using ModelExchanger.AnalysisDataModel.Interfaces;
 using ModelExchanger.AnalysisDataModel.Loads;
 using ModelExchanger.AnalysisDataModel.StructuralElements;
 using UnitsNet;
 
 namespace ModelExchanger.AnalysisDataModel.Results
 {
-    /// <summary>A result row of the analysis model.</summary>
-    public interface IResultAnalysisObject : IAnalysisObject
-    {
-    }
-
     /// <summary>
     /// Internal forces per unit length on an edge of a surface, at one section along the edge, for
     /// one load case or combination. Values in SI units: N/m for forces, N·m/m for moments.

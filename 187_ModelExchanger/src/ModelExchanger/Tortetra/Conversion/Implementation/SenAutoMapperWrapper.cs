@@ -3,6 +3,7 @@ using AutoMapper;
 using CSInfrastructure.CodeContracts;
 using CSInfrastructure.Mappers;
 using JetBrains.Annotations;
+using IObjectMapper = CSInfrastructure.Mappers.IObjectMapper;
 
 namespace ModelExchanger.Tortetra.Conversion.Implementation
 {

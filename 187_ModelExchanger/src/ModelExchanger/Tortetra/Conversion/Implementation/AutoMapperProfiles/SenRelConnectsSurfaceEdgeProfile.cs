@@ -5,7 +5,6 @@ using ModelExchanger.Tortetra.Conversion.Implementation.Converters.Load;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;
 
 using Tortetra.Conversion.Implementation.Converters;
-using ModelExchanger.AnalysisDataModel.CommonGeometry;
 
 namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles
 {

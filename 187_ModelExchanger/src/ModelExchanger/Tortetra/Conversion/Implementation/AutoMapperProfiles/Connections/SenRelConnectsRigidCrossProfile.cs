@@ -6,7 +6,6 @@ using ModelExchanger.AnalysisDataModel.Subtypes;
 using CSInfrastructure.Extensions;
 using ModelExchanger.Tortetra.DataAccess.Models.Connections;
 using ModelExchanger.Tortetra.DataAccess.Models.Base;
-using ModelExchanger.Shared.Models;
 using UnitsNet.Units;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;
 using UnitsNet;

@@ -1,5 +1,6 @@
 using AutoMapper;
 using CSInfrastructure.Extensions;
+using ModelExchanger.AnalysisDataModel.Enums;
 using ModelExchanger.AnalysisDataModel.StructuralElements;
 using ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.Connections;
 using ModelExchanger.Tortetra.Conversion.Implementation.Converters.Load;

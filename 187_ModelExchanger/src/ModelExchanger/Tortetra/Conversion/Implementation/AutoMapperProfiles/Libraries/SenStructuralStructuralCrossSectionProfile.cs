@@ -10,7 +10,6 @@ using ModelExchanger.Tortetra.Conversion.Implementation.Services;
 using ModelExchanger.Tortetra.DataAccess.Models.Libraries;
 using ModelExchanger.Tortetra.DataAccess.Models.Subtypes;
 using ModelExchanger.Tortetra.DataAccess.Models.Subtypes.CrossSectionShape;
-using ModelExchanger.Shared.Models.Libraries;
 
 namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.Libraries
 {

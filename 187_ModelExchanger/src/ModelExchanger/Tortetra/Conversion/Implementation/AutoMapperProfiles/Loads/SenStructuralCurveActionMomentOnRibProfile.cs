@@ -29,8 +29,8 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.L
                     ctx.GetReferenceObject<SenStructuralLoadCase>(source.LoadCase.Name)))
                 .ForMember(x => x.ReferenceMember, opt => opt.MapFrom((source, dest, member, ctx) =>
                     ctx.GetReferenceObject<SenStructuralCurveMemberRib>(source.StructuralReference.ReferenceMember?.Name)))
-                .ForMember(x => x.StartPoint, opt=>opt.MapFrom(x=> x.CoordinateDefinition == CoordinateDefintion.Relative? x.StartPointRelative: x.StartPointAbsolute.Value.Meters))
-                .ForMember(x => x.EndPoint, opt=>opt.MapFrom(x=> x.CoordinateDefinition == CoordinateDefintion.Relative? x.EndPointRelative: x.EndPointAbsolute.Value.Meters))
+                .ForMember(x => x.StartPoint, opt=>opt.MapFrom(x=> x.CoordinateDefinition == CoordinateDefinition.Relative? x.StartPointRelative: x.StartPointAbsolute.Value.Meters))
+                .ForMember(x => x.EndPoint, opt=>opt.MapFrom(x=> x.CoordinateDefinition == CoordinateDefinition.Relative? x.EndPointRelative: x.EndPointAbsolute.Value.Meters))
                 .ForMember(instance => instance.EccentricityEy, opt=>opt.Ignore())
                 .ForMember(instance => instance.EccentricityEz, opt=>opt.Ignore())
                 .ReverseMap()

@@ -2,6 +2,7 @@ using AutoMapper;
 using CSInfrastructure.Extensions;
 using ModelExchanger.AnalysisDataModel.Enums;
 using ModelExchanger.AnalysisDataModel.Loads;
+using ModelExchanger.AnalysisDataModel.StructuralElements;
 using ModelExchanger.Tortetra.DataAccess.Models.Loads;
 using UnitsNet.Units;
 

@@ -4,9 +4,6 @@ using ModelExchanger.AnalysisDataModel.Loads;
 using ModelExchanger.AnalysisDataModel.StructuralElements;
 using ModelExchanger.Tortetra.DataAccess.Models.Loads;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;
-using ModelExchanger.Tortetra.DataAccess.Models.Model.Types;
-using ModelExchanger.Shared.Extensions;
-using ModelExchanger.Shared.Models.Enums;
 
 namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.Loads
 {

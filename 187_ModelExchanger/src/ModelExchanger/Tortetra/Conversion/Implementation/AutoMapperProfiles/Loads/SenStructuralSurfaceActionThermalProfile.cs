@@ -63,7 +63,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.L
                 .ReverseMap()
                 .ForMember(
                     core => core.Member2D,
-                    opt => opt.MapFrom<StructuralSurfaceMember>((sen, core, el, ctx) => this.referenceFinder.FindReference<StructuralSurfaceMember>(sen.Member2D, ctx))
+                    opt => opt.MapFrom<StructuralSurfaceMember>((sen, core, el, ctx) => this.referenceFinder.FindReference<StructuralSurfaceMember>(sen.Member2D?.Name, null, ctx.SafeGetReferenceObject<StructuralSurfaceMember>))
                 ).ForMember(
                     core => core.LoadCase,
                     opt => opt.MapFrom<StructuralLoadCase>(

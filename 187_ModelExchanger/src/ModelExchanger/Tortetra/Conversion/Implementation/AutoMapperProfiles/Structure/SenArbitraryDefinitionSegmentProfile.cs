@@ -20,7 +20,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.S
 			// each direction resolves its cross-sections from its own model's converted objects.
 			this
 				.CreateMap <ArbitraryDefinitionSegment, SenArbitraryDefinitionSegment> ()
-				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionBegin, opt: opt =>
+				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionBegin, memberOptions: opt =>
 				{
 					opt.MapFrom <SenStructuralCrossSection> (
 						( source, dest, member, ctx ) =>
@@ -30,7 +30,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.S
 							return this.GetSenCss ( ( source.CrossSectionBegin )?.Name, ctx );
 						} );
 				} )
-				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionEnd, opt: opt =>
+				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionEnd, memberOptions: opt =>
 				{
 					opt.MapFrom <SenStructuralCrossSection> (
 						( source, dest, member, ctx ) =>
@@ -39,7 +39,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.S
 						} );
 				} )
 				.ReverseMap ()
-				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionBegin, opt: opt =>
+				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionBegin, memberOptions: opt =>
 				{
 					opt.MapFrom <StructuralCrossSection> (
 						( source, dest, member, ctx ) =>
@@ -47,7 +47,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.S
 							return this.GetCoreCss ( ( source.CrossSectionBegin )?.Name, ctx );
 						} );
 				} )
-				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionEnd, opt: opt =>
+				.ForMember ( destinationMember: destinationMember => destinationMember.CrossSectionEnd, memberOptions: opt =>
 				{
 					opt.MapFrom <StructuralCrossSection> (
 						( source, dest, member, ctx ) =>

@@ -3,7 +3,6 @@ using CSInfrastructure.Extensions;
 using ModelExchanger.AnalysisDataModel.Enums;
 using ModelExchanger.AnalysisDataModel.Libraries;
 using ModelExchanger.AnalysisDataModel.StructuralElements;
-using ModelExchanger.Tortetra.Conversion.Implementation.Converters.Library.CrossSection;
 using ModelExchanger.Tortetra.Conversion.Implementation.Converters.Structure;
 using ModelExchanger.Tortetra.DataAccess.Models.Libraries;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;

@@ -3,10 +3,8 @@ using CSInfrastructure.Extensions;
 using ModelExchanger.AnalysisDataModel.StructuralElements;
 using ModelExchanger.AnalysisDataModel.Subtypes;
 using ModelExchanger.Tortetra.Conversion.Implementation.ReferenceFinders;
-using ModelExchanger.Tortetra.DataAccess.Models.Enums;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;
 using static ModelExchanger.Tortetra.Conversion.Implementation.Extensions.SenAutoMapperExtensions;
-using static ModelExchanger.Tortetra.Conversion.Implementation.Extensions.SenLengthAutoMapperExtensions;
 
 namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles.Structure
 {

@@ -8,7 +8,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.Converters.Load
         /// <param name="loadGroupType"></param>
         /// <param name="loadCore"></param>
         /// <returns></returns>
-        public FlexibleEnum<Load> CheckLoad(LoadGroupType loadGroupType, FlexibleEnum<Load> loadCore)
+        public FlexibleEnum<AnalysisDataModel.Enums.Load> CheckLoad(LoadGroupType loadGroupType, FlexibleEnum<AnalysisDataModel.Enums.Load> loadCore)
         {
             // Only variable load groups keep a load category; all others get null.
             if (loadGroupType != LoadGroupType.Variable)
