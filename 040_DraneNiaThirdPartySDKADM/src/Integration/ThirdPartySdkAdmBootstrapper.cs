@@ -16,12 +16,10 @@ using DraneNia.ThirdParty.SDK.ADM.Interfaces;
 using DraneNia.ThirdParty.SDK.ADM.Models;
 using DraneNia.ThirdParty.SDK.Commands;
 using DraneNia.ThirdParty.SDK.Models.Configuration;
-using DraneNia.ThirdParty.SDK.Models.Responses;
 using DraneNia.ThirdParty.SDK.ADM.UnitTests.Utilities;
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
-using DraneNia.ThirdParty.SDK.Services.Extensions;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Integration
 {
