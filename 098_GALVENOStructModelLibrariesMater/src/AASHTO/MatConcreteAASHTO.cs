@@ -1,12 +1,11 @@
 using System;
 using GALVENO.DataModel;
 using GALVENO.Common.UnitConverters;
-using GALVENO.Extension;
+using static GALVENO.Extension;
 using GALVENO.Mathematics;
 using GALVENO.Services.NonConformity;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.Geometry2D;
-using GALVENO.ProjectData;
 
 
 namespace GALVENO.StructModel.Libraries.Material.AASHTO

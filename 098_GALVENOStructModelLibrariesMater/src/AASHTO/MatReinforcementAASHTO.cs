@@ -2,7 +2,6 @@ using GALVENO.Common.UnitConverters;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using GALVENO.Mathematics;
-using GALVENO.ProjectData;
 using GALVENO.StructModel.Libraries.Material;
 using System;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using GALVENO.Common.UnitConverters;
 using GALVENO.Geometry2D;
-using GALVENO.ProjectData;
 using GALVENO.StructModel.Libraries.Material;
 using System;
 

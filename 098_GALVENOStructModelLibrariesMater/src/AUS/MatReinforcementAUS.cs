@@ -1,6 +1,5 @@
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
-using GALVENO.ProjectData;
 using CI.Mathematics;
 using GALVENO.Common.UnitConverters;
 

@@ -3,7 +3,6 @@ using GALVENO.Common.UnitConverters;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using CI.Mathematics;
-using GALVENO.ProjectData;
 
 namespace GALVENO.StructModel.Libraries.Material.American
 {

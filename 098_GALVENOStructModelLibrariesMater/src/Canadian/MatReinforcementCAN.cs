@@ -1,6 +1,5 @@
 using GALVENO.Common.UnitConverters;
 using GALVENO.DataModel;
-using GALVENO.StructModel.Libraries.Material.Data_Access;
 
 namespace GALVENO.StructModel.Libraries.Material.Canadian
 {

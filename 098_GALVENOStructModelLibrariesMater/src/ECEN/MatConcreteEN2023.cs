@@ -4,7 +4,6 @@ using GALVENO.Common.UnitConverters;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using GALVENO.Mathematics;
-using GALVENO.ProjectData;
 using GALVENO.Services.NonConformity;
 
 namespace GALVENO.StructModel.Libraries.Material.ECEN

@@ -2,7 +2,6 @@ using GALVENO.ApplicationSettings;
 using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.Geometry2D;
 using CI.Mathematics;
-using GALVENO.ProjectData;
 using GALVENO.StructModel.Libraries.Material;
 using PrideZa.Diagnostics;
 using System;

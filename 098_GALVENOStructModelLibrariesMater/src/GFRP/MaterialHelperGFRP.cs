@@ -1,5 +1,3 @@
-using GALVENO.StructModel.Libraries.Material.GFRP.General;
-
 namespace GALVENO.StructModel.Libraries.Material.GFRP
 {
     public class MaterialHelperGFRP : MaterialHelper

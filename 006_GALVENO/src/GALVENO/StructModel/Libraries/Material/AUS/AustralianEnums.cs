@@ -43,7 +43,11 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
         /// <summary>
         /// Ribbed bar reinforcement.
         /// </summary>
-        RibbedBar
+        RibbedBar,
+
+        // other callers' names
+        Wire = PlainRoundWire,
+        Group = Strand
     }
 
     /// <summary>
@@ -92,7 +96,15 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
         /// <summary>
         /// Class 3 tendons.
         /// </summary>
-        Class3
+        Class3,
+
+        // other callers' names
+        Cl_1 = Class1,
+        Cl_2 = Class2,
+        Cl_3 = Class3,
+        Low = Class1,
+        Normal = Class2,
+        Stabilised = Class3
     }
 
     /// <summary>
@@ -113,6 +125,10 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
         /// <summary>
         /// User value.
         /// </summary>
-        User
+        User,
+
+        // other callers' names
+        ByCode = Code,
+        ByTable = Table
     }
 }

@@ -1,0 +1,27 @@
+using System;
+
+namespace SyneLin.WsLibCssService
+{
+	/// <summary>
+	/// Kind of a material (<c>GALVENO.StructModel.Libraries.Material.MaterialExtensions.GetMaterialType</c>);
+	/// the values are flags, so a filter of several kinds is one value.
+	/// </summary>
+	[Flags]
+	public enum MaterialType
+	{
+		Nothing = 0,
+		Steel = 1,
+		Concrete = 2,
+		Timber = 4,
+		Prestress = 8,
+		HeadedStudGrade = 16,
+		Reinforcement = 32,
+		BoltGrade = 64,
+		WeldingMaterial = 128,
+		All = Steel | Concrete | Timber | Prestress | HeadedStudGrade | Reinforcement | BoltGrade | WeldingMaterial,
+
+		// other callers' names
+		Bolt = BoltGrade,
+		HeadedStud = HeadedStudGrade
+	}
+}

@@ -1,0 +1,67 @@
+namespace GALVENO.StructModel.Libraries.Material.American
+{
+	/// <summary>
+	/// Structural steel by ASTM (AISC).
+	/// </summary>
+	public interface IMatSteelASTM : IMatSteel
+	{
+		/// <summary>
+		/// Ratio of the expected to the specified minimum yield strength.
+		/// </summary>
+		double Ry { get; set; }
+
+		/// <summary>
+		/// Ratio of the expected to the specified minimum tensile strength.
+		/// </summary>
+		double Rt { get; set; }
+	}
+
+	/// <summary>
+	/// Reinforcement by ACI 318.
+	/// </summary>
+	public interface IMatReinforcementACI : IMatReinforcement
+	{
+		double Fy { get; set; }
+
+		double Fu { get; set; }
+
+		double Epssu { get; set; }
+
+		ReinfDiagramType DiagramType { get; set; }
+	}
+
+	/// <summary>
+	/// Prestressing steel by ACI 318.
+	/// </summary>
+	public interface IMatPrestressSteelACI : IMatPrestressSteel
+	{
+		RelaxationClassTypeACI RelaxationClass { get; set; }
+	}
+
+	/// <summary>
+	/// Relaxation by ACI.
+	/// </summary>
+	public interface IRelaxationTableACI : IRelaxationTable
+	{
+		RelaxationClassTypeACI RelaxationClass { get; set; }
+
+		double Ro1000 { get; set; }
+	}
+
+	/// <summary>
+	/// Welding material by AISC.
+	/// </summary>
+	public interface IWeldingMaterialAISC : IWeldingMaterial
+	{
+	}
+
+	/// <summary>
+	/// Relaxation class by ACI 423.
+	/// </summary>
+	public enum RelaxationClassTypeACI
+	{
+		ClassA,
+		LowRelaxation,
+		Others
+	}
+}

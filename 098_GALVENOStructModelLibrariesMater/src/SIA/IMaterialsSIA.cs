@@ -1,0 +1,130 @@
+namespace GALVENO.StructModel.Libraries.Material.SIA
+{
+	/// <summary>
+	/// Concrete by SIA 262.
+	/// </summary>
+	public interface IMatConcreteSIA : IMatConcrete
+	{
+		/// <summary>
+		/// When true the dependent values (Fcm, Ecm, Fctm ...) are calculated from Fck.
+		/// </summary>
+		bool CalculateDependentValues { get; set; }
+
+		double Fck { get; set; }
+
+		double Ecm { get; set; }
+
+		double Fctm { get; set; }
+
+		double Fcm { get; set; }
+
+		double Fctk_0_05 { get; set; }
+
+		double Fctk_0_95 { get; set; }
+
+		/// <summary>
+		/// Factor of the concrete strength for brittleness (eta_fc).
+		/// </summary>
+		double Nfc { get; set; }
+
+		/// <summary>
+		/// Shear stress limit tau_cd.
+		/// </summary>
+		double Tck { get; set; }
+
+		double Epsc1d { get; set; }
+
+		double Epsc2d { get; set; }
+
+		/// <summary>
+		/// Largest aggregate size.
+		/// </summary>
+		double StoneDiameter { get; set; }
+
+		ConcCementClassSIA CementClass { get; set; }
+
+		ConcAggregateType AggregateType { get; set; }
+
+		ConcDiagramType DiagramType { get; set; }
+
+		bool PlainConcreteDiagram { get; set; }
+	}
+
+	/// <summary>
+	/// Structural steel by SIA 263, with strengths for plates up to and over 40 mm.
+	/// </summary>
+	public interface IMatSteelSIA : IMatSteel
+	{
+		double fy40 { get; set; }
+
+		double fu40 { get; set; }
+	}
+
+	/// <summary>
+	/// Reinforcement by SIA 262.
+	/// </summary>
+	public interface IMatReinforcementSIA : IMatReinforcement
+	{
+	}
+
+	/// <summary>
+	/// Prestressing steel by SIA 262.
+	/// </summary>
+	public interface IMatPrestressSteelSIA : IMatPrestressSteel
+	{
+		double Fpk { get; set; }
+
+		RelaxationClassTypeSIA RelaxationClass { get; set; }
+	}
+
+	/// <summary>
+	/// Relaxation by SIA 262.
+	/// </summary>
+	public interface IRelaxationTableSIA : IRelaxationTable
+	{
+		RelaxationClassTypeSIA RelaxationClass { get; set; }
+
+		double Ro1000 { get; set; }
+	}
+
+	/// <summary>
+	/// Cement class by SIA 262.
+	/// </summary>
+	public enum ConcCementClassSIA
+	{
+		Slow_Hardening,
+		Normal,
+		Rapid_Hardening
+	}
+
+	/// <summary>
+	/// Requirements on crack widths by SIA 262, figure 31.
+	/// </summary>
+	public enum CrackWidthRequirementsSIA
+	{
+		Curve_A,
+		Curve_B,
+		Curve_C
+	}
+
+	/// <summary>
+	/// Relaxation class by SIA 262 (table 9).
+	/// </summary>
+	public enum RelaxationClassTypeSIA
+	{
+		/// <summary>
+		/// Strands and wires.
+		/// </summary>
+		ClassOneStrandWire,
+
+		/// <summary>
+		/// Cold worked bars.
+		/// </summary>
+		ClassTwoCold,
+
+		/// <summary>
+		/// Strands and wires with instantaneous tension.
+		/// </summary>
+		ClassOneInstantTension
+	}
+}
