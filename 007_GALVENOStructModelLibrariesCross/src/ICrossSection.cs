@@ -1,24 +1,113 @@
+using System.Collections.Generic;
+using GALVENO.DataModel;
+using GALVENO.Geometry2D;
+using GALVENO.StructModel.Libraries.Material;
+
 namespace GALVENO.StructModel.Libraries.CrossSection
 {
 	/// <summary>
-	/// Cross-section of the library. (Only the type so far, which the container storage uses to
-	/// keep library items apart; its members come with part 007.)
+	/// Cross-section of the library: its components (each a region of one material), its
+	/// characteristics and the kind of shape it was made as.
 	/// </summary>
-	public interface ICrossSection
+	public partial interface ICrossSection : IModelItem
 	{
+		/// <summary>
+		/// Components of the section; <see cref="ICssComponentCollection.Items"/> keeps their order.
+		/// </summary>
+		ICssComponentCollection Components { get; }
+
+		/// <summary>
+		/// Kind of shape the section was made as.
+		/// </summary>
+		CrossSectionType CrossSectionType { get; set; }
 	}
 
 	/// <summary>
-	/// Bolt assembly of the library. (Only the type so far; its members come with part 007.)
+	/// A component of a cross-section: a region of one material.
+	/// </summary>
+	public interface ICssComponent
+	{
+		/// <summary>
+		/// Outline (and openings) of the component.
+		/// </summary>
+		IRegion2D Geometry { get; set; }
+
+		IMaterial Material { get; set; }
+
+		/// <summary>
+		/// Construction phase in which the component comes into the section.
+		/// </summary>
+		int Phase { get; set; }
+	}
+
+	/// <summary>
+	/// The components of a cross-section.
+	/// </summary>
+	public interface ICssComponentCollection
+	{
+		IList<ICssComponent> Items { get; }
+	}
+
+	/// <summary>
+	/// Kind of shape a cross-section was made as.
+	/// </summary>
+	public enum CrossSectionType
+	{
+		General,
+		RolledI,
+		RolledIPar,
+		RolledU,
+		RolledUPar,
+		RolledT,
+		RolledTI,
+		RolledAngle,
+		RolledLPar,
+		RolledRHS,
+		RolledRhsPar,
+		RolledCHS,
+		CHSPar,
+		O,
+		RolledChannel,
+		RolledHSection
+	}
+
+	/// <summary>
+	/// Bolt assembly of the library. (Only the type so far; its members come with the parts that use
+	/// it.)
 	/// </summary>
 	public interface IBoltAssembly
 	{
 	}
 
 	/// <summary>
-	/// Pin of the library. (Only the type so far; its members come with part 007.)
+	/// Pin of the library. (Only the type so far; its members come with the parts that use it.)
 	/// </summary>
 	public interface IPin
 	{
+	}
+
+	/// <summary>
+	/// Additional eccentricity of a rib's section (no longer used).
+	/// </summary>
+	[System.Obsolete]
+	public interface ICssRibAdditionalEccentricity
+	{
+		System.Windows.Vector Eccentricity { get; set; }
+	}
+
+	/// <summary>
+	/// Thermal data of the components of a cross-section, by component index.
+	/// </summary>
+	public interface IComponentsThermalAttribute
+	{
+		IDictionary<int, DataModel.Materials.IComponentThermalDataItem> Components { get; }
+	}
+
+	/// <summary>
+	/// Creep coefficients of the components of a cross-section, by component index.
+	/// </summary>
+	public interface IComponentsCreepCoefficientAttribute
+	{
+		IDictionary<int, DataModel.Materials.IComponentCreepCoefficientDataItem> Components { get; }
 	}
 }
