@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
@@ -120,9 +121,21 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation
 
         private static IEnumerable<Type> ProfileTypes()
         {
-            return typeof(SenConversionBootstrapper).Assembly.GetTypes()
-                .Where(type => typeof(Profile).IsAssignableFrom(type) && !type.IsAbstract && type.Namespace != null &&
-                               ProfileNamespaces.Any(name => type.Namespace == name || type.Namespace.StartsWith(name + ".", StringComparison.Ordinal)))
+            Type[] types;
+            try
+            {
+                types = typeof(SenConversionBootstrapper).Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                // Types whose dependencies can't be loaded here (WPF under Mono) are no profiles.
+                types = e.Types.Where(type => type != null).ToArray();
+            }
+
+            return types
+                .Where(type => type.Namespace != null &&
+                               ProfileNamespaces.Any(name => type.Namespace == name || type.Namespace.StartsWith(name + ".", StringComparison.Ordinal)) &&
+                               typeof(Profile).IsAssignableFrom(type) && !type.IsAbstract)
                 .OrderBy(type => type.FullName, StringComparer.Ordinal);
         }
 
