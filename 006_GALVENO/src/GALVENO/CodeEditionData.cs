@@ -1,4 +1,5 @@
 using SyneLin.WsLibCssService;
+using GALVENO.StructModel.CodeEditions;
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

@@ -10,6 +10,8 @@ namespace PrideZa
         ConcreteMember,
         SteelMember,
         Section,
-        Stability        
+        Stability,
+        Beam,
+        Column
     }    
 }

@@ -5,6 +5,9 @@ using ModelExchanger.AnalysisDataModel.Models;
 
 namespace ModelExchanger.AnalysisDataModel.Contracts
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     public interface IAnalysisModelService
     {
         /// <summary>

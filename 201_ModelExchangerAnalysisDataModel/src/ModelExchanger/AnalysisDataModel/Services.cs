@@ -17,6 +17,9 @@ using UnitsNet;
 
 namespace ModelExchanger.AnalysisDataModel.Services
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// Adds objects to an analysis model and validates it: every object needs a name, no two
     /// objects of one kind may share a name, every object an object refers to must be in the model,

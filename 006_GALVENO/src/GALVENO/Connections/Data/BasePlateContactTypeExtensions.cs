@@ -1,6 +1,5 @@
 namespace GALVENO.Connections.Data;
 
-using CI.Extensions;
 
 using SyneLin.Connections.Data;
 

@@ -51,7 +51,16 @@ namespace GALVENO.StructModel.CodeEditions
         LRFD22 = 54,
 
         [EnumMember]
-        ASD22 = 55
+        ASD22 = 55,
+
+        // Other names the callers use for the same subcodes; without EnumMember they are not
+        // part of the stored format.
+        AISC_360_16_LRFD = LRFD16,
+        AISC_360_16_ASD = ASD16,
+        AISC_360_10_LRFD = LRFD10,
+        AISC_360_10_ASD = ASD10,
+        AISC_360_22_LRFD = LRFD22,
+        AISC_360_22_ASD = ASD22
     }
 
     /// <summary>
@@ -65,7 +74,11 @@ namespace GALVENO.StructModel.CodeEditions
         /// shifts every later stored value.
         /// </summary>
         CSA14,
-        CSA19
+        CSA19,
+
+        // Other names the callers use for the same editions.
+        S16_14 = CSA14,
+        S16_19 = CSA19
 
     }
 
@@ -92,7 +105,23 @@ namespace GALVENO.StructModel.CodeEditions
         /// <summary>
         /// ACI 318-25.
         /// </summary>
-        ACI_318_25
+        ACI_318_25,
+
+        /// <summary>
+        /// EN 1992-1-1:2004.
+        /// </summary>
+        EN_1992_1_1_2004,
+
+        /// <summary>
+        /// EN 1992-1-1:2023.
+        /// </summary>
+        EN_1992_1_1_2023,
+
+        // Other names the callers use for the same editions.
+        None = NotSpecified,
+        AmericanACI_318_14 = ACI_318_14,
+        AmericanACI_318_19 = ACI_318_19,
+        AmericanACI_318_25 = ACI_318_25
     }
 
     /// <summary>
@@ -160,7 +189,20 @@ namespace GALVENO.StructModel.CodeEditions
         /// <summary>
         /// CSA S16-19.
         /// </summary>
-        CSA_S16_19
+        CSA_S16_19,
+
+        /// <summary>
+        /// EN 1993-1-8:2005.
+        /// </summary>
+        EN_1993_1_8_2005,
+
+        /// <summary>
+        /// EN 1993-1-8:2024.
+        /// </summary>
+        EN_1993_1_8_2024,
+
+        // Another name the callers use for NotSpecified.
+        None = NotSpecified
     }
 
 }

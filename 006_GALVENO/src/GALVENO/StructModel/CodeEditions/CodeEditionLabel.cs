@@ -20,5 +20,11 @@ namespace GALVENO.StructModel.CodeEditions
     public static readonly string ACI_318_14  = "ACI 318-14";
     public static readonly string ACI_318_19  = "ACI 318-19";
     public static readonly string ACI_318_25  = "ACI 318-25";
+
+    public static readonly string EN_1993_1_8_2005 = "EN 1993-1-8:2005";
+    public static readonly string EN_1993_1_8_2024 = "EN 1993-1-8:2024";
+
+    public static readonly string EN_1992_1_1_2004 = "EN 1992-1-1:2004";
+    public static readonly string EN_1992_1_1_2023 = "EN 1992-1-1:2023";
   }
 }

@@ -21,6 +21,9 @@ using SenModel = DataModelDataAccess.SenModel;
 
 namespace ModelExchanger.Tortetra.Conversion.Implementation
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// Exports the native model to the analysis exchange model, then carries results across,
     /// transforms coordinate systems, calculates and validates.

@@ -22,6 +22,9 @@ using SenModel = DataModelDataAccess.SenModel;
 
 namespace ModelExchanger.Tortetra.Conversion.Implementation
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// Imports the analysis exchange model into the native model: it transforms to global
     /// coordinates, validates, converts, and then adds subsoils and internal nodes.

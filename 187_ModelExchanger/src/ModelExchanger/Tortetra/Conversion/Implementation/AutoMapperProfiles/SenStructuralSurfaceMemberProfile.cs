@@ -9,10 +9,11 @@ using ModelExchanger.Tortetra.Conversion.Implementation.Services;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;
 using UnitsNet;
 
-using AnalysisModel = ModelExchanger.AnalysisDataModel.StructuralElements.StructuralSurfaceMember;
-
 namespace ModelExchanger.Tortetra.Conversion.Implementation.AutoMapperProfiles
 {
+    // Inside the namespace: at file level the global namespace AnalysisModel (006, 145) clashes.
+    using AnalysisModel = ModelExchanger.AnalysisDataModel.StructuralElements.StructuralSurfaceMember;
+
     /// <summary>
     /// AutoMapper profile mapping slab/wall members both ways between the analysis model and the
     /// design program's member, carrying material references, Z eccentricities and local axis

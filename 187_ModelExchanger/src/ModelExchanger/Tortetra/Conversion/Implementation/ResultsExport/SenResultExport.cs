@@ -1,5 +1,8 @@
 namespace ModelExchanger.Tortetra.Conversion.Implementation.ResultsExport
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     using AnalysisDataModel;
     using AnalysisDataModel.Contracts;
     using AnalysisDataModel.Interfaces;

@@ -1,0 +1,12 @@
+namespace GALVENO.Results.Checks
+{
+	/// <summary>
+	/// Result of one check: its outcome and its check value (utilization).
+	/// </summary>
+	public interface IResultCheckBase
+	{
+		CheckResult Result { get; set; }
+
+		double CheckValue { get; set; }
+	}
+}

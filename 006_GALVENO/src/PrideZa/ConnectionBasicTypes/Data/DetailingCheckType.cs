@@ -1,0 +1,57 @@
+namespace PrideZa.ConnectionBasicTypes.Data
+{
+	/// <summary>
+	/// Which detailing rule a connection item broke. Names set equal to another are other names
+	/// callers use for the same rule.
+	/// </summary>
+	public enum DetailingCheckType
+	{
+		Connector2ConnectorTooSmall,
+		BoltMinSpacing = Connector2ConnectorTooSmall,
+		Connector2EdgeTooSmall,
+		BoltMinEndAndEdgeDistance = Connector2EdgeTooSmall,
+		MinimumPlateThicknessForBolts,
+		MaximumPlateThicknessForBoltsConsideringDuctility,
+		BoltGripLengthTooBig,
+		BoltMaxGripLength = BoltGripLengthTooBig,
+		PreloadedBoltsAndBearingBoltsUsedTogether,
+		BearingBoltsAndWeldsUsedTogether,
+		SlottedHoleWidthNotNormalRound,
+		RoundHoleTooBig,
+		LongSlottedHoleClearanceTooBig,
+		SingleBoltEdgeDistanceSpacingRatioTooSmall,
+		MultipleBoltsEdgeDistanceSpacingRatioTooSmall,
+		MultipleBoltsSpacingDistanceSpacingRatioTooSmall,
+		WeldTooSmall,
+		WeldMinThroatThickness = WeldTooSmall,
+		WeldTooBig,
+		WeldMaxSize = WeldTooBig,
+		WeldMaxThroatThickness = WeldTooBig,
+		WeldIsTooBigForLapJoint,
+		WeldIsTooBigDeepPenetrationNecessary,
+		WeldTooShort,
+		WeldMinLength = WeldTooShort,
+		WeldTooSmallRecommended,
+		WeldTooSmallConsideringDuctility,
+		MinimumPlateThicknessForWelds,
+		WeldMaximumUltimateStrength,
+		WeldMaxUltimateStrength = WeldMaximumUltimateStrength,
+		WeldMaxStrength = WeldMaximumUltimateStrength,
+		FillerMaterialMinimumUltimateStrength,
+		FillerMaterialDisregarded,
+		ButtWeldMayFailForEdgePlateHigherSteelGrade,
+		PinMinimumClearEdgeDistance,
+		PinMinimumClearEndDistance,
+		MinimumLengthToDiameterRatioForHeadedStudAnchor,
+		MaximumDiameterForHeadedStudAnchor,
+		MinimumStraightExtensionLengthForReinforcementAnchor,
+		BoltMinHoleDiameterEdge,
+		BoltMinThicknessAfterCounterbore,
+		BoltMinThicknessAfterScallop,
+		BoltMinThicknessAfterOverSizedHole,
+		WeldMaxLength,
+		BearingFlangeplates,
+		TendonMinSpacingYAnchorage,
+		TendonMinSpacingZAnchorage,
+	}
+}

@@ -1,0 +1,19 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Kind of an anchor of a base plate. Names set equal to another are other names callers use
+	/// for the same kind.
+	/// </summary>
+	public enum AnchorType
+	{
+		Straight = 0,
+		Hook = 1,
+		Hooked = Hook,
+		WasherPlateCircular = 2,
+		WasherPlateRectangular = 3,
+		HeadedStud = 4,
+		Reinforcement = 5,
+		GeneralAnchor = 6,
+		Elteza = 7,
+	}
+}

@@ -1,0 +1,26 @@
+namespace SyneLin.WsLibCssService
+{
+	/// <summary>
+	/// Kind of a material of the material library. Names set equal to another are other names
+	/// callers use for the same kind.
+	/// </summary>
+	public enum MaterialType
+	{
+		Nothing = 0,
+		None = Nothing,
+		Steel = 1,
+		Concrete = 2,
+		Timber = 3,
+		Prestress = 4,
+		PreStress = Prestress,
+		Reinforcement = 5,
+		BoltGrade = 6,
+		Bolt = BoltGrade,
+		WeldingMaterial = 7,
+		Weld = WeldingMaterial,
+		Welding = WeldingMaterial,
+		WeldMaterial = WeldingMaterial,
+		HeadedStudGrade = 8,
+		HeadedStud = HeadedStudGrade,
+	}
+}
