@@ -120,7 +120,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation
 
         private static IEnumerable<Type> ProfileTypes()
         {
-            return typeof(SenConversionBootstrapper).Assembly.GetTypes()
+            return typeof(SenConversionBootstrapper).Assembly.GetLoadableTypes()
                 .Where(type => typeof(Profile).IsAssignableFrom(type) && !type.IsAbstract && type.Namespace != null &&
                                ProfileNamespaces.Any(name => type.Namespace == name || type.Namespace.StartsWith(name + ".", StringComparison.Ordinal)))
                 .OrderBy(type => type.FullName, StringComparer.Ordinal);

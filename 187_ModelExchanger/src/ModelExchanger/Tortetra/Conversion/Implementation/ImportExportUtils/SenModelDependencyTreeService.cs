@@ -23,8 +23,8 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.ImportExportUtils
         /// </summary>
         public Queue<Type> MakeTree()
         {
-            var allTypes = typeof(ISenObject).Assembly.ExportedTypes
-                .Where(x => typeof(ISenObject).IsAssignableFrom(x) && x.IsClass && !x.IsAbstract)
+            var allTypes = typeof(ISenObject).Assembly.GetLoadableTypes()
+                .Where(x => x.IsVisible && typeof(ISenObject).IsAssignableFrom(x) && x.IsClass && !x.IsAbstract)
                 .ToArray();
 
             // The order of the queue comes from the dependency helper, so types that others depend

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using AutoMapper;
 using CSInfrastructure.CodeContracts;
+using CSInfrastructure.Helpers;
 using ModelExchanger.AnalysisDataModel;
 using ModelExchanger.Tortetra.Conversion.Contracts.Services;
 using ModelExchanger.Tortetra.DataAccess.Models.Interfaces;
@@ -46,7 +47,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.Services
             if (sources.Length == 0 && senType.Name.StartsWith("Sen", StringComparison.Ordinal))
             {
                 var admName = senType.Name.Substring(3);
-                return typeof(IAnalysisObject).Assembly.GetTypes()
+                return typeof(IAnalysisObject).Assembly.GetLoadableTypes()
                     .FirstOrDefault(type => type.Name == admName && typeof(IAnalysisObject).IsAssignableFrom(type) &&
                                             type.Namespace != null && type.Namespace.StartsWith(typeof(IAnalysisObject).Namespace, StringComparison.Ordinal));
             }
