@@ -64,6 +64,9 @@ namespace DraneNia.Kernel.ModelExchangerExtension.Models.AnalysisModelModificati
 
 namespace DraneNia.Kernel.ModelExchangerExtension.Contracts.AnalysisModelModifications
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>Changes to the analysis model the program holds.</summary>
     public interface IAnalysisModelModifications
     {
@@ -75,6 +78,9 @@ namespace DraneNia.Kernel.ModelExchangerExtension.Contracts.AnalysisModelModific
 
 namespace DraneNia.Kernel.ModelExchangerExtension.Integration.Services
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// Adds objects to an analysis model: an object whose id is taken, or that refers to an object
     /// not in the model, is refused; the others are added.
@@ -175,6 +181,9 @@ namespace DraneNia.AdmToAdm.AdmSignalR.Contracts
 
 namespace DraneNia.AdmToAdm.AdmSignalR.Integration
 {
+    // The global namespace AnalysisModel (006, 145) hides this type at file level.
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>A client with no analysis program behind it; the model lives in this process.</summary>
     public sealed class AdmToAdmClient : IAdmToAdmClient, IHasAnalysisModel
     {

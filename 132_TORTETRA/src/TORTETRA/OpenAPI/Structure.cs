@@ -30,6 +30,9 @@ using ModelExchanger.AnalysisDataModel.StructuralReferences;
 
 namespace TORTETRA.OpenAPI
 {
+	// The global namespace AnalysisModel (006, 145) hides this type at file level.
+	using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
 	[ClassInterface(ClassInterfaceType.AutoDual)]
 	[Guid("910DFE88-DC84-44E4-A35C-97924EB2A17E")]
 	public class Structure
