@@ -54,7 +54,7 @@ namespace TortetraEngineer
             {
                 any = true;
                 string folder = (string)json["WorkingFolder"];
-                Guid source = json.Value<Guid?>("SourceIdentifier") ?? Guid.Empty;
+                Guid.TryParse((string)json["SourceIdentifier"], out Guid source);
                 if (!string.IsNullOrEmpty(folder))
                 {
                     workingFolders[source] = folder;
@@ -86,7 +86,7 @@ namespace TortetraEngineer
 
         private void StartApplication(JObject input)
         {
-            Guid id = input.Value<Guid>("third-party-id");
+            Guid id = Guid.Parse((string)input["third-party-id"]);
             string folder = (string)input["working-directory"];
             foreach (string sub in new[] { "Read", "Write", "Temp" })
             {
