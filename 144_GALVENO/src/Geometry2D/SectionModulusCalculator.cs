@@ -257,8 +257,8 @@ public static class SectionModulusCalculator
             charact.Wel1 = Math.Abs(charact.Ix / (shape.Height / 2));
             charact.Wel2 = Math.Abs(charact.Iy / (shape.Width / 2));
             // Rectangle plastic modulus is b*h^2/4, for example 100 by 200 gives 1,000,000.
-            charact.Wpl1 = Math.Abs((double)(shape.Width * shape.Height * 0.5 * shape.Height * 0.25));
-            charact.Wpl2 = Math.Abs((double)(shape.Height * shape.Width * 0.5 * shape.Width * 0.25));
+            charact.Wpl1 = Math.Abs((double)(2 * (shape.Width * shape.Height * 0.5) * shape.Height * 0.25));
+            charact.Wpl2 = Math.Abs((double)(2 * (shape.Height * shape.Width * 0.5) * shape.Width * 0.25));
         }
         else
         {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace GALVENO.Geometry2D
 {
@@ -12,32 +13,49 @@ namespace GALVENO.Geometry2D
 		IList<IPolyLine2D> Openings { get; }
 	}
 
-	public class Region2D : IRegion2D
+	/// <summary>
+	/// A 2D region kept in the model's storage. Parametric shapes derive from it: they rebuild
+	/// their outline in GeometryChanged whenever a dimension changes, except while they are being
+	/// edited or read back (IsEditing), when the outline is built once at the end.
+	/// </summary>
+	public class Region2D : Perst.Persistent, IRegion2D, IEditableObject
 	{
 		private readonly List<IPolyLine2D> openings = new List<IPolyLine2D>();
 
 		public Region2D()
 		{
+			ArcDiscrAngle = 5;
 		}
 
 		public Region2D(IPolyLine2D outline)
+			: this()
 		{
 			Outline = outline;
 		}
 
 		public Region2D(IPolyLine2D outline, IEnumerable<IPolyLine2D> openings)
+			: this(outline)
 		{
-			Outline = outline;
-			this.openings.AddRange(openings);
+			if (openings != null)
+			{
+				this.openings.AddRange(openings);
+			}
 		}
 
-		/// <summary>Deep copy.</summary>
+		/// <summary>Deep copy of the outline and openings.</summary>
 		public Region2D(IRegion2D source)
+			: this()
 		{
 			Outline = source.Outline == null ? null : new PolyLine2D(source.Outline);
 			foreach (var opening in source.Openings)
 			{
 				openings.Add(new PolyLine2D(opening));
+			}
+
+			var region = source as Region2D;
+			if (region != null)
+			{
+				ArcDiscrAngle = region.ArcDiscrAngle;
 			}
 		}
 
@@ -46,6 +64,53 @@ namespace GALVENO.Geometry2D
 		public IList<IPolyLine2D> Openings
 		{
 			get { return openings; }
+		}
+
+		/// <summary>Angle step (degrees) by which arcs are turned into straight segments for calculation.</summary>
+		public double ArcDiscrAngle { get; set; }
+
+		/// <summary>Which parametric shape this is.</summary>
+		public FormType FormType
+		{
+			get { return GetFormType(); }
+		}
+
+		/// <summary>True between BeginEdit (or StartDeserialization) and EndEdit or CancelEdit.</summary>
+		public bool IsEditing { get; private set; }
+
+		public void BeginEdit()
+		{
+			IsEditing = true;
+		}
+
+		/// <summary>Ends editing and builds the geometry from the dimensions set.</summary>
+		public void EndEdit()
+		{
+			IsEditing = false;
+			GeometryChanged();
+		}
+
+		/// <summary>Ends editing and builds the geometry from the dimensions the shape holds.</summary>
+		public void CancelEdit()
+		{
+			IsEditing = false;
+			GeometryChanged();
+		}
+
+		/// <summary>Starts reading the shape back: the geometry is built when it ends (CancelEdit or EndEdit).</summary>
+		public void StartDeserialization()
+		{
+			IsEditing = true;
+		}
+
+		protected virtual FormType GetFormType()
+		{
+			return FormType.General;
+		}
+
+		/// <summary>Rebuilds the outline and openings from the dimensions; a plain region has none.</summary>
+		protected virtual void GeometryChanged()
+		{
 		}
 	}
 }
