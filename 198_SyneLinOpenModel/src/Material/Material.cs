@@ -135,6 +135,27 @@ namespace SyneLin.OpenModel.Material
 	}
 
 	/// <summary>
+	/// Grade of bolts.
+	/// </summary>
+	public class MaterialBoltGrade : Material
+	{
+	}
+
+	/// <summary>
+	/// Reinforcement steel.
+	/// </summary>
+	public class MatReinforcement : Material
+	{
+	}
+
+	/// <summary>
+	/// Prestressing steel of tendons.
+	/// </summary>
+	public class MatPrestressSteel : Material
+	{
+	}
+
+	/// <summary>
 	/// Concrete.
 	/// </summary>
 	[XmlInclude(typeof(MatConcreteEc2))]
