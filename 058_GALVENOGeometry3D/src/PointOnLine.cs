@@ -2,6 +2,7 @@ namespace GALVENO.Geometry3D
 {
     using GALVENO.DataModel;
     using System;
+    using System.ComponentModel;
 
     /// <summary>
     /// Represent point on line

@@ -5,9 +5,6 @@ namespace GALVENO.Geometry3D
 	/// </summary>
 	public interface IPoint3D
 	{
-		/// <summary>Identifier of the point in its model (0 for a point that belongs to none).</summary>
-		int Id { get; }
-
 		double X { get; set; }
 
 		double Y { get; set; }

@@ -1,16 +1,16 @@
 using System;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
+using GALVENO.DataModel;
 
 namespace GALVENO.Geometry3D
 {
 	/// <summary>
-	/// A point in 3D. Changing a coordinate raises PropertyChanged, so items built on the point
-	/// (nodes, points on lines) follow it.
+	/// A point in 3D, a model item. Changing a coordinate marks it modified and raises
+	/// PropertyChanged, so items built on the point (nodes, points on lines) follow it.
 	/// </summary>
 	[DebuggerDisplay("[{X}; {Y}; {Z}]")]
-	public class Point3D : IPoint3D, INotifyPropertyChanged
+	public class Point3D : ElementBase, IPoint3D
 	{
 		private double x;
 		private double y;
@@ -35,28 +35,22 @@ namespace GALVENO.Geometry3D
 		{
 		}
 
-		public event PropertyChangedEventHandler PropertyChanged;
-
-		public int Id { get; set; }
-
-		public string Name { get; set; }
-
 		public double X
 		{
 			get { return x; }
-			set { if (x != value) { x = value; OnPropertyChanged(nameof(X)); } }
+			set { if (x != value) { x = value; Modify(); OnPropertyChanged(nameof(X)); } }
 		}
 
 		public double Y
 		{
 			get { return y; }
-			set { if (y != value) { y = value; OnPropertyChanged(nameof(Y)); } }
+			set { if (y != value) { y = value; Modify(); OnPropertyChanged(nameof(Y)); } }
 		}
 
 		public double Z
 		{
 			get { return z; }
-			set { if (z != value) { z = value; OnPropertyChanged(nameof(Z)); } }
+			set { if (z != value) { z = value; Modify(); OnPropertyChanged(nameof(Z)); } }
 		}
 
 		public static Point3D Create(double x, double y, double z)
@@ -64,15 +58,8 @@ namespace GALVENO.Geometry3D
 			return new Point3D(x, y, z);
 		}
 
-		/// <summary>
-		/// Marks the point as changed: listeners are told that all its coordinates may differ.
-		/// </summary>
-		public void Modify()
-		{
-			OnPropertyChanged(null);
-		}
-
-		public Point3D Clone()
+		/// <summary>A new point at the same place with the same name (not stored, no id).</summary>
+		public new Point3D Clone()
 		{
 			return new Point3D(x, y, z) { Name = Name };
 		}
@@ -104,11 +91,6 @@ namespace GALVENO.Geometry3D
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.InvariantCulture, "[{0}; {1}; {2}]", x, y, z);
-		}
-
-		protected virtual void OnPropertyChanged(string propertyName)
-		{
-			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}
 	}
 }

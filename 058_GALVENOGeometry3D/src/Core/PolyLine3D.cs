@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
-using System.ComponentModel;
-using System.Linq;
+using GALVENO.DataModel;
 
 namespace GALVENO.Geometry3D
 {
@@ -26,7 +25,7 @@ namespace GALVENO.Geometry3D
 		void Add(ISegment3D segment);
 	}
 
-	public class PolyLine3D : IPolyLine3D, INotifyPropertyChanged
+	public class PolyLine3D : ElementBase, IPolyLine3D
 	{
 		private readonly ObservableCollection<ISegment3D> segments = new ObservableCollection<ISegment3D>();
 
@@ -56,10 +55,6 @@ namespace GALVENO.Geometry3D
 				segments.Add(GeomOperation.CopySegment(segment, points));
 			}
 		}
-
-		public event PropertyChangedEventHandler PropertyChanged;
-
-		public int Id { get; set; }
 
 		public IList<ISegment3D> Segments
 		{
@@ -94,15 +89,10 @@ namespace GALVENO.Geometry3D
 			segments.Add(segment);
 		}
 
-		/// <summary>Tells listeners that the polyline changed.</summary>
-		public void Modify()
-		{
-			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
-		}
-
 		private void SegmentsChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
-			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Segments)));
+			Modify();
+			OnPropertyChanged(nameof(Segments));
 		}
 	}
 }

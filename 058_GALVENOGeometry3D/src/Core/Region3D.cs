@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.ComponentModel;
+using GALVENO.DataModel;
 
 namespace GALVENO.Geometry3D
 {
@@ -19,7 +19,7 @@ namespace GALVENO.Geometry3D
 		void AddOpening(IPolyLine3D opening);
 	}
 
-	public class Region3D : IRegion3D, INotifyPropertyChanged
+	public class Region3D : ElementBase, IRegion3D
 	{
 		private readonly List<IPolyLine3D> openings = new List<IPolyLine3D>();
 		private IPolyLine3D outline;
@@ -43,14 +43,10 @@ namespace GALVENO.Geometry3D
 			}
 		}
 
-		public event PropertyChangedEventHandler PropertyChanged;
-
-		public int Id { get; set; }
-
 		public IPolyLine3D Outline
 		{
 			get { return outline; }
-			set { if (outline != value) { outline = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Outline))); } }
+			set { if (outline != value) { outline = value; Modify(); OnPropertyChanged(nameof(Outline)); } }
 		}
 
 		public IList<IPolyLine3D> Openings
@@ -66,7 +62,8 @@ namespace GALVENO.Geometry3D
 		public void AddOpening(IPolyLine3D opening)
 		{
 			openings.Add(opening);
-			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Openings)));
+			Modify();
+			OnPropertyChanged(nameof(Openings));
 		}
 
 		public IPolyLine3D GetOpeningAt(int index)

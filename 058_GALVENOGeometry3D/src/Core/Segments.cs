@@ -1,5 +1,5 @@
-using System.ComponentModel;
 using System.Diagnostics;
+using GALVENO.DataModel;
 
 namespace GALVENO.Geometry3D
 {
@@ -46,42 +46,27 @@ namespace GALVENO.Geometry3D
 	}
 
 	/// <summary>
-	/// Common part of the segments: the points are kept by reference, so segments of one
-	/// polyline can share their joints.
+	/// Common part of the segments (model items): the points are kept by reference, so segments
+	/// of one polyline can share their joints.
 	/// </summary>
-	public abstract class Segment3DBase : ISegment3D, INotifyPropertyChanged
+	public abstract class Segment3DBase : ElementBase, ISegment3D
 	{
 		private IPoint3D startPoint;
 		private IPoint3D endPoint;
 
-		public event PropertyChangedEventHandler PropertyChanged;
-
-		public int Id { get; set; }
-
 		public IPoint3D StartPoint
 		{
 			get { return startPoint; }
-			set { if (startPoint != value) { startPoint = value; OnPropertyChanged(nameof(StartPoint)); } }
+			set { if (startPoint != value) { startPoint = value; Modify(); OnPropertyChanged(nameof(StartPoint)); } }
 		}
 
 		public IPoint3D EndPoint
 		{
 			get { return endPoint; }
-			set { if (endPoint != value) { endPoint = value; OnPropertyChanged(nameof(EndPoint)); } }
+			set { if (endPoint != value) { endPoint = value; Modify(); OnPropertyChanged(nameof(EndPoint)); } }
 		}
 
 		public abstract SegmentType SegmentType { get; }
-
-		/// <summary>Tells listeners that the segment changed.</summary>
-		public void Modify()
-		{
-			OnPropertyChanged(null);
-		}
-
-		protected void OnPropertyChanged(string propertyName)
-		{
-			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-		}
 	}
 
 	[DebuggerDisplay("Line {StartPoint} - {EndPoint}")]
@@ -133,7 +118,7 @@ namespace GALVENO.Geometry3D
 		public IPoint3D IntermedPoint
 		{
 			get { return intermedPoint; }
-			set { if (intermedPoint != value) { intermedPoint = value; OnPropertyChanged(nameof(IntermedPoint)); } }
+			set { if (intermedPoint != value) { intermedPoint = value; Modify(); OnPropertyChanged(nameof(IntermedPoint)); } }
 		}
 
 		public override SegmentType SegmentType
