@@ -213,11 +213,6 @@ namespace GALVENO.Geometry3D
 			return new Vector3D(vector.X, vector.Y, vector.Z);
 		}
 
-		public static Vector3D ToVector3D(Vector3D vector)
-		{
-			return new Vector3D(vector);
-		}
-
 		public static IPoint3D ToIPoint3D(this WM.Point3D point)
 		{
 			return new Point3D(point.X, point.Y, point.Z);
@@ -317,10 +312,10 @@ namespace GALVENO.Geometry3D
 			tangent = TangentAt(segment, relativePosition);
 		}
 
-		/// <summary>Unit direction of the segment at its start.</summary>
-		public static Vector3D GetDirection(ISegment3D segment)
+		/// <summary>Unit direction of the segment at its start, as a WPF vector.</summary>
+		public static WM.Vector3D GetDirection(ISegment3D segment)
 		{
-			return TangentAt(segment, 0);
+			return ToMediaVector(TangentAt(segment, 0));
 		}
 
 		/// <summary>

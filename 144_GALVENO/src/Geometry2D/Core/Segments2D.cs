@@ -17,6 +17,9 @@ namespace GALVENO.Geometry2D
 
 		/// <summary>Bounding box of the segment drawn from the given start point.</summary>
 		Rect GetBounds(ref Point startPoint);
+
+		/// <summary>Unit tangent, in the direction of the segment, at the relative position (0 at the start, 1 at the end).</summary>
+		Vector GetTangentOnSegment(ref Point startPoint, double relativePosition);
 	}
 
 	[DebuggerDisplay("Line to {EndPoint}")]
@@ -41,6 +44,13 @@ namespace GALVENO.Geometry2D
 		public Rect GetBounds(ref Point startPoint)
 		{
 			return new Rect(startPoint, EndPoint);
+		}
+
+		public Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
+		{
+			var v = EndPoint - startPoint;
+			v.Normalize();
+			return v;
 		}
 	}
 
@@ -111,6 +121,14 @@ namespace GALVENO.Geometry2D
 		public double GetLength(ref Point startPoint)
 		{
 			return GetRadius(ref startPoint) * GetAngle(ref startPoint);
+		}
+
+		public Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
+		{
+			Point centre = GetCenter(ref startPoint);
+			bool ccw = IsCounterClockwise(ref startPoint);
+			double a = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X) + (ccw ? 1 : -1) * relativePosition * GetAngle(ref startPoint);
+			return ccw ? new Vector(-Math.Sin(a), Math.Cos(a)) : new Vector(Math.Sin(a), -Math.Cos(a));
 		}
 
 		/// <summary>
