@@ -22,5 +22,20 @@ namespace SyneLin.WsLibCssService
 		WeldMaterial = WeldingMaterial,
 		HeadedStudGrade = 8,
 		HeadedStud = HeadedStudGrade,
+using System;
+
+	/// Kind of a material (<c>GALVENO.StructModel.Libraries.Material.MaterialExtensions.GetMaterialType</c>);
+	/// the values are flags, so a filter of several kinds is one value.
+	[Flags]
+		Timber = 4,
+		Prestress = 8,
+		HeadedStudGrade = 16,
+		Reinforcement = 32,
+		BoltGrade = 64,
+		WeldingMaterial = 128,
+		All = Steel | Concrete | Timber | Prestress | HeadedStudGrade | Reinforcement | BoltGrade | WeldingMaterial,
+
+		// other callers' names
+		HeadedStud = HeadedStudGrade
 	}
 }

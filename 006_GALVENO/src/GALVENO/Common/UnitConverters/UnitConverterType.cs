@@ -17,5 +17,21 @@ namespace GALVENO.Common.UnitConverters
 		StandardStress = Stress,
 		Strain = 5,
 		AR_Strain = Strain,
+	/// Quantity of a property, which picks the unit converter its value is shown with
+	/// (<see cref="UnitAttribute"/>).
+		Unitless,
+		Length,
+		Distance,
+		Dimension,
+		Stress,
+		StandardStress,
+		Strain,
+		Force,
+		Moment,
+
+		/// <summary>
+		/// Strain in per mille.
+		/// </summary>
+		AR_Strain
 	}
 }
