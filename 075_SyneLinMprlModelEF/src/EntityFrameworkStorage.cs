@@ -41,7 +41,7 @@ namespace SyneLin.MprlModelEF
         /// <summary>
         /// Gets storage type.
         /// </summary>
-        public StorageManager.StorageType StorageType => StorageManager.StorageType.EntityFramework;
+        public MprlModel.StorageManager.StorageType StorageType => MprlModel.StorageManager.StorageType.EntityFramework;
 
         /// <summary>
         /// Gets or sets path.

@@ -3,18 +3,9 @@ using System.Linq;
 using SyneLin.MprlModel;
 using SyneLin.MprlModel.Material;
 using SyneLin.MprlModel.Material.Steel;
-using SyneLin.MprlModel.Properties;
 using GALVENO;
 using SyneLin.MprlModel.Material.AS;
 using SyneLin.MprlModel.Material.IS;
-using MprlModelXML.Properties;
-using SyneLin.MprlModel.Material.Concrete;
-using SyneLin.MprlModel.Material.EC;
-using SyneLin.MprlModel.CrossSection.Plate;
-using SyneLin.MprlModel.CrossSection.SectionParts.FillerPlate;
-using SyneLin.MprlModel.CrossSection.SectionParts.FillerPlate.Topology;
-using SyneLin.MprlModel.CrossSection.SectionParts;
-using SyneLin.MprlModel.Material.Steel.EN1795;
 
 namespace SyneLin.MprlModel.Tables
 {

@@ -2,21 +2,9 @@ using System;
 using System.Linq;
 using SyneLin.MprlModel;
 using SyneLin.MprlModel.DataContract;
-using SyneLin.MprlModel.Geometry;
-using SyneLin.MprlModel.Geometry.CrossSection;
-using SyneLin.MprlModel.Geometry.Solid;
-using SyneLin.MprlModel.Geometry.Surface;
-using SyneLin.MprlModel.Grids;
-using SyneLin.MprlModel.Grids.PointGrid;
-using SyneLin.MprlModel.Grids.Temperature;
-using SyneLin.MprlModel.Material.Concrete;
 using GALVENO;
-using CI.Logging;
 using SyneLin.MprlModel.Material;
-using SyneLin.MprlModel.Material.Metal;
 using SyneLin.MprlModel.Material.Reinforcement;
-using SyneLin.MprlModel.Wta;
-using SyneLin.MprlModel.Wta.Parameters;
 
 namespace SyneLin.MprlModel.Tables
 {

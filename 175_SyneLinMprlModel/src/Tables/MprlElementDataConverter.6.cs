@@ -3,7 +3,6 @@ using System.Linq;
 using SyneLin.MprlModel;
 using SyneLin.MprlModel.DataContract;
 using SyneLin.MprlModel.Material;
-using SyneLin.MprlModel.Section;
 using SyneLin.MprlModel.SteelStrands;
 
 

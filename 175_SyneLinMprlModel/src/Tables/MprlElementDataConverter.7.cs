@@ -1,17 +1,10 @@
 namespace SyneLin.MprlModel.Tables
 {
-    using GALVENO.StructModel.Boxes.Interfaces;
-    using GALVENO.StructModel.Boxes.Mprl.Steel;
-    using GALVENO.StructModel.Boxes.Mprl;
-    using GALVENO.StructModel.Boxes.Mprl.ConcreteMaterial;
     using GALVENO.BasicTypes;
     using SyneLin.MprlModel.DataContract;
     using System;
     using GALVENO.StructModel.Libraries.Material.SIA;
     using GALVENO.StructModel.Libraries.Material.ECEN;
-    using CI.EurocodeCodeBase;
-    using GALVENO.StructModel.Boxes.Mprl.WeldingMaterial;
-    using GALVENO.StructModel.Libraries.WeldingMaterial.ECEN;
 
     public partial class MprlElementDataConverter
     {

@@ -2,8 +2,6 @@ using GALVENO;
 using SyneLin.MprlModel;
 using SyneLin.MprlModel.DataContract;
 using SyneLin.MprlModel.Fasteners;
-using SyneLin.MprlModel.Materials;
-using SyneLin.MprlModel.Welds;
 
 using System;
 using System.Linq;

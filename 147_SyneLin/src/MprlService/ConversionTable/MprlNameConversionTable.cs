@@ -42,7 +42,7 @@ namespace SyneLin.MprlService.ConversionTable
     /// <param name="alternativeNames">Out parameter that gets the string array containing the alternative names for 
     /// the given element name. The parameter is null if the method returns false.</param>
     /// <returns>true if the given elementName was converted or false if there is no match for the given name.</returns>
-    public bool TryConvertName( string elementName, out string[ ] alternativeNames )
+    public bool TryConvertName( string elementName, ref string[ ] alternativeNames )
     {
       alternativeNames = null;
       if ( elementName == null )

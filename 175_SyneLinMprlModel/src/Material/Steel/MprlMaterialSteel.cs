@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GALVENO;
 using GALVENO.DataModel;
-using GALVENO.StructModel.Libraries.Code.General;
 
 namespace SyneLin.MprlModel.Material.Steel
 {

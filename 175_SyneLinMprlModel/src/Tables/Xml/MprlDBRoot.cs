@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using SyneLin.MprlModel.Tables.Xml;
 using System.Text.Json.Nodes;
 using SyneLin.MprlModel.CrossSections;
-using SyneLin.MprlModel.Materials;
 using System.Security.Cryptography.X509Certificates;
 
 namespace SyneLin.MprlModel.Tables.Xml

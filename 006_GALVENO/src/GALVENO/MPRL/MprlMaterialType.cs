@@ -1,0 +1,12 @@
+namespace GALVENO.MPRL
+{
+	/// <summary>
+	/// Kind of library material the material factory makes.
+	/// </summary>
+	public enum MprlMaterialType
+	{
+		Concrete = 0,
+		Steel = 1,
+		Reinforcement = 2,
+	}
+}

@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using GALVENO;
+
+namespace SyneLin.MprlModel.Material
+{
+	/// <summary>
+	/// A library material: its kind, code country and the values every material has.
+	/// </summary>
+	public interface IMprlMaterial : IMprlElement
+	{
+		MaterialType MaterialType { get; set; }
+
+		CountryCode CountryCode { get; set; }
+
+		/// <summary>Elastic modulus.</summary>
+		double E { get; set; }
+
+		/// <summary>Shear modulus.</summary>
+		double G { get; set; }
+
+		double Poisson { get; set; }
+
+		/// <summary>Mass of a unit volume.</summary>
+		double UnitMass { get; set; }
+
+		double SpecificHeat { get; set; }
+
+		double ThermalExpansion { get; set; }
+
+		double ThermalConductivity { get; set; }
+	}
+
+	/// <summary>
+	/// Base of the library materials; a copy (Clone) is a memberwise copy.
+	/// </summary>
+	[Serializable]
+	[DataContract]
+	public abstract class MprlMaterialBase : MprlElement, IMprlMaterial, ICloneable
+	{
+		[DataMember]
+		public MaterialType MaterialType { get; set; }
+
+		[DataMember]
+		public CountryCode CountryCode { get; set; }
+
+		[DataMember]
+		public double E { get; set; }
+
+		[DataMember]
+		public double G { get; set; }
+
+		[DataMember]
+		public double Poisson { get; set; }
+
+		[DataMember]
+		public double UnitMass { get; set; }
+
+		[DataMember]
+		public double SpecificHeat { get; set; }
+
+		[DataMember]
+		public double ThermalExpansion { get; set; }
+
+		[DataMember]
+		public double ThermalConductivity { get; set; }
+
+		public virtual object Clone()
+		{
+			return MemberwiseClone();
+		}
+	}
+
+	/// <summary>
+	/// Yield and ultimate strength of a steel up to a plate thickness.
+	/// </summary>
+	[Serializable]
+	public class MaterialStrength
+	{
+		/// <summary>Greatest thickness the strengths hold for.</summary>
+		public double MaxThickness { get; set; }
+
+		public double Fy { get; set; }
+
+		public double Fu { get; set; }
+
+		/// <summary>Design strength.</summary>
+		public double F { get; set; }
+	}
+
+	public interface IMprlMaterialSteelASTM : IMprlMaterial
+	{
+		double fy { get; set; }
+
+		double fu { get; set; }
+
+		double Ry { get; set; }
+
+		double Rt { get; set; }
+
+		IList<MaterialStrength> MaterialStrengthList { get; set; }
+	}
+
+	public interface IMprlMaterialSteelCAN : IMprlMaterial
+	{
+		double fy { get; set; }
+
+		double fu { get; set; }
+
+		double Ry { get; set; }
+
+		double Rt { get; set; }
+
+		IList<MaterialStrength> MaterialStrengthList { get; set; }
+	}
+
+	public interface IMprlMaterialSteelECEN : IMprlMaterial
+	{
+		double fy { get; set; }
+
+		double fu { get; set; }
+
+		double fy40 { get; set; }
+
+		double fu40 { get; set; }
+
+		double GammaOVfy { get; set; }
+
+		double GammaOVfu { get; set; }
+
+		string MaterialStrengthList { get; set; }
+	}
+
+	public interface IMprlMaterialSteelSIA : IMprlMaterial
+	{
+		double fy { get; set; }
+
+		double fu { get; set; }
+
+		double fy40 { get; set; }
+
+		double fu40 { get; set; }
+	}
+
+	public interface IMprlMaterialSteelRUS : IMprlMaterial
+	{
+		double Run { get; set; }
+
+		double Ryn { get; set; }
+
+		double GammaM { get; set; }
+
+		double GammaOVfy { get; set; }
+
+		double GammaOVfu { get; set; }
+
+		string MaterialStrengthList { get; set; }
+	}
+
+	public interface IMprlMaterialSteelCHN : IMprlMaterial
+	{
+		double fy { get; set; }
+
+		double fu { get; set; }
+
+		double f { get; set; }
+
+		double PhiOMFy { get; set; }
+
+		double PhiOMFu { get; set; }
+
+		string MaterialStrengthList { get; set; }
+	}
+
+	public interface IMprlMaterialSteelHKG : IMprlMaterial
+	{
+		double Ys { get; set; }
+
+		double Us { get; set; }
+
+		double GammaOVfy { get; set; }
+
+		double GammaOVfu { get; set; }
+
+		string MaterialStrengthList { get; set; }
+	}
+
+	public interface IMprlMatConcreteACI : IMprlMaterial
+	{
+		double Fc { get; set; }
+
+		double Eps_0 { get; set; }
+	}
+
+	public interface IMprlMaterialConcreteCAN : IMprlMaterial
+	{
+		double Fc { get; set; }
+	}
+
+	public interface IMprlMaterialConcreteCHN : IMprlMaterial
+	{
+		double Fc { get; set; }
+
+		double Ft { get; set; }
+	}
+
+	public interface IMprlMaterialConcreteHKG : IMprlMaterial
+	{
+		double Fcu { get; set; }
+
+		double Epscu2 { get; set; }
+	}
+
+	public interface IMprlMaterialConcreteRUS : IMprlMaterial
+	{
+		double Fck { get; set; }
+	}
+
+	public interface IMprlMaterialReinforcementACI : IMprlMaterial
+	{
+		double Fy { get; set; }
+
+		double Fu { get; set; }
+
+		double Epssu { get; set; }
+	}
+
+	public interface IMprlMaterialReinforcementGFRP : IMprlMaterial
+	{
+		double Ffk0 { get; set; }
+
+		double Ffk { get; set; }
+
+		double EpsufULS { get; set; }
+	}
+
+	public interface IMprlMaterialBoltGrade : IMprlMaterial
+	{
+		/// <summary>Ultimate strength of the bolt.</summary>
+		double Fub { get; set; }
+
+		/// <summary>Yield strength of the bolt.</summary>
+		double Fyb { get; set; }
+
+		double Elongation { get; set; }
+	}
+
+	public interface IMprlMaterialBoltGradeHKG : IMprlMaterialBoltGrade
+	{
+		double Ps { get; set; }
+
+		double Pbb { get; set; }
+
+		double Pt { get; set; }
+	}
+
+	public interface IMprlWeldingMaterial : IMprlMaterial
+	{
+		/// <summary>Ultimate strength of the weld metal.</summary>
+		double Fu { get; set; }
+	}
+
+	public interface IMprlMaterialTimber : IMprlMaterial
+	{
+		double Ft { get; set; }
+
+		double Ft90 { get; set; }
+
+		double Fc { get; set; }
+
+		double Fc90 { get; set; }
+
+		double Fm { get; set; }
+
+		double Fv { get; set; }
+	}
+}
