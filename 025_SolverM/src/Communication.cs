@@ -1,4 +1,3 @@
-using Communication.Comunication.Messages;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

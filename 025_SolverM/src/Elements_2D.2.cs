@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 
 using SolverMc;
-using Enums_mt = VelkaData.Enums_mt;
 
 namespace SolverM
 {
-    using Enums       = VelkaData.Enums;
-    using Dynamics    = VelkaData.Dynamics;
-    using Errors      = VelkaData.Errors;
-    using Hydraulics  = VelkaData.Hydraulics;
-    using Model       = VelkaData.Model;
-    using PTCheck     = VelkaData.PTCheck;
     using StructureM  = VelkaData.StructureModification;
     using Tasks       = VelkaData.Tasks;
     

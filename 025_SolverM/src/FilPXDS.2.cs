@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using SolverMc;
-using DratavexData;
+using static SolverM.VelkaData;
 using static SolverM.FilPXDS.Elements_2D;
 using static SolverM.FilPXDS.Elements_3D;
 using static SolverM.FilPXDS.Elements_3D.Stiffness;
-using Wrapper;
 
 namespace SolverM
 {

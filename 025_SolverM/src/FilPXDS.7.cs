@@ -1,7 +1,6 @@
 #define void
 #define create_constraint
 #define project3d
-using Pritano.ExtensionMethods;
 using SolverMc;
 using Newtonsoft.Json;
 using SolverMi;
@@ -12,12 +11,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Management.Instrumentation;
 using System.Security.Cryptography;
-using System.Xaml;
-using static Pritano.ExtensionMethods.ConcurrentDictionaryExt;
 using static SolverMc.Functions;
-using static SolverMi.MlaskBin;
 #pragma warning disable IDE0090
 #pragma warning disable IDE0017
 namespace SolverM
@@ -25,7 +20,6 @@ namespace SolverM
     public partial class FilPXDS
     {
         #region Read
-        [Serializable]
         public partial class ReadData
         {
             public partial class ElementsR_1D

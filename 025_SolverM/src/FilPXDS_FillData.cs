@@ -384,7 +384,7 @@ namespace SolverM
             }
 
             //Take input parameters, stiffness and surface upp to generate element inputs according to element from LX_X file.
-            public static void FillSurface(Mesh.Mto.Macro2d macro, List<Elements_2D.Stiffness> stiffness, Element_2D element_2d, FileTR fileTR, SurfaceSubsoil subsoil, double? eccentricity, Surface.e_alignment? alignment_ecc, surface_geometry_type? geometry_type, FilPXDS filePXDS)
+            public static void FillSurface(VelkaData.Mesh.Mto.Macro2d macro, List<Elements_2D.Stiffness> stiffness, Element_2D element_2d, FileTR fileTR, SurfaceSubsoil subsoil, double? eccentricity, Surface.e_alignment? alignment_ecc, surface_geometry_type? geometry_type, FilPXDS filePXDS)
             {
                 //Stiffness
                 if (stiffness != null)
@@ -504,7 +504,7 @@ namespace SolverM
                     switch (macro.geometry_type)
                     {
                         // A non-planar macro is listed and flagged with type 1 for plocha_3d.
-                        case Mesh.Mto.Macro2d.GeometryType.non_planar:
+                        case VelkaData.Mesh.Mto.Macro2d.GeometryType.non_planar:
                             element_2d.non_planar_element.Add(macro.macro);
                             TypeAndDeactivation.AddorSetData(2, macro.macro, 1, TypeAndDeactivation.parametr.plocha_3d, filePXDS.type_and_deactivation);
                             break;
@@ -622,7 +622,7 @@ namespace SolverM
             }
 
             //Add stiffness on 3D elmenet
-            public static void AddElem3DStiffnessOnElem(Elements_3D.Stiffness stiffness, Mesh.Mto.Macro3d elem, Element_3D element_3d)
+            public static void AddElem3DStiffnessOnElem(Elements_3D.Stiffness stiffness, VelkaData.Mesh.Mto.Macro3d elem, Element_3D element_3d)
             {
                 // Equal records share one 1-based type id, assigned in insertion order. Every
                 // element of the macro is mapped to it.

@@ -4,7 +4,6 @@ using System.Linq;
 using SolverMc;
 using static SolverM.VelkaData;
 using static SolverM.VelkaData.StructureModification;
-using static SolverMc.FemPnLin;
 
 namespace SolverM
 {
@@ -132,7 +131,7 @@ namespace SolverM
         /// then writes nothing.
         /// </summary>
         public static void TryCreateCSB(
-            VelkaData.VelkaData VD,
+            VelkaData VD,
             VelkaData.FiniteElementData finiteElementData,
             out FileCSB fileCSB
             )
@@ -250,7 +249,7 @@ namespace SolverM
             }
         }
 
-        public static void TryWriteCSB(Dictionary<(int, int?), int> list_material_viscosity_id, VelkaData.VelkaData VD, FilesMy input, string name_csb, FileCSB fileCSB)
+        public static void TryWriteCSB(Dictionary<(int, int?), int> list_material_viscosity_id, VelkaData VD, FilesMy input, string name_csb, FileCSB fileCSB)
         {
             try
             {

@@ -4,17 +4,13 @@ using System.IO;
 using System.Linq;
 using SolverMc;
 using static SolverM.VelkaData;
-using System.Windows.Controls;
-using System.Windows.Automation;
 using System.Security.Cryptography;
 using SolverMi;
 using static SolverMc.Functions;
 using static SolverM.FilPXDS;
-using static SolverM.Result;
 using Newtonsoft.Json;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Policy;
-using static SolverM.Result.ConectionF;
 
 namespace SolverM
 {

@@ -1,4 +1,3 @@
-using Dtb;
 using Newtonsoft.Json;
 using SolverMc;
 using System;

@@ -4,12 +4,7 @@ using System.IO;
 using System.Linq;
 using static SolverM.VelkaData;
 using SolverMc;
-using static SolverMc.Logs;
-using SolverMc.Result;
 using SolverMi;
-using SolverM_PRIPrevod;
-using System.Windows.Controls;
-using static SolverM.DynamickyVypocetExp;
 
 namespace SolverM
 {
@@ -310,7 +305,7 @@ namespace SolverM
         /// in-water flags from sdc are set. A later step builds on values left by an earlier one.
         /// </summary>
         public static void FillData(ElementsSpecialChar ET, ReferenceTemperatures rt, FileTR fileTR = null, List<Loads> loads = null,
-            Mesh mesh = null, List<Member> members = null, List<Surface> surfaces = null, List<Solid> solids = null, Mesh.Sdc sdc = null)
+            Mesh mesh = null, List<Member> members = null, List<Surface> surfaces = null, List<Solid> solids = null, VelkaData.Mesh.Sdc sdc = null)
         {
             if (rt != null)
             {

@@ -223,7 +223,7 @@ namespace SolverM
                     for (int i = 0; i < surfaces.Length; i++)
                     {
                         // A surface id missing from macro2d leaves macro at its default value.
-                        mesh.mto.macro2d.TryGetValue(surfaces[i].id, out Mesh.Mto.Macro2d macro);
+                        mesh.mto.macro2d.TryGetValue(surfaces[i].id, out VelkaData.Mesh.Mto.Macro2d macro);
                         // Elements of one surface have consecutive ids from firstElem to lastElem,
                         // both included.
                         for (int l = 0; l < macro.lastElem - macro.firstElem + 1; l++)
@@ -662,7 +662,7 @@ namespace SolverM
                     Dictionary<int, int> id_nodes_support_link = new Dictionary<int, int>();
                     for (int i = 0; i < surfaces.Length; i++)
                     {
-                        mesh.mto.macro2d.TryGetValue(surfaces[i].id, out Mesh.Mto.Macro2d macro);
+                        mesh.mto.macro2d.TryGetValue(surfaces[i].id, out VelkaData.Mesh.Mto.Macro2d macro);
                         for (int j = 0; j < macro.lastElem - macro.firstElem + 1; j++)
                         {
                             int surface_elem_id = macro.firstElem + j;
@@ -718,7 +718,7 @@ namespace SolverM
                 }
             }
 
-            public static void loadacrossfullelement(int i, int j, Mesh.Mto.Macro2d macro, double value_work, int elem_id, double[] elem_matrix, double[] plane_rotation, Rotation rotation, direction? dir, projection? proj, load_mass_conversion? mass_conversion, bool? global_axis_down, LoadType load_type, model_type model_type, SortedDictionary<int, SurfaceLoad.SurfaceLoadBase> surface_load_gl_all, SortedDictionary<int, double> surface_mass)
+            public static void loadacrossfullelement(int i, int j, VelkaData.Mesh.Mto.Macro2d macro, double value_work, int elem_id, double[] elem_matrix, double[] plane_rotation, Rotation rotation, direction? dir, projection? proj, load_mass_conversion? mass_conversion, bool? global_axis_down, LoadType load_type, model_type model_type, SortedDictionary<int, SurfaceLoad.SurfaceLoadBase> surface_load_gl_all, SortedDictionary<int, double> surface_mass)
             {
                 // The scalar load is turned into a 3-component vector along dir.
                 double[] array_value = SolidLoad.SolidLoadBase.SolidLoadForceValue(value_work, dir, 3);

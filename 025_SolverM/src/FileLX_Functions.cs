@@ -5,7 +5,6 @@ using static SolverM.VelkaData;
 
 using static SolverM.FileLX.FreeLoad;
 using static SolverM.VelkaData.Sections;
-using static VelkaData.Constant;
 
 namespace SolverM
 {

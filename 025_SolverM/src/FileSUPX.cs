@@ -7,7 +7,7 @@ using SolverMc;
 using static SolverM.FilPXDS;
 using static SolverM.FileLX.NodalLoad;
 using static SolverM.Errors;
-using element_tria6 = System.Collections.Generic.List<FileSP.Dataa>;
+using element_tria6 = System.Collections.Generic.List<SolverM.FileSP.Dataa>;
 using static SolverM.VelkaData;
 
 
@@ -444,7 +444,7 @@ namespace SolverM
         /// <returns>true if is ok</returns>
         public static bool TryAddSoilinSupports(ref FileSUPX supx, FileSUPX supx_orig, FileSSTIF fileSStif, Mesh mesh,
             Dictionary<int, (element_tria6 margin_elem, int soil_layer)> margin_elem,
-            FileSP0 sp0, List<Mesh.Mto.Macro2d> list_macro_2d)
+            FileSP0 sp0, List<VelkaData.Mesh.Mto.Macro2d> list_macro_2d)
         {
             bool tC = true;
             if (margin_elem != null)

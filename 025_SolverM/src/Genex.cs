@@ -1,8 +1,6 @@
 using static SolverM.NewCommunication;
 using SolverMc;
-using Wrapper;
 
-using static SolverMc.Communication.MessagesWrapper;
 
 namespace SolverM
 {

@@ -1,4 +1,3 @@
-using Deployment.Diagnostics;
 
 using static SolverM.NewCommunication;
 
@@ -7,9 +6,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 
-using Wrapper;
 
-using static SolverMc.Communication.MessagesWrapper;
 
 namespace SolverM
 {

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Wrapper;
-using static SolverMc.Communication.MessagesWrapper;
 using SolverMc;
 
 namespace SolverM

@@ -4,7 +4,6 @@ using static SolverM.NewCommunication;
 using Newtonsoft.Json;
 using Serilog;
 using SolverMc;
-using static SolverM.Ico;
 using static SolverMc.Functions;
 
 namespace SolverM;

@@ -1,11 +1,9 @@
 using static SolverM.MinorTask;
 using Newtonsoft.Json;
-using SolverM.Properties;
 using SolverMc;
-using SolverMc.AnalysesInfo;
+using static SolverMc.AnalysesInfo;
 using static SolverMc.Functions;
 using SolverMi;
-using SolverMi.Utils;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,7 +13,6 @@ using System.Windows;
 using static SolverM.VelkaData;
 using static SolverM.VelkaData.StructureModification;
 using static SolverM.VelkaData.TimeAnalysis;
-using Wrapper;
 using static SolverM.VelkaData.StructureModification.MemberModification;
 
 namespace SolverM
@@ -32,7 +29,7 @@ namespace SolverM
 		/// the other tasks. Throws when a task is not an AnalysisTask or its settings type is
 		/// unknown.
 		/// </summary>
-		public void CreateProFile(VelkaData.VelkaData VD, List<VelkaData.Task> task, TaskInfo taskInfo, bool neprHack = false)//private
+		public void CreateProFile(VelkaData VD, List<VelkaData.Task> task, TaskInfo taskInfo, bool neprHack = false)//private
 		{
 			// Number of loop passes. Lin merging and the default both use 1, because all linear
 			// cases are written as CASE values into the first task's file.

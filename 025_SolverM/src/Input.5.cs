@@ -3,19 +3,15 @@ using System;
 using System.IO;
 using System.Linq;
 using static SolverM.VelkaData;
-using SolverMc.AnalysesInfo;
+using static SolverMc.AnalysesInfo;
 using SolverMc;
 using System.Collections.Generic;
-using DrawGraphics.Base.Element;
 
 namespace SolverM
 {
-    [Serializable()]
-    public class Input
+    public partial class Input
     {
-        public FilesMy Files;
-
-        public void CopyDependencyFiles(List<Task> tasks, MinorTask.TaskInfo ti, VelkaData.VelkaData VD)
+        public void CopyDependencyFiles(List<VelkaData.Task> tasks, MinorTask.TaskInfo ti, VelkaData VD)
         {
             // Custom discontinuity tasks have no dependencies, so there is nothing to prepare.
             if (tasks[0] is DiscontinuityTask) // Custom discontinuity do not have dependencies
@@ -361,7 +357,7 @@ namespace SolverM
         }
 
         //copy to the working folder all transformation matrixes for the change of var.structure only
-        public static bool TransMatricesCreate(ref FilesMy files, MinorTask.TaskInfo taskInfo, ref VelkaData.VelkaData VD)
+        public static bool TransMatricesCreate(ref FilesMy files, MinorTask.TaskInfo taskInfo, ref VelkaData VD)
         {
             // This builds the transformation matrices from the current model and writes them; the
             // bool result is whatever TryWrite returns.
@@ -369,12 +365,12 @@ namespace SolverM
                                    VD.globalStructureSettings.model, taskInfo, files);
         }
 
-        public static bool TransMatricesCreateSectionChange(ref FilesMy files, MinorTask.TaskInfo taskInfo, FileTR fileTR, FilPXDS filPXDS, ref VelkaData.VelkaData VD)
+        public static bool TransMatricesCreateSectionChange(ref FilesMy files, MinorTask.TaskInfo taskInfo, FileTR fileTR, FilPXDS filPXDS, ref VelkaData VD)
         {
             return FileTR.TryWriteSectionChange(FileTR.CreateSectionChange(fileTR, filPXDS, VD.globalStructureSettings.model, VD), VD.globalStructureSettings.model, taskInfo, files);
         }
 
-        public static bool SDPCreate(ref FilesMy files, MinorTask.TaskInfo taskInfo, ref VelkaData.VelkaData VD)
+        public static bool SDPCreate(ref FilesMy files, MinorTask.TaskInfo taskInfo, ref VelkaData VD)
         {
             // Any exception while collecting geotechnical stage data is swallowed and reported
             // only as a false return. When no stage info is created, nothing is written and the

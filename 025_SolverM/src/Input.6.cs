@@ -18,7 +18,6 @@ using SolverM;
 using static System.Net.Mime.MediaTypeNames;
 using AnInfo = SolverMc.AnalysesInfo.AnInfo;
 using e_type = SolverMc.AnalysesInfo.e_type;
-using FemTors = SolverMc.FemTors;
 
 namespace SolverM
 {
@@ -32,7 +31,7 @@ namespace SolverM
         /// </summary>
         public async System.Threading.Tasks.Task<bool> CreateFiles(List<VelkaData.Task> tasks
                 , MinorTask.TaskInfo taskInfo
-                , VelkaData.VelkaData VD)
+                , VelkaData VD)
         {
             bool b = false;
 
@@ -212,7 +211,7 @@ namespace SolverM
 
                             // The surfaces are deep-cloned so that removing the surfaces outside a
                             // region does not change the model shared by the other regions.
-                            Surfaces surfaces = VelkaData.VelkaData.DeepClone<Surfaces>(t.model.surfaces);
+                            Surfaces surfaces = VelkaData.DeepClone<Surfaces>(t.model.surfaces);
                             surfaces.DeleteSurfaces(surfaces.surfaceIds.Keys.Except(r.surfaces).ToList());
                             Mesh.CreateGEO(VD.name, this.Files, taskInfo.system, "10", t.model.nodes, t.model.lines, surfaces);
                             Mesh.CreateDIV(VD.name, this.Files, new List<string>() { "CF_REFN    0" }, t.model.mesh_size);
@@ -251,7 +250,7 @@ namespace SolverM
         }
 
         //Mesh/Analysis
-        private bool CreateFiles(List<VelkaData.Task> tasks, AnalysisTask t, TaskInfo taskInfo, VelkaData.VelkaData VD)
+        private bool CreateFiles(List<VelkaData.Task> tasks, AnalysisTask t, TaskInfo taskInfo, VelkaData VD)
         {
             bool b = false;
 
@@ -356,7 +355,7 @@ namespace SolverM
             /// links at the end of the file, and then rewrites the header so it points at the new
             /// blocks.
             /// </summary>
-            public static void CreateOrModifyGinxFile(VelkaData.VelkaData VD, TaskInfo taskInfo, FileTR fileTR)
+            public static void CreateOrModifyGinxFile(VelkaData VD, TaskInfo taskInfo, FileTR fileTR)
             {
                 if (!AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, e_type.Mesh, taskInfo.name, null, out AnInfo info))
                 {

@@ -6,7 +6,7 @@ using System.Text;
 using SolverMc;
 using AnalysesInfo = SolverMc.AnalysesInfo;
 using AnInfo = SolverMc.AnalysesInfo.AnInfo;
-using TaskInfo = MinorTask.TaskInfo;
+using TaskInfo = SolverM.MinorTask.TaskInfo;
 
 namespace SolverM
 {

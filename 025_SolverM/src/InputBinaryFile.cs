@@ -6,7 +6,6 @@ namespace SolverM
     using System.Linq;
     using static SolverM.Errors;
     using static SolverM.MinorTask;
-    using static SolverMc.FilesMy;
     using static SolverMc.Functions;
     using static SolverM.VelkaData;
     using Newtonsoft.Json;

@@ -9,7 +9,6 @@ namespace SolverM
     using Serilog;
     using SolverM;
     using SolverMc;
-    using Communication.Server;
 
     public class RfemMessage : ComMessage
     {

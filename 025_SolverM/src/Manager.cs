@@ -12,14 +12,14 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using SolverMc;
-using SolverMc.AnalysesInfo;
+using static SolverMc.AnalysesInfo;
 using SolverMi;
 
 using Serilog;
 using Serilog.Events;
 
 using static SolverM.NewCommunication;
-using Action = NewCommunication.Action;
+using Action = SolverM.NewCommunication.Action;
 
 namespace SolverM
 {

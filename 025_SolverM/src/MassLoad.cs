@@ -2,7 +2,6 @@ using SolverMi;
 using System;
 using System.Collections.Generic;
 using static SolverM.FileLX.LXFunction;
-using static SolverMi.VelkaConstants;
 using static SolverM.VelkaData.Sections;
 
 using static SolverM.VelkaData;

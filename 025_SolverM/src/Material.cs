@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Messages;
 using SolverMc;
 
 // Due to XmlSerializer

@@ -3,7 +3,6 @@ using static SolverM.VelkaData;
 using static SolverM.FileLX.LXFunction;
 using static SolverM.FileLX.MemberLoad;
 using static SolverMc.Functions;
-using static SolverMi.VelkaConstants;
 
 namespace SolverM
 {

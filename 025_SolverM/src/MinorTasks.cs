@@ -1,10 +1,8 @@
-using Microsoft.VisualBasic.Devices;
 using static SolverM.NewCommunication;
 using Newtonsoft.Json;
 using Serilog;
 using SolverM;
 using SolverMc;
-using SolverMc.FemTors;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

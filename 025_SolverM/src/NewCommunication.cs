@@ -1,5 +1,3 @@
-using Communication;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using SolverM;
 using SolverMc;
@@ -13,9 +11,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Markup;
-using System.Windows.Shapes;
-using System.Windows.Threading;
-using Wrapper;
 
 namespace SolverM
 {
@@ -641,24 +636,17 @@ namespace SolverM
         public class AddDrawToDebug : Action
         {
             public string text;
-            public string shapes;
+            /// <summary>
+            /// The shapes go to the window as they are; it turns them into its own controls.
+            /// </summary>
+            public List<DebugShape> shapes;
             public double max;
 
-            /// <summary>
-            /// Separator placed between the serialized shapes. Readers split the shapes text on it.
-            /// </summary>
-            public char sep = 'Ω';
-            public AddDrawToDebug(string text, List<Shape> shapes, double max) : base()
+            public AddDrawToDebug(string text, List<DebugShape> shapes, double max) : base()
             {
                 this.max = max;
                 this.text = text;
-
-                // The capacity is only a guess, based on the first shape's XAML length plus 5 per
-                // shape. An empty list throws here because shapes[0] is read.
-                StringBuilder sb = new StringBuilder((XamlWriter.Save(shapes[0]).Length + 5) * shapes.Count);
-                for (int i = 0; i < shapes.Count; i++)
-                    sb.Append((i == 0) ? XamlWriter.Save(shapes[i]) : sep + XamlWriter.Save(shapes[i]));
-                this.shapes = sb.ToString();
+                this.shapes = shapes;
             }
         }
         public class AddTextToLog : Action

@@ -14,7 +14,6 @@ namespace SolverM
         /// <summary>
         /// nodal load
         /// </summary>
-        [Serializable]
         public partial class NodalLoad
         {
             /// <summary>

@@ -7,7 +7,6 @@ using System.Collections.Concurrent;
 using System.Threading.Channels;
 using static SolverM.NewCommunication;
 using Serilog;
-using static SolverM.Ico;
 using Newtonsoft.Json;
 using System.Diagnostics.CodeAnalysis;
 

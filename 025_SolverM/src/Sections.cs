@@ -4,10 +4,7 @@ using System.IO;
 using System.Linq;
 
 using SolverMc;
-using SolverMc.Geometry;
 using static SolverMi.XML;
-using SolverMi.RawData;
-using SolverMi.Params;
 
 using static SolverMc.Functions;
 using static SolverMc.AnalysesInfo;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using static SolverM.VelkaData;
 using static SolverM.FilePKON;
+using static SolverM.VelkaData;
 
 namespace SolverM
 {

@@ -3,9 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DratavexData;
-using DratavexData.Mesh;
-using DratavexData.Mesh.Mto;
 
 namespace SolverM
 {
@@ -13,9 +10,9 @@ namespace SolverM
     {
         public class Data
         {
-            public Mesh mesh { get; set; }
+            public VelkaData.Mesh mesh { get; set; }
             public FileSUPX supx { get; set; }
-            public List<Macro2d> list_macro_2d { get; set; }
+            public List<VelkaData.Mesh.Mto.Macro2d> list_macro_2d { get; set; }
             public Dictionary<int, (List<FileSP.Dataa>, int)> margin_elem { get; set; }
             public int analys_id { get; set; }
             public List<double> c_default { get; set; } = new List<double>();
@@ -29,7 +26,7 @@ namespace SolverM
         {
             data = new Data();
 
-            data.mesh = Mesh.LoadMesh(working_folder, name);
+            data.mesh = VelkaData.Mesh.LoadMesh(working_folder, name);
             string path_sma = Path.Combine(working_folder, name + ".SMA");
             int comb_id = 1;
 

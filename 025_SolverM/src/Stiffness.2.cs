@@ -5,11 +5,9 @@ namespace SolverM
     using System.Linq;
     using static SolverM.Errors;
     using SolverMc;
-    using System.Windows.Documents;
     using static SolverM.VelkaData;
     using static SolverM.VelkaData.Sections;
     using static SolverM.VelkaData.StructureModification;
-    using Wrapper;
 
     public partial class FilPXDS
     {

@@ -1,24 +1,18 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using SolverM;
-using SolverM.V_erze.Mesh;
 using SolverMc;
-using SolverMc.Math.Numerical_methods;
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Management.Instrumentation;
-using System.Runtime.Remoting.Lifetime;
 using System.Windows;
 using static SolverM.VelkaData;
 using static SolverM.VelkaData.Tasks;
 using static SolverMc.Functions;
-using static SolverMc.Math.Numerical_methods.DiscretizationSettings;
 
 namespace SolverM
 {
-    [Serializable]
     public partial class VelkaData
     {
         /// <summary>

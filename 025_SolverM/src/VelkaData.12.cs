@@ -2,12 +2,10 @@ using Newtonsoft.Json;
 using Serilog;
 using SolverM;
 using SolverMc;
-using SolverMc.DS;
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Documents;
 using System.Xml.Serialization;
 
 namespace SolverM

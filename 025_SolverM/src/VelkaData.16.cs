@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using Wrapper;
 
 namespace SolverM {
 /*/star@brief trieda agregujuca data konkretnej konstruiovanej konstrukcie

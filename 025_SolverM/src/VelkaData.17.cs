@@ -10,7 +10,6 @@ namespace SolverM
   /// Výsledná data celého modelu (podkreslit, že tohle je prázdné staveniště - volnost ohledně podkladů)
   /// Velká data s uloženým mezivýpočtem, ten nebude zbytečně opakován 
   /// </summary>
-  [System.Serializable()]
   public partial class VelkaData
   {
   }

@@ -4,9 +4,7 @@ using static SolverMi.XML;
 using System.Linq;
 using static SolverM.VelkaData.Member;
 using System.Diagnostics.Eventing.Reader;
-using static SolverM.VelkaData.Function.LNZ_2018;
 using System.Windows.Markup;
-using System.Windows.Forms;
 using System.Windows;
 
 namespace SolverM

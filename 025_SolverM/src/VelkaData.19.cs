@@ -527,7 +527,6 @@ namespace SolverM
         /// <summary>
         /// Data container describing a material.
         /// </summary>
-        [Serializable]
         public partial class Material
         {
             /// <summary>

@@ -1,7 +1,5 @@
 using static SolverM.FileLX.SolidLoad;
-using FortranFunctions;
-using S.K_tren;
-using S_uhly;
+using static SolverM.FortranFunctions;
 using SolverMc;
 using System;
 using System.Collections.Generic;

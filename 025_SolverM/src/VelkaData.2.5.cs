@@ -1,6 +1,5 @@
 using Serilog;
-using SolverMc.AnalysesInfo;
-using SolverMc.LoadingForces;
+using static SolverMc.AnalysesInfo;
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Serilog;
 using SolverM;
-using SolverMi.MatrixCsr.RenumberMethods;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,8 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using SolverMc;
-using SolverMc.FemTors;
-using SolverMc.AnalysesInfo;
+using static SolverMc.AnalysesInfo;
 using static SolverM.VelkaData.StructureModification;
 
 namespace SolverM {

@@ -1,9 +1,7 @@
 using Newtonsoft.Json;
 using Serilog;
-using SolverM.Location.Dcl.Tools;
-using SolverM.Location.Rep.Builders;
 using SolverMc;
-using SolverMc.Manager;
+using static SolverMc.Manager;
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;

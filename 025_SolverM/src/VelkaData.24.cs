@@ -1,7 +1,6 @@
 using Serilog;
 using SolverMc;
-using SolverMc.AnalysesInfo;
-using SolverMc.LoadingForces;
+using static SolverMc.AnalysesInfo;
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using MessageShow;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using SolverMi.XML.Enums;
+using static SolverMi.XML.Enums;
 using SolverMc;
 
 namespace SolverM;

@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 
-using Meazure;
 
 namespace SolverM
 {

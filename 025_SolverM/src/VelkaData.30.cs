@@ -1,10 +1,8 @@
-using System.Windows.Forms;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 
 using _FORCES_ = SolverMi.XML.forces_for_analysis;
-using _ANALYSES_ = SolverMi.XML.solver_input.analysis;
 using System;
 
 namespace SolverM

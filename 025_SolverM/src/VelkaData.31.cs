@@ -1,13 +1,10 @@
-using SolverM.XML;
 using static SolverMc.Functions;
-using Wrapper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using SolverM;
 using static SolverMi.XML;
-using XMLSchema;
 
 namespace SolverM
 {

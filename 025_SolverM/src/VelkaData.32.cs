@@ -1,5 +1,5 @@
 using SolverMc;
-using SolverMc.AnalysesInfo;
+using static SolverMc.AnalysesInfo;
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
@@ -136,7 +136,7 @@ namespace SolverM
             /// </summary>
             /// <returns></returns>
             /// <exception cref="Exception"></exception>
-            public AnalysesInfo.e_type GetAnInfoType() {
+            public SolverMc.AnalysesInfo.e_type GetAnInfoType() {
                 switch (this.typ) {
                     case Dependency.type.All:
                     case (Dependency.type.GeometricStiffness):

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SolverM.IOExtensions;
 using SolverMc;
 using static SolverMi.XML;
 using System;

@@ -1,6 +1,4 @@
 using Serilog;
-using SolverM.Extensions;
-using SolverMi.Extensions;
 using static SolverMi.XML;
 using System;
 using System.Collections.Concurrent;
@@ -13,7 +11,6 @@ using System.Numerics;
 using System.Reflection;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using static SolverM.Assign_Coor_System;
 using static SolverM.VelkaData;
 
 namespace SolverM

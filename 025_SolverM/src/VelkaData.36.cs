@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static SolverMc.Json_Converter;
 using static SolverMi.XML;
 using NameObject = System.Collections.Generic.KeyValuePair<string, object>;
 using System.Reflection;
 using SolverMc;
-using Wrapper;
 
 namespace SolverM
 {

@@ -4,19 +4,15 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Xml.Serialization;
-using Wrapper;
 using Newtonsoft.Json;
-using SolverM.Error;
 
 using static SolverMi.XML;
 using System.IO.MemoryMappedFiles;
-using System.Windows.Threading;
 using System.Diagnostics.Eventing.Reader;
 using SolverMi;
 
 namespace SolverM
 {
-    [Serializable]
     public partial class VelkaData
     {
         public partial class SurfaceLoad_Force : SurfaceLoad_base

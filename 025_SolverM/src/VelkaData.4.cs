@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
 using Serilog;
-using SolverM.ErrorMessages;
-using SolverM.INIdata;
-using SolverM.XMLADD;
 using SolverMc;
 using System;
 using System.Collections.Generic;
@@ -11,7 +8,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Xml;
-using static SolverM.ErrLogAPI;
 
 namespace SolverM
 {

@@ -1,4 +1,3 @@
-using SolverM.Utils;
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;

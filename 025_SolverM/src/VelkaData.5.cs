@@ -1,5 +1,4 @@
 using static SolverM.FileLX.SolidLoad;
-using FortranFunctions;
 using SolverMc;
 using SolverMi;
 using System;

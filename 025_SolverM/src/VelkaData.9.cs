@@ -8,9 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using static SolverMc.DevTest.Tests;
 using static SolverMc.Functions;
-using static SolverMc.FunctionsMaterial;
 
 namespace SolverM
 {

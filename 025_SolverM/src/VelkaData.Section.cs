@@ -225,7 +225,6 @@ namespace SolverM {
             }
         }
 
-        [Serializable]
         public partial class Tasks {
             public List<Task> task { get; private set; } = new List<Task>();
             public Dictionary<int, Guid> tableId { get; private set; } = new Dictionary<int, Guid>();

@@ -4,10 +4,7 @@ using System.Xml.Serialization;
 using System;
 using System.Xml.Schema;
 using static SolverM.NewCommunication;
-using SolverM.NumOper;
-using SolverM.ProcessDataFromXml;
 using System.IO;
-using FemTors = SolverMc.FemTors;
 
 namespace SolverM
 {

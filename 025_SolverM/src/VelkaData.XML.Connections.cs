@@ -2,7 +2,7 @@ using static SolverM.Input;
 using static SolverM.MinorTask;
 using Newtonsoft.Json.Linq;
 using SolverMc;
-using SolverMc.AnalysesInfo;
+using static SolverMc.AnalysesInfo;
 using static SolverMi.XML;
 using System;
 using System.IO;

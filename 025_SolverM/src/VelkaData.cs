@@ -8,11 +8,10 @@ using SolverMc;
 using SolverMi;
 using static SolverM.NewCommunication;
 
-using Action = NewCommunication.Action;
+using Action = SolverM.NewCommunication.Action;
 using BinaryFormatter = System.Runtime.Serialization.Formatters.Binary.BinaryFormatter;
 namespace SolverM
 {
-    [Serializable()]
     public partial class VelkaData
     {
         public string workingFolder { get; private set; }

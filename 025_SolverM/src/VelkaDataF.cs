@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Wrapper;
-using SolverM.Model;
 using Serilog;
 using SolverMc;
-using MridataShaman = SolverM.GraphSupport.MRIDataShaman.MRIDataShaman;
-using MWS = Wrapper.ModelWrapperSpace;
 using System.ComponentModel.Design;
 
 namespace SolverM

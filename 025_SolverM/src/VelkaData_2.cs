@@ -1,5 +1,3 @@
-using MinorTaskScripForSolver;
-using SolverM.Convert;
 using SolverMc;
 using SolverMi;
 using System;

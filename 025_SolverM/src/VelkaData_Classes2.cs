@@ -11,7 +11,6 @@ namespace SolverM
     public partial class VelkaData
     {
         // Temperature
-        [Serializable]
         public partial class MemberLoad_uniform_temperature : MemberLoad_Temperature_base
         {
             public double value { get; private set; } = double.NaN;

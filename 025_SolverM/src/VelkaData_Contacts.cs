@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using static SolverMi.XML;
 using SolverMc;
-using static SolverMc.SolverMSettings;
 
 namespace SolverM
 {

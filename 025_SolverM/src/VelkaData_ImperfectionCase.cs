@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Serilog.Core;
-using SolverM.IOExtensions;
 using SolverMc;
 using static SolverMi.XML;
 using System;

@@ -1,4 +1,3 @@
-using SolverMi.geometry;
 using static SolverMi.XML;
 using static SolverM.Errors;
 using System;

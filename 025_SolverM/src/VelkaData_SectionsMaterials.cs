@@ -1,24 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SolverM.Results;
-using SolverM.Extensions;
 using System.Xml.Serialization;
 using Serilog;
 using Serilog.Core;
-using SolverM.Reporter;
 using SolverMi;
-using SolverM.Types;
-using SolverM.Tortetra;
 using Newtonsoft.Json.Linq;
-using SolverM.CustomMath;
 using System.Numerics;
-using Vector = SolverM.CustomMath.Vector;
-using SolverM.StructureModification;
-using SolverM.StructureModification.MaterialModification;
-using SolverM.Geometry;
-using SolverM.DamperArtefacts;
-using SolverM.VSBeInterface;
 
 namespace SolverM
 {

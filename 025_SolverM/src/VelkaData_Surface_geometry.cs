@@ -1,7 +1,6 @@
 using static SolverMi.XML;
 using System;
 using System.Collections.Generic;
-using static SolverMi.GeometricFunctions;
 
 namespace SolverM {
     public partial class VelkaData{

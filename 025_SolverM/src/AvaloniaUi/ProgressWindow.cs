@@ -691,7 +691,7 @@ namespace SolverM.AvaloniaUi
         }
 
         /// <summary>Copies the selected log lines (or all of them) to the clipboard.</summary>
-        private async Task CopyLogAsync(bool all)
+        private async System.Threading.Tasks.Task CopyLogAsync(bool all)
         {
             // With all=false and nothing selected, it falls back to copying every line.
             IEnumerable<object> items = !all && _viewListLog.SelectedItems != null && _viewListLog.SelectedItems.Count > 0
