@@ -7,6 +7,8 @@ using System;
 
 namespace DraneNia.ThirdParty.SDK.ADM
 {
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// What a third party application does with Tortetra Engineer through SDK.ADM: exchange the
     /// analysis model and steer the program.

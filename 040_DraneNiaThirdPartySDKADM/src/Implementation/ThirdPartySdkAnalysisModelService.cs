@@ -10,6 +10,8 @@ using ModelExchanger.AnalysisDataModel.Models;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Implementation
 {
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// Joins the read, write and command services on the exchange settings that Initialize gets
     /// (the folders agreed with Tortetra Engineer). The log events published on the event service

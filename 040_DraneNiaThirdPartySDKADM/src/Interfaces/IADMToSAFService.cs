@@ -3,6 +3,8 @@ using System.IO;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Interfaces
 {
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// Writes an analysis model as a SAF file into a folder; null when that fails.
     /// </summary>

@@ -4,6 +4,8 @@ using ModelExchanger.AnalysisDataModel.Models;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Interfaces
 {
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     public interface IThirdPartySdkAdmReadService
     {
         AnalysisModel Read(ApiCommunicatorSettings thirdPartySdkConfigation, ThirdPartySdkAdmConfiguration configuration);

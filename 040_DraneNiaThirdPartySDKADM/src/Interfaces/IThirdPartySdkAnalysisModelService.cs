@@ -7,6 +7,8 @@ using System;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Interfaces
 {
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// The analysis model exchange and the commands, once the exchange with Tortetra Engineer has
     /// been set up.

@@ -13,13 +13,6 @@ namespace GALVENO.Units
 		METRIC = SI,
 		International = SI,
 		Imperial = 2,
-	/// System of units a library table or a settings template is written in. Names set equal to
-	/// another are other names callers use for the same system.
-		Unassigned = 0,
-		Undefined = Unassigned,
-		Metric = 2,
-		METRIC = Metric,
-		Imperial = 3,
 		IMPERIAL = Imperial,
 	}
 }

@@ -11,6 +11,8 @@ using ModelExchanger.AnalysisDataModel.Models;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Read
 {
+	using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
 	/// <summary>
 	/// Implementation of the <see cref="IThirdPartySdkAdmReadService"/>
 	/// </summary>

@@ -10,6 +10,8 @@ using ModelExchanger.AnalysisDataModel.Models;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Write
 {
+	using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
 	/// <summary>
 	/// Implementation of the <see cref="IThirdPartySdkAdmWriteService"/>
 	/// </summary>
