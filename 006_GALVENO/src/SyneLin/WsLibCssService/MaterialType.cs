@@ -21,7 +21,12 @@ namespace SyneLin.WsLibCssService
 		All = Steel | Concrete | Timber | Prestress | HeadedStudGrade | Reinforcement | BoltGrade | WeldingMaterial,
 
 		// other callers' names
+		None = Nothing,
+		PreStress = Prestress,
 		Bolt = BoltGrade,
+		Weld = WeldingMaterial,
+		Welding = WeldingMaterial,
+		WeldMaterial = WeldingMaterial,
 		HeadedStud = HeadedStudGrade
 	}
 }
