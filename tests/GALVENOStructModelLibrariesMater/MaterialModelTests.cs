@@ -1,0 +1,76 @@
+using System;
+using GALVENO.StructModel.Libraries.Material.AASHTO;
+using GALVENO.StructModel.Libraries.Material.ECEN;
+using Xunit;
+
+namespace Tests.GALVENOStructModelLibrariesMater
+{
+	/// <summary>
+	/// Material models of 098 per code, against the values their formulas give, worked by hand.
+	/// </summary>
+	public class MaterialModelTests
+	{
+		private const double MPa = 1e6;
+		private const double Ksi = 6894757.293168361;
+
+		[Fact]
+		public void ConcreteEN2023TakesItsClassFromTheCodeList()
+		{
+			var concrete = new MatConcreteEN2023();
+			concrete.SetOrderInCode(4);
+
+			Assert.Equal("C30/37", concrete.Name);
+			Assert.Equal(30 * MPa, concrete.Fc, 1.0);
+			// fcm = fck + 8 = 38 MPa; Ecm = 9500 * 38^(1/3) = 31 938.77 MPa (quartzite)
+			Assert.Equal(38 * MPa, concrete.Fcm, 1.0);
+			Assert.Equal(31938.77 * MPa, concrete.Ecm, 0.01 * MPa);
+			Assert.Equal(concrete.Ecm, concrete.E, 1.0);
+			// fctm = 0.30 * 30^(2/3) = 2.8965 MPa, fctk,0.05 = 0.7 fctm, fctk,0.95 = 1.3 fctm
+			Assert.Equal(2.8965 * MPa, concrete.Fctm, 0.0001 * MPa);
+			Assert.Equal(2.0275 * MPa, concrete.Fctk_0_05, 0.0001 * MPa);
+			Assert.Equal(3.7654 * MPa, concrete.Fctk_0_95, 0.0001 * MPa);
+		}
+
+		[Fact]
+		public void ConcreteEN2023AboveC50AndWithLimestone()
+		{
+			var concrete = new MatConcreteEN2023 { Fck = 60 * MPa, AggregateType = ConcAggregateTypeEN2023.Limestone };
+
+			// fctm = 1.10 * 60^(1/3) = 4.3064 MPa; Ecm = 6000 * 68^(1/3) = 24 489.93 MPa
+			Assert.Equal(4.3064 * MPa, concrete.Fctm, 0.0001 * MPa);
+			Assert.Equal(24489.93 * MPa, concrete.Ecm, 0.01 * MPa);
+			Assert.Throws<ArgumentOutOfRangeException>(() => concrete.SetOrderInCode(7));
+		}
+
+		[Fact]
+		public void ConcreteAASHTOStrengths()
+		{
+			var concrete = new MatConcreteAASHTO();
+			concrete.SetOrderInCode(0);
+
+			// f'c = 27.578 MPa (4 ksi); confined 1.25 f'c = 34.4725 MPa; tensile 0.213 * sqrt(4) = 0.426 ksi
+			Assert.Equal(27.578 * MPa, concrete.Fc, 1.0);
+			Assert.Equal(34.4725 * MPa, concrete.Fcc, 1.0);
+			Assert.Equal(0.426 * Ksi, concrete.Fct, 100.0);
+		}
+
+		[Fact]
+		public void ReinforcementAASHTOGradesRoundedTo01MPa()
+		{
+			var bar = new MatReinforcementAASHTO();
+			bar.SetOrderInCode(1);
+
+			// Grade 60: 60 ksi = 413.685 MPa and 80 ksi = 551.581 MPa, rounded to 0.1 MPa
+			Assert.Equal("Grade 60", bar.Name);
+			Assert.Equal(413.7 * MPa, bar.Fy, 1.0);
+			Assert.Equal(551.6 * MPa, bar.Fu, 1.0);
+			Assert.Equal(0.05, bar.Epssu, 1e-12);
+			Assert.Equal(ReinfDiagramTypeDynamic, bar.DiagramType);
+			// E = 29 000 ksi = 199 948 MPa (rounded to 0.1 MPa), G = E / (2 (1 + 0.3))
+			Assert.Equal(199948 * MPa, bar.E, 1.0);
+			Assert.Equal(bar.E / 2.6, bar.G, 1.0);
+		}
+
+		private const GALVENO.StructModel.Libraries.Material.ReinfDiagramType ReinfDiagramTypeDynamic = GALVENO.StructModel.Libraries.Material.ReinfDiagramType.Dynamic;
+	}
+}
