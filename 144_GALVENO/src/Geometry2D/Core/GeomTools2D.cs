@@ -45,7 +45,7 @@ namespace GALVENO.Geometry2D
 				if (arc != null && !IsStraight(start, arc))
 				{
 					Point centre = arc.GetCenter(ref start);
-					double sweep = arc.GetAngle(ref start) * (arc.IsCounterClockwise(ref start) ? 1 : -1);
+					double sweep = arc.Sweep(ref start) * (arc.IsCounterClockwise(ref start) > 0 ? 1 : -1);
 					int n = Math.Max(1, (int)Math.Ceiling(Math.Abs(sweep) * 180 / Math.PI / Math.Max(param.Angle, 1e-3)));
 					Vector r = start - centre;
 					for (int i = 1; i < n; i++)
@@ -333,7 +333,7 @@ namespace GALVENO.Geometry2D
 
 		private static bool OnArc(Point start, CircularArcSegment2D arc, Point centre, Point x)
 		{
-			bool ccw = arc.IsCounterClockwise(ref start);
+			bool ccw = arc.IsCounterClockwise(ref start) > 0;
 			double a0 = Math.Atan2(start.Y - centre.Y, start.X - centre.X);
 			double ax = Math.Atan2(x.Y - centre.Y, x.X - centre.X);
 			double along = ccw ? ax - a0 : a0 - ax;
@@ -342,7 +342,7 @@ namespace GALVENO.Geometry2D
 				along += 2 * Math.PI;
 			}
 
-			return along <= arc.GetAngle(ref start) + 1e-12;
+			return along <= arc.Sweep(ref start) + 1e-12;
 		}
 	}
 

@@ -36,6 +36,16 @@ namespace GALVENO.Geometry2D
 
 		public Point EndPoint { get; set; }
 
+		public double EndX
+		{
+			get { return EndPoint.X; }
+		}
+
+		public double EndY
+		{
+			get { return EndPoint.Y; }
+		}
+
 		public double GetLength(ref Point startPoint)
 		{
 			return (EndPoint - startPoint).Length;
@@ -73,6 +83,16 @@ namespace GALVENO.Geometry2D
 
 		public Point EndPoint { get; set; }
 
+		public double EndX
+		{
+			get { return EndPoint.X; }
+		}
+
+		public double EndY
+		{
+			get { return EndPoint.Y; }
+		}
+
 		/// <summary>The point the arc passes through between its start and its end.</summary>
 		public Point Point { get; set; }
 
@@ -97,19 +117,28 @@ namespace GALVENO.Geometry2D
 			return (startPoint - GetCenter(ref startPoint)).Length;
 		}
 
-		/// <summary>True when the arc turns counter-clockwise (to the left) from its start.</summary>
-		public bool IsCounterClockwise(ref Point startPoint)
+		/// <summary>
+		/// 1 when the arc turns counter-clockwise (to the left) from its start, -1 when
+		/// clockwise, 0 when its three points lie on one line.
+		/// </summary>
+		public int IsCounterClockwise(ref Point startPoint)
 		{
-			return Vector.CrossProduct(Point - startPoint, EndPoint - Point) > 0;
+			return Math.Sign(Vector.CrossProduct(Point - startPoint, EndPoint - Point));
 		}
 
-		/// <summary>Angle the arc sweeps, in radians, always positive (up to 2 pi).</summary>
+		/// <summary>Angle the arc sweeps, in degrees, always positive (up to 360).</summary>
 		public double GetAngle(ref Point startPoint)
+		{
+			return Sweep(ref startPoint) * 180 / Math.PI;
+		}
+
+		/// <summary>Angle the arc sweeps in radians (0 to 2 pi).</summary>
+		internal double Sweep(ref Point startPoint)
 		{
 			Point centre = GetCenter(ref startPoint);
 			double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
 			double a1 = Math.Atan2(EndPoint.Y - centre.Y, EndPoint.X - centre.X);
-			double sweep = IsCounterClockwise(ref startPoint) ? a1 - a0 : a0 - a1;
+			double sweep = IsCounterClockwise(ref startPoint) > 0 ? a1 - a0 : a0 - a1;
 			while (sweep <= 0)
 			{
 				sweep += 2 * Math.PI;
@@ -120,14 +149,14 @@ namespace GALVENO.Geometry2D
 
 		public double GetLength(ref Point startPoint)
 		{
-			return GetRadius(ref startPoint) * GetAngle(ref startPoint);
+			return GetRadius(ref startPoint) * Sweep(ref startPoint);
 		}
 
 		public Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
 		{
 			Point centre = GetCenter(ref startPoint);
-			bool ccw = IsCounterClockwise(ref startPoint);
-			double a = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X) + (ccw ? 1 : -1) * relativePosition * GetAngle(ref startPoint);
+			bool ccw = IsCounterClockwise(ref startPoint) > 0;
+			double a = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X) + (ccw ? 1 : -1) * relativePosition * Sweep(ref startPoint);
 			return ccw ? new Vector(-Math.Sin(a), Math.Cos(a)) : new Vector(Math.Sin(a), -Math.Cos(a));
 		}
 
@@ -141,8 +170,8 @@ namespace GALVENO.Geometry2D
 			Point centre = GetCenter(ref startPoint);
 			double r = (startPoint - centre).Length;
 			double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
-			double sweep = GetAngle(ref startPoint);
-			double dir = IsCounterClockwise(ref startPoint) ? 1 : -1;
+			double sweep = Sweep(ref startPoint);
+			double dir = IsCounterClockwise(ref startPoint) > 0 ? 1 : -1;
 			for (int k = 0; k < 4; k++)
 			{
 				double q = k * Math.PI / 2;

@@ -1,4 +1,3 @@
-using DataModel;
 using PrideZa.Diagnostics;
 using System;
 using System.Collections.Generic;
