@@ -11,7 +11,7 @@ namespace ElroLiaToIOMLib
     {
         private ConversionTable m_ConversionTable;
         private CountryCode m_CountryCode;
-        private PrideZa.Plugin.ModelBIM m_ModelBIM;
+        private ModelBIM m_ModelBIM;
         ICrossSectionParameterFactory m_crossSectionFactory;
         IGeneralCrossSectionService m_generalCrossSectionService;
 

@@ -8,7 +8,7 @@ namespace ElroLiaToIOMLib
     /// <summary>
     /// Converts IElroLiaLoadGroup to LoadGroup
     /// </summary>
-    public abstract class LoadGroupAxisFactory
+    public abstract partial class LoadGroupAxisFactory
     {
         private CountryCode m_countryCode;
 

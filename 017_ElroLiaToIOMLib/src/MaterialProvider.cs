@@ -7,7 +7,7 @@ namespace ElroLiaToIOMLib
 {
     class MaterialProvider : IMaterialProvider
     {
-        private PrideZa.Plugin.ModelBIM m_modelBIM;
+        private ModelBIM m_modelBIM;
         private ConversionTable m_conversionTable;
         private CountryCode m_countryCode;
 

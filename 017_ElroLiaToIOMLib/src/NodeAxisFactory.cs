@@ -14,7 +14,7 @@ namespace ElroLiaToIOMLib
     /// <summary>
     /// Converts IElroLiaPoint to ConSupport
     /// </summary>
-    public class NodeAxisFactory
+    public partial class NodeAxisFactory
     {
         private IIdeaLogger ideaLogger;
         #region methods

@@ -6,7 +6,6 @@ using SyneLin.OpenModel.CrossSection;
 using SyneLin.OpenModel.Geometry2D;
 using System.Runtime.InteropServices;
 using ElroLia;
-using static ElroLiaToIOMLib.Module1;
 
 /// <summary>
 /// Produces a general cross-section parameter from a native section.

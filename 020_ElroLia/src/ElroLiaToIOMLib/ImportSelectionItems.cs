@@ -1,7 +1,5 @@
 using GALVENO.Common;
 using GALVENO.Geometry3D;
-using CI.IdeaSection;
-using SyneLin.MprlService.Criterion;
 using SyneLin.OpenModel;
 using SyneLin.OpenModel.ApplicationData;
 using SyneLin.OpenModel.Connection;
@@ -15,7 +13,6 @@ using PrideZa.Plugin;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using static ElroLiaToIOMLib.Module1;
 using System;
 
 namespace ElroLiaToIOMLib

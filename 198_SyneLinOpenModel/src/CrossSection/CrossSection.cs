@@ -13,6 +13,18 @@ namespace SyneLin.OpenModel.CrossSection
 		UProfile,
 		CompleteI,
 		CS_H_T,
+		RolledI,
+		ShapeI,
+		IWeldedAsymmetric,
+		Rectangle,
+		Circle,
+		RolledCHS,
+		RolledRHS,
+		BoxWeldedFlange,
+		RolledChannel,
+		RolledAngle,
+		WeldedT,
+		ComposedDoubleAngle,
 	}
 
 	/// <summary>

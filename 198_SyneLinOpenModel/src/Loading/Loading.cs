@@ -132,6 +132,7 @@ namespace SyneLin.OpenModel.Loading
 	/// Load group.
 	/// </summary>
 	[XmlInclude(typeof(LoadGroupEC))]
+	[XmlInclude(typeof(LoadGroupSIA))]
 	public class LoadGroup : OpenElementId
 	{
 		public string Name { get; set; }
@@ -154,6 +155,18 @@ namespace SyneLin.OpenModel.Loading
 	{
 		public double Dzeta { get; set; }
 
+		public double Psi0 { get; set; }
+
+		public double Psi1 { get; set; }
+
+		public double Psi2 { get; set; }
+	}
+
+	/// <summary>
+	/// Load group with the factors of the Swiss code (SIA).
+	/// </summary>
+	public class LoadGroupSIA : LoadGroup
+	{
 		public double Psi0 { get; set; }
 
 		public double Psi1 { get; set; }
