@@ -14,9 +14,22 @@ namespace DraneNia.ThirdParty.SDK.Services.Utils
     {
         public int GetProcessIdByName(string processName)
         {
-            var process = Process.GetProcessesByName(processName).FirstOrDefault(p => !p.HasExited)
-                ?? Process.GetProcesses().FirstOrDefault(p => p.ProcessName.StartsWith("mono", StringComparison.Ordinal) && RunsAssembly(p, processName));
+            var process = Process.GetProcessesByName(processName).FirstOrDefault(p => Matches(p, _ => !p.HasExited))
+                ?? Process.GetProcesses().FirstOrDefault(p => Matches(p, _ => p.ProcessName.StartsWith("mono", StringComparison.Ordinal) && RunsAssembly(p, processName)));
             return process?.Id ?? -1;
+        }
+
+        /// <summary>A process that exits while it is looked at tells nothing more (InvalidOperationException): it is skipped.</summary>
+        private static bool Matches(Process process, Func<Process, bool> test)
+        {
+            try
+            {
+                return test(process);
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
         }
 
         private static bool RunsAssembly(Process process, string processName)
