@@ -1,6 +1,7 @@
 using GALVENO.ApplicationSettings;
 using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.Geometry2D;
+using GALVENO.ProjectData;
 using GALVENO.StructModel.Libraries.Material.American;
 using GALVENO.StructModel.Libraries.Material.ECEN;
 using System;

@@ -1,4 +1,3 @@
-using GALVENO.Common.BaseClasses;
 using GALVENO.Common.UnitConverters;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;

@@ -1,6 +1,5 @@
 namespace GALVENO.StructModel.Libraries.Material.Canada
 {
-    using GALVENO.Common.Axes;
     using GALVENO.Geometry2D;
     using CI.Mathematics;
     using GALVENO.StructModel.Libraries.Material.ECEN;

@@ -1,4 +1,3 @@
-using GALVENO.DataModel.Exceptions;
 
 namespace GALVENO.StructModel.Libraries.Material.Canadian
 {

@@ -2,6 +2,7 @@ using GALVENO.ApplicationSettings;
 using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.Geometry2D;
 using CI.Mathematics;
+using GALVENO.ProjectData;
 using GALVENO.StructModel.Libraries.Material;
 using PrideZa.Diagnostics;
 using System;
