@@ -15,6 +15,8 @@ using DraneNia.ThirdParty.SDK.Commands.Infrastructure;
 
 namespace DraneNia.ThirdParty.SDK.ADM
 {
+    using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
     /// <summary>
     /// Class that wraps the functionality of SDK.ADM
     /// </summary>

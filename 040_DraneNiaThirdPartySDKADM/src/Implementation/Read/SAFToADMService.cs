@@ -13,6 +13,8 @@ using DraneNia.ThirdParty.SDK.ADM.Interfaces;
 
 namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Read
 {
+	using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
 	/// <summary>
 	/// Implementation of the <see cref="ISAFToADMService"/>
 	/// </summary>
