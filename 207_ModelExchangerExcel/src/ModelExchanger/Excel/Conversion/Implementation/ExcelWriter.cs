@@ -70,12 +70,12 @@ namespace ModelExchanger.Excel.Conversion.Implementation
                 Sheet(SafSheets.Surface, model.OfType<StructuralSurfaceMember>(), new[] { "Name", "Type", "Material", "Thickness [m]", "Nodes", "Edges", "Behaviour", "Id" },
                     item => new object[] { item.Name, (string)item.Type, item.Material.Name, item.Thickness.Meters, SafSheets.JoinList(RunNodes(item.Edges, true, item.Name)), Shapes(item.Edges), item.Behaviour.ToString(), Id(item) }),
                 Sheet(SafSheets.PointSupport, model.OfType<StructuralPointSupport>(), new[] { "Name", "Node" }.Concat(SafSheets.ConstraintHeaders("N/m", "Nm/rad")).Concat(new[] { "Id" }),
-                    item => new object[] { item.Name, item.Node.Name }
+                    item => new object[] { item.Name, item.Node?.Name }
                         .Concat(Constraints(new[] { item.TranslationX, item.TranslationY, item.TranslationZ }, value => value.NewtonsPerMeter,
                                             new[] { item.RotationX, item.RotationY, item.RotationZ }, value => value.NewtonMetersPerRadian))
                         .Concat(new object[] { Id(item) })),
                 Sheet(SafSheets.SurfaceEdgeHinge, model.OfType<RelConnectsSurfaceEdge>(), new[] { "Name", "2D member", "Edge" }.Concat(SafSheets.ConstraintHeaders("N/m2", "Nm/rad/m")).Concat(new[] { "Coordinate definition", "Start point", "End point", "Id" }),
-                    item => new object[] { item.Name, item.Member2D.Name, (double)item.Edge }
+                    item => new object[] { item.Name, item.Member2D?.Name, (double)item.Edge }
                         .Concat(Constraints(new[] { item.TranslationX, item.TranslationY, item.TranslationZ }, value => value.Pascals,
                                             new[] { item.RotationX, item.RotationY, item.RotationZ }, value => value.NewtonMetersPerRadianPerMeter))
                         .Concat(new object[]
