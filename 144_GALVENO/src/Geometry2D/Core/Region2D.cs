@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using GALVENO.DataModel;
 
 namespace GALVENO.Geometry2D
 {
@@ -18,7 +19,7 @@ namespace GALVENO.Geometry2D
 	/// their outline in GeometryChanged whenever a dimension changes, except while they are being
 	/// edited or read back (IsEditing), when the outline is built once at the end.
 	/// </summary>
-	public class Region2D : Perst.Persistent, IRegion2D, IEditableObject
+	public class Region2D : PersistentBase, IRegion2D, IEditableObject
 	{
 		private readonly List<IPolyLine2D> openings = new List<IPolyLine2D>();
 
