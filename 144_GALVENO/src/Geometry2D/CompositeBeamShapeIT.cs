@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using GALVENO.StructModel.Libraries.Material;
-using GALVENO.Geometry2D.DialogDataModel;
 using GALVENO.Geometry2D.Shapes;
 using System.Windows;
 

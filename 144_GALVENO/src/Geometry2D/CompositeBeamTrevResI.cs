@@ -1,4 +1,3 @@
-using GALVENO.Math;
 using GALVENO.StructModel.Libraries.Material;
 
 namespace GALVENO.Geometry2D

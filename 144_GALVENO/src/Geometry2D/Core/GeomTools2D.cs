@@ -252,7 +252,7 @@ namespace GALVENO.Geometry2D
 	public class IntersectionLocator2D
 	{
 		/// <summary>The crossings ordered along the direction; points met twice (at joints) once.</summary>
-		public IEnumerable<IntersectionData> Find(IEnumerable<IRegion2D> regions, ref Point point, ref Vector direction)
+		public IList<IntersectionData> Find(IEnumerable<IRegion2D> regions, ref Point point, ref Vector direction)
 		{
 			var found = new List<IntersectionData>();
 			foreach (var region in regions)
@@ -277,9 +277,15 @@ namespace GALVENO.Geometry2D
 			return result;
 		}
 
-		public IEnumerable<IntersectionData> Find(IRegion2D region, ref Point point, ref Vector direction)
+		public IList<IntersectionData> Find(IRegion2D region, ref Point point, ref Vector direction)
 		{
 			return Find(new[] { region }, ref point, ref direction);
+		}
+
+		/// <summary>The crossings with the polyline's segments, ordered along the direction.</summary>
+		public IList<IntersectionData> Find(IPolyLine2D polyline, ref Point point, ref Vector direction)
+		{
+			return Find(new[] { new Region2D(polyline) }, ref point, ref direction);
 		}
 
 		private static void AddCrossings(IPolyLine2D polyline, Point p, Vector d, List<IntersectionData> found)

@@ -23,6 +23,9 @@ namespace GALVENO.Geometry2D
 
 		/// <summary>Bounding box of all segments.</summary>
 		Rect Bounds { get; }
+
+		/// <summary>Adds a straight segment back to the start point unless the polyline is closed.</summary>
+		void Close();
 	}
 
 	public class PolyLine2D : IPolyLine2D

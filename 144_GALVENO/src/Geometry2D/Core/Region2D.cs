@@ -19,7 +19,7 @@ namespace GALVENO.Geometry2D
 	/// their outline in GeometryChanged whenever a dimension changes, except while they are being
 	/// edited or read back (IsEditing), when the outline is built once at the end.
 	/// </summary>
-	public class Region2D : PersistentBase, IRegion2D, IEditableObject
+	public class Region2D : PersistentBase, IRegion2D, IEditableObject, System.ICloneable
 	{
 		private readonly List<IPolyLine2D> openings = new List<IPolyLine2D>();
 
@@ -67,6 +67,11 @@ namespace GALVENO.Geometry2D
 			get { return openings; }
 		}
 
+		public void AddOpening(IPolyLine2D opening)
+		{
+			openings.Add(opening);
+		}
+
 		/// <summary>Angle step (degrees) by which arcs are turned into straight segments for calculation.</summary>
 		public double ArcDiscrAngle { get; set; }
 
@@ -102,6 +107,13 @@ namespace GALVENO.Geometry2D
 		public void StartDeserialization()
 		{
 			IsEditing = true;
+		}
+
+		/// <summary>Ends reading the shape back and builds its geometry.</summary>
+		public void EndDeserialization()
+		{
+			IsEditing = false;
+			GeometryChanged();
 		}
 
 		protected virtual FormType GetFormType()

@@ -109,6 +109,14 @@ namespace GALVENO.Geometry2D
 			set { offsetZ = value; GeometryChanged(); }
 		}
 
+		/// <summary>Places the centre of the rectangle at (offsetY, offsetZ).</summary>
+		public void SetPosition(double offsetY, double offsetZ)
+		{
+			this.offsetY = offsetY;
+			this.offsetZ = offsetZ;
+			GeometryChanged();
+		}
+
 		protected virtual void CreateGeometry()
 		{
 			GeometryChanged();
