@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry2D.Shapes.Steel;
-using CI.Math.ExtensionMethods;
 using GALVENO.StructModel.Libraries.CrossSection.Fibres.StressCoeffCalculators;
 
 namespace GALVENO.StructModel.Libraries.CrossSection.Fibres

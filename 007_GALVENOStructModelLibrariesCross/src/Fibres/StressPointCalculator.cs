@@ -101,7 +101,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection.Fibres
 
 			// First moments are moved from the global origin to the centroid, so Sx and Sy are
 			// about the centroidal axes.
-			characteristics = characteristics.Transform(-originalCharact.Cgx, -originalCharact.Cgy);
+			characteristics = characteristics.Transform(-originalCharact.Cgx, -originalCharact.Cgy, 0);
 
 			if (direction == Direction.Y)
 			{
@@ -151,7 +151,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection.Fibres
 				newCharact += characteristics.Calculate(region, cut);
 			}
 
-			newCharact = newCharact.Transform(-originalCharact.Cgx, -originalCharact.Cgy);
+			newCharact = newCharact.Transform(-originalCharact.Cgx, -originalCharact.Cgy, 0);
 			if (direction == Direction.Y)
 			{
 				fibre.TauYCoeff = newCharact.Sx / (originalCharact.Ix * thickness);

@@ -86,7 +86,7 @@ namespace GALVENO.Geometry2D
 		IntegrationSide Side { get; }
 	}
 
-	public class Cut : ICut
+	public partial class Cut : ICut
 	{
 		public Cut(IdaComPoint2D point, IdaComVector2D direction, IntegrationSide side)
 		{

@@ -117,12 +117,23 @@ namespace GALVENO.Geometry2D.Shapes.Steel
 
 				return this;
 			}
+
+			/// <summary>
+			/// As <see cref="Arc"/>, but a zero radius adds a segment of no length, so that the
+			/// outline keeps its number of segments.
+			/// </summary>
+			public PolyLineBuilder Edge(double cx, double cy, double r, int dx, int dy, double x, double y)
+			{
+				return r > 0 ? Arc(cx, cy, r, dx, dy, x, y) : Line(x, y);
+			}
 		}
 	}
 
 	/// <summary>
 	/// Rolled I section: height, flange width, web and flange thickness, root radius R (also
-	/// called Arc) between web and flanges.
+	/// called Arc) between web and flanges, edge radius R1 at the inner corners of the flange tips.
+	/// The outline runs counter-clockwise from the bottom right corner in 20 segments (an edge
+	/// radius of 0 leaves a segment of no length), the order the section's stress points read.
 	/// </summary>
 	public class CssSteelShapeIrec : CssSteelShape
 	{
@@ -131,6 +142,7 @@ namespace GALVENO.Geometry2D.Shapes.Steel
 		private double webThickness;
 		private double flangeThickness;
 		private double r;
+		private double r1;
 
 		public CssSteelShapeIrec()
 		{
@@ -165,19 +177,27 @@ namespace GALVENO.Geometry2D.Shapes.Steel
 		/// <summary>Root radius (the same as R).</summary>
 		public double Arc { get { return r; } set { Set(ref r, value); } }
 
+		/// <summary>Edge radius at the inner corners of the flange tips.</summary>
+		public double R1 { get { return r1; } set { Set(ref r1, value); } }
+
 		protected override PolyLine2D CreateOutline()
 		{
-			double h = height / 2, b = width / 2, w = webThickness / 2, f = h - flangeThickness;
-			return Start(-b, -h)
-				.Line(b, -h).Line(b, -f).Line(w + r, -f)
+			double h = height / 2, b = width / 2, w = webThickness / 2, f = h - flangeThickness, t = r1;
+			return Start(b, -h)
+				.Line(b, -f - t).Edge(b - t, -f - t, t, 1, 1, b - t, -f)
+				.Line(w + r, -f)
 				.Arc(w + r, -f + r, r, -1, -1, w, -f + r)
 				.Line(w, f - r)
 				.Arc(w + r, f - r, r, -1, 1, w + r, f)
-				.Line(b, f).Line(b, h).Line(-b, h).Line(-b, f).Line(-w - r, f)
+				.Line(b - t, f).Edge(b - t, f + t, t, 1, -1, b, f + t)
+				.Line(b, h).Line(-b, h)
+				.Line(-b, f + t).Edge(-b + t, f + t, t, -1, -1, -b + t, f)
+				.Line(-w - r, f)
 				.Arc(-w - r, f - r, r, 1, 1, -w, f - r)
 				.Line(-w, -f + r)
 				.Arc(-w - r, -f + r, r, 1, -1, -w - r, -f)
-				.Line(-b, -f).Line(-b, -h).PolyLine;
+				.Line(-b + t, -f).Edge(-b + t, -f - t, t, -1, 1, -b, -f - t)
+				.Line(-b, -h).Line(b, -h).PolyLine;
 		}
 	}
 
