@@ -14,6 +14,11 @@ namespace GALVENO.StructModel.Libraries.Material.CHN
 		/// Overstrength factor of the ultimate strength.
 		/// </summary>
 		double PhiOMFu { get; set; }
+
+		/// <summary>
+		/// Yield and ultimate strengths by plate thickness, as the product library gives them.
+		/// </summary>
+		System.Collections.Generic.IList<SyneLin.MprlModel.Material.MaterialStrength> MaterialStrength { get; set; }
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 namespace GALVENO.StructModel.Libraries.Material.CHN
 {
-    using GALVENO.StructModel.Data;
     using PrideZa.ConnectionBasicTypes.Data;
 
     /// <summary>

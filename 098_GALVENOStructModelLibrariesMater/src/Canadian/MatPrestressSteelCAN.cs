@@ -1,7 +1,6 @@
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using GALVENO.StructModel.Libraries.Material;
-using GALVENO.StructModel.Libraries.Section;
 using System.Collections.Generic;
 using CI.Math;
 using GALVENO.Common.Reflection;

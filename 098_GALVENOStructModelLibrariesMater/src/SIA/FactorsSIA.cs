@@ -1,3 +1,4 @@
+using CI.Mathematics;
 using GALVENO.Mathematics;
 using GALVENO.Services.NonConformity;
 using System.Collections.Generic;
