@@ -72,6 +72,16 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	}
 
 	/// <summary>
+	/// A cross-section as COM clients see it. (Only the type so far; its members come with the
+	/// parts that use it.)
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible(true)]
+	[System.Runtime.InteropServices.Guid("2C145CE4-45B4-451B-AAB0-E1DBB4CD7858")]
+	public interface ICrossSectionCom
+	{
+	}
+
+	/// <summary>
 	/// Bolt assembly of the library. (Only the type so far; its members come with the parts that use
 	/// it.)
 	/// </summary>
