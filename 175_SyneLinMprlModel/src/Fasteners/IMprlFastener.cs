@@ -8,9 +8,9 @@ namespace SyneLin.MprlModel.Fasteners
 	/// </summary>
 	public interface IMprlFastener : IMprlElement
 	{
-		FastenerType TypeOfFastener { get; set; }
+		FastenerType TypeOfFastener { get; }
 
-		CountryCode CountryCode { get; set; }
+		CountryCode CountryCode { get; }
 	}
 
 	public interface IBolt : IMprlFastener

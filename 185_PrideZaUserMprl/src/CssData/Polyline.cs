@@ -1,5 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Text.Json.Serialization;
+using System.Collections.Generic;
 
 namespace PrideZa.UserMprl.CssData;
 

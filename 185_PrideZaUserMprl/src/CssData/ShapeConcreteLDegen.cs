@@ -1,4 +1,5 @@
 using PrideZa.Plugin;
+using System;
 
 namespace PrideZa.UserMprl.CssData;
 

@@ -1,4 +1,5 @@
 using PrideZa.Translation;
+using System;
 
 namespace PrideZa.UserMprl.CssData;
 

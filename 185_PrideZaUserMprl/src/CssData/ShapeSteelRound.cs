@@ -1,3 +1,4 @@
+using System;
 namespace PrideZa.UserMprl.CssData
 {
 	/// <summary>

@@ -1,3 +1,4 @@
+using System;
 namespace PrideZa.UserMprl.CssData;
 
 public sealed record ShapeThinWalledGeneral(Polyline Centerline, double Thickness, double Radius) : ICssShape

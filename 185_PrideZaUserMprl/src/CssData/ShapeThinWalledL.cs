@@ -1,3 +1,4 @@
+using System;
 namespace PrideZa.UserMprl.CssData;
 
 public sealed record ShapeThinWalledL(double Width, double Height, double Thickness, double Radius, bool MirrorY,

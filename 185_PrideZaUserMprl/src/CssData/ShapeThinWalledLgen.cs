@@ -1,3 +1,4 @@
+using System;
 namespace PrideZa.UserMprl.CssData;
 
 public sealed record ShapeThinWalledLgen(double Width, double Height, double Angle, double Thickness, double Radius,

@@ -1,3 +1,4 @@
+using System;
 namespace PrideZa.UserMprl.CssData;
 
 public sealed record ShapeThinWalledOmega(double Width, double TopFlangeWidth, double Height, double Thickness, double Radius, bool MirrorY)

@@ -1,3 +1,4 @@
+using System;
 namespace PrideZa.UserMprl.CssData;
 
 public sealed record ShapeThinWalledRegPolygon(double Radius, double Thickness, double FoldRadius, int Vertices) : ICssShape

@@ -1,6 +1,7 @@
 using PrideZa.UserMprl.Infrastructure;
 using PrideZa.UserMprl.Infrastructure.Entities;
 using System.Data.Entity;
+using System.Threading.Tasks;
 
 namespace PrideZa.UserMprl.Data
 {

@@ -1,6 +1,10 @@
 using PrideZa.UserMprl.Infrastructure;
 using PrideZa.UserMprl.Infrastructure.Entities;
 using System.Data.Entity;
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace PrideZa.UserMprl.Data
 {

@@ -10,7 +10,7 @@ namespace PrideZa.UserMprl.Infrastructure
 	/// <summary>
 	/// Main database context. Should be ResolvedScoped
 	/// </summary>
-	[DbConfigurationType("SyneLin.MprlModelEF.SQLiteConfiguration, SyneLin.MprlModelEF")]
+	[DbConfigurationType("SyneLin.MprlModelEF.SQLiteConfiguration, Parts")]
 	public class UserMprlEF6Context : DbContext
 	{
 		/// <summary>

@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations.Schema;
+using System;
 
 namespace PrideZa.UserMprl.Infrastructure.Entities
 {

@@ -2,6 +2,7 @@ using PrideZa.UserMprl.CssData;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Text.Json;
+using System;
 
 namespace PrideZa.UserMprl.Infrastructure.Entities;
 
