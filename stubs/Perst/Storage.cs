@@ -149,7 +149,8 @@ namespace Perst
 			opened = false;
 		}
 
-		/// <summary>Writes the graph reachable from the root to the file.</summary>
+		/// <summary>Writes the graph reachable from the root to the file; a graph the file already
+		/// holds is not written again (a transaction that changed nothing leaves the file as it is).</summary>
 		public void Commit()
 		{
 			CheckOpened();
@@ -157,11 +158,49 @@ namespace Perst
 			{
 				var buffer = new MemoryStream();
 				WriteGraph(buffer);
+				if (FileHolds(buffer))
+				{
+					return;
+				}
+
 				file.SetLength(0);
 				file.Position = 0;
 				buffer.WriteTo(file);
 				file.Flush(true);
 			}
+		}
+
+		private bool FileHolds(MemoryStream buffer)
+		{
+			if (file.Length != buffer.Length)
+			{
+				return false;
+			}
+
+			var content = new byte[file.Length];
+			file.Position = 0;
+			int read = 0;
+			while (read < content.Length)
+			{
+				int n = file.Read(content, read, content.Length - read);
+				if (n == 0)
+				{
+					return false;
+				}
+
+				read += n;
+			}
+
+			var bytes = buffer.GetBuffer();
+			for (int i = 0; i < content.Length; i++)
+			{
+				if (content[i] != bytes[i])
+				{
+					return false;
+				}
+			}
+
+			return true;
 		}
 
 		/// <summary>Drops the changes since the last commit: every stored object gets its committed
