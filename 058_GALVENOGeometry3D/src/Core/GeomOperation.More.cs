@@ -53,7 +53,7 @@ namespace GALVENO.Geometry3D
 		}
 
 		/// <summary>Moves every point of the polyline once by the vector.</summary>
-		public static void Translate(IPolyLine3D polyline, Vector3D vector)
+		public static void Translate(this IPolyLine3D polyline, Vector3D vector)
 		{
 			Move(polyline, vector);
 		}

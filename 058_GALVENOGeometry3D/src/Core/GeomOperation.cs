@@ -174,7 +174,7 @@ namespace GALVENO.Geometry3D
 		/// <summary>
 		/// The vector turned by the angle about the axis (right-hand rule, Rodrigues' formula).
 		/// </summary>
-		public static Vector3D Rotate(Vector3D vector, Vector3D axis, double angle)
+		public static Vector3D Rotate(this Vector3D vector, Vector3D axis, double angle)
 		{
 			var k = axis.Normalize;
 			double cos = Math.Cos(angle), sin = Math.Sin(angle);
@@ -223,7 +223,7 @@ namespace GALVENO.Geometry3D
 		#region Segments
 
 		/// <summary>Length of a line, arc or parabola.</summary>
-		public static double GetLength(ISegment3D segment)
+		public static double GetLength(this ISegment3D segment)
 		{
 			switch (segment.SegmentType)
 			{
@@ -244,7 +244,7 @@ namespace GALVENO.Geometry3D
 		}
 
 		/// <summary>Sum of the lengths of the segments.</summary>
-		public static double GetLength(IPolyLine3D polyline)
+		public static double GetLength(this IPolyLine3D polyline)
 		{
 			double length = 0;
 			foreach (var segment in polyline.Segments)
@@ -313,7 +313,7 @@ namespace GALVENO.Geometry3D
 		}
 
 		/// <summary>Unit direction of the segment at its start, as a WPF vector.</summary>
-		public static WM.Vector3D GetDirection(ISegment3D segment)
+		public static WM.Vector3D GetDirection(this ISegment3D segment)
 		{
 			return ToMediaVector(TangentAt(segment, 0));
 		}
@@ -533,6 +533,15 @@ namespace GALVENO.Geometry3D
 			}
 
 			return inside ? IntersectionResults.Inside : IntersectionResults.Outside;
+		}
+
+		/// <summary>Adds a straight segment from the end of the last segment to the start of the first unless the polyline is closed.</summary>
+		public static void Close(this IPolyLine3D polyline)
+		{
+			if (polyline.Count > 0 && !polyline.IsClosed)
+			{
+				polyline.Add(new LineSegment3D(polyline[polyline.Count - 1].EndPoint, polyline[0].StartPoint));
+			}
 		}
 
 		/// <summary>The segments of the outline followed by those of the openings.</summary>

@@ -19,5 +19,8 @@ namespace GALVENO.Geometry3D
 
 		/// <summary>Position as a length from the start.</summary>
 		double AbsolutePositionFromStart { get; }
+
+		/// <summary>Marks the point changed, so it is stored at the next commit.</summary>
+		void Modify();
 	}
 }
