@@ -22,18 +22,12 @@ namespace GALVENO.Geometry2D
 		Vector GetTangentOnSegment(ref Point startPoint, double relativePosition);
 	}
 
-	[DebuggerDisplay("Line to {EndPoint}")]
-	public class LineSegment2D : ISegment2D
+	/// <summary>
+	/// Common part of the 2D segments: the end point, and the measures taken from the start
+	/// point the caller gives.
+	/// </summary>
+	public abstract class Segment2D : ISegment2D
 	{
-		public LineSegment2D()
-		{
-		}
-
-		public LineSegment2D(Point endPoint)
-		{
-			EndPoint = endPoint;
-		}
-
 		public Point EndPoint { get; set; }
 
 		public double EndX
@@ -46,17 +40,36 @@ namespace GALVENO.Geometry2D
 			get { return EndPoint.Y; }
 		}
 
-		public double GetLength(ref Point startPoint)
+		public abstract double GetLength(ref Point startPoint);
+
+		public abstract Rect GetBounds(ref Point startPoint);
+
+		public abstract Vector GetTangentOnSegment(ref Point startPoint, double relativePosition);
+	}
+
+	[DebuggerDisplay("Line to {EndPoint}")]
+	public class LineSegment2D : Segment2D
+	{
+		public LineSegment2D()
+		{
+		}
+
+		public LineSegment2D(Point endPoint)
+		{
+			EndPoint = endPoint;
+		}
+
+		public override double GetLength(ref Point startPoint)
 		{
 			return (EndPoint - startPoint).Length;
 		}
 
-		public Rect GetBounds(ref Point startPoint)
+		public override Rect GetBounds(ref Point startPoint)
 		{
 			return new Rect(startPoint, EndPoint);
 		}
 
-		public Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
+		public override Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
 		{
 			var v = EndPoint - startPoint;
 			v.Normalize();
@@ -69,7 +82,7 @@ namespace GALVENO.Geometry2D
 	/// EndPoint.
 	/// </summary>
 	[DebuggerDisplay("Arc through {Point} to {EndPoint}")]
-	public class CircularArcSegment2D : ISegment2D
+	public class CircularArcSegment2D : Segment2D
 	{
 		public CircularArcSegment2D()
 		{
@@ -79,18 +92,6 @@ namespace GALVENO.Geometry2D
 		{
 			EndPoint = endPoint;
 			Point = point;
-		}
-
-		public Point EndPoint { get; set; }
-
-		public double EndX
-		{
-			get { return EndPoint.X; }
-		}
-
-		public double EndY
-		{
-			get { return EndPoint.Y; }
 		}
 
 		/// <summary>The point the arc passes through between its start and its end.</summary>
@@ -147,12 +148,12 @@ namespace GALVENO.Geometry2D
 			return sweep;
 		}
 
-		public double GetLength(ref Point startPoint)
+		public override double GetLength(ref Point startPoint)
 		{
 			return GetRadius(ref startPoint) * Sweep(ref startPoint);
 		}
 
-		public Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
+		public override Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
 		{
 			Point centre = GetCenter(ref startPoint);
 			bool ccw = IsCounterClockwise(ref startPoint) > 0;
@@ -164,7 +165,7 @@ namespace GALVENO.Geometry2D
 		/// The ends plus every quadrant point of the circle (0, 90, 180, 270 degrees) that the arc
 		/// passes.
 		/// </summary>
-		public Rect GetBounds(ref Point startPoint)
+		public override Rect GetBounds(ref Point startPoint)
 		{
 			var rect = new Rect(startPoint, EndPoint);
 			Point centre = GetCenter(ref startPoint);
@@ -188,6 +189,80 @@ namespace GALVENO.Geometry2D
 			}
 
 			return rect;
+		}
+	}
+
+	/// <summary>
+	/// A parabolic arc from the start point (the end of the segment before) through Point, at
+	/// half of its parameter, to EndPoint: P(t) = S (1 - t)(1 - 2t) + 4 M t (1 - t) + E t (2t - 1).
+	/// </summary>
+	[DebuggerDisplay("Parabola through {Point} to {EndPoint}")]
+	public class ParabolicArcSegment2D : Segment2D
+	{
+		private const int Steps = 64;
+
+		public ParabolicArcSegment2D()
+		{
+		}
+
+		public ParabolicArcSegment2D(Point endPoint, Point point)
+		{
+			EndPoint = endPoint;
+			Point = point;
+		}
+
+		/// <summary>The point the parabola passes through at half of its parameter.</summary>
+		public Point Point { get; set; }
+
+		public Point GetPoint(ref Point startPoint, double t)
+		{
+			double a = (1 - t) * (1 - 2 * t), b = 4 * t * (1 - t), c = t * (2 * t - 1);
+			return new Point(a * startPoint.X + b * Point.X + c * EndPoint.X, a * startPoint.Y + b * Point.Y + c * EndPoint.Y);
+		}
+
+		/// <summary>Length by Simpson's rule over the parameter.</summary>
+		public override double GetLength(ref Point startPoint)
+		{
+			double length = 0, h = 1.0 / Steps;
+			for (int i = 0; i < Steps; i++)
+			{
+				double t = i * h;
+				length += h / 6 * (Derivative(ref startPoint, t).Length + 4 * Derivative(ref startPoint, t + h / 2).Length + Derivative(ref startPoint, t + h).Length);
+			}
+
+			return length;
+		}
+
+		/// <summary>The ends and the extreme point of the parabola in x and in y when it lies within.</summary>
+		public override Rect GetBounds(ref Point startPoint)
+		{
+			var rect = new Rect(startPoint, EndPoint);
+			// P'(t) = A + 2 B t with A = 4M - 3S - E and B = 2S - 4M + 2E; zero where t = -A / 2B.
+			double ax = 4 * Point.X - 3 * startPoint.X - EndPoint.X, bx = 2 * startPoint.X - 4 * Point.X + 2 * EndPoint.X;
+			double ay = 4 * Point.Y - 3 * startPoint.Y - EndPoint.Y, by = 2 * startPoint.Y - 4 * Point.Y + 2 * EndPoint.Y;
+			foreach (var t in new[] { bx != 0 ? -ax / (2 * bx) : -1, by != 0 ? -ay / (2 * by) : -1 })
+			{
+				if (t > 0 && t < 1)
+				{
+					rect.Union(GetPoint(ref startPoint, t));
+				}
+			}
+
+			return rect;
+		}
+
+		/// <summary>Unit tangent at the parameter equal to the relative position.</summary>
+		public override Vector GetTangentOnSegment(ref Point startPoint, double relativePosition)
+		{
+			var v = Derivative(ref startPoint, relativePosition);
+			v.Normalize();
+			return v;
+		}
+
+		private Vector Derivative(ref Point startPoint, double t)
+		{
+			double a = 4 * t - 3, b = 4 - 8 * t, c = 4 * t - 1;
+			return new Vector(a * startPoint.X + b * Point.X + c * EndPoint.X, a * startPoint.Y + b * Point.Y + c * EndPoint.Y);
 		}
 	}
 }
