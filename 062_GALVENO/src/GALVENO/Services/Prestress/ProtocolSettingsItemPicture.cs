@@ -1,7 +1,6 @@
 using GALVENO.DataModel;
 using GALVENO.BasicTypes;
 using GALVENO.ServiceTypes;
-using GALVENO.Common.Resources;
 
 namespace GALVENO.Services.Prestress
 {
