@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using XEP_EmdXmlFile;
-using XEP_EmdXmlFile.CrossSection;
 using XEP_EsaModelData.EmdData.Interface;
 using SyneLin.OpenModel.CrossSection;
 using SyneLin.OpenModel.Connection;

@@ -8,9 +8,7 @@ namespace SyneLin.OpenModel.Calculation { }
 namespace SyneLin.OpenModel.CheckingModel { }
 namespace SyneLin.OpenModel.Code { }
 namespace SyneLin.OpenModel.Collections { }
-namespace SyneLin.OpenModel.Concrete { }
 namespace SyneLin.OpenModel.Concrete.Additional { }
-namespace SyneLin.OpenModel.Concrete.Load { }
 namespace SyneLin.OpenModel.Connection.Components { }
 namespace SyneLin.OpenModel.Connection.PointReinforcement { }
 namespace SyneLin.OpenModel.Connection.ReinforcementLayout { }

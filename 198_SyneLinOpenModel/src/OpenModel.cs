@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using SyneLin.OpenModel.Concrete;
 using SyneLin.OpenModel.Connection;
 using SyneLin.OpenModel.CrossSection;
 using SyneLin.OpenModel.Geometry3D;
@@ -77,6 +78,24 @@ namespace SyneLin.OpenModel
 		public List<ConnectionPoint> ConnectionPoint { get; set; } = new List<ConnectionPoint>();
 
 		public List<ConnectionData> Connections { get; set; } = new List<ConnectionData>();
+
+		/// <summary>
+		/// Concrete data of the project (the concrete checks).
+		/// </summary>
+		public ProjectDataConcrete ProjectDataConcrete { get; set; }
+
+		/// <summary>
+		/// Setup of the concrete checks.
+		/// </summary>
+		public ConcreteSetup ConcreteSetup { get; set; }
+
+		public List<ReinforcedCrossSection> ReinforcedCrossSection { get; set; } = new List<ReinforcedCrossSection>();
+
+		public List<CheckMember1D> CheckMember { get; set; } = new List<CheckMember1D>();
+
+		public List<ConcreteMemberData> ConcreteMemberData { get; set; } = new List<ConcreteMemberData>();
+
+		public List<StagedCheckSection> StagedCheckSection { get; set; } = new List<StagedCheckSection>();
 
 		/// <summary>
 		/// Adds an item to the list of its kind.

@@ -7,7 +7,6 @@ using System.Windows;
 using XEP_CommonLibrary.Math;
 using XEP_EsaModelData;
 using XEP_EsaModelData.EmdData.Interface;
-using XEP_EsaModelData.ErrorWarningNote;
 
 namespace MellaRia.Common
 {

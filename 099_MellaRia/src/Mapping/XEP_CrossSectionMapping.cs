@@ -10,10 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using XEP_EsaModelData.EmdData.Inputs.Abstract;
 using XEP_EsaModelData.EmdData.Interface;
-using XEP_EsaModelData.EmdData.Model;
-using XEP_EsaModelData.EmdData.Model.Abstract;
 
 namespace MellaRia.Mapping
 {

@@ -25,16 +25,12 @@ using SyneLin.OpenModel.CrossSectionDesign;
 using GALVENO;
 using GALVENO.Geometry3D;
 using CI.Mathematics;
-using CI.Mathematics.Geometry;
-using GALVENO.Services.CheckMessage;
 using GALVENO.Services.NonConformity;
 using GALVENO.Services.NonConformity.NationalSetup.Ec2;
-using GALVENO.Services.NonConformity.Concrete.Ec2;
 
 using XEP_EsaModelData.EmdData.Interface;
 
 
-using GALVENO.Services.CheckMessage.Concrete;
 using MellaRia.Common;
 
 namespace MellaRia.Mapping

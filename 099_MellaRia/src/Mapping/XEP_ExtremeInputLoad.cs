@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using GALVENO;
-using GALVENO.Analysis;
 using CI.Mathematics;
 using GALVENO.Services.NonConformity;
 
@@ -24,7 +23,6 @@ using SyneLin.OpenModel.Connection.PointReinforcement;
 using XEP_EsaModelData;
 using XEP_EsaModelData.EmdData;
 using XEP_EsaModelData.EmdData.Interface;
-using XEP_EsaModelData.Infrastructure;
 
 using SyneLin.OpenModel.Extension;
 using MellaRia.Common;

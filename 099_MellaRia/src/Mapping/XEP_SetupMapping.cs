@@ -10,9 +10,7 @@ using SyneLin.OpenModel.Message;
 using SyneLin.OpenModel.Model;
 using SyneLin.OpenModel.Result;
 using SyneLin.OpenModel.Structure;
-using GALVENO.Services.Concrete.IntDiagram;
 using XEP_EsaModelData.EmdData.Interface;
-using XEP_EsaModelData.EmdData.Implement;
 
 namespace MellaRia.Mapping
 {

@@ -1,5 +1,6 @@
 using CI.Mathematics;
 using MellaRia.Common;
+using SyneLin.OpenModel;
 using SyneLin.OpenModel.Concrete;
 using SyneLin.OpenModel.Concrete.CheckResult;
 using SyneLin.OpenModel.Concrete.Load;
@@ -13,19 +14,7 @@ using SyneLin.OpenModel.Result;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using XEP_CommonLibrary.Transport;
-using XEP_EsaModelData.EmdData.Implementation.CombinationData;
-using XEP_EsaModelData.EmdData.Implementation.DefaultAndIndividualDetailing;
-using XEP_EsaModelData.EmdData.Implementation.Miscellaneous;
-using XEP_EsaModelData.EmdData.Implementation.Prestressing;
-using XEP_EsaModelData.EmdData.Implementation.ReinforcementLayout;
-using XEP_EsaModelData.EmdData.Implementation.ReinforcementLayout.CircularSlice;
-using XEP_EsaModelData.EmdData.Implementation.ReinforcementLayout.NSectionReinforcement;
-using XEP_EsaModelData.EmdData.Implementation.ReinforcementLayout.SlabReinforcement;
 using XEP_EsaModelData.EmdData.Interface;
-using XEP_EsaModelData.EmdDirectory.Implementation;
-using XEP_EsaModelData.EmdData.Implementation.ReinforcementLayout.WSectionReinforcement;
-using XEP_EsaModelData.ErrorWarningNote;
 using XEP_CommonLibrary.Math;
 
 namespace MellaRia.Mapping

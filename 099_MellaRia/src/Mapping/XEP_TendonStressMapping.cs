@@ -1,14 +1,7 @@
 using SyneLin.OpenModel.Concrete.Load;
 using System;
 using System.Linq;
-using XEP_CommonLibrary.Transport;
-using XEP_EsaModelData.EmdData.Implementation.CombinationData;
-using XEP_EsaModelData.EmdData.Implementation.DefaultAndIndividualDetailing;
-using XEP_EsaModelData.EmdData.Implementation.Miscellaneous;
-using XEP_EsaModelData.EmdData.Implementation.Prestressing;
 using XEP_EsaModelData.EmdData.Interface;
-using XEP_EsaModelData.EmdDirectory.Implementation;
-using XEP_EsaModelData.ErrorWarningNote;
 using SyneLin.OpenModel.Material.Detailing;
 using CI.Mathematics;
 using SyneLin.OpenModel.Result;

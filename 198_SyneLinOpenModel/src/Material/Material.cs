@@ -144,6 +144,7 @@ namespace SyneLin.OpenModel.Material
 	/// <summary>
 	/// Reinforcement steel.
 	/// </summary>
+	[XmlInclude(typeof(MatReinforcementEc2))]
 	public class MatReinforcement : Material
 	{
 	}
@@ -151,6 +152,7 @@ namespace SyneLin.OpenModel.Material
 	/// <summary>
 	/// Prestressing steel of tendons.
 	/// </summary>
+	[XmlInclude(typeof(MatPrestressSteelEc2))]
 	public class MatPrestressSteel : Material
 	{
 	}
