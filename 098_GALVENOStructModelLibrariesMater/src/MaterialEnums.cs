@@ -98,6 +98,7 @@ namespace GALVENO.StructModel.Libraries.Material
 		Bilinear = BilinearWithAnInclinedTopBranch,
 		BilinearWithoutTopBranch = BilinearWithOutAnInclinedTopBranch,
 		Horizontal = BilinearWithOutAnInclinedTopBranch,
+		NoYieldPlateaux = BilinearWithAnInclinedTopBranch,
 		User = UserDefined
 	}
 

@@ -120,6 +120,17 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 	}
 
 	/// <summary>
+	/// Welding material of the European code.
+	/// </summary>
+	public interface IWeldingMaterialECEN : IWeldingMaterial
+	{
+		/// <summary>
+		/// Correlation factor of fillet welds (EN 1993-1-8 Table 4.1).
+		/// </summary>
+		double BetaW { get; set; }
+	}
+
+	/// <summary>
 	/// Timber of the European code.
 	/// </summary>
 	public interface IMatTimberECEN : IMatTimber
