@@ -122,6 +122,21 @@ namespace GALVENO.DataModel
 			throw new ArgumentException("Object is not a model item", nameof(obj));
 		}
 
+		/// <summary>
+		/// Subscribes the item to the events of the objects it watches (its geometry, for instance);
+		/// the base watches nothing.
+		/// </summary>
+		public virtual void RegisterEvents()
+		{
+		}
+
+		/// <summary>
+		/// Drops the subscriptions that RegisterEvents made; the base has none.
+		/// </summary>
+		public virtual void UnRegisterEvents()
+		{
+		}
+
 		bool IWeakEventListener.ReceiveWeakEvent(Type managerType, object sender, EventArgs e)
 		{
 			return ReceiveWeakEventTo(managerType, sender, e);

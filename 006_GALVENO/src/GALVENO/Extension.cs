@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 
 namespace GALVENO
 {
@@ -41,6 +42,15 @@ namespace GALVENO
 		public static bool IsGreaterOrEqual(this double value, double other, double tolerance = DefaultTolerance)
 		{
 			return value >= other - tolerance;
+		}
+
+		/// <summary>
+		/// True when the points lie within <paramref name="tolerance"/> of each other in both
+		/// coordinates.
+		/// </summary>
+		public static bool IsEqualWithTolerance(this Point a, Point b, double tolerance = DefaultTolerance)
+		{
+			return Math.Abs(a.X - b.X) <= tolerance && Math.Abs(a.Y - b.Y) <= tolerance;
 		}
 	}
 }

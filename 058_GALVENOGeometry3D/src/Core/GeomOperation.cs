@@ -99,6 +99,27 @@ namespace GALVENO.Geometry3D
 			return new Point3D(point);
 		}
 
+		/// <summary>
+		/// A new segment of the same kind (line, arc, parabola) through the same points. With
+		/// <paramref name="clonePoints"/> the new segment gets copies of the points; without, it
+		/// shares the points of the source.
+		/// </summary>
+		public static ISegment3D CloneSegment(this ISegment3D segment, bool clonePoints)
+		{
+			Func<IPoint3D, IPoint3D> point = p => clonePoints && p != null ? Clone(p) : p;
+			switch (segment)
+			{
+				case ParabolaSegment3D parabola:
+					return new ParabolaSegment3D(point(parabola.StartPoint), point(parabola.IntermedPoint), point(parabola.EndPoint));
+				case IArcSegment3D arc:
+					return new ArcSegment3D(point(arc.StartPoint), point(arc.IntermedPoint), point(arc.EndPoint));
+				case ILineSegment3D line:
+					return new LineSegment3D(point(line.StartPoint), point(line.EndPoint));
+				default:
+					throw new NotSupportedException("Unknown kind of segment " + segment.GetType().Name);
+			}
+		}
+
 		/// <summary>Moves the point itself by the vector and returns it.</summary>
 		public static IPoint3D Move(this IPoint3D point, Vector3D vector)
 		{

@@ -1,8 +1,10 @@
+using System.Runtime.InteropServices;
 namespace GALVENO.Geometry3D
 {
 	/// <summary>
 	/// A point that lies on a polyline at a position measured along it.
 	/// </summary>
+	[Guid("C4197F36-CB80-48E3-A691-82BF950B3686")]
 	public interface IPointOnLine : IPoint3D
 	{
 		IPolyLine3D PolyLine { get; set; }

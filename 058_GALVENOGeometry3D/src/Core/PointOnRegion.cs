@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using GALVENO.DataModel;
 
 namespace GALVENO.Geometry3D
@@ -5,6 +6,7 @@ namespace GALVENO.Geometry3D
 	/// <summary>
 	/// A point that lies on a region: the region and the point's global coordinates.
 	/// </summary>
+	[Guid("00E8972D-8C58-4004-BB81-8F058BD6C627")]
 	public interface IPointOnRegion : IPoint3D
 	{
 		IRegion3D Region { get; set; }

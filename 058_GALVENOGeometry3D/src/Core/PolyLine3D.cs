@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -8,6 +9,7 @@ namespace GALVENO.Geometry3D
 	/// <summary>
 	/// A chain of 3D segments, the end of each being the start of the next.
 	/// </summary>
+	[Guid("FC0E81B4-6D8A-4E81-BC8E-5FF12F46A54D")]
 	public interface IPolyLine3D
 	{
 		int Id { get; }

@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using GALVENO.DataModel;
 
@@ -6,6 +7,7 @@ namespace GALVENO.Geometry3D
 	/// <summary>
 	/// A plane region in 3D: a closed outline with closed openings inside it.
 	/// </summary>
+	[Guid("2F2AA227-DB49-4815-BF9D-625F072267FC")]
 	public interface IRegion3D
 	{
 		int Id { get; }

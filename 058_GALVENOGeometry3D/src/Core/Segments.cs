@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using System.Diagnostics;
 using GALVENO.DataModel;
 
@@ -33,6 +34,7 @@ namespace GALVENO.Geometry3D
 	/// <summary>
 	/// A straight 3D segment.
 	/// </summary>
+	[Guid("3FF4F1DF-3D18-458F-A9BA-215627634310")]
 	public interface ILineSegment3D : ISegment3D
 	{
 	}
@@ -40,6 +42,7 @@ namespace GALVENO.Geometry3D
 	/// <summary>
 	/// A curved 3D segment given by three points.
 	/// </summary>
+	[Guid("BC54D6A0-9B35-4ACE-83C9-89B46397400D")]
 	public interface IArcSegment3D : ISegment3D
 	{
 		IPoint3D IntermedPoint { get; set; }

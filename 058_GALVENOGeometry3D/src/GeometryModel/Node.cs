@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 
 using GALVENO.DataModel;
-using GALVENO.DataModel.Loading;
 
 namespace GALVENO.Geometry3D.GeometryModel {
   /// <summary>

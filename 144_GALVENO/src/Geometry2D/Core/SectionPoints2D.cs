@@ -88,16 +88,4 @@ namespace GALVENO.Geometry2D
 
 		public DirectionType DirectionType { get; set; }
 	}
-
-	public static class Point2DTolerance
-	{
-		/// <summary>
-		/// True when the points lie within <paramref name="tolerance"/> of each other in both
-		/// coordinates.
-		/// </summary>
-		public static bool IsEqualWithTolerance(this Point a, Point b, double tolerance)
-		{
-			return Math.Abs(a.X - b.X) <= tolerance && Math.Abs(a.Y - b.Y) <= tolerance;
-		}
-	}
 }
