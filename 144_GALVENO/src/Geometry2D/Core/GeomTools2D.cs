@@ -78,6 +78,46 @@ namespace GALVENO.Geometry2D
 		}
 
 		/// <summary>
+		/// The closed polyline parallel to <paramref name="polyline"/> at the distance
+		/// <paramref name="offset"/> inside it (outside for a negative offset), with mitred corners;
+		/// arcs are first split into pieces of at most <paramref name="arcDiscrAngle"/> degrees.
+		/// Null when the offset leaves nothing (the polyline is too narrow).
+		/// </summary>
+		public static IPolyLine2D CreatePolygonOffset(IPolyLine2D polyline, double offset, double arcDiscrAngle)
+		{
+			const double scale = 1e8;
+			var points = Discretize(polyline, new DiscretizationParam { Angle = arcDiscrAngle });
+			if (points.Count > 1 && (points[0] - points[points.Count - 1]).Length < 1e-12)
+			{
+				points.RemoveAt(points.Count - 1);
+			}
+
+			var offsetter = new ClipperLib.ClipperOffset();
+			offsetter.AddPath(points.Select(p => new ClipperLib.IntPoint(p.X * scale, p.Y * scale)).ToList(), ClipperLib.JoinType.jtMiter, ClipperLib.EndType.etClosedPolygon);
+			var solution = new List<List<ClipperLib.IntPoint>>();
+			offsetter.Execute(ref solution, -offset * scale);
+
+			// A narrow waist can split the result; the largest piece is the parallel polyline.
+			var contour = solution.Where(c => c.Count > 2)
+				.OrderByDescending(c => Math.Abs(SignedArea(c.Select(q => new Point(q.X, q.Y)).ToList())))
+				.FirstOrDefault();
+			if (contour == null)
+			{
+				return null;
+			}
+
+			var result = new PolyLine2D(contour.Count);
+			result.StartPoint = new Point(contour[0].X / scale, contour[0].Y / scale);
+			for (int i = 1; i < contour.Count; i++)
+			{
+				result.Segments.Add(new LineSegment2D(new Point(contour[i].X / scale, contour[i].Y / scale)));
+			}
+
+			result.Segments.Add(new LineSegment2D(result.StartPoint));
+			return result;
+		}
+
+		/// <summary>
 		/// One closed polygon for calculation: the outline counter-clockwise, then each opening
 		/// clockwise, reached from the outline's first point and left back to it, so the joining
 		/// edges cancel out in integrals along the edges.

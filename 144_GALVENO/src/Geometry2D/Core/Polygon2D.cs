@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Windows;
 
@@ -7,7 +6,7 @@ namespace GALVENO.Geometry2D
 	/// <summary>
 	/// A 2D polygon: its vertices in order (the last joins the first).
 	/// </summary>
-	public interface IPolygon2D : IList<Point>, ICloneable
+	public interface IPolygon2D : IList<Point>
 	{
 		/// <summary>Bounding box of the vertices.</summary>
 		Rect Bounds { get; }
@@ -70,12 +69,6 @@ namespace GALVENO.Geometry2D
 		public bool IsClockwise()
 		{
 			return Area < 0;
-		}
-
-		/// <summary>A new polygon with the same vertices.</summary>
-		public object Clone()
-		{
-			return new Polygon2D(this);
 		}
 
 		/// <summary>Adds the first vertex again at the end unless it is already there.</summary>

@@ -7,7 +7,7 @@ namespace GALVENO.Geometry2D
 	/// <summary>
 	/// A 2D region: a closed outline with closed openings inside it.
 	/// </summary>
-	public interface IRegion2D
+	public interface IRegion2D : System.ICloneable
 	{
 		IPolyLine2D Outline { get; set; }
 
