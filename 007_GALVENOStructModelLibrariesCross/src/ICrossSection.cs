@@ -72,6 +72,36 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	}
 
 	/// <summary>
+	/// How a steel section is made.
+	/// </summary>
+	public enum FabricationType
+	{
+		/// <summary>
+		/// Rolled, no welds.
+		/// </summary>
+		FabricationWithoutWeld,
+
+		/// <summary>
+		/// Welded of plates.
+		/// </summary>
+		Welded,
+
+		/// <summary>
+		/// Cold formed (thin walled).
+		/// </summary>
+		ColdFormed,
+
+		/// <summary>
+		/// Welded thin walled.
+		/// </summary>
+		WeldedThinWalled,
+
+		Rolled = FabricationWithoutWeld,
+		Formed = ColdFormed,
+		Formed_cold = ColdFormed
+	}
+
+	/// <summary>
 	/// Bolt assembly of the library. (Only the type so far; its members come with the parts that use
 	/// it.)
 	/// </summary>

@@ -98,7 +98,10 @@ namespace GALVENO.StructModel.Libraries.Material
 		Bilinear = BilinearWithAnInclinedTopBranch,
 		BilinearWithoutTopBranch = BilinearWithOutAnInclinedTopBranch,
 		Horizontal = BilinearWithOutAnInclinedTopBranch,
-		User = UserDefined
+		User = UserDefined,
+		DefinedByUser = UserDefined,
+		WithoutYieldPlateau = BilinearWithAnInclinedTopBranch,
+		WithYieldPlateau = BilinearWithOutAnInclinedTopBranch
 	}
 
 	/// <summary>
@@ -131,6 +134,11 @@ namespace GALVENO.StructModel.Libraries.Material
 		LowRelaxation,
 		ColdDrawn,
 		HotRolled,
+
+		/// <summary>
+		/// Patented (heat treated) wire.
+		/// </summary>
+		Patented,
 
 		/// <summary>
 		/// Bars (another caller's name for hot rolled bars).
@@ -248,6 +256,7 @@ namespace GALVENO.StructModel.Libraries.Material
 
 		BiLinear = Bilinear,
 		User = UserDefined,
+		DefinedByUser = UserDefined,
 		NonLinear = Nonlinear
 	}
 

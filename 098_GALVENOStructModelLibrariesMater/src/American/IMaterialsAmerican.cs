@@ -62,6 +62,57 @@ namespace GALVENO.StructModel.Libraries.Material.American
 	{
 		ClassA,
 		LowRelaxation,
-		Others
+		Others,
+
+		Class1 = ClassA,
+		Class2 = LowRelaxation,
+		Class3 = Others
+	}
+
+	/// <summary>
+	/// Product form of ACI prestressing steel.
+	/// </summary>
+	public enum PrestressSteelTypeACI
+	{
+		Strand,
+		Wire,
+		Bar
+	}
+
+	/// <summary>
+	/// Surface of ACI prestressing steel.
+	/// </summary>
+	public enum SurfaceCharacteristicTypeACI
+	{
+		Smooth,
+		Indented,
+		Ribbed
+	}
+
+	/// <summary>
+	/// Where the relaxation of an ACI prestressing steel (strand of the product library) is taken
+	/// from.
+	/// </summary>
+	public enum RelaxationTableTypeACI
+	{
+		/// <summary>
+		/// By the code from the relaxation class.
+		/// </summary>
+		ACI,
+
+		/// <summary>
+		/// Given by the user.
+		/// </summary>
+		User,
+
+		/// <summary>
+		/// No relaxation.
+		/// </summary>
+		No,
+
+		/// <summary>
+		/// Interpolated in a table of final relaxations against the initial stress ratio.
+		/// </summary>
+		InterpolateTable
 	}
 }

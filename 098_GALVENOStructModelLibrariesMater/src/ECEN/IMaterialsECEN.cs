@@ -183,7 +183,10 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 		Bars,
 		DecoiledRods,
 		WireFabrics,
-		LatticeGirders
+		LatticeGirders,
+
+		B = Bars,
+		BarsFromBundlesOfWires = Bars
 	}
 
 	/// <summary>
@@ -193,7 +196,16 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 	{
 		Wire,
 		Strand,
-		Bar
+		Bar,
+		IndentedWire,
+		CompactedStrand,
+		PlainRoundBar,
+		RibbedBar,
+
+		/// <summary>
+		/// Not known (stored text that names no type).
+		/// </summary>
+		Undefined
 	}
 
 	/// <summary>
@@ -214,5 +226,34 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 		ByCode,
 		ByTable,
 		ByUser
+	}
+
+	/// <summary>
+	/// Where the relaxation of an EN prestressing steel (strand of the product library) is taken from.
+	/// </summary>
+	public enum RelaxationTableECENType
+	{
+		/// <summary>
+		/// By the equations of EN 1992-1-1, 3.3.2, from the relaxation class.
+		/// </summary>
+		Equation,
+
+		/// <summary>
+		/// By a table of final relaxations against the initial stress ratio.
+		/// </summary>
+		Table,
+
+		/// <summary>
+		/// Given by the user.
+		/// </summary>
+		User,
+
+		/// <summary>
+		/// By the class and ro1000 of a national annex.
+		/// </summary>
+		Ec2NA,
+
+		ECENUniversal = Equation,
+		IdeaStI = Table
 	}
 }

@@ -69,4 +69,28 @@ namespace GALVENO.StructModel.Libraries.Material.GFRP
 		/// </summary>
 		double EpsufULS { get; set; }
 	}
+
+	/// <summary>
+	/// Cement class of concrete of members with GFRP bars (as EN 1992-1-1, 3.1.2).
+	/// </summary>
+	public enum ConcCementClassGFRP
+	{
+		S,
+		N,
+		R,
+
+		CC_S = S,
+		CC_N = N
+	}
+
+	/// <summary>
+	/// Aggregate of concrete of members with GFRP bars.
+	/// </summary>
+	public enum ConcAggregateTypeGFRP
+	{
+		Quartzite,
+		Limestone,
+		Sandstone,
+		Basalt
+	}
 }

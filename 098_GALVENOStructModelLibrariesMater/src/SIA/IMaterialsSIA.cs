@@ -94,7 +94,11 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
 	{
 		Slow_Hardening,
 		Normal,
-		Rapid_Hardening
+		Rapid_Hardening,
+
+		S = Slow_Hardening,
+		N = Normal,
+		R = Rapid_Hardening
 	}
 
 	/// <summary>
@@ -126,5 +130,102 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
 		/// Strands and wires with instantaneous tension.
 		/// </summary>
 		ClassOneInstantTension
+	}
+
+	/// <summary>
+	/// Aggregate of concrete by SIA 262 (modulus of elasticity, 3.1.2.3).
+	/// </summary>
+	public enum ConcAggregateTypeSIA
+	{
+		/// <summary>
+		/// Round alluvial gravel, the reference aggregate.
+		/// </summary>
+		Normal,
+		CrushedLimestone,
+		Micaceous,
+
+		RoundGravel = Normal,
+		AlluvialGravel = Normal
+	}
+
+	/// <summary>
+	/// Ductility class of reinforcement by SIA 262.
+	/// </summary>
+	public enum ReinfClassSIA
+	{
+		A,
+		B,
+		C
+	}
+
+	/// <summary>
+	/// Product form of reinforcement by SIA 262.
+	/// </summary>
+	public enum ReinfTypeSIA
+	{
+		BarsFromBundlesOfWires,
+		DecoiledRods,
+		WireFabrics,
+		LatticeGirders,
+
+		B = BarsFromBundlesOfWires,
+		Wire = BarsFromBundlesOfWires
+	}
+
+	/// <summary>
+	/// Fabrication of reinforcement by SIA 262.
+	/// </summary>
+	public enum ReinfFabricationSIA
+	{
+		HotRolled,
+		ColdFormed,
+
+		Hot = HotRolled,
+		Natural_hard = HotRolled
+	}
+
+	/// <summary>
+	/// Product form of prestressing steel by SIA 262.
+	/// </summary>
+	public enum PrestressSteelTypeSIA
+	{
+		Strand,
+		Bar,
+
+		/// <summary>
+		/// Not known (stored text that names no type).
+		/// </summary>
+		Undefined
+	}
+
+	/// <summary>
+	/// Surface of prestressing steel by SIA 262.
+	/// </summary>
+	public enum SurfaceCharacteristicTypeSIA
+	{
+		Smooth,
+		Indented,
+		Ribbed
+	}
+
+	/// <summary>
+	/// Where the relaxation of an SIA prestressing steel (strand of the product library) is taken from.
+	/// </summary>
+	public enum RelaxationTableSIAType
+	{
+		/// <summary>
+		/// By the equations of SIA 262 from the relaxation class.
+		/// </summary>
+		Equation,
+
+		/// <summary>
+		/// By a table of final relaxations against the initial stress ratio.
+		/// </summary>
+		Table,
+
+		/// <summary>
+		/// Given by the user.
+		/// </summary>
+		User
 	}
 }

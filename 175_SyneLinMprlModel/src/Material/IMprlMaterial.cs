@@ -217,6 +217,175 @@ namespace SyneLin.MprlModel.Material
 		double Fck { get; set; }
 	}
 
+	public interface IMprlMatConcreteECEN : IMprlMaterial
+	{
+		bool CalculateDependentValues { get; set; }
+
+		double Fck { get; set; }
+
+		double Ecm { get; set; }
+
+		double Epsc1 { get; set; }
+
+		double Epsc2 { get; set; }
+
+		double Epsc3 { get; set; }
+
+		double Epscu1 { get; set; }
+
+		double Epscu2 { get; set; }
+
+		double Epscu3 { get; set; }
+
+		double Fctm { get; set; }
+
+		double Fctk_0_05 { get; set; }
+
+		double Fctk_0_95 { get; set; }
+
+		/// <summary>Exponent n of the parabola-rectangle diagram.</summary>
+		double NFactor { get; set; }
+
+		double Fcm { get; set; }
+
+		/// <summary>Largest aggregate size.</summary>
+		double StoneDiameter { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ConcCementClass CementClass { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ConcAggregateType AggregateType { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ConcDiagramType DiagramType { get; set; }
+
+		bool SilicaFume { get; set; }
+
+		bool PlainConcreteDiagram { get; set; }
+	}
+
+	public interface IMprlMatConcreteGFRP : IMprlMaterial
+	{
+		bool CalculateDependentValues { get; set; }
+
+		double Fck { get; set; }
+
+		double Ecm { get; set; }
+
+		double Epsc1 { get; set; }
+
+		double Epsc2 { get; set; }
+
+		double Epsc3 { get; set; }
+
+		double Epscu1 { get; set; }
+
+		double Epscu2 { get; set; }
+
+		double Epscu3 { get; set; }
+
+		double Fctm { get; set; }
+
+		double Fctk_0_05 { get; set; }
+
+		double Fctk_0_95 { get; set; }
+
+		double NFactor { get; set; }
+
+		double Fcm { get; set; }
+
+		double StoneDiameter { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.GFRP.ConcCementClassGFRP CementClass { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.GFRP.ConcAggregateTypeGFRP AggregateType { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ConcDiagramType DiagramType { get; set; }
+
+		bool SilicaFume { get; set; }
+
+		bool PlainConcreteDiagram { get; set; }
+	}
+
+	public interface IMprlMaterialConcreteSIA : IMprlMaterial
+	{
+		bool CalculateDependentValues { get; set; }
+
+		double Fck { get; set; }
+
+		double Fctm { get; set; }
+
+		double Ecm { get; set; }
+
+		double Fcm { get; set; }
+
+		double Fctk_0_05 { get; set; }
+
+		double Fctk_0_95 { get; set; }
+
+		double Epsc1d { get; set; }
+
+		double Epsc2d { get; set; }
+
+		/// <summary>Factor of the concrete strength for brittleness (eta_fc).</summary>
+		double Nfc { get; set; }
+
+		/// <summary>Shear stress limit tau_cd.</summary>
+		double Tck { get; set; }
+
+		double StoneDiameter { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.SIA.ConcCementClassSIA CementClass { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.SIA.ConcAggregateTypeSIA AggregateType { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ConcDiagramType DiagramType { get; set; }
+
+		bool PlainConcreteDiagram { get; set; }
+	}
+
+	public interface IMprlMaterialReinforcementECEN : IMprlMaterial
+	{
+		double Fyk { get; set; }
+
+		double CoeffFtkByFyk { get; set; }
+
+		double Epsuk { get; set; }
+
+		double Ftk { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ReinfClass Class { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ECEN.ReinfType Type { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ReinfFabrication Fabrication { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ReinfDiagramType DiagramType { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ReinfBarSurface BarSurface { get; set; }
+	}
+
+	public interface IMprlMaterialReinforcementSIA : IMprlMaterial
+	{
+		double Fsk { get; set; }
+
+		double CoeffFtkByFsk { get; set; }
+
+		double Epsuk { get; set; }
+
+		double Epsud { get; set; }
+
+		double Ftk { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.SIA.ReinfTypeSIA Type { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.SIA.ReinfFabricationSIA Fabrication { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.SIA.ReinfClassSIA Class { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ReinfDiagramType DiagramType { get; set; }
+
+		GALVENO.StructModel.Libraries.Material.ReinfBarSurface BarSurface { get; set; }
+	}
+
 	public interface IMprlMaterialReinforcementACI : IMprlMaterial
 	{
 		double Fy { get; set; }

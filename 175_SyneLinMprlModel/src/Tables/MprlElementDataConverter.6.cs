@@ -269,19 +269,19 @@ namespace SyneLin.MprlModel.Tables
 		/// through to the last value, here S. A null str throws a NullReferenceException, which is
 		/// what happens when the stored Value was not a string.
 		/// </summary>
-		private static GALVENO.StructModel.Libraries.Material.ECEN.ConcCementClass ConvertConcCementClass(string str)
+		private static GALVENO.StructModel.Libraries.Material.ConcCementClass ConvertConcCementClass(string str)
 		{
 			if (str.Equals("R"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ConcCementClass.R;
+				return GALVENO.StructModel.Libraries.Material.ConcCementClass.R;
 			}
 
 			if (str.Equals("N"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ConcCementClass.N;
+				return GALVENO.StructModel.Libraries.Material.ConcCementClass.N;
 			}
 
-			return GALVENO.StructModel.Libraries.Material.ECEN.ConcCementClass.S;
+			return GALVENO.StructModel.Libraries.Material.ConcCementClass.S;
 		}
 
 		private static GALVENO.StructModel.Libraries.Material.SIA.ConcCementClassSIA ConvertConcCementClassSIA(string str)
@@ -314,26 +314,26 @@ namespace SyneLin.MprlModel.Tables
 			return GALVENO.StructModel.Libraries.Material.GFRP.ConcCementClassGFRP.S;
 		}
 
-		private static GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType ConvertConcAggregateType(string str)
+		private static GALVENO.StructModel.Libraries.Material.ConcAggregateType ConvertConcAggregateType(string str)
 		{
 			if (str.Equals("Limestone"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType.Limestone;
+				return GALVENO.StructModel.Libraries.Material.ConcAggregateType.Limestone;
 			}
 
 			if (str.Equals("Sandstone"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType.Sandstone;
+				return GALVENO.StructModel.Libraries.Material.ConcAggregateType.Sandstone;
 			}
 
 			if (str.Equals("Basalt"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType.Basalt;
+				return GALVENO.StructModel.Libraries.Material.ConcAggregateType.Basalt;
 			}
 
 			// Any text other than the three names above, including "Quartzite" itself, yields
 			// Quartzite.
-			return GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType.Quartzite;
+			return GALVENO.StructModel.Libraries.Material.ConcAggregateType.Quartzite;
 		}
 
 		private static GALVENO.StructModel.Libraries.Material.SIA.ConcAggregateTypeSIA ConvertConcAggregateTypeSIA(string str)
@@ -389,19 +389,19 @@ namespace SyneLin.MprlModel.Tables
 			return GALVENO.StructModel.Libraries.Material.ConcDiagramType.Bilinear;
 		}
 
-		private static GALVENO.StructModel.Libraries.Material.ECEN.ReinfClass ConvertReinfClass(string str)
+		private static GALVENO.StructModel.Libraries.Material.ReinfClass ConvertReinfClass(string str)
 		{
 			if (str.Equals("B"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ReinfClass.B;
+				return GALVENO.StructModel.Libraries.Material.ReinfClass.B;
 			}
 
 			if (str.Equals("C"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ReinfClass.C;
+				return GALVENO.StructModel.Libraries.Material.ReinfClass.C;
 			}
 
-			return GALVENO.StructModel.Libraries.Material.ECEN.ReinfClass.A;
+			return GALVENO.StructModel.Libraries.Material.ReinfClass.A;
 		}
 
 		private static GALVENO.StructModel.Libraries.Material.SIA.ReinfClassSIA ConvertReinfClassSIA(string str)
@@ -459,16 +459,16 @@ namespace SyneLin.MprlModel.Tables
 			return GALVENO.StructModel.Libraries.Material.SIA.ReinfTypeSIA.BarsFromBundlesOfWires;
 		}
 
-		private static GALVENO.StructModel.Libraries.Material.ECEN.ReinfFabrication ConvertReinfFabrication(string str)
+		private static GALVENO.StructModel.Libraries.Material.ReinfFabrication ConvertReinfFabrication(string str)
 		{
 			if (str.Equals("HotRolled"))
 			{
-				return GALVENO.StructModel.Libraries.Material.ECEN.ReinfFabrication.HotRolled;
+				return GALVENO.StructModel.Libraries.Material.ReinfFabrication.HotRolled;
 			}
 
 			// Anything but "HotRolled" is read as Cold. The SIA counterpart below maps the same
 			// case to ColdFormed.
-			return GALVENO.StructModel.Libraries.Material.ECEN.ReinfFabrication.Cold;
+			return GALVENO.StructModel.Libraries.Material.ReinfFabrication.Cold;
 		}
 
 		private static GALVENO.StructModel.Libraries.Material.SIA.ReinfFabricationSIA ConvertReinfFabricationSIA(string str)

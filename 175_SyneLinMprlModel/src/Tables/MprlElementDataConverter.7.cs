@@ -3,6 +3,7 @@ namespace SyneLin.MprlModel.Tables
     using GALVENO.BasicTypes;
     using SyneLin.MprlModel.DataContract;
     using System;
+    using GALVENO.StructModel.Libraries.Material;
     using GALVENO.StructModel.Libraries.Material.SIA;
     using GALVENO.StructModel.Libraries.Material.ECEN;
 

@@ -190,8 +190,8 @@ namespace SyneLin.MprlModel.Mat.Concrete
 		private double fcm;
 		private int orderInCode;
 		private double stoneDiameter;
-		private GALVENO.StructModel.Libraries.Material.ECEN.ConcCementClass cementClass;
-		private GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType aggregateType;
+		private GALVENO.StructModel.Libraries.Material.ConcCementClass cementClass;
+		private GALVENO.StructModel.Libraries.Material.ConcAggregateType aggregateType;
 		private GALVENO.StructModel.Libraries.Material.ConcDiagramType diagramType;
 		private bool silicaFume;
 		private bool plainConcreteDiagram;
@@ -376,7 +376,7 @@ namespace SyneLin.MprlModel.Mat.Concrete
 			}
 		}
 
-		public GALVENO.StructModel.Libraries.Material.ECEN.ConcCementClass CementClass
+		public GALVENO.StructModel.Libraries.Material.ConcCementClass CementClass
 		{
 			get
 			{
@@ -388,7 +388,7 @@ namespace SyneLin.MprlModel.Mat.Concrete
 			}
 		}
 
-		public GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType AggregateType
+		public GALVENO.StructModel.Libraries.Material.ConcAggregateType AggregateType
 		{
 			get
 			{
@@ -446,8 +446,8 @@ namespace SyneLin.MprlModel.Mat.Concrete
 			base.MaterialType = MaterialType.Concrete;
 			base.CountryCode = GALVENO.CountryCode.ECEN;
 			stoneDiameter = 0.016;
-			cementClass = GALVENO.StructModel.Libraries.Material.ECEN.ConcCementClass.N;
-			aggregateType = GALVENO.StructModel.Libraries.Material.ECEN.ConcAggregateType.Quartzite;
+			cementClass = GALVENO.StructModel.Libraries.Material.ConcCementClass.N;
+			aggregateType = GALVENO.StructModel.Libraries.Material.ConcAggregateType.Quartzite;
 			diagramType = GALVENO.StructModel.Libraries.Material.ConcDiagramType.Nonlinear;
 			silicaFume = false;
 			plainConcreteDiagram = false;
