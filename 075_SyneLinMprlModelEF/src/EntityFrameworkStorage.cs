@@ -487,7 +487,7 @@ namespace SyneLin.MprlModelEF
 
         public SyneLin.MprlService.ConversionTable.IMprlConversionTablesIndex ConversionTables { get; set; }
 
-        private IList<DatabaseTableDescription> GetDatabaseTreeInternal(IMprlFilter filter)
+        private List<DatabaseTableDescription> GetDatabaseTreeInternal(IMprlFilter filter)
         {
             IQueryable<MprlTableHeader> query = this.dbContext.TableHeaders.AsQueryable();
 
