@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 
@@ -25,7 +26,7 @@ public readonly ref struct CssStringFormat
 
 public static class UnitsStringFormats
 {
-    public static CssStringFormat Length(double value)
+    public static CssStringFormat Length(this double value)
     {
         return new CssStringFormat(value, CssStringFormat.UnitType.Length);
     }

@@ -10,5 +10,25 @@ public enum MaterialSlotType
 	Steel,
 	Concrete,
 	Weld,
-	Timber
+	Timber,
+
+	/// <summary>
+	/// A slot that takes a material of any kind.
+	/// </summary>
+	Any,
+	Bolt,
+	Plate,
+	Anchor,
+	HeadedStud,
+
+	/// <summary>
+	/// Reinforcement bars.
+	/// </summary>
+	Rebar,
+
+	// other callers' names
+	MainSteel = Steel,
+	Main = Steel,
+	SteelEC3 = Steel,
+	Welding = Weld
 }

@@ -1,5 +1,4 @@
 using System;
-using PrideZa.Import.CssImport.Dto;
 
 #nullable enable
 #pragma warning disable 1591

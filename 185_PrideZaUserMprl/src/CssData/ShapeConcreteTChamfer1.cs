@@ -1,8 +1,4 @@
 using PrideZa.Translation;
-using PrideZa.UserMprl.CssData.Region;
-using PrideZa.UserMprl.CssData.Rendering;
-using PrideZa.UserMprl.Layout;
-using PrideZa.UserMprl.ProjectDatabaseContext;
 using System;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Serialization;

@@ -1,6 +1,4 @@
 using PrideZa.Translation;
-using PrideZa.UserMprl.Layout;
-using PrideZa.UserMprl.ProjectDatabaseContext;
 using System;
 
 namespace PrideZa.UserMprl.CssData
