@@ -96,6 +96,14 @@ namespace SyneLin.MprlModel
 		All = ISection | Channel | TSection | Angle | SquareHollow | RectangularHollow | CircularHollow | CircularBar | WideFlatPlate,
 		AllTypes = All,
 		Any = All,
+		AllCss = All,
+		SectionI = ISection,
+		SectionU = Channel,
+		SectionB = RectangularHollow,
+		SectionTRolled = TSection,
+		SectionL = Angle,
+		SectionO = CircularHollow,
+		SectionO_new = CircularBar,
 	}
 
 	/// <summary>
