@@ -8,7 +8,7 @@ namespace GALVENO.DataModel
 	/// Base class of the model items kept in a container: id, name, container id and the link to
 	/// the container storage through which lazily loaded references are resolved.
 	/// </summary>
-	public class ElementBase : PersistentBase, IModelItem, ISerializableToStorage, IWeakEventListener
+	public class ElementBase : PersistentBase, IModelItem, ISerializableToStorage
 	{
 		private int id;
 		private string name;
@@ -122,17 +122,21 @@ namespace GALVENO.DataModel
 			throw new ArgumentException("Object is not a model item", nameof(obj));
 		}
 
-		bool IWeakEventListener.ReceiveWeakEvent(Type managerType, object sender, EventArgs e)
+		/// <summary>
+		/// Name given to a new item of this kind.
+		/// </summary>
+		public virtual string DefaultName
 		{
-			return ReceiveWeakEventTo(managerType, sender, e);
+			get { return GetType().Name; }
 		}
 
 		/// <summary>
-		/// Receives a weak event; true when handled.
+		/// Copy with the item's own values; the objects it refers to are shared with the original
+		/// unless the item's class copies them.
 		/// </summary>
-		protected virtual bool ReceiveWeakEventTo(Type managerType, object sender, EventArgs e)
+		public virtual object GetShallowCopy()
 		{
-			return false;
+			return MemberwiseClone();
 		}
 	}
 }

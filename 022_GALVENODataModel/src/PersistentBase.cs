@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Windows;
 using Perst;
 
 namespace GALVENO.DataModel
@@ -32,7 +33,7 @@ namespace GALVENO.DataModel
 	/// <summary>
 	/// Persistent base class with property change notification.
 	/// </summary>
-	public class PersistentBase : Persistent, IPropertyDataChanged, INotifyPropertyChanged
+	public class PersistentBase : Persistent, IPropertyDataChanged, INotifyPropertyChanged, IWeakEventListener
 	{
 		/// <summary>
 		/// Occurs when a property changes.
@@ -87,6 +88,19 @@ namespace GALVENO.DataModel
 
 				handler(this, new ForwardedPropertyChangedEventArgs(propertyName, origSender, origArg));
 			}
+		}
+
+		bool IWeakEventListener.ReceiveWeakEvent(Type managerType, object sender, EventArgs e)
+		{
+			return ReceiveWeakEventTo(managerType, sender, e);
+		}
+
+		/// <summary>
+		/// Receives a weak event; true when handled.
+		/// </summary>
+		protected virtual bool ReceiveWeakEventTo(Type managerType, object sender, EventArgs e)
+		{
+			return false;
 		}
 
 		/// <summary>

@@ -1,7 +1,5 @@
 namespace PrideZa.Translation;
 
-[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
-[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 public partial class Resources
 {
     public static string Toolbar_ResultGrouplIDType_NMzTT

@@ -1,7 +1,6 @@
 using SyneLin.OpenModel.Loading;
 using GALVENO.DataModel;
 using SyneLin.OpenModel;
-using GALVENO.StructModel.CalcTypes;
 using PrideZa.BasicTypes;
 using SyneLin.OpenModel.Result;
 

@@ -1,5 +1,4 @@
 using GALVENO.DataModel;
-using GALVENO.DataModel.Design;
 using System.Runtime.InteropServices;
 using SyneLin.BriviDex;
 

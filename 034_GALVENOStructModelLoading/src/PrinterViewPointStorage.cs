@@ -1,6 +1,5 @@
 using System;
 using GALVENO.DataModel;
-using GALVENO.StructModel.Printers;
 using SyneLin.BriviDex;
 
 namespace GALVENO.StructModel.Loading

@@ -1,22 +1,12 @@
 using System.Collections.Generic;
-using GALVENO.StructModel.ResultClasses;
 using GALVENO.DataModel;
 using SyneLin.BriviDex;
-using GALVENO.Factories;
-using GALVENO.SourceSdk.Objects;
-using SyneLin.RCSect;
-using GALVENO.Loading;
 using SyneLin.OpenModel;
 using SyneLin.OpenModel.Geometry3D;
 using GALVENO.Geometry3D;
-using GALVENO.ApplicationServices;
 using SyneLin.OpenModel.CrossSection;
 using SyneLin.OpenModel.Loading;
-using GALVENO.SourceSdk;
-using GALVENO.FundamentalTypes;
 using SyneLin.OpenModel.Topology;
-using GALVENO.StructModel.Factories;
-using GALVENO.StructModel.Printers;
 
 namespace GALVENO.StructModel.Loading
 {

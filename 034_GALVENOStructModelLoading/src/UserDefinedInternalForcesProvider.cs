@@ -1,10 +1,5 @@
 using GALVENO.DataModel;
-using GALVENO.DataModel.Actions;
 using GALVENO.Geometry2D;
-using GALVENO.StructModel.Helpers.ActionsMapping;
-using GALVENO.StructModel.Helpers.ActionsMapping.Discretize;
-using GALVENO.StructModel.Loading.ActionsMapping;
-using GALVENO.StructModel.Materials;
 using GALVENO.StructModel.Structure;
 using SyneLin.BriviDex;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyneLin.LanguageUtils;
 using SyneLin.OpenModel;
 using SyneLin.BriviDex;
 using GALVENO.StructModel.Libraries.Prestress;

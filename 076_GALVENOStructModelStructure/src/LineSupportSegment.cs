@@ -3,10 +3,8 @@ namespace GALVENO.StructModel.Structure
 	using System;
 	using System.Collections.Generic;
 	using GALVENO.DataModel;
-	using GALVENO.DataModel.Visitors;
 	using GALVENO.Geometry3D;
-	using GALVENO.CrossSection;
-	using GALVENO.Extension;
+	using static GALVENO.Extension;
 	using System.Xml.Linq;
 	using System.Linq;
 	using PrideZa.Diagnostics;

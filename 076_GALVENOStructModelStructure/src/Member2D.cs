@@ -1,13 +1,10 @@
 namespace GALVENO.StructModel.Structure
 {
     using System.Collections.Generic;
-    using GALVENO.DataModel.Attributes;
-    using GALVENO.DataModel.Geometry;
     using GALVENO.Geometry2D;
     using GALVENO.Geometry3D;
-    using GALVENO.CrossSection;
     using GALVENO.DataModel;
-    using GALVENO.Extension;
+    using static GALVENO.Extension;
     using SyneLin.BriviDex;
     using System.Collections;
 

@@ -2,14 +2,8 @@ namespace GALVENO.StructModel.Structure
 {
     using System;
     using System.Collections.Generic;
-    using GALVENO.DataModel.Attributes;
-    using GALVENO.StructModel.Materials;
-    using GALVENO.CrossSection;
     using GALVENO.Geometry3D;
     using GALVENO.DataModel;
-    using GALVENO.DataModel.Visitors;
-    using GALVENO.DataModel.Geometry;
-    using PrideZa.BasicTypes.Extensions;
 
 	/// <summary>
 	/// Tapered member is a member made of spans along member's length.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using SyneLin.LanguageUtils;
 using SyneLin.OpenModel;
 using SyneLin.BriviDex;
 using GALVENO.DataModel;

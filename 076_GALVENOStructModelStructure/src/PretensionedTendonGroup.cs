@@ -2,7 +2,6 @@ using GALVENO.Services.Prestress;
 using GALVENO.Services;
 using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.Libraries.Prestress;
-using SyneLin.LanguageUtils;
 using SyneLin.OpenModel.Loading;
 using SyneLin.OpenModel;
 using SyneLin.BriviDex;

@@ -4,7 +4,6 @@ using GALVENO.Common.CheckMember;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
 using System;
-using GALVENO.BasicTypes.LoadDependentRebar;
 
 namespace GALVENO.StructModel.Structure
 {

@@ -3,7 +3,6 @@ using GALVENO.DataModel;
 using System;
 using GALVENO.Geometry3D;
 using GALVENO.Geometry2D;
-using GALVENO.Services.Concrete.ConDesAdvancedChildView;
 using SyneLin.OpenModel.Geometry2D;
 using SyneLin.OpenModel.Structure;
 using PrideZa.Translation;

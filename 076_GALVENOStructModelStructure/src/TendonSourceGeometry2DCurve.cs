@@ -4,8 +4,6 @@ using GALVENO.Common;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.StructModel.Common;
-using GALVENO.StructModel.Geometry;
 using GALVENO.StructModel.Structure;
 using SyneLin.BriviDex;
 using SyneLin.OpenModel;

@@ -1,15 +1,7 @@
-using GALVENO.Beam3D;
 using GALVENO.Common;
-using GALVENO.Common.ObjectModel;
 using GALVENO.DataModel;
-using GALVENO.Element2D;
-using GALVENO.Element3D;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.Geometry3DIntersection;
-using GALVENO.Geometry3DManip;
-using GALVENO.Geometry3DRep;
-using GALVENO.Geometry3DRepColl;
 using GALVENO.GiCL2D;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Libraries.CrossSection;

@@ -1,5 +1,4 @@
 using GALVENO.Common;
-using GALVENO.DataModel.Design;
 using Perst;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using GALVENO.Geometry2D;
-using GALVENO.StructModel.Input;
 using Perst;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,7 @@
 using System;
 using GALVENO.DataModel;
-using GALVENO.StructModel.DataModel;
 using GALVENO.StructModel.Structure;
 using SyneLin.OpenModel.Geometry3D;
-using GALVENO.StructModel.Logistics;
-using GALVENO.Services.Concrete.Reinforcement3D;
 
 namespace GALVENO.StructModel.Structure.Reinforcement3D
 {

@@ -3,12 +3,7 @@ namespace GALVENO.StructModel.Structure.Reinforcement3D
     using GALVENO.DataModel;
     using GALVENO.Geometry2D;
     using GALVENO.Geometry3D;
-    using GALVENO.SP;
-    using GALVENO.StructModel.DataModel;
-    using GALVENO.DataModel.Geometry3D;
-    using GALVENO.StructModel.Services.Reinforcement3D;
     using System.Xml.Serialization;
-    using GALVENO.Geometry2D.XmlSerialization;
 
     /// <summary>
     /// Tapered stirrups that refer to a second rebar shape, loaded lazily from storage.

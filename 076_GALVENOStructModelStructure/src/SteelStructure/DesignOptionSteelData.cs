@@ -1,19 +1,15 @@
 using GALVENO.Geometry3D;
-using GALVENO.SWCCCheckData;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
 namespace GALVENO.StructModel.Structure.SteelStructure
 {
     using GALVENO.DataModel;
-    using GALVENO.DataModel.ConnectionAPI;
     using GALVENO.Geometry3D;
-    using SyneLin.OpenConnectionModel;
     using System;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     using GALVENO.Services.Setup.Steel.EN;
-    using GALVENO.Services.Materials;
     using GALVENO.Services.Stability;
 
 

@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using GALVENO.DataModel;
-using GALVENO.StructModel.DataModel;
-using GALVENO.StructModel.Logistics;
-using SyneLin.OpenConnectionModel;
 
 namespace GALVENO.StructModel.Structure.SteelStructure
 {
     using GALVENO.Geometry3D;
-    using SyneLin.OpenConnectionModel;
     using System.Collections.Generic;
     using GALVENO.Common.Exceptions;
 

@@ -6,7 +6,6 @@ using GALVENO.Geometry3D.GeometryModel;
 using GALVENO.ProjectData;
 using GALVENO.Results;
 using GALVENO.Services.Common;
-using GALVENO.Services.Steel.ServiceOne.DataModel;
 using GALVENO.StructModel.American;
 using GALVENO.StructModel.Canada;
 using GALVENO.StructModel.CHN;
@@ -21,7 +20,6 @@ using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.RUS;
 using GALVENO.StructModel.SIA;
 using GALVENO.StructModel.Structure;
-using GALVENO.StructModel.Sync;
 
 namespace GALVENO.StructModel;
 

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.ProjectData
+{
+	/// <summary>
+	/// The project data of a structural model: its design code and the kind of structure.
+	/// </summary>
+	[Guid("e147fdb0-a4fa-4cce-a6e0-feaa1c85bdc5")]
+	public interface IProjectData : IModelItem
+	{
+		CountryCode Code { get; set; }
+		TypeBridge TypeBridge { get; set; }
+	}
+}

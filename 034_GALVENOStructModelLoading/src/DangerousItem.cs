@@ -1,0 +1,55 @@
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// The result value a dangerous (extreme) combination is searched for. Min and Max bound the
+	/// range, so every other item lies between them; ExtremeKey keeps the item in 8 bits.
+	/// </summary>
+	public enum DangerousItem
+	{
+		Min,
+		N,
+		Vy,
+		Vz,
+		Mx,
+		My,
+		Mz,
+		ux,
+		uy,
+		uz,
+		fix,
+		fiy,
+		fiz,
+		Dfi_x,
+		Dfi_y,
+		Dfi_z,
+		Nux,
+		Nuy,
+		Nuz,
+		TENSION,
+		COMPRESSION,
+		SHEAR_Y,
+		SHEAR_Z,
+		BENDING_T,
+		BENDING_Y,
+		CompressionPower,
+		CompressionPowerY,
+		CompressionPowerZ,
+		Shear,
+		ServiceLimitStatesDisplacementX,
+		ServiceLimitStatesDisplacementY,
+		ServiceLimitStatesDisplacementZ,
+		DangerousItemN = N,
+		DangerousItemVy = Vy,
+		DangerousItemVz = Vz,
+		DangerousItemMx = Mx,
+		DangerousItemMy = My,
+		DangerousItemMz = Mz,
+		DangerousItemUx = ux,
+		DangerousItemUy = uy,
+		DangerousItemUz = uz,
+		DangerousItemFix = fix,
+		DangerousItemFiy = fiy,
+		DangerousItemFiz = fiz,
+		Max,
+	}
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// A load case of the structural model.
+	/// </summary>
+	[Guid("fbd58876-cffa-4f90-a60d-1df64105f159")]
+	public interface ILoadCase : IModelItem
+	{
+		LoadCaseSubType Type { get; set; }
+		LoadCaseType LoadType { get; set; }
+		string Description { get; set; }
+	}
+}

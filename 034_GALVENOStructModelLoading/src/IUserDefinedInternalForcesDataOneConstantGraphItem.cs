@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// The members of UserDefinedInternalForcesDataOneConstantGraphItem that its callers use through the interface.
+	/// </summary>
+	[Guid("a4adbd6f-8cbf-4999-aa52-95c9e2a75f2e")]
+	public interface IUserDefinedInternalForcesDataOneConstantGraphItem : IUserDefinedInternalForcesDataOneGraphItem
+	{
+		double Force { get; set; }
+	}
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// The members of UserDefinedInternalForcesDataPositionItem that its callers use through the interface.
+	/// </summary>
+	[Guid("fd340125-8213-45b3-9542-ff7997e35013")]
+	public interface IUserDefinedInternalForcesDataPositionItem : IUserDefinedInternalForcesDataItem
+	{
+		IEnumerable<IUserDefinedInternalForcesDataOnePositionItem> Values { get; }
+		bool AddValue(IUserDefinedInternalForcesDataOnePositionItem value);
+		void Clear();
+		bool RemoveValue(IUserDefinedInternalForcesDataOnePositionItem value);
+	}
+}

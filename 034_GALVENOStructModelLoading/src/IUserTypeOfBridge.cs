@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// The members of UserTypeOfBridge that its callers use through the interface.
+	/// </summary>
+	[Guid("cb9c593c-b24e-462a-b42e-c2c8f1014452")]
+	public interface IUserTypeOfBridge : IModelItem
+	{
+		bool IsTrafficLoad { get; set; }
+		void CopyTo(IUserTypeOfBridge to);
+	}
+}

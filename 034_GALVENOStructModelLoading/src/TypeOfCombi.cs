@@ -1,0 +1,10 @@
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// Kind of combination of a result class item.
+	/// </summary>
+	public enum TypeOfCombi
+	{
+		ECU,
+	}
+}

@@ -1,0 +1,10 @@
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// What user-defined internal forces do with the calculated ones.
+	/// </summary>
+	public enum UserDefinedInternalForcesDataAction
+	{
+		Replace,
+	}
+}

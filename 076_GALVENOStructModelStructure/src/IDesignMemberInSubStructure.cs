@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+using GALVENO.ProjectData;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of DesignMemberInSubStructure that its callers use through the interface.
+	/// </summary>
+	[Guid("da10f67a-d131-41e4-abd3-22cf6eace7f1")]
+	public interface IDesignMemberInSubStructure : IModelItem
+	{
+		GALVENO.Common.CheckMember.IDesignMember DesignMember { get; set; }
+		IMemberData MemberData { get; set; }
+		BeamModelRestriction ModelType { get; set; }
+		IReadOnlyCollection<IConnectionPoint> SortedConnections { get; }
+		void AddPoint(IConnectionPoint connectionPoint);
+		ConnectedMemberType Type { get; set; }
+		bool IsRigidSupportMember { get; set; }
+	}
+}

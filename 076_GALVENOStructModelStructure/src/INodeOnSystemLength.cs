@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+using GALVENO.StructModel;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of NodeOnSystemLength that its callers use through the interface.
+	/// </summary>
+	[Guid("3c12a1a1-8b6b-42be-8d2a-b21cf5d3ca6e")]
+	public interface INodeOnSystemLength : IModelItem
+	{
+		int IdNode { get; set; }
+		INodalRestraining Restraining { get; }
+	}
+}

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of ProfileSheet that its callers use through the interface.
+	/// </summary>
+	[Guid("981d6f7d-8688-442a-bda4-77d16da93b1b")]
+	public interface IProfileSheet : IModelItem
+	{
+		double Weight { get; set; }
+		double YieldStrength { get; set; }
+	}
+}

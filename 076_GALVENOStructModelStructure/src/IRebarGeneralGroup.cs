@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of RebarGeneralGroup that its callers use through the interface.
+	/// </summary>
+	[Guid("d79cb4bb-1e28-4368-ab5c-91ee2704172b")]
+	public interface IRebarGeneralGroup : IRebarBaseGroup
+	{
+	}
+}

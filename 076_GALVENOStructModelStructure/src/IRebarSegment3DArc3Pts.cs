@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+using GALVENO.Geometry3D;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of RebarSegment3DArc3Pts that its callers use through the interface.
+	/// </summary>
+	[Guid("7812c86c-3a19-4575-900f-7b155bc456ea")]
+	public interface IRebarSegment3DArc3Pts : IRebarSegment3DBase
+	{
+		IPoint3D IntermedPoint { get; set; }
+	}
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of RebarStirrupGroup that its callers use through the interface.
+	/// </summary>
+	public interface IRebarStirrupGroup
+	{
+		bool IsActive { get; set; }
+		IRebarStirrups RebarStirrups { get; set; }
+		IDesignMemberReinforcedSectionBase ReinforcedSection { get; }
+		IList<IRebarPatternBase> ExistingPartsPattern { get; set; }
+		int Id { get; set; }
+		int DesignMemberId { get; }
+		string Name { get; set; }
+		string Distances { get; }
+		bool Imported { get; }
+		SingleGroupOrigin Origin { get; set; }
+	}
+}

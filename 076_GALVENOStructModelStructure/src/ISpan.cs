@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+using GALVENO.StructModel.Libraries.CrossSection;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of Span that its callers use through the interface.
+	/// </summary>
+	[Guid("08d036fb-0629-4ec7-819f-5232650962e9")]
+	public interface ISpan : IModelItem
+	{
+		ICrossSection EndCrossSection { get; set; }
+		double EndPosition { get; set; }
+		int? ParentId { get; }
+		ICrossSection StartCrossSection { get; set; }
+		double StartPosition { get; set; }
+	}
+}

@@ -1,0 +1,20 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+using GALVENO.StructModel.Loading;
+using GALVENO.StructModel.Structure;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of SubStructure that its callers use through the interface.
+	/// </summary>
+	[Guid("14c7ba84-90e4-406f-a249-bb8ce3e6f8fb")]
+	public interface ISubStructure : IModelItem
+	{
+		ISubStructureGeometry Geometry { get; set; }
+		ISubStructureLoading Loading { get; set; }
+		ISubStructureFireDesign FireDesign { get; set; }
+		SubStructureState SubStructureState { get; }
+		bool IsConfigured { get; set; }
+	}
+}

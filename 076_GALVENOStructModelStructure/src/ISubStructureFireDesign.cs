@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of SubStructureFireDesign that its callers use through the interface.
+	/// </summary>
+	[Guid("604d6fef-903c-4774-b6a2-cf4fa83266a8")]
+	public interface ISubStructureFireDesign : IModelItem
+	{
+		IList<IFireExposureInSubStructure> FireExposures { get; set; }
+	}
+}

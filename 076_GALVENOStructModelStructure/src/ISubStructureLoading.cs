@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+using GALVENO.StructModel.Loading;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of SubStructureLoading that its callers use through the interface.
+	/// </summary>
+	[Guid("ae2ae31b-faf3-4dd3-a4fd-1db60a3233ac")]
+	public interface ISubStructureLoading : IModelItem
+	{
+		IList<IStructureLoadCase> LoadCases { get; set; }
+		IList<IResultClass> ResultClasses { get; set; }
+		IList<ICombiInput> LoadCombinations { get; set; }
+	}
+}

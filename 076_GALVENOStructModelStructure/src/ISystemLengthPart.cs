@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of SystemLengthPart that its callers use through the interface.
+	/// </summary>
+	[Guid("8179b73d-0f57-4789-957e-8dae582ec841")]
+	public interface ISystemLengthPart : IModelItem
+	{
+		IMember1D Member { get; set; }
+		INodeOnSystemLength BeginNode { get; }
+		INodeOnSystemLength EndNode { get; set; }
+		IBucklingCoefficients BucklingCoefficients { get; }
+		bool IsValidYY { get; }
+	}
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using GALVENO.DataModel;
+using GALVENO.Geometry3D;
+
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// The members of TendonGeometry that its callers use through the interface.
+	/// </summary>
+	public interface ITendonGeometry
+	{
+		ITendonSourceGeometry SourceGeometry { get; set; }
+		ITendonReferenceGeometry ReferenceGeometry { get; set; }
+		IList<IPolyLine3D> FinalGeometry { get; }
+		bool IsValid { get; }
+		IPoint3D GetPointOnPosition(double position, bool right);
+	}
+}

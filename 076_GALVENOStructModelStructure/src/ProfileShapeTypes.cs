@@ -1,0 +1,9 @@
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// Shape of a profile sheet.
+	/// </summary>
+	public enum ProfileShapeTypes
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// State of a substructure.
+	/// </summary>
+	public enum SubStructureState
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace GALVENO.StructModel.Structure
+{
+	/// <summary>
+	/// Where a point support is placed on its member.
+	/// </summary>
+	public enum SupportPlacement
+	{
+		Unknown,
+	}
+}

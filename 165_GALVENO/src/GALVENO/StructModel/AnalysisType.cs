@@ -1,0 +1,11 @@
+namespace GALVENO.StructModel
+{
+	/// <summary>
+	/// Kind of analysis an analysis model is made for.
+	/// </summary>
+	public enum AnalysisType
+	{
+		None,
+		Linear,
+	}
+}
