@@ -15,8 +15,6 @@ namespace GALVENO.DataModel
 
 		void RemoveAttribute(object attribute);
 
-		void RemoveAttributes(Func<object, bool> selector);
-
 		void RemoveAllAttributes();
 
 		T GetAttribute<T>();

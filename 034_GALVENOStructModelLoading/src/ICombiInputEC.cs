@@ -1,18 +1,12 @@
-using GALVENO.DataModel;
-using SyneLin.OpenModel.Loading;
-
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of CombiInputEC that its callers use through the interface.
+	/// Combination input by EN 1990, with its kind of combination and the bridge load rating.
 	/// </summary>
-	public interface ICombiInputEC
+	public interface ICombiInputEC : ICombiInput
 	{
 		TypeOfCombi_EC TypeCombiEC { get; set; }
 		BridgeLoadRatingType BridgeLoadRatingType { get; set; }
 		bool ExBridgeLoadRatingType { get; set; }
-		string Name { get; set; }
-		List<CombiItem> Items { get; set; }
-		int Id { get; set; }
 	}
 }

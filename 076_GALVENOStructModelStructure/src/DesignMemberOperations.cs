@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using GALVENO.Common.CheckMember;
 using GALVENO.DataModel;
+using GALVENO.StructModel.Operations;
 
 namespace GALVENO.StructModel.Structure
 {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using GALVENO.Services.Prestress;
@@ -9,7 +10,7 @@ namespace GALVENO.StructModel.Structure
 	/// A post-tensioned tendon in a duct, with its anchors, couplers and jack.
 	/// </summary>
 	[Guid("52b5b081-2ca6-418f-a4c1-74dce6fee2cb")]
-	public interface IBondedTendon : ITendonCalculationData, ITendonSolverData, ITendonGeometryMerging
+	public interface IBondedTendon : ITendonCalculationData, ITendonSolverData, ITendonGeometryMerging, ICloneable
 	{
 		ITendonDuct Duct { get; set; }
 		ITendonAnchor AnchorBegin { get; set; }

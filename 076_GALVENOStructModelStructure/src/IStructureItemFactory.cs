@@ -1,3 +1,4 @@
+using System;
 using GALVENO.DataModel;
 
 namespace GALVENO.StructModel.Structure

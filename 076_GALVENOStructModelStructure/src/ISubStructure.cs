@@ -14,7 +14,7 @@ namespace GALVENO.StructModel.Structure
 		ISubStructureGeometry Geometry { get; set; }
 		ISubStructureLoading Loading { get; set; }
 		ISubStructureFireDesign FireDesign { get; set; }
-		SubStructureState SubStructureState { get; }
+		SubStructureState SubStructureState { get; set; }
 		bool IsConfigured { get; set; }
 	}
 }

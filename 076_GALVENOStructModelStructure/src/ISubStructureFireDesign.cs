@@ -1,3 +1,4 @@
+using GALVENO.StructModel.Structure.FireExposure;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using GALVENO.DataModel;

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Specialized;
 using System.Runtime.InteropServices;
 using GALVENO.DataModel;

@@ -1,21 +1,12 @@
+using System.Runtime.InteropServices;
+
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TaperedElement that its callers use through the interface.
+	/// A tapered 1D element (its cross-sections at the two ends differ).
 	/// </summary>
-	public interface ITaperedElement
+	[Guid("f011b9f4-26a2-48ad-858b-6ec8741f09fc")]
+	public interface ITaperedElement : IElement1D
 	{
-		string Name { get; set; }
-		ReferenceElement Segment { get; set; }
-		ReferenceElement CrossSectionBegin { get; set; }
-		ReferenceElement CrossSectionEnd { get; set; }
-		double RotationRx { get; set; }
-		double EccentricityBeginX { get; set; }
-		double EccentricityBeginY { get; set; }
-		double EccentricityBeginZ { get; set; }
-		double EccentricityEndX { get; set; }
-		double EccentricityEndY { get; set; }
-		double EccentricityEndZ { get; set; }
-		int Id { get; set; }
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Runtime.InteropServices;
 using GALVENO.DataModel;
 using GALVENO.StructModel.Libraries.Material;
@@ -11,7 +10,7 @@ namespace GALVENO.StructModel.Structure
 	/// of it): its steel, strands, load case and geometry.
 	/// </summary>
 	[Guid("e83abda4-a689-4216-b832-31702bd25f15")]
-	public interface ITendon : IModelItem, ICloneable
+	public interface ITendon : IModelItem
 	{
 		IMatPrestressSteel Material { get; set; }
 		long NumberOfStrand { get; set; }

@@ -6,7 +6,6 @@ using System.Linq;
 using GALVENO.DataModel;
 using GALVENO.StructModel;
 using SyneLin.BriviDex;
-using IModel=GALVENO.StructModel.IModel;
 namespace GALVENO.StructModel.Structure
 {
     /// <summary>

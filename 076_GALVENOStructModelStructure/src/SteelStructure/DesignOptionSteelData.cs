@@ -1,4 +1,5 @@
 using GALVENO.Geometry3D;
+using GALVENO.SWCCCheckData;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
