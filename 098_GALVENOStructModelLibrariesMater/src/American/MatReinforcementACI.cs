@@ -1,9 +1,7 @@
-using GALVENO.Common.BaseClasses;
 using GALVENO.Common.UnitConverters;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using CI.Mathematics;
-using GALVENO.ProjectData;
 
 namespace GALVENO.StructModel.Libraries.Material.American
 {

@@ -1,5 +1,4 @@
 using CSInfrastructure;
-using EnvESA80;
 using ModelExchanger.AnalysisDataModel;
 using ModelExchanger.AnalysisDataModel.Enums;
 using ModelExchanger.AnalysisDataModel.Libraries;
@@ -9,7 +8,6 @@ using ModelExchanger.AnalysisDataModel.StructuralElements;
 using ModelExchanger.AnalysisDataModel.StructuralReferences.Curves;
 using ModelExchanger.AnalysisDataModel.StructuralReferences.Points;
 using ModelExchanger.AnalysisDataModel.Subtypes;
-using ModelExchanger.AnalysisDataModelBuilders;
 using NLog;
 using Results64Bind;
 using TORTETRA.OpenAPI.OpenAPIEnums;
@@ -24,17 +22,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using UnitsNet;
-using ExternalResultsAPI;
-using ModelExchanger.BimIntegratorData;
 using DraneNia.AdmToAdm.AdmSignalR.Integration;
 using DraneNia.AdmToAdm.AdmSignalR.Contracts;
-using DraneNia.AdmToAdm.AdmSignalR.Models;
 using DraneNia.Kernel.ModelExchangerExtension.Models.AnalysisModelModifications;
 using DraneNia.Kernel.ModelExchangerExtension.Models.Exchange;
 using ModelExchanger.AnalysisDataModel.StructuralReferences;
 
 namespace TORTETRA.OpenAPI
 {
+	// The global namespace AnalysisModel (006, 145) hides this type at file level.
+	using AnalysisModel = global::ModelExchanger.AnalysisDataModel.Models.AnalysisModel;
+
 	[ClassInterface(ClassInterfaceType.AutoDual)]
 	[Guid("910DFE88-DC84-44E4-A35C-97924EB2A17E")]
 	public class Structure

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
@@ -121,21 +120,9 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation
 
         private static IEnumerable<Type> ProfileTypes()
         {
-            Type[] types;
-            try
-            {
-                types = typeof(SenConversionBootstrapper).Assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException e)
-            {
-                // Types whose dependencies can't be loaded here (WPF under Mono) are no profiles.
-                types = e.Types.Where(type => type != null).ToArray();
-            }
-
-            return types
-                .Where(type => type.Namespace != null &&
-                               ProfileNamespaces.Any(name => type.Namespace == name || type.Namespace.StartsWith(name + ".", StringComparison.Ordinal)) &&
-                               typeof(Profile).IsAssignableFrom(type) && !type.IsAbstract)
+            return typeof(SenConversionBootstrapper).Assembly.GetLoadableTypes()
+                .Where(type => typeof(Profile).IsAssignableFrom(type) && !type.IsAbstract && type.Namespace != null &&
+                               ProfileNamespaces.Any(name => type.Namespace == name || type.Namespace.StartsWith(name + ".", StringComparison.Ordinal)))
                 .OrderBy(type => type.FullName, StringComparer.Ordinal);
         }
 
