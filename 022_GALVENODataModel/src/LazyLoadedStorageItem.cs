@@ -56,6 +56,14 @@ namespace GALVENO.DataModel
 			return castedValue;
 		}
 
+		/// <summary>
+		/// As GetValue above, for callers that pass the identifier by reference (it is not changed).
+		/// </summary>
+		public static T GetValue(ElementBase modelParent, ref ItemInContainerId modelIdentifier, ref T val)
+		{
+			return GetValue(modelParent, modelIdentifier, ref val);
+		}
+
 		public static void SetValue(ElementBase modelParent, ref ItemInContainerId modelIdentifier, ref T val, T newVal)
 		{
 			val = newVal;
@@ -90,6 +98,22 @@ namespace GALVENO.DataModel
 
 
 			return storageProvider.GetStorage();
+		}
+	}
+
+	/// <summary>
+	/// LazyLoadedStorageItem&lt;T&gt; for callers that let the item type be inferred.
+	/// </summary>
+	public static class LazyLoadedStorageItem
+	{
+		public static T GetValue<T>(ElementBase modelParent, ItemInContainerId modelIdentifier, ref T val) where T : class
+		{
+			return LazyLoadedStorageItem<T>.GetValue(modelParent, modelIdentifier, ref val);
+		}
+
+		public static void SetValue<T>(ElementBase modelParent, ref ItemInContainerId modelIdentifier, ref T val, T newVal) where T : class
+		{
+			LazyLoadedStorageItem<T>.SetValue(modelParent, ref modelIdentifier, ref val, newVal);
 		}
 	}
 }

@@ -1,7 +1,8 @@
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of DangerousCombiCodeStorage that its callers use through the interface.
+	/// Stores each distinct combination once, using CombiDescriptionComparer. Ids come from the shared
+	/// counter, so storages used in parallel do not hand out the same id twice.
 	/// </summary>
 	public interface IDangerousCombiCodeStorage
 	{

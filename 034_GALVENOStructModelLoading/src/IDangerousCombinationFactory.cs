@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of DangerousCombinationFactory that its callers use through the interface.
+	/// Factory for dangerous combination code storage
 	/// </summary>
 	public interface IDangerousCombinationFactory
 	{

@@ -5,7 +5,7 @@ using GALVENO.StructModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of ExtremeCombiStorage that its callers use through the interface.
+	/// Storage of the extreme combinations found for the model items, per result class.
 	/// </summary>
 	public interface IExtremeCombiStorage
 	{

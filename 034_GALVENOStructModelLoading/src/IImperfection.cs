@@ -6,7 +6,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of Imperfection that its callers use through the interface.
+	/// Concrete : an imperfection of the structural model.
 	/// </summary>
 	[Guid("23e7c600-8167-4e2a-b303-bf353621f001")]
 	public interface IImperfection : IModelItem

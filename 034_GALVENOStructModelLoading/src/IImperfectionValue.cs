@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of ImperfectionValue that its callers use through the interface.
+	/// Concrete : a (Value, Weight) pair.
 	/// </summary>
 	public interface IImperfectionValue
 	{

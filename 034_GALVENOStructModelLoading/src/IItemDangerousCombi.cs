@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of ItemDangerousCombi that its callers use through the interface.
+	/// The dangerous combinations of one model item, by their index.
 	/// </summary>
 	public interface IItemDangerousCombi
 	{

@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesData that its callers use through the interface.
+	/// Input of internal forces defined by user attributed LC
 	/// </summary>
 	public interface IUserDefinedInternalForcesData
 	{

@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesDataItem that its callers use through the interface.
+	/// Base class for UserDefinedInternalForceItems.
 	/// </summary>
 	public interface IUserDefinedInternalForcesDataItem
 	{

@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesDataOneConstantGraphItem that its callers use through the interface.
+	/// Graph representation of the constant internal forces along length of 1D member.
 	/// </summary>
 	[Guid("a4adbd6f-8cbf-4999-aa52-95c9e2a75f2e")]
 	public interface IUserDefinedInternalForcesDataOneConstantGraphItem : IUserDefinedInternalForcesDataOneGraphItem

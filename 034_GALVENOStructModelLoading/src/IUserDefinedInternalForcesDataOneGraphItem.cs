@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesDataOneGraphItem that its callers use through the interface.
+	/// Abstract class for graph item
 	/// </summary>
 	public interface IUserDefinedInternalForcesDataOneGraphItem
 	{

@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesDataOneParabolicGraphItem that its callers use through the interface.
+	/// Graph representation of the quadratic changes of the internal forces along length of 1D member.
 	/// </summary>
 	[Guid("50a9cd66-1e08-4093-904c-fee6e6b5d8ce")]
 	public interface IUserDefinedInternalForcesDataOneParabolicGraphItem : IUserDefinedInternalForcesDataOneLinearGraphItem

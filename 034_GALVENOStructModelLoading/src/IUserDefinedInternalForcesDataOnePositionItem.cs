@@ -3,12 +3,13 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesDataOnePositionItem that its callers use through the interface.
+	/// One Position item (Position, IsRelative, ItemName, Values).
 	/// </summary>
 	public interface IUserDefinedInternalForcesDataOnePositionItem
 	{
 		double Position { get; set; }
 		bool Relative { get; set; }
 		bool OnWholeElement { get; set; }
+		double this[ItemName item] { get; }
 	}
 }

@@ -5,7 +5,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesDataPositionItem that its callers use through the interface.
+	/// Point input as a list of position items, each holding values for several forces.
 	/// </summary>
 	[Guid("fd340125-8213-45b3-9542-ff7997e35013")]
 	public interface IUserDefinedInternalForcesDataPositionItem : IUserDefinedInternalForcesDataItem

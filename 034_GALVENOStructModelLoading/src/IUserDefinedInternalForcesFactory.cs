@@ -3,7 +3,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesFactory that its callers use through the interface.
+	/// Builds the user-defined internal force objects; every method returns a new instance and keeps
+	/// no reference to it.
 	/// </summary>
 	public interface IUserDefinedInternalForcesFactory
 	{

@@ -4,7 +4,8 @@ using GALVENO.StructModel.Structure;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserDefinedInternalForcesProvider that its callers use through the interface.
+	/// Provides user-defined internal forces on 1D members per load case, read from a cached database
+	/// in the model working directory that is built on first access.
 	/// </summary>
 	public interface IUserDefinedInternalForcesProvider
 	{

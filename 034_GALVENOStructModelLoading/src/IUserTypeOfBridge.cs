@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Loading
 {
 	/// <summary>
-	/// The members of UserTypeOfBridge that its callers use through the interface.
+	/// A bridge type defined by the user, whose loading load groups can refer to.
 	/// </summary>
 	[Guid("cb9c593c-b24e-462a-b42e-c2c8f1014452")]
 	public interface IUserTypeOfBridge : IModelItem

@@ -312,7 +312,7 @@ namespace GALVENO.Geometry3D
             base.ReceiveWeakEventTo(managerType, sender, e);
             // Any PropertyChanged weak event is treated as a change of the polyline. The base
             // handler runs first.
-            if (managerType == typeof(PropertyChangedEventManager))
+            if (managerType == typeof(GALVENO.DataModel.PropertyChangedEventManager))
             {
                 OnPolyLineChanged(sender);
                 return true;

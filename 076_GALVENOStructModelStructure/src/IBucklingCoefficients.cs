@@ -3,7 +3,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of BucklingCoefficients that its callers use through the interface.
+	/// Class for buckling coefficients of member part. BucklingCoefficients contain all needed
+	/// variables fro calculation of buckling coefficients Kyy, Kzz, Kz_ltb ...
 	/// </summary>
 	public interface IBucklingCoefficients
 	{

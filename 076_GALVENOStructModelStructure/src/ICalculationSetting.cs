@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of CalculationSetting that its callers use through the interface.
+	/// Stored calculation option; buckling analysis is off by default.
 	/// </summary>
 	public interface ICalculationSetting
 	{

@@ -7,7 +7,7 @@ using GALVENO.ProjectData;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of DesignMemberInSubStructure that its callers use through the interface.
+	/// A design member in a substructure, with its member data and its connections sorted along it.
 	/// </summary>
 	[Guid("da10f67a-d131-41e4-abd3-22cf6eace7f1")]
 	public interface IDesignMemberInSubStructure : IModelItem

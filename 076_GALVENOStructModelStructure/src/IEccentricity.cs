@@ -3,7 +3,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of Eccentricity that its callers use through the interface.
+	/// Describes eccentricity in global coordinate system
 	/// </summary>
 	public interface IEccentricity
 	{

@@ -6,7 +6,7 @@ using GALVENO.ProjectData;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of LTBRestraintBase that its callers use through the interface.
+	/// Info. about user input LTB restraints
 	/// </summary>
 	[Guid("25e0c888-cfe6-4a65-a5bb-774f9f39d5b8")]
 	public interface ILTBRestraint : IModelItem

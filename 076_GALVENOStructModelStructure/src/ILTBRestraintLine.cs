@@ -5,7 +5,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of LTBRestraintLine that its callers use through the interface.
+	/// Info. about user input restraints of LTB line segment(s)
 	/// </summary>
 	[Guid("d6bec2b9-86b1-49e9-a35b-54b84e92db76")]
 	public interface ILTBRestraintLine : ILTBRestraint

@@ -6,7 +6,7 @@ using GALVENO.ProjectData;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of LTBRestraintPoint that its callers use through the interface.
+	/// Info. about user input LTB restraint point
 	/// </summary>
 	[Guid("bc5caf6e-7a62-43ed-8fe8-6e4b5815b7ba")]
 	public interface ILTBRestraintPoint : ILTBRestraint

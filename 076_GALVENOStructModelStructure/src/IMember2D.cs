@@ -5,7 +5,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of Member2D that its callers use through the interface.
+	/// Represents physical member, while Structure is a model
 	/// </summary>
 	[Guid("ad20c179-71d7-49e7-8e32-85033a47234a")]
 	public interface IMember2D : IModelItem

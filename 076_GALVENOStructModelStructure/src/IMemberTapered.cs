@@ -5,7 +5,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of MemberTapered that its callers use through the interface.
+	/// Tapered member is a member made of spans along member's length. Tapered member is a member made
+	/// of spans along member's length.
 	/// </summary>
 	[Guid("a8e604e0-d96c-4fb8-9276-6cc470164b9e")]
 	public interface IMemberTapered : IModelItem

@@ -4,7 +4,7 @@ using GALVENO.StructModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of NodalRestraining that its callers use through the interface.
+	/// This class contains the definitions of rigid or spring supports on a beam (member).
 	/// </summary>
 	public interface INodalRestraining
 	{

@@ -5,7 +5,7 @@ using GALVENO.StructModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of NodeOnSystemLength that its callers use through the interface.
+	/// Node on system length.
 	/// </summary>
 	[Guid("3c12a1a1-8b6b-42be-8d2a-b21cf5d3ca6e")]
 	public interface INodeOnSystemLength : IModelItem

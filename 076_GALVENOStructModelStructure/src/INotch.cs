@@ -6,7 +6,7 @@ using GALVENO.ProjectData;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of Notch that its callers use through the interface.
+	/// Class holds information about notch or insert
 	/// </summary>
 	[Guid("9c63efe7-1c87-4b11-a963-d46fe6d9eace")]
 	public interface INotch : IModelItem

@@ -13,7 +13,6 @@ namespace GALVENO.StructModel.Structure
 		double EccentricityX { get; }
 		double EccentricityY { get; }
 		double EccentricityZ { get; }
-		ICoordSystemByVector LocalCoordinateSystem { get; }
 		IMatrix44 GetCoordinateSystemMatrix();
 	}
 }

@@ -4,7 +4,7 @@ using GALVENO.StructModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of PointSupportNodeAttribute that its callers use through the interface.
+	/// An attribute of a point support.
 	/// </summary>
 	public interface IPointSupportNodeAttribute
 	{

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using GALVENO.Services.Prestress;
 
 namespace GALVENO.StructModel.Structure
 {
@@ -8,7 +7,7 @@ namespace GALVENO.StructModel.Structure
 	/// A group of pretensioned tendons laid out by one source geometry; its items are the tendons.
 	/// </summary>
 	[Guid("9ff88497-1ebf-4dd0-be2a-13b1198158dd")]
-	public interface IPretensionedTendonGroup : ITendonCalculationData, ITendonSolverData, ITendonGeometryMerging
+	public interface IPretensionedTendonGroup : IPretensionedTendon, ITendonGeometryMerging
 	{
 		IEnumerable<ITendon> Tendons { get; }
 	}

@@ -4,7 +4,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of ProfileSheet that its callers use through the interface.
+	/// Profiled sheet properties. Every setter raises a change notification named after its property,
+	/// even when the value is unchanged.
 	/// </summary>
 	[Guid("981d6f7d-8688-442a-bda4-77d16da93b1b")]
 	public interface IProfileSheet : IModelItem

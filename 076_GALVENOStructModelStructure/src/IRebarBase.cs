@@ -5,7 +5,7 @@ using GALVENO.StructModel.Libraries.Material;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarBase that its callers use through the interface.
+	/// A reinforcement bar: its material, diameter, shape and the element it belongs to.
 	/// </summary>
 	[Guid("2b8cb66f-bb03-4035-a4ac-89ef95506a9c")]
 	public interface IRebarBase : IModelItem

@@ -1,12 +1,14 @@
+using System;
 using System.Collections.Generic;
 using GALVENO.DataModel;
 
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarBaseGroup that its callers use through the interface.
+	/// Base for groups of single bars; the bars are kept twice, as loaded objects and as identifiers,
+	/// so both lists have to change together.
 	/// </summary>
-	public interface IRebarBaseGroup
+	public interface IRebarBaseGroup : ICloneable
 	{
 		bool IsActive { get; set; }
 		IList<IRebarSingle> Rebars { get; }

@@ -6,7 +6,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarDesignMember that its callers use through the interface.
+	/// Holds the single-bar groups and stirrup sets of one member; both lists start empty and are
+	/// exposed directly.
 	/// </summary>
 	[Guid("3b98dd9b-8b21-4dce-8ff7-0965e14e5a47")]
 	public interface IRebarDesignMember : IModelItem

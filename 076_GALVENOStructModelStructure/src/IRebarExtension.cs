@@ -4,7 +4,9 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarExtension that its callers use through the interface.
+	/// Extension of rebar. Rebar can be extended to the values specified (in middle or extreme
+	/// support) or to the position along member (in spans). Extension value can be specified as
+	/// absolute or relative value.
 	/// </summary>
 	[Guid("05fc17d9-0d24-4ac1-a4da-cb67c417b5d1")]
 	public interface IRebarExtension : IModelItem

@@ -5,7 +5,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarGeneral that its callers use through the interface.
+	/// This class represents one rebar. The rebar geometric center
 	/// </summary>
 	[Guid("21a6baf2-d2d5-45ea-be3d-2a38368916fc")]
 	public interface IRebarGeneral : IRebarBase

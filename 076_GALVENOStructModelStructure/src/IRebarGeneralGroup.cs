@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarGeneralGroup that its callers use through the interface.
+	/// A group of general bars.
 	/// </summary>
 	[Guid("d79cb4bb-1e28-4368-ab5c-91ee2704172b")]
 	public interface IRebarGeneralGroup : IRebarBaseGroup

@@ -4,7 +4,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarHookBase that its callers use through the interface.
+	/// A hook at the end of a bar.
 	/// </summary>
 	public interface IRebarHookBase
 	{

@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarHookBend that its callers use through the interface.
+	/// A bent hook at the end of a bar.
 	/// </summary>
 	[Guid("fa4a1db9-059f-4ad5-9c66-c2a319f4a6f4")]
 	public interface IRebarHookBend : IRebarHookBase

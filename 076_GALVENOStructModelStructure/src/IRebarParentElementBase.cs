@@ -5,7 +5,8 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarParentElementBase that its callers use through the interface.
+	/// Base for the element a bar follows; the child is lazy loaded through the parent container, so
+	/// the parent has to be set before Child.
 	/// </summary>
 	public interface IRebarParentElementBase
 	{

@@ -6,7 +6,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarParentElementDesignMember that its callers use through the interface.
+	/// Parent made of a chain of members taken from a design member; positions along it are relative
+	/// to the summed length.
 	/// </summary>
 	[Guid("d57fc8bd-56a4-411a-8959-31f87c55902a")]
 	public interface IRebarParentElementDesignMember : IRebarParentElementBase

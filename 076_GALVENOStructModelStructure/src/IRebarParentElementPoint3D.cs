@@ -5,7 +5,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarParentElementPoint3D that its callers use through the interface.
+	/// Parent that is a single point, with zero length and the same start and end point.
 	/// </summary>
 	[Guid("0b6cedc3-e7da-4201-a863-b5a3f8612c01")]
 	public interface IRebarParentElementPoint3D : IRebarParentElementBase

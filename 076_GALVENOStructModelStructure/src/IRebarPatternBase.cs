@@ -4,7 +4,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarStirrupPattern that its callers use through the interface.
+	/// A spacing pattern for stirrups; every setter marks the item modified so the change is
+	/// persisted.
 	/// </summary>
 	[Guid("6c6b768d-42c5-4f89-9936-d108149ffeb3")]
 	public interface IRebarPatternBase : IModelItem

@@ -5,7 +5,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarPoint3D that its callers use through the interface.
+	/// A point, serving to determine the rebar geometry in 3D mode.
 	/// </summary>
 	[Guid("8972f7d1-141b-41e1-a12f-693a8a2c9b0e")]
 	public interface IRebarPoint3D : IPoint3D

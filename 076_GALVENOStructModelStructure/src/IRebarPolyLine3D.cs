@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarPolyLine3D that its callers use through the interface.
+	/// Polyline in 3D space
 	/// </summary>
 	public interface IRebarPolyLine3D
 	{
@@ -16,5 +16,6 @@ namespace GALVENO.StructModel.Structure
 		void Insert(int index, IRebarSegment3DBase item);
 		void RemoveAt(int index);
 		int Remove(IRebarSegment3DBase segment);
+		IRebarSegment3DBase this[int index] { get; set; }
 	}
 }

@@ -4,7 +4,7 @@ using GALVENO.StructModel.Structure;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarSegment3DBase that its callers use through the interface.
+	/// A segment of the polyline of a bar in 3D.
 	/// </summary>
 	public interface IRebarSegment3DBase
 	{

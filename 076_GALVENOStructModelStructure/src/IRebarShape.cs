@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarShape that its callers use through the interface.
+	/// Bar shape made of a source polyline with optional hooks and extensions at each end.
 	/// </summary>
 	[Guid("34a86b6c-c44b-4383-8dbd-fc5bfc83e6b8")]
 	public interface IRebarShape : IModelItem

@@ -4,7 +4,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarSingle that its callers use through the interface.
+	/// Single rebar
 	/// </summary>
 	[Guid("9f023550-938c-4226-99fd-b47d15529a17")]
 	public interface IRebarSingle : IRebarBase

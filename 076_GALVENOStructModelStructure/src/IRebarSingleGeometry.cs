@@ -3,7 +3,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarSingleGeometry that its callers use through the interface.
+	/// The geometry of a single bar in a section.
 	/// </summary>
 	public interface IRebarSingleGeometry
 	{

@@ -6,7 +6,7 @@ using GALVENO.StructModel.Structure;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarSingleGroup that its callers use through the interface.
+	/// Single rebar group
 	/// </summary>
 	[Guid("791b437b-aa37-47b7-82cf-4b7f9fb08510")]
 	public interface IRebarSingleGroup : IRebarBaseGroup

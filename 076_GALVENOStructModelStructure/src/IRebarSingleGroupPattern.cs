@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarSingleGroupPattern that its callers use through the interface.
+	/// Reinforcement Single rebar group pattern
 	/// </summary>
 	[Guid("62856703-bbe6-47cf-91a0-2dc4f39f6da5")]
 	public interface IRebarSingleGroupPattern : IRebarPatternBase

@@ -3,7 +3,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarSingleInSection that its callers use through the interface.
+	/// Rebar belongs to section provides cut line properties related
 	/// </summary>
 	public interface IRebarSingleInSection
 	{

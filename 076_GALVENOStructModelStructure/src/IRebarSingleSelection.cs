@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarSingleSelection that its callers use through the interface.
+	/// Marks whether the single bar with this Id is used in a pattern. Use starts as false.
 	/// </summary>
 	public interface IRebarSingleSelection
 	{

@@ -3,7 +3,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarStirrupGeometry that its callers use through the interface.
+	/// The geometry of a stirrup in a section.
 	/// </summary>
 	public interface IRebarStirrupGeometry
 	{

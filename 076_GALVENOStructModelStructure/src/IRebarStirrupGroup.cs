@@ -1,12 +1,13 @@
+using System;
 using System.Collections.Generic;
 using GALVENO.DataModel;
 
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarStirrupGroup that its callers use through the interface.
+	/// Stirrup rebar group
 	/// </summary>
-	public interface IRebarStirrupGroup
+	public interface IRebarStirrupGroup : ICloneable
 	{
 		bool IsActive { get; set; }
 		IRebarStirrups RebarStirrups { get; set; }

@@ -3,7 +3,8 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarStirrupInSection that its callers use through the interface.
+	/// One stirrup cut by a section: its geometry, owning stirrup set, distance to the section and
+	/// tangent at the cut.
 	/// </summary>
 	public interface IRebarStirrupInSection
 	{

@@ -5,7 +5,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RebarStirrups that its callers use through the interface.
+	/// Stirrup set: patterns, normal direction and the shear and torsion check flags.
 	/// </summary>
 	[Guid("edeb9ab8-7f6b-4f52-b52d-aebae4ec0140")]
 	public interface IRebarStirrups : IRebarBase

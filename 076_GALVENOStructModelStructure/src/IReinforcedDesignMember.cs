@@ -5,7 +5,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of ReinforcedDesignMember that its callers use through the interface.
+	/// Reinforcement of a design member: reinforced sections per element or per span, and longitudinal
+	/// and stirrup groups keyed by id.
 	/// </summary>
 	[Guid("ac570a8c-c942-452e-8c1d-6c33b501e5c1")]
 	public interface IReinforcedDesignMember : IModelItem

@@ -6,7 +6,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of RigidLink that its callers use through the interface.
+	/// Ties slave nodes to a master node; each flag fixes one displacement or rotation component.
 	/// </summary>
 	[Guid("902b23ec-0b97-49e3-959b-f41df8d7124a")]
 	public interface IRigidLink : IModelItem

@@ -4,7 +4,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SegmentData that its callers use through the interface.
+	/// This is a plain data holder, and the class itself checks no values, ranges or order between
+	/// Start and End.
 	/// </summary>
 	[Guid("30112631-d83e-4bed-9bc6-c524f8e35532")]
 	public interface ISegmentData : IModelItem

@@ -5,7 +5,7 @@ using GALVENO.StructModel.Libraries.CrossSection;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of Span that its callers use through the interface.
+	/// Part of a member between two relative positions, with cross-sections at both ends.
 	/// </summary>
 	[Guid("08d036fb-0629-4ec7-819f-5232650962e9")]
 	public interface ISpan : IModelItem

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SpanPattern that its callers use through the interface.
+	/// Holds the patterns of the existing parts of a span; the list may be null.
 	/// </summary>
 	public interface ISpanPattern
 	{

@@ -4,7 +4,7 @@ using GALVENO.ProjectData;
 namespace GALVENO.Services.Stability
 {
 	/// <summary>
-	/// The members of StabilityOption that its callers use through the interface.
+	/// Information for carrying out stability anyasis
 	/// </summary>
 	public interface IStabilityOption
 	{

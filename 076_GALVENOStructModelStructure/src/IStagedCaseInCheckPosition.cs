@@ -6,7 +6,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of StagedCaseInCheckPosition that its callers use through the interface.
+	/// Maps check position ids to staged cases in a unique storage index and reports changes to
+	/// listeners.
 	/// </summary>
 	[Guid("035b7faf-15e2-4f8b-a0d5-1769c4167bf4")]
 	public interface IStagedCaseInCheckPosition : IModelItem

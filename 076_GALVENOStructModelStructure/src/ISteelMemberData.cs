@@ -5,7 +5,8 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SteelMemberData that its callers use through the interface.
+	/// Connector and check settings for one steel member, each field bounded by two points on the
+	/// member's geometry.
 	/// </summary>
 	[Guid("c89995b4-6338-4c98-a640-e5fd20318bfe")]
 	public interface ISteelMemberData : IModelItem

@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of StructureItemFactory that its callers use through the interface.
+	/// Class responsible for the instance creation.
 	/// </summary>
 	public interface IStructureItemFactory
 	{

@@ -6,7 +6,7 @@ using GALVENO.StructModel.Structure;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SubStructure that its callers use through the interface.
+	/// A substructure of the model: its geometry, loading and fire design.
 	/// </summary>
 	[Guid("14c7ba84-90e4-406f-a249-bb8ce3e6f8fb")]
 	public interface ISubStructure : IModelItem

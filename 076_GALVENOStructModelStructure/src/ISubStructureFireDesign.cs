@@ -6,7 +6,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SubStructureFireDesign that its callers use through the interface.
+	/// The fire design of a substructure: its fire exposures.
 	/// </summary>
 	[Guid("604d6fef-903c-4774-b6a2-cf4fa83266a8")]
 	public interface ISubStructureFireDesign : IModelItem

@@ -6,7 +6,8 @@ using GALVENO.StructModel.Structure;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SubStructureGeometry that its callers use through the interface.
+	/// Each collection is kept twice: loaded objects and their storage identifiers, paired by index so
+	/// that items can be loaded lazily.
 	/// </summary>
 	[Guid("c57ac51e-c233-4673-af50-88baccbf1e2a")]
 	public interface ISubStructureGeometry : IModelItem

@@ -6,7 +6,7 @@ using GALVENO.StructModel.Loading;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SubStructureLoading that its callers use through the interface.
+	/// The loading of a substructure: its load cases, combinations and result classes.
 	/// </summary>
 	[Guid("ae2ae31b-faf3-4dd3-a4fd-1db60a3233ac")]
 	public interface ISubStructureLoading : IModelItem

@@ -6,7 +6,9 @@ using GALVENO.StructModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SystemLength1D that its callers use through the interface.
+	/// Member with fixed cross section from begining to end. One entire beam is divided into part,
+	/// where each part is one SystemLength. System length has a fixed cross-section profile from the
+	/// start to the end.
 	/// </summary>
 	[Guid("76720986-7ed3-46b3-818e-5e5e74f004c5")]
 	public interface ISystemLength1D : IModelItem

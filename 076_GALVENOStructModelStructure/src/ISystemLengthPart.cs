@@ -4,7 +4,8 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SystemLengthPart that its callers use through the interface.
+	/// Part of the system length. System length has fixed cross section profile from the start to the
+	/// end. In each part there is at least one profile change used in model.
 	/// </summary>
 	[Guid("8179b73d-0f57-4789-957e-8dae582ec841")]
 	public interface ISystemLengthPart : IModelItem

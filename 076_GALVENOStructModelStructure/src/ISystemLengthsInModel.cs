@@ -7,7 +7,8 @@ using GALVENO.StructModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of SystemLengthsInModel that its callers use through the interface.
+	/// Maps the id of each member to the system length that holds it. The index is unique, so a member
+	/// belongs to at most one system length.
 	/// </summary>
 	[Guid("86a5fc4d-8a7b-4ba1-b0cb-e6754fecb981")]
 	public interface ISystemLengthsInModel : IModelItem

@@ -5,7 +5,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonGeometry that its callers use through the interface.
+	/// The geometry of a tendon: its source and reference geometry and the final 3D polylines made of them.
 	/// </summary>
 	public interface ITendonGeometry
 	{

@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonGeometryItemFactory that its callers use through the interface.
+	/// Creates new objects of items representing a tendon geometry.
 	/// </summary>
 	public interface ITendonGeometryItemFactory
 	{

@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonSourceGeometryPolygonPoint that its callers use through the interface.
+	/// A point of a tendon polygon: its horizontal position and its vertical distance from a surface.
 	/// </summary>
 	public interface ITendonSourceGeometryPolygonPoint
 	{

@@ -3,7 +3,7 @@ using System.Windows;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonSourceGeometryPretensionedDrape that its callers use through the interface.
+	/// A drape of a pretensioned tendon group: where the tendons are deflected and by how much.
 	/// </summary>
 	public interface ITendonSourceGeometryPretensionedDrape
 	{

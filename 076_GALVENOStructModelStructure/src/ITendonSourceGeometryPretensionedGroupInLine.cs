@@ -9,13 +9,12 @@ namespace GALVENO.StructModel.Structure
 	/// cross-section.
 	/// </summary>
 	[Guid("c0f6c667-0166-4243-96ee-80c97f7c34f5")]
-	public interface ITendonSourceGeometryPretensionedGroupInLine : ITendonSourceGeometryBlanketedLength
+	public interface ITendonSourceGeometryPretensionedGroupInLine : ITendonSourceGeometryPretensionedGroupBase
 	{
 		int Locked { get; set; }
 		int BeginPoint { get; set; }
 		int EndPoint { get; set; }
 		Vector EndOffset { get; }
-		IEnumerable<ITendonSourceGeometry> Geometries { get; }
 		ITendonReferenceGeometry ReferenceGeometry { get; set; }
 	}
 }

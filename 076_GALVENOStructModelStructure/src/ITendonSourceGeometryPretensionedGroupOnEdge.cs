@@ -7,9 +7,8 @@ namespace GALVENO.StructModel.Structure
 	/// Source geometry of a pretensioned tendon group laid along an edge of the cross-section.
 	/// </summary>
 	[Guid("06cca6b8-61ff-463a-9b0d-c5ddc87e92fb")]
-	public interface ITendonSourceGeometryPretensionedGroupOnEdge : ITendonSourceGeometryBlanketedLength
+	public interface ITendonSourceGeometryPretensionedGroupOnEdge : ITendonSourceGeometryPretensionedGroupBase
 	{
-		IEnumerable<ITendonSourceGeometry> Geometries { get; }
 		ITendonReferenceGeometry ReferenceGeometry { get; set; }
 	}
 }

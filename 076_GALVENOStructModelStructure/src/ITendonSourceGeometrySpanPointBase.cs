@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonSourceGeometrySpanPointBase that its callers use through the interface.
+	/// A characteristic point of a tendon span: its vertical distance from a surface.
 	/// </summary>
 	public interface ITendonSourceGeometrySpanPointBase
 	{

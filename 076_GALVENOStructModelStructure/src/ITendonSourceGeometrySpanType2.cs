@@ -3,7 +3,7 @@ using GALVENO.StructModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonSourceGeometrySpanType2 that its callers use through the interface.
+	/// A tendon span of type 2: parabolas down to a vertex at the mid point and up to the end.
 	/// </summary>
 	public interface ITendonSourceGeometrySpanType2
 	{

@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonSourceGeometrySpanType3 that its callers use through the interface.
+	/// A tendon span of type 3 (given by its mid point).
 	/// </summary>
 	public interface ITendonSourceGeometrySpanType3
 	{

@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonSourceGeometrySpanType5 that its callers use through the interface.
+	/// A tendon span of type 5 (given by its mid point).
 	/// </summary>
 	public interface ITendonSourceGeometrySpanType5
 	{

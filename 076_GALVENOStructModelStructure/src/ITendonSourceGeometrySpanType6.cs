@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of TendonSourceGeometrySpanType6 that its callers use through the interface.
+	/// A tendon span of type 6 (or 7).
 	/// </summary>
 	public interface ITendonSourceGeometrySpanType6
 	{

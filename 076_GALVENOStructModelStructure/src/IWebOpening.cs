@@ -6,7 +6,7 @@ using GALVENO.Geometry3D;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of WebOpening that its callers use through the interface.
+	/// An opening in the web of a member: its shape, position and size.
 	/// </summary>
 	[Guid("71c517ce-9086-423f-ba83-c5a20e52416a")]
 	public interface IWebOpening : IModelItem

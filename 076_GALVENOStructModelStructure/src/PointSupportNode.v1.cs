@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GALVENO.Geometry3D;
+using GALVENO.Geometry3D.GeometryModel;
 using GALVENO.DataModel;
 using GALVENO.BasicTypes;
 using GALVENO.StructModel;

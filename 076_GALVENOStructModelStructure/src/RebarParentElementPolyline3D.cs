@@ -24,7 +24,7 @@ namespace GALVENO.StructModel.Structure
 		/// </summary>
 		/// <param name="parent">The parent in the container hierarchy.</param>
 		/// <param name="_child">The object related to the rebar.</param>
-		public RebarParentElementPolyline3D(ElementBase parent, IPolyLine3D _child) : base(parent, _child)
+		public RebarParentElementPolyline3D(ElementBase parent, IPolyLine3D _child) : base(parent, _child as IModelItem)
 		{
 		}
 		

@@ -8,6 +8,8 @@ namespace GALVENO.StructModel.Structure
 	/// </summary>
 	public class RebarPoint3D : Point3D, IRebarPoint3D
 	{
+		private double bendRadius;
+
 		public RebarPoint3D()
 		{
 		}

@@ -2,6 +2,7 @@ using GALVENO.BasicTypes;
 using GALVENO.DataModel;
 using System;
 using GALVENO.Geometry3D;
+using GALVENO.Geometry3D.GeometryModel;
 using GALVENO.Geometry2D;
 using SyneLin.OpenModel.Geometry2D;
 using SyneLin.OpenModel.Structure;
@@ -9,8 +10,6 @@ using PrideZa.Translation;
 using GALVENO.StructModel.Structure.FireExposure;
 using SyneLin.OpenModel;
 using PrideZa.Translation;
-using GALVENO.StructModel.Services.Prestress;
-using IReinforcedPretensionedTendon2 = GALVENO.StructModel.Services.Prestress.IReinforcedPretensionedTendon2;
 using GALVENO.StructModel.Structure.Reinforcement3D;
 
 namespace GALVENO.StructModel.Structure

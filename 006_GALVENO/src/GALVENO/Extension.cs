@@ -16,6 +16,11 @@ namespace GALVENO
 			return Math.Abs(value) <= tolerance;
 		}
 
+		public static bool IsZero(this float value, float tolerance)
+		{
+			return Math.Abs(value) <= tolerance;
+		}
+
 		public static bool IsEqual(this double value, double other, double tolerance = DefaultTolerance)
 		{
 			return Math.Abs(value - other) <= tolerance;

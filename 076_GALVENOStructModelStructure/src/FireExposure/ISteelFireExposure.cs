@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace GALVENO.StructModel.Structure.FireExposure
 {
 	/// <summary>
-	/// The members of SteelFireExposure that its callers use through the interface.
+	/// The fire exposure of steel members of a substructure.
 	/// </summary>
 	[Guid("f73cb997-b667-4a15-b90b-0fe92a95dff4")]
 	public interface ISteelFireExposure : IFireExposureInSubStructure

@@ -4,7 +4,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure.Reinforcement3D
 {
 	/// <summary>
-	/// The members of RebarTaperedStirrups that its callers use through the interface.
+	/// Tapered stirrups that refer to a second rebar shape, loaded lazily from storage.
 	/// </summary>
 	[Guid("7b0c5061-1da3-4d3c-9c1f-24cf11cf6dd5")]
 	public interface IRebarTaperedStirrups : IRebarStirrups, IRebarBase, IModelItem

@@ -10,7 +10,6 @@ namespace GALVENO.StructModel.Structure.SteelStructure
     using System;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
-    using GALVENO.Services.Setup.Steel.EN;
     using GALVENO.Services.Stability;
 
 

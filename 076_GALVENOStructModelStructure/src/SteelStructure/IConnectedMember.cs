@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 namespace GALVENO.StructModel.Structure
 {
 	/// <summary>
-	/// The members of ConnectedMember that its callers use through the interface.
+	/// ConnectedMember is reference to import member
 	/// </summary>
 	public interface IConnectedMember
 	{

@@ -1,7 +1,10 @@
+using GALVENO.DataModel;
+using GALVENO.Results;
+
 namespace GALVENO.StructModel
 {
 	/// <summary>
-	/// The members of AnalysisModelDescriptor that its callers use through the interface.
+	/// Store properties information about analysis model
 	/// </summary>
 	public interface IAnalysisModelDescriptor
 	{

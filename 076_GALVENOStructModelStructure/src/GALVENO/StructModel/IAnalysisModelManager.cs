@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace GALVENO.StructModel
 {
 	/// <summary>
-	/// The members of AnalysisModelManager that its callers use through the interface.
+	/// Stores properties of analysis models.
 	/// </summary>
 	public interface IAnalysisModelManager
 	{

@@ -7,5 +7,7 @@ namespace GALVENO.StructModel
 	{
 		None,
 		Linear,
+		Combination,
+		NonlinearEC20Analysis,
 	}
 }

@@ -1,25 +1,16 @@
-using System.Collections.Generic;
-using GALVENO.DataModel;
-using GALVENO.StructModel.Structure;
-
 namespace GALVENO.StructModel
 {
 	/// <summary>
-	/// The members of StructModelChangesProxy that its callers use through the interface.
+	/// Changes of a structural model, told also per kind of loading item (result classes, load
+	/// combinations, load groups, load cases, user-defined forces).
 	/// </summary>
-	public interface IStructuralModelChanges
+	public interface IStructuralModelChanges : IModelChanges
 	{
-		event ModelChangeDelegate ModelItemsChanged;
 		event ModelChangeDelegate ResultClassChanged;
 		event ModelChangeDelegate LoadCombinationChanged;
 		event ModelChangeDelegate LoadGroupChanged;
 		event ModelChangeDelegate LoadCaseChanged;
 		event ModelChangeDelegate UserDefinedForcesChanged;
 		bool IsGeometryChanged();
-		void NotifyItemAdd(IModelItem item);
-		void NotifyItemChange(IModelItem item);
-		void NotifyItemDelete(GALVENO.DataModel.IModelItem item);
-		IEnumerable<IChangedItemRecord> ChangedItems { get; }
-		void Clear();
 	}
 }

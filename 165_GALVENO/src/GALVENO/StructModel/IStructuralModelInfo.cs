@@ -1,9 +1,12 @@
 namespace GALVENO.StructModel
 {
 	/// <summary>
-	/// The members of StructuralModelInfo that its callers use through the interface.
+	/// What is known about how a structural model was read: whether its data were converted from
+	/// an older version, with the message of the conversion.
 	/// </summary>
 	public interface IStructuralModelInfo
 	{
+		bool IsConvertedData { get; }
+		string ConversionMessage { get; }
 	}
 }

@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Libraries.Prestress
 {
 	/// <summary>
-	/// The members of BondedTendonType that its callers use through the interface.
+	/// A plain settable record whose values never derive from each other.
 	/// </summary>
 	public interface IBondedTendonType
 	{

@@ -1,7 +1,7 @@
 namespace GALVENO.StructModel.Libraries.Prestress
 {
 	/// <summary>
-	/// The members of PrestressingJack that its callers use through the interface.
+	/// Holds no state, so any two instances are interchangeable.
 	/// </summary>
 	public interface IPrestressingJack
 	{
