@@ -1,0 +1,11 @@
+using GALVENO.DataModel;
+
+namespace GALVENO.StructModel.Loading
+{
+	/// <summary>
+	/// Factory for dangerous combination code storage
+	/// </summary>
+	public interface IDangerousCombinationFactory
+	{
+	}
+}

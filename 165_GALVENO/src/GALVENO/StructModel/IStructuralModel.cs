@@ -1,0 +1,30 @@
+using GALVENO.DataModel;
+using GALVENO.Geometry3D;
+using GALVENO.StructModel.Loading;
+using GALVENO.StructModel.Structure;
+
+namespace GALVENO.StructModel
+{
+	/// <summary>
+	/// A structural model: the container storage of its items, the factories that make them and
+	/// the services kept with it (changes, analysis models, dangerous combinations ...).
+	/// </summary>
+	public interface IStructuralModel
+	{
+		IContainerStorage ContainerStorage { get; }
+		IStructModelIndexes StructModelIndexes { get; }
+		IStructuralModelChanges ModelChanges { get; }
+		IDatabaseManifest StructModelDBManifest { get; }
+		IStructureItemFactory StructureItemFactory { get; }
+		IGeomItemFactory3D GeomItemFactory { get; }
+		ICheckMemberFactory CheckStructMemberFactory { get; }
+		ILoadingItemFactory LoadingFactory { get; }
+		SyneLin.StructModel.Libraries.ConstructionStage.IConstructionStageFactory ConstructionStageFactory { get; }
+		string WorkingDirectory { get; set; }
+		IAnalysisModelSetup AnalysisModelSetupData { get; }
+		IAnalysisModelManager AnalysisModelManagerData { get; }
+		void Commit();
+		IStructuralModelOrigin GetModelOrigin();
+		IDangerousCombiProvider GetDangerousCombiProvider();
+	}
+}
