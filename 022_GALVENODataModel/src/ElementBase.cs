@@ -137,8 +137,9 @@ namespace GALVENO.DataModel
 		{
 		}
 
-		bool IWeakEventListener.ReceiveWeakEvent(Type managerType, object sender, EventArgs e)
+		/// <summary>
 		/// Name given to a new item of this kind.
+		/// </summary>
 		public virtual string DefaultName
 		{
 			get { return GetType().Name; }

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 
 using GALVENO.DataModel;
+using PropertyChangedEventManager = GALVENO.DataModel.PropertyChangedEventManager;
 
 namespace GALVENO.Geometry3D.GeometryModel {
   /// <summary>
