@@ -26,13 +26,10 @@ public sealed record ShapeSteelBoxTriangle(
 		[property: System.ComponentModel.DefaultValue(false)]
 		[property: SinceTranslationVersion(0)][property: XmlProperty("mirror_y", 1628)]
 		bool MirrorY,
-		[property: System.ComponentModel.DefaultValue(Weld.None)]
 		[property: SinceTranslationVersion(0)][property: XmlProperty("edge_weld_01", 8062)]
 		Weld TopLeft,
-		[property: System.ComponentModel.DefaultValue(Weld.None)]
 		[property: SinceTranslationVersion(0)][property: XmlProperty("edge_weld_02", 8062)]
 		Weld TopRight,
-		[property: System.ComponentModel.DefaultValue(Weld.None)]
 		[property: SinceTranslationVersion(0)][property: XmlProperty("edge_weld_03", 8062)]
 		Weld Bottom)
 	: ICssShape

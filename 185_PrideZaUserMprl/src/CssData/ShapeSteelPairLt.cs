@@ -1,4 +1,5 @@
 using System;
+using PrideZa.Translation;
 namespace PrideZa.UserMprl.CssData;
 
 /// <summary>

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using PrideZa.UserMprl.Infrastructure.Entities;
 using SQLite.CodeFirst;
 using System.Data.Common;

@@ -1,0 +1,17 @@
+using System;
+using PrideZa.Translation;
+
+namespace PrideZa.UserMprl.CssData;
+
+/// <summary>
+/// Written for ShapeIdsLookup, which names it; no file gives its parameters, so it takes those of its nearest kin ShapeConcreteCompositeTrevResR (plainest form). Default has Phase2 = 1, as its kin's.
+/// </summary>
+public sealed record ShapeConcreteCompositeRT(double Bbf, double Bw, double Hbf, double Hbfh, double H2, double Htfh, double Hc, double Btf, double L, double R, int Phase1, int Phase2) : ICssShape
+{
+	public static readonly Guid Id = new("{0f41dfec-7626-4a9c-b181-63c062aef32f}");
+	public static readonly ShapeConcreteCompositeRT Default = new(0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1);
+	public static readonly MaterialSlotType[] MaterialSlots = { MaterialSlotType.Concrete, MaterialSlotType.Concrete };
+	public static readonly string TypeName = Resources.CssTypeNavigator_TooltipCompositeBeamRT;
+
+	public string GetDefaultName(CssStringFormatter f) => "Cross-Section";
+}

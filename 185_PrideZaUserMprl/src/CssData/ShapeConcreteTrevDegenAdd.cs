@@ -1,0 +1,17 @@
+using System;
+using PrideZa.Translation;
+
+namespace PrideZa.UserMprl.CssData;
+
+/// <summary>
+/// Written for ShapeIdsLookup, which names it; no file gives its parameters, so it takes those of its nearest kin ShapeConcreteIZDegen (the degenerated beam shapes) (plainest form).
+/// </summary>
+public sealed record ShapeConcreteTrevDegenAdd(double Bn, double Bn3, double Hn, double Hc, double L, double Hn2, double Hc2, double Hc3, double R) : ICssShape
+{
+	public static readonly Guid Id = new("{03095cc4-115e-47ae-b9c5-2efd2a0b66ff}");
+	public static readonly ShapeConcreteTrevDegenAdd Default = new(0, 0, 0, 0, 0, 0, 0, 0, 0);
+	public static readonly MaterialSlotType[] MaterialSlots = { MaterialSlotType.Concrete };
+	public static readonly string TypeName = Resources.CssTypeNavigator_TooltipBeamShapeTrevDegenAdd;
+
+	public string GetDefaultName(CssStringFormatter f) => "Cross-Section";
+}
