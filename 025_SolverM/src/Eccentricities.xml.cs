@@ -96,8 +96,8 @@ namespace SolverM
             // The y and z components are swapped before the rotation and swapped back after it.
             // For example, ecc {1, 2, 3} enters the matrix as {1, 3, 2}, and a result {a, b, c}
             // comes back as {a, c, b}.
-            Functions.TryMatrixTransformation(member_rotation_matrix, out double[] m);
-            double[] dif_vector = Functions.MatrixXVector(m, org_dif_vector);
+            SolverMc.Functions.TryMatrixTransformation(member_rotation_matrix, out double[] m);
+            double[] dif_vector = SolverMc.Functions.MatrixXVector(m, org_dif_vector);
             ret = new double[3] { dif_vector[0], dif_vector[2], dif_vector[1] }; // Původní implementace otočené v rovině ITB
           }
         }
@@ -121,7 +121,7 @@ namespace SolverM
       {
         // Only ecc is reassigned, and only on the clone; this instance keeps its values.
         MemberEccentricity interpolacni_ecc = DeepClone(this);
-        interpolacni_ecc.ecc = Functions.LinearInterpolation(ecc, secondEcc, dist);
+        interpolacni_ecc.ecc = SolverMc.Functions.LinearInterpolation(ecc, secondEcc, dist);
 
         return interpolacni_ecc;
       }
@@ -240,13 +240,13 @@ namespace SolverM
                 //pokud vypadne null, dopočítá se startovní lineární interpolace
                 if (s_ecc == null)
                 {
-                  s_ecc = new MemberEccentricity(0, -1, Functions.CalcLinearInterpolation(eccs, ecce, ecc_start), start_axis, MemberEccentricity.HingeLocation.None);
+                  s_ecc = new MemberEccentricity(0, -1, SolverMc.Functions.CalcLinearInterpolation(eccs, ecce, ecc_start), start_axis, MemberEccentricity.HingeLocation.None);
                 }
 
                 //pokud vypadne null, dopočítá se koncová lineární interpolace
                 if (e_ecc == null)
                 {
-                  e_ecc = new MemberEccentricity(0, -1, Functions.CalcLinearInterpolation(eccs, ecce, ecc_end), end_axis, MemberEccentricity.HingeLocation.None);
+                  e_ecc = new MemberEccentricity(0, -1, SolverMc.Functions.CalcLinearInterpolation(eccs, ecce, ecc_end), end_axis, MemberEccentricity.HingeLocation.None);
                 }
               }
               partEcc = new MemberPartEccentricity(pos_start, pos_end, s_ecc, e_ecc);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using SolverMc;
 using static SolverM.VelkaData;
+using Functions = SolverMc.Functions;
 using static SolverM.FilPXDS.Elements_2D;
 using static SolverM.FilPXDS.Elements_3D;
 using static SolverM.FilPXDS.Elements_3D.Stiffness;

@@ -155,7 +155,7 @@ namespace SolverM
                             {
                                 contact_have_rotation_matrix = true;
                                 last_try = x.AssignRotationMatrixArray(false);
-                                last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                             }
                         }
 
@@ -235,8 +235,8 @@ namespace SolverM
                                     {
                                         if (it.rotation.additional_rotation != null)
                                         {
-                                            last_try = Functions.MatrixTransformation(last_try);
-                                            last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                            last_try = SolverMc.Functions.MatrixTransformation(last_try);
+                                            last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                                         }
                                     }
                                 }
@@ -295,7 +295,7 @@ namespace SolverM
                             {
                                 contact_have_rotation_matrix = true;
                                 last_try = x.AssignRotationMatrixArray(false);
-                                last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                             }
                         }
                         int modif = data.contact_2d.contact_2d_type.TryGetValue(it.release.ix + 1, out FilePKON.Contact2D.ReleaseType value) ? value.modif : 0;
@@ -333,8 +333,8 @@ namespace SolverM
                                     {
                                         if (it.rotation.additional_rotation != null)
                                         {
-                                            last_try = Functions.MatrixTransformation(last_try);
-                                            last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                            last_try = SolverMc.Functions.MatrixTransformation(last_try);
+                                            last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                                         }
                                     }
                                 }
@@ -448,7 +448,7 @@ namespace SolverM
                                     // segment's matrix. The end offset is that vector minus the
                                     // segment vector d. With sum_ecc (0.5, 0, 0) and d (2, 0, 0),
                                     // my_ecc becomes (0.5, 0, 0, -1.5, 0, 0).
-                                    sum_ecc = Functions.MatrixXVector(last_try, x.ecc);
+                                    sum_ecc = SolverMc.Functions.MatrixXVector(last_try, x.ecc);
 
                                     for (int p = 0; p < dimension; p++)
                                         my_ecc[p] = sum_ecc[p];
@@ -538,8 +538,8 @@ namespace SolverM
 
                                 // The matrix is derived from the vector between the contact's from
                                 // and to nodes, with Math.PI passed as the angle.
-                                Functions.MatrixRotationVectorToGlobalSystem(
-                                    Functions.CreateVectorAB(mesh.GetNodeCoordinate(contact_3d.from), mesh.GetNodeCoordinate(contact_3d.to)),
+                                SolverMc.Functions.MatrixRotationVectorToGlobalSystem(
+                                    SolverMc.Functions.CreateVectorAB(mesh.GetNodeCoordinate(contact_3d.from), mesh.GetNodeCoordinate(contact_3d.to)),
                                     Math.PI, out last_try);
                             }
 

@@ -5,6 +5,7 @@ using System.Collections;
 using static SolverM.VelkaData;
 using System.Xml.Serialization;
 using SolverMc;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

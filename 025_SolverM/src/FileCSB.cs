@@ -4,6 +4,7 @@ using System.Linq;
 using SolverMc;
 using static SolverM.VelkaData;
 using static SolverM.VelkaData.StructureModification;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

@@ -7,6 +7,7 @@ using SolverMc;
 using static SolverM.VelkaData;
 using static SolverM.VelkaData.Geotechnical_models;
 using static SolverM.VelkaData.Geotechnical_models.SurfaceGroup;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {
@@ -129,7 +130,7 @@ namespace SolverM
 
             if (mesh != null && masive != null && masive.support_surfaces != null)
             {
-                string path_folder_massive = Path.Combine(RootWorkingFolder, Manager.WorkingFolders.GeotechnicalSurfaces + massiveID.ToString());
+                string path_folder_massive = Path.Combine(RootWorkingFolder, SolverMc.Manager.WorkingFolders.GeotechnicalSurfaces + massiveID.ToString());
                 Dictionary<(int, int, SoilDataValueType), (int, bool, List<double>)> table_data = masive.table_data; //ID_ reg, ID_vrstva, enum  --- id ceilu, jestli je v mezich, hodnoty v bode
 
                 double pocet_ploch = 0;

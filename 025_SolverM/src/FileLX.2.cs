@@ -11,6 +11,7 @@ using static SolverM.FilPXDS;
 using Newtonsoft.Json;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Policy;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

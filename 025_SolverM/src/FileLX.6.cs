@@ -6,6 +6,7 @@ using static SolverM.VelkaData;
 using static SolverM.VelkaData.StructureModification;
 using System.Runtime;
 using SolverMc;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using static SolverM.VelkaData;
 using SolverMc;
 using SolverMi;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

@@ -6,6 +6,7 @@ using static SolverM.VelkaData;
 using static SolverMc.AnalysesInfo;
 using SolverMc;
 using System.Collections.Generic;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {
@@ -29,7 +30,7 @@ namespace SolverM
                 if (fem_sections_ids.Count > 0)
                 {
                     // Make section analysis directories
-                    string anSubfolder = Path.Combine(ti.WorkingFolder, Manager.WorkingFolders.Sections);
+                    string anSubfolder = Path.Combine(ti.WorkingFolder, SolverMc.Manager.WorkingFolders.Sections);
                     Directory.CreateDirectory(anSubfolder);
                     // Copy files for each section geometry
                     foreach (int sectId in fem_sections_ids)
@@ -56,9 +57,9 @@ namespace SolverM
                                 // named after the second item of guid_info, so the source path is
                                 // extended only in that case.
                                 if (section_geometry.modified)
-                                    sectionFolderName = Path.Combine(sectionFolderName, Manager.WorkingFolders.SectionModification, section_geometry.guid_info.Item2.ToString());
+                                    sectionFolderName = Path.Combine(sectionFolderName, SolverMc.Manager.WorkingFolders.SectionModification, section_geometry.guid_info.Item2.ToString());
                             }
-                            Mlink.CopyFiles(Manager.Files.Section.Ext, string.Empty, section_geometry.CreateFemTorsName(), sectionFolderName, anSubfolder, sectionNewName);
+                            Mlink.CopyFiles(SolverMc.Manager.Files.Section.Ext, string.Empty, section_geometry.CreateFemTorsName(), sectionFolderName, anSubfolder, sectionNewName);
                         }
                         else
                         {
@@ -93,34 +94,34 @@ namespace SolverM
                                     // copying: MakeStrain writes into the root working folder, and
                                     // the file is then relocated into this task's folder with the
                                     // current analysis id as its number suffix.
-                                    Functions.MoveFiles(Manager.Files.FemBase.Strain, ti.name, ti.RootWorkingFolder, ti.WorkingFolder, at.analysis.id.ToString(VD.globalStructureSettings.nDigitsFormat));
+                                    Functions.MoveFiles(SolverMc.Manager.Files.FemBase.Strain, ti.name, ti.RootWorkingFolder, ti.WorkingFolder, at.analysis.id.ToString(VD.globalStructureSettings.nDigitsFormat));
                                     break;
                                 case Dependency.type.Mesh:
                                     string meshFolder0 = Path.Combine(dependAnInfos[0].folder);
-                                    Mlink.CopyFiles(Manager.Files.Nexx.OutputTr, at.analysis.dependency[i].analysisId[0].analId.ToString(VD.globalStructureSettings.nDigitsFormat), ti.name, meshFolder0, ti.WorkingFolder);
+                                    Mlink.CopyFiles(SolverMc.Manager.Files.Nexx.OutputTr, at.analysis.dependency[i].analysisId[0].analId.ToString(VD.globalStructureSettings.nDigitsFormat), ti.name, meshFolder0, ti.WorkingFolder);
                                     break;
                                 case Dependency.type.GeotechnicStiffness:
                                     string baToSoilFolder = Path.Combine(dependAnInfos[0].folder);
                                     // The extension filter drops the leading dot so it can be
                                     // compared with the bare extensions in Soilin.Result; nothing
                                     // is copied when no such file is present.
-                                    var soilFileNames = Directory.EnumerateFiles(baToSoilFolder)?.Where(file => Manager.Files.Soilin.Result.Contains(Path.GetExtension(file).TrimStart('.')))?.ToList() ?? new List<string>(0);
+                                    var soilFileNames = Directory.EnumerateFiles(baToSoilFolder)?.Where(file => SolverMc.Manager.Files.Soilin.Result.Contains(Path.GetExtension(file).TrimStart('.')))?.ToList() ?? new List<string>(0);
                                     if (soilFileNames.Count > 0)
-                                        Mlink.CopyFiles(Manager.Files.Soilin.Result, string.Empty, ti.name, baToSoilFolder, ti.WorkingFolder, null, dependAnInfos[0].num.Value.ToString(VD.globalStructureSettings.nDigitsFormat));
+                                        Mlink.CopyFiles(SolverMc.Manager.Files.Soilin.Result, string.Empty, ti.name, baToSoilFolder, ti.WorkingFolder, null, dependAnInfos[0].num.Value.ToString(VD.globalStructureSettings.nDigitsFormat));
                                     break;
                                 case Dependency.type.ELF:
                                     string elfFolder1 = Path.Combine(dependAnInfos[0].folder);
-                                    Mlink.CopyFiles(Manager.Files.ELF.Result, dependAnInfos[0].num.Value.ToString(VD.globalStructureSettings.nDigitsFormat), ti.name, elfFolder1, ti.WorkingFolder);
+                                    Mlink.CopyFiles(SolverMc.Manager.Files.ELF.Result, dependAnInfos[0].num.Value.ToString(VD.globalStructureSettings.nDigitsFormat), ti.name, elfFolder1, ti.WorkingFolder);
                                     // ELF results are copied twice, once with the numbered suffix
                                     // and once without, so that both naming forms exist in the
                                     // working folder.
-                                    Mlink.CopyFiles(Manager.Files.ELF.Result, string.Empty, ti.name, elfFolder1, ti.WorkingFolder);
+                                    Mlink.CopyFiles(SolverMc.Manager.Files.ELF.Result, string.Empty, ti.name, elfFolder1, ti.WorkingFolder);
 
                                     string newName = ti.name + ".reduct";
                                     string newPath = Path.Combine(ti.WorkingFolder, newName);
                                     elfFolder1 = Path.Combine(dependAnInfos[0].folder, newName);
                                     Directory.CreateDirectory(newPath);
-                                    Mlink.CopyFiles(Manager.Files.AE.Input, string.Empty, "reduct", elfFolder1, newPath);
+                                    Mlink.CopyFiles(SolverMc.Manager.Files.AE.Input, string.Empty, "reduct", elfFolder1, newPath);
                                     Mlink.CopyFiles(new List<string>(1) { "RM" }, dependAnInfos[0].num.Value.ToString(VD.globalStructureSettings.nDigitsFormat), "reduct", elfFolder1, newPath);
                                     break;
                                 case Dependency.type.AE:
@@ -175,8 +176,8 @@ namespace SolverM
                                         string newPath1 = Path.Combine(ti.WorkingFolder, newName1);
                                         aeFolder = Path.Combine(dependAnInfos[0].folder, newName1);
                                         Directory.CreateDirectory(newPath1);
-                                        Mlink.CopyFiles(Manager.Files.AE.Input, dependAnInfos[0].num.Value.ToString(VD.globalStructureSettings.nDigitsFormat), "reduct", aeFolder, newPath1);
-                                        Mlink.CopyFiles(Manager.Files.AE.Input, string.Empty, "reduct", aeFolder, newPath1);
+                                        Mlink.CopyFiles(SolverMc.Manager.Files.AE.Input, dependAnInfos[0].num.Value.ToString(VD.globalStructureSettings.nDigitsFormat), "reduct", aeFolder, newPath1);
+                                        Mlink.CopyFiles(SolverMc.Manager.Files.AE.Input, string.Empty, "reduct", aeFolder, newPath1);
                                     }
                                     break;
                                 default:
@@ -214,13 +215,13 @@ namespace SolverM
                                         //Copy nexx
                                         if (dependAnInfos.Count == 1)
                                         {
-                                            Mlink.CopyFiles(Manager.Files.Dependency.Ext, dependAnInfo.num.Value.ToString(VD.globalStructureSettings.nDigitsFormat),
+                                            Mlink.CopyFiles(SolverMc.Manager.Files.Dependency.Ext, dependAnInfo.num.Value.ToString(VD.globalStructureSettings.nDigitsFormat),
                                                 ti.name, dependencyFolder, ti.WorkingFolder);
 
-                                            Mlink.CopyFiles(Manager.Files.Nepr.Output, string.Empty, ti.name, dependencyFolder, ti.WorkingFolder);    //copy forces from output
-                                            for (int nfo = 0; nfo < Manager.Files.Nepr.Output.Count; nfo++)     //copy forces with load case as files extensions
+                                            Mlink.CopyFiles(SolverMc.Manager.Files.Nepr.Output, string.Empty, ti.name, dependencyFolder, ti.WorkingFolder);    //copy forces from output
+                                            for (int nfo = 0; nfo < SolverMc.Manager.Files.Nepr.Output.Count; nfo++)     //copy forces with load case as files extensions
                                             {
-                                                string nforc = '.' + Manager.Files.Nepr.Output[nfo];
+                                                string nforc = '.' + SolverMc.Manager.Files.Nepr.Output[nfo];
                                                 string snforc = Path.Combine(dependencyFolder, ti.name + nforc);
                                                 string rnforc = Path.Combine(ti.WorkingFolder, ti.name + nforc + dependAnInfo.num.Value.ToString(VD.globalStructureSettings.nDigitsFormat));
                                                 // Forces are also stored with the dependency number
@@ -248,7 +249,7 @@ namespace SolverM
                                                     {
                                                         Mlink.CopyFiles(new List<string>(1) { "PRO" }, dependAnInfo.num.Value.ToString(VD.globalStructureSettings.nDigitsFormat),
                                                                                 ti.name, dependencyFolder, ti.WorkingFolder);
-                                                        Mlink.CopyFiles(Manager.Files.Nexx.Output, digit,
+                                                        Mlink.CopyFiles(SolverMc.Manager.Files.Nexx.Output, digit,
                                                                               ti.name, dependencyFolder, ti.WorkingFolder);
                                                     }
                                                 }
@@ -277,7 +278,7 @@ namespace SolverM
                                             // the numeric suffix of the nexx files to copy.
                                             if (at.analysis.dependency[i].WriteProInistif() && at.analysis.dependency[i].GetDependencyNumberFromProInistif(dependencyFolder, ti.name, VD.globalStructureSettings.nDigitsFormat, out string digit))
                                             {
-                                                Mlink.CopyFiles(Manager.Files.Nexx.Output, digit,
+                                                Mlink.CopyFiles(SolverMc.Manager.Files.Nexx.Output, digit,
                                                                        ti.name, dependencyFolder, ti.WorkingFolder);
                                             }
 
@@ -294,7 +295,7 @@ namespace SolverM
                                             // The forces copied for linear stability are the
                                             // remaining nepr outputs plus SM outputs, minus Genex
                                             // outputs and the transformation-matrix files.
-                                            List<string> X1_forces = Manager.Files.Nepr.OutputRest.Concat(Manager.Files.SM.Output).Except(Manager.Files.Genex.Output).Except(Manager.Files.TransMatrices.List).ToList();
+                                            List<string> X1_forces = SolverMc.Manager.Files.Nepr.OutputRest.Concat(SolverMc.Manager.Files.SM.Output).Except(SolverMc.Manager.Files.Genex.Output).Except(SolverMc.Manager.Files.TransMatrices.List).ToList();
 
                                             for (int ilx = 0; ilx < X1_forces.Count; ilx++)     //copy forces with load case as files extensions
                                             {

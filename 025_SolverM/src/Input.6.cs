@@ -18,6 +18,7 @@ using SolverM;
 using static System.Net.Mime.MediaTypeNames;
 using AnInfo = SolverMc.AnalysesInfo.AnInfo;
 using e_type = SolverMc.AnalysesInfo.e_type;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

@@ -8,6 +8,7 @@ using static SolverM.VelkaData;
 using Newtonsoft.Json.Linq;
 using System.Diagnostics.Contracts;
 using static SolverMc.Functions;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

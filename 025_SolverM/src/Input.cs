@@ -62,7 +62,7 @@ namespace SolverM
             if (id > -1)
             {
                 //modify XYZ
-                if (AnInfo.TryLoadAnInfo(sourceRootWorkingFolder, AnalysesInfo.e_type.Analysis,
+                if (AnInfo.TryLoadAnInfo(sourceRootWorkingFolder, SolverMc.AnalysesInfo.e_type.Analysis,
                     name, dep[id].analysisId.Select(x => new int?(x.Item1)).ToList(), out List<AnInfo> meshAn, false))
                 {
                     // Only a geometrically nonlinear, third-order source moves the nodes. Any
@@ -107,7 +107,7 @@ namespace SolverM
             bool r = false;
             // Input and output names are paired by index, so the two lists must be the same
             // length.
-            if (Manager.Files.Nexx.OutputTr.Count != Manager.Files.Nexx.InputTr.Count) throw new Exception("Wrong list of transformation matrices!");
+            if (SolverMc.Manager.Files.Nexx.OutputTr.Count != SolverMc.Manager.Files.Nexx.InputTr.Count) throw new Exception("Wrong list of transformation matrices!");
             if (id > -1)
             {
                 r = AnInfo.TryLoadAnInfo(ti.RootWorkingFolder, t.analysis.dependency[id].GetAnInfoType(),
@@ -115,19 +115,19 @@ namespace SolverM
             }
             else
             {
-                r = AnInfo.TryLoadAnInfo(ti.RootWorkingFolder, AnalysesInfo.e_type.TransMatrices, ti.name, null, out forceAn, false);
+                r = AnInfo.TryLoadAnInfo(ti.RootWorkingFolder, SolverMc.AnalysesInfo.e_type.TransMatrices, ti.name, null, out forceAn, false);
             }
             if(!r) throw new Exception("Unable to create Transformation matrices!");
-            for (int i = 0; i < Manager.Files.Nexx.OutputTr.Count; i++)
+            for (int i = 0; i < SolverMc.Manager.Files.Nexx.OutputTr.Count; i++)
             {
                 string pathSource;
-                string path = ti.name + "." + Manager.Files.Nexx.InputTr[i];
+                string path = ti.name + "." + SolverMc.Manager.Files.Nexx.InputTr[i];
                 // Nonlinear sources, and femBaseType 11, keep their matrices under the output name
                 // with the source analysis id appended. Linear sources use the same name as the
                 // input.
                 if (id > -1 && (!forceAn[0].IsLinear(nDigitsFormat) || forceAn[0].femBaseType == 11))
                 {//if DynAnalyse then stress file has last part only for step 1
-                    pathSource = ti.name + "." + Manager.Files.Nexx.OutputTr[i] + t.analysis.dependency[id].analysisId.First().Item1.ToString(nDigitsFormat);
+                    pathSource = ti.name + "." + SolverMc.Manager.Files.Nexx.OutputTr[i] + t.analysis.dependency[id].analysisId.First().Item1.ToString(nDigitsFormat);
                 }
                 else
                 {

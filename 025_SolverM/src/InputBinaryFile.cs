@@ -212,9 +212,9 @@ namespace SolverM
                                     case Dependency.type.Strain:
                                     case Dependency.type.GeotechnicStiffness:
                                         string filePath = Path.Combine(taskInfo.RootWorkingFolder,
-                                            AnalysesInfo.GetRelativeAnalysisInfoFilePath(taskInfo.name, 8000001));
+                                            SolverMc.AnalysesInfo.GetRelativeAnalysisInfoFilePath(taskInfo.name, 8000001));
 
-                                        if (AnalysesInfo.AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, depend.GetAnInfoType(), taskInfo.name,
+                                        if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, depend.GetAnInfoType(), taskInfo.name,
                                         analysesIds: depend.analysisId.Select(x => (int?)x.id).ToList(), out var aiList, false))
                                         {
                                             var path = Path.Combine(aiList[0].folder, aiList[0].name);

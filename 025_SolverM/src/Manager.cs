@@ -501,7 +501,7 @@ namespace SolverM
                     AnInfo anInfo;
                     // The version file is written only when no version info can be loaded, so an
                     // existing one is kept.
-                    if (!AnInfo.TryLoadAnInfo(this.WorkingFolder, AnalysesInfo.e_type.Version, this.Name, null, out anInfo)) AnalysesInfo.WriteVersion(this.Name, this.WorkingFolder);
+                    if (!AnInfo.TryLoadAnInfo(this.WorkingFolder, SolverMc.AnalysesInfo.e_type.Version, this.Name, null, out anInfo)) AnalysesInfo.WriteVersion(this.Name, this.WorkingFolder);
 
                     this.masterTasks = new MasterTasks(this.actions, this.WorkingFolder, this.ProgramFolder, this.set);
                     // The last argument is true when no input file was given; in that case no

@@ -126,7 +126,7 @@ namespace SolverM
                       s += ns_dist[j];
                       // The end distance follows the cumulative fraction s / d and becomes the
                       // next sub-part's start, so the sub-parts join without gaps.
-                      double e_dist = Functions.LinearInterpolation(parts[i].start_distance, parts[i].end_distance, 0, s / d);
+                      double e_dist = SolverMc.Functions.LinearInterpolation(parts[i].start_distance, parts[i].end_distance, 0, s / d);
 
                       MemberSection s_o_m;
                       if (!sections.TryCreateSectionInterpolation(start_section, end_section, pos, out s_o_m)) 

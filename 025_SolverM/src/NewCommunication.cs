@@ -14,7 +14,7 @@ using System.Windows.Markup;
 
 namespace SolverM
 {
-    public class NewCommunication
+    public partial class NewCommunication
     {
         /// <summary>
         /// Queue with a wake-up event for a single blocking reader. Once lockAdding is set, every
@@ -697,11 +697,15 @@ namespace SolverM
         {
             public string info = null;
             public e_result result = e_result.ERROR;
+            /// <summary>Number of the error that ended the run, when one is known.</summary>
+            public int? error_id = null;
             public enum e_result
             {
                 OK,
                 ABORTED,
-                ERROR
+                ERROR,
+                /// <summary>The run itself broke down (it gave no result); reported as ERROR.</summary>
+                serious
             }
             public Quit(e_result result = e_result.ERROR, string info = null)
             {
@@ -747,7 +751,7 @@ namespace SolverM
             {
                 bool ret = false;
                 mergedTaskStart = null;
-                if (minorTask != null && minorTask.task.Count > 0 && minorTask.task[0].type == VelkaData.Task.e_type.AnalysisTask)
+                if (minorTask != null && minorTask.task.Count > 0 && minorTask.task[0].type == e_task.Analysis)
                 {
                     List<Guid> list = new List<Guid>();
                     for (int i = 0;i < minorTask.task.Count; i++)

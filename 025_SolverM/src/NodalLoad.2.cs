@@ -6,6 +6,7 @@ using static SolverM.VelkaData;
 using static SolverM.MinorTask;
 using SolverMc;
 using static SolverMc.Functions;
+using static SolverMc.Functions.Mathematical;
 
 namespace SolverM
 {

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using static SolverM.VelkaData;
 using SolverMc;
+using Functions = SolverMc.Functions;
 
 namespace SolverM
 {

@@ -30,7 +30,7 @@ namespace SolverM
                     // Only sections whose info file shows no error and an empty tag count as
                     // already calculated. For those, the stored results are read back and not
                     // recomputed.
-                    if (TryGetInfoFiles(VD.workingFolder, out infos, AnalysesInfo.e_type.Section, VD.name))
+                    if (TryGetInfoFiles(VD.workingFolder, out infos, SolverMc.AnalysesInfo.e_type.Section, VD.name))
                         sectionsOK = infos.Where(x => !x.error && string.IsNullOrWhiteSpace(x.tag)).Select(x => x.num.Value).ToList();
 
                     HashSet<int> hSectionsOK = new HashSet<int>(sectionsOK);

@@ -528,7 +528,7 @@ namespace SolverM
 
                         // The assembled matrix must be positive definite. If it is not, the build
                         // fails with error code 10400, which carries the element id.
-                        if (!Functions.IsPositiveDefinite(CreateFullMatrixFromStiffness(sf), true))
+                        if (!SolverMc.Functions.IsPositiveDefinite(CreateFullMatrixFromStiffness(sf), true))
                         {
                             int errorCode = 10400;
                             string errorMessage = "Stiffness matrix is not positive definite! \n" + 

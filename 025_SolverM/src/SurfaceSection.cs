@@ -509,7 +509,7 @@ namespace SolverM
                         if (d[i].partial != null)
                         {
                             // Partial values of all entries are combined by Functions.SumMax.
-                            deactivation.partial = Functions.SumMax(deactivation.partial, d[i].partial);
+                            deactivation.partial = SolverMc.Functions.SumMax(deactivation.partial, d[i].partial);
                         }
                     }
                 }

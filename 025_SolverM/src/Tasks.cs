@@ -75,7 +75,7 @@ namespace SolverM
                 }
 
                 var loadedSections = new HashSet<int>(VD.sections.member_sections_table.sections_geometry.Keys);
-                AnalysesInfo.TryGetInfoFiles(VD.workingFolder, out List<AnalysesInfo.AnInfo> ai, AnalysesInfo.e_type.Section, VD.name);
+                SolverMc.AnalysesInfo.TryGetInfoFiles(VD.workingFolder, out List<SolverMc.AnalysesInfo.AnInfo> ai, SolverMc.AnalysesInfo.e_type.Section, VD.name);
                 // Only section results stored without an error count as finished; failed ones are
                 // queued again.
                 HashSet<int> sectionFinished = new HashSet<int>(ai.Where(x => !x.error).Select(x => x.num.Value));
@@ -292,7 +292,7 @@ namespace SolverM
                     }
                 }
 
-                bool meshInfoLoaded = AnalysesInfo.AnInfo.TryLoadAnInfo(VD.workingFolder, AnalysesInfo.e_type.Mesh, VD.name, null, out AnalysesInfo.AnInfo meshInfo, false);
+                bool meshInfoLoaded = SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(VD.workingFolder, SolverMc.AnalysesInfo.e_type.Mesh, VD.name, null, out SolverMc.AnalysesInfo.AnInfo meshInfo, false);
                 // An adaptive iteration after the first forces the mesh and transformation
                 // matrices to be rebuilt rather than loaded from disk.
                 bool adaptiveIteration = meshInfoLoaded && meshTask?.adaptiveMesh?.iteration > 0;
@@ -423,7 +423,7 @@ namespace SolverM
                 // is running.
                 if (meshInfoLoaded || VD.mesh != null || task.Any(x => x.type == e_task.Mesh))
                 {
-                    if (!AnalysesInfo.AnInfo.TryLoadAnInfo(VD.workingFolder, AnalysesInfo.e_type.TransMatrices, VD.name, null, out AnalysesInfo.AnInfo transInfo, false)
+                    if (!SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(VD.workingFolder, SolverMc.AnalysesInfo.e_type.TransMatrices, VD.name, null, out SolverMc.AnalysesInfo.AnInfo transInfo, false)
                         || transInfo.error
                         || adaptiveIteration)
                     {
@@ -650,7 +650,7 @@ namespace SolverM
                     List<int> dID = new List<int>();
                     // Discontinuities with a result stored without an error are skipped. If no
                     // info files are found, every discontinuity gets a task.
-                    if (AnalysesInfo.TryGetInfoFiles(VD.workingFolder, out List<AnalysesInfo.AnInfo> aInfo, AnalysesInfo.e_type.Discontinuity, VD.name))
+                    if (SolverMc.AnalysesInfo.TryGetInfoFiles(VD.workingFolder, out List<SolverMc.AnalysesInfo.AnInfo> aInfo, SolverMc.AnalysesInfo.e_type.Discontinuity, VD.name))
                     {
                         dID = aInfo.Where(x => !x.error).Select(x => x.num.Value).ToList();
                     }

@@ -105,7 +105,7 @@ namespace SolverM
                     // 1e-4 becomes 10000; at the 1e-21 bound it becomes 1e21.
                     if (precision >= 1e-21)
                     {
-                        if (Functions.BitIsSet(VD.set, 10))
+                        if (SolverMc.Functions.BitIsSet(VD.set, 10))
                             precision = 1.0 / precision;
                     }
                     else
@@ -243,12 +243,12 @@ namespace SolverM
             public void Set_Physical_nonlinearity(e_physical_nonlinearity set)
             {
                 // Bits are indexed by the enum value and are only added here, never removed.
-                physical_nonlinearity = Functions.BitSet(physical_nonlinearity, (int)set);
+                physical_nonlinearity = SolverMc.Functions.BitSet(physical_nonlinearity, (int)set);
             }
 
             public bool IsPhysicalNonlinearityLinPhase()
             {
-                return Functions.BitIsSet(physical_nonlinearity, (int)e_physical_nonlinearity.linPhases);
+                return SolverMc.Functions.BitIsSet(physical_nonlinearity, (int)e_physical_nonlinearity.linPhases);
             }
 
             public void FixDueToTheImperfection()
@@ -686,7 +686,7 @@ namespace SolverM
                         precision = sa.precision_and_tolerance.precision_of_convergence_criteria;
                         if (precision >= 1e-21)
                         {
-                            if (Functions.BitIsSet(VD.set, 10))
+                            if (SolverMc.Functions.BitIsSet(VD.set, 10))
                                 precision = 1.0 / precision;
                         }
                         else

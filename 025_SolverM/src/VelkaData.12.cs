@@ -309,7 +309,7 @@ namespace SolverM
             public void Interpolate(double[] secondValues, double distance)
             {
                 // The coordinate array is replaced by the result, not written in place.
-                this.coordinate = Functions.LinearInterpolation(this.coordinate, secondValues, distance);
+                this.coordinate = SolverMc.Functions.LinearInterpolation(this.coordinate, secondValues, distance);
             }
 
             /// <summary>
@@ -442,12 +442,12 @@ namespace SolverM
                 {
                     throw new Exception("Problem in rotation matrix calculation, input rotation matrix = NULL.");
                 }
-                double[] arrayIn = Functions.CopyArray(arrayOrg);
+                double[] arrayIn = SolverMc.Functions.CopyArray(arrayOrg);
                 if (additional_rotation != null)
                 {
                     // The additional rotation matrix is multiplied from the left onto the original
                     // matrix.
-                    if (!Functions.TryMatrixMultiplication(additional_rotation.AssignRotationMatrixArray(false), arrayOrg, out arrayIn))
+                    if (!SolverMc.Functions.TryMatrixMultiplication(additional_rotation.AssignRotationMatrixArray(false), arrayOrg, out arrayIn))
                     {
                         throw new Exception("Problem in rotation matrix calculation.");
                     }
@@ -743,7 +743,7 @@ namespace SolverM
                     // two may be the same array.
                     this.coordinate_1 = rm.coordinate_origin;
                     double[] vector = new double[] { 1, 0, 0 };
-                    double[] newDirection = Functions.MatrixTransXVector(rm.AssignRotationMatrixArray(false), vector);
+                    double[] newDirection = SolverMc.Functions.MatrixTransXVector(rm.AssignRotationMatrixArray(false), vector);
                     for (int i = 0; i < this.coordinate_1.Length; i++)
                     {
                         this.coordinate_2[i] = this.coordinate_1[i] + newDirection[i];

@@ -194,7 +194,7 @@ namespace SolverM
 				this.self_thickness = self_thickness;
 				// The array is copied so the copy and the source section do not share a single
 				// matrix instance.
-				this.matrix = Functions.CopyArray(matrix);
+				this.matrix = SolverMc.Functions.CopyArray(matrix);
 			}
 
 			#endregion // CONSTRUCTORS

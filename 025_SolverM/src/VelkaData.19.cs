@@ -45,7 +45,7 @@ namespace SolverM
 
                 public int GetHashCode((int orgMatId, List<StructureModification.SurfaceModification> mods) obj)
                 {
-                    return Functions.CombineHashes(obj.orgMatId, Functions.CombineHashes(obj.mods, 17, 31), 31);
+                    return SolverMc.Functions.CombineHashes(obj.orgMatId, SolverMc.Functions.CombineHashes(obj.mods, 17, 31), 31);
                 }
             }
 
@@ -603,7 +603,7 @@ namespace SolverM
                         double val1d = val1 == null ? 0d : (double)val1;
                         object val2 = itemMat.GetValue(second);
                         double val2d = val2 == null ? 0d : (double)val2;
-                        itemMat.SetValue(mat, Functions.CalcLinearInterpolation(val1d, val2d, coef));
+                        itemMat.SetValue(mat, SolverMc.Functions.CalcLinearInterpolation(val1d, val2d, coef));
                     }
                     else if (pt == typeof(double[]))
                     {
@@ -611,7 +611,7 @@ namespace SolverM
                         double[] val1d = val1 == null ? null : (double[])val1;
                         object val2 = itemMat.GetValue(second);
                         double[] val2d = val2 == null ? null : (double[])val2;
-                        itemMat.SetValue(mat, Functions.CalcLinearInterpolation(val1d, val2d, coef));
+                        itemMat.SetValue(mat, SolverMc.Functions.CalcLinearInterpolation(val1d, val2d, coef));
                     }
                     else if (pt == typeof(Function))
                     {

@@ -345,7 +345,7 @@ namespace SolverM {
                     if (lenght_with_ecc && tr != null) {
                         var (e1, e2) = tr.GetEccOf1dElement(m.firstElem + j);
                         if (e1 != null && e2 != null) {
-                            delta = Functions.CreateVectorAB(e1, e2);
+                            delta = SolverMc.Functions.CreateVectorAB(e1, e2);
                         }
                     }
                     lenghts[j] = GetElem1dLenghtXYZ(m.firstElem + j, x, y, z, useOrigMesh, delta);
@@ -570,7 +570,7 @@ namespace SolverM {
                         if (e1 != null || e2 != null) {
                             e1 = e1 != null ? e1 : new double[3];
                             e2 = e2 != null ? e2 : new double[3];
-                            delta = Functions.CreateVectorAB(e1, e2);
+                            delta = SolverMc.Functions.CreateVectorAB(e1, e2);
                         }
                     }
                     lenghts[j] = GetElem1dLenght(firstElem + j, useOrigMesh, delta);

@@ -404,7 +404,7 @@ namespace SolverM
 			{
 				List<Section_geometry> retAr = new List<Section_geometry>();
 				string path = workingFolder;
-				AnalysesInfo.TryGetInfoFiles(path, out List<AnalysesInfo.AnInfo> analyses_infos, AnalysesInfo.e_type.Section, name);						
+				SolverMc.AnalysesInfo.TryGetInfoFiles(path, out List<SolverMc.AnalysesInfo.AnInfo> analyses_infos, SolverMc.AnalysesInfo.e_type.Section, name);						
 				// Ids and indices for reloaded sections continue from the current maximum id and
 				// the current count.
 				int biggest_id = sections.member_sections_table.sections.Keys.Max();
@@ -479,7 +479,7 @@ namespace SolverM
 			{
 				List<Section_geometry> retAr = new List<Section_geometry>();
 				string path = workingFolder;
-				AnalysesInfo.TryGetInfoFiles(workingFolder, out var analyses_infos, AnalysesInfo.e_type.Section, name);
+				SolverMc.AnalysesInfo.TryGetInfoFiles(workingFolder, out var analyses_infos, SolverMc.AnalysesInfo.e_type.Section, name);
 				int biggest_id = sections.member_sections_table.sections.Keys.Max();
 				// This starts one below the count because it is pre-incremented at use, whereas
 				// the interpolated loader post-increments from the count.
@@ -535,7 +535,7 @@ namespace SolverM
 			private static List<Section_geometry> LoadCalculatedModifiedMemberSectionsOld(VelkaData.Sections sections, string workingFolder, string name)
 			{
 				List<Section_geometry> retAr = new List<Section_geometry>();
-				AnalysesInfo.TryGetInfoFiles(workingFolder, out var analyses_infos, AnalysesInfo.e_type.Section, name);
+				SolverMc.AnalysesInfo.TryGetInfoFiles(workingFolder, out var analyses_infos, SolverMc.AnalysesInfo.e_type.Section, name);
 				foreach (var ai in analyses_infos)
 				{
 					if (!ai.error)

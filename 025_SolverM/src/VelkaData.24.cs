@@ -50,7 +50,7 @@ namespace SolverM
                     // The hash folds p_id with the modification and deactivation lists. Keys that
                     // Equals treats as equal share the same instances in the same order, so they
                     // hash the same.
-                    return Functions.CombineHashes(obj.p_id, Functions.CombineHashes<StructureModification.SurfaceModification>(obj.key.mod, Functions.CombineHashes<StructureModification.DeactivationSurfaceSectionLayer>(obj.key.deact)));
+                    return SolverMc.Functions.CombineHashes(obj.p_id, SolverMc.Functions.CombineHashes<StructureModification.SurfaceModification>(obj.key.mod, SolverMc.Functions.CombineHashes<StructureModification.DeactivationSurfaceSectionLayer>(obj.key.deact)));
                 }
             }
 
@@ -178,7 +178,7 @@ namespace SolverM
                 {
                     // break_pos is left out of the hash. Keys that differ only in break_pos land
                     // in the same bucket and are separated by Equals.
-                    return Functions.CombineHashes(obj.p_id, Functions.CombineHashes<StructureModification.MemberModification_base>(obj.key.mod, Functions.CombineHashes<StructureModification.DeactivationMemberSectionPhysicalPart>(obj.key.deact)));
+                    return SolverMc.Functions.CombineHashes(obj.p_id, SolverMc.Functions.CombineHashes<StructureModification.MemberModification_base>(obj.key.mod, SolverMc.Functions.CombineHashes<StructureModification.DeactivationMemberSectionPhysicalPart>(obj.key.deact)));
                 }
             }
 

@@ -151,13 +151,13 @@ namespace SolverM
                     case (Dependency.type.Pushover):
                     case (Dependency.type.ELF):
                     case (Dependency.type.AE):
-                        return AnalysesInfo.e_type.Analysis;
+                        return SolverMc.AnalysesInfo.e_type.Analysis;
                     case (Dependency.type.Section):
-                        return AnalysesInfo.e_type.Section;
+                        return SolverMc.AnalysesInfo.e_type.Section;
                     case (Dependency.type.Mesh):
                         // Mesh maps to Analysis like the other analysis types. Only Section maps
                         // to Section, and None cannot be converted.
-                        return AnalysesInfo.e_type.Analysis;
+                        return SolverMc.AnalysesInfo.e_type.Analysis;
                     case (Dependency.type.None):
                         throw new Exception("Unable to convert dependency type \"" + this.typ.ToString() + "\".");
                     default:
@@ -319,9 +319,9 @@ namespace SolverM
                         ext = ExtForSetup;
                     }
                     if (WriteProInistif()) {
-                        if (Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
-                            if (Functions.TryGetProValue(propertyString, out string propValue)) {
-                                extInistiff = Functions.RemoveAllBehindLeftRectangularBracket(propValue);
+                        if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
+                            if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
+                                extInistiff = SolverMc.Functions.RemoveAllBehindLeftRectangularBracket(propValue);
                             }
                         }
                         else {
@@ -334,17 +334,17 @@ namespace SolverM
                     // result file wins for ext, extLoad and extInistiff. When none exists, the
                     // properties stay null, and GetProString then throws for the types that need
                     // them.
-                    for (int i = 0; i < Manager.Files.Nexx.Result.Count; i++) {
-                        string res = Manager.Files.Nexx.Result[i];
+                    for (int i = 0; i < SolverMc.Manager.Files.Nexx.Result.Count; i++) {
+                        string res = SolverMc.Manager.Files.Nexx.Result[i];
                         ExtForSetup = res + analysisId[0].analysis.ToString(nDigitsFormat);
                         if (System.IO.File.Exists(System.IO.Path.Combine(folder, name + "." + ExtForSetup))) {
                             ext = ExtForSetup;
                             extLoad = ExtForSetup;
                             extInistiff = ExtForSetup;
                             if (WriteProInistif()) {
-                                if (Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
-                                    if (Functions.TryGetProValue(propertyString, out string propValue)) {
-                                        extInistiff = Functions.RemoveAllBehindLeftRectangularBracket(propValue);
+                                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
+                                    if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
+                                        extInistiff = SolverMc.Functions.RemoveAllBehindLeftRectangularBracket(propValue);
                                     }
                                 }
                             }
@@ -369,12 +369,12 @@ namespace SolverM
             public bool GetDependencyNumberFromProInistif(string folder, string name, string nDigitsFormat, out string numberString) {
                 numberString = string.Empty;
                 bool isWrittenInPro = false;
-                if (Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out string propertyString)) {
-                    if (Functions.TryGetProValue(propertyString, out string propValue)) {
+                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out string propertyString)) {
+                    if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
 
                         // Succeeds only when the INI_STIFF value has an integer part, which is
                         // returned as text and not parsed.
-                        if (Functions.TryGetProValueIntegerNumericPart(propValue, out string num)) {
+                        if (SolverMc.Functions.TryGetProValueIntegerNumericPart(propValue, out string num)) {
                             numberString = num;
                             isWrittenInPro = true;
                         }

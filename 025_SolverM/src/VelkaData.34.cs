@@ -46,7 +46,7 @@ namespace SolverM
                                 {
                                     if (mem_l.limit_force_analysis != null)
                                     {
-                                        if (AnalysesInfo.AnInfo.TryLoadAnInfo(ti.RootWorkingFolder, AnalysesInfo.e_type.Analysis, ti.name, mem_l.limit_force_analysis.Value, out var anInfo))
+                                        if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(ti.RootWorkingFolder, SolverMc.AnalysesInfo.e_type.Analysis, ti.name, mem_l.limit_force_analysis.Value, out var anInfo))
                                         {
                                             string pathToRestults = anInfo.folder + @"\" + anInfo.name + "." + anInfo.GetNexxResultExt(ti.nDigitsFormat); ;
                                             // Collects every element index of each listed member,
@@ -112,7 +112,7 @@ namespace SolverM
                         ret = true;
                         break;
                     case ImperfectionDeformationStatic ids:
-                        if (AnalysesInfo.AnInfo.TryLoadAnInfo(ti.RootWorkingFolder, AnalysesInfo.e_type.Analysis, ti.name, ids.analysis, out AnalysesInfo.AnInfo aninfoo))
+                        if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(ti.RootWorkingFolder, SolverMc.AnalysesInfo.e_type.Analysis, ti.name, ids.analysis, out SolverMc.AnalysesInfo.AnInfo aninfoo))
                         {
                             int? ttt = null;
                             // An eigen imperfection also lands in this case. Only then is a mode
@@ -199,7 +199,7 @@ namespace SolverM
                             // matrix before its component is taken.
                             if (ids.rotation != null)
                             {
-                                vseh = Functions.MatrixTransXVector(ids.rotation.AssignRotationMatrixArray(true), vseh);
+                                vseh = SolverMc.Functions.MatrixTransXVector(ids.rotation.AssignRotationMatrixArray(true), vseh);
                             }
                             double vsehKOfs = Math.Sqrt(vseh[0] * vseh[0] + vseh[1] * vseh[1] + vseh[2] * vseh[2]);
                             // Scale factor that makes the reference component equal to value.
@@ -368,7 +368,7 @@ namespace SolverM
                                         // Example: with limits 2 and 6, a node at 3 gives ratio
                                         // 0.25.
                                         var ratio = double.IsInfinity(lLimit) ? 1.0 : (tst - lLimit) / lenght;
-                                        var tstx = Functions.CalcLinearInterpolation(lValues, uValues, ratio);
+                                        var tstx = SolverMc.Functions.CalcLinearInterpolation(lValues, uValues, ratio);
                                         deformations[map[i], indexy[0]] = tstx[indexy[0]];
                                         deformations[map[i], indexy[1]] = tstx[indexy[1]];
                                         map.RemoveAt(i);

@@ -427,7 +427,7 @@ namespace SolverM
                         {
                             // Bit 10 of the set flags makes any nodal_releases block fail here
                             // with an exception, before its content is parsed.
-                            if (Functions.BitIsSet(set, 10))
+                            if (SolverMc.Functions.BitIsSet(set, 10))
                                 throw new Exception("Deactivation of nodal_releases is not supported yet!");
                             if (NodeReleases.TryCreateNodeReleases(m.nodal_releases, out var mod))
                                 nodal_releases = mod;

@@ -55,7 +55,7 @@ namespace SolverM {
                     // Mode 0 is passed for beams. Among elements that accept the node, the one
                     // with the smallest absolute distance is kept, and hits reported as self are
                     // ignored.
-                    if (Functions.NodeIn(nodeIds, nodeCoord, 0, TrMat, out double[] pom, out double dist, out bool self) && Math.Abs(dist) < distanceMin && !self) {
+                    if (SolverMc.Functions.NodeIn(nodeIds, nodeCoord, 0, TrMat, out double[] pom, out double dist, out bool self) && Math.Abs(dist) < distanceMin && !self) {
                         eId = pocElm;
                         distanceMin = Math.Abs(dist);
                     }
@@ -102,7 +102,7 @@ namespace SolverM {
                     double[] TrMat = fileTr.GetTrMatrixOf2dElement(pocElm);
                     // Mode 3 is passed for shell elements. The closest accepting element by
                     // absolute distance is kept.
-                    if (Functions.NodeIn(nodeIds, nodeCoord, 3, TrMat, out double[] pom, out double dist, out bool self)) {
+                    if (SolverMc.Functions.NodeIn(nodeIds, nodeCoord, 3, TrMat, out double[] pom, out double dist, out bool self)) {
                         if (Math.Abs(dist) < distanceMin) {
                             // With useEdges, hits reported as self are also accepted; without it
                             // they are skipped, as in the 1D search.

@@ -198,7 +198,7 @@ namespace SolverM
         {
           bool res = false;
           fittingFunctions = new List<FittingFunction>();
-          if (AnalysesInfo.AnInfo.TryLoadAnInfo(rootFolder, AnalysesInfo.e_type.CurveFitting, name, null, out AnalysesInfo.AnInfo AIcf))
+          if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(rootFolder, SolverMc.AnalysesInfo.e_type.CurveFitting, name, null, out SolverMc.AnalysesInfo.AnInfo AIcf))
           {
             DirectoryInfo TSfolder = new DirectoryInfo(AIcf.folder);
             FileInfo[] files = TSfolder.GetFiles();

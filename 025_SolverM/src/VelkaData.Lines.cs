@@ -351,7 +351,7 @@ namespace SolverM
                 ix = index;
 
                 //Nodes stuff
-                uint[] definitionNodes = (uint[])Functions.GetObjectValueDyName(RFL, "definition_nodes");
+                uint[] definitionNodes = (uint[])SolverMc.Functions.GetObjectValueDyName(RFL, "definition_nodes");
                 if (definitionNodes != null)
                 {
                     for (int j = 0; j < definitionNodes.Length; j++)
@@ -438,7 +438,7 @@ namespace SolverM
                 ix = index;
 
                 //Nodes stuff:
-                uint[] definitionNodes = (uint[])Functions.GetObjectValueDyName(RFL, "definition_nodes");
+                uint[] definitionNodes = (uint[])SolverMc.Functions.GetObjectValueDyName(RFL, "definition_nodes");
                 if (definitionNodes != null)
                 {
                     for (int j = 0; j < definitionNodes.Length; j++)
@@ -510,7 +510,7 @@ namespace SolverM
                 ix = index;
 
                 //Nodes stuff:
-                uint[] definitionNodes = ((uint[])Functions.GetObjectValueDyName(RFL, "definition_nodes"));
+                uint[] definitionNodes = ((uint[])SolverMc.Functions.GetObjectValueDyName(RFL, "definition_nodes"));
                 if (definitionNodes != null)
                 {
                     for (int j = 0; j < definitionNodes.Length; j++)

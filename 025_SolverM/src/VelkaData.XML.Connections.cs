@@ -335,12 +335,12 @@ namespace SolverM
                             // For an XZ diaphragm, the frame is turned by -π/2 about the axis held
                             // in entries 0 to 2 of the rotation matrix. The constrained plane then
                             // becomes the XY plane of the new frame.
-                            planeRotation = Functions.Rodrigues(Functions.CopyArray(rotation.AssignRotationMatrixArray(false), 0, 2), new double?(-1.5707963267948966));
+                            planeRotation = SolverMc.Functions.Rodrigues(SolverMc.Functions.CopyArray(rotation.AssignRotationMatrixArray(false), 0, 2), new double?(-1.5707963267948966));
                             break;
                         case constraint_plane.YZ:
                             // A YZ diaphragm is turned by +π/2 about the axis in entries 3 to 5,
                             // for the same reason.
-                            planeRotation = Functions.Rodrigues(Functions.CopyArray(rotation.AssignRotationMatrixArray(false), 3, 5), new double?(Math.PI / 2.0));
+                            planeRotation = SolverMc.Functions.Rodrigues(SolverMc.Functions.CopyArray(rotation.AssignRotationMatrixArray(false), 3, 5), new double?(Math.PI / 2.0));
                             break;
                         case constraint_plane.XY:
                             break;
@@ -351,7 +351,7 @@ namespace SolverM
                     // After a turn, the directions are reset to x, y and phi_z because they now
                     // refer to the rotated frame. If the multiplication fails, the unrotated frame
                     // and the plane's own directions stay in effect.
-                    if (planeRotation != null && Functions.TryMatrixMultiplication(rotation.AssignRotationMatrixArray(false), planeRotation, out rotationMatrix))
+                    if (planeRotation != null && SolverMc.Functions.TryMatrixMultiplication(rotation.AssignRotationMatrixArray(false), planeRotation, out rotationMatrix))
                     {
                         rotation = new RotationMatrix(0, rotationMatrix, rotation.coordinate_origin);
                         dictionary = new Dictionary<direction, double>(6)
@@ -579,7 +579,7 @@ namespace SolverM
                         for (int index = 0; index < this.nodes_path.Count; ++index)
                         {
                             double[] coordinates = mesh.GetNodeCoordinate(this.nodes_path[index], true);
-                            double distance = Functions.CalcDistance(center, coordinates);
+                            double distance = SolverMc.Functions.CalcDistance(center, coordinates);
                             if (distance < minDistance)
                             {
                                 minDistance = distance;

@@ -174,22 +174,22 @@ namespace SolverM
                                 // Bit 6 is X down to bit 1 for Phi_z, so bit 0 and the sign bit
                                 // stay clear. Example: {x, z, phi_y} gives 64 + 16 + 4 = 84.
                                 // Duplicate directions set the same bit again and change nothing.
-                                s_directions = Functions.BitSet(s_directions, 6);
+                                s_directions = SolverMc.Functions.BitSet(s_directions, 6);
                                 break;
                             case direction.y:
-                                s_directions = Functions.BitSet(s_directions, 5);
+                                s_directions = SolverMc.Functions.BitSet(s_directions, 5);
                                 break;
                             case direction.z:
-                                s_directions = Functions.BitSet(s_directions, 4);
+                                s_directions = SolverMc.Functions.BitSet(s_directions, 4);
                                 break;
                             case direction.phi_x:
-                                s_directions = Functions.BitSet(s_directions, 3);
+                                s_directions = SolverMc.Functions.BitSet(s_directions, 3);
                                 break;
                             case direction.phi_y:
-                                s_directions = Functions.BitSet(s_directions, 2);
+                                s_directions = SolverMc.Functions.BitSet(s_directions, 2);
                                 break;
                             case direction.phi_z:
-                                s_directions = Functions.BitSet(s_directions, 1);
+                                s_directions = SolverMc.Functions.BitSet(s_directions, 1);
                                 break;
                         }
                     }

@@ -622,7 +622,7 @@ namespace SolverM
                         // and a record size of 20 bytes (4-byte int key plus two 8-byte doubles);
                         // LoadGeotechSolidInfo reads the same layout.
                         long[] longs = new long[] { 4, 1, geotechSolidInfo.Count, 20 };
-                        Functions.Write(bw_solid_id_to_Z, longs);
+                        SolverMc.Functions.Write(bw_solid_id_to_Z, longs);
                         // Each record is written as key, height, weight in that order; the reader
                         // expects exactly this order.
                         foreach (var kvp in geotechSolidInfo)
@@ -644,7 +644,7 @@ namespace SolverM
                 geotechSolidInfo = null;
                 // The file is looked up in the folder of the TransMatrices analysis info, so
                 // loading fails when that info is absent even if the file exists elsewhere.
-                if (AnalysesInfo.AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, AnalysesInfo.e_type.TransMatrices, taskInfo.name, null, out AnalysesInfo.AnInfo ai))
+                if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, SolverMc.AnalysesInfo.e_type.TransMatrices, taskInfo.name, null, out SolverMc.AnalysesInfo.AnInfo ai))
                 {
                     string step_name = taskInfo.name + ".SDP";
                     string result_name = System.IO.Path.Combine(taskInfo.RootWorkingFolder, ai.folder, step_name);

@@ -128,7 +128,7 @@ namespace SolverM
                             case 2:
                                 components.Add(new MemberLoad_local_imperfection(direction.y, limit_force, mi.y[0], mi.y[1]));
                                 // tvar y-ový a) "vlnovka" b) lichobeznik pod kladnym uhlem
-                                if (Functions.CompareTwoValues(mi.y[0], -mi.y[1]))
+                                if (SolverMc.Functions.CompareTwoValues(mi.y[0], -mi.y[1]))
                                     components2.Add(new MemberLoad_local_imperfection_2(MemberLoad_local_imperfection_2.e_input.relative, direction.y, limit_force, null, mi.y[0] * 0.25, null, null, null, null, null, null, null, distances, distance_type));
                                 else
                                     // tvar  y-ový c) lichoběžník pod zápornym uhlem
@@ -155,7 +155,7 @@ namespace SolverM
                             case 2:
                                 components.Add(new MemberLoad_local_imperfection(direction.z, limit_force, mi.z[0], mi.z[1]));
                                 // tvar  z-ový a) "vlnovka" b) lichobeznik pod kladnym uhlem
-                                if (Functions.CompareTwoValues(mi.z[0], -mi.z[1]))
+                                if (SolverMc.Functions.CompareTwoValues(mi.z[0], -mi.z[1]))
                                     components2.Add(new MemberLoad_local_imperfection_2(MemberLoad_local_imperfection_2.e_input.relative, direction.z, limit_force, null, mi.z[0] * 0.25, null, null, null, null, null, null, null, distances, distance_type));
                                 else
                                     // tvar  z-ový c) lichoběžník pod zápornym uhlem
@@ -337,7 +337,7 @@ namespace SolverM
 
                 // Positions 4 and 5 of these arrays are passed as my and mz, position 2 as vz and
                 // position 1 as vy.
-                double[] forces = Functions.CalcLinearInterpolation(int_forces.Item1, int_forces.Item2, 0.5);			// interpolace mezi zacatkem/koncem segmentu
+                double[] forces = SolverMc.Functions.CalcLinearInterpolation(int_forces.Item1, int_forces.Item2, 0.5);			// interpolace mezi zacatkem/koncem segmentu
 
                 // dodefinovani zatizeni pro danou osu
                 switch (imp.direction)

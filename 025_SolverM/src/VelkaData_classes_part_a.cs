@@ -342,7 +342,7 @@ namespace SolverM
             {
                 // definition_nodes is read by member name. If the member is missing or is not a
                 // uint[], no nodes are added, and no error is raised.
-                if (Functions.GetObjectValueDyName(RS, "definition_nodes") is uint[] definitionNodes)
+                if (SolverMc.Functions.GetObjectValueDyName(RS, "definition_nodes") is uint[] definitionNodes)
                 {
                     for (int i = 0; i < checked(definitionNodes.Length); i = unchecked(i + 1))
                     {
@@ -361,7 +361,7 @@ namespace SolverM
             {
                 // lines is read by member name. If it is missing or not a uint[], the line list
                 // stays empty.
-                if (!(Functions.GetObjectValueDyName(RS, "lines") is uint[] lineIds))
+                if (!(SolverMc.Functions.GetObjectValueDyName(RS, "lines") is uint[] lineIds))
                 {
                     return;
                 }

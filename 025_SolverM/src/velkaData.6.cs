@@ -145,10 +145,10 @@ namespace SolverM
                     double[] v3 = new double[] { coorTet[2, 0] - nodeCoor[0], coorTet[2, 1] - nodeCoor[1], coorTet[2, 2] - nodeCoor[2] };
                     double[] v4 = new double[] { coorTet[3, 0] - nodeCoor[0], coorTet[3, 1] - nodeCoor[1], coorTet[3, 2] - nodeCoor[2] };
 
-                    double a = Functions.Det3x3(v2, v3, v4);
-                    double b = Functions.Det3x3(v1, v3, v4);
-                    double c = Functions.Det3x3(v1, v2, v4);
-                    double d = Functions.Det3x3(v1, v2, v3);
+                    double a = SolverMc.Functions.Det3x3(v2, v3, v4);
+                    double b = SolverMc.Functions.Det3x3(v1, v3, v4);
+                    double c = SolverMc.Functions.Det3x3(v1, v2, v4);
+                    double d = SolverMc.Functions.Det3x3(v1, v2, v3);
 
                     bool condition1 = ((a >= -eps) && (b <= eps) && (c >= -eps) && (d <= eps));
                     bool condition2 = ((a <= eps) && (b >= -eps) && (c <= eps) && (d >= -eps));
@@ -259,9 +259,9 @@ namespace SolverM
                 {
 
                     string file = string.Empty;
-                    AnalysesInfo.AnInfo ai;                   
+                    SolverMc.AnalysesInfo.AnInfo ai;                   
 
-                    if (AnalysesInfo.AnInfo.TryLoadAnInfo(rootFolder, AnalysesInfo.e_type.Mesh, name, null, out ai))
+                    if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(rootFolder, SolverMc.AnalysesInfo.e_type.Mesh, name, null, out ai))
                     {
                         file = Path.Combine(ai.folder, name + ".XYZ");
                     }    

@@ -133,6 +133,57 @@ namespace SolverMc {
 				return exts;
 			}
 
+			/// <summary>The .PRO file of the analysis in its folder.</summary>
+			string ProFile(string nDigitsFormat) => Path.Combine(folder, name + ".PRO" + num.Value.ToString(nDigitsFormat));
+
+			string ProValue(string key, string nDigitsFormat) {
+				return Functions.TryGetProLine(ProFile(nDigitsFormat), key, out string line) && Functions.TryGetProValue(line, out string v) ? v : null;
+			}
+
+			/// <summary>Linear analysis (its result kind is a linear one).</summary>
+			public bool IsLinear(string nDigitsFormat) => femBaseType == 1 || femBaseType == 2;
+
+			/// <summary>The analysis took geometric nonlinearity into account (NGEOM in METHOD).</summary>
+			public bool IsGeomNonlinear(string nDigitsFormat) {
+				string m = ProValue("METHOD", nDigitsFormat);
+				return m != null && m.Split(',').Any(x => x.Trim() == "NGEOM");
+			}
+
+			/// <summary>Large deformation analysis (nonlinear with Newton's method and NGEOM).</summary>
+			public bool IsThirdOrder(string nDigitsFormat) {
+				string m = ProValue("METHOD", nDigitsFormat);
+				string c = ProValue("CALCULATION", nDigitsFormat);
+				return m != null && c != null && c.StartsWith("NONLIN") && m.Split(',').Any(x => x.Trim() == "NEWTON") && m.Split(',').Any(x => x.Trim() == "NGEOM");
+			}
+
+			/// <summary>The analysis took nonlinear materials into account (PHYSICAL = YES...).</summary>
+			public bool IsPhysicalNonlinear(string nDigitsFormat) {
+				string p = ProValue("PHYSICAL", nDigitsFormat);
+				return p != null && p.StartsWith("YES", StringComparison.OrdinalIgnoreCase);
+			}
+
+			/// <summary>Number of load increments of the analysis (NINCR, 1 when not given).</summary>
+			public int GetIncrNum(string nDigitsFormat) {
+				string v = ProValue("NINCR", nDigitsFormat);
+				return v != null && int.TryParse(v, out int n) ? n : 1;
+			}
+
+			/// <summary>Load factor reached by a nonlinear stability analysis (STAB_SCALE), else 1.</summary>
+			public double TryReadScaleForNonlinStab(string nDigitsFormat) {
+				string v = ProValue("STAB_SCALE", nDigitsFormat);
+				return v != null && double.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 1.0;
+			}
+
+			/// <summary>
+			/// After a failed analysis: writes beside its info file (as "_SING") the lines of the
+			/// solver's error log that report a singularity, so the caller can show them.
+			/// </summary>
+			public void WriteSingCheckFile(string nDigitsFormat) {
+				string err = filePath + "_ERR";
+				List<string> lines = File.Exists(err) ? File.ReadAllLines(err, Encoding.Unicode).Where(l => l.IndexOf("SING", StringComparison.OrdinalIgnoreCase) >= 0).ToList() : new List<string>();
+				File.WriteAllLines(filePath + "_SING", lines, Encoding.Unicode);
+			}
+
 			/// <summary>
 			/// Reads the info file of one task from rootFolder/Info. With throwException false a
 			/// missing or broken file returns false; otherwise it throws.

@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 
 namespace SolverMc
 {
-    public class FemBase
+    public partial class FemBase
     {
         public static object lock_fembase = new object();
 

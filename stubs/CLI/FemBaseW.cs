@@ -78,6 +78,19 @@ namespace CLI {
 		public static unsafe void SumFiles(string modelPath, string outExt, uint noFiles, byte* types, uint* ids, double* coefs) {
 		}
 
+		/// <summary>
+		/// Writes the strain file of an analysis from the strains of the analyses given (with
+		/// their coefficients and the element groups' coefficients). With an empty result
+		/// database there are no element strains: the file holds its header and no entries.
+		/// </summary>
+		public static void MakeStrain(string modelPath, string outExt, byte[] types, uint[] ids, double[] coefs, byte type, uint id, System.Collections.Generic.List<(byte dim, double coef, uint[] ids)> groups, float coefDefault) {
+			using (BinaryWriter bw = new BinaryWriter(File.Create(modelPath + outExt))) {
+				bw.Write(type);
+				bw.Write(id);
+				bw.Write(0u);
+			}
+		}
+
 		/// <summary>Makes the combination (OST) file of one analysis.</summary>
 		public unsafe void MakeOST(uint noFiles, byte* types, uint* ids, double* coefs) {
 		}
@@ -113,6 +126,15 @@ namespace CLI {
 		}
 
 		public unsafe void GetPointsOnMacro1D(uint macro, uint* noVals) { *noVals = 0; }
+
+		/// <summary>
+		/// Writes the element sizes wanted for the next mesh into garbFile and tells whether the
+		/// estimated error is within the target. With no results there is no error to refine.
+		/// </summary>
+		public bool Adaptivity(string garbFile, float targetError) {
+			File.WriteAllText(garbFile, string.Empty);
+			return true;
+		}
 		public unsafe float* GetValuesForMacro1D(uint macro, void* a, void* b, void* c, void* d, void* e) => (float*)Alloc(sizeof(float));
 		public unsafe double* GetOrdinatesOnMacro1D(uint macro, uint* noVals) { *noVals = 0; return (double*)Alloc(sizeof(double)); }
 		public unsafe void GetFrequencies(uint analysisId, ushort model, uint* noVals, double** values) { *noVals = 0; *values = (double*)Alloc(sizeof(double)); }

@@ -145,7 +145,7 @@ internal static class GuiFlow
         catch (Exception ex)
         {
             var msg = LibGlob.getExceptionContext(ex, true);
-            await MessageDialog.ShowAsync(desktop.MainWindow, msg, "Error", SolverMc.UiIcon.Error);
+            await MessageDialog.ShowAsync(desktop.MainWindow, msg, "Error", SolverMc.UiButtons.Ok, SolverMc.UiIcon.Error);
         }
         finally
         {

@@ -165,7 +165,7 @@ namespace SolverM.AvaloniaUi
                 WindowsTaskbar.TrySetWindowIconFromExe(this);
                 _sw.Restart();
                 _timer.Start();
-                _ = Task.Factory.StartNew(ReadQueue, _ctLocalSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+                _ = System.Threading.Tasks.Task.Factory.StartNew(ReadQueue, _ctLocalSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default);
             };
             this.Closed += (s, e) =>
             {
@@ -828,10 +828,10 @@ namespace SolverM.AvaloniaUi
                     // silently.
                     switch (m.result)
                     {
-                        case NewCommunication.Quit.e_result.abort:
+                        case NewCommunication.Quit.e_result.ABORTED:
                             Post(() => AddTextToLogTB("QUIT ABORTED!"));
                             break;
-                        case NewCommunication.Quit.e_result.error:
+                        case NewCommunication.Quit.e_result.ERROR:
                             Post(() => AddTextToErrTB("QUIT!   ERROR " + (m.error_id.HasValue ? "= " + m.error_id.Value : "") + Environment.NewLine + m.info));
                             Post(() => AddTextToLogTB("QUIT WARNING!   Some problem, see error log."));
                             break;
@@ -1014,18 +1014,18 @@ namespace SolverM.AvaloniaUi
             switch (status)
             {
                 // Only the text changes. An earlier glyph and bar stay as they were.
-                case e_task_public_status.waiting:
+                case e_task_public_status.Waiting:
                     row.ProgressText = " waiting";
                     break;
-                case e_task_public_status.@error:
+                case e_task_public_status.Error:
                     row.Glyph = "✖";
                     row.GlyphBrush = Brushes.Firebrick;
                     row.ProgressText = " error";
                     row.ProgressIsIndeterminate = false;
                     row.ProgressWidth = 0;
                     break;
-                case e_task_public_status.running:
-                case e_task_public_status.internal_solver:
+                case e_task_public_status.Started:
+                case e_task_public_status.Calculation:
                     row.ProgressText = string.Empty;
                     // A non-zero width keeps ProgressVisible true even after the bar later turns
                     // determinate.
@@ -1034,7 +1034,7 @@ namespace SolverM.AvaloniaUi
                     // keep whatever glyph the task last showed — running/internal_solver
                     // are not success, so we don't touch it; done/waiting below set their own
                     break;
-                case e_task_public_status.done:
+                case e_task_public_status.Done:
                     row.ProgressText = " done";
                     row.ProgressIsIndeterminate = false;
                     row.ProgressWidth = 0;
@@ -1111,7 +1111,7 @@ namespace SolverM.AvaloniaUi
                         case DebugLine l:
                             // Line transparency is applied to this shape's own brush.
                             brush.Opacity = l.Opacity;
-                            controlShapes.Add(new Line
+                            controlShapes.Add(new Avalonia.Controls.Shapes.Line
                             {
                                 StartPoint = new Point(l.X1, l.Y1),
                                 EndPoint = new Point(l.X2, l.Y2),
@@ -1198,14 +1198,14 @@ namespace SolverM.AvaloniaUi
         private static double GetLeftOrXMin(Control s) => s switch
         {
             Ellipse e => Canvas.GetLeft(e),
-            Line d => Math.Min(d.StartPoint.X, d.EndPoint.X),
+            Avalonia.Controls.Shapes.Line d => Math.Min(d.StartPoint.X, d.EndPoint.X),
             _ => double.MaxValue,
         };
 
         private static double GetTopOrYMin(Control s) => s switch
         {
             Ellipse e => Canvas.GetTop(e),
-            Line d => Math.Min(d.StartPoint.Y, d.EndPoint.Y),
+            Avalonia.Controls.Shapes.Line d => Math.Min(d.StartPoint.Y, d.EndPoint.Y),
             _ => double.MaxValue,
         };
 
@@ -1231,9 +1231,9 @@ namespace SolverM.AvaloniaUi
                 _tasksListIds[guids[i]] = i;
                 _rowGuids.Add(guids[i]);
             }
-            EditTaskStatusInListByGuid(guids[0], e_task_public_status.done);
-            EditTaskStatusInListByGuid(guids[1], e_task_public_status.done);
-            EditTaskStatusInListByGuid(guids[2], e_task_public_status.internal_solver);
+            EditTaskStatusInListByGuid(guids[0], e_task_public_status.Done);
+            EditTaskStatusInListByGuid(guids[1], e_task_public_status.Done);
+            EditTaskStatusInListByGuid(guids[2], e_task_public_status.Calculation);
             // Overrides the indeterminate state that internal_solver set, so the sample row shows
             // a fixed 82 % bar.
             _tasksList[2].ProgressIsIndeterminate = false;

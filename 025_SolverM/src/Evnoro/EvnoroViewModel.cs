@@ -678,7 +678,7 @@ namespace SolverM.Evnoro
                     byPar[p.par] = new GraphSeries
                     {
                         Name = ((eVector_u_fi)p.par).ToString(),
-                        IsDisplacement = kind == eParameter.DISPLACEMENT,
+                        IsDisplacement = kind == eParameter.par_u,
                         ColorArgb = SeriesColors[p.par % SeriesColors.Length]
                     };
                 }
