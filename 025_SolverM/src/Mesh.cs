@@ -6,8 +6,9 @@ using SolverMc;
 
 namespace SolverM
 {
-    [Serializable]
-    public class Mesh
+    public partial class VelkaData
+    {
+    public partial class Mesh
     {
 
         /// <summary>
@@ -1898,4 +1899,5 @@ namespace SolverM
             files.AddFile(new FilesMy.File(name + ".DIV", line));
         }
     }
+}
 }
