@@ -5,6 +5,7 @@ using System.Linq;
 using SolverMc;
 using static SolverM.VelkaData;
 using Functions = SolverMc.Functions;
+using static SolverM.Const;
 using static SolverM.FilPXDS.Elements_2D;
 using static SolverM.FilPXDS.Elements_3D;
 using static SolverM.FilPXDS.Elements_3D.Stiffness;

@@ -336,7 +336,7 @@ namespace SolverM
                             {
                                 double[] used_values = new double[3];
 
-                                double[,] trans_matrix = fileTR.GetTrMatrixOf2dElement(pozition);
+                                double[] trans_matrix = fileTR.GetTrMatrixOf2dElement(pozition);
                                 used_values[DirectionPozition(dir)] = valueI;
                                 final_values = SolverMc.Functions.MatrixTransXVector(trans_matrix, used_values);
                             }
