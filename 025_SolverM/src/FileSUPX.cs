@@ -1712,7 +1712,8 @@ namespace SolverM
                 ReductionMass = 2,
                 //set all warping DOF to zero
                 warping=3,
-            }
+            Empty = None,
+        }
             /// <summary>
             /// Try read addition value
             /// </summary>

@@ -64,7 +64,10 @@ namespace SolverM {
                 recoc_creep = 3,
                 masonry = 4,
                 membrane_act_in_compresion = -1,
-            }
+            truss = 5,
+            stiff = 6,
+            cable = 7,
+        }
         }
     }
 }

@@ -343,7 +343,11 @@ namespace SolverM
 		public class Truss_MemberHinge : MemberHinge
 		{
 			public enum location
-			{ start, end, both }
+			{ start, end, both,
+            start_node = start,
+            end_node = end,
+            both_nodes = both,
+        }
 
 			/// <summary>
 			/// phi_x is released only at the start, or at both ends, which leaves torsion held at

@@ -26,8 +26,9 @@ namespace SolverM
                 GeotechnicStiffness,
                 Pushover,
                 ELF,
-                AE
-            }
+                AE,
+            Foundation,
+        }
 
             /// <summary>
             /// Return dependency types that allow partial deactivation.

@@ -22,13 +22,19 @@ namespace SolverM
             Spectral,
             Time,
             Static_elf,
-            Static_ae
+            Static_ae,
+            Non_linear_Stability,
+            Modal_Initial,
+            Linear_Stability,
+            Full_Time,
         }
 
         public enum coordinete_system
         {
             Global,
             Local,
+            /// <summary>The member's own (eccentricity) system as given by the load.</summary>
+            Default,
         }
 
         public enum direction
@@ -54,7 +60,10 @@ namespace SolverM
         public enum distance_type
         {
             Percentage,
-            Meters
+            Meters,
+            Relative = Percentage,
+            Relativ = Percentage,
+            relative = Percentage,
         }
 
         public enum e_matrix_format
@@ -150,7 +159,14 @@ namespace SolverM
             MEMBRANE = 5,
             WARPING = 4,
             WALL_XZ = -3,
-            WALL_XZ_PLANE_STRAIN = 6
+            WALL_XZ_PLANE_STRAIN = 6,
+            XY = 7,
+            XYZ = 8,
+            XY_AXISYM = 9,
+            XY_FOURIER = 10,
+            XY_AXISYM_FOURIER = 11,
+            ADVANCED_MEMBRANE_DOF = 12,
+            ADVANCED_MEMBRANE_NO_DOF = 13,
         }
 
         public enum nonlinear_method
@@ -160,7 +176,11 @@ namespace SolverM
             NewtonPicard,
             ModifiedNewton,
             TunedNewton,
-            DynamicRelaxation
+            DynamicRelaxation,
+            Displacement_Secant,
+            Displacement_Chord,
+            Displacement_Brent,
+            ArcLength,
         }
         public enum numerical_solver
         {

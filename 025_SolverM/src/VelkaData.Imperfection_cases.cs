@@ -409,7 +409,7 @@ namespace SolverM
             /// <summary>
             /// Enum of reference in static deformation imperfection case.
             /// </summary>
-            public enum e_reference { LargestDisplacement, Node };
+            public enum e_reference { LargestDisplacement, Node, Max = LargestDisplacement };
 
             /// <summary>
             /// Direction in which is displacement measured.

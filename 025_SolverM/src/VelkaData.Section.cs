@@ -190,8 +190,9 @@ namespace SolverM {
             public enum Clean {
                 Some,
                 All,
-                AllResults
-            }
+                AllResults,
+            Everything,
+        }
 
             public List<int> analyses { get; private set; } = new List<int>();
             public Clean clean { get; private set; }

@@ -27,7 +27,8 @@ namespace SolverM
                 Plastic = 0,
 
                 Elastic = 1,
-            }
+            Nonlinear = 2,
+        }
 
             /// <summary>
             /// Builds the solver flag triple {linear, plastic, visco count} and an upper-case type

@@ -196,16 +196,18 @@ namespace SolverM
             public enum cut_line_types
             {
                 geodesic = 0,
-                section = 1
-            }
+                section = 1,
+            profil = 2,
+        }
 
             public enum multi_cuts
             {
                 none = 0,
                 parallel = 1,
                 rotated = 2,
-                according_guideline = 3
-            }
+                according_guideline = 3,
+            no = none,
+        }
 
             public enum welding_line_types
             {

@@ -87,7 +87,14 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(axes_rotation_nonparallel_to_line))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(axes_rotation_parallel_to_surface))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(axes_rotation_to_vector_in_plane))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(axes_rotation_to_vector_in_plane_defined_by_point))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(axes_rotation_to_vector_in_plane_normal_to_line))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(axis_rotation_angle))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(axis_rotation_parallel_to_coordinate_system))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(axis_rotation_parallel_to_lines))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(axis_rotation_to_point))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -403,6 +410,7 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(independent_mesh_sphregion))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -536,6 +544,9 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(line_mesh_refinement_gradually))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(line_mesh_refinement_number_of_finite_elements))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(line_mesh_refinement_target_finite_element_length))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -582,6 +593,7 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(load_case_ref_in_time_analysis))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -607,7 +619,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class load_case_ref_in_time_analysis {
+        public partial class load_case_ref_in_time_analysis : load_case_ref_in_analysis {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint diagram { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -616,12 +628,6 @@ namespace SolverMi {
             public double time_slip { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool time_slipSpecified { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int @ref { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public double multiplier { get; set; }
-            [System.Xml.Serialization.XmlIgnoreAttribute()]
-            public bool multiplierSpecified { get; set; }
         }
 
         /// <remarks/>
@@ -732,10 +738,12 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_beam))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_buckling))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_cable))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_compression))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_rigid))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_spring))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_tension))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_truss))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(member_type_truss_n))]
@@ -1444,6 +1452,7 @@ namespace SolverMi {
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(nodal_mesh_refinement_circular))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(nodal_mesh_refinement_rectangular))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -1567,6 +1576,8 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(duplicate_node))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(normal_node))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -1588,7 +1599,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class node_release {
+        public partial class node_release : releases_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint release_type { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -1601,8 +1612,6 @@ namespace SolverMi {
             public release_location_of_object_release control_object { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public rotation_base rotation { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint id { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public rotation_base additional_rotation { get; set; }
         }
@@ -1751,6 +1760,8 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(rankine_hill_diagram))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(rankine_hill_strength))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -1781,6 +1792,7 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(user_defined_refinement_of_last_increment))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -1898,6 +1910,7 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(line_hinge_force_moment_diagram))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(plastic_rc_hinge))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(spring_diagram))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(spring_diagram_coupled))]
@@ -2014,6 +2027,7 @@ namespace SolverMi {
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_discontinuity))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_member_section))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_type_duplicate))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_type_for_modelling))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_type_rigid))]
@@ -2073,9 +2087,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_member_section {
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint id { get; set; }
+        public partial class surface_member_section : surface_base {
         }
 
         /// <remarks/>
@@ -2143,7 +2155,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_release {
+        public partial class surface_release : releases_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint release_type { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -2180,6 +2192,12 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_section_laminated))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_section_stiffness_matrix))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_section_uniform))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_section_variable))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_section_variable_circle))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_section_variable_direction))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -2551,7 +2569,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class axes_rotation_nonparallel_to_line {
+        public partial class axes_rotation_nonparallel_to_line : axes_rotation_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public direction[] axis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -2567,7 +2585,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class axes_rotation_parallel_to_surface {
+        public partial class axes_rotation_parallel_to_surface : axes_rotation_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public direction[] axis { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -2579,7 +2597,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class axes_rotation_to_vector_in_plane {
+        public partial class axes_rotation_to_vector_in_plane : axes_rotation_base {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public vector_3d vector { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -2591,7 +2609,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class axes_rotation_to_vector_in_plane_defined_by_point {
+        public partial class axes_rotation_to_vector_in_plane_defined_by_point : axes_rotation_base {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public axes_rotation_to_vector_in_plane_defined_by_pointPoint point { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -2603,7 +2621,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class axes_rotation_to_vector_in_plane_normal_to_line {
+        public partial class axes_rotation_to_vector_in_plane_normal_to_line : axes_rotation_base {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public axes_rotation_to_vector_in_plane_normal_to_linePoint_1 point_1 { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -2617,7 +2635,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class axis_rotation_parallel_to_coordinate_system {
+        public partial class axis_rotation_parallel_to_coordinate_system : axes_rotation_base {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public rotation_base rotation { get; set; }
         }
@@ -2627,7 +2645,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class axis_rotation_parallel_to_lines {
+        public partial class axis_rotation_parallel_to_lines : axes_rotation_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public direction[] axis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -2712,6 +2730,8 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(cut_via_section))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(cut_via_two_lines))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -2736,7 +2756,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class cut_via_section {
+        public partial class cut_via_section : cut_line {
         }
 
         /// <remarks/>
@@ -2744,7 +2764,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class cut_via_two_lines {
+        public partial class cut_via_two_lines : cut_line {
         }
 
         /// <remarks/>
@@ -3105,7 +3125,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class line_mesh_refinement_gradually {
+        public partial class line_mesh_refinement_gradually : line_mesh_refinement_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int number_of_rows { get; set; }
         }
@@ -3115,7 +3135,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class line_mesh_refinement_number_of_finite_elements {
+        public partial class line_mesh_refinement_number_of_finite_elements : line_mesh_refinement_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int number_of_finite_elements { get; set; }
         }
@@ -3125,7 +3145,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class line_mesh_refinement_target_finite_element_length {
+        public partial class line_mesh_refinement_target_finite_element_length : line_mesh_refinement_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double length { get; set; }
         }
@@ -3135,7 +3155,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class line_release {
+        public partial class line_release : releases_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint release_type { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3290,6 +3310,9 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(material_modification_creep))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(material_modification_factor))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(material_type_swap_modification))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -3702,7 +3725,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class member_type_beam {
+        public partial class member_type_beam : member_base {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public warping_support_type[] warping_supports { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -3710,13 +3733,9 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public member_type_beamPile pile { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint line { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
             public int subsoil { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool subsoilSpecified { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int section { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3760,13 +3779,11 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class member_type_spring {
+        public partial class member_type_spring : member_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double dashpot { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool dashpotSpecified { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double specific_weight { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -3910,7 +3927,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class nodal_mesh_refinement_rectangular {
+        public partial class nodal_mesh_refinement_rectangular : nodal_mesh_refinement_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double inside_finite_element_length { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -3977,9 +3994,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class normal_node {
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int id { get; set; }
+        public partial class normal_node : node_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double x { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -4343,7 +4358,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class rankine_hill_diagram {
+        public partial class rankine_hill_diagram : rankine_hill_parameters_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double alpha_coefficient { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -4361,7 +4376,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class rankine_hill_strength {
+        public partial class rankine_hill_strength : rankine_hill_parameters_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double alpha_coefficient { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -4420,6 +4435,9 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(line_release))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(node_release))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_release))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -5688,7 +5706,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_section_laminated {
+        public partial class surface_section_laminated : surface_section_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5750,7 +5768,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_section_stiffness_matrix {
+        public partial class surface_section_stiffness_matrix : surface_section_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5782,7 +5800,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_section_uniform {
+        public partial class surface_section_uniform : surface_section_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5812,7 +5830,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_section_variable {
+        public partial class surface_section_variable : surface_section_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5844,7 +5862,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_section_variable_circle {
+        public partial class surface_section_variable_circle : surface_section_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5878,7 +5896,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_section_variable_direction {
+        public partial class surface_section_variable_direction : surface_section_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5943,6 +5961,7 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(explicit_nonlinear))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(modal_linear))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(newmark_linear))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(newmark_nonlinear))]
@@ -6096,7 +6115,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class material_modification_creep {
+        public partial class material_modification_creep : material_modification_type_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double creep_coefficient { get; set; }
         }
@@ -6106,7 +6125,9 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_quadrangle_geometry_definition {
+        public partial class surface_quadrangle_geometry_definition : surface_nurbs_open_cascade_string {
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public uint[] corner_nodes { get; set; }
         }
 
         /// <remarks/>
@@ -6297,7 +6318,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class material_modification_factor {
+        public partial class material_modification_factor : material_modification_type_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double factor_for_E_and_G { get; set; }
         }
@@ -6376,6 +6397,12 @@ namespace SolverMi {
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_nurbs_geometry_definition))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_nurbs_independent_geometry_definition))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_pipe_geometry_definition))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_pipe_independent_geometry_definition))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_quadrangle_geometry_definition))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_rotated_geometry_definition))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_rotated_independent_geometry_definition))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(surface_trailed_geometry_definition))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -6393,7 +6420,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class material_type_swap_modification {
+        public partial class material_type_swap_modification : material_modification_type_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint new_material { get; set; }
         }
@@ -6403,7 +6430,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_trailed_geometry_definition {
+        public partial class surface_trailed_geometry_definition : surface_nurbs_open_cascade_string {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint trajectory { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -6441,7 +6468,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class explicit_nonlinear {
+        public partial class explicit_nonlinear : time_analysis_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public plate_bending_theory_type plate_bending_theory { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -6483,7 +6510,15 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_rotated_independent_geometry_definition {
+        public partial class surface_rotated_independent_geometry_definition : surface_nurbs_open_cascade_string {
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public member_eccentricity_global axis_node_origin { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public vector_3d vector_rotation { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public double rotation_angle { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public uint trajectory { get; set; }
         }
 
         /// <remarks/>
@@ -6537,7 +6572,11 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_pipe_independent_geometry_definition {
+        public partial class surface_pipe_independent_geometry_definition : surface_nurbs_open_cascade_string {
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public uint trajectory { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public double radius { get; set; }
         }
 
         /// <remarks/>
@@ -6571,7 +6610,13 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_rotated_geometry_definition {
+        public partial class surface_rotated_geometry_definition : surface_nurbs_open_cascade_string {
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public member_eccentricity_global axis_node_origin { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public vector_3d vector_rotation { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public double rotation_angle { get; set; }
         }
 
         /// <remarks/>
@@ -6633,7 +6678,9 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class surface_pipe_geometry_definition {
+        public partial class surface_pipe_geometry_definition : surface_nurbs_open_cascade_string {
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public uint trajectory { get; set; }
         }
 
         /// <remarks/>
@@ -8097,7 +8144,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class user_defined_refinement_of_last_increment {
+        public partial class user_defined_refinement_of_last_increment : refinement_of_last_increment_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint value { get; set; }
         }
@@ -8147,7 +8194,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class independent_mesh_sphregion {
+        public partial class independent_mesh_sphregion : independent_mesh_technology_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint approx_region_min { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -8349,11 +8396,9 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class duplicate_node {
+        public partial class duplicate_node : node_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int original { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint id { get; set; }
         }
 
         /// <remarks/>
@@ -8875,13 +8920,7 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class line_hinge_force_moment_diagram {
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public double value { get; set; }
-            [System.Xml.Serialization.XmlIgnoreAttribute()]
-            public bool valueSpecified { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public bool rigid { get; set; }
+        public partial class line_hinge_force_moment_diagram : spring_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public direction[] dependent_on_force { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -9178,6 +9217,13 @@ namespace SolverMi {
             public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint line { get; set; }
+        }
+
+        /// <remarks/>
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.SerializableAttribute()]
+        public enum geometric_nonlinearity {
+            _nonlinear,
         }
     }
 }

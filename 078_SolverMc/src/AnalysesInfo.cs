@@ -22,8 +22,9 @@ namespace SolverMc {
 			NodalConstraints,
 			CurveFitting,
 			GeotechnicSurfaces,
-			Version
-		}
+			Version,
+            Task,
+        }
 
 		const string infoFolder = "Info";
 

@@ -24,6 +24,12 @@ namespace SolverMc {
 		[DllImport("libdl.so.2", EntryPoint = "dlopen")]
 		static extern IntPtr dlopen(string path, int flags);
 
+		[DllImport("kernel32.dll", SetLastError = true, EntryPoint = "FreeLibrary")]
+		static extern bool FreeLibraryWin(IntPtr module);
+
+		[DllImport("libdl.so.2", EntryPoint = "dlclose")]
+		static extern int dlclose(IntPtr handle);
+
 		[DllImport("libdl.so.2", EntryPoint = "dlsym")]
 		static extern IntPtr dlsym(IntPtr handle, string name);
 
@@ -61,6 +67,12 @@ namespace SolverMc {
 		public static IntPtr GetExport(IntPtr library, string name) {
 			if (library == IntPtr.Zero) return IntPtr.Zero;
 			return Windows ? GetProcAddressWin(library, name) : dlsym(library, name);
+		}
+	
+		/// <summary>Unloads a library loaded by <see cref="Load"/>.</summary>
+		public static bool Free(IntPtr library) {
+			if (library == IntPtr.Zero) return false;
+			return Windows ? FreeLibraryWin(library) : dlclose(library) == 0;
 		}
 	}
 }
