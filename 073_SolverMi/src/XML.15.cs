@@ -131,7 +131,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double radius { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public projection_type on { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -151,7 +151,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double radius { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public projection_type on { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -167,7 +167,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public projection_plane_base plane { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value_center { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -364,7 +364,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class global_contact_type {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public bool positive_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -473,7 +473,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public k_contact_entity[] master { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -911,7 +911,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_concentrated_local_rotation {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -927,7 +927,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_concentrated_rotation {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -1153,7 +1153,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_uniform_local_rotation {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
         }
@@ -1165,7 +1165,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_uniform_rotation {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -1181,7 +1181,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_variable_local_rotation {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -1197,7 +1197,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_variable_local_strain {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -1213,7 +1213,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_variable_rotation {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -1251,7 +1251,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public rotation_base rotation { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
         }
 
         /// <remarks/>
@@ -1704,7 +1704,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint[] nodes { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public projection_type on { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -1722,7 +1722,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint[] nodes { get; set; }
         }
@@ -2471,7 +2471,7 @@ namespace SolverMi {
             private distance_type typeField;
             private double[] valuesField;
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public rotation_base rotation { get; set; }
         }
@@ -2571,7 +2571,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class axes_rotation_nonparallel_to_line : axes_rotation_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public bool acute_angle { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -2587,7 +2587,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class axes_rotation_parallel_to_surface : axes_rotation_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public vector_3d vector { get; set; }
         }
@@ -2601,7 +2601,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public vector_3d vector { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
         }
 
         /// <remarks/>
@@ -2613,7 +2613,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public axes_rotation_to_vector_in_plane_defined_by_pointPoint point { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
         }
 
         /// <remarks/>
@@ -2627,7 +2627,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public axes_rotation_to_vector_in_plane_normal_to_linePoint_2 point_2 { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
         }
 
         /// <remarks/>
@@ -2647,7 +2647,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class axis_rotation_parallel_to_lines : axes_rotation_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int[] lines { get; set; }
         }
@@ -3013,7 +3013,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class line_axes_direction_vectors {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double x_rotation { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -3060,7 +3060,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class line_connection_rotation_help_node {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double x { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -3390,7 +3390,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_concentrated_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3414,7 +3414,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_concentrated_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3432,7 +3432,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_concentrated_local_moment {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3450,7 +3450,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_concentrated_moment {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3474,7 +3474,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_uniform_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3492,7 +3492,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_uniform_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -3506,7 +3506,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_uniform_local_moment {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -3520,7 +3520,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_uniform_moment {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3538,7 +3538,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_variable_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3564,7 +3564,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_variable_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3582,7 +3582,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_variable_local_moment {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3600,7 +3600,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_variable_moment {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3626,7 +3626,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_varying_in_z_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -3644,7 +3644,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_load_varying_in_z_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -4488,7 +4488,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class rotation_help_node {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] axis { get; set; }
+            public direction axis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double x { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -4820,7 +4820,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class solid_load_linear_in_strain {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] epsilons_x { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -4838,7 +4838,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class solid_load_linear_in_temperature {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -4852,7 +4852,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class solid_load_uniform_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -4866,7 +4866,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class solid_load_uniform_global_mass {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
         }
@@ -5194,7 +5194,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_3nodes_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5212,7 +5212,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_3nodes_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5226,9 +5226,9 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_3nodes_local_mass {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] projection_direction { get; set; }
+            public direction projection_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5270,7 +5270,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_3nodes_mass {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5290,9 +5290,9 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_in_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5310,9 +5310,9 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_in_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5326,11 +5326,11 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_in_local_mass {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] projection_direction { get; set; }
+            public direction projection_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5344,7 +5344,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_in_local_strain {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] epsilons_x { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5360,7 +5360,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_in_local_temperature {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5376,9 +5376,9 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_linear_in_mass {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] linear_in { get; set; }
+            public direction linear_in { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] values { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5398,7 +5398,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_radial_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public member_eccentricity_global axisnode1 { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -5420,7 +5420,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_radial_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public member_eccentricity_global axisnode1 { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -5438,9 +5438,9 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_radial_local_mass {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] projection_direction { get; set; }
+            public direction projection_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public member_eccentricity_global axisnode1 { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -5476,7 +5476,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_radial_mass {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public member_eccentricity_global axisnode1 { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -5500,7 +5500,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_uniform_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5516,7 +5516,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_uniform_local_force {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
         }
@@ -5530,9 +5530,9 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] projection_direction { get; set; }
+            public direction projection_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
         }
 
         /// <remarks/>
@@ -5580,7 +5580,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] effect_direction { get; set; }
+            public direction effect_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public projection_type on { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5608,7 +5608,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_variable_local_type {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -5624,7 +5624,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_load_variable_type {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public projection_type on { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -5906,7 +5906,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint[] definition_nodes { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public plate_thickness_direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int number_of_integration_points { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -6003,7 +6003,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public rotation_base coordinate_system { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] load_axis_direction { get; set; }
+            public direction load_axis_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] coordinate { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -6019,7 +6019,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public rotation_base coordinate_system { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] varying_direction { get; set; }
+            public direction varying_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double[] coordinate { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -7637,7 +7637,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
         }
 
         /// <remarks/>
@@ -7649,7 +7649,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
         }
 
         /// <remarks/>
@@ -7661,7 +7661,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
         }
 
         /// <remarks/>
@@ -8248,7 +8248,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public diagram_xy_base diagram_force_spring_constant { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] dependent_on_force { get; set; }
+            public direction dependent_on_force { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool dependent_on_forceSpecified { get; set; }
         }
@@ -8274,7 +8274,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public initial_sway_via_tableLevel_imperfection[] level_imperfection { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] level_direction { get; set; }
+            public direction level_direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint id { get; set; }
         }
@@ -8834,7 +8834,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class constraint_condition {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
         }
 
         /// <remarks/>
@@ -8880,9 +8880,9 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double imperfection_magnitude { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] imperfection_magnitude_direction { get; set; }
+            public direction imperfection_magnitude_direction { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool imperfection_magnitude_directionSpecified { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -8922,7 +8922,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class line_hinge_force_moment_diagram : spring_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] dependent_on_force { get; set; }
+            public direction dependent_on_force { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public diagram_xy_base diagram_force_positive_moment { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -8974,11 +8974,11 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public uint analysis { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] direction { get; set; }
+            public direction direction { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double imperfection_magnitude { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public direction[] imperfection_magnitude_direction { get; set; }
+            public direction imperfection_magnitude_direction { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool imperfection_magnitude_directionSpecified { get; set; }
         }

@@ -27,6 +27,25 @@ namespace SolverMi {
             }
         }
 
+        /// <summary>
+        /// Writes the solver input as XML (UTF-8, indented), the form <see cref="Load"/> reads.
+        /// False with the exception in error when the file cannot be written.
+        /// </summary>
+        public static bool Save(string filePath, solver_input input, out Exception error) {
+            error = null;
+            try {
+                XmlSerializer xs = new XmlSerializer(typeof(solver_input));
+                var settings = new XmlWriterSettings { Indent = true, Encoding = new UTF8Encoding(false) };
+                using (XmlWriter writer = XmlWriter.Create(filePath, settings)) {
+                    xs.Serialize(writer, input);
+                }
+                return true;
+            } catch (Exception ex) {
+                error = ex;
+                return false;
+            }
+        }
+
         /// <summary>The solver input as JSON (the same members as the XML form); false when it cannot be read.</summary>
         public static bool LoadJSON(ref string filePath, ref solver_input input) {
             try {
