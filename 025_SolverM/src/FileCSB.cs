@@ -618,7 +618,7 @@ namespace SolverM
                                     // Fills size[2] with the viscosity size and sets name_visco,
                                     // both of which feed into NumberStateValue.
                                     GetViscoNameAndSize(visco, ref name_visco, out size[2]);
-                                    size_visco = NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, size, 1);
+                                    size_visco = SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, size, 1);
                                 }
                                 item.SetData(
                                     memory_stream.Position,
@@ -669,12 +669,12 @@ namespace SolverM
                                     Material_visco_parameter visco = VD.materialViscoParameters.GetMaterialViscoParameterById((int)item.visco_id);
                                     visco_type = 2;
                                     GetViscoNameAndSize(visco, ref name_visco, out size_M[2]);
-                                    size_visco = NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, size_M, 1);
+                                    size_visco = SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, size_M, 1);
                                 }
                                 else if (m.tension_stiffening.type != Function_type.None)
                                 {
                                     visco_type = 2;
-                                    size_visco = NumberStateValue(m.GetType().Name.ToString().ToUpper() + "_MEMBER", name_visco, size_M, 1);
+                                    size_visco = SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper() + "_MEMBER", name_visco, size_M, 1);
                                 }
                                 item.SetData(memory_stream.Position, visco_type, size_visco);
                                 writer.Write(m.id);
@@ -706,7 +706,7 @@ namespace SolverM
                                     Material_visco_parameter visco = VD.materialViscoParameters.GetMaterialViscoParameterById((int)item.visco_id);
                                     visco_type = 2;
                                     GetViscoNameAndSize(visco, ref name_visco, out size_L_E[2]);
-                                    size_visco = NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, size_L_E, 1);
+                                    size_visco = SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, size_L_E, 1);
                                 }
                                 item.SetData(
                                      memory_stream.Position,
@@ -744,7 +744,7 @@ namespace SolverM
                                 item.SetData(
                                      list_header_material.Last(),
                                     2,
-                                    NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, new int[] { m.linear.GetHashCode(), dll_funciton_type, 1 }, 1)
+                                    SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, new int[] { m.linear.GetHashCode(), dll_funciton_type, 1 }, 1)
                                 );
                                 writer.Write(m.id);
                                 writer.Write(1);
@@ -763,7 +763,7 @@ namespace SolverM
                                 item.SetData( 
                                      list_header_material.Last(),
                                     2,
-                                    NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, new int[] { m.linear.GetHashCode(), dll_funciton_type, m.fittingFunction.e_modulus_viscosity.Length }, 1)
+                                    SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, new int[] { m.linear.GetHashCode(), dll_funciton_type, m.fittingFunction.e_modulus_viscosity.Length }, 1)
                                 );
                                 writer.Write(m.id);
                                 writer.Write(1);
@@ -782,7 +782,7 @@ namespace SolverM
                                 item.SetData(
                                     list_header_material.Last(),
                                     2,
-                                    NumberStateValue(m.GetType().Name.ToString().ToUpper(), 
+                                    SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper(), 
                                                    name_visco, 
                                                    new int[] {
                                                        m.linear.GetHashCode(), 

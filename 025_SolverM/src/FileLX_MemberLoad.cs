@@ -353,6 +353,34 @@ namespace SolverM
             {
                 int dir_value_pozition = LXFunction.DirectionPozition(dir_value);
 
+                // The load value at the coordinate, linearly interpolated in the table
+                // (distances, values) along the load direction. next is the index of the first
+                // tabulated point past the coordinate (in table order); a coordinate outside the
+                // table gives force 0 and clears on_interval.
+                void LinearIpol(double[] coordinate, out int next, out double force, ref bool on_interval)
+                {
+                    double c = coordinate[dir_value_pozition];
+                    next = distances.Length;
+                    force = 0;
+                    for (int k = 0; k + 1 < distances.Length; k++)
+                    {
+                        double d0 = distances[k], d1 = distances[k + 1];
+                        if (c >= Math.Min(d0, d1) && c <= Math.Max(d0, d1))
+                        {
+                            force = d1 == d0 ? values[k] : values[k] + (values[k + 1] - values[k]) * (c - d0) / (d1 - d0);
+                            next = k + 1;
+                            return;
+                        }
+                    }
+                    if (distances.Length == 1 && c == distances[0])
+                    {
+                        force = values[0];
+                        next = 1;
+                        return;
+                    }
+                    on_interval = false;
+                }
+
                 //rozdělení do jednotlivých prutů
 
                 foreach (var v in member)

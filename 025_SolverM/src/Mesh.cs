@@ -421,7 +421,7 @@ namespace SolverM
                     // The first member of the chain supplies the tendon data, pile and refinements
                     // for the whole TEND_SM macro.
                     VelkaData.Member member = VD.members.GetMemberById(list_of_member_id[0]);
-                    List_line.Add(String.Format("{0,-5}", "MACR") + "     " + Functions.ConvertToString(list_of_member_id, " ") + "     TEND_SM     " + Functions.ConvertToString(list_of_line_id, " ") + Environment.NewLine);
+                    List_line.Add(String.Format("{0,-5}", "MACR") + "     " + SolverMc.Functions.ConvertToString(list_of_member_id, " ") + "     TEND_SM     " + SolverMc.Functions.ConvertToString(list_of_line_id, " ") + Environment.NewLine);
 
                     #region macros
                     if (member.is_tendon != null)
@@ -438,11 +438,11 @@ namespace SolverM
                             default:
                                 // Only master elements of dimension 1 or 2 are supported; any
                                 // other value stops output for the whole model.
-                                throw new Exception(String.Format("Unknown tendon master element dimension = \"{0}\" in tendon macros {1}.", member.is_tendon[0].Item3, Functions.ConvertToString(list_of_member_id, " ")));
+                                throw new Exception(String.Format("Unknown tendon master element dimension = \"{0}\" in tendon macros {1}.", member.is_tendon[0].Item3, SolverMc.Functions.ConvertToString(list_of_member_id, " ")));
                                 
                         }
 
-                        List_line.Add("          " + tend_tipy + " " + Functions.ConvertToString(member.is_tendon.Select(x => x.member_id).ToList(), " ") + Environment.NewLine);
+                        List_line.Add("          " + tend_tipy + " " + SolverMc.Functions.ConvertToString(member.is_tendon.Select(x => x.member_id).ToList(), " ") + Environment.NewLine);
 
                         if (member.is_tendon[0].dimension == 1)
                         {
@@ -865,7 +865,7 @@ namespace SolverM
                 for (int j = 0; j < S.surface[i].geometry.intersection_definition_nodes_lines.Count; j++)
                 {
                     line = String.Format("CUT  {0}", S.surface[i].id);
-                    line += "    " + Functions.ConvertToString(S.surface[i].geometry.intersection_definition_nodes_lines[j], "    ") + Environment.NewLine;
+                    line += "    " + SolverMc.Functions.ConvertToString(S.surface[i].geometry.intersection_definition_nodes_lines[j], "    ") + Environment.NewLine;
                     List_line.Add(line);
                 }
                 // Opening

@@ -520,9 +520,9 @@ namespace SolverM
                                 if (CS_h is double done)
                                 {
                                     string file = Path.Combine(taskInfo.WorkingFolder, sTask.sectionGeometry.CreateFemTorsName());
-                                    IData.CreateIData(file, IData.e_file.Output, out IData d);
+                                    SolverMc.FemTors.IData.CreateIData(file, SolverMc.FemTors.IData.e_file.Output, out SolverMc.FemTors.IData d);
                                     d.SetTransformation(done);
-                                    d.WriteToFile(file, IData.e_file.Output);
+                                    d.WriteToFile(file, SolverMc.FemTors.IData.e_file.Output);
                                 }
                                 else
                                 {

@@ -291,7 +291,7 @@ namespace SolverM
                         // For this type only, tension stiffening alone decides whether nonlinear
                         // treatment is needed.
                         var m = mat as Material_isotropic_plastic;
-                        if (m.tension_stiffening.type != tensionStiffeningType.NONE)
+                        if (m.tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING)
                             ret = true;
                     }
                     else if (mat is Material_orthotropic_membrane_nonlinear_elastic_surface)
@@ -320,11 +320,11 @@ namespace SolverM
                     || mat is Material_orthotropic_linear_elastic_stiffness_matrix_layer))
                 {
                     if (mat is Material_isotropic_damage_faria)
-                    { if ((mat as Material_isotropic_damage_faria).tension_stiffening.type != tensionStiffeningType.NONE) stiffening_2D = true; }
+                    { if ((mat as Material_isotropic_damage_faria).tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING) stiffening_2D = true; }
                     else if (mat is Material_isotropic_damage_mazars)
-                    { if ((mat as Material_isotropic_damage_mazars).tension_stiffening.type != tensionStiffeningType.NONE) stiffening_2D = true; }
+                    { if ((mat as Material_isotropic_damage_mazars).tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING) stiffening_2D = true; }
                     else if (mat is Material_isotropic_anisotropic_damage_concrete)
-                    { if ((mat as Material_isotropic_anisotropic_damage_concrete).tension_stiffening.type != tensionStiffeningType.NONE) stiffening_2D = true; }
+                    { if ((mat as Material_isotropic_anisotropic_damage_concrete).tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING) stiffening_2D = true; }
                     else if (mat is Material_isotropic_nonlinear_elastic_masonry_surface)
                     { }
                     else if (mat is Material_isotropic_nonlinear_elastic_mises)
@@ -377,7 +377,7 @@ namespace SolverM
                     {
                         // This is the only branch that sets the 1D flag.
                         var m = mat as Material_isotropic_plastic;
-                        if (m.tension_stiffening.type != tensionStiffeningType.NONE)
+                        if (m.tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING)
                             stiffening_1D = true;
                     }
                     else if (mat is Material_orthotropic_membrane_nonlinear_elastic_surface)

@@ -110,7 +110,7 @@ namespace SolverM {
                 bool ReadRes = false;
 
                 sg.mesh = Mesh.LoadMesh(dir, name);
-                IData.CreateIData(file, IData.e_file.Output, out IData fd);
+                SolverMc.FemTors.IData.CreateIData(file, SolverMc.FemTors.IData.e_file.Output, out SolverMc.FemTors.IData fd);
                 sg.ecc = fd.ecc;
                 // A section derived from another one (id_org set) also needs the companion file
                 // named file + ".MATCSX". File.ReadAllText throws if that file is missing.
@@ -219,7 +219,7 @@ namespace SolverM {
                             if (!Directory.Exists(org_section_folder)) {
                                 throw new Exception("Missing section folder: " + org_section_folder + " !");
                             }
-                            IData.CreateIData(Path.Combine(org_section_folder, CreateFemTorsName()), IData.e_file.Output, out IData fd);
+                            SolverMc.FemTors.IData.CreateIData(Path.Combine(org_section_folder, CreateFemTorsName()), SolverMc.FemTors.IData.e_file.Output, out SolverMc.FemTors.IData fd);
                             ecc = fd.ecc;
                         }
                     }

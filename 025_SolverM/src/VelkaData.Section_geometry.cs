@@ -192,7 +192,7 @@ namespace SolverM
 
             public string CreateFemTorsName()
             {
-                return FemTors.CreateName(id_org ?? id);
+                return SolverMc.FemTors.CreateName(id_org ?? id);
             }
 
             public string WorkingFolderPath()
@@ -343,7 +343,7 @@ namespace SolverM
             {
                 bool res = false;
                 alfa = 0;
-                FemTors.IData.CreateIData(Path.Combine(folder, CreateFemTorsName()), FemTors.IData.e_file.Output, out FemTors.IData idata);
+                SolverMc.FemTors.IData.CreateIData(Path.Combine(folder, CreateFemTorsName()), SolverMc.FemTors.IData.e_file.Output, out SolverMc.FemTors.IData idata);
                 if (idata != null)
                 {
                     var section_properties = idata.GetPrurezInfo();
