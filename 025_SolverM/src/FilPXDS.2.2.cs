@@ -34,7 +34,7 @@ namespace SolverM
                             if (pxds_read.element_1D.stiffness_type_id.TryGetValue(ei, out int stiff_type))
                             {
                                 FilPXDS.Elements_1D.Stiffness elForc1D =
-                                    Elements_1D.GetStiffnesByValue(pxds_read.element_1D.stiffness, stiff_type);
+                                    FilPXDS.Elements_1D.GetStiffnesByValue(pxds_read.element_1D.stiffness, stiff_type);
 
                                 // Truss members keep their current stiffness and eccentricity, and
                                 // every override in the entry is ignored.
@@ -160,7 +160,7 @@ namespace SolverM
                                     if (pxds_read.element_2D.stiffness_type_id.TryGetValue(ei, out int stiff_type))
                                     {
                                         FilPXDS.Elements_2D.Stiffness elForcePlate =
-                                            Elements_2D.GetStiffnesByValue(pxds_read.element_2D.stiffness, stiff_type);
+                                            FilPXDS.Elements_2D.GetStiffnesByValue(pxds_read.element_2D.stiffness, stiff_type);
 
                                         // Plates whose current nonlinearity is truss keep their
                                         // current stiffness and eccentricity.
@@ -220,7 +220,7 @@ namespace SolverM
                                     if (pxds_read.element_2D.stiffness_type_id.TryGetValue(ei, out int stiff_type))
                                     {
                                         FilPXDS.Elements_2D.Stiffness elForcePlate =
-                                            Elements_2D.GetStiffnesByValue(pxds_read.element_2D.stiffness, stiff_type);
+                                            FilPXDS.Elements_2D.GetStiffnesByValue(pxds_read.element_2D.stiffness, stiff_type);
 
                                         int st = 0;
                                            // Builds a stiffness from the override's surface
@@ -280,7 +280,7 @@ namespace SolverM
                             if (pxds_read.element_3D.stiffness_type_id.TryGetValue(ei, out int stiff_type))
                             {
                                 FilPXDS.Elements_3D.Stiffness elsolid =
-                                        Elements_3D.GetStiffnesByValue(pxds_read.element_3D.stiffness, stiff_type);
+                                        FilPXDS.Elements_3D.GetStiffnesByValue(pxds_read.element_3D.stiffness, stiff_type);
 
                                 // Compares the hash code of NONSTIFF against the integer truss
                                 // value, so a solid that is already truss keeps its stiffness.

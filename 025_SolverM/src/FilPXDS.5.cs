@@ -31,7 +31,7 @@ namespace SolverM
                     //Nodes Releases
                     if (contacts.node_releases.Count > 0)
                     {
-                        Elements_1D.Stiffness stiff_rel = Elements_1D.Stiffness.GetRelease0dStiffness();
+                        Elements_1D.Stiffness stiff_rel = FilPXDS.Elements_1D.Stiffness.GetRelease0dStiffness();
 
                         // A single shared release stiffness is added once for all node releases.
                         // Its id is Count + 1 because stiffness ids are 1-based.
@@ -217,7 +217,7 @@ namespace SolverM
                             // segment. Consecutive segments with equal points reuse last_try.
                             if (!contact_have_rotation_matrix)
                             {
-                                if (!Functions.SequenceEqual(ref last_tr, contact_info.TRX, 0) || !Functions.SequenceEqual(ref last_trx, contact_info.TRY, 0))
+                                if (!SolverMc.Functions.SequenceEqual(ref last_tr, contact_info.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, contact_info.TRY, 0))
                                 {
                                     last_tr = contact_info.TRX;
                                     last_trx = contact_info.TRY;
@@ -319,7 +319,7 @@ namespace SolverM
 
                             if (!contact_have_rotation_matrix)
                             {
-                                if (!Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
+                                if (!SolverMc.Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
                                 {
                                     last_tr = contact_3d.TRX;
                                     last_trx = contact_3d.TRY;
@@ -425,7 +425,7 @@ namespace SolverM
 
                                 // Connections have no rotation override, so the matrix always
                                 // follows the segment's TRX and TRY.
-                                if (!Functions.SequenceEqual(ref last_tr, it2.TRX, 0) || !Functions.SequenceEqual(ref last_trx, it2.TRY, 0))
+                                if (!SolverMc.Functions.SequenceEqual(ref last_tr, it2.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, it2.TRY, 0))
                                 {
                                     last_tr = it2.TRX;
                                     last_trx = it2.TRY;
@@ -531,7 +531,7 @@ namespace SolverM
 
                             // As in the other loops, the matrix is rebuilt only when the contact
                             // points change.
-                            if (!Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
+                            if (!SolverMc.Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
                             {
                                 last_tr = contact_3d.TRX;
                                 last_trx = contact_3d.TRY;

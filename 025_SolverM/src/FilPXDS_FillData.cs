@@ -58,7 +58,7 @@ namespace SolverM
 
                             var section_elem = SurfaceSection.GetSurfaceSection(afsp_circle.physical_properties.GetMaterialId() != material.id, elem, material, afsp_circle, sections, ref ET, mats);
 
-                            stiffness.Add(Elements_2D.Stiffness.GetStiffness(section_elem, thickness, nonlinearity, material, mats, elem, false));
+                            stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(section_elem, thickness, nonlinearity, material, mats, elem, false));
                         }
                         break;
                     case var _ when section is SurfaceSection_laminated afsp_laminated:
@@ -98,7 +98,7 @@ namespace SolverM
 
                                     // The base material passed here is always the first layer's,
                                     // not the interpolated one.
-                                    stiffness.Add(Elements_2D.Stiffness.GetStiffness(elem, section_elem, nonlinearity, afsp_laminated.layers.First().physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data, estimated_height, afsp_laminated.phase_section));
+                                    stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(elem, section_elem, nonlinearity, afsp_laminated.layers.First().physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data, estimated_height, afsp_laminated.phase_section));
 
                                     if (lam_for_sigma_data != null)
                                     {
@@ -126,7 +126,7 @@ namespace SolverM
                                 // sigma id entry below.
                                 same_value_on_element = true;
 
-                                stiffness.Add(Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, afsp_laminated.layers.First().physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data1, estimated_height, afsp_laminated.phase_section));
+                                stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, afsp_laminated.layers.First().physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data1, estimated_height, afsp_laminated.phase_section));
                                 if (lam_for_sigma_data1 != null)
                                 {
                                     if (!element_2d.laminate_sigma_unit.TryGetValue(lam_for_sigma_data1, out int lam_type_id1))
@@ -162,20 +162,20 @@ namespace SolverM
 
                                     var section_elem = SurfaceSection.GetSurfaceSection(afsp_matrix.physical_properties.GetMaterialId() != new_material.id, elem, new_material, afsp_matrix, sections, ref ET, mats);
 
-                                    stiffness.Add(Elements_2D.Stiffness.GetStiffness(elem, section_elem, nonlinearity, new_material, mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data, 0, false));
+                                    stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(elem, section_elem, nonlinearity, new_material, mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data, 0, false));
                                 }
                             }
                             else
                             {
                                 same_value_on_element = true;
-                                stiffness.Add(Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, afsp_matrix.physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data1, 0, false));
+                                stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, afsp_matrix.physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data1, 0, false));
                             }
                         }
                         break;
                     case var _ when section is SurfaceSection_rigid afsp_rigid:
                         same_value_on_element = true;
                         // A rigid section is built without a material.
-                        stiffness.Add(Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, null, mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data2, 0, false));
+                        stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, null, mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data2, 0, false));
                         break;
                     case var _ when section is SurfaceSection_uniform afsp_uniform:
                         {
@@ -190,14 +190,14 @@ namespace SolverM
 
                                     var section_elem = SurfaceSection.GetSurfaceSection(afsp_uniform.physical_properties.GetMaterialId() != new_material.id, elem, new_material, afsp_uniform, sections, ref ET, mats);
 
-                                    stiffness.Add(Elements_2D.Stiffness.GetStiffness(elem, section_elem, nonlinearity, new_material, mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data, 0, false));
+                                    stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(elem, section_elem, nonlinearity, new_material, mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data, 0, false));
                                 }
                             }
                             else
                             {
                                 same_value_on_element = true;
 
-                                stiffness.Add(Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, afsp_uniform.physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data1, 0, false));
+                                stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(first_elem, section, nonlinearity, afsp_uniform.physical_properties.GetMaterial(mats), mats, number_integration_node_lam, quadrature_type_lam, out var lam_for_sigma_data1, 0, false));
                             }
                         }
                         break;
@@ -373,7 +373,7 @@ namespace SolverM
                                 // differs from the section's base material.
                                 var section_elem = SurfaceSection.GetSurfaceSection(afsp_variable.physical_properties.GetMaterialId() != material.id, elem, material, afsp_variable, sections, ref ET, mats);
 
-                                stiffness.Add(Elements_2D.Stiffness.GetStiffness(section_elem, thickness1, nonlinearity, material, mats, elem, false));
+                                stiffness.Add(FilPXDS.Elements_2D.Stiffness.GetStiffness(section_elem, thickness1, nonlinearity, material, mats, elem, false));
                             }
                         }
                         break;

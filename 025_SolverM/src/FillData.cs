@@ -39,7 +39,7 @@ namespace SolverM
                             // section-change id.
                             if (filePXDS.element_1D.stiffness_type_id.TryGetValue(e_ix, out int id_stiffness))
                             {
-                                var element_data = Elements_1D.GetStiffnesByValue(filePXDS.element_1D.stiffness, id_stiffness);
+                                var element_data = FilPXDS.Elements_1D.GetStiffnesByValue(filePXDS.element_1D.stiffness, id_stiffness);
                                 // Only elements with a positive nonlinear section number are
                                 // considered. The section is cast to Section_geometry, and the
                                 // cast throws if the section is of another type.

@@ -215,7 +215,7 @@ namespace SolverM
                                             SolverMc.AnalysesInfo.GetRelativeAnalysisInfoFilePath(taskInfo.name, 8000001));
 
                                         if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, depend.GetAnInfoType(), taskInfo.name,
-                                        analysesIds: depend.analysisId.Select(x => (int?)x.id).ToList(), out var aiList, false))
+                                        analysesIds: depend.analysisId.Select(x => (int?)x.analId).ToList(), out var aiList, false))
                                         {
                                             var path = Path.Combine(aiList[0].folder, aiList[0].name);
 

@@ -265,7 +265,7 @@ namespace SolverM
                     }
                 }
 
-                Elements_1D.AddEccentricities(parts, member, element_1d.eccentricity, element_1d.eccentricity_type_id, d5_L, rotation, fileTR, mesh);
+                FilPXDS.Elements_1D.AddEccentricities(parts, member, element_1d.eccentricity, element_1d.eccentricity_type_id, d5_L, rotation, fileTR, mesh);
 
                 #region Subsoil
                 if (subsoil != null)
@@ -324,7 +324,7 @@ namespace SolverM
                     // The hinge element takes a release stiffness built from the stiffness of its
                     // inner neighbour, firstElem + 1. This replaces the type assigned to it above,
                     // and the member must have at least two elements.
-                    Elements_1D.Stiffness realseStiffness = new Elements_1D.Stiffness(8, 1, 0, Elements_1D.GetStiffnesByValue(element_1d.stiffness, element_1d.stiffness_type_id[first_el_1d + 1]));
+                    Elements_1D.Stiffness realseStiffness = new Elements_1D.Stiffness(8, 1, 0, FilPXDS.Elements_1D.GetStiffnesByValue(element_1d.stiffness, element_1d.stiffness_type_id[first_el_1d + 1]));
                     if (!element_1d.stiffness.TryGetValue(realseStiffness, out int ixStiffnessHinge))
                     {
                         ixStiffnessHinge = element_1d.stiffness.Count() + 1;
@@ -386,7 +386,7 @@ namespace SolverM
 
                     // Mirrors the start hinge, using the stiffness of the element just before the
                     // last one.
-                    Elements_1D.Stiffness realseStiffness = new Elements_1D.Stiffness(8, 1, 0, Elements_1D.GetStiffnesByValue(element_1d.stiffness, element_1d.stiffness_type_id[last_el_1d - 1]));
+                    Elements_1D.Stiffness realseStiffness = new Elements_1D.Stiffness(8, 1, 0, FilPXDS.Elements_1D.GetStiffnesByValue(element_1d.stiffness, element_1d.stiffness_type_id[last_el_1d - 1]));
                     if (!element_1d.stiffness.TryGetValue(realseStiffness, out int ixStiffnessHinge))
                     {
                         ixStiffnessHinge = element_1d.stiffness.Count() + 1;
@@ -435,7 +435,7 @@ namespace SolverM
                         // for all elements. Other rotation kinds are recomputed for each element.
                         if (i == member.firstElem || rotation.GetType() != typeof(RotationByAngle))
                         {
-                            rotationToUse = Elements_1D.GetRotation(rotation, i + shift, mesh);
+                            rotationToUse = FilPXDS.Elements_1D.GetRotation(rotation, i + shift, mesh);
                         }
                         // Rotations are deduplicated by value across members, in the same way as
                         // stiffness types.

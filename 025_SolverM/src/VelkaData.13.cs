@@ -480,7 +480,7 @@ namespace SolverM
                 }
                 return returnTuple;
             }
-            public (int Start, int End) GetStartAndEndNodesInts()
+            public (int start, int end) GetStartAndEndNodesInts()
             {
                 // Both methods need at least one node; First() and Last() throw on an empty node
                 // collection.

@@ -301,9 +301,9 @@ namespace SolverM
             private int? member_hinges_start = null;
             private int? member_hinges_end = null;
 
-            public (Nullable<int> nt_ix, Nullable<int> ln_ix, Nullable<int> sf_ix) node_line_surf_release_hinges = (null, null, null);
+            public (Nullable<int> nrt, Nullable<int> lrt, Nullable<int> srt) node_line_surf_release_hinges = (null, null, null);
 
-            public List<List<(int i, int id)>> member_warping_connection { get; private set; } = new List<List<(int i, int id)>>();
+            public List<List<(int member_id, int sign)>> member_warping_connection { get; private set; } = new List<List<(int member_id, int sign)>>();
             public Dictionary<int, (int i, int id)> member_warping_connection_special_nodes { get; set; } = new Dictionary<int, (int i, int id)>();
 
             Dictionary<Tuple<int, int>, int> mod_created_member_hinges { get; set; } = new Dictionary<Tuple<int, int>, int>();

@@ -47,13 +47,13 @@ namespace SolverM
             public double? previousNonlinStabNumber { get; private set; }
             public StrainMultipliers strainMultipliers { get; private set; }
 
-            public List<(int analysis, double multiplier)> analysisId { get; private set; } = new List<(int analysis, double multiplier)>();
+            public List<(int analId, double multiplier)> analysisId { get; private set; } = new List<(int analId, double multiplier)>();
             /// <summary>
             /// Create one dependendency analysis
             /// </summary>
             /// <param name="analysisId"></param>
             /// <param name="typ"></param>
-            public Dependency(List<(int analysis, double multiplier)> analysisId, Dependency.type typ) {
+            public Dependency(List<(int analId, double multiplier)> analysisId, Dependency.type typ) {
                 this.analysisId = analysisId;
                 this.typ = typ;
             }
@@ -248,7 +248,7 @@ namespace SolverM
                         l.Add("STRAIN_LOAD = YES" + Environment.NewLine);
                         break;
                     case Dependency.type.Mesh:
-                        l.Add("MESH = " + analysisId[0].analysis.ToString() + Environment.NewLine);
+                        l.Add("MESH = " + analysisId[0].analId.ToString() + Environment.NewLine);
                         break;
                     default:
                         break;
@@ -320,7 +320,7 @@ namespace SolverM
                         ext = ExtForSetup;
                     }
                     if (WriteProInistif()) {
-                        if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
+                        if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analId.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
                             if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
                                 extInistiff = SolverMc.Functions.RemoveAllBehindLeftRectangularBracket(propValue);
                             }
@@ -337,13 +337,13 @@ namespace SolverM
                     // them.
                     for (int i = 0; i < SolverMc.Manager.Files.Nexx.Result.Count; i++) {
                         string res = SolverMc.Manager.Files.Nexx.Result[i];
-                        ExtForSetup = res + analysisId[0].analysis.ToString(nDigitsFormat);
+                        ExtForSetup = res + analysisId[0].analId.ToString(nDigitsFormat);
                         if (System.IO.File.Exists(System.IO.Path.Combine(folder, name + "." + ExtForSetup))) {
                             ext = ExtForSetup;
                             extLoad = ExtForSetup;
                             extInistiff = ExtForSetup;
                             if (WriteProInistif()) {
-                                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
+                                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analId.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
                                     if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
                                         extInistiff = SolverMc.Functions.RemoveAllBehindLeftRectangularBracket(propValue);
                                     }
@@ -370,7 +370,7 @@ namespace SolverM
             public bool GetDependencyNumberFromProInistif(string folder, string name, string nDigitsFormat, out string numberString) {
                 numberString = string.Empty;
                 bool isWrittenInPro = false;
-                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out string propertyString)) {
+                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analId.ToString(nDigitsFormat)), "INI_STIFF", out string propertyString)) {
                     if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
 
                         // Succeeds only when the INI_STIFF value has an integer part, which is

@@ -2722,8 +2722,8 @@ namespace SolverMi {
         public partial class crack : discontinuity_base {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public node_xy[] nodes { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint[] lines { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public line_base[] lines { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public surface_member_section[] surfaces { get; set; }
         }
@@ -3812,8 +3812,8 @@ namespace SolverMi {
             public bool mesh_sizeSpecified { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public node_xy[] nodes { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint[] lines { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public line_base[] lines { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public surface_member_section[] surfaces { get; set; }
         }
@@ -4047,8 +4047,8 @@ namespace SolverMi {
         public partial class opening : discontinuity_base {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public node_xy[] nodes { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint[] lines { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public line_base[] lines { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public surface_member_section[] surfaces { get; set; }
         }
@@ -5691,12 +5691,12 @@ namespace SolverMi {
             public uint surfaces { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool surfacesSpecified { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int sag_node_1 { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int sag_node_2 { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int sag_node_3 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d sag_node_1 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d sag_node_2 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d sag_node_3 { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double value_sag { get; set; }
         }
@@ -7052,12 +7052,12 @@ namespace SolverMi {
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_form_findingProjection_load_in_ortogonal_direction {
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int node_1 { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int node_2 { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int node_3 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d node_1 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d node_2 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d node_3 { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public load_type load_type { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -7074,10 +7074,10 @@ namespace SolverMi {
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class surface_form_findingProjection_load_in_radial_direction {
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int node_1 { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int node_2 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d node_1 { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public point_3d node_2 { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public load_type load_type { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]

@@ -66,5 +66,27 @@ namespace SolverMc {
 				@"(?<![A-Za-z0-9_.])" + System.Text.RegularExpressions.Regex.Escape(name) + @"(?![A-Za-z0-9_])",
 				"(" + value + ")");
 		}
+
+		/// <summary>
+		/// Whether the two vectors are equal item by item within the tolerance (same length; two
+		/// nulls are equal). The first is passed by reference as the callers keep it as the
+		/// "last seen" vector.
+		/// </summary>
+		public static bool SequenceEqual(ref double[] a, double[] b, double tolerance) {
+			if (a == null || b == null) return a == null && b == null;
+			if (a.Length != b.Length) return false;
+			for (int i = 0; i < a.Length; i++)
+				if (Math.Abs(a[i] - b[i]) > tolerance && !(double.IsNaN(a[i]) && double.IsNaN(b[i]))) return false;
+			return true;
+		}
+
+		/// <summary>Copies the file into each of the folders (created when missing).</summary>
+		public static void CopyFiles(string file, bool overwrite, List<string> toFolders) {
+			if (toFolders == null) return;
+			foreach (string folder in toFolders) CopyFiles(file, overwrite, folder);
+		}
+
+		/// <summary>The value with the bit set (direction masks kept as sbyte).</summary>
+		public static sbyte BitSet(sbyte value, int bit) => (sbyte)(value | (1 << bit));
 	}
 }
