@@ -382,8 +382,8 @@ namespace SolverM
         public async Task<Quit> Run()
         {
             Quit quit = new Quit(Quit.e_result.ERROR, "Error in Manager.Run()!");
-            Log.Information("Manager start. (" + System.Windows.Forms.Application.ProductVersion + ")");
-            this.actions.EnqueueMy(new AddTextToLog("Manager start. (" + System.Windows.Forms.Application.ProductVersion + ")" + Environment.NewLine));
+            Log.Information("Manager start. (" + System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version + ")");
+            this.actions.EnqueueMy(new AddTextToLog("Manager start. (" + System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version + ")" + Environment.NewLine));
             
             try
             {

@@ -1368,9 +1368,7 @@ namespace SolverM
                                 // let through so the queue cannot deadlock.
                                 if (ok || Merged_Tasks_Get() < 1)
                                 {
-                                    var computerInfo = new Microsoft.VisualBasic.Devices.ComputerInfo();
-                                    long availablePhRam = (long)(computerInfo.AvailablePhysicalMemory);
-                                    long totalPhysicalMemory = (long)(computerInfo.TotalPhysicalMemory);
+                                    SolverMc.Functions.TryGetMemory(out long totalPhysicalMemory, out long availablePhRam);
                                     if (testLimit != null)
                                     {
                                         availablePhRam = testLimit.Value.Item2;

@@ -98,13 +98,13 @@ namespace SolverM
                 switch (QT)
                 {
                     case SolverMi.XML.quadrature_type.GAUSS_LOBATTO_QUADRATURE:
-                        qt = quadrature_type.GAUSS_LOBATTO_QUADRATURE;
+                        qt = VelkaData.quadrature_type.GAUSS_LOBATTO_QUADRATURE;
                         break;
                     case SolverMi.XML.quadrature_type.TRAPEZOIDAL_RULE:
-                        qt = quadrature_type.TRAPEZOIDAL_RULE;
+                        qt = VelkaData.quadrature_type.TRAPEZOIDAL_RULE;
                         break;
                     case SolverMi.XML.quadrature_type.SIMPSONS_RULE:
-                        qt = quadrature_type.SIMPSONS_RULE;
+                        qt = VelkaData.quadrature_type.SIMPSONS_RULE;
                         break;
                     default:
                         throw new Exception("Unknown quadrature type: \"" + QT.ToString() + "\".");

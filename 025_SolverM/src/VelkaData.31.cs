@@ -86,7 +86,7 @@ namespace SolverM
                         // explicit iteration count makes this analysis use a copy of the settings
                         // made for the linear phase. The shared settings object with this id stays
                         // unchanged.
-                        if (dependencies.Any(x => x.typ == Dependency.type.All) && unitSettings.geometric_nonlinearity == SolverMi.XML.geometric_nonlinearity._nonlinear && !unitSettings.iterations.HasValue)
+                        if (dependencies.Any(x => x.typ == Dependency.type.All) && unitSettings.geometric_nonlinearity != geometric_nonlinearity.Linear && !unitSettings.iterations.HasValue)
                         {
                             unitSettings = VD.analyses_settings.GetCopyOfStaticAnalysisSettingDueToImperfectionOrLinPhase(unitSettings.id, AnalysesSettings.e_copyReason.linPhase);
                         }
@@ -202,12 +202,12 @@ namespace SolverM
                         // imperfection case is also set.
                         if (dependencies.Any(x => x.typ == Dependency.type.All))
                         {
-                            if (asz.geometric_nonlinearity == SolverMi.XML.geometric_nonlinearity._nonlinear && !asz.iterations.HasValue)
+                            if (asz.geometric_nonlinearity != geometric_nonlinearity.Linear && !asz.iterations.HasValue)
                             {
                                 asz = VD.analyses_settings.GetCopyOfStaticAnalysisSettingDueToImperfectionOrLinPhase(asz.id, AnalysesSettings.e_copyReason.linPhase);
                             }
                         }
-                        else if (imperfection.HasValue && asz.geometric_nonlinearity == SolverMi.XML.geometric_nonlinearity._nonlinear && !asz.iterations.HasValue)
+                        else if (imperfection.HasValue && asz.geometric_nonlinearity != geometric_nonlinearity.Linear && !asz.iterations.HasValue)
                         {
                             asz = VD.analyses_settings.GetCopyOfStaticAnalysisSettingDueToImperfectionOrLinPhase(asz.id, AnalysesSettings.e_copyReason.imperfection);
                         }
@@ -302,12 +302,12 @@ namespace SolverM
 
                         if (dependencies.Any(x => x.typ == Dependency.type.All))
                         {
-                            if (asim.geometric_nonlinearity == SolverMi.XML.geometric_nonlinearity._nonlinear && !asim.iterations.HasValue)
+                            if (asim.geometric_nonlinearity != geometric_nonlinearity.Linear && !asim.iterations.HasValue)
                             {
                                 asim = VD.analyses_settings.GetCopyOfStaticAnalysisSettingDueToImperfectionOrLinPhase(asim.id, AnalysesSettings.e_copyReason.linPhase);
                             }
                         }
-                        else if (imperfection.HasValue && asim.geometric_nonlinearity == SolverMi.XML.geometric_nonlinearity._nonlinear && !asim.iterations.HasValue)
+                        else if (imperfection.HasValue && asim.geometric_nonlinearity != geometric_nonlinearity.Linear && !asim.iterations.HasValue)
                         {
                             asim = VD.analyses_settings.GetCopyOfStaticAnalysisSettingDueToImperfectionOrLinPhase(asim.id, AnalysesSettings.e_copyReason.imperfection);
                         }

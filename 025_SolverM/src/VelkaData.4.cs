@@ -729,7 +729,7 @@ namespace SolverM
             public Sdc soilDepth { get; private set; } = null; //Mmm
             public Sds soilDepthSoilin { get; private set; } = null;
 
-            public e_dimension dimension { get; private set; } = null;
+            public e_dimension dimension { get; private set; }
 
             private Mesh() { }
             /// <summary>

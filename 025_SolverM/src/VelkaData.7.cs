@@ -202,15 +202,15 @@ namespace SolverM {
             /// Only rotation_ref needs VD, and it throws without one.
             /// </summary>
             public static Rotation AssignRotation(rotation_base RB, VelkaData VD) {
-                if (RB is rotation_matrix rotation_matrix) {
+                if (RB is SolverMi.XML.rotation_matrix rotation_matrix) {
                     return ConvertToRotationMatrix(0, rotation_matrix.r11, rotation_matrix.r12, rotation_matrix.r13, rotation_matrix.r21, rotation_matrix.r22, rotation_matrix.r23, rotation_matrix.r31, rotation_matrix.r32, rotation_matrix.r33, get_cooordinate_origin(rotation_matrix.coordinate_origin));
                 }
 
-                if (RB is quaternion quaternion) {
+                if (RB is SolverMi.XML.quaternion quaternion) {
                     return ConvertToQuaternion(0, quaternion.x, quaternion.y, quaternion.z, quaternion.w, get_cooordinate_origin(quaternion.coordinate_origin));
                 }
 
-                if (RB is rotation_ref rotation_ref) {
+                if (RB is SolverMi.XML.rotation_ref rotation_ref) {
                     if (VD == null) {
                         throw new Exception("Wrong input rotation_type :\"" + RB.GetType().ToString());
                     }

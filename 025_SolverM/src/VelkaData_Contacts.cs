@@ -51,8 +51,8 @@ namespace SolverM
                                         // When a member id is missing here, the pair is skipped
                                         // and its sign is left as read. Load2 throws later for ids
                                         // that are not in the member table.
-                                        var member1_tmp = SI.structure.members.member.FirstOrDefault(x => ConvertUint(x.id) == member_warping_connection[i][mi - 1].member_id);
-                                        var member2_tmp = SI.structure.members.member.FirstOrDefault(x => ConvertUint(x.id) == member_warping_connection[i][mi].member_id);
+                                        var member1_tmp = SI.structure.members.member.OfType<member_base>().FirstOrDefault(x => ConvertUint(x.id) == member_warping_connection[i][mi - 1].member_id);
+                                        var member2_tmp = SI.structure.members.member.OfType<member_base>().FirstOrDefault(x => ConvertUint(x.id) == member_warping_connection[i][mi].member_id);
                                         if (member1_tmp != null && member2_tmp != null)
                                         {
                                             // The checked cast throws OverflowException when a

@@ -443,6 +443,20 @@ namespace SolverMi {
 
         /// <remarks/>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+        [System.SerializableAttribute()]
+        [System.Diagnostics.DebuggerStepThroughAttribute()]
+        [System.ComponentModel.DesignerCategoryAttribute("code")]
+        public partial class initial_state_analysis {
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public uint @ref { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public double multiplier { get; set; }
+            [System.Xml.Serialization.XmlIgnoreAttribute()]
+            public bool multiplierSpecified { get; set; }
+        }
+
+        /// <remarks/>
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(equilibrium_state))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(geometric_stiffness))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(initial_state))]
@@ -453,8 +467,8 @@ namespace SolverMi {
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class initial_state_base {
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint analysis { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public initial_state_analysis[] analysis { get; set; }
         }
 
         /// <remarks/>
@@ -2057,7 +2071,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public int id { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-            public axes_rotation_base axes_rotation { get; set; }
+            public axes_rotation_base[] axes_rotation { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public line_hinge_base[] line_hinge { get; set; }
         }
@@ -4502,7 +4516,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool zSpecified { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public decimal rotation_angle { get; set; }
+            public double rotation_angle { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool rotation_angleSpecified { get; set; }
         }
@@ -7391,7 +7405,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public finite_element_data_3d_center[] center { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint material { get; set; }
+            public uint[] material { get; set; }
         }
 
         /// <remarks/>
@@ -8802,7 +8816,7 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_properties_modification : member_modification_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public double tendon_prestressing { get; set; }
+            public bool tendon_prestressing { get; set; }
             [System.Xml.Serialization.XmlIgnoreAttribute()]
             public bool tendon_prestressingSpecified { get; set; }
         }

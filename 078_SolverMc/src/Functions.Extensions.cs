@@ -20,4 +20,7 @@ public static class FunctionsExtensions {
 /// <summary>A copy of the list with a copy of every array in it.</summary>
 	public static List<double[]> DeepCloneList(this List<double[]> list) =>
 		list?.Select(a => a == null ? null : (double[])a.Clone()).ToList();
+
+	/// <summary>The items from index from to index to, both included.</summary>
+	public static double[] CopyArray(this double[] a, int from, int to) => SolverMc.Functions.CopyArray(a, from, to);
 }
