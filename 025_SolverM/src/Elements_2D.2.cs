@@ -512,7 +512,7 @@ namespace SolverM
                                             null,
                                             null);
 
-                            throw new VelkaData.Errors.BaseException(par1, ste, par2);
+                            throw new Errors.BaseException(par1, ste, par2);
                         }
 
                         AlfaT = Math.Max(mm.thermal_coef_x, mm.thermal_coef_y);

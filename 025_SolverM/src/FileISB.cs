@@ -11,7 +11,7 @@ using Functions = SolverMc.Functions;
 
 namespace SolverM
 {
-    public class FileISB
+    public partial class FileISB
     {
         public int[] header_array = new int[64];
         public int max_layer_count { get; private set; }

@@ -650,12 +650,12 @@ namespace SolverM
                             node_ids = node_ids = t.model.minCurvarutenodes.Select(x => x.nodeId).ToList();
                             // The number of levels is taken from the first node, so every node
                             // must have at least that many levels. An empty node list throws here.
-                            int repead = t.model.minCurvarutenodes.First().levelStep.Count;
+                            int repead = t.model.minCurvarutenodes.First().z.Count;
                             for (int i = 0; i < repead; i++)
                             {
                                 // Case i uses level i of every node, numbered from 1. For example,
                                 // 3 levels give LX001…LX003 with nDigits 3.
-                                var levels = t.model.minCurvarutenodes.Select(x => x.levelStep[i]).ToList();
+                                var levels = t.model.minCurvarutenodes.Select(x => x.z[i]).ToList();
                                 casePro.AddValue(i + 1);
 
 

@@ -76,8 +76,8 @@ namespace SolverM
 
             foreach (var p in cutPat.pattern)
             {
-                lstr = "PATT " + p.id;
-                foreach (var l in p.lines)
+                lstr = "PATT " + p.iline;
+                foreach (var l in p.jlines)
                 {
                     lstr += " " + l;
                 }
@@ -86,11 +86,11 @@ namespace SolverM
 
                 lstr = "SURF ";
                 // Each surface id is appended with a leading space onto the SURF row.
-                p.surfaces.ForEach(x => lstr += " " + x);
+                p.isurfs.ForEach(x => lstr += " " + x);
                 lst.Add(lstr + System.Environment.NewLine);
 
                 lstr = "LINE ";
-                foreach (var l in p.lines)
+                foreach (var l in p.jlines)
                 {
                     // The LINE row keeps only pattern lines that are not cut lines. The PATT row
                     // above lists every line of the pattern.

@@ -28,7 +28,7 @@ namespace SolverM
     /// communication thread, waits for the server and any external client, and either runs the
     /// section calculation or loads input and runs the minor tasks.
     /// </summary>
-    public class Manager
+    public partial class Manager
     {
         private static EventWaitHandle _communicationReady = new AutoResetEvent(false);
 

@@ -65,7 +65,11 @@ namespace SolverM
                 optimized_patterns = 8,
                 autoAdaptiveMesh = 9,
                 independentMesh = 10,
-                autoAdaptiveMeshSlave = 11
+                autoAdaptiveMeshSlave = 11,
+                /// <summary>Cutting patterns cut by the mesher's GenexCutW.</summary>
+                CuttingPattern_GenexCutW = 12,
+                /// <summary>Cutting patterns optimized by the mesher's GenexOPatternW.</summary>
+                CuttingPattern_GenexOPatternW = 13
             }
 
             public enum e_merge_type

@@ -775,7 +775,7 @@ namespace SolverM
                     {
                         if (sg.section2 != null)
                             if (!sg.modified)
-                                this.created_mem_secs_geom_interpolation.Add((sg.id_org.Value, sg.section2.Value.id_section, sg.section2.Value.a), (sec.Item1, true));
+                                this.created_mem_secs_geom_interpolation.Add((sg.id_org.Value, sg.section2.Value.id, sg.section2.Value.factor), (sec.Item1, true));
                     }
                 }
 

@@ -167,6 +167,7 @@ namespace SolverM
             XY_AXISYM_FOURIER = 11,
             ADVANCED_MEMBRANE_DOF = 12,
             ADVANCED_MEMBRANE_NO_DOF = 13,
+            GRILLAGE = 14,
         }
 
         public enum nonlinear_method
