@@ -792,7 +792,7 @@ namespace SolverM
             /// <param name="mesh"></param>
             /// <param name="coordinate_free_load"></param>
             /// <returns></returns>
-            public static List<double[]> VariableLoadCoordinateNodes(int [] nodes, Mesh mesh, Dictionary<int, double[]> coordinate_free_load)
+            public static List<double[]> VariableLoadCoordinateNodes(int [] nodes, Mesh mesh, Dictionary<int, double[]> coordinate_free_load = null)
             {
                 List<double[]> coordinate = new List<double[]>();
                 if (coordinate_free_load == null)

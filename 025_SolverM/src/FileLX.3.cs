@@ -22,7 +22,7 @@ namespace SolverM
             /// <param name="coordinate_z"></param>
             /// <param name="write_all_nodes"></param>
             /// <returns></returns>
-            public static bool GetCoordinateSurfaceNodes(int elem_id, Mesh mesh, out List<double> coordinate_x, out List<double> coordinate_y, out List<double> coordinate_z, bool write_all_nodes)
+            public static bool GetCoordinateSurfaceNodes(int elem_id, Mesh mesh, out List<double> coordinate_x, out List<double> coordinate_y, out List<double> coordinate_z, bool write_all_nodes = false)
             {
                 // Walks the four corner slots of a 2D element and collects coordinates of its
                 // nodes. Element and node ids are 1-based, hence the -1 on both lookups. A slot
@@ -69,7 +69,7 @@ namespace SolverM
             /// <param name="coordinate_z"></param>
             /// <param name="write_all_nodes"></param>
             /// <returns></returns>
-            public static bool GetCoordinateSurfaceNodesArray(int elem_id, Mesh mesh, out double[] coordinate_x, out double[] coordinate_y, out double[] coordinate_z, out int len, bool write_all_nodes)
+            public static bool GetCoordinateSurfaceNodesArray(int elem_id, Mesh mesh, out double[] coordinate_x, out double[] coordinate_y, out double[] coordinate_z, out int len, bool write_all_nodes = false)
             {
                 // Same walk as GetCoordinateSurfaceNodes, but it fills fixed arrays of length 4.
                 // len is the count of valid entries, and slots at len and beyond stay 0.

@@ -812,7 +812,7 @@ namespace SolverM
             /// load is global: three force components and no deformation, except PLATE, which gives
             /// {0, 0}.
             /// </summary>
-            public static int[] GetSizeForceAndDeformationArray(model_type model_type, projection? projection)
+            public static int[] GetSizeForceAndDeformationArray(model_type model_type, projection? projection = null)
             {
                 int[] ret_array = new int[2];
                 coordinete_system coordinete_system = coordinete_system.Local;

@@ -12,7 +12,7 @@ namespace SolverM {
             public void SetDirection(direction direction) {
                 this.direction = direction;
             }
-            public void ModifyIndication(double coef) {
+            public void ModifyIndication(double coef = 1) {
                 // Factors multiply together, so scaling by 2 and then by 0.5 leaves modified at 1.
                 modified = modified.HasValue ? modified.Value * coef : coef;
             }

@@ -322,7 +322,7 @@ namespace SolverM {
                 this.id = Iid;
                 this.ix = Iix;
             }
-            public void SetIdIx(int id_org, int id, int ix, bool modified) {
+            public void SetIdIx(int id_org, int id, int ix, bool modified = false) {
                 this.modified = modified;
                 this.id_org = id_org;
                 this.id = id;

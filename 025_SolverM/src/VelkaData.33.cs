@@ -103,7 +103,7 @@ namespace SolverM
                             List<int> load_combination,
                             int? imperfection_case,
                             ref VelkaData VD,
-                            double multiplier)
+                            double multiplier = 1)
             {
                 this.typ = typ;
                 int load_case_n = 0;
@@ -173,7 +173,7 @@ namespace SolverM
                     }
                 }
             }
-            public void AddLoadCase(LoadCase lc, double factor)
+            public void AddLoadCase(LoadCase lc, double factor = 1)
             {
                 this.lc.Add(lc);
                 lc_factor.Add(factor);
@@ -414,7 +414,7 @@ namespace SolverM
                                     int? imperfection_case,
                                     ref VelkaData VD,
                                     double multiplier,
-                                    double[] massConversion) :
+                                    double[] massConversion = null) :
                                     base(e_type.StaticalLoads, load_case, load_combination, imperfection_case, ref VD, multiplier)
             {
                 this.massConversion = massConversion;

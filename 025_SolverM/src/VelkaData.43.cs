@@ -517,7 +517,7 @@ namespace SolverM
                 public List<int> specific_lines = new List<int>();
                 public List<direction> deactivateList;
                 public DeactivationLineSupportModification() { }
-                public DeactivationLineSupportModification(List<int> line_supports, List<int> specific_lines, List<direction> deactivateList)
+                public DeactivationLineSupportModification(List<int> line_supports, List<int> specific_lines, List<direction> deactivateList = null)
                 {
                     if (line_supports != null) { this.line_supports = line_supports; }
                     if (specific_lines != null) { this.specific_lines = specific_lines; }
