@@ -45,7 +45,7 @@ namespace SolverM
 
                 public int GetHashCode((int orgMatId, List<StructureModification.SurfaceModification> mods) obj)
                 {
-                    return Functions.CombineHashes(obj.orgMatId, Functions.CombineHashes(obj.mods, 17, 31), 31);
+                    return SolverMc.Functions.CombineHashes(obj.orgMatId, SolverMc.Functions.CombineHashes(obj.mods, 17, 31), 31);
                 }
             }
 
@@ -291,7 +291,7 @@ namespace SolverM
                         // For this type only, tension stiffening alone decides whether nonlinear
                         // treatment is needed.
                         var m = mat as Material_isotropic_plastic;
-                        if (m.tension_stiffening.type != tensionStiffeningType.NONE)
+                        if (m.tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING)
                             ret = true;
                     }
                     else if (mat is Material_orthotropic_membrane_nonlinear_elastic_surface)
@@ -320,11 +320,11 @@ namespace SolverM
                     || mat is Material_orthotropic_linear_elastic_stiffness_matrix_layer))
                 {
                     if (mat is Material_isotropic_damage_faria)
-                    { if ((mat as Material_isotropic_damage_faria).tension_stiffening.type != tensionStiffeningType.NONE) stiffening_2D = true; }
+                    { if ((mat as Material_isotropic_damage_faria).tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING) stiffening_2D = true; }
                     else if (mat is Material_isotropic_damage_mazars)
-                    { if ((mat as Material_isotropic_damage_mazars).tension_stiffening.type != tensionStiffeningType.NONE) stiffening_2D = true; }
+                    { if ((mat as Material_isotropic_damage_mazars).tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING) stiffening_2D = true; }
                     else if (mat is Material_isotropic_anisotropic_damage_concrete)
-                    { if ((mat as Material_isotropic_anisotropic_damage_concrete).tension_stiffening.type != tensionStiffeningType.NONE) stiffening_2D = true; }
+                    { if ((mat as Material_isotropic_anisotropic_damage_concrete).tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING) stiffening_2D = true; }
                     else if (mat is Material_isotropic_nonlinear_elastic_masonry_surface)
                     { }
                     else if (mat is Material_isotropic_nonlinear_elastic_mises)
@@ -377,7 +377,7 @@ namespace SolverM
                     {
                         // This is the only branch that sets the 1D flag.
                         var m = mat as Material_isotropic_plastic;
-                        if (m.tension_stiffening.type != tensionStiffeningType.NONE)
+                        if (m.tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING)
                             stiffening_1D = true;
                     }
                     else if (mat is Material_orthotropic_membrane_nonlinear_elastic_surface)
@@ -603,7 +603,7 @@ namespace SolverM
                         double val1d = val1 == null ? 0d : (double)val1;
                         object val2 = itemMat.GetValue(second);
                         double val2d = val2 == null ? 0d : (double)val2;
-                        itemMat.SetValue(mat, Functions.CalcLinearInterpolation(val1d, val2d, coef));
+                        itemMat.SetValue(mat, SolverMc.Functions.CalcLinearInterpolation(val1d, val2d, coef));
                     }
                     else if (pt == typeof(double[]))
                     {
@@ -611,7 +611,7 @@ namespace SolverM
                         double[] val1d = val1 == null ? null : (double[])val1;
                         object val2 = itemMat.GetValue(second);
                         double[] val2d = val2 == null ? null : (double[])val2;
-                        itemMat.SetValue(mat, Functions.CalcLinearInterpolation(val1d, val2d, coef));
+                        itemMat.SetValue(mat, SolverMc.Functions.CalcLinearInterpolation(val1d, val2d, coef));
                     }
                     else if (pt == typeof(Function))
                     {

@@ -26,8 +26,9 @@ namespace SolverM
                 GeotechnicStiffness,
                 Pushover,
                 ELF,
-                AE
-            }
+                AE,
+            Foundation,
+        }
 
             /// <summary>
             /// Return dependency types that allow partial deactivation.
@@ -46,13 +47,13 @@ namespace SolverM
             public double? previousNonlinStabNumber { get; private set; }
             public StrainMultipliers strainMultipliers { get; private set; }
 
-            public List<(int analysis, double multiplier)> analysisId { get; private set; } = new List<(int analysis, double multiplier)>();
+            public List<(int analId, double multiplier)> analysisId { get; private set; } = new List<(int analId, double multiplier)>();
             /// <summary>
             /// Create one dependendency analysis
             /// </summary>
             /// <param name="analysisId"></param>
             /// <param name="typ"></param>
-            public Dependency(List<(int analysis, double multiplier)> analysisId, Dependency.type typ) {
+            public Dependency(List<(int analId, double multiplier)> analysisId, Dependency.type typ) {
                 this.analysisId = analysisId;
                 this.typ = typ;
             }
@@ -151,13 +152,13 @@ namespace SolverM
                     case (Dependency.type.Pushover):
                     case (Dependency.type.ELF):
                     case (Dependency.type.AE):
-                        return AnalysesInfo.e_type.Analysis;
+                        return SolverMc.AnalysesInfo.e_type.Analysis;
                     case (Dependency.type.Section):
-                        return AnalysesInfo.e_type.Section;
+                        return SolverMc.AnalysesInfo.e_type.Section;
                     case (Dependency.type.Mesh):
                         // Mesh maps to Analysis like the other analysis types. Only Section maps
                         // to Section, and None cannot be converted.
-                        return AnalysesInfo.e_type.Analysis;
+                        return SolverMc.AnalysesInfo.e_type.Analysis;
                     case (Dependency.type.None):
                         throw new Exception("Unable to convert dependency type \"" + this.typ.ToString() + "\".");
                     default:
@@ -247,7 +248,7 @@ namespace SolverM
                         l.Add("STRAIN_LOAD = YES" + Environment.NewLine);
                         break;
                     case Dependency.type.Mesh:
-                        l.Add("MESH = " + analysisId[0].analysis.ToString() + Environment.NewLine);
+                        l.Add("MESH = " + analysisId[0].analId.ToString() + Environment.NewLine);
                         break;
                     default:
                         break;
@@ -319,9 +320,9 @@ namespace SolverM
                         ext = ExtForSetup;
                     }
                     if (WriteProInistif()) {
-                        if (Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
-                            if (Functions.TryGetProValue(propertyString, out string propValue)) {
-                                extInistiff = Functions.RemoveAllBehindLeftRectangularBracket(propValue);
+                        if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analId.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
+                            if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
+                                extInistiff = SolverMc.Functions.RemoveAllBehindLeftRectangularBracket(propValue);
                             }
                         }
                         else {
@@ -334,17 +335,17 @@ namespace SolverM
                     // result file wins for ext, extLoad and extInistiff. When none exists, the
                     // properties stay null, and GetProString then throws for the types that need
                     // them.
-                    for (int i = 0; i < Manager.Files.Nexx.Result.Count; i++) {
-                        string res = Manager.Files.Nexx.Result[i];
-                        ExtForSetup = res + analysisId[0].analysis.ToString(nDigitsFormat);
+                    for (int i = 0; i < SolverMc.Manager.Files.Nexx.Result.Count; i++) {
+                        string res = SolverMc.Manager.Files.Nexx.Result[i];
+                        ExtForSetup = res + analysisId[0].analId.ToString(nDigitsFormat);
                         if (System.IO.File.Exists(System.IO.Path.Combine(folder, name + "." + ExtForSetup))) {
                             ext = ExtForSetup;
                             extLoad = ExtForSetup;
                             extInistiff = ExtForSetup;
                             if (WriteProInistif()) {
-                                if (Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
-                                    if (Functions.TryGetProValue(propertyString, out string propValue)) {
-                                        extInistiff = Functions.RemoveAllBehindLeftRectangularBracket(propValue);
+                                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analId.ToString(nDigitsFormat)), "INI_STIFF", out propertyString)) {
+                                    if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
+                                        extInistiff = SolverMc.Functions.RemoveAllBehindLeftRectangularBracket(propValue);
                                     }
                                 }
                             }
@@ -369,12 +370,12 @@ namespace SolverM
             public bool GetDependencyNumberFromProInistif(string folder, string name, string nDigitsFormat, out string numberString) {
                 numberString = string.Empty;
                 bool isWrittenInPro = false;
-                if (Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analysis.ToString(nDigitsFormat)), "INI_STIFF", out string propertyString)) {
-                    if (Functions.TryGetProValue(propertyString, out string propValue)) {
+                if (SolverMc.Functions.TryGetProLine(System.IO.Path.Combine(folder, name + ".PRO" + analysisId[0].analId.ToString(nDigitsFormat)), "INI_STIFF", out string propertyString)) {
+                    if (SolverMc.Functions.TryGetProValue(propertyString, out string propValue)) {
 
                         // Succeeds only when the INI_STIFF value has an integer part, which is
                         // returned as text and not parsed.
-                        if (Functions.TryGetProValueIntegerNumericPart(propValue, out string num)) {
+                        if (SolverMc.Functions.TryGetProValueIntegerNumericPart(propValue, out string num)) {
                             numberString = num;
                             isWrittenInPro = true;
                         }
