@@ -108,6 +108,12 @@ namespace SyneLin.MprlModel
 		public CountryCode CountryCodeFilter { get; set; }
 
 		public EUnitSystem UnitSystemFilter { get; set; }
+
+		/// <summary>
+		/// Code edition the item is asked for. The library's tables carry no edition, so the
+		/// stores do not narrow a search by it.
+		/// </summary>
+		public GALVENO.StructModel.CodeEditions.CodeEditionData CodeEditionFilter { get; set; }
 	}
 
 	/// <summary>

@@ -8,5 +8,7 @@ namespace GALVENO.MPRL
 		Concrete = 0,
 		Steel = 1,
 		Reinforcement = 2,
+		/// <summary>Every material of the material tables (concrete, reinforcement, steel ...).</summary>
+		MprlMaterialTypeConstruction = 3,
 	}
 }
