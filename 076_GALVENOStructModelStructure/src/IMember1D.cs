@@ -15,6 +15,7 @@ namespace GALVENO.StructModel.Structure
 	public interface IMember1D : IModelItem, IMemberAttributes
 	{
 		IList<IElement1D> Elements1D { get; }
+		Member1DType Member1DType { get; set; }
 		IPolyLine3D Geometry { get; set; }
 		ICrossSection CrossSection { get; }
 		IMemberTapered MemberTapered { get; set; }

@@ -22,6 +22,7 @@ namespace GALVENO.StructModel.Structure
 		private IHingeElement1D hingeEnd;
 		private bool mirrorY;
 		private bool mirrorZ;
+		private Member1DType member1DType;
 
 		public Member1D()
 		{
@@ -43,6 +44,12 @@ namespace GALVENO.StructModel.Structure
 		public IList<IElement1D> Elements1D
 		{
 			get { return elements1D; }
+		}
+
+		public Member1DType Member1DType
+		{
+			get { return member1DType; }
+			set { if (member1DType != value) { member1DType = value; Modify(); OnPropertyChanged(nameof(Member1DType)); } }
 		}
 
 		public IPolyLine3D Geometry

@@ -480,7 +480,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 		/// <param name="items">Member or connection point on which is clicked.</param>
 		/// <param name="serviceInputParam">Project quantities.</param>
 		/// <returns></returns>
-		public IList<IConnectionPoint> ConnectionDataUpdate(List<PrideZa.Plugin.BIMItemId> items, IServiceInputParam serviceInputParam)
+		public IList<IConnectionPoint> ConnectionDataUpdate(List<SyneLin.OpenModel.BIMItemId> items, IServiceInputParam serviceInputParam)
 		{
 			IList<IConnectionPoint> retVal = new List<IConnectionPoint>();
 
@@ -489,7 +489,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 			CheckMemberFactory checkMemberF = new CheckMemberFactory(serviceInputParam.StructuralModel.ContainerStorage);
 			// Only connection point IDs are used here; any other item type is ignored. IDs that
 			// are not found in the container are skipped silently.
-			foreach (var item in items.Where(it => it.Type == PrideZa.Plugin.BIMItemType.ConnectionPoint))
+			foreach (var item in items.Where(it => it.Type == SyneLin.OpenModel.BIMItemType.ConnectionPoint))
 			{
 				IConnectionPoint conectionPoint;
 				containerConectionPoint.TryGetValue(item.Id, out conectionPoint);
@@ -512,7 +512,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 		/// <param name="items">IStructureElement, IConnectionPoint.</param>
 		/// <param name="serviceInputParam">Project quantities.</param>
 		/// <returns>Created of SubStructure.</returns>
-		public ISubStructure SubStructureGenerator(List<PrideZa.Plugin.BIMItemId> items, IServiceInputParam serviceInputParam)
+		public ISubStructure SubStructureGenerator(List<SyneLin.OpenModel.BIMItemId> items, IServiceInputParam serviceInputParam)
 		{
 			return SubStructureGenerator(items, serviceInputParam.StructuralModel);
 		}
@@ -523,7 +523,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 		/// <param name="items">IStructureElement, IConnectionPoint.</param>
 		/// <param name="structModel">Structural model.</param>
 		/// <returns>Created of SubStructure.</returns>
-		public ISubStructure SubStructureGenerator(List<PrideZa.Plugin.BIMItemId> items, IStructuralModel structModel)
+		public ISubStructure SubStructureGenerator(List<SyneLin.OpenModel.BIMItemId> items, IStructuralModel structModel)
 		{
 			CheckMemberFactory factory = new CheckMemberFactory(structModel.ContainerStorage);
 			IContainer<IMember1D> containerMember = structModel.ContainerStorage.GetContainer<IMember1D>();
@@ -540,7 +540,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 			{
 				switch (item.Type)
 				{
-					case PrideZa.Plugin.BIMItemType.Member1D:
+					case SyneLin.OpenModel.BIMItemType.Member1D:
 						IMember1D member;
 						containerMember.GetElements().TryGetValue(item.Id, out member);
 						// Members with no 1D elements are left out of the substructure.
@@ -568,7 +568,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 						}
 
 						break;
-					case PrideZa.Plugin.BIMItemType.ConnectionPoint:
+					case SyneLin.OpenModel.BIMItemType.ConnectionPoint:
 						IConnectionPoint conectionPoint;
 						containerCP.GetElements().TryGetValue(item.Id, out conectionPoint);
 

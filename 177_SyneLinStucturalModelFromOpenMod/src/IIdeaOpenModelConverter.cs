@@ -12,8 +12,8 @@ namespace SyneLin.StucturalModelFromOpenModel
 	{
 		bool Import(SyneLin.OpenModel.OpenModel ideaOpenModel, SyneLin.OpenModel.Result.OpenModelResult ideaOpenModelResult, ref IServiceInputParam serviceInputParam);
 
-		IList<IConnectionPoint> ConnectionDataUpdate(List<PrideZa.Plugin.BIMItemId> items, IServiceInputParam serviceInputParam);
+		IList<IConnectionPoint> ConnectionDataUpdate(List<SyneLin.OpenModel.BIMItemId> items, IServiceInputParam serviceInputParam);
 
-		ISubStructure SubStructureGenerator(List<PrideZa.Plugin.BIMItemId> items, IServiceInputParam serviceInputParam);
+		ISubStructure SubStructureGenerator(List<SyneLin.OpenModel.BIMItemId> items, IServiceInputParam serviceInputParam);
 	}
 }

@@ -1,0 +1,21 @@
+using GALVENO.StructModel;
+
+namespace GALVENO.Services.Common
+{
+	/// <summary>
+	/// What a service works on: the structural model of a project, the directory it is kept in and
+	/// the project's name.
+	/// </summary>
+	public interface IServiceInputParam
+	{
+		IStructuralModel StructuralModel { get; set; }
+
+		/// <summary>
+		/// Working directory of the project (the structural model database and its analysis models
+		/// are kept there).
+		/// </summary>
+		string StructModelWorkingDirectory { get; set; }
+
+		string ProjectName { get; set; }
+	}
+}
