@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Linq;
+using GALVENO.DataModel;
+using GALVENO.Geometry3D;
+using GALVENO.StructModel;
+using GALVENO.StructModel.Loading;
+using GALVENO.StructModel.Structure;
+using Perst;
+using StructuralModelTools.Creator;
+using Xunit;
+using Om = SyneLin.OpenModel;
+
+namespace Tests.SyneLin177
+{
+	public class OpenModelImportTests : IDisposable
+	{
+		private readonly string file = Path.Combine(Path.GetTempPath(), "om-" + Guid.NewGuid() + ".dbs");
+		private Storage db;
+
+		public void Dispose()
+		{
+			db?.Close();
+			File.Delete(file);
+		}
+
+		/// <summary>
+		/// The model a project keeps in its database: items in a Perst container storage, made by
+		/// the model's own geometry factory. (The project's model class, StructModelFED, waits.)
+		/// </summary>
+		private sealed class Model : IStructuralModel
+		{
+			public Model(IContainerStorage storage)
+			{
+				ContainerStorage = storage;
+				GeomItemFactory = new GeomItemFactory3D(storage);
+			}
+
+			public IContainerStorage ContainerStorage { get; }
+			public IGeomItemFactory3D GeomItemFactory { get; }
+			public IStructModelIndexes StructModelIndexes => throw new NotSupportedException();
+			public IStructuralModelChanges ModelChanges => throw new NotSupportedException();
+			public IDatabaseManifest StructModelDBManifest => throw new NotSupportedException();
+			public IStructureItemFactory StructureItemFactory => throw new NotSupportedException();
+			public ICheckMemberFactory CheckStructMemberFactory => throw new NotSupportedException();
+			public ILoadingItemFactory LoadingFactory => throw new NotSupportedException();
+			public SyneLin.StructModel.Libraries.ConstructionStage.IConstructionStageFactory ConstructionStageFactory => throw new NotSupportedException();
+			public string WorkingDirectory { get; set; }
+			public IAnalysisModelSetup AnalysisModelSetupData => throw new NotSupportedException();
+			public IAnalysisModelManager AnalysisModelManagerData => throw new NotSupportedException();
+			public void Commit() => ContainerStorage.Commit();
+			public IStructuralModelOrigin GetModelOrigin() => throw new NotSupportedException();
+			public IDangerousCombiProvider GetDangerousCombiProvider() => throw new NotSupportedException();
+		}
+
+		private static Om.ReferenceElement Ref(Om.OpenElementId item) => new Om.ReferenceElement(item);
+
+		/// <summary>
+		/// Two columns on three points, sharing the middle point, and one load case of a load group.
+		/// </summary>
+		private static Om.OpenModel Frame()
+		{
+			var om = new Om.OpenModel();
+			for (int i = 0; i < 3; i++)
+			{
+				om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 10 + i, Name = "N" + i, Z = 3 * i });
+			}
+			for (int i = 0; i < 2; i++)
+			{
+				var segment = new Om.Geometry3D.LineSegment3D { Id = 20 + i, StartPoint = Ref(om.Point3D[i]), EndPoint = Ref(om.Point3D[i + 1]) };
+				om.LineSegment3D.Add(segment);
+				var element = new Om.Model.Element1D { Id = 30 + i, Name = "E" + i, Segment = Ref(segment), RotationRx = 0.5 };
+				om.Element1D.Add(element);
+				om.Member1D.Add(new Om.Model.Member1D { Id = 40 + i, Name = "M" + i, Member1DType = Om.Model.Member1DType.Column, Elements1D = { Ref(element) } });
+			}
+			var group = new Om.Loading.LoadGroupEC { Id = 50, Name = "G", GroupType = Om.Loading.LoadGroupType.Permanent, GammaGSup = 1.35, Dzeta = 0.85 };
+			om.LoadGroup.Add(group);
+			om.LoadCase.Add(new Om.Loading.LoadCase { Id = 60, Name = "LC1", LoadType = Om.Loading.LoadCaseType.Permanent, Type = Om.Loading.LoadCaseSubType.SelfWeight, LoadGroup = Ref(group) });
+			return om;
+		}
+
+		private IContainerStorage Open()
+		{
+			db = StorageFactory.Instance.CreateStorage();
+			db.Open(file, 1 << 20);
+			if (db.Root == null)
+			{
+				db.Root = new ContainerStorage(db);
+			}
+			return (IContainerStorage)db.Root;
+		}
+
+		[Fact]
+		public void OpenModelBecomesMembersOnSharedNodesWithItsLoadCase()
+		{
+			var model = new Model(Open());
+			new StructuralModelCreator().Create(model, Frame(), out var messages);
+			model.Commit();
+			db.Close();
+			db = null;
+
+			// The items are stored under their open-model ids and read back from the database.
+			var storage = Open();
+			var members = storage.GetContainer<IMember1D>();
+			Assert.Equal(new[] { 40, 41 }, members.GetElements().Keys.OrderBy(k => k));
+			IMember1D m0 = members.GetValue(40), m1 = members.GetValue(41);
+			Assert.Equal("M0", m0.Name);
+			Assert.Equal(Member1DType.Column, m0.Member1DType);
+			Assert.Same(storage.GetContainer<IElement1D>().GetValue(30), m0.Elements1D.Single());
+			Assert.Equal(0.5, m0.Elements1D[0].RotationRx);
+			ISegment3D s0 = m0.Elements1D[0].LineSegment, s1 = m1.Elements1D[0].LineSegment;
+			Assert.Same(s0, m0.Geometry.Segments.Single());
+			Assert.Equal(3, s0.EndPoint.Z);
+			// The columns meet in one node of the model.
+			Assert.Same(s0.EndPoint, s1.StartPoint);
+			Assert.Same(storage.GetContainer<IPoint3D>().GetValue(11), s1.StartPoint);
+
+			var group = storage.GetContainer<ILoadGroup>().GetValue(50);
+			Assert.Equal(GALVENO.StructModel.Loading.LoadGroupType.Permanent, group.GroupType);
+			Assert.Equal(0.85, group.Dzeta);
+			var loadCase = storage.GetContainer<ILoadCase>().GetValue(60);
+			Assert.Equal("LC1", loadCase.Name);
+			Assert.Equal(GALVENO.StructModel.Loading.LoadCaseType.Permanent, loadCase.LoadType);
+			Assert.Equal(GALVENO.StructModel.Loading.LoadCaseSubType.SelfWeight, loadCase.Type);
+			Assert.Empty(messages.Messages);
+		}
+
+		[Fact]
+		public void MemberOnAMissingElementIsLeftOutAndReported()
+		{
+			var om = Frame();
+			om.Member1D[1].Elements1D[0].Id = 99;
+			var model = new Model(Open());
+
+			new StructuralModelCreator().Create(model, om, out var messages);
+
+			Assert.Equal(new[] { 40 }, model.ContainerStorage.GetContainer<IMember1D>().GetElements().Keys);
+			var message = messages.Messages.Single();
+			Assert.Equal(41, message.ObjectId);
+			Assert.Equal("Elements1D", message.PropertyName);
+		}
+	}
+}
