@@ -123,6 +123,21 @@ namespace GALVENO.DataModel
 		}
 
 		/// <summary>
+		/// Subscribes the item to the events of the objects it watches (its geometry, for instance);
+		/// the base watches nothing.
+		/// </summary>
+		public virtual void RegisterEvents()
+		{
+		}
+
+		/// <summary>
+		/// Drops the subscriptions that RegisterEvents made; the base has none.
+		/// </summary>
+		public virtual void UnRegisterEvents()
+		{
+		}
+
+		/// <summary>
 		/// Name given to a new item of this kind.
 		/// </summary>
 		public virtual string DefaultName

@@ -31,7 +31,7 @@ namespace SolverM
                     //Nodes Releases
                     if (contacts.node_releases.Count > 0)
                     {
-                        Elements_1D.Stiffness stiff_rel = Elements_1D.Stiffness.GetRelease0dStiffness();
+                        Elements_1D.Stiffness stiff_rel = FilPXDS.Elements_1D.Stiffness.GetRelease0dStiffness();
 
                         // A single shared release stiffness is added once for all node releases.
                         // Its id is Count + 1 because stiffness ids are 1-based.
@@ -155,7 +155,7 @@ namespace SolverM
                             {
                                 contact_have_rotation_matrix = true;
                                 last_try = x.AssignRotationMatrixArray(false);
-                                last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                             }
                         }
 
@@ -217,7 +217,7 @@ namespace SolverM
                             // segment. Consecutive segments with equal points reuse last_try.
                             if (!contact_have_rotation_matrix)
                             {
-                                if (!Functions.SequenceEqual(ref last_tr, contact_info.TRX, 0) || !Functions.SequenceEqual(ref last_trx, contact_info.TRY, 0))
+                                if (!SolverMc.Functions.SequenceEqual(ref last_tr, contact_info.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, contact_info.TRY, 0))
                                 {
                                     last_tr = contact_info.TRX;
                                     last_trx = contact_info.TRY;
@@ -235,8 +235,8 @@ namespace SolverM
                                     {
                                         if (it.rotation.additional_rotation != null)
                                         {
-                                            last_try = Functions.MatrixTransformation(last_try);
-                                            last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                            last_try = SolverMc.Functions.MatrixTransformation(last_try);
+                                            last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                                         }
                                     }
                                 }
@@ -295,7 +295,7 @@ namespace SolverM
                             {
                                 contact_have_rotation_matrix = true;
                                 last_try = x.AssignRotationMatrixArray(false);
-                                last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                             }
                         }
                         int modif = data.contact_2d.contact_2d_type.TryGetValue(it.release.ix + 1, out FilePKON.Contact2D.ReleaseType value) ? value.modif : 0;
@@ -319,7 +319,7 @@ namespace SolverM
 
                             if (!contact_have_rotation_matrix)
                             {
-                                if (!Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
+                                if (!SolverMc.Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
                                 {
                                     last_tr = contact_3d.TRX;
                                     last_trx = contact_3d.TRY;
@@ -333,8 +333,8 @@ namespace SolverM
                                     {
                                         if (it.rotation.additional_rotation != null)
                                         {
-                                            last_try = Functions.MatrixTransformation(last_try);
-                                            last_try = Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
+                                            last_try = SolverMc.Functions.MatrixTransformation(last_try);
+                                            last_try = SolverMc.Functions.MatrixTransformation(it.rotation.AddAdditionalRotation(last_try));
                                         }
                                     }
                                 }
@@ -425,7 +425,7 @@ namespace SolverM
 
                                 // Connections have no rotation override, so the matrix always
                                 // follows the segment's TRX and TRY.
-                                if (!Functions.SequenceEqual(ref last_tr, it2.TRX, 0) || !Functions.SequenceEqual(ref last_trx, it2.TRY, 0))
+                                if (!SolverMc.Functions.SequenceEqual(ref last_tr, it2.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, it2.TRY, 0))
                                 {
                                     last_tr = it2.TRX;
                                     last_trx = it2.TRY;
@@ -448,7 +448,7 @@ namespace SolverM
                                     // segment's matrix. The end offset is that vector minus the
                                     // segment vector d. With sum_ecc (0.5, 0, 0) and d (2, 0, 0),
                                     // my_ecc becomes (0.5, 0, 0, -1.5, 0, 0).
-                                    sum_ecc = Functions.MatrixXVector(last_try, x.ecc);
+                                    sum_ecc = SolverMc.Functions.MatrixXVector(last_try, x.ecc);
 
                                     for (int p = 0; p < dimension; p++)
                                         my_ecc[p] = sum_ecc[p];
@@ -531,15 +531,15 @@ namespace SolverM
 
                             // As in the other loops, the matrix is rebuilt only when the contact
                             // points change.
-                            if (!Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
+                            if (!SolverMc.Functions.SequenceEqual(ref last_tr, contact_3d.TRX, 0) || !SolverMc.Functions.SequenceEqual(ref last_trx, contact_3d.TRY, 0))
                             {
                                 last_tr = contact_3d.TRX;
                                 last_trx = contact_3d.TRY;
 
                                 // The matrix is derived from the vector between the contact's from
                                 // and to nodes, with Math.PI passed as the angle.
-                                Functions.MatrixRotationVectorToGlobalSystem(
-                                    Functions.CreateVectorAB(mesh.GetNodeCoordinate(contact_3d.from), mesh.GetNodeCoordinate(contact_3d.to)),
+                                SolverMc.Functions.MatrixRotationVectorToGlobalSystem(
+                                    SolverMc.Functions.CreateVectorAB(mesh.GetNodeCoordinate(contact_3d.from), mesh.GetNodeCoordinate(contact_3d.to)),
                                     Math.PI, out last_try);
                             }
 

@@ -212,10 +212,10 @@ namespace SolverM
                                     case Dependency.type.Strain:
                                     case Dependency.type.GeotechnicStiffness:
                                         string filePath = Path.Combine(taskInfo.RootWorkingFolder,
-                                            AnalysesInfo.GetRelativeAnalysisInfoFilePath(taskInfo.name, 8000001));
+                                            SolverMc.AnalysesInfo.GetRelativeAnalysisInfoFilePath(taskInfo.name, 8000001));
 
-                                        if (AnalysesInfo.AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, depend.GetAnInfoType(), taskInfo.name,
-                                        analysesIds: depend.analysisId.Select(x => (int?)x.id).ToList(), out var aiList, false))
+                                        if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(taskInfo.RootWorkingFolder, depend.GetAnInfoType(), taskInfo.name,
+                                        analysesIds: depend.analysisId.Select(x => (int?)x.analId).ToList(), out var aiList, false))
                                         {
                                             var path = Path.Combine(aiList[0].folder, aiList[0].name);
 
@@ -650,12 +650,12 @@ namespace SolverM
                             node_ids = node_ids = t.model.minCurvarutenodes.Select(x => x.nodeId).ToList();
                             // The number of levels is taken from the first node, so every node
                             // must have at least that many levels. An empty node list throws here.
-                            int repead = t.model.minCurvarutenodes.First().levelStep.Count;
+                            int repead = t.model.minCurvarutenodes.First().z.Count;
                             for (int i = 0; i < repead; i++)
                             {
                                 // Case i uses level i of every node, numbered from 1. For example,
                                 // 3 levels give LX001…LX003 with nDigits 3.
-                                var levels = t.model.minCurvarutenodes.Select(x => x.levelStep[i]).ToList();
+                                var levels = t.model.minCurvarutenodes.Select(x => x.z[i]).ToList();
                                 casePro.AddValue(i + 1);
 
 

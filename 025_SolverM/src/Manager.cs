@@ -28,7 +28,7 @@ namespace SolverM
     /// communication thread, waits for the server and any external client, and either runs the
     /// section calculation or loads input and runs the minor tasks.
     /// </summary>
-    public class Manager
+    public partial class Manager
     {
         private static EventWaitHandle _communicationReady = new AutoResetEvent(false);
 
@@ -382,8 +382,8 @@ namespace SolverM
         public async Task<Quit> Run()
         {
             Quit quit = new Quit(Quit.e_result.ERROR, "Error in Manager.Run()!");
-            Log.Information("Manager start. (" + System.Windows.Forms.Application.ProductVersion + ")");
-            this.actions.EnqueueMy(new AddTextToLog("Manager start. (" + System.Windows.Forms.Application.ProductVersion + ")" + Environment.NewLine));
+            Log.Information("Manager start. (" + System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version + ")");
+            this.actions.EnqueueMy(new AddTextToLog("Manager start. (" + System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version + ")" + Environment.NewLine));
             
             try
             {
@@ -501,7 +501,7 @@ namespace SolverM
                     AnInfo anInfo;
                     // The version file is written only when no version info can be loaded, so an
                     // existing one is kept.
-                    if (!AnInfo.TryLoadAnInfo(this.WorkingFolder, AnalysesInfo.e_type.Version, this.Name, null, out anInfo)) AnalysesInfo.WriteVersion(this.Name, this.WorkingFolder);
+                    if (!AnInfo.TryLoadAnInfo(this.WorkingFolder, SolverMc.AnalysesInfo.e_type.Version, this.Name, null, out anInfo)) AnalysesInfo.WriteVersion(this.Name, this.WorkingFolder);
 
                     this.masterTasks = new MasterTasks(this.actions, this.WorkingFolder, this.ProgramFolder, this.set);
                     // The last argument is true when no input file was given; in that case no

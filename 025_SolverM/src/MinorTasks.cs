@@ -520,9 +520,9 @@ namespace SolverM
                                 if (CS_h is double done)
                                 {
                                     string file = Path.Combine(taskInfo.WorkingFolder, sTask.sectionGeometry.CreateFemTorsName());
-                                    IData.CreateIData(file, IData.e_file.Output, out IData d);
+                                    SolverMc.FemTors.IData.CreateIData(file, SolverMc.FemTors.IData.e_file.Output, out SolverMc.FemTors.IData d);
                                     d.SetTransformation(done);
-                                    d.WriteToFile(file, IData.e_file.Output);
+                                    d.WriteToFile(file, SolverMc.FemTors.IData.e_file.Output);
                                 }
                                 else
                                 {
@@ -1368,9 +1368,7 @@ namespace SolverM
                                 // let through so the queue cannot deadlock.
                                 if (ok || Merged_Tasks_Get() < 1)
                                 {
-                                    var computerInfo = new Microsoft.VisualBasic.Devices.ComputerInfo();
-                                    long availablePhRam = (long)(computerInfo.AvailablePhysicalMemory);
-                                    long totalPhysicalMemory = (long)(computerInfo.TotalPhysicalMemory);
+                                    SolverMc.Functions.TryGetMemory(out long totalPhysicalMemory, out long availablePhRam);
                                     if (testLimit != null)
                                     {
                                         availablePhRam = testLimit.Value.Item2;

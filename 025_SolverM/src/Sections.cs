@@ -30,7 +30,7 @@ namespace SolverM
                     // Only sections whose info file shows no error and an empty tag count as
                     // already calculated. For those, the stored results are read back and not
                     // recomputed.
-                    if (TryGetInfoFiles(VD.workingFolder, out infos, AnalysesInfo.e_type.Section, VD.name))
+                    if (TryGetInfoFiles(VD.workingFolder, out infos, SolverMc.AnalysesInfo.e_type.Section, VD.name))
                         sectionsOK = infos.Where(x => !x.error && string.IsNullOrWhiteSpace(x.tag)).Select(x => x.num.Value).ToList();
 
                     HashSet<int> hSectionsOK = new HashSet<int>(sectionsOK);
@@ -775,7 +775,7 @@ namespace SolverM
                     {
                         if (sg.section2 != null)
                             if (!sg.modified)
-                                this.created_mem_secs_geom_interpolation.Add((sg.id_org.Value, sg.section2.Value.id_section, sg.section2.Value.a), (sec.Item1, true));
+                                this.created_mem_secs_geom_interpolation.Add((sg.id_org.Value, sg.section2.Value.id, sg.section2.Value.factor), (sec.Item1, true));
                     }
                 }
 

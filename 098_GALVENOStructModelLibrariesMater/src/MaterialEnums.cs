@@ -99,7 +99,10 @@ namespace GALVENO.StructModel.Libraries.Material
 		BilinearWithoutTopBranch = BilinearWithOutAnInclinedTopBranch,
 		Horizontal = BilinearWithOutAnInclinedTopBranch,
 		NoYieldPlateaux = BilinearWithAnInclinedTopBranch,
-		User = UserDefined
+		User = UserDefined,
+		DefinedByUser = UserDefined,
+		WithoutYieldPlateau = BilinearWithAnInclinedTopBranch,
+		WithYieldPlateau = BilinearWithOutAnInclinedTopBranch
 	}
 
 	/// <summary>
@@ -132,6 +135,11 @@ namespace GALVENO.StructModel.Libraries.Material
 		LowRelaxation,
 		ColdDrawn,
 		HotRolled,
+
+		/// <summary>
+		/// Patented (heat treated) wire.
+		/// </summary>
+		Patented,
 
 		/// <summary>
 		/// Bars (another caller's name for hot rolled bars).
@@ -249,6 +257,7 @@ namespace GALVENO.StructModel.Libraries.Material
 
 		BiLinear = Bilinear,
 		User = UserDefined,
+		DefinedByUser = UserDefined,
 		NonLinear = Nonlinear
 	}
 
