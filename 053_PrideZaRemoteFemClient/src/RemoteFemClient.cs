@@ -221,12 +221,12 @@ namespace PrideZa.RemoteFemClient
 					ideaLogger.LogError($"RemoteSolverClient - TaskId {taskId}" + " Error solverRes == false");
 					return false;
 				}
-				// A Faulted state and a missing result both mark the task SolverFatalError. A
+				// A Faulted state and a missing result both mark the task Error. A
 				// plain timeout leaves the status unchanged.
 				if (this.result == null || this.result.State == TaskState.Faulted)
 				{
 					ideaLogger.LogError($"RemoteSolverClient - TaskId {taskId}" + " Error result == null");
-					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.SolverFatalError;
+					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.Error;
 					return false;
 				}
 
@@ -236,7 +236,7 @@ namespace PrideZa.RemoteFemClient
 				if (resFileBytes == null)
 				{
 					ideaLogger.LogError($"RemoteSolverClient - TaskId {taskId} : {taskId} + res Not in cache");
-					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.SolverFatalError;
+					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.Error;
 					return false;
 				}
 
@@ -266,14 +266,14 @@ namespace PrideZa.RemoteFemClient
 				if (hasK2Status)
 				{
 					AnalysisModel.K2Solver.CopyK2PlasticResFiles(dir);
-					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.Done;
+					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.Finished;
 				}
 				else
 				{
-					// A missing solver status still returns true. The task is marked Done together
-					// with SolverFatalError, so callers must check the flags and not only the
+					// A missing solver status still returns true. The task is marked Finished together
+					// with Error, so callers must check the flags and not only the
 					// return value.
-					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.SolverFatalError | SolverTaskStatus.StatusFlags.Done;
+					solverTask.SolverTaskStatus.CurrentStatus = SolverTaskStatus.StatusFlags.Error | SolverTaskStatus.StatusFlags.Finished;
 				}
 
 				ideaLogger.LogInformation($"RemoteSolverClient - TaskId {taskId} is finished. Result : {solverTask.SolverTaskStatus.CurrentStatus}");
