@@ -32,7 +32,14 @@ namespace Tests.PrideZaDiagnostics
 		public void Dispose()
 		{
 			diagnostics.Dispose();
-			Directory.Delete(Folder, true);
+			try
+			{
+				Directory.Delete(Folder, true);
+			}
+			catch (IOException)
+			{
+				// Tests of other collections may still be logging into the folder.
+			}
 		}
 	}
 }
