@@ -866,6 +866,18 @@ namespace SolverM
         public partial class FreeLoad
         {
             /// <summary>
+            /// Where a point load lies on a 2D element: inside it, on one of its nodes, on one of
+            /// its edges, or outside it (PozitionOnSurface, TryRozloz).
+            /// </summary>
+            public enum pozition_force
+            {
+                Element,
+                Node,
+                Line,
+                OutSide,
+            }
+
+            /// <summary>
             /// Turns a load plane into an index (1 = xy, 2 = yz, 3 = xz) and flags for which global
             /// directions are in use. The direction normal to the plane is switched off. A
             /// definable plane is handled as xy after its rotation, and it also returns the

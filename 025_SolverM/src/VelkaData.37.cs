@@ -9,8 +9,40 @@ namespace SolverM
     {
         #region line loads
 
+        /// <summary>
+        /// VelkaData class for any line load (force/moment, deformation or mass part).
+        /// </summary>
+        [Serializable]
+        public class LineLoad_base { }
+
+        /// <summary>
+        /// VelkaData class for the force and moment kinds of a line load.
+        /// </summary>
+        [Serializable]
+        public class LineLoad_Force_base : LineLoad_base { }
+
+        /// <summary>
+        /// Force/moment part of a line load; the input kind line_force_moment carries no values
+        /// of its own.
+        /// </summary>
+        [Serializable]
+        public class LineLoad_Force : LineLoad_Force_base
+        {
+            public LineLoad_Force(line_force_moment lfm, VelkaData VD) { }
+        }
+
+        /// <summary>
+        /// Mass part of a line load; the input kind line_mass carries no values of its own.
+        /// </summary>
+        [Serializable]
+        public class LineLoad_Mass : LineLoad_base
+        {
+            public LineLoad_Mass(line_mass lm) { }
+        }
+
         public partial class LineLoad_uniform_local_force : LineLoad_Force_base
         {
+            public direction? direction { get; private set; }
             /// <summary>
             /// Holds NaN until the constructor copies m.value.
             /// </summary>
