@@ -162,7 +162,7 @@ namespace SolverM
 
                                 // Cut and pattern run in that order; the pattern step only runs
                                 // when the cut returned 0.
-                                if (SolverMc.Functions.BitIsSet(taskInfo.spec, (uint)MinorTask.TaskInfo.e_spec.CuttingPattern_GenexCutW))
+                                if (SolverMc.Functions.BitIsSet(taskInfo.spec, (int)MinorTask.TaskInfo.e_spec.CuttingPattern_GenexCutW))
                                 {
                                     CreateCut cc = (CreateCut)Marshal.GetDelegateForFunctionPointer(ptr2[0], typeof(CreateCut));
                                     CreatePattern cp = (CreatePattern)Marshal.GetDelegateForFunctionPointer(ptr2[1], typeof(CreatePattern));
@@ -183,7 +183,7 @@ namespace SolverM
                                     }
                                 }
 
-                                if (SolverMc.Functions.BitIsSet(taskInfo.spec, (uint)MinorTask.TaskInfo.e_spec.CuttingPattern_GenexOPatternW))
+                                if (SolverMc.Functions.BitIsSet(taskInfo.spec, (int)MinorTask.TaskInfo.e_spec.CuttingPattern_GenexOPatternW))
                                 {
                                     CreateOPattern cop = (CreateOPattern)Marshal.GetDelegateForFunctionPointer(ptr2[2], typeof(CreateOPattern));
 

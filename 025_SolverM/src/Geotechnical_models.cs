@@ -135,10 +135,10 @@ namespace SolverM
 				public List<SoilRegion> geological_regions { get; private set; } = new List<SoilRegion>();
 
 				/// <summary>
-				/// Key(int regionId, int layerId, SoilDataValueType type), Value(int id, bool isMin, List(double) values)
+				/// Key(int regionId, int layerId, SoilDataValueType type), Value(int id of the case, bool whether the row only adds weight, List(double) values)
 				/// </summary>
-				public Dictionary<(int, int,SoilDataValueType), (int id, bool isMin, List<double> values)>
-					table_data { get; private set; } = new Dictionary<(int, int,SoilDataValueType), (int id, bool isMin, List<double> values)>();
+				public Dictionary<(int soilin_id, int layer_id, SoilDataValueType dataValueType), (int caseId, bool addWeight, List<double> data)>
+					table_data { get; private set; } = new Dictionary<(int, int,SoilDataValueType), (int, bool, List<double>)>();
 
 				/// <summary>
 				/// Key(int regionId, int layerId, SoilDataValueType type), value

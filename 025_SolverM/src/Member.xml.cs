@@ -26,10 +26,10 @@ namespace SolverM
       public List<(int macro, int ruber, Rotation1d)> sub_rotations { get; private set; }
       public List<MemberPart> parts { get; private set; }
       public StructureModification.MemberModification.Code code { get; private set; }
-      public List<(Tendon tendon, int UserID, int ModelID)> is_tendon { get; set; }
+      public List<(Tendon tendon, int member_id, int dimension)> is_tendon { get; set; }
 
       //Expected ruber indexes from macro
-      public (double distance, int start_macro, int start_ruber, List<int> other_expected_ruber)? pile { get; private set; }
+      public (double diameter, int angles_count, int line, List<int> pile_beams)? pile { get; private set; }
       public int? pile_master { get; set; }
 
       public Member(member_base MB, VelkaData VD, int index)
@@ -64,8 +64,8 @@ namespace SolverM
       public void SetParts(List<MemberPart> parts) { this.parts = parts; }
       public void SetCode(StructureModification.MemberModification.Code code) { this.code = code; }
       public void SetSubRotations(List<(int macro, int ruber, Rotation1d)> sub_rotations) { this.sub_rotations = sub_rotations; }
-      public void SetPile((double distance, int start_macro, int start_ruber, List<int> other_expected_ruber) pile) { this.pile = pile; }
-      public void SetIsTendon(List<(Tendon tendon, int UserID, int ModelID)> is_tendon) { this.is_tendon = is_tendon; }
+      public void SetPile((double diameter, int angles_count, int line, List<int> pile_beams) pile) { this.pile = pile; }
+      public void SetIsTendon(List<(Tendon tendon, int member_id, int dimension)> is_tendon) { this.is_tendon = is_tendon; }
 
       public void SectionsInterpolation(Sections sections, Mesh mesh)
       {

@@ -441,7 +441,7 @@ namespace SolverM
                 get { return rotationZ; }
                 private set { rotationZ = value; }
             }
-            public (int, int) Modal_analysis 
+            public (int analysisId, int distributionLoad) Modal_analysis 
             {
                 get { return modal_analysis; }
                 private set { modal_analysis = value; }

@@ -330,8 +330,8 @@ namespace SolverM {
 
 
 						var pileData = new SolverMi.XML.member_type_rigid();
-						pileData.id = id;
-						pileData.line = pile_lin;
+						pileData.id = (uint)id;
+						pileData.line = (uint)pile_lin;
 						pileData.lineSpecified = true;
 						// The new member goes at the end of the list, so its index is the count
 						// before the Add. memberIds must stay in step with that.

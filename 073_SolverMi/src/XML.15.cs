@@ -766,9 +766,9 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int id { get; set; }
+            public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int line { get; set; }
+            public uint line { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public vector_3d axis_z_direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -2069,7 +2069,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public surface_nurbs_open_cascade_string geometry_definition { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int id { get; set; }
+            public uint id { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public axes_rotation_base[] axes_rotation { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -7031,7 +7031,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double diameter { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint angles_count { get; set; }
+            public int angles_count { get; set; }
         }
 
         /// <remarks/>
