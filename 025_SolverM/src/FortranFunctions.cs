@@ -190,7 +190,7 @@ namespace SolverM
         /// Writes the pushover load file (path + "." + lx) from the modal shape of the analysis;
         /// done by the native library. False with nerr -1 when the library is not loaded.
         /// </summary>
-        public static bool Pushover_CreateLX(string path, int nDigits, string lx, int analysisId, VelkaData.direction? direction, int distributionLoad, int controlNode, out int nerr)
+        public static bool Pushover_CreateLX(string path, int nDigits, string lx, int analysisId, int direction, int distributionLoad, int controlNode, out int nerr)
         {
             IntPtr fn = NativeLib.GetExport(library, "Pushover_CreateLX");
             if (fn == IntPtr.Zero)
@@ -199,7 +199,7 @@ namespace SolverM
                 return false;
             }
             var call = Marshal.GetDelegateForFunctionPointer<PushoverCreateLxFn>(fn);
-            nerr = call(path, nDigits, lx, analysisId, direction.HasValue ? (int)direction.Value : -1, distributionLoad, controlNode);
+            nerr = call(path, nDigits, lx, analysisId, direction, distributionLoad, controlNode);
             return nerr == 0;
         }
     }

@@ -487,7 +487,7 @@ namespace SolverM
                     nonlinearHinges = false;
 
                     //Detecting nonlinear stuff
-                    if (contact_solid.Any(x => x.perpendicular_contact != enumLinear.linear
+                    if (contact_solid.Any(x => x.perpendicular_contact != Contact_solid.perp_cont_type.FullForceTransmission
                                             || !double.IsPositiveInfinity(x.friction_coef)
                                             || !double.IsPositiveInfinity(x.shear_c)
                                             || !double.IsPositiveInfinity(x.shear_limit)

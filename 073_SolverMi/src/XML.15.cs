@@ -2913,8 +2913,8 @@ namespace SolverMi {
             public bool mesh_sizeSpecified { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public node_xy[] nodes { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint[] lines { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public line_base[] lines { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public surface_member_section[] surfaces { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
