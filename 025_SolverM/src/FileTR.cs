@@ -286,14 +286,14 @@ namespace SolverM
         /// hang on line, surface or solid elements (element and its node), their eccentricities,
         /// their weights over the master nodes, and whether the spherical approximation region
         /// is used. A text file: a line "SPH 0|1", then lines "N dim node elem elemNode",
-        /// "E node exc" and "W node master weight".
+        /// "E node x y z" (eccentricity) and "W node master weight".
         /// </summary>
         public class INTN
         {
             public Dictionary<int, (int elemId, int elemNode)> nodesTo1D { get; private set; } = new Dictionary<int, (int, int)>();
             public Dictionary<int, (int elemId, int elemNode)> nodesTo2D { get; private set; } = new Dictionary<int, (int, int)>();
             public Dictionary<int, (int elemId, int elemNode)> nodesTo3D { get; private set; } = new Dictionary<int, (int, int)>();
-            public Dictionary<int, int> exc { get; private set; } = new Dictionary<int, int>();
+            public Dictionary<int, (double x, double y, double z)> exc { get; private set; } = new Dictionary<int, (double x, double y, double z)>();
             public Dictionary<int, List<Tuple<int, double>>> vahove_fce { get; private set; } = new Dictionary<int, List<Tuple<int, double>>>();
             public bool sphregion { get; private set; }
 
@@ -314,7 +314,7 @@ namespace SolverM
                             var d = p[1] == "1" ? r.nodesTo1D : p[1] == "2" ? r.nodesTo2D : r.nodesTo3D;
                             d[int.Parse(p[2])] = (int.Parse(p[3]), int.Parse(p[4]));
                             break;
-                        case "E": r.exc[int.Parse(p[1])] = int.Parse(p[2]); break;
+                        case "E": r.exc[int.Parse(p[1])] = (double.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture), double.Parse(p[3], System.Globalization.CultureInfo.InvariantCulture), double.Parse(p[4], System.Globalization.CultureInfo.InvariantCulture)); break;
                         case "W":
                             int node = int.Parse(p[1]);
                             if (!r.vahove_fce.TryGetValue(node, out var list)) r.vahove_fce[node] = list = new List<Tuple<int, double>>();

@@ -170,7 +170,7 @@ namespace SolverM
                                 // Unlike the master, slaveMacros is not checked for null here.
                                 foreach (var slaveMacro in item.slaveMacros)
                                 {
-                                    int[] nodes = VD.mesh.GetMacro2dNodes((int)slaveMacro);
+                                    int[] nodes = VD.mesh.GetMacro2dNodes((int)slaveMacro).ToArray();
                                     foreach (var id in nodes)
                                         item.slaveElements.Add((uint)id);
                                 }

@@ -593,7 +593,7 @@ namespace SolverM
                                 // If the id is missing, TryGetValue leaves geotechnicalMasive null
                                 // and the task is built with null.
                                 VD.geotechnical_models.geotechnical_masive.TryGetValue(id, out Geotechnical_models.GeotechnicalMasive geotechnicalMasive);
-                                var m = new MinCurvatureTask(geotechnicalMasive, ix_i++);
+                                var m = new MinCurvatureTask(geotechnicalMasive as Geotechnical_models.SurfaceGroup, ix_i++);
                                 task.Add(m);
                                 IndexTask(task.Last().ix);
                                 minCurvatureTasks.Add(id, m.guid);

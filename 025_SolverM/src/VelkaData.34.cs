@@ -75,7 +75,7 @@ namespace SolverM
                                                     int el = ms[j];
                                                     if (bsnType.ContainsKey(el))
                                                     {
-                                                        bsnType[el] = Functions.Sum(bsnType[el], intF[j]);
+                                                        bsnType[el] = SolverMc.Functions.Sum(bsnType[el], intF[j]);
                                                     }
                                                     else
                                                     {

@@ -520,7 +520,7 @@ namespace SolverM
                         for (int j = 0; j < 4; j++)
                         {
                             // Node j starts at byte 4 + 16 * j, so node 2 starts at byte 36.
-                            nodes.Add(SolverMc.Functions.ConvertByteToArrayFloat(data.Skip(4 + (j * 4 * sizeof(float))).Take(16).ToArray()));
+                            nodes.Add(SolverMc.Functions.ConvertByteToArrayFloat(data.Skip(4 + (j * 4 * sizeof(float))).Take(16).ToArray()).ToList());
                         }
                     }
                 }

@@ -5021,8 +5021,9 @@ namespace SolverMi {
             public cutting_patterns_group_base[] cutting_patterns { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public min_curvature_surface[] min_curvature_surfaces { get; set; }
-            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-            public solver_inputFunctions[] functions { get; set; }
+            [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            [System.Xml.Serialization.XmlArrayItemAttribute("function", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+            public function_for_reference[] functions { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public global_parameter[] global_parameters { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
