@@ -766,9 +766,9 @@ namespace SolverMi {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class member_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int id { get; set; }
+            public uint id { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int line { get; set; }
+            public uint line { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public vector_3d axis_z_direction { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -2069,7 +2069,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public surface_nurbs_open_cascade_string geometry_definition { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public int id { get; set; }
+            public uint id { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public axes_rotation_base[] axes_rotation { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -2913,8 +2913,8 @@ namespace SolverMi {
             public bool mesh_sizeSpecified { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public node_xy[] nodes { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint[] lines { get; set; }
+            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            public line_base[] lines { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public surface_member_section[] surfaces { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -5021,8 +5021,9 @@ namespace SolverMi {
             public cutting_patterns_group_base[] cutting_patterns { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public min_curvature_surface[] min_curvature_surfaces { get; set; }
-            [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-            public solver_inputFunctions[] functions { get; set; }
+            [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+            [System.Xml.Serialization.XmlArrayItemAttribute("function", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+            public function_for_reference[] functions { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public global_parameter[] global_parameters { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -7031,7 +7032,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double diameter { get; set; }
             [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint angles_count { get; set; }
+            public int angles_count { get; set; }
         }
 
         /// <remarks/>
