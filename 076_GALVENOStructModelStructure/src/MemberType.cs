@@ -9,5 +9,6 @@ namespace GALVENO.StructModel.Structure
 		Beam = 1,
 		Column = 2,
 		BeamSlab = 4,
+		PrestressedConcrete = 8,
 	}
 }

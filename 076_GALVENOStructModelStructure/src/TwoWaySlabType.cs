@@ -8,5 +8,6 @@ namespace GALVENO.StructModel.Structure
 		ShellAsPlate,
 		Slab,
 		ShellAsWall,
+		Automatic,
 	}
 }

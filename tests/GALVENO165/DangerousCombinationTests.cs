@@ -54,12 +54,6 @@ namespace Tests.GALVENO165
 			Assert.Empty(storage.DangerCombiDescription);
 		}
 
-		private sealed class Project : ElementBase, IProjectData
-		{
-			public CountryCode Code { get; set; }
-			public TypeBridge TypeBridge { get; set; }
-		}
-
 		private static object[] Classify(IProjectData pd, ILoadGroup lg)
 		{
 			var bridge = StorageType.Assembly.GetType("GALVENO.StructModel.Loading.DangerousCombinations.LoadGroupBridge", true);
@@ -83,7 +77,7 @@ namespace Tests.GALVENO165
 				IsLoadGroupTraffic = true,
 				UserTypeOfBridge = new UserTypeOfBridge { Id = 7 },
 			};
-			Assert.Equal(new object[] { LoadGroupActionBridge.Delimiter, 7, 0 }, Classify(new Project { TypeBridge = TypeBridge.Ferroviary }, byPart));
+			Assert.Equal(new object[] { LoadGroupActionBridge.Delimiter, 7, 0 }, Classify(new GALVENO.ProjectData.ProjectData { TypeBridge = TypeBridge.Ferroviary }, byPart));
 			Assert.Equal(LoadGroupActionBridge.T, Classify(null, byPart)[0]);
 			byPart.IsLoadGroupTraffic = false;
 			Assert.Equal(LoadGroupActionBridge.Footway, Classify(null, byPart)[0]);

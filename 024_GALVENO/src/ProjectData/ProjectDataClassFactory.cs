@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using GALVENO.Common.Units;
-using GALVENO.DatabaseManager;
 using GALVENO.DataModel;
 using GALVENO.Services.Concrete;
 using GALVENO.Services.Concrete.Ec2;

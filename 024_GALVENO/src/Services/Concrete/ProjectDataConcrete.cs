@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using GALVENO.DataModel;
-using GALVENO.DataModel.Exceptions;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Structure;
 using GALVENO.Services.Concrete.SIA;

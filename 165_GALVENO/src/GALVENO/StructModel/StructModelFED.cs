@@ -20,6 +20,7 @@ using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.RUS;
 using GALVENO.StructModel.SIA;
 using GALVENO.StructModel.Structure;
+using GALVENO.StructModel.Sync;
 
 namespace GALVENO.StructModel;
 
@@ -244,7 +245,7 @@ public class StructModelFED : IStructuralModel, IDisposable
 			modelFactories = new StructModelFactoriesRUS(ContainerStorage, mprl);
 			break;
 		default:
-			modelFactories = new StructModelFactoriesEN(ContainerStorage, mprl);
+			modelFactories = new StructModelFactoriesEN(ContainerStorage, mprl, null);
 			break;
 		case CountryCode.SIA:
 			modelFactories = new StructModelFactoriesSIA(ContainerStorage, mprl);

@@ -121,6 +121,7 @@ namespace GALVENO.StructModel.CodeEditions
         None = NotSpecified,
         EN2004 = EN_1992_1_1_2004,
         EN2023 = EN_1992_1_1_2023,
+        EN1992_2_2023 = EN_1992_1_1_2023,
         AmericanACI_318_14 = ACI_318_14,
         AmericanACI_318_19 = ACI_318_19,
         AmericanACI_318_25 = ACI_318_25

@@ -34,5 +34,18 @@ namespace GALVENO.Common.Units
 		public double MyCoefficient { get; private set; }
 
 		public double MzCoefficient { get; private set; }
+
+		/// <summary>
+		/// Takes the factors of the project's internal force transformation.
+		/// </summary>
+		public static void SetConversion(GALVENO.ProjectData.IInternalForceTranform conversion)
+		{
+			instance.NCoefficient = conversion.Nx;
+			instance.VyCoefficient = conversion.Vy;
+			instance.VzCoefficient = conversion.Vz;
+			instance.MxCoefficient = conversion.Mx;
+			instance.MyCoefficient = conversion.My;
+			instance.MzCoefficient = conversion.Mz;
+		}
 	}
 }

@@ -15,7 +15,7 @@ namespace GALVENO.StructModel.EN
 	public class StructModelFactoriesEN : StructModelFactoriesBase
 	{
 		public StructModelFactoriesEN(IContainerStorage contStorage, IMprlManager mprl,
-			 CodeEditionData codeEditionData
+			 CodeEditions.CodeEditionData codeEditionData
 		) : base(contStorage, mprl)
 		{
 			// Each factory is built lazily on first use, so unused libraries are never created.
