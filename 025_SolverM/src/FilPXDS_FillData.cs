@@ -43,12 +43,12 @@ namespace SolverM
                             int elem = first_elem + i;
                             same_value_on_element = false;
 
-                            FileLX.LXFunction.GetCoordinateSurfaceNodes(elem, mesh, out var x, out var y, out var z, output: false);
+                            FileLX.LXFunction.GetCoordinateSurfaceNodes(elem, mesh, out var x, out var y, out var z);
                             var teziste = new double[3];
                             Functions.teziste_pxtyt(x.Count(), x.ToArray(), y.ToArray(), z.ToArray(), out var area, out teziste[0], out teziste[1], out teziste[2]);
 
                             //Distance from centre to elment center - position.
-                            var distance_from_centre = Mesh.CalcDistanceTwoPoints(afsp_circle.center, teziste, local_x: true, local_y: true, output: true);
+                            var distance_from_centre = Mesh.CalcDistanceTwoPoints(afsp_circle.center, teziste, x: true, y: true, z: false);
                             var thickness = afsp_circle.thickness_center + afsp_circle.gradient * distance_from_centre;
 
                             // The material can differ per element, for example through
@@ -230,7 +230,7 @@ namespace SolverM
                                             axis_z = new double[3];
                                             var node1 = FileLX.LXFunction.TransformatinToGlobalCoordinate(mesh.xyz.GetNodeXYZ(afsp_variable.nodes[0]), axis_z, axis_x);
                                             var node2 = FileLX.LXFunction.TransformatinToGlobalCoordinate(mesh.xyz.GetNodeXYZ(afsp_variable.nodes[1]), axis_z, axis_x);
-                                            difference = Mesh.CalcDistanceTwoPoints(node1, node2, output: false, local_x: afsp_variable.direction == plate_thickness_direction.local_x, local_y: afsp_variable.direction == plate_thickness_direction.local_y);
+                                            difference = Mesh.CalcDistanceTwoPoints(node1, node2, z: false, x: afsp_variable.direction == plate_thickness_direction.local_x, y: afsp_variable.direction == plate_thickness_direction.local_y);
                                             break;
                                         default:
                                             break;
@@ -251,7 +251,7 @@ namespace SolverM
                                 int elem = first_elem + i;
                                 same_value_on_element = false;
 
-                                FileLX.LXFunction.GetCoordinateSurfaceNodes(elem, mesh, out var x, out var y, out var z, output: false);
+                                FileLX.LXFunction.GetCoordinateSurfaceNodes(elem, mesh, out var x, out var y, out var z);
                                 var teziste = new double[3];
                                 Functions.teziste_pxtyt(x.Count(), x.ToArray(), y.ToArray(), z.ToArray(), out var area, out teziste[0], out teziste[1], out teziste[2]);
 
@@ -278,7 +278,7 @@ namespace SolverM
                                             case plate_thickness_direction.local_y:
                                                 var node1 = FileLX.LXFunction.TransformatinToGlobalCoordinate(teziste, axis_z, axis_x);
                                                 var node2 = FileLX.LXFunction.TransformatinToGlobalCoordinate(mesh.xyz.GetNodeXYZ(afsp_variable.nodes[0]), axis_z, axis_x);
-                                                distance_form_centre = Mesh.CalcDistanceTwoPoints(node1, node2, output: false, local_x: afsp_variable.direction == plate_thickness_direction.local_x, local_y: afsp_variable.direction == plate_thickness_direction.local_y);
+                                                distance_form_centre = Mesh.CalcDistanceTwoPoints(node1, node2, z: false, x: afsp_variable.direction == plate_thickness_direction.local_x, y: afsp_variable.direction == plate_thickness_direction.local_y);
                                                 break;
                                             default:
                                                 break;
@@ -617,7 +617,7 @@ namespace SolverM
                             }
                         }
                         else
-                            AddElem3DStiffnessOnElem(new Elements_3D.Stiffness(VD.contacts.contact_solid[i], mat, mesh.CalcDistance(contactr.from, contactr.to, output: true)), macro, element_3d);
+                            AddElem3DStiffnessOnElem(new Elements_3D.Stiffness(VD.contacts.contact_solid[i], mat, mesh.CalcDistance(contactr.from, contactr.to)), macro, element_3d);
                     }
                 }
             }

@@ -671,7 +671,7 @@ namespace SolverM
                                     GetViscoNameAndSize(visco, ref name_visco, out size_M[2]);
                                     size_visco = SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper(), name_visco, size_M, 1);
                                 }
-                                else if (m.tension_stiffening.type != Function_type.None)
+                                else if (m.tension_stiffening.type != TensionStiffening.type_stiffness_tension.WITHOUT_TENSION_STIFFENING)
                                 {
                                     visco_type = 2;
                                     size_visco = SolverMc.FemPnLin.NumberStateValue(m.GetType().Name.ToString().ToUpper() + "_MEMBER", name_visco, size_M, 1);

@@ -694,6 +694,23 @@ namespace SolverM
 
 
             /// <summary>
+            /// Material of the start section and the sizes a temperature gradient acts across, at
+            /// the start (0) and the end (1) of a member part: b_h the widths, d_h the heights
+            /// (bottom to top), as TryGetCharakteristicForTemperatureForceMemberSection gives them.
+            /// </summary>
+            static void GetSectionValues(VelkaData.MemberSection start_section, VelkaData.MemberSection end_section, out VelkaData.Material material, out double b_h_0, out double b_h_1, out double d_h_0, out double d_h_1, VelkaData.Materials materials)
+            {
+                VelkaData.Sections.TryGetCharakteristicForTemperatureForceMemberSection(start_section, end_section, materials, out _, out d_h_0, out d_h_1, out b_h_0, out b_h_1);
+                material = start_section switch
+                {
+                    VelkaData.Section_stiffness st => st.physical_properties.GetMaterial(materials),
+                    VelkaData.Section_geometry sg => sg.section_stiffness.physical_properties.GetMaterial(materials),
+                    VelkaData.Section_matrix sm => sm.physical_properties.GetMaterial(materials),
+                    _ => null
+                };
+            }
+
+            /// <summary>
             /// Funkce, ktera prepocita teplotni zatizeni na skutecne ohybove zatizeni podle tuhosti prutu
             /// </summary>
             public static void FillMemberLoadTemperatureCalc(double lc_factor, int dir_tr, VelkaData.direction? dir_rot,  double[] value_t, double[] value_dt, double[] distances, bool flag_b, VelkaData.distance_type? distance_type, VelkaData.Materials materials, VelkaData.Mesh mesh, List<VelkaData.Member> member, ElementsSpecialChar ESC, FileLX lx, FilPXDS filPXDS, bool secExc = false)

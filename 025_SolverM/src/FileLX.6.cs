@@ -675,7 +675,7 @@ namespace SolverM
                             int get_dimension = values.Length; //pocet indexu pole
                             if (rotation != null)
                             {
-                                double[,] rotationMatrix = rotation.AssignRotationMatrixArray(false);
+                                double[] rotationMatrix = rotation.AssignRotationMatrixArray(false);
                                 values = Functions.MatrixXVector(rotationMatrix, values);
                             }
                             double[] force = new double[3];

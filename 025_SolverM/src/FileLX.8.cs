@@ -14,6 +14,27 @@ namespace SolverM
 
         public partial class Shrinkage
         {
+            /// <summary>
+            /// Writes the shrinkage (initial strain) loads of 1D or 2D elements: per entry the
+            /// three key numbers, the load's lx number and the one-based function number of its
+            /// initial strain diagram, in key order; the table address and the entry count go
+            /// into the header, as for the other loads. Nothing is written for no entry.
+            /// </summary>
+            public static void WriteLoad(BinaryWriter br, ref int[] header_array, int header_pozition_adress, int header_pozition_number, Dictionary<(int, int, int), (int lx, Material_initial_strain loadtype)> load)
+            {
+                if (load == null || load.Count == 0) return;
+                long adress = br.BaseStream.Position;
+                foreach (var item in load.OrderBy(x => x.Key))
+                {
+                    br.Write(item.Key.Item1);
+                    br.Write(item.Key.Item2);
+                    br.Write(item.Key.Item3);
+                    br.Write(item.Value.lx);
+                    br.Write(item.Value.loadtype.nfunction);
+                }
+                header_array[header_pozition_adress] = checked((int)adress);
+                header_array[header_pozition_number] = load.Count;
+            }
         }
 
         /// <summary>                                             
@@ -410,7 +431,7 @@ namespace SolverM
                                                                 // Relative distances are fractions of the member
                                                                 // length. For example, 0.5 on a member whose
                                                                 // elements total 6 becomes 3.
-                                                                if (mlvt.distance_type == variable_distance_type.relative)
+                                                                if (mlvt.distance_type == distance_type.relative)
                                                                 { distance = SolverMc.Functions.MultiplyVector(sumMemberElemLenghts, mlvt.distances); }
                                                                 double memberElemLenght = 0;
                                                                 for (int row = 0; row < memberElemLenghts.Length; row++)

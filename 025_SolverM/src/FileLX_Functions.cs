@@ -471,7 +471,7 @@ namespace SolverM
                         {
                             // The specific weight takes the solid's material and the element's
                             // water state into account.
-                            double merna_tiz_jedn_obj = Material.TakeMaterial((int)solid_type.solid, elem_id,
+                            double merna_tiz_jedn_obj = Material.TakeMaterial(3, elem_id,
                                                                        solid[s].physical_properties.GetMaterial(mats),
                                                                        null, ref ESC, ESC.solid_temperature_water).GetSpecificWeight
                                                                            (false, ElementsSpecialChar.GetWater(elem_id_2, ESC.solid_temperature_water));

@@ -574,8 +574,8 @@ namespace SolverM
                                         // This branch reads mass_conversion.Value and
                                         // global_axis_down.Value, so both must be supplied for any
                                         // Mass load that does not take the branch above.
-                                        double m1 = MassLoad.LoadMassBase.MassLocalConvertion(mass_direction_L_side, mass_conversion.Value, global_axis_down.Value);
-                                        double m2 = MassLoad.LoadMassBase.MassLocalConvertion(mass_direction_R_side, mass_conversion.Value, global_axis_down.Value);
+                                        double m1 = MassLoad.LoadMassBase.MassLocalConvertion(mass_direction_L_side, mass_conversion.Value, global_axis_down.Value, true);
+                                        double m2 = MassLoad.LoadMassBase.MassLocalConvertion(mass_direction_R_side, mass_conversion.Value, global_axis_down.Value, true);
                                         NodalLoad.NodalLoadBase.NodalMassAddToNodes(num, new double[] { m1, m2 }, lx.nodal_load_mass, mesh.elem1d);
                                     }                                   
                                 }                                
@@ -631,7 +631,7 @@ namespace SolverM
                             // The key comes from CreateBinaryData for this load_type. Whether it
                             // covers the values as well as the position and flags decides which
                             // loads get merged.
-                            byte[] bytes = load[i].CreateBinaryData(load_type: load_type);
+                            byte[] bytes = load[i].CreateBinaryData(load_type);
                             if (comp.TryGetValue(bytes, out MemberLoadBase temp_load))
                             {
                                 temp_load.SumValues(load[i]);

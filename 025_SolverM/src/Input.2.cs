@@ -763,7 +763,7 @@ namespace SolverM
 									hinges.nonlinearHinges = true;
 								}
 
-								if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.Section_method_type.Elastic
+								if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.member_section_method.None
 									|| (aTask.analysis.timeDependent != null && VD.materialViscoParameters.material_visco_parameter.Count > 0))
 								{
 									IN.Add("PHYSICAL = YES" + VD.materials.member_section_method_type() + Environment.NewLine);
@@ -938,7 +938,7 @@ namespace SolverM
 									IN.Add("PRECISION = " + settings.precision + Environment.NewLine);
 								}
 
-								if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.Section_method_type.Elastic
+								if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.member_section_method.None
 									|| (aTask.analysis.timeDependent != null && VD.materialViscoParameters.material_visco_parameter.Count > 0))
 								{
 									IN.Add("PHYSICAL = YES" + VD.materials.member_section_method_type() + Environment.NewLine);
@@ -1085,7 +1085,7 @@ namespace SolverM
 											hinges.nonlinearHinges = true;
 										}
 
-										if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.Section_method_type.Elastic
+										if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.member_section_method.None
 											|| (aTask.analysis.timeDependent != null && VD.materialViscoParameters.material_visco_parameter.Count > 0))
 										{
 											IN.Add("PHYSICAL = YES" + VD.materials.member_section_method_type() + Environment.NewLine);
@@ -1120,7 +1120,7 @@ namespace SolverM
 											hinges.nonlinearHinges = true;
 										}
 
-										if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.Section_method_type.Elastic
+										if (VD.materials.material_FemPnLin.Count != 0 || VD.IsMaso() || VD.materials.Section_method != VelkaData.Materials.member_section_method.None
 											|| (aTask.analysis.timeDependent != null && VD.materialViscoParameters.material_visco_parameter.Count > 0))
 										{
 											IN.Add("PHYSICAL = YES" + VD.materials.member_section_method_type() + Environment.NewLine);

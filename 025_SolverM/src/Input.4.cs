@@ -620,7 +620,7 @@ namespace SolverM
         public void CreateSprutFiles(VelkaData VD, List<VelkaData.Task> tasks, MinorTask.TaskInfo taskInfo)
         {
             // The member cut files are created only for this solver type.
-            if (taskInfo.task == GraphEnums.Solvers.StatStatni)
+            if (taskInfo.task == e_task.Analysis)
             {
                 CreateNxlFile(VD, tasks, taskInfo);
                 CreateRezFile(VD, taskInfo);

@@ -468,7 +468,7 @@ namespace SolverM
                         }
                         // A non-standard section method, or time-dependent visco materials, forces
                         // Probat on any merge that is not None.
-                        if ((VD.materials.Section_method != VelkaData.section_method.StandardAcc || (analysisTask.analysis.timeDependent != null && VD.materialViscoParameters.material_visco_parameter.Count > 0)) && result != e_merge_type.None)
+                        if ((VD.materials.Section_method != VelkaData.Materials.member_section_method.None || (analysisTask.analysis.timeDependent != null && VD.materialViscoParameters.material_visco_parameter.Count > 0)) && result != e_merge_type.None)
                         {
                             result = e_merge_type.Probat;
                         }
@@ -1413,7 +1413,7 @@ namespace SolverM
                                 // after the switch. It is set for FemPnLin materials, a
                                 // non-standard section method, or time-dependent analysis with
                                 // visco parameters.
-                                flag = vd.materials.material_FemPnLin.Count > 0 || vd.materials.Section_method != VelkaData.section_method.StandardAcc || (analysisTask.analysis.timeDependent != null && vd.materialViscoParameters.material_visco_parameter.Count > 0);
+                                flag = vd.materials.material_FemPnLin.Count > 0 || vd.materials.Section_method != VelkaData.Materials.member_section_method.None || (analysisTask.analysis.timeDependent != null && vd.materialViscoParameters.material_visco_parameter.Count > 0);
                                 switch (staticAnalysisSettings.numerical_solver)
                                 {
                                     case VelkaData.numerical_solver.DirectUnsym:

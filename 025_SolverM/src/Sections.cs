@@ -15,6 +15,9 @@ namespace SolverM
     {
         public partial class Sections
         {
+            /// <summary>An empty table, filled by its caller (DeepClone_DeleteAllButOrgSectionGeometry).</summary>
+            public Sections() { }
+
             /// <summary>
             /// Builds every member and surface section from the solver input. The rigid member
             /// section always takes table index 0, so input sections start at index 1.
@@ -255,7 +258,7 @@ namespace SolverM
                         var ssd = (Section_geometry)GetMemberSectionById(item.Value.Item1);
                         if (!ssd.guid_info.Item1)
                         {
-                            var dum = new SectionTask(ssd);
+                            var dum = new SectionTask(ssd, ret.Count);
 
                             // The task waits on each end section only while that section is still
                             // uncomputed. Already computed ends add no dependency.

@@ -302,7 +302,7 @@ namespace SolverM
                     // The hinge frame is taken from the element without eccentricity, and the
                     // eccentricity is handled separately below.
                     TmatEcc = fileTR.GetTrMatrixOf1dElementWithoutEcc(first_el_1d);
-                    contact_0d.transformation_matrix.Add(new TransformationMatrix(TmatEcc, start_hinge));
+                    contact_0d.transformation_matrix.Add(new TransformationMatrix(TmatEcc));
 
                     int ixeccentricity = 0;
                     if (parts.First().start_ecc != null && parts.First().start_ecc.hingeLocation == MemberEccentricity.HingeLocation.OnEccentricity)
@@ -365,7 +365,7 @@ namespace SolverM
                     }
 
                     TmatEcc = fileTR.GetTrMatrixOf1dElementWithoutEcc(last_el_1d);
-                    contact_0d.transformation_matrix.Add(new TransformationMatrix(TmatEcc, end_hinge));
+                    contact_0d.transformation_matrix.Add(new TransformationMatrix(TmatEcc));
 
                     int ixeccentricity = 0;
                     // The end hinge also reads its eccentricity from the first part, not from the

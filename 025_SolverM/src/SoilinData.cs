@@ -30,7 +30,7 @@ namespace SolverM
             string path_sma = Path.Combine(working_folder, name + ".SMA");
             int comb_id = 1;
 
-            data.list_macro_2d = new List<Macro2d>();
+            data.list_macro_2d = new List<VelkaData.Mesh.Mto.Macro2d>();
             FileSMA.TryRead(path_sma, out FileSMA fileSMA);
 
             string path_00001 = Path.Combine(working_folder, name + ".PRO");

@@ -77,12 +77,12 @@ namespace SolverM
                     double G;
                     double[] alfaT;
                     double T;
-                    // Gives 0 when plastic_hinges or its dl is null, and the dl value otherwise.
+                    // Gives 0 when plastic_hinges or its moments_of_bending_ratio is null, and that ratio otherwise.
                     // The repeated null test on plastic_hinges adds nothing.
                     PomerI = start_section.plastic_hinges == null ?
                              0 : start_section.plastic_hinges == null ?
-                                 0 : start_section.plastic_hinges.Value.dl == null ?
-                                     0 : start_section.plastic_hinges.Value.dl.Value;
+                                 0 : start_section.plastic_hinges.Value.moments_of_bending_ratio == null ?
+                                     0 : start_section.plastic_hinges.Value.moments_of_bending_ratio.Value;
 
                     switch (start_section)
                     {

@@ -22,6 +22,27 @@ namespace SolverM
         public partial class Tasks
         {
             /// <summary>
+            /// The given tasks and every task they wait for (their preList, followed back), by
+            /// guid: the tasks the analysis that drives an adaptive mesh rests on. They run on
+            /// that mesh with it, since making them wait for it would close a loop.
+            /// </summary>
+            private void HashAdaptiveTask(HashSet<Guid> start, out HashSet<Guid> result)
+            {
+                result = new HashSet<Guid>(start);
+                var open = new Stack<Guid>(start);
+                while (open.Count > 0)
+                {
+                    Guid g = open.Pop();
+                    Task t = task.FirstOrDefault(x => x.guid == g);
+                    if (t == null) continue;
+                    foreach (Guid p in t.preList)
+                    {
+                        if (result.Add(p)) open.Push(p);
+                    }
+                }
+            }
+
+            /// <summary>
             /// /// <see cref="VelkaData"/> Inner method for loading Tasks.
             /// </summary>
             /// <param name="SI">Data input</param>

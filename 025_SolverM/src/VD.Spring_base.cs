@@ -111,6 +111,16 @@ namespace SolverM {
 
         [Serializable]
         public partial class Spring_function : Spring_nonlinear {
+            /// <summary>
+            /// Registers the diagram f and keeps its one-based number, as Spring_2functions does.
+            /// </summary>
+            public Spring_function(Function f, direction direction, direction? dependent_on_force, bool? coupled, VelkaData VD, double? c, bool rigid) : base(direction, c, rigid) {
+                this.dependent_on_force = dependent_on_force;
+                this.coupled = coupled;
+                int i = 0;
+                VD.functions.AddFunction(f, ref i);
+                nfunction = i + 1;
+            }
             public direction? dependent_on_force { get; private set; }
             public int? nfunction { get; private set; }
             public bool? coupled { get; private set; }

@@ -421,6 +421,21 @@ namespace SolverM
             /// Dispatches on the concrete surface type. Section and discontinuity surfaces have no
             /// subsoil, so they do nothing here. Any type not listed throws.
             /// </summary>
+            /// <summary>The lines of the surface's geometry (its boundary lines).</summary>
+            public List<Line> GetLines(VelkaData vd)
+            {
+                return geometry.lines;
+            }
+
+            /// <summary>
+            /// Ids of the nodes on the surface's lines (definition nodes and nodes on the lines),
+            /// each once.
+            /// </summary>
+            public List<int> GetNodeIds(VelkaData vd)
+            {
+                return GetLines(vd).SelectMany(x => Lines.GetNodesDefinedOnLine(x)).Distinct().ToList();
+            }
+
             public virtual void DeactivateSubsoil()
             {
                 switch (this)

@@ -363,7 +363,7 @@ namespace SolverM
                     {
                         if (!hg.components.Any(xx => xx.direction == dir))
                         {
-                            hg.components.Add(new Spring_linear(dir, stiffness: null, stiffness_infinite: true));
+                            hg.components.Add(new Spring_linear(dir, null, true));
                         }
                     }
 
@@ -372,7 +372,7 @@ namespace SolverM
                     if (hg.components.Any(xx => xx.direction == direction.dof_7))
                     {
                         int ix = hg.components.FindIndex(xx => xx.direction == direction.dof_7);
-                        hg.components[ix] = new Spring_linear(direction.dof_7, stiffness: null, stiffness_infinite: true);
+                        hg.components[ix] = new Spring_linear(direction.dof_7, null, true);
                     }
                 }
             }
@@ -423,12 +423,12 @@ namespace SolverM
                 {
                     if (!components.Any(xx => xx.direction == dir))
                     {
-                        components.Add(new Spring_linear(dir, stiffness: 0.0, stiffness_infinite: false));
+                        components.Add(new Spring_linear(dir, 0.0, false));
                     }
                     else
                     {
                         int ix = components.FindIndex(xx => xx.direction == dir);
-                        components[ix] = new Spring_linear(dir, stiffness: 0.0, stiffness_infinite: false);
+                        components[ix] = new Spring_linear(dir, 0.0, false);
                     }
                 }
 

@@ -501,7 +501,7 @@ namespace SolverM
                 // The estimate is made only when a nonlinear material is present, the section
                 // method is not NORMAL, or visco parameters exist. Otherwise the result stays 0.
                 // It is also 0 when no mesh is loaded.
-                if ((materials.material_FemPnLin.Count > 0) || (materials.Section_method != SolverMi.XML.method_methodology_base.NORMAL) || (materialViscoParameters.material_visco_parameter.Count > 0))
+                if ((materials.material_FemPnLin.Count > 0) || (materials.Section_method != Materials.member_section_method.None) || (materialViscoParameters.material_visco_parameter.Count > 0))
                 {
                     // Each material gets three sizes: one for one-dimensional (member), one for
                     // two-dimensional (surface) and one for three-dimensional (solid) elements.

@@ -111,7 +111,7 @@ namespace SolverM {
 
                 sg.mesh = Mesh.LoadMesh(dir, name);
                 SolverMc.FemTors.IData.CreateIData(file, SolverMc.FemTors.IData.e_file.Output, out SolverMc.FemTors.IData fd);
-                sg.ecc = fd.ecc;
+                sg.ecc = fd.ecc ?? default;
                 // A section derived from another one (id_org set) also needs the companion file
                 // named file + ".MATCSX". File.ReadAllText throws if that file is missing.
                 if (sg.id_org != null) {
@@ -220,7 +220,7 @@ namespace SolverM {
                                 throw new Exception("Missing section folder: " + org_section_folder + " !");
                             }
                             SolverMc.FemTors.IData.CreateIData(Path.Combine(org_section_folder, CreateFemTorsName()), SolverMc.FemTors.IData.e_file.Output, out SolverMc.FemTors.IData fd);
-                            ecc = fd.ecc;
+                            ecc = fd.ecc ?? default;
                         }
                     }
                 }

@@ -311,7 +311,7 @@ namespace SolverM
 							// count as present; smaller ones are treated as none.
 							if (m.mod.Any(x => x.HasKMod(1e-12)))
 							{
-								if (secL.layers.Any(x => x.physical_properties.GetMaterial(materials).IsFempnlinNonlinear()) || secL.layers.Any(x => x.viscosity_order is not null || x.shrinkage_const_strain is not null))
+								if (secL.layers.Any(x => x.physical_properties.GetMaterial(materials).IsFempnlinNonlinear()) || secL.layers.Any(x => x.physical_properties.GetViscosityId() is not null || x.physical_properties.GetShrinkageId() is not null))
 								{
 									throw new Exception("Laminated surface (id" + secL.id + ") with nonlinear material or viscosity or shrinkage cannot have modification of stiffness matrix elements: " + Newtonsoft.Json.JsonConvert.SerializeObject(m.mod, Newtonsoft.Json.Formatting.None));
 								}

@@ -503,12 +503,12 @@ namespace SolverM
                     {
                         for (var jx = 1; jx < member_warping_connection[ix].Count && !found; jx++)
                         {
-                            if (member_warping_connection[ix][jx - 1].i == warpInfo.Value.i) //patří mi to
+                            if (member_warping_connection[ix][jx - 1].sign == warpInfo.Value.i) //patří mi to
                             {
                                 // The node counts when either the earlier or the later entry of
                                 // the pair has the same ixref.
-                                if (member_warping_connection[ix][jx - 1].ixref == warpInfo.Value.ixref ||
-                                    member_warping_connection[ix][jx].ixref == warpInfo.Value.ixref)
+                                if (member_warping_connection[ix][jx - 1].member_id == warpInfo.Value.ixref ||
+                                    member_warping_connection[ix][jx].member_id == warpInfo.Value.ixref)
                                 {
                                     found = true;
                                     // The first pair found for a node is recorded, and finding

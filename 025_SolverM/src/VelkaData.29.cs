@@ -32,7 +32,7 @@ namespace SolverM
 
                     // The rotation is read as a flat 3x3 matrix. Each local unit axis below is
                     // multiplied by it to find the global axis it lands on.
-                    double[] rot = ex.AssignRotationMatrixArray(aggressive_str_comp: false);
+                    double[] rot = ex.AssignRotationMatrixArray(false);
 
                     double[] ui = new double[3], u;
                     u = new double[3];
@@ -575,7 +575,7 @@ namespace SolverM
                             {
                                 // The 0.001 tolerance decides whether a hinge component's warping
                                 // stiffness counts as free.
-                                dof = mb.start_hinge.components.FindIndex(x => x.IsWarpingAndFree(tiny: 0.001));
+                                dof = mb.start_hinge.components.FindIndex(x => x.IsWarpingAndFree(0.001));
                             }
 
                             if (dof > -1)
@@ -588,7 +588,7 @@ namespace SolverM
 
                             if (mb.end_hinge != null)
                             {
-                                dof = mb.end_hinge.components.FindIndex(x => x.IsWarpingAndFree(tiny: 0.001));
+                                dof = mb.end_hinge.components.FindIndex(x => x.IsWarpingAndFree(0.001));
                             }
 
                             if (dof > -1)
@@ -688,7 +688,7 @@ namespace SolverM
 
                 // Sections are rebuilt only after the contacts have been freed, which is why the
                 // contacts call has to run first.
-                vd.sections.ModifySections(free_contacts_true_sections: true);
+                vd.sections.ModifySections(true);
 
                 member_subsoil.Clear();
                 member_warping_sup.Clear();

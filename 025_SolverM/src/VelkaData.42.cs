@@ -13,6 +13,14 @@ namespace SolverM
     {
         public partial class StructureModification
         {
+            /// <summary>
+            /// Kind of a section geometry as the section task hands it to the torsion solver
+            /// (MinorTask sets spec bit 4, FemTors type 6, for a circle).
+            /// </summary>
+            public enum SectionType
+            {
+                circle = 6
+            }
             public partial class NodeModification
             {
                 /// <summary>

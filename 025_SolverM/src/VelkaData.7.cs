@@ -356,7 +356,7 @@ namespace SolverM {
 
                 // A mesh is loaded only when the analysis info loads and reports no error;
                 // otherwise mesh stays null.
-                if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(VD.workingFolder, SolverMc.AnalysesInfo.e_type.Mesh, VD.name, null, out var anInfo, false) && !anInfo.error) {
+                if (SolverMc.AnalysesInfo.AnInfo.TryLoadAnInfo(VD.workingFolder, SolverMc.AnalysesInfo.e_type.Mesh, VD.name, (int?)null, out var anInfo, false) && !anInfo.error) {
                     mesh = Mesh.LoadMesh(anInfo.folder, VD.name);
                 }
             }

@@ -112,11 +112,11 @@ namespace SolverM
                         case line_connection_rotation_angle lineConnectionRotationAngle:
                             this.rotation = new RotationByAngle(lineConnectionRotationAngle.angle);
                             break;
-                        case line_connection_rotation_help_node lineConnectionRotationHelpNode:
-                            this.rotation = new RotationByNode(lineConnectionRotationHelpNode);
-                            break;
                         case line_connection_rotation_z_by_surface rotationZBySurface:
                             this.rotation = new RotationByIdObject(ConvertUint(rotationZBySurface.surface));
+                            break;
+                        case line_connection_rotation_help_node lineConnectionRotationHelpNode:
+                            this.rotation = new RotationByNode(lineConnectionRotationHelpNode);
                             break;
                         default:
                             throw new Exception("Unsupported rotation of line_connection " + RS.rotation.ToString());

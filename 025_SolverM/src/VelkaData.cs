@@ -378,7 +378,7 @@ namespace SolverM
         {
             bool ok = false;
             venVD = null;
-            if(task[0].type == TaskType.Analysis)
+            if(task[0].type == e_task.Analysis)
             {
                 var analy = task[0] as AnalysisTask;
                 if(analy != null)

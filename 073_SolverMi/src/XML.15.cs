@@ -1830,7 +1830,41 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(rotation_matrix))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(quaternion))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(rotation_ref))]
         public partial class rotation_base {
+        }
+
+        /// <remarks>A rotation given inline as its 3x3 matrix (rows r1., r2., r3.).</remarks>
+        [System.SerializableAttribute()]
+        public partial class rotation_matrix : rotation_base {
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r11 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r12 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r13 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r21 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r22 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r23 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r31 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r32 { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double r33 { get; set; }
+            public coordinate_origin coordinate_origin { get; set; }
+        }
+
+        /// <remarks>A rotation given inline as a quaternion.</remarks>
+        [System.SerializableAttribute()]
+        public partial class quaternion : rotation_base {
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double x { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double y { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double z { get; set; }
+            [System.Xml.Serialization.XmlAttributeAttribute()] public double w { get; set; }
+            public coordinate_origin coordinate_origin { get; set; }
+        }
+
+        /// <remarks>A rotation of the rotation table, by its id.</remarks>
+        [System.SerializableAttribute()]
+        public partial class rotation_ref : rotation_base {
+            [System.Xml.Serialization.XmlAttributeAttribute()] public uint @ref { get; set; }
         }
 
         /// <remarks/>
@@ -2739,7 +2773,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public line_base[] lines { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-            public surface_member_section[] surfaces { get; set; }
+            public surface_discontinuity[] surfaces { get; set; }
         }
 
         /// <remarks/>
@@ -4064,7 +4098,7 @@ namespace SolverMi {
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
             public line_base[] lines { get; set; }
             [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-            public surface_member_section[] surfaces { get; set; }
+            public surface_discontinuity[] surfaces { get; set; }
         }
 
         /// <remarks/>
@@ -8624,8 +8658,10 @@ namespace SolverMi {
         public partial class line_connection_weld : line_connection_base {
             [System.Xml.Serialization.XmlAttributeAttribute()]
             public double height { get; set; }
-            [System.Xml.Serialization.XmlAttributeAttribute()]
-            public uint material { get; set; }
+            // The weld's material is one of the plasticity norms (Eurocode or AWS), given inline.
+            [System.Xml.Serialization.XmlElementAttribute("plasticity_norm_i", typeof(line_connection_weld_plasticity_norm_i))]
+            [System.Xml.Serialization.XmlElementAttribute("plasticity_norm_ii", typeof(line_connection_weld_plasticity_norm_ii))]
+            public object material { get; set; }
         }
 
         /// <remarks/>

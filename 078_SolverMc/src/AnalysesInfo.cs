@@ -209,6 +209,7 @@ namespace SolverMc {
 						if (lines.Length > 3) ai.tag = lines[3];
 					} else if (typ == e_type.Section) {
 						if (lines.Length > 3 && lines[3] != "DefinedInInput") ai.tag = lines[3];
+						ai.references = ReadReferences(Path.Combine(ai.folder, "SeRe"), name);
 					}
 					anInfo = ai;
 					return true;
@@ -216,6 +217,42 @@ namespace SolverMc {
 					if (throwException) throw;
 					return false;
 				}
+			}
+
+			/// <summary>
+			/// Sections worked out from this one, read from the reference files "SeRe/name.guid"
+			/// in its folder (the info text of the derived section, whose fourth line is
+			/// "SectionOrgCalc{org}_{id}_[INTERPOLATED{org}_{id2}_{ratio}][_]MODIFIED"):
+			/// ((original id, id, modified, (second section id, ratio) when interpolated), folder
+			/// of the derived section relative to the root, task guid). Null when there is none.
+			/// </summary>
+			public List<((int, int, bool, (int, double)?), string, string)> references { get; set; }
+
+			static List<((int, int, bool, (int, double)?), string, string)> ReadReferences(string dir, string name) {
+				if (!Directory.Exists(dir)) return null;
+				var refs = new List<((int, int, bool, (int, double)?), string, string)>();
+				foreach (string f in Directory.GetFiles(dir, name + ".*", SearchOption.TopDirectoryOnly)) {
+					string[] lines = File.ReadAllLines(f, Encoding.Unicode);
+					const string head = "SectionOrgCalc";
+					if (lines.Length < 4 || lines[0].Trim() != "1" || !lines[3].StartsWith(head)) continue;
+					string[] p = lines[3].Substring(head.Length).Split('_');
+					if (p.Length < 3 || !int.TryParse(p[0], out int org) || !int.TryParse(p[1], out int id)) continue;
+					(int, double)? interpolation = null;
+					const string ip = "INTERPOLATED";
+					if (p[2].StartsWith(ip) && p.Length >= 5 && int.TryParse(p[3], out int id2)
+						&& double.TryParse(p[4], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out double ratio)) {
+						interpolation = (id2, ratio);
+					}
+					bool modified = p[p.Length - 1] == "MODIFIED";
+					refs.Add(((org, id, modified, interpolation), lines[1], Path.GetFileName(f).Substring(name.Length + 1)));
+				}
+				return refs.Count > 0 ? refs : null;
+			}
+
+			/// <summary>Deletes the info file (and its "_ERR" log) of this task.</summary>
+			public void DeleteAnInfoFile() {
+				if (File.Exists(filePath)) File.Delete(filePath);
+				if (File.Exists(filePath + "_ERR")) File.Delete(filePath + "_ERR");
 			}
 
 			/// <summary>Loads the info files of several tasks; false when any of them is missing.</summary>
