@@ -282,10 +282,10 @@ namespace SolverM
                                 FilPXDS.Elements_3D.Stiffness elsolid =
                                         FilPXDS.Elements_3D.GetStiffnesByValue(pxds_read.element_3D.stiffness, stiff_type);
 
-                                // Compares the hash code of NONSTIFF against the integer truss
+                                // Compares the hash code of NONSTIFF against the integer truss code of the element nonlinearities
                                 // value, so a solid that is already truss keeps its stiffness.
                                 // Solids have no eccentricity override.
-                                if (elsolid.NONSTIFF.GetHashCode() != (int)VelkaData.Solid_types.e_nonlinearity.truss)
+                                if (elsolid.NONSTIFF.GetHashCode() != (int)VelkaData.Surface_standard.e_nonlinearity.truss)
                                 {
                                     FilPXDS.Elements_3D.Stiffness sti1 = new Elements_3D.Stiffness(elsolid, fed);
 

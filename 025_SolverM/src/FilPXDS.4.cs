@@ -223,7 +223,8 @@ namespace SolverM
                                         copySti.G,
                                         new double[] { copySti.AlfaT, copySti.AlfaT, copySti.AlfaT },
                                         copySti.T,
-                                        to_this.firstElem);
+                                        to_this.firstElem,
+                                        null);
                                     FillSurface(
                                         to_this,
                                         new List<Stiffness>() { st },

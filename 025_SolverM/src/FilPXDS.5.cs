@@ -401,8 +401,8 @@ namespace SolverM
                             // line releases, where user_id is release.ix and the key is ix + 1.
                             int contact_type_id = data.contact_1d.contact_1d_type.Count;
 
-                            FilePKON.Contact1D.ReleaseType vb = new FilePKON.Contact1D.ReleaseType(x.components, null);
-                            data.contact_1d.contact_1d_type.Add(contact_type_id + 1, new FilePKON.Contact1D.ReleaseType(x.components, null));
+                            FilePKON.Contact1D.ReleaseType vb = new FilePKON.Contact1D.ReleaseType(x.components);
+                            data.contact_1d.contact_1d_type.Add(contact_type_id + 1, new FilePKON.Contact1D.ReleaseType(x.components));
 
                             int modif = vb.modif;
 

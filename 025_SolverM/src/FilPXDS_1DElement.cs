@@ -364,6 +364,7 @@ public partial class FilPXDS // Seçení 15.2
         /// Tuhost pro kloubový 0d element
         /// </summary>
         /// <returns></returns>
+        Stiffness() { }
         public static Stiffness GetRelease0dStiffness() => new Stiffness() { member_type = 8, physical_nonlinearity = 5 };
       }
     }
