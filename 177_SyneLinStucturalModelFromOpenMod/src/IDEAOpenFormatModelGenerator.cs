@@ -356,7 +356,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 					}
 					else
 					{
-						projectData.Code = IIOMSettings.CountryCode;
+						projectData.Code = IIOMSettings.CountryCode.GetCountryCode();
 					}
 
 					serviceInputParam.StructuralModel.SetDesignCode(projectData.Code, mprl);
@@ -617,7 +617,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 							// All concrete beams share the first beam data found, and one is
 							// created only when none exists yet. Columns follow the same rule
 							// below.
-							memberData = containerMemberData.FirstOrDefault(it => it.MemberType == MemberType.Beam);
+							memberData = containerMemberData.FirstOrDefault(it => it.MemberType == GALVENO.StructModel.Structure.MemberType.Beam);
 							if (memberData == null)
 							{
 								memberData = structModel.MemberDataFactory.CreateBeamData();
@@ -626,7 +626,7 @@ namespace SyneLin.StucturalModelFromOpenModel
 							}
 							break;
 						case Member1DType.Column:
-							memberData = containerMemberData.FirstOrDefault(it => it.MemberType == MemberType.Column);
+							memberData = containerMemberData.FirstOrDefault(it => it.MemberType == GALVENO.StructModel.Structure.MemberType.Column);
 							if (memberData == null)
 							{
 								memberData = structModel.MemberDataFactory.CreateColumnData();

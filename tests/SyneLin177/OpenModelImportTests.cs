@@ -16,41 +16,45 @@ namespace Tests.SyneLin177
 	public class OpenModelImportTests : IDisposable
 	{
 		private readonly string file = Path.Combine(Path.GetTempPath(), "om-" + Guid.NewGuid() + ".dbs");
-		private Storage db;
+		private StructModelFED model;
+
+		/// <summary>
+		/// The model database a project opens: a Perst storage whose root is the container storage.
+		/// </summary>
+		private sealed class Repository : IRepository
+		{
+			private readonly Storage db = StorageFactory.Instance.CreateStorage();
+
+			public Repository(string file)
+			{
+				db.Open(file, 1 << 20);
+				if (db.Root == null)
+				{
+					db.Root = new ContainerStorage(db);
+				}
+			}
+
+			public IContainerStorage ContStorage => (IContainerStorage)db.Root;
+			public bool IsOpened() => db.IsOpened();
+			public void Commit() => ContStorage.Commit();
+			public void Close() => db.Close();
+			public void Modify(object obj) => ((IPersistent)obj).Modify();
+		}
 
 		public void Dispose()
 		{
-			db?.Close();
+			model?.Dispose();
 			File.Delete(file);
 		}
 
 		/// <summary>
-		/// The model a project keeps in its database: items in a Perst container storage, made by
-		/// the model's own geometry factory. (The project's model class, StructModelFED, waits.)
+		/// The project's structural model on its database, set to the European code.
 		/// </summary>
-		private sealed class Model : IStructuralModel
+		private StructModelFED Open()
 		{
-			public Model(IContainerStorage storage)
-			{
-				ContainerStorage = storage;
-				GeomItemFactory = new GeomItemFactory3D(storage);
-			}
-
-			public IContainerStorage ContainerStorage { get; }
-			public IGeomItemFactory3D GeomItemFactory { get; }
-			public IStructModelIndexes StructModelIndexes => throw new NotSupportedException();
-			public IStructuralModelChanges ModelChanges => throw new NotSupportedException();
-			public IDatabaseManifest StructModelDBManifest => throw new NotSupportedException();
-			public IStructureItemFactory StructureItemFactory => throw new NotSupportedException();
-			public ICheckMemberFactory CheckStructMemberFactory => throw new NotSupportedException();
-			public ILoadingItemFactory LoadingFactory => throw new NotSupportedException();
-			public SyneLin.StructModel.Libraries.ConstructionStage.IConstructionStageFactory ConstructionStageFactory => throw new NotSupportedException();
-			public string WorkingDirectory { get; set; }
-			public IAnalysisModelSetup AnalysisModelSetupData => throw new NotSupportedException();
-			public IAnalysisModelManager AnalysisModelManagerData => throw new NotSupportedException();
-			public void Commit() => ContainerStorage.Commit();
-			public IStructuralModelOrigin GetModelOrigin() => throw new NotSupportedException();
-			public IDangerousCombiProvider GetDangerousCombiProvider() => throw new NotSupportedException();
+			model = new StructModelFED(new Repository(file));
+			model.SetDesignCode(GALVENO.CountryCode.Europe, null);
+			return model;
 		}
 
 		private static Om.ReferenceElement Ref(Om.OpenElementId item) => new Om.ReferenceElement(item);
@@ -79,28 +83,15 @@ namespace Tests.SyneLin177
 			return om;
 		}
 
-		private IContainerStorage Open()
-		{
-			db = StorageFactory.Instance.CreateStorage();
-			db.Open(file, 1 << 20);
-			if (db.Root == null)
-			{
-				db.Root = new ContainerStorage(db);
-			}
-			return (IContainerStorage)db.Root;
-		}
-
 		[Fact]
 		public void OpenModelBecomesMembersOnSharedNodesWithItsLoadCase()
 		{
-			var model = new Model(Open());
-			new StructuralModelCreator().Create(model, Frame(), out var messages);
+			new StructuralModelCreator().Create(Open(), Frame(), out var messages);
 			model.Commit();
-			db.Close();
-			db = null;
+			model.Dispose();
 
 			// The items are stored under their open-model ids and read back from the database.
-			var storage = Open();
+			var storage = Open().ContainerStorage;
 			var members = storage.GetContainer<IMember1D>();
 			Assert.Equal(new[] { 40, 41 }, members.GetElements().Keys.OrderBy(k => k));
 			IMember1D m0 = members.GetValue(40), m1 = members.GetValue(41);
@@ -130,9 +121,7 @@ namespace Tests.SyneLin177
 		{
 			var om = Frame();
 			om.Member1D[1].Elements1D[0].Id = 99;
-			var model = new Model(Open());
-
-			new StructuralModelCreator().Create(model, om, out var messages);
+			new StructuralModelCreator().Create(Open(), om, out var messages);
 
 			Assert.Equal(new[] { 40 }, model.ContainerStorage.GetContainer<IMember1D>().GetElements().Keys);
 			var message = messages.Messages.Single();

@@ -25,5 +25,6 @@ namespace GALVENO.StructModel
 		ILoadingItemFactory LoadingFactory { get; }
 		ISteelClassFactory SteelClassFactory { get; set; }
 		IProjectDataClassFactory ProjectDataClassFactory { get; }
+		IMemberDataFactory MemberDataFactory { get; }
 	}
 }

@@ -23,6 +23,9 @@ namespace GALVENO.StructModel
 		string WorkingDirectory { get; set; }
 		IAnalysisModelSetup AnalysisModelSetupData { get; }
 		IAnalysisModelManager AnalysisModelManagerData { get; }
+		GALVENO.ProjectData.IProjectDataClassFactory ProjectDataClassFactory { get; }
+		IMemberDataFactory MemberDataFactory { get; }
+		void SetDesignCode(CountryCode designCode, SyneLin.MPRL.IMprlManager mprl);
 		void Commit();
 		IStructuralModelOrigin GetModelOrigin();
 		IDangerousCombiProvider GetDangerousCombiProvider();

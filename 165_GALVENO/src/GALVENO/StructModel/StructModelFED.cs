@@ -92,6 +92,8 @@ public class StructModelFED : IStructuralModel, IDisposable
 
 	public IProjectDataClassFactory ProjectDataClassFactory => modelFactories.ProjectDataClassFactory;
 
+	public IMemberDataFactory MemberDataFactory => modelFactories.MemberDataFactory;
+
 	public IContainer<INodeOnLine> NodeOnLineContainer => throw new NotImplementedException();
 
 	public CountryCode DesignCode { get; set; }
