@@ -6,7 +6,7 @@ using GALVENO.Geometry3D;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.Structure;
-using Perst;
+using SyneLin.IdeaProject;
 using StructuralModelTools.Creator;
 using Xunit;
 using Om = SyneLin.OpenModel;
@@ -15,45 +15,21 @@ namespace Tests.SyneLin177
 {
 	public class OpenModelImportTests : IDisposable
 	{
-		private readonly string file = Path.Combine(Path.GetTempPath(), "om-" + Guid.NewGuid() + ".dbs");
+		private readonly string dir = Path.Combine(Path.GetTempPath(), "om-" + Guid.NewGuid());
 		private StructModelFED model;
-
-		/// <summary>
-		/// The model database a project opens: a Perst storage whose root is the container storage.
-		/// </summary>
-		private sealed class Repository : IRepository
-		{
-			private readonly Storage db = StorageFactory.Instance.CreateStorage();
-
-			public Repository(string file)
-			{
-				db.Open(file, 1 << 20);
-				if (db.Root == null)
-				{
-					db.Root = new ContainerStorage(db);
-				}
-			}
-
-			public IContainerStorage ContStorage => (IContainerStorage)db.Root;
-			public bool IsOpened() => db.IsOpened();
-			public void Commit() => ContStorage.Commit();
-			public void Close() => db.Close();
-			public void Modify(object obj) => ((IPersistent)obj).Modify();
-		}
 
 		public void Dispose()
 		{
 			model?.Dispose();
-			File.Delete(file);
+			Directory.Delete(dir, true);
 		}
 
 		/// <summary>
-		/// The project's structural model on its database, set to the European code.
+		/// The project of the working directory, opened as its importers open it.
 		/// </summary>
 		private StructModelFED Open()
 		{
-			model = new StructModelFED(new Repository(file));
-			model.SetDesignCode(GALVENO.CountryCode.Europe, null);
+			model = (StructModelFED)new PerstStructModelFactory().Create(dir, null, false).StructuralModel;
 			return model;
 		}
 
