@@ -11,7 +11,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
     /// <summary>
     /// Presume left direction of bending (bending orientation counter-clockwise)
     /// </summary>
-    public interface IReinforcedSection : IModelItemCommonManager, IModelItemWithAttributes, ICloneable
+    public partial interface IReinforcedSection : IModelItemCommonManager, IModelItemWithAttributes, ICloneable
     {
         ICrossSection CrossSection { get; }
 

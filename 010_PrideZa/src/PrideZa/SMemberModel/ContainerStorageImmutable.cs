@@ -2,7 +2,6 @@ using GALVENO.Services.Concrete;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
 using GALVENO.ProjectData;
-using GALVENO.Services.Concrete.Clt;
 using GALVENO.Services.Concrete.Ec2;
 using GALVENO.Services.Concrete.GFRP;
 using GALVENO.Services.Concrete.ReinforcedSection;
