@@ -13,6 +13,7 @@ namespace GALVENO.StructModel.Structure
 		double EccentricityX { get; }
 		double EccentricityY { get; }
 		double EccentricityZ { get; }
+		ICoordSystemByVector LocalCoordinateSystem { get; }
 		IMatrix44 GetCoordinateSystemMatrix();
 	}
 }
