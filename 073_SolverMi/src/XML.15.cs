@@ -521,6 +521,7 @@ namespace SolverMi {
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(on_surface_line))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(spline_line))]
         [System.Xml.Serialization.XmlIncludeAttribute(typeof(traject_line))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(single_line))]
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -8235,7 +8236,9 @@ namespace SolverMi {
         [System.SerializableAttribute()]
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class single_line {
+        public partial class single_line : line_base {
+            [System.Xml.Serialization.XmlAttributeAttribute()]
+            public uint[] definition_nodes { get; set; }
         }
 
         /// <remarks/>

@@ -186,14 +186,15 @@ namespace SolverMc {
 			}
 
 			/// <summary>
-			/// Reads the info file of one task from rootFolder/Info. With throwException false a
-			/// missing or broken file returns false; otherwise it throws.
+			/// Reads the info file of one task from rootFolder/Info. A missing file returns false
+			/// (the manager then writes the version file itself); with throwException false a
+			/// broken file returns false too, otherwise it throws.
 			/// </summary>
 			public static bool TryLoadAnInfo(string rootFolder, e_type typ, string name, int? num, out AnInfo anInfo, bool throwException = true) {
 				anInfo = null;
 				string filePath = Path.Combine(rootFolder, infoFolder, GetInfoFileName(typ, name, num));
 				try {
-					if (!File.Exists(filePath)) throw new FileNotFoundException("Info file not found.", filePath);
+					if (!File.Exists(filePath)) return false;
 					string[] lines = File.ReadAllLines(filePath, Encoding.Unicode);
 					if (lines.Length < 2 || lines[0].Trim() != "1") throw new Exception("Unknown info file format: " + filePath);
 					AnInfo ai = new AnInfo() {

@@ -34,5 +34,24 @@ namespace SolverM.Tests
             Assert.Equal(1, p.ExitCode);
             Assert.Contains("Unable to define working directory!", err);
         }
+    
+        [Fact]
+        public void Headless_start_on_frame2_writes_version_info_and_reads_input_up_to_analyses()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "smrun" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string input = Path.Combine(dir, "frame2.xml");
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Models", "frame2.xml"), input);
+            var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
+            foreach (string a in new[] { SolverMDll(), "-input_file", input, "-caller", "RFEM" }) psi.ArgumentList.Add(a);
+            using var p = Process.Start(psi);
+            p.StandardError.ReadToEndAsync();
+            p.StandardOutput.ReadToEnd();
+            Assert.True(p.WaitForExit(120000));
+            Assert.Equal(0, p.ExitCode);
+            Assert.True(File.Exists(Path.Combine(dir, "Info", "frame2.VER")));
+            string log = File.ReadAllText(Path.Combine(dir, "frame2.sm_log"), System.Text.Encoding.Unicode);
+            Assert.Contains("Unknown analysis type!", log);
+        }
     }
 }
