@@ -2441,6 +2441,16 @@ namespace SolverMi {
             USER_DEFINED,
         }
 
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_harmonic))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_imperfection))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_modal))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_pushover))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_spectral_base))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_stability_linear))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_stability_nonlinear))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_static))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_static_node_load))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(analysis_time))]
         public partial class analysis_base {
             private uint construction_stageField;
             private bool construction_stageFieldSpecified;

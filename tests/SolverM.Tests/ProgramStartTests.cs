@@ -36,7 +36,7 @@ namespace SolverM.Tests
         }
     
         [Fact]
-        public void Headless_start_on_frame2_writes_version_info_and_reads_input_up_to_analyses()
+        public void Headless_start_on_frame2_loads_the_static_analysis_task_and_stops_without_a_mesh()
         {
             string dir = Path.Combine(Path.GetTempPath(), "smrun" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -51,7 +51,10 @@ namespace SolverM.Tests
             Assert.Equal(0, p.ExitCode);
             Assert.True(File.Exists(Path.Combine(dir, "Info", "frame2.VER")));
             string log = File.ReadAllText(Path.Combine(dir, "frame2.sm_log"), System.Text.Encoding.Unicode);
-            Assert.Contains("Unknown analysis type!", log);
+            Assert.Contains("loaded with 1 tasks.", log);
+            // No task_mesh_generation and no mesh files: the RAM estimate of the analysis task reads vd.mesh (null).
+            Assert.Contains("NullReferenceException", log);
+            Assert.Contains("MinorTask.RequiredRam", log);
         }
     }
 }
