@@ -10,7 +10,7 @@ namespace SolverM.Tests
     /// </summary>
     public class ProgramStartTests
     {
-        static string SolverMDll()
+        internal static string SolverMDll()
         {
             string dir = AppContext.BaseDirectory;
             while (dir != null && !File.Exists(Path.Combine(dir, "Parts.slnx")))
