@@ -9,13 +9,13 @@ namespace SolverM.Tests
     /// <summary>
     /// The worker child (-caller MANAGER) started as MinorTask.CreateCalcTaskNew starts it, on an
     /// EE$ file as Input.CreateEeFile writes it for frame2, with the manager's server stood in by a
-    /// TcpListener on 127.0.0.1. The native engine SolveLib64.dll is not there: the worker connects,
-    /// fails to load it and records the exception in the task's LOG_ERR and E$$ files.
+    /// TcpListener on 127.0.0.1. The native engine is the stand-in SolveLib64.dll (stubs/SolveLib64),
+    /// built beside this test and found through -prg_dir: it reports the end once and returns 0.
     /// </summary>
     public class WorkerStartTests
     {
         [Fact]
-        public void Worker_connects_to_the_manager_and_records_the_missing_engine()
+        public void Worker_runs_the_engine_reports_the_end_to_the_manager_and_writes_its_result()
         {
             string dir = Path.Combine(Path.GetTempPath(), "smwrk" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -27,7 +27,7 @@ namespace SolverM.Tests
             string dll = ProgramStartTests.SolverMDll();
             var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
             foreach (string a in new[] { dll, "-caller", "MANAGER", "-file_ee", ee, "-system", "NEXIS", "-name", "frame2",
-                "-work_dir", dir, "-prg_dir", dir, "-no_dlg", "0", "-solved", "0", "-expect_calculation_state", "ON",
+                "-work_dir", dir, "-prg_dir", AppContext.BaseDirectory, "-no_dlg", "0", "-solved", "0", "-expect_calculation_state", "ON",
                 "-lang", "CSY", "-spec", "solver", "-scale_progress", "0:1", "-guid", Guid.NewGuid().ToString(),
                 "-ip_adress", "127.0.0.1", "-port", port.ToString() })
                 psi.ArgumentList.Add(a);
@@ -37,13 +37,31 @@ namespace SolverM.Tests
             var accept = listener.AcceptTcpClientAsync();
             Assert.True(accept.Wait(120000), "the worker did not connect to the manager");
             using var c = accept.Result;
+            // Framed messages (4-byte length + UTF-8 JSON) until the worker closes the connection.
+            var messages = new List<string>();
+            c.ReceiveTimeout = 120000;
+            var stream = c.GetStream();
+            byte[] head = new byte[4];
+            while (ReadAll(stream, head))
+            {
+                byte[] body = new byte[BitConverter.ToInt32(head, 0)];
+                Assert.True(ReadAll(stream, body));
+                messages.Add(System.Text.Encoding.UTF8.GetString(body));
+            }
             Assert.True(p.WaitForExit(120000));
             listener.Stop();
-            // No engine ran, so no report came: the worker closed the connection without a message.
-            Assert.Equal(0, c.GetStream().Read(new byte[4], 0, 4));
-            Assert.Equal(1, p.ExitCode);
-            Assert.StartsWith("9999 EXCEPTION", File.ReadAllText(Path.Combine(dir, "frame2.E$$")));
-            Assert.Contains("SolveLib64.dll", File.ReadAllText(Path.Combine(dir, "frame2.LOG_ERR")));
+            // The engine's one end report reached the manager as the task's end message.
+            Assert.Single(messages);
+            Assert.StartsWith("{\"end_of_calculation\":{", messages[0]);
+            Assert.Equal(0, p.ExitCode);
+            Assert.Equal("0", File.ReadAllText(Path.Combine(dir, "frame2.E$$")).Trim());
+        }
+
+        private static bool ReadAll(Stream s, byte[] b)
+        {
+            for (int n = 0, r; n < b.Length; n += r)
+                if ((r = s.Read(b, n, b.Length - n)) == 0) return false;
+            return true;
         }
     }
 }
