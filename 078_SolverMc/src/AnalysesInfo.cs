@@ -256,8 +256,12 @@ namespace SolverMc {
 				if (File.Exists(filePath + "_ERR")) File.Delete(filePath + "_ERR");
 			}
 
-			/// <summary>Loads the info files of several tasks; false when any of them is missing.</summary>
+			/// <summary>
+			/// Loads the info files of several tasks; false when any of them is missing. Without a
+			/// list (null) the one info file of a task kind without an id is loaded (e.g. TransMatrices).
+			/// </summary>
 			public static bool TryLoadAnInfo(string rootFolder, e_type typ, string name, List<int?> analysesIds, out List<AnInfo> anInfos, bool throwException = true) {
+				analysesIds ??= new List<int?> { null };
 				anInfos = new List<AnInfo>(analysesIds.Count);
 				bool ok = true;
 				foreach (int? id in analysesIds) {

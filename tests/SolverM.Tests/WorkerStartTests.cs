@@ -10,7 +10,7 @@ namespace SolverM.Tests
     /// The worker child (-caller MANAGER) started as MinorTask.CreateCalcTaskNew starts it, on an
     /// EE$ file as Input.CreateEeFile writes it for frame2, with the manager's server stood in by a
     /// TcpListener on 127.0.0.1. The native engine is the stand-in SolveLib64.dll (stubs/SolveLib64),
-    /// built beside this test and found through -prg_dir: it reports the end once and returns 0.
+    /// built beside SolverM.dll and found through -prg_dir: it reports the end once and returns 0.
     /// </summary>
     public class WorkerStartTests
     {
@@ -27,7 +27,7 @@ namespace SolverM.Tests
             string dll = ProgramStartTests.SolverMDll();
             var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
             foreach (string a in new[] { dll, "-caller", "MANAGER", "-file_ee", ee, "-system", "NEXIS", "-name", "frame2",
-                "-work_dir", dir, "-prg_dir", AppContext.BaseDirectory, "-no_dlg", "0", "-solved", "0", "-expect_calculation_state", "ON",
+                "-work_dir", dir, "-prg_dir", Path.GetDirectoryName(dll), "-no_dlg", "0", "-solved", "0", "-expect_calculation_state", "ON",
                 "-lang", "CSY", "-spec", "solver", "-scale_progress", "0:1", "-guid", Guid.NewGuid().ToString(),
                 "-ip_adress", "127.0.0.1", "-port", port.ToString() })
                 psi.ArgumentList.Add(a);
