@@ -1,12 +1,14 @@
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using SolverMc;
 using Xunit;
 
 namespace SolverM.Tests
 {
     /// <summary>
-    /// The built SolverM program (025_SolverM) started headless as a calling program starts it,
-    /// here without an input file: the manager cannot set up its working folder and ends with 1.
+    /// The built SolverM program (025_SolverM) started headless as a calling program starts it.
     /// </summary>
     public class ProgramStartTests
     {
@@ -35,26 +37,58 @@ namespace SolverM.Tests
             Assert.Contains("Unable to define working directory!", err);
         }
     
+        /// <summary>
+        /// The calling program stood in on 127.0.0.1: it starts the run with its address
+        /// (-ipaddress/-port, so the manager waits for it), connects to the manager's server and
+        /// takes the framed messages (4-byte length + UTF-8 JSON) until the manager quits. The run
+        /// meshes (stand-in GenX.dll), starts its worker (Solver64.exe -caller MANAGER) on the
+        /// stand-in engine SolveLib64.dll and writes the result file that 078 reads.
+        /// </summary>
         [Fact]
-        public void Headless_start_on_frame2_loads_the_static_analysis_task_and_stops_without_a_mesh()
+        public void Headless_run_on_frame2_with_its_caller_ends_with_0_and_writes_results()
         {
             string dir = Path.Combine(Path.GetTempPath(), "smrun" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string input = Path.Combine(dir, "frame2.xml");
             File.Copy(Path.Combine(AppContext.BaseDirectory, "Models", "frame2.xml"), input);
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
             var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
-            foreach (string a in new[] { SolverMDll(), "-input_file", input, "-caller", "RFEM" }) psi.ArgumentList.Add(a);
+            foreach (string a in new[] { SolverMDll(), "-input_file", input, "-caller", "RFEM", "-ipaddress", "127.0.0.1", "-port", port.ToString() })
+                psi.ArgumentList.Add(a);
             using var p = Process.Start(psi);
             p.StandardError.ReadToEndAsync();
-            p.StandardOutput.ReadToEnd();
+            p.StandardOutput.ReadToEndAsync();
+            TcpClient caller = null;
+            for (int i = 0; caller == null; i++)
+            {
+                var c = new TcpClient();
+                try { c.Connect(IPAddress.Loopback, port); caller = c; }
+                catch (SocketException) when (i < 300) { c.Dispose(); Thread.Sleep(100); }
+            }
+            using var _ = caller;
+            var messages = new List<string>();
+            var stream = caller.GetStream();
+            caller.ReceiveTimeout = 120000;
+            byte[] head = new byte[4];
+            while (WorkerStartTests.ReadAll(stream, head))
+            {
+                byte[] body = new byte[BitConverter.ToInt32(head, 0)];
+                Assert.True(WorkerStartTests.ReadAll(stream, body));
+                messages.Add(System.Text.Encoding.UTF8.GetString(body));
+                if (messages[^1].StartsWith("{\"quiting\"")) break;
+            }
             Assert.True(p.WaitForExit(120000));
             Assert.Equal(0, p.ExitCode);
-            Assert.True(File.Exists(Path.Combine(dir, "Info", "frame2.VER")));
-            string log = File.ReadAllText(Path.Combine(dir, "frame2.sm_log"), System.Text.Encoding.Unicode);
-            Assert.Contains("loaded with 1 tasks.", log);
-            // No task_mesh_generation and no mesh files: the RAM estimate of the analysis task reads vd.mesh (null).
-            Assert.Contains("NullReferenceException", log);
-            Assert.Contains("MinorTask.RequiredRam", log);
+            Assert.Equal("{\"quiting\":{\"result\":\"OK\"}}", messages[^1]);
+            // The engine's result file of analysis 1, read by 078: the two beam elements of the mesh.
+            Assert.True(SolverResultFile.TryRead(Path.Combine(dir, "RO_1", "frame2.RO000001"), out var r));
+            Assert.Equal(1, r.analysisId);
+            Assert.Equal(3, r.nodes.Count);
+            Assert.True(Results.TryLoadResults1DINTERNAL_FORCE_1D(new List<string> { Path.Combine(dir, "RO_1", "frame2.RO000001") }, new List<int> { 1, 2 }, out var forces));
+            Assert.Equal(2, forces.Count);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace SolverM.Tests
             var force = Assert.IsType<nodal_force_moment>(Assert.Single(lc.nodal_load));
             Assert.Equal(new uint[] { 3 }, force.nodes);
             Assert.Equal(10000.0, Assert.Single(force.force).value);
-            Assert.IsType<task_analysis>(Assert.Single(input.tasks));
+            Assert.Equal(new[] { typeof(task_mesh_generation), typeof(task_analysis) }, input.tasks.Select(t => t.GetType()));
         }
 
         [Fact]

@@ -57,7 +57,7 @@ namespace SolverM.Tests
             Assert.Equal("0", File.ReadAllText(Path.Combine(dir, "frame2.E$$")).Trim());
         }
 
-        private static bool ReadAll(Stream s, byte[] b)
+        internal static bool ReadAll(Stream s, byte[] b)
         {
             for (int n = 0, r; n < b.Length; n += r)
                 if ((r = s.Read(b, n, b.Length - n)) == 0) return false;
