@@ -22,6 +22,11 @@ namespace SyneLin.IdeaProject
 
 		public IContainerStorage ContStorage => (IContainerStorage)db.Root;
 
+		/// <summary>
+		/// The database, for the persistent items made outside the containers.
+		/// </summary>
+		public Storage Storage => db;
+
 		public bool IsOpened() => db.IsOpened();
 
 		public void Commit() => ContStorage.Commit();

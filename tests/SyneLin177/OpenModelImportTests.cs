@@ -1,15 +1,19 @@
 using System;
 using System.IO;
 using System.Linq;
+using GALVENO.Common;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.Structure;
+using GALVENO.Services.Common;
 using SyneLin.IdeaProject;
+using SyneLin.StucturalModelFromOpenModel;
 using StructuralModelTools.Creator;
 using Xunit;
 using Om = SyneLin.OpenModel;
+using Res = SyneLin.OpenModel.Result;
 
 namespace Tests.SyneLin177
 {
@@ -103,6 +107,56 @@ namespace Tests.SyneLin177
 			var message = messages.Messages.Single();
 			Assert.Equal(41, message.ObjectId);
 			Assert.Equal("Elements1D", message.PropertyName);
+		}
+
+		/// <summary>
+		/// The converter as the links call it: the model into a new project of a working directory,
+		/// then its results into the project's linear analysis model (internal forces at two sections
+		/// of element 31, one at 1.5 m of its 3 m, for load case 60).
+		/// </summary>
+		[Fact]
+		public void GeneratorPutsTheModelAndItsResultsIntoAProject()
+		{
+			var om = Frame();
+			var steel = new Om.Material.MatSteelEc2 { Id = 70, Name = "S 235" };
+			om.MatSteel.Add(steel);
+			var css = new Om.CrossSection.CrossSectionParameter { Id = 80, Name = "HEB200", Material = Ref(steel) };
+			om.CrossSection.Add(css);
+			om.Element1D.ForEach(e => e.CrossSectionBegin = e.CrossSectionEnd = Ref(css));
+			var onMember = new Res.ResultOnMember(new Res.Member { Id = 31, MemberType = Res.MemberType.Element1D }, Res.ResultType.InternalForces);
+			for (int i = 0; i < 2; i++)
+			{
+				var forces = new Res.ResultOfInternalForces { Loading = new Res.ResultOfLoading { Id = 60 }, N = -10 * (i + 1), Qz = 2, My = 4.5 * i };
+				onMember.Results.Add(new Res.ResultOnSection { AbsoluteRelative = Res.AbsoluteRelative.Absolute, Position = 1.5 * i, Results = { forces } });
+			}
+			var results = new Res.OpenModelResult { ResultOnMembers = { new Res.ResultOnMembers { Members = { onMember } } } };
+
+			var generator = new IDEAOpenFormatModelGenerator(new PerstStructModelFactory());
+			IServiceInputParam project = null;
+			generator.OpenIdeaProjectFromIdeaOpenModel(om, "P", ref project, dir, null, GALVENO.CountryCode.EU);
+			model = (StructModelFED)project.StructuralModel;
+			Assert.True(generator.AddResultsIntoIdeaProjectFromIdeaOpenModelResult(results, project));
+			model.Dispose();
+
+			var storage = Open().ContainerStorage;
+			Assert.Equal(new[] { 40, 41 }, storage.GetContainer<IMember1D>().GetElements().Keys.OrderBy(k => k));
+			Assert.Equal(3, storage.GetContainer<IPoint3D>().Count());
+			Assert.Equal("LC1", storage.GetContainer<ILoadCase>().GetValue(60).Name);
+			var descriptor = model.AnalysisModelManagerData.GetDescriptors(AnalysisType.Linear).Single();
+			Assert.True(descriptor.AnalysisDone);
+			string file = Path.Combine(dir, DefaultFileNames.AnalysisModelDirectory, descriptor.RelativePath, "SolverFile");
+			// Index: 1 element, 1 load case; element 31 with 2 sections from offset 0.
+			Assert.Equal(new long[] { 1, 1, 31, 2, 0 }, Longs(file + ".s04"));
+			Assert.Equal(new long[] { 1, 60 }, Longs(file + ".s99"));
+			var bytes = File.ReadAllBytes(file + ".r04");
+			var values = Enumerable.Range(0, bytes.Length / 4).Select(i => BitConverter.ToSingle(bytes, 4 * i));
+			Assert.Equal(new float[] { 0, -10, 0, 2, 0, 0, 0, 0.5f, -20, 0, 2, 0, 4.5f, 0 }, values);
+		}
+
+		private static long[] Longs(string path)
+		{
+			var bytes = File.ReadAllBytes(path);
+			return Enumerable.Range(0, bytes.Length / 8).Select(i => BitConverter.ToInt64(bytes, 8 * i)).ToArray();
 		}
 	}
 }

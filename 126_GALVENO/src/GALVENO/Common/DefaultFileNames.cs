@@ -9,5 +9,17 @@ namespace GALVENO.Common
 		/// Folder of the project (relative to it) that holds the connection files (conn-&lt;id&gt;.ideaCon).
 		/// </summary>
 		public const string ConnectionDir = "Connections";
+
+		/// <summary>
+		/// Folder of the project (relative to it) that holds its analysis models; each model is in
+		/// the sub-folder its descriptor names (IAnalysisModelDescriptor.RelativePath).
+		/// </summary>
+		public const string AnalysisModelDirectory = "AnalysisModels";
+
+		/// <summary>
+		/// Sub-folder of <see cref="AnalysisModelDirectory"/> holding the linear analysis model of
+		/// the K2 solver and its results.
+		/// </summary>
+		public const string K2SolverRelativeResultLocation = "K2Solver";
 	}
 }

@@ -28,7 +28,7 @@ namespace GALVENO.StructModel;
 /// Nearly all factories come from the set chosen by SetDesignCode, so that method must be called
 /// before they are used.
 /// </summary>
-public class StructModelFED : IStructuralModel, IDisposable
+public class StructModelFED : IStructuralModel, IAnalysisModelManagerProvider, IDisposable
 {
 	private bool disposedValue;
 

@@ -20,5 +20,10 @@ namespace GALVENO.Common.CheckMember
 		/// receive the length of that member and the position on it.
 		/// </summary>
 		IMember1D GetMember1D(double position, bool relative, bool enableFirst, ref double memberLength, ref double memberPosition, double tolerance = 1e-10);
+
+		/// <summary>
+		/// Adds a member to the design member; false when it holds it already.
+		/// </summary>
+		bool AddMember(IMember1D member, IContainerStorage containerStorage);
 	}
 }
