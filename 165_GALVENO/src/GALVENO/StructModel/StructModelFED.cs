@@ -111,6 +111,7 @@ public class StructModelFED : IStructuralModel, IDisposable
 	{
 		Repository = repository;
 		ContainerStorage = repository.ContStorage;
+		ModelChanges = new StructModelChangesProxy(ContainerStorage, (ContainerStorage as Perst.Persistent)?.Storage);
 	}
 
 	public void Close()
