@@ -7,7 +7,7 @@ namespace GALVENO.StructModel.Loading
 	/// Load case of the structural model.
 	/// </summary>
 	[IdeaAddToXML]
-	public class LoadCase : ElementBase, ILoadCase
+	public class LoadCase : ElementWithAttributes, ILoadCase
 	{
 		private LoadCaseSubType type;
 		private LoadCaseType loadType;
