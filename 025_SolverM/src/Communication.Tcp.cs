@@ -249,8 +249,9 @@ namespace SolverM
                 switch (a)
                 {
                     case LoadExternalClient l:
-                        StartAccepting();
+                        // Set before accepting: a caller already waiting in the backlog is the caller.
                         waitingForExternal = true;
+                        StartAccepting();
                         // The caller gets the given number of seconds to connect.
                         Task.Run(() =>
                         {
