@@ -23,6 +23,20 @@ namespace GALVENO.DataModel
 		private IStorageProvider<ISerializableToStorage> storageProvider;
 
 		/// <summary>
+		/// Raised each time the item is marked modified (after Modify), so that objects derived
+		/// from it (a tendon's reference curve from a line, for instance) can drop what they built.
+		/// Not stored.
+		/// </summary>
+		[field: NonSerialized]
+		public event EventHandler ObjectChanged;
+
+		public override void Modify()
+		{
+			base.Modify();
+			ObjectChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>
 		/// Id of the item in its container.
 		/// </summary>
 		public int Id

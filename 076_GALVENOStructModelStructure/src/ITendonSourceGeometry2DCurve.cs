@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using GALVENO.Geometry2D;
 
 namespace GALVENO.StructModel.Structure
 {

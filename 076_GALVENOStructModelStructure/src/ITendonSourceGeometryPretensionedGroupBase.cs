@@ -9,5 +9,6 @@ namespace GALVENO.StructModel.Structure
 	public interface ITendonSourceGeometryPretensionedGroupBase : ITendonSourceGeometryBlanketedLength
 	{
 		IEnumerable<ITendonSourceGeometry> Geometries { get; }
+		ITendonReferenceGeometry ReferenceGeometry { get; set; }
 	}
 }

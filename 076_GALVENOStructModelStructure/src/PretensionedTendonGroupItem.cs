@@ -588,6 +588,21 @@ namespace GALVENO.StructModel.Structure
 
         #endregion
 
+        #region ICloneable
+
+        /// <summary>
+        /// A copy of the item in the same group, under the same id and name; as a cloned tendon it
+        /// gets its own geometry on first access.
+        /// </summary>
+        object ICloneable.Clone()
+        {
+            PretensionedTendonGroupItem copy = (PretensionedTendonGroupItem)MemberwiseClone();
+            copy.geometry = null;
+            return copy;
+        }
+
+        #endregion
+
         #region ITendonGeometryMerging
 
         /// <summary>

@@ -10,6 +10,7 @@ using SyneLin.OpenModel.Connection;
 using SyneLin.OpenModel.Loading;
 using GALVENO.StructModel.Structure;
 using System.Collections.Specialized;
+using System.Collections.CI.Common;
 
 namespace GALVENO.StructModel.Structure
 {

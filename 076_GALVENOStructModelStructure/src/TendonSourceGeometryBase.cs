@@ -72,7 +72,7 @@ namespace GALVENO.StructModel.Structure
                     }
                 }
 
-                IdaComPoint2D endPt = curve.Segments[i].EndPoint;
+                Point endPt = curve.Segments[i].EndPoint;
                 if (endPt.X.IsEqual(position))
                 {
                     pt = endPt;

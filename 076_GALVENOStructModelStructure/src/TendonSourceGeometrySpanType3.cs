@@ -460,7 +460,7 @@ namespace GALVENO.StructModel.Structure
             }
             SpanCurve = new PolyLine2D();
             ISegment2D segment = null;
-            SpanCurve.StartPoint = (IdaComPoint2D)p1;
+            SpanCurve.StartPoint = p1;
 
             double dx = 0.0;
             double a1 = 0.0;

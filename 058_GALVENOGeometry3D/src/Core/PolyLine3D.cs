@@ -25,6 +25,9 @@ namespace GALVENO.Geometry3D
 		bool IsClosed { get; }
 
 		void Add(ISegment3D segment);
+
+		/// <summary>Removes every segment.</summary>
+		void Clear();
 	}
 
 	public class PolyLine3D : ElementBase, IPolyLine3D
@@ -89,6 +92,11 @@ namespace GALVENO.Geometry3D
 		public void Add(ISegment3D segment)
 		{
 			segments.Add(segment);
+		}
+
+		public void Clear()
+		{
+			segments.Clear();
 		}
 
 		private void SegmentsChanged(object sender, NotifyCollectionChangedEventArgs e)

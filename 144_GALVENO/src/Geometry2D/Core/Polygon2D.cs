@@ -13,6 +13,9 @@ namespace GALVENO.Geometry2D
 
 		/// <summary>Enclosed area, positive when the vertices run counter-clockwise.</summary>
 		double Area { get; }
+
+		/// <summary>True when the vertices run counter-clockwise (positive area).</summary>
+		bool IsCounterClockwise { get; }
 	}
 
 	public class Polygon2D : List<Point>, IPolygon2D
@@ -48,6 +51,54 @@ namespace GALVENO.Geometry2D
 
 				return rect;
 			}
+		}
+
+		public bool IsCounterClockwise
+		{
+			get { return Area > 0; }
+		}
+
+		/// <summary>
+		/// Length of the vertices taken as an open chain, from the first to the last.
+		/// </summary>
+		public double Length
+		{
+			get
+			{
+				double length = 0;
+				for (int i = 1; i < Count; i++)
+				{
+					length += (this[i] - this[i - 1]).Length;
+				}
+
+				return length;
+			}
+		}
+
+		/// <summary>
+		/// The point at the fraction (0 to 1) of Length along the chain of vertices.
+		/// </summary>
+		public Point GetPoint(double relativePosition)
+		{
+			if (Count == 0)
+			{
+				return new Point();
+			}
+
+			double target = relativePosition * Length;
+			double walked = 0;
+			for (int i = 1; i < Count; i++)
+			{
+				double piece = (this[i] - this[i - 1]).Length;
+				if (piece > 0 && walked + piece >= target)
+				{
+					return this[i - 1] + (this[i] - this[i - 1]) * ((target - walked) / piece);
+				}
+
+				walked += piece;
+			}
+
+			return this[Count - 1];
 		}
 
 		/// <summary>Shoelace formula.</summary>

@@ -214,6 +214,21 @@ namespace GALVENO.Geometry2D
 		/// <summary>The point the parabola passes through at half of its parameter.</summary>
 		public Point Point { get; set; }
 
+		/// <summary>
+		/// A parabola with a vertical axis whose vertex (horizontal tangent) is the given vertex
+		/// and which passes through the other point. With vertexAtEnd the segment runs from the
+		/// other point (the end of the segment before) to the vertex, else from the vertex to the
+		/// other point.
+		/// </summary>
+		public static ParabolicArcSegment2D CreateByVertex(Point vertex, Point point, bool vertexAtEnd)
+		{
+			double xm = (vertex.X + point.X) / 2;
+			double dx = point.X - vertex.X;
+			double a = dx == 0 ? 0 : (point.Y - vertex.Y) / (dx * dx);
+			var mid = new Point(xm, vertex.Y + a * (xm - vertex.X) * (xm - vertex.X));
+			return new ParabolicArcSegment2D(vertexAtEnd ? vertex : point, mid);
+		}
+
 		public Point GetPoint(ref Point startPoint, double t)
 		{
 			double a = (1 - t) * (1 - 2 * t), b = 4 * t * (1 - t), c = t * (2 * t - 1);
@@ -263,6 +278,97 @@ namespace GALVENO.Geometry2D
 		{
 			double a = 4 * t - 3, b = 4 - 8 * t, c = 4 * t - 1;
 			return new Vector(a * startPoint.X + b * Point.X + c * EndPoint.X, a * startPoint.Y + b * Point.Y + c * EndPoint.Y);
+		}
+	}
+
+	/// <summary>
+	/// The heights of a segment at a given x.
+	/// </summary>
+	public static class Segment2DValues
+	{
+		/// <summary>
+		/// The y of every point of the segment (drawn from the start point) whose x is the given
+		/// one, in the order met along the segment; empty when the segment does not reach that x
+		/// or is a vertical line.
+		/// </summary>
+		public static double[] GetValueByX(this ISegment2D segment, ref Point startPoint, double x)
+		{
+			const double eps = 1e-10;
+			var values = new System.Collections.Generic.List<double>();
+			Point end = segment.EndPoint;
+			if (segment is ParabolicArcSegment2D parabola)
+			{
+				// x(t) = S (1 - t)(1 - 2t) + 4 M t (1 - t) + E t (2t - 1) = a t^2 + b t + c
+				double a = 2 * startPoint.X - 4 * parabola.Point.X + 2 * end.X;
+				double b = 4 * parabola.Point.X - 3 * startPoint.X - end.X;
+				double c = startPoint.X - x;
+				var roots = new System.Collections.Generic.List<double>();
+				if (Math.Abs(a) < eps)
+				{
+					if (Math.Abs(b) > eps)
+					{
+						roots.Add(-c / b);
+					}
+				}
+				else
+				{
+					double d = b * b - 4 * a * c;
+					if (d >= -eps)
+					{
+						double sq = Math.Sqrt(Math.Max(0, d));
+						roots.Add((-b - sq) / (2 * a));
+						roots.Add((-b + sq) / (2 * a));
+						roots.Sort();
+					}
+				}
+
+				foreach (double t in roots)
+				{
+					if (t >= -eps && t <= 1 + eps)
+					{
+						values.Add(parabola.GetPoint(ref startPoint, Math.Min(1, Math.Max(0, t))).Y);
+					}
+				}
+			}
+			else if (segment is CircularArcSegment2D arc)
+			{
+				Point centre = arc.GetCenter(ref startPoint);
+				double r = arc.GetRadius(ref startPoint);
+				double dx = x - centre.X;
+				if (Math.Abs(dx) <= r + eps)
+				{
+					double dy = Math.Sqrt(Math.Max(0, r * r - dx * dx));
+					double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
+					double sweep = arc.Sweep(ref startPoint);
+					bool ccw = arc.IsCounterClockwise(ref startPoint) > 0;
+					var found = new System.Collections.Generic.SortedList<double, double>();
+					foreach (double y in new[] { centre.Y - dy, centre.Y + dy })
+					{
+						double along = ccw ? Math.Atan2(y - centre.Y, dx) - a0 : a0 - Math.Atan2(y - centre.Y, dx);
+						while (along < -eps)
+						{
+							along += 2 * Math.PI;
+						}
+
+						if (along <= sweep + eps && !found.ContainsKey(along))
+						{
+							found.Add(along, y);
+						}
+					}
+
+					values.AddRange(found.Values);
+				}
+			}
+			else
+			{
+				double minX = Math.Min(startPoint.X, end.X), maxX = Math.Max(startPoint.X, end.X);
+				if (Math.Abs(end.X - startPoint.X) > eps && x >= minX - eps && x <= maxX + eps)
+				{
+					values.Add(startPoint.Y + (end.Y - startPoint.Y) * (x - startPoint.X) / (end.X - startPoint.X));
+				}
+			}
+
+			return values.ToArray();
 		}
 	}
 }
