@@ -39,8 +39,7 @@ namespace GALVENO.StructModel
 		{
 			containerStorage = contStorage;
 			this.mprl = mprl;
-			// structureItemFactory: 076's StructureItemFactory is out of the build (it waits with the
-			// tendon geometry items); until it comes in, the sets have no structure factory.
+			structureItemFactory = new Lazy<IStructureItemFactory>(() => new StructureItemFactory(contStorage));
 			geomItemFactory = new Lazy<IGeomItemFactory3D>(() => new GeomItemFactory3D(contStorage));
 			fakeLoadingFactory = new Lazy<ILoadingItemFactory>(CreateFakeLoadingFactory);
 		}

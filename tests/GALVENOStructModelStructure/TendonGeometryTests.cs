@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Linq;
+using GALVENO;
+using GALVENO.DataModel;
+using GALVENO.Geometry3D;
+using GALVENO.StructModel;
+using GALVENO.StructModel.Structure;
+using Perst;
+using Xunit;
+
+namespace Tests.GALVENOStructModelStructure
+{
+	public class TendonGeometryTests : IDisposable
+	{
+		private readonly string file = Path.Combine(Path.GetTempPath(), "tendon-" + Guid.NewGuid() + ".dbs");
+		private StructModelFED model;
+
+		private sealed class Repository : IRepository
+		{
+			private readonly Storage db = StorageFactory.Instance.CreateStorage();
+
+			public Repository(string file)
+			{
+				db.Open(file, 1 << 20);
+				db.Root = new ContainerStorage(db);
+			}
+
+			public IContainerStorage ContStorage => (IContainerStorage)db.Root;
+			public bool IsOpened() => db.IsOpened();
+			public void Commit() => ContStorage.Commit();
+			public void Close() => db.Close();
+			public void Modify(object obj) => ((IPersistent)obj).Modify();
+		}
+
+		public void Dispose()
+		{
+			model?.Dispose();
+			File.Delete(file);
+		}
+
+		private IMember1D Member(IPoint3D from, IPoint3D to)
+		{
+			var factory = model.StructureItemFactory;
+			IElement1D element = factory.CreateElement1D();
+			element.LineSegment = model.GeomItemFactory.CreateLineSegment(from, to);
+			IMember1D member = ((StructureItemFactory)factory).CreateMember1D();
+			member.Geometry = model.GeomItemFactory.CreatePolyline();
+			member.Geometry.Segments.Add(element.LineSegment);
+			member.Elements1D.Add(element);
+			return member;
+		}
+
+		/// <summary>
+		/// A bonded tendon through a beam of two members (level, then rising 6 in 8 over 10),
+		/// given as a polygon 0.2, 0.5 and 0.2 below the axis at 0, 10 and 20 along it. Its final
+		/// geometry follows the members: one piece along each, the second turned with the
+		/// rising member (local z there is (-0.8, 0, 0.6)).
+		/// </summary>
+		[Fact]
+		public void ABondedTendonGivenByAPolygonFollowsTheMembersItRunsThrough()
+		{
+			model = new StructModelFED(new Repository(file));
+			model.SetDesignCode(CountryCode.Europe, null);
+			var geom = model.GeomItemFactory;
+			IPoint3D a = geom.CreatePoint(0, 0, 0), b = geom.CreatePoint(10, 0, 0), c = geom.CreatePoint(16, 0, 8);
+			IMember1D level = Member(a, b), rising = Member(b, c);
+
+			var factory = (StructureItemFactory)model.StructureItemFactory;
+			IBondedTendon tendon = factory.CreateBondedTendon(model.PrestressFactory);
+			var tendonGeometry = (TendonGeometryItemFactory)factory.CreateTendonGeometryItemFactory();
+			var reference = (ITendonReferenceGeometryMember1D)tendonGeometry.CreateReferenceGeometry();
+			reference.Members.Add(rising);
+			reference.Members.Add(level);
+			var source = (ITendonSourceGeometry2DPolygons)tendonGeometry.CreateSourceGeometry2DPolygons();
+			tendon.Geometry.ReferenceGeometry = reference;
+			tendon.Geometry.SourceGeometry = source;
+
+			Assert.True(source.CreateFromPolygon(new IPoint3D[] { new Point3D(0, 0, -0.2), new Point3D(10, 0, -0.5), new Point3D(20, 0, -0.2) }, VerticalDistanceFrom.TopSurface));
+
+			Assert.Equal(new[] { level, rising }, reference.SortedMembers);
+			Assert.True(tendon.Geometry.IsValid);
+			var pieces = tendon.Geometry.FinalGeometry;
+			Assert.Equal(2, pieces.Count);
+			Assert.Equal(new[] { (0.0, 0.0, -0.2), (10.0, 0.0, -0.5) }, Points(pieces[0]));
+			Assert.Equal(new[] { (10.0, 0.0, -0.5), (16.16, 0.0, 7.88) }, Points(pieces[1]));
+
+			// A changed point of the polygon gives a new final geometry.
+			source.CreateFromPolygon(new IPoint3D[] { new Point3D(0, 0, -0.2), new Point3D(10, 0, -0.5), new Point3D(20, 0, -0.5) }, VerticalDistanceFrom.TopSurface);
+			Assert.Equal((16.4, 0.0, 7.7), Points(tendon.Geometry.FinalGeometry[1]).Last());
+		}
+
+		private static (double, double, double)[] Points(IPolyLine3D polyline)
+		{
+			return new[] { polyline[0].StartPoint }.Concat(polyline.Segments.Select(s => s.EndPoint))
+				.Select(p => (Math.Round(p.X, 9), Math.Round(p.Y, 9), Math.Round(p.Z, 9))).ToArray();
+		}
+	}
+}
