@@ -90,6 +90,49 @@ namespace Tests.GALVENOStructModelStructure
 			Assert.Equal((16.4, 0.0, 7.7), Points(tendon.Geometry.FinalGeometry[1]).Last());
 		}
 
+		/// <summary>
+		/// A tendon given by spans over a member 10 long: in elevation one span of type 2 from 0.1
+		/// down to 0.5 at mid-span and up to 0.1 (two parabolas with their vertex at mid-span,
+		/// z = -0.5 + 0.016 (x - 5)^2), in plan a straight span on the axis. The parabolas turn by
+		/// atan(0.16) = 9.1 degrees, so each is cut in two (5 degree steps): points at 0, 2.5, 5,
+		/// 7.5 and 10.
+		/// </summary>
+		[Fact]
+		public void ATendonGivenBySpansIsCutIntoPiecesOfFiveDegrees()
+		{
+			model = new StructModelFED(new Repository(file));
+			model.SetDesignCode(CountryCode.Europe, null);
+			IMember1D member = Member(model.GeomItemFactory.CreatePoint(0, 0, 0), model.GeomItemFactory.CreatePoint(10, 0, 0));
+			var factory = (StructureItemFactory)model.StructureItemFactory;
+			IBondedTendon tendon = factory.CreateBondedTendon(model.PrestressFactory);
+			var tendonGeometry = (TendonGeometryItemFactory)factory.CreateTendonGeometryItemFactory();
+			var reference = (ITendonReferenceGeometryMember1D)tendonGeometry.CreateReferenceGeometry();
+			reference.Members.Add(member);
+			var source = (ITendonSourceGeometry2DSpans)tendonGeometry.CreateSourceGeometry2DSpans();
+
+			ITendonSourceGeometrySpanPointBase Point(SourceGeometrySpanPointType type, double below)
+			{
+				var point = tendonGeometry.CreateSourceGeometrySpanPoint(type);
+				point.VerticalDistanceValue = below;
+				return point;
+			}
+
+			var plan = tendonGeometry.CreateSourceGeometrySpan(SourceGeometrySpanType.T1);
+			plan.StartPoint = Point(SourceGeometrySpanPointType.Basic, 0);
+			plan.EndPoint = Point(SourceGeometrySpanPointType.Basic, 0);
+			var elevation = tendonGeometry.CreateSourceGeometrySpan(SourceGeometrySpanType.T2);
+			elevation.StartPoint = Point(SourceGeometrySpanPointType.Basic, 0.1);
+			((ITendonSourceGeometrySpanType2)elevation).MidPoint = Point(SourceGeometrySpanPointType.HorizontalLength, 0.5);
+			elevation.EndPoint = Point(SourceGeometrySpanPointType.Basic, 0.1);
+			source.SpansXY.Add(plan);
+			source.SpansXZ.Add(elevation);
+			tendon.Geometry.SourceGeometry = source;
+			tendon.Geometry.ReferenceGeometry = reference;
+
+			Assert.True(tendon.Geometry.IsValid);
+			Assert.Equal(new[] { (0.0, 0.0, -0.1), (2.5, 0.0, -0.4), (5.0, 0.0, -0.5), (7.5, 0.0, -0.4), (10.0, 0.0, -0.1) }, Points(tendon.Geometry.FinalGeometry.Single()));
+		}
+
 		private static (double, double, double)[] Points(IPolyLine3D polyline)
 		{
 			return new[] { polyline[0].StartPoint }.Concat(polyline.Segments.Select(s => s.EndPoint))
