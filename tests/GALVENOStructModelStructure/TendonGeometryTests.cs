@@ -20,10 +20,13 @@ namespace Tests.GALVENOStructModelStructure
 		{
 			private readonly Storage db = StorageFactory.Instance.CreateStorage();
 
-			public Repository(string file)
+			public Repository(string file, bool create = true)
 			{
 				db.Open(file, 1 << 20);
-				db.Root = new ContainerStorage(db);
+				if (create)
+				{
+					db.Root = new ContainerStorage(db);
+				}
 			}
 
 			public IContainerStorage ContStorage => (IContainerStorage)db.Root;
@@ -88,6 +91,14 @@ namespace Tests.GALVENOStructModelStructure
 			// A changed point of the polygon gives a new final geometry.
 			source.CreateFromPolygon(new IPoint3D[] { new Point3D(0, 0, -0.2), new Point3D(10, 0, -0.5), new Point3D(20, 0, -0.5) }, VerticalDistanceFrom.TopSurface);
 			Assert.Equal((16.4, 0.0, 7.7), Points(tendon.Geometry.FinalGeometry[1]).Last());
+
+			// The tendon is saved with the model and opened again.
+			model.Commit();
+			model.Dispose();
+			model = new StructModelFED(new Repository(file, false));
+			model.SetDesignCode(CountryCode.Europe, null);
+			IBondedTendon stored = model.ContainerStorage.GetContainer<IBondedTendon>().GetElements().Values.Single();
+			Assert.Equal((16.4, 0.0, 7.7), Points(stored.Geometry.FinalGeometry[1]).Last());
 		}
 
 		/// <summary>
