@@ -28,7 +28,7 @@ namespace GALVENO.StructModel;
 /// Nearly all factories come from the set chosen by SetDesignCode, so that method must be called
 /// before they are used.
 /// </summary>
-public class StructModelFED : IStructuralModel, IDisposable
+public class StructModelFED : IStructuralModel, IAnalysisModelManagerProvider, IDisposable
 {
 	private bool disposedValue;
 
@@ -111,6 +111,7 @@ public class StructModelFED : IStructuralModel, IDisposable
 	{
 		Repository = repository;
 		ContainerStorage = repository.ContStorage;
+		ModelChanges = new StructModelChangesProxy(ContainerStorage, (ContainerStorage as Perst.Persistent)?.Storage);
 	}
 
 	public void Close()
