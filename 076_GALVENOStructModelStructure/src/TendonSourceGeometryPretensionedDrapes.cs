@@ -39,8 +39,8 @@ namespace GALVENO.StructModel.Structure
 
 		/// <summary>
 		/// The drapes at their absolute positions on a reference curve of the given length, in the
-		/// order of the positions; a relative position is the fraction of the length. Drapes off
-		/// the curve are left out.
+		/// order of the positions; a relative position is the fraction of the length, measured from
+		/// the start (StartToEnd, the only direction). Drapes off the curve are left out.
 		/// </summary>
 		internal IList<Offset> Offsets(double length)
 		{
