@@ -40,17 +40,17 @@ namespace GALVENO.StructModel.Structure
 		/// </summary>
 		internal static IList<IPolyLine3D> CreateTendonFinalGeometry(IPolyLine3D referenceCurve, IList<double> rotationCurveSegments, IPolyLine2D curveXY, IPolyLine2D curveXZ)
 		{
-			IList<IPoint3D> localPoints;
+			IList<IPoint3D> points;
 			IList<int> pieceOfPoint;
 			var result = new List<IPolyLine3D>();
-			if (!MapToReference(referenceCurve, rotationCurveSegments, curveXY, curveXZ, out localPoints, out pieceOfPoint))
+			if (!MapToReference(referenceCurve, rotationCurveSegments, curveXY, curveXZ, out points, out pieceOfPoint))
 			{
 				return result;
 			}
 
 			PolyLine3D piece = null;
 			int pieceIndex = -1;
-			for (int i = 1; i < localPoints.Count; i++)
+			for (int i = 1; i < points.Count; i++)
 			{
 				if (piece == null || pieceOfPoint[i] != pieceIndex)
 				{
@@ -59,7 +59,7 @@ namespace GALVENO.StructModel.Structure
 					result.Add(piece);
 				}
 
-				piece.Add(new LineSegment3D(localPoints[i - 1], localPoints[i]));
+				piece.Add(new LineSegment3D(points[i - 1], points[i]));
 			}
 
 			return result;
