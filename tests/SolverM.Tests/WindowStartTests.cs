@@ -7,7 +7,8 @@ namespace SolverM.Tests
     /// <summary>
     /// The window start of the built SolverM program under Xvfb (.ci/run installs xvfb and x11-utils):
     /// started on frame2 with -caller FEM, the manager's hub opens the Avalonia progress window
-    /// ("Solution Progress") before the run goes on; the X server lists it.
+    /// ("Solution Progress") before the run goes on; the X server lists it. The run then goes through
+    /// under it and the program ends with 0.
     /// </summary>
     public class WindowStartTests
     {
@@ -29,8 +30,8 @@ namespace SolverM.Tests
             foreach (string a in new[] { ProgramStartTests.SolverMDll(), "-input_file", input, "-caller", "FEM" }) psi.ArgumentList.Add(a);
             using var p = Process.Start(psi);
             p.StandardError.ReadToEndAsync();
-            p.StandardOutput.ReadToEndAsync();
-            bool shown = false;
+            var output = p.StandardOutput.ReadToEndAsync();
+            bool shown = false, ended = false;
             var sw = Stopwatch.StartNew();
             try
             {
@@ -43,6 +44,8 @@ namespace SolverM.Tests
                     w.WaitForExit();
                     if (!shown) Thread.Sleep(50);
                 }
+                // the run goes on under the window (mesh, matrices, analysis) and ends, closing it
+                ended = shown && p.WaitForExit(120000);
             }
             finally
             {
@@ -50,6 +53,10 @@ namespace SolverM.Tests
                 x.Kill();
             }
             Assert.True(shown, "no progress window was listed by the X server");
+            Assert.True(ended);
+            Assert.Equal(0, p.ExitCode);
+            // every message the hub passed on was one the window knows
+            Assert.DoesNotContain("ProcessMessage in UI problem", output.Result);
         }
     }
 }

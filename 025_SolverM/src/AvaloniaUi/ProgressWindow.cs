@@ -858,6 +858,8 @@ namespace SolverM.AvaloniaUi
                 case TaskOperation:
                 case TaskEnd:
                 case SolverLightButton:
+                // A worker's end report, passed on by the hub like any solver message.
+                case SolverTaskEnd:
                     break;
 
                 case NonlinearCalcProgress m:
