@@ -9,6 +9,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	/// Cross-section of the library: its components (each a region of one material), its
 	/// characteristics and the kind of shape it was made as.
 	/// </summary>
+	[System.Runtime.InteropServices.Guid("8291b59e-298f-4dd7-b4a9-4e0a117a844f")]
 	public partial interface ICrossSection : IModelItem
 	{
 		/// <summary>

@@ -8,6 +8,7 @@ namespace GALVENO.StructModel.Libraries.Material
 	/// Material of the library: the physical and thermal constants every material has, its place in
 	/// the code's list of materials and how its temperature-dependent properties are given.
 	/// </summary>
+	[System.Runtime.InteropServices.Guid("55026e84-5688-401e-89a9-60585b6e0c94")]
 	public interface IMaterial : IModelItem, IMaterialCom
 	{
 		/// <summary>
