@@ -5,6 +5,9 @@ using GALVENO.Common;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel;
+using GALVENO.StructModel.Libraries.CrossSection;
+using GALVENO.StructModel.Libraries.Material;
+using GALVENO.StructModel.Libraries.Material.ECEN;
 using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.Structure;
 using GALVENO.Services.Common;
@@ -41,10 +44,26 @@ namespace Tests.SyneLin177
 
 		/// <summary>
 		/// Two columns on three points, sharing the middle point, and one load case of a load group.
+		/// The lower column is an IPE 300 of steel given by its dimensions, the upper one a concrete
+		/// rectangle 0.3 x 0.5 given as a component; steel and concrete have the same Id.
 		/// </summary>
 		private static Om.OpenModel Frame()
 		{
 			var om = new Om.OpenModel();
+			var steel = new Om.Material.MatSteelEc2 { Id = 70, Name = "S 235", E = 210e9, fy = 235e6, fy40 = 215e6 };
+			var concrete = new Om.Material.MatConcreteEc2 { Id = 70, Name = "C30/37", E = 33e9, Ecm = 33e9, Fck = 30e6 };
+			om.MatSteel.Add(steel);
+			om.MatConcrete.Add(concrete);
+			var ipe = new Om.CrossSection.CrossSectionParameter { Id = 80, Name = "IPE300", Material = Ref(steel) };
+			Om.CrossSection.CrossSectionFactory.FillRolledI(ipe, 0.15, 0.3, 0.0071, 0.0107, 0.015, 0, 0);
+			var outline = new Om.Geometry2D.PolyLine2D { StartPoint = new Om.Geometry2D.Point2D { X = -0.15, Y = -0.25 } };
+			foreach (var (x, y) in new[] { (0.15, -0.25), (0.15, 0.25), (-0.15, 0.25), (-0.15, -0.25) })
+			{
+				outline.Segments.Add(new Om.Geometry2D.LineSegment2D { EndPoint = new Om.Geometry2D.Point2D { X = x, Y = y } });
+			}
+			var rectangle = new Om.CrossSection.CrossSectionComponent { Id = 81, Name = "R", Components = { new Om.CrossSection.CssComponent { Material = Ref(concrete), Geometry = new Om.Geometry2D.Region2D { Outline = outline } } } };
+			om.CrossSection.Add(ipe);
+			om.CrossSection.Add(rectangle);
 			for (int i = 0; i < 3; i++)
 			{
 				om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 10 + i, Name = "N" + i, Z = 3 * i });
@@ -53,7 +72,7 @@ namespace Tests.SyneLin177
 			{
 				var segment = new Om.Geometry3D.LineSegment3D { Id = 20 + i, StartPoint = Ref(om.Point3D[i]), EndPoint = Ref(om.Point3D[i + 1]) };
 				om.LineSegment3D.Add(segment);
-				var element = new Om.Model.Element1D { Id = 30 + i, Name = "E" + i, Segment = Ref(segment), RotationRx = 0.5 };
+				var element = new Om.Model.Element1D { Id = 30 + i, Name = "E" + i, Segment = Ref(segment), RotationRx = 0.5, CrossSectionBegin = Ref(om.CrossSection[i]) };
 				om.Element1D.Add(element);
 				om.Member1D.Add(new Om.Model.Member1D { Id = 40 + i, Name = "M" + i, Member1DType = Om.Model.Member1DType.Column, Elements1D = { Ref(element) } });
 			}
@@ -89,6 +108,24 @@ namespace Tests.SyneLin177
 			var group = storage.GetContainer<ILoadGroup>().GetValue(50);
 			Assert.Equal(GALVENO.StructModel.Loading.LoadGroupType.Permanent, group.GroupType);
 			Assert.Equal(0.85, group.Dzeta);
+			// The lower column's section: the rolled I made from its dimensions, of steel 70.
+			ICrossSection ipe = m0.Elements1D[0].CrossSectionBegin;
+			Assert.Same(storage.GetContainer<ICrossSection>().GetValue(80), ipe);
+			Assert.Same(ipe, m0.Elements1D[0].CrossSectionEnd);
+			Assert.Equal(CrossSectionType.RolledI, ipe.CrossSectionType);
+			ICssComponent steel = ipe.Components.Items.Single();
+			Assert.Same(storage.GetContainer<IMaterial>().GetValue(70), steel.Material);
+			Assert.Equal("S 235", steel.Material.Name);
+			Assert.Equal(215e6, ((IMatSteelECEN)steel.Material).fy40);
+			Assert.Equal(53.812e-4, ipe.CssCharact.A, 0.01e-4);
+			// The upper one: the concrete rectangle, its concrete under the next free Id.
+			ICssComponent concrete = m1.Elements1D[0].CrossSectionBegin.Components.Items.Single();
+			var c30 = (IMatConcreteECEN)concrete.Material;
+			Assert.Equal(71, c30.Id);
+			Assert.Equal(30e6, c30.Fck);
+			Assert.Equal(33e9, c30.E);
+			Assert.Equal(0.15, m1.Elements1D[0].CrossSectionBegin.CssCharact.A, 12);
+
 			var loadCase = storage.GetContainer<ILoadCase>().GetValue(60);
 			Assert.Equal("LC1", loadCase.Name);
 			Assert.Equal(GALVENO.StructModel.Loading.LoadCaseType.Permanent, loadCase.LoadType);
@@ -118,11 +155,6 @@ namespace Tests.SyneLin177
 		public void GeneratorPutsTheModelAndItsResultsIntoAProject()
 		{
 			var om = Frame();
-			var steel = new Om.Material.MatSteelEc2 { Id = 70, Name = "S 235" };
-			om.MatSteel.Add(steel);
-			var css = new Om.CrossSection.CrossSectionParameter { Id = 80, Name = "HEB200", Material = Ref(steel) };
-			om.CrossSection.Add(css);
-			om.Element1D.ForEach(e => e.CrossSectionBegin = e.CrossSectionEnd = Ref(css));
 			var onMember = new Res.ResultOnMember(new Res.Member { Id = 31, MemberType = Res.MemberType.Element1D }, Res.ResultType.InternalForces);
 			for (int i = 0; i < 2; i++)
 			{
