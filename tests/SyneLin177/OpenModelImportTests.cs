@@ -146,6 +146,37 @@ namespace Tests.SyneLin177
 			Assert.Equal("Elements1D", message.PropertyName);
 		}
 
+		[Fact]
+		public void SectionTheModelHasNoShapeForIsReportedAndItsElementLeftOut()
+		{
+			var om = Frame();
+			// a rolled I with sloped flanges: the model's rolled I has parallel flanges
+			((Om.CrossSection.CrossSectionParameter)om.CrossSection[0]).Parameters.OfType<Om.ParameterDouble>().Single(p => p.Name == "Slope").Value = 0.14;
+			new StructuralModelCreator().Create(Open(), om, out var messages);
+
+			Assert.Equal(new[] { 81 }, model.ContainerStorage.GetContainer<ICrossSection>().GetElements().Keys);
+			Assert.Equal(new[] { 31 }, model.ContainerStorage.GetContainer<IElement1D>().GetElements().Keys);
+			Assert.Equal(new[] { 80, 30, 40 }, messages.Messages.Select(m => m.ObjectId));
+			Assert.Equal(Om.Message.MessageNumber.CSS_NOT_RECOGNIZED, messages.Messages[0].Number);
+		}
+
+		/// <summary>
+		/// A substructure of both imported columns: only the concrete one gets member data (of a
+		/// column).
+		/// </summary>
+		[Fact]
+		public void SubStructureGivesMemberDataToTheConcreteMemberOnly()
+		{
+			new StructuralModelCreator().Create(Open(), Frame(), out _);
+			var items = new[] { 40, 41 }.Select(id => new Om.BIMItemId { Id = id, Type = Om.BIMItemType.Member1D }).ToList();
+
+			var members = new IDEAOpenFormatModelGenerator().SubStructureGenerator(items, model).Geometry.RealMembers;
+
+			Assert.Equal(new[] { "M0", "M1" }, members.Select(m => m.DesignMember.Name));
+			Assert.Null(members[0].MemberData);
+			Assert.Equal(MemberType.Column, members[1].MemberData.MemberType);
+		}
+
 		/// <summary>
 		/// The converter as the links call it: the model into a new project of a working directory,
 		/// then its results into the project's linear analysis model (internal forces at two sections
