@@ -160,6 +160,21 @@ namespace Tests.SyneLin177
 			Assert.Equal(Om.Message.MessageNumber.CSS_NOT_RECOGNIZED, messages.Messages[0].Number);
 		}
 
+		[Fact]
+		public void TurnedSectionIsItsOutlineTurned()
+		{
+			var om = Frame();
+			var ipe = (Om.CrossSection.CrossSectionParameter)om.CrossSection[0];
+			Om.CrossSection.CrossSectionFactory.FillRectangle(ipe, 0.2, 0.4);
+			ipe.CrossSectionRotation = Math.PI / 2;
+			new StructuralModelCreator().Create(Open(), om, out _);
+
+			ICrossSection css = model.ContainerStorage.GetContainer<ICrossSection>().GetValue(80);
+			Assert.Equal(CrossSectionType.General, css.CrossSectionType);
+			// 0.4 wide and 0.2 high once turned
+			Assert.Equal(0.4 * Math.Pow(0.2, 3) / 12, css.CssCharact.Ix, 12);
+		}
+
 		/// <summary>
 		/// A substructure of both imported columns: only the concrete one gets member data (of a
 		/// column).

@@ -166,8 +166,8 @@ namespace StructuralModelTools.Creator
 					if (byParameters.CrossSectionRotation != 0)
 					{
 						// A turned shape is no longer the shape of its kind, only its outline.
-						var rotation = new Matrix();
-						rotation.Rotate(byParameters.CrossSectionRotation * 180 / Math.PI);
+						double cos = Math.Cos(byParameters.CrossSectionRotation), sin = Math.Sin(byParameters.CrossSectionRotation);
+						var rotation = new Matrix(cos, sin, -sin, cos, 0, 0);
 						shape = Region2DTransform.Transform(shape, ref rotation);
 						css.CrossSectionType = CrossSectionType.General;
 					}
@@ -375,12 +375,43 @@ namespace StructuralModelTools.Creator
 			var values = css.Parameters.OfType<ParameterDouble>().ToDictionary(p => p.Name, p => p.Value);
 			Func<string[], bool> has = names => names.All(values.ContainsKey);
 			Func<string[], bool> zero = names => names.All(n => !values.TryGetValue(n, out double v) || v == 0);
+			// An I of plates: total height, flange widths and thicknesses (top, bottom), web thickness.
+			Func<double, double, double, double, double, double, IRegion2D> plateI = (h, bTop, bBottom, tTop, tBottom, tw) =>
+			{
+				var shape = new ShapeIBase { H = h, Bh = bTop, Bs = bBottom, Th = tTop, Ts = tBottom, Tw = tw, Tfh = 0, Bfh = 0 };
+				shape.EndEdit();
+				return shape;
+			};
 			switch (css.CrossSectionType)
 			{
 				case Om.CrossSection.CrossSectionType.RolledI:
 					if (has(new[] { "B", "H", "Tw", "Tf", "R" }) && zero(new[] { "Slope" }))
 					{
 						return new CssSteelShapeIrec(values["H"], values["B"], values["Tw"], values["Tf"], values["R"]) { R1 = values.TryGetValue("R1", out double r1) ? r1 : 0 };
+					}
+					break;
+				case Om.CrossSection.CrossSectionType.ShapeI:
+					if (has(new[] { "H", "Bh", "Bs", "Th", "Ts", "Tw" }))
+					{
+						return plateI(values["H"], values["Bh"], values["Bs"], values["Th"], values["Ts"], values["Tw"]);
+					}
+					break;
+				case Om.CrossSection.CrossSectionType.IWeldedAsymmetric:
+					if (has(new[] { "Bh", "Bs", "Hw", "Tw", "Th", "Ts" }))
+					{
+						return plateI(values["Hw"] + values["Th"] + values["Ts"], values["Bh"], values["Bs"], values["Th"], values["Ts"], values["Tw"]);
+					}
+					break;
+				case Om.CrossSection.CrossSectionType.IProfileWelded:
+					if (has(new[] { "B", "Hw", "Tw", "Tf" }))
+					{
+						return plateI(values["Hw"] + 2 * values["Tf"], values["B"], values["B"], values["Tf"], values["Tf"], values["Tw"]);
+					}
+					break;
+				case Om.CrossSection.CrossSectionType.WeldedT:
+					if (has(new[] { "B", "Hw", "Tw", "Tf" }))
+					{
+						return new CssSteelShapeTrec(values["Hw"] + values["Tf"], values["B"], values["Tw"], values["Tf"], 0) { MirrorY = !zero(new[] { "Mirrored" }) };
 					}
 					break;
 				case Om.CrossSection.CrossSectionType.Rectangle:
