@@ -34,10 +34,10 @@ namespace Tests.GALVENO126
 			for (int i = 1; i <= 11; i++)
 			{
 				manager.AddRecord($"p{i}.ideaCon", "Con");
-				System.Threading.Thread.Sleep(50);
+				System.Threading.Thread.Sleep(200);
 			}
 			manager.AddRecord("p5.ideaCon", "Con");
-			System.Threading.Thread.Sleep(50);
+			System.Threading.Thread.Sleep(200);
 
 			string[] names = manager.MyRecentFiles.Select(r => r.FileName).ToArray();
 			Assert.Equal(new[] { "p5", "p11", "p10", "p9", "p8", "p7", "p6", "p4", "p3", "p2" }, names.Select(n => n.Replace(".ideaCon", "")).ToArray());
