@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using GALVENO.DataModel;
 
@@ -12,5 +13,11 @@ namespace GALVENO.StructModel.Loading
 		LoadCaseSubType Type { get; set; }
 		LoadCaseType LoadType { get; set; }
 		string Description { get; set; }
+		IList<ILoadInPoint> LoadsInPoint { get; set; }
+		IList<ILoadOnLine> LoadsOnLine { get; set; }
+		IList<ILoadOnSurface> LoadsOnSurface { get; }
+		IList<IPointLoadOnLine> PointLoadsOnLine { get; }
+		IList<IStrainLoadOnLine> StrainLoadsOnLine { get; }
+		IList<ISettlement> Settlements { get; }
 	}
 }

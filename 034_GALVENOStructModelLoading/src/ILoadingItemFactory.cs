@@ -7,6 +7,8 @@ namespace GALVENO.StructModel.Loading
 	public interface ILoadingItemFactory
 	{
 		ILoadCase CreateLoadCase();
+		ILoadInPoint CreateLoadInPoint();
+		ILoadOnLine CreateLoadOnLine();
 		ICombiInput CreateCombiInput();
 		IResultClassProviderDictionary CreateResultClassProviderDictionary();
 	}

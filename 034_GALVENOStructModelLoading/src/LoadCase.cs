@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GALVENO.DataModel;
 using SyneLin.BriviDex;
 
@@ -12,6 +13,12 @@ namespace GALVENO.StructModel.Loading
 		private LoadCaseSubType type;
 		private LoadCaseType loadType;
 		private string description;
+		private IList<ILoadInPoint> loadsInPoint;
+		private IList<ILoadOnLine> loadsOnLine;
+		private List<ILoadOnSurface> loadsOnSurface;
+		private List<IPointLoadOnLine> pointLoadsOnLine;
+		private List<IStrainLoadOnLine> strainLoadsOnLine;
+		private List<ISettlement> settlements;
 
 		/// <summary>
 		/// A new load case is a standard static one without description.
@@ -21,6 +28,23 @@ namespace GALVENO.StructModel.Loading
 			type = LoadCaseSubType.Standard;
 			loadType = LoadCaseType.LoadCaseType_Static;
 			description = string.Empty;
+			CreateMissingLists();
+		}
+
+		public override void OnLoad()
+		{
+			base.OnLoad();
+			CreateMissingLists();
+		}
+
+		private void CreateMissingLists()
+		{
+			loadsInPoint = loadsInPoint ?? new List<ILoadInPoint>();
+			loadsOnLine = loadsOnLine ?? new List<ILoadOnLine>();
+			loadsOnSurface = loadsOnSurface ?? new List<ILoadOnSurface>();
+			pointLoadsOnLine = pointLoadsOnLine ?? new List<IPointLoadOnLine>();
+			strainLoadsOnLine = strainLoadsOnLine ?? new List<IStrainLoadOnLine>();
+			settlements = settlements ?? new List<ISettlement>();
 		}
 
 		public LoadCaseSubType Type
@@ -39,6 +63,41 @@ namespace GALVENO.StructModel.Loading
 		{
 			get { return description; }
 			set { if (description != value) { description = value; Modify(); } }
+		}
+	
+		/// <summary>
+		/// The live lists of the loads of the case: loads added or removed here change the case.
+		/// </summary>
+		public IList<ILoadInPoint> LoadsInPoint
+		{
+			get { return loadsInPoint; }
+			set { loadsInPoint = value; Modify(); }
+		}
+
+		public IList<ILoadOnLine> LoadsOnLine
+		{
+			get { return loadsOnLine; }
+			set { loadsOnLine = value; Modify(); }
+		}
+
+		public IList<ILoadOnSurface> LoadsOnSurface
+		{
+			get { return loadsOnSurface; }
+		}
+
+		public IList<IPointLoadOnLine> PointLoadsOnLine
+		{
+			get { return pointLoadsOnLine; }
+		}
+
+		public IList<IStrainLoadOnLine> StrainLoadsOnLine
+		{
+			get { return strainLoadsOnLine; }
+		}
+
+		public IList<ISettlement> Settlements
+		{
+			get { return settlements; }
 		}
 	}
 }

@@ -10,6 +10,8 @@ namespace GALVENO.StructModel.Loading
 	{
 		private int lastLoadCaseId;
 		private int lastCombiInputId;
+		private int lastLoadInPointId;
+		private int lastLoadOnLineId;
 		private int lastResultClassProviderId;
 
 		public LoadingItemFactoryEC(IContainerStorage containerStorage) : base(containerStorage)
@@ -21,6 +23,20 @@ namespace GALVENO.StructModel.Loading
 			ILoadCase loadCase = CreatePersistentObj<LoadCase, ILoadCase>(ref lastLoadCaseId);
 			loadCase.Id = lastLoadCaseId;
 			return loadCase;
+		}
+
+		public ILoadInPoint CreateLoadInPoint()
+		{
+			ILoadInPoint load = CreatePersistentObj<LoadInPoint, ILoadInPoint>(ref lastLoadInPointId);
+			load.Id = lastLoadInPointId;
+			return load;
+		}
+
+		public ILoadOnLine CreateLoadOnLine()
+		{
+			ILoadOnLine load = CreatePersistentObj<LoadOnLine, ILoadOnLine>(ref lastLoadOnLineId);
+			load.Id = lastLoadOnLineId;
+			return load;
 		}
 
 		public ICombiInput CreateCombiInput()

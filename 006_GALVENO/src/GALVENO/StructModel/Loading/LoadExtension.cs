@@ -1,6 +1,4 @@
 using GALVENO.Geometry3D;
-using GALVENO.IdeaBasicTypes.Exceptions;
-using GALVENO.StructModel.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
