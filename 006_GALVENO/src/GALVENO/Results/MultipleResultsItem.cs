@@ -1,7 +1,5 @@
 using GALVENO.DataModel;
 using SyneLin.OpenModel;
-using PrideZa.BasicTypes.Extensions;
-using PrideZa.StructModel.Structure;
 using System.Windows.Media;
 
 namespace GALVENO.Results
