@@ -1,24 +1,9 @@
 using System;
 using GALVENO.StructModel;
-using GALVENO.StructModel.CheckModel;
-using GALVENO.StructModel.Helpers;
-using GALVENO.StructModel.Service;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
-using GALVENO.Analysis.XsecModel.Reinforcement.Structural;
-using NotificationBase;
-using GALVENO.Calculation;
-using Calculation = GALVENO.Calculation;
 using GALVENO.Analysis;
-using Diagnostics;
-using GALVENO.Analysis.Tendons;
-using PrideZa.StructModel.Utils;
-using GALVENO.FEM.ConnectionFE;
-using PrideZa.BasicTypes.NETExtensions;
-using GALVENO.Analysis.Solver;
-using GALVENO.BasicTypes.DataModel;
 using PrideZa.BasicTypes;
-using PrideZa.StructModel.Structure;
 
 namespace GALVENO.Results.Checks
 {

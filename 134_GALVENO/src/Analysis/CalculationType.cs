@@ -1,0 +1,51 @@
+namespace GALVENO.Analysis
+{
+	/// <summary>
+	/// Kind of a calculation of the concrete checks: the ULS strain checks, the linear stresses,
+	/// the stress limitation, stiffness, crack width and section characteristics of short-term,
+	/// long-term and stage results, and the single checks.
+	/// </summary>
+	public enum CalculationType
+	{
+		Undefined,
+		None,
+		Calculation,
+		CalcLimitStrainState,
+		ULS,
+		SLS,
+		UlsSlsCharacteristics,
+		StrainULSShort,
+		StrainULSLong,
+		StrainULSStage,
+		LinearStressShort,
+		LinearStressLong,
+		LinearStressStage,
+		LinearStressUltimateLimitStateFC1p6,
+		LinearStressUltimateLimitStateFC1p8,
+		StressLimitationShort,
+		StressLimitationLong,
+		StressLimitationStage,
+		StiffnessShort,
+		StiffnessLong,
+		StiffnessStage,
+		StiffnessStageLong,
+		CrackWidth,
+		CrackWidthShort,
+		CrackWidthLong,
+		CrackWidthPermanentShort,
+		CrackWidthPermanentLong,
+		CrackWidthStage,
+		CrossSectionCharacteristicsShort,
+		CrossSectionCharacteristicsLong,
+		CrossSectionCharacteristicsStage,
+		FRPDebonding,
+		TendonStress,
+		Prestress,
+		FireResistance,
+		ZeroCrossingStrainEc2,
+		Cr0411EccentricLoad,
+		BMD_ULS_ShearAtSurface,
+		BMD_ULS_StrutAngle,
+		SIA_ULSTorsion,
+	}
+}
