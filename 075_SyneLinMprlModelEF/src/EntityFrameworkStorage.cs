@@ -475,6 +475,14 @@ namespace SyneLin.MprlModelEF
         }
 
         /// <summary>
+        /// The library database has no table of anchor catalogues.
+        /// </summary>
+        public IEnumerable<GALVENO.MPRL.MprlModel_v2.GeneralAnchor.GeneralAnchorCatalog> GetAnchorCatalogs()
+        {
+            return Enumerable.Empty<GALVENO.MPRL.MprlModel_v2.GeneralAnchor.GeneralAnchorCatalog>();
+        }
+
+        /// <summary>
         /// Closes all stream objects
         /// </summary>
         public void Close()

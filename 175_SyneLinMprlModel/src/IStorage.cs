@@ -46,6 +46,9 @@ namespace SyneLin.MprlModel
 		/// <summary>The header of an item of a table.</summary>
 		IMprlElementHeader GetElementById(Guid tableId, Guid elementId);
 
+		/// <summary>The anchor catalogues (of the anchor manufacturers) the store holds.</summary>
+		IEnumerable<GALVENO.MPRL.MprlModel_v2.GeneralAnchor.GeneralAnchorCatalog> GetAnchorCatalogs();
+
 		/// <summary>Opens the store; createNew makes an empty one where the file is missing.</summary>
 		bool Load(bool createNew);
 

@@ -284,6 +284,14 @@ namespace SyneLin.MprlModel.StorageManager
 		}
 
 		/// <summary>
+		/// A XAML store holds no anchor catalogues.
+		/// </summary>
+		public IEnumerable<GALVENO.MPRL.MprlModel_v2.GeneralAnchor.GeneralAnchorCatalog> GetAnchorCatalogs()
+		{
+			return new GALVENO.MPRL.MprlModel_v2.GeneralAnchor.GeneralAnchorCatalog[0];
+		}
+
+		/// <summary>
 		/// Closes loaded mprl storage data from memory
 		/// </summary>
 		public void Close()

@@ -8,6 +8,7 @@ namespace GALVENO.MPRL.MprlModel_v2.Storage
   using SyneLin.MprlModel.DataContract;
   using SyneLin.MprlModel.StorageManager;
   using SyneLin.MprlService.ConversionTable;
+  using GALVENO.Common;
   using GALVENO.MPRL.MprlModel_v2.GeneralAnchor;
 
   /// <summary>
