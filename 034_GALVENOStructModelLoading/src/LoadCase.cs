@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using GALVENO.DataModel;
 using SyneLin.BriviDex;
 
@@ -67,34 +68,41 @@ namespace GALVENO.StructModel.Loading
 	
 		/// <summary>
 		/// The live lists of the loads of the case: loads added or removed here change the case.
+		/// The loads are items of their own containers and are not written into the case's XML.
 		/// </summary>
+		[XmlIgnore]
 		public IList<ILoadInPoint> LoadsInPoint
 		{
 			get { return loadsInPoint; }
 			set { loadsInPoint = value; Modify(); }
 		}
 
+		[XmlIgnore]
 		public IList<ILoadOnLine> LoadsOnLine
 		{
 			get { return loadsOnLine; }
 			set { loadsOnLine = value; Modify(); }
 		}
 
+		[XmlIgnore]
 		public IList<ILoadOnSurface> LoadsOnSurface
 		{
 			get { return loadsOnSurface; }
 		}
 
+		[XmlIgnore]
 		public IList<IPointLoadOnLine> PointLoadsOnLine
 		{
 			get { return pointLoadsOnLine; }
 		}
 
+		[XmlIgnore]
 		public IList<IStrainLoadOnLine> StrainLoadsOnLine
 		{
 			get { return strainLoadsOnLine; }
 		}
 
+		[XmlIgnore]
 		public IList<ISettlement> Settlements
 		{
 			get { return settlements; }
