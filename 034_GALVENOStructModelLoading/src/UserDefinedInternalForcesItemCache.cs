@@ -142,7 +142,12 @@ namespace GALVENO.StructModel.Loading
 		{
 			int count = positions.Count;
 			var values = new double[count, 6];
-			var replace = new bool[count, 6];
+			var replace = new bool[count][];
+			for (int i = 0; i < count; i++)
+			{
+				replace[i] = new bool[6];
+			}
+
 			foreach (var input in inputForces)
 			{
 				int component = (int)input.ForceItem;
@@ -152,7 +157,7 @@ namespace GALVENO.StructModel.Loading
 					if (inputValues[i].Value)
 					{
 						values[i, component] = inputValues[i].Key;
-						replace[i, component] = input.Replace;
+						replace[i][component] = input.Replace;
 					}
 				}
 			}
@@ -160,13 +165,7 @@ namespace GALVENO.StructModel.Loading
 			forces = new List<UserDefinedInternalForcesItemLoadValuesCache>(count);
 			for (int i = 0; i < count; i++)
 			{
-				bool[] rep = new bool[6];
-				for (int c = 0; c < 6; c++)
-				{
-					rep[c] = replace[i, c];
-				}
-
-				forces.Add(new UserDefinedInternalForcesItemLoadValuesCache(positions[i], values[i, 0], values[i, 1], values[i, 2], values[i, 3], values[i, 4], values[i, 5], rep));
+				forces.Add(new UserDefinedInternalForcesItemLoadValuesCache(positions[i], values[i, 0], values[i, 1], values[i, 2], values[i, 3], values[i, 4], values[i, 5], replace[i]));
 			}
 
 			Modify();
@@ -232,8 +231,7 @@ namespace GALVENO.StructModel.Loading
 				{
 					var a = values[i];
 					var b = values[i + 1];
-					double value = a.Value + (b.Value - a.Value) * (position - a.Key) / (b.Key - a.Key);
-					return new KeyValuePair<double, bool>(value, true);
+					return new KeyValuePair<double, bool>(GALVENO.Mathematics.Tools.Interpolate(a.Key, a.Value, b.Key, b.Value, position), true);
 				}
 			}
 

@@ -142,12 +142,12 @@ namespace GALVENO.StructModel.Structure
 
             IList<double> rotSeg = ReferenceGeometry.RotationCurveSegments;
 
-            double segPos = 0;
-            int seg = 0;
+            double segPos;
+            int seg;
 
             // The position is given as a fraction of the reference curve length, so a zero-length
             // curve divides by zero.
-            GeomOperation.GetSegmentAtPosition(refCurve, position/len, ref segPos, ref seg);
+            GeomOperation.GetSegmentAtPositionNoTest(refCurve, position/len, out segPos, out seg);
 
             // At a joint between two segments the point can belong to either one; right picks the
             // start of the next segment and left the end of the previous one, which matters when

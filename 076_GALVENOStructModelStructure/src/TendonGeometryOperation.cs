@@ -303,7 +303,7 @@ namespace GALVENO.StructModel.Structure
 		}
 
 		/// <summary>5 degrees, the step the source geometries cut their curves by.</summary>
-		private const double DefaultAngleStep = 0.08726646259971647;
+		internal const double DefaultAngleStep = 0.08726646259971647;
 
 		/// <summary>
 		/// The sorted x of the merged curve over the x both views cover; null when they do not

@@ -87,7 +87,7 @@ namespace GALVENO.StructModel.Structure
 		/// </summary>
 		public IPolyLine3D SourceCurve
 		{
-			get { return IsValid ? TendonGeometryOperation.Merge2DProjection(projectionXY, projectionXZ, 0.08726646259971647) : null; }
+			get { return IsValid ? TendonGeometryOperation.Merge2DProjection(projectionXY, projectionXZ, TendonGeometryOperation.DefaultAngleStep) : null; }
 		}
 
 		public IPolyLine2D CurveXY => projectionXY;

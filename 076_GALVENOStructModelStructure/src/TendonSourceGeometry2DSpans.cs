@@ -44,7 +44,7 @@ namespace GALVENO.StructModel.Structure
 			{
 				if (sourceCurve == null && IsValid)
 				{
-					sourceCurve = TendonGeometryOperation.Merge2DProjection(CurveXY, CurveXZ, 0.08726646259971647);
+					sourceCurve = TendonGeometryOperation.Merge2DProjection(CurveXY, CurveXZ, TendonGeometryOperation.DefaultAngleStep);
 				}
 
 				return sourceCurve;

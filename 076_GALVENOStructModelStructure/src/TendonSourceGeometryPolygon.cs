@@ -122,7 +122,7 @@ namespace GALVENO.StructModel.Structure
 				var point = new TendonSourceGeometryPolygonPoint();
 				point.VerticalDistance = defaultVerticalDistanceFrom;
 				point.HorizontalDistanceValue = vertex.X;
-				point.VerticalDistanceValue = Surface(point.VerticalDistance, vertex.X) - vertex.Y;
+				point.VerticalDistanceValue = Surface(vertex.X) - vertex.Y;
 				created.Add(point);
 				previous = vertex;
 			}
@@ -196,13 +196,14 @@ namespace GALVENO.StructModel.Structure
 		private Point PointAt(ITendonSourceGeometryPolygonPoint point)
 		{
 			double x = point.HorizontalDistanceValue;
-			return new Point(x, Surface(point.VerticalDistance, x) - point.VerticalDistanceValue);
+			return new Point(x, Surface(x) - point.VerticalDistanceValue);
 		}
 
 		/// <summary>
-		/// The level the vertical distance is measured from (the top surface, the only one).
+		/// The level the vertical distance is measured from: the top surface, whatever the point's
+		/// VerticalDistance says (the only surface worked out).
 		/// </summary>
-		private double Surface(VerticalDistanceFrom from, double x)
+		private double Surface(double x)
 		{
 			return TendonGeometryOperation.GetTopSurface(referenceGeometry, projection, x);
 		}

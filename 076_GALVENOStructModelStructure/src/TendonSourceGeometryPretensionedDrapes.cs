@@ -147,8 +147,7 @@ namespace GALVENO.StructModel.Structure
 
 		private void OnDrapeChanged(object sender, PropertyChangedEventArgs e)
 		{
-			Modify();
-			OnPropertyChanged("Drapes");
+			Changed();
 		}
 
 		private void Changed()

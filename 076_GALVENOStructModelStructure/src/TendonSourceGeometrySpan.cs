@@ -226,9 +226,7 @@ namespace GALVENO.StructModel.Structure
 		/// </summary>
 		protected void OnPropertyChangedHandler(object sender, PropertyChangedEventArgs e)
 		{
-			Release();
-			Modify();
-			OnPropertyChanged(e.PropertyName);
+			Changed(e.PropertyName);
 		}
 
 		private void Changed(string property)

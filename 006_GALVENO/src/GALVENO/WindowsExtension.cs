@@ -1,4 +1,3 @@
-using System;
 using System.Windows;
 
 namespace GALVENO
@@ -13,7 +12,7 @@ namespace GALVENO
 		/// </summary>
 		public static bool IsEquals(Vector a, Vector b, double tolerance)
 		{
-			return Math.Abs(a.X - b.X) <= tolerance && Math.Abs(a.Y - b.Y) <= tolerance;
+			return ((Point)a).IsEqualWithTolerance((Point)b, tolerance);
 		}
 	}
 }

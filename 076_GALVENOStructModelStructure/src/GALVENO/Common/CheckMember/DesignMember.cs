@@ -67,11 +67,12 @@ namespace GALVENO.Common.CheckMember
 				return null;
 			}
 
-			double x = relative ? position * Length : position;
+			List<double> lengths = members1D.Select(m => m.Geometry?.GetLength() ?? 0).ToList();
+			double x = relative ? position * lengths.Sum() : position;
 			double start = 0;
 			for (int i = 0; i < members1D.Count; i++)
 			{
-				double length = members1D[i].Geometry?.GetLength() ?? 0;
+				double length = lengths[i];
 				double end = start + length;
 				bool last = i == members1D.Count - 1;
 				if (last || (enableFirst ? x <= end + tolerance : x < end - tolerance))
