@@ -13,6 +13,8 @@ using Xunit;
 
 namespace Tests.GALVENOStructModelLibrariesMater
 {
+	// Both ask the product library, whose storages are shared (StorageManager.Instance).
+	[Collection("Material library")]
 	public class MaterialFactoryEN2023Tests
 	{
 		[Fact]

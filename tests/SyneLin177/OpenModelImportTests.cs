@@ -20,6 +20,8 @@ using Res = SyneLin.OpenModel.Result;
 
 namespace Tests.SyneLin177
 {
+	// Both ask the product library, whose storages are shared (StorageManager.Instance).
+	[Collection("Material library")]
 	public class OpenModelImportTests : IDisposable
 	{
 		private readonly string dir = Path.Combine(Path.GetTempPath(), "om-" + Guid.NewGuid());
@@ -158,6 +160,18 @@ namespace Tests.SyneLin177
 			Assert.Equal(new[] { 31 }, model.ContainerStorage.GetContainer<IElement1D>().GetElements().Keys);
 			Assert.Equal(new[] { 80, 30, 40 }, messages.Messages.Select(m => m.ObjectId));
 			Assert.Equal(Om.Message.MessageNumber.CSS_NOT_RECOGNIZED, messages.Messages[0].Number);
+		}
+
+		[Fact]
+		public void SteelTheLibraryLacksIsReportedAndTakenFromItsValues()
+		{
+			var om = Frame();
+			om.MatSteel[0].LoadFromLibrary = true;
+			new StructuralModelCreator().Create(Open(), om, out var messages);
+
+			var steel = (IMatSteelECEN)model.ContainerStorage.GetContainer<IMaterial>().GetValue(70);
+			Assert.Equal(215e6, steel.fy40);
+			Assert.Equal(70, messages.Messages.Single().ObjectId);
 		}
 
 		[Fact]

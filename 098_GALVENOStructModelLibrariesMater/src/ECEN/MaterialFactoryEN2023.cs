@@ -290,10 +290,12 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 		public IMaterial CreateMatSteel(string name, int Id)
 		{
 			IMaterial mat = CreateSteel(name);
-			// The lookup result is added without a null check and its Id is not set to the given
-			// id, unlike the concrete overload.
-			IContainer<IMaterial> mats = this.containerStorage.GetContainer<IMaterial>();
-			mats.AddWithId(mat, Id);
+			// Returns null, and adds nothing, when the library has no steel of this name.
+			if (mat != null)
+			{
+				IContainer<IMaterial> mats = this.containerStorage.GetContainer<IMaterial>();
+				mats.AddWithId(mat, Id);
+			}
 
 
 			return mat;
