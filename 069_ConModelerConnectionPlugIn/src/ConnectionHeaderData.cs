@@ -1,5 +1,7 @@
 using System;
 using GALVENO;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
+using CanadianCodeEdition = GALVENO.StructModel.CodeEditions.CanadianCodeEdition;
 using GALVENO.ApplicationSettings.PreDesign;
 using GALVENO.StructModel.Structure.FireExposure;
 using GALVENO.WsTypes;

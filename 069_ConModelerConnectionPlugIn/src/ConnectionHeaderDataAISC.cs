@@ -1,7 +1,10 @@
+using System;
 using GALVENO;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
 using GALVENO.Common;
 using SyneLin.WsLibCssService;
 using PrideZa.ConnectionBasicTypes;
+using PrideZa.ConnectionBasicTypes.SharedSettings.Models;
 
 namespace ConModeler.ConnectionPlugIn;
 

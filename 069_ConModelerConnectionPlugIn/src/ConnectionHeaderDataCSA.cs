@@ -1,4 +1,6 @@
+using System;
 using GALVENO;
+using CanadianCodeEdition = GALVENO.StructModel.CodeEditions.CanadianCodeEdition;
 using SyneLin.WsLibCssService;
 
 namespace ConModeler.ConnectionPlugIn;

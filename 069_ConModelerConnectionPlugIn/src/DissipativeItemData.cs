@@ -1,3 +1,4 @@
+using System;
 using SyneLin.Common;
 using SyneLin.WsLib;
 using System.Runtime.Serialization;

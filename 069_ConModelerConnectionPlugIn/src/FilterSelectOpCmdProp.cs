@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using SyneLin.OpenModel.Model;
 using System.Runtime.Serialization;
 

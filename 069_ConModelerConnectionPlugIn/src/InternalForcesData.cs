@@ -1,3 +1,4 @@
+using System;
 using SyneLin.Common;
 using SyneLin.Connections.Data;
 using System.Diagnostics;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using SyneLin.Common;
 using SyneLin.Connections.Data;
 using System.Runtime.Serialization;

@@ -1,3 +1,4 @@
+using System;
 using SyneLin.OpenModel.Model;
 using System.Runtime.Serialization;
 

@@ -8,5 +8,8 @@ namespace GALVENO.StructModel.Structure.FireExposure
 	{
 		EN1993part1_2,
 		AdvancedTemperatureFEM,
+
+		// the connection header's name for the calculation by EN 1993-1-2 (its default)
+		eStaticFire = EN1993part1_2,
 	}
 }

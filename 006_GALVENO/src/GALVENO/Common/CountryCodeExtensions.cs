@@ -239,5 +239,15 @@ namespace GALVENO.Common
 					return new Uri("pack://application:,,,/SyneLin.WsBase;component/Images/Flag/eu.png");
 			}
 		}
+
+		/// <summary>
+		/// The subcode's edition text to append to a code label (" - AISC 360-16 (LRFD)"); a subcode
+		/// without an edition text gives an empty string.
+		/// </summary>
+		public static string GetAmericanSubcodeSpecification(this GALVENO.StructModel.CodeEditions.AmericanSubcode americanSubcode)
+		{
+			string edition = GALVENO.CodeEditionDataHelper.GetCodeEditionString(americanSubcode);
+			return string.IsNullOrEmpty(edition) ? string.Empty : " - " + edition;
+		}
     }
 }

@@ -53,6 +53,11 @@ namespace GALVENO.StructModel.CodeEditions
         [EnumMember]
         ASD22 = 55,
 
+        // The set of AISC specifications of a connection's prequalified (seismic) check: the
+        // default of its AISC header data (069); named by no other caller.
+        [EnumMember]
+        Common_360_322_358 = 56,
+
         // Other names the callers use for the same subcodes; without EnumMember they are not
         // part of the stored format.
         AISC_360_16_LRFD = LRFD16,

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.Serialization;
+using SyneLin.Common;
+
+namespace SyneLin.WsLibCssService
+{
+	/// <summary>
+	/// A material of a project's library data (a connection's data contract keeps them under their Id).
+	/// Only the Id and the copy are used by the parts built so far.
+	/// </summary>
+	[Serializable]
+	[WsDataRecord]
+	[DataContract]
+	public class MaterialData : ICloneable
+	{
+		[DataMember]
+		public int Id { get; set; }
+
+		public object Clone()
+		{
+			return MemberwiseClone();
+		}
+	}
+}
