@@ -16,6 +16,17 @@ namespace GALVENO.StructModel.Libraries.Material
     }
 
     /// <summary>
+    /// Initialized a new instance of the <see cref="StressStrainPoint"/> class, a plain point of the
+    /// curve (<see cref="StressStrainPointType.Point"/>).
+    /// </summary>
+    /// <param name="strain">Strain</param>
+    /// <param name="stress">Stress</param>
+    public StressStrainPoint(double strain, double stress)
+      : this(strain, stress, StressStrainPointType.Point)
+    {
+    }
+
+    /// <summary>
     /// Initialized a new instance of the <see cref="StressStrainPoint"/> class.
     /// </summary>
     /// <param name="strain">Strain</param>

@@ -1,5 +1,3 @@
-using GALVENO.BasicTypes.MathTypes;
-using CI.ConcreteResults;
 using GALVENO.Geometry2D;
 using GALVENO.ServicesCommon;
 using GALVENO.Geometry3D;

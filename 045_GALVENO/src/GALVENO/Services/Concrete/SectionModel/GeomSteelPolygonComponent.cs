@@ -1,7 +1,4 @@
 using System;
-using GALVENO.BasicTypes.Grouping;
-using GALVENO.BasicTypes.MathTypes;
-using CI.ConcreteResults;
 using GALVENO.Geometry2D;
 using GALVENO.ServicesCommon;
 using GALVENO.Geometry3D;

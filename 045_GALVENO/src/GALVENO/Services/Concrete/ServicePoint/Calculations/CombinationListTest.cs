@@ -2,14 +2,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations
 {
     using System.Collections.Generic;
     using GALVENO.DataModel;
-    using GALVENO.DataModel.Curvature;
-    using CI.Material.Concrete;
-    using CI.Material.Reinforcement;
     using CI.Mathematics;
     using GALVENO.Services.Concrete;
     using GALVENO.Services.Concrete.ServicePoint.Results;
-    using GALVENO.Services.Geometry;
-    using GALVENO.Services.Internal;
     using GALVENO.Services.Setup;
     using DataModel;
 

@@ -2,7 +2,6 @@ using GALVENO.Concrete.Calculations;
 using GALVENO.Services.NonConformity;
 using GALVENO.Services.Concrete.SectionModel;
 using GALVENO.Services.Concrete.ServicePoint.Results;
-using GALVENO.Results.Section;
 using GALVENO.Services.Concrete;
 using GALVENO.ProjectData;
 using GALVENO.Services.Setup.Concrete;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using GALVENO.ServiceTypes.Concrete;
 using GALVENO.ServiceTypes.Concrete.PointCalculations;
-using GALVENO.Services.Concrete.PointCalculations;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Calculations
 {

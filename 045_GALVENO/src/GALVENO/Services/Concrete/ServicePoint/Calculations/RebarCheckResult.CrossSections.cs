@@ -1,8 +1,6 @@
 using GALVENO.Common;
 using GALVENO.Geometry2D;
 using CI.Math;
-using GALVENO.Services.Concrete.ConcreteResults.RebarCheckResults;
-using GALVENO.Services.Concrete.ConcreteSetup;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Calculations
 {
