@@ -8,16 +8,10 @@ using GALVENO.Services.Concrete.AnchorageLengths;
 using GALVENO.Services.Concrete.ServicePoint;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
 using GALVENO.Services.Concrete.ServicePoint.Results;
-using GALVENO.Services.Concrete.ServicePoint.Results.ApiForRestraint;
-using GALVENO.Services.Concrete.SingleCheckProject;
-using GALVENO.Services.Concrete.SingleCheckProject.Protocol;
 using GALVENO.Services.Concrete.SectionModel;
 using GALVENO.Services.NonConformity;
 using GALVENO.Services.Prestress;
-using GALVENO.Services.Resolution;
 using System.Resources;
-using GALVENO.Services.Concrete.Calculation;
-using GALVENO.Services.Concrete.Calculation.StrainGeneral;
 using GALVENO.Geometry2D;
 
 #endregion

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GALVENO.Geometry2D;
 using GALVENO.ConcreteTypes;
-using GALVENO.StructModel.Geometry;
 
 namespace GALVENO.ConcreteTypes
 {

@@ -3,7 +3,6 @@
 using GALVENO.Services.Concrete.ServicePoint.Results;
 using GALVENO.Geometry2D;
 using GALVENO.Services.Concrete.SectionModel;
-using GALVENO.Services.Concrete.ServicePoint.Results.ApiForRestraint;
 
 #endregion
 

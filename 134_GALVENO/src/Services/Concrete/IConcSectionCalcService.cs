@@ -2,7 +2,6 @@ using GALVENO.ServiceTypes;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using GALVENO.BasicTypes.SectionModel;
 
 
 

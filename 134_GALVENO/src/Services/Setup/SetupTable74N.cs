@@ -1,4 +1,6 @@
 using CI.Mathematics;
+using GALVENO.Common;
+using GALVENO.Mathematics;
 using GALVENO.Services.Concrete;
 using GALVENO.Services.Concrete.Ec2;
 using System;

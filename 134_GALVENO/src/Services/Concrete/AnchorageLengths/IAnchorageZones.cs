@@ -1,6 +1,4 @@
 using System;
-using GALVENO.BasicTypes.Load;
-using GALVENO.BasicTypes.Observer;
 
 using GALVENO.Services.Concrete.SectionModel;
 

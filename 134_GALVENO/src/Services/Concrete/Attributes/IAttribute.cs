@@ -2,8 +2,6 @@ using GALVENO.Services.Concrete.SectionModel;
 using System.Xml.Serialization;
 using GALVENO.Services.Concrete.ReinforcedSection;
 using GALVENO.Common;
-using GALVENO.Services.Concrete.CrossSection;
-using GALVENO.Geometry2D.Geometry;
 
 namespace GALVENO.Services.Concrete.Attributes
 {

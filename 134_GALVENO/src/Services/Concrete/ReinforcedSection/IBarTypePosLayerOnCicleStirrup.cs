@@ -1,6 +1,4 @@
-using GALVENO.BasicTypes.Observer;
 using System.Xml.Serialization;
-using GALVENO.Geometry2D.Math;
 
 namespace GALVENO.Services.Concrete.ReinforcedSection
 {

@@ -1,5 +1,4 @@
 using System;
-using GALVENO.Geometry2D.Math;
 using System.Xml.Serialization;
 
 namespace GALVENO.Services.Concrete.ReinforcedSection

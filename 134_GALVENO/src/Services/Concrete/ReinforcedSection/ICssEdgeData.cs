@@ -1,7 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using GALVENO.Geometry2D.Math;
-using GALVENO.BasicTypes.Geometry;
 
 namespace GALVENO.Services.Concrete.ReinforcedSection
 {

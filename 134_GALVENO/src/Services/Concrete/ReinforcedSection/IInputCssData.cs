@@ -6,7 +6,6 @@ using ItemBase  = GALVENO.DataModel.IModelItem;
 
 namespace GALVENO.Services.Concrete.ReinforcedSection
 {
-    using GALVENO.Services.Settings;
 
     #region --> IDimLinesSetting
     /// <summary>

@@ -1,19 +1,9 @@
 using GALVENO.StructModel;
 using System;
 using System.Collections.Generic;
-using FridaWsdl;
 using GALVENO.StructModel.Libraries;
 using GALVENO.StructModel.Libraries.Material;
-using GALVENO.StructModel.Libraries.Load;
-using GALVENO.StructModel.Libraries.Concrete;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Libraries.CrossSection.Rebar;
-using GALVENO.StructModel.Libraries.CrossSection.Tendon;
-using GALVENO.StructModel.Libraries.CrossSection.TendonDuct;
-using GALVENO.StructModel.Libraries.StandardSection;
-using GALVENO.StructModel.Libraries.StandardSection.CrossSection;
-using GALVENO.StructModel.Libraries.Slab;
-using GALVENO.StructModel.DataBase;
 using System.Collections;
 using System.Runtime.InteropServices;
 

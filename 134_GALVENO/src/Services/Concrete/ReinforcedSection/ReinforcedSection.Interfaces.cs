@@ -13,11 +13,8 @@ using GALVENO.Services.Setup;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.Geometry2D;
 using CI.Math;
-using GALVENO.Services.ValueSetting;
 using CI.Geometry;
 using System.Windows.Media.Media3D;
-using static GALVENO.Services.Concrete.SectionModel.ConcreteCalcPostprocessing;
-using static GALVENO.Services.Concrete.SectionModel.CssCalcChars;
 using System.Windows;
 using System.Security.Policy;
 

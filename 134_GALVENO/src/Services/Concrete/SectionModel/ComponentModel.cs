@@ -6,24 +6,16 @@
 
 
 using GALVENO.Common;
-using GALVENO.Common.OrientationCS;
 using CI.Geometry;
 using GALVENO.Geometry2D;
-using CI.HCSS.Enums;
-using CI.PrideZa.Geometry;
 using CI.Math;
 using GALVENO.Services.Concrete.ReinforcedSection;
-using GALVENO.Services.Concrete.ReinforcedSection.ReinforcementSrvs;
-using GALVENO.Services.Concrete.ReinforcedSection.SectionShape;
 using GALVENO.Services.Concrete.SectionModel;
-using GALVENO.Services.Concrete.Service;
-using GALVENO.Services.ModelItem;
 using GALVENO.Services.NonConformity;
 using GALVENO.Services.Setup;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.OpenModel.Concrete;
-using PrideZa.GeometryParser.IGeom;
 using PrideZa.Translation;
 using System;
 using System.Collections.Concurrent;

@@ -7,6 +7,7 @@ namespace GALVENO.Services.Concrete.ServicePoint
     using GALVENO.Services.Setup;
     using GALVENO.StructModel.Loading;
     using GALVENO.StructModel.Structure;
+    using LoadType = GALVENO.Analysis.LoadType;
     using System.Collections;
     using System.Collections.Generic;
     using System.Windows;

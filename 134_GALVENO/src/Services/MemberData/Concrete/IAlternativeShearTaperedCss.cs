@@ -1,4 +1,3 @@
-using CI.Synchronization;
 using System;
 using System.Xml.Serialization;
 

@@ -1,6 +1,5 @@
 using GALVENO.Services.Concrete.ReinforcedSection;
 using GALVENO.StructModel.Libraries.Material;
-using CI.Synchronization;
 using System;
 using System.Windows;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using GALVENO.Services.Concrete.ReinforcedSection;
-using CI.Synchronization;
 using System;
 using System.Xml.Serialization;
 

@@ -1,6 +1,5 @@
 using GALVENO.Services.Concrete.ReinforcedSection;
 using GALVENO.StructModel.Libraries.Material;
-using CI.Synchronization;
 
 namespace GALVENO.Services.MemberData.Concrete {
     /// <summary>

@@ -1,4 +1,3 @@
-using CI.Synchronization;
 
 namespace GALVENO.Services.MemberData.Concrete {
     /// <summary>

@@ -1,5 +1,3 @@
-using GALVENO.BasicTypes.Load;
-using GALVENO.BasicTypes.Observer;
 using System.Xml.Serialization;
 using GALVENO.Services.Concrete.SectionModel;
 

@@ -1,7 +1,6 @@
 #region Using
 
 using System;
-using CI.Localization;
 using GALVENO.Analysis;
 
 #endregion

@@ -1,7 +1,6 @@
 using System.Windows;
 using GALVENO.Analysis;
 using GALVENO.Common;
-using CI.Global;
 using GALVENO.Results;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Concrete.ReinforcedSection;

@@ -1,6 +1,5 @@
 using GALVENO.Services.Concrete.ReinforcedSection;
 using GALVENO.Services.MemberData.Concrete;
-using CI.Synchronization;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

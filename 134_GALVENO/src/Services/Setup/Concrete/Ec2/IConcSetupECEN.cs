@@ -6,13 +6,10 @@ using GALVENO.Services.MemberData.Concrete.Ec2;
 using GALVENO.Services.Setup;
 using GALVENO.Services.Setup.Concrete;
 using GALVENO.Services.Setup.Concrete.Ec2;
-using GALVENO.Services.Setup.Nad;
-using GALVENO.Services.Setup.NAD;
 using GALVENO.StructModel.Libraries.CrossSection;
+using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.ECEN;
-using Idea.Translation;
 using SyneLin.Services.Concrete.ServiceOne.Details;
-using SyneLin.WsBasicTypes.Concrete;
 using System;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
@@ -21,11 +18,7 @@ using GALVENO.Services.Concrete.SectionModel;
 using GALVENO.Services.Concrete.Ec2;
 using GALVENO.Services.Concrete;
 using GALVENO.Analysis;
-using GALVENO.Services.Clauses.Concrete;
-using GALVENO.Services.Setup.Rebar;
 using GALVENO.Services.NonConformity;
-using GALVENO.Services.Common.Ec2;
-using GALVENO.Services.Clauses.Concrete.Ec2.Clause8;
 using GALVENO.Results.Checks;
 
 namespace GALVENO.Services.Setup.Concrete.Ec2

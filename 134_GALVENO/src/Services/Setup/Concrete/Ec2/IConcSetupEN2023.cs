@@ -1,6 +1,4 @@
-using GALVENO.ApplicationSettings.FireDesign.ReinforcementDegradationTableECEN;
 using System.Collections.Generic;
-using GALVENO.ApplicationSettings.FireDesign.ConcreteDegradationTableECEN;
 using GALVENO.Services.Concrete.IntDiagram;
 
 namespace GALVENO.Services.Setup.Concrete.Ec2

@@ -1,13 +1,8 @@
 using GALVENO.Common;
 using GALVENO.DataModel;
-using GALVENO.Services.Clauses.Concrete;
 using GALVENO.Services.MemberData.Concrete.GFRP;
 using GALVENO.Services.Setup.Concrete.Ec2;
-using GALVENO.Services.Setup.Nad;
-using GALVENO.Services.Setup.NAD;
 using GALVENO.StructModel.Libraries.Material;
-using Idea.Translation;
-using SyneLin.WsBasicTypes.Concrete;
 using System.Runtime.InteropServices;
 
 namespace GALVENO.Services.Setup.Concrete.GFRP
