@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GALVENO;
+using GALVENO.StructModel.Structure;
 using PrideZa.Diagnostics;
 using PrideZa.SharedSettings.Models;
 using PrideZa.SharedSettings.Services;

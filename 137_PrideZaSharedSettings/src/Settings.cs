@@ -50,7 +50,7 @@ namespace PrideZa.SharedSettings
 			ideaLogger.LogDebug("Fetching keys from call chain {CallChain}", callChain.ToString());
 			// The call chain is turned into a sorted dictionary of keys, each starting with a null
 			// value; a null value means "not found yet".
-			var keyTypesWithValues = keyBuilder.BuildKeyTypes(callChain).CreateSortedDictionaryGivenKeys();
+			var keyTypesWithValues = keyBuilder.BuildKeyTypes(callChain).CreateSortedDictionaryGivenKeys<KeyWithType, object>();
 
 			ideaLogger.LogTrace("Fetching settings from {Count} providers", providers.Count());
 			foreach (var provider in providers)
@@ -102,7 +102,7 @@ namespace PrideZa.SharedSettings
 		{
 			ideaLogger.LogDebug("Fetching keys from call chain {CallChain}", callChain.ToString());
 			var keysToRetrieve = keyBuilder.BuildKeyTypes(callChain);
-			var keyTypesWithValues = keysToRetrieve.CreateSortedDictionaryGivenKeys();
+			var keyTypesWithValues = keysToRetrieve.CreateSortedDictionaryGivenKeys<KeyWithType, object>();
 
 			ideaLogger.LogTrace("Fetching settings from {Count} providers", providers.Count());
 			foreach (var provider in providers)
@@ -147,7 +147,7 @@ namespace PrideZa.SharedSettings
 		{
 			ideaLogger.LogDebug("Fetching keys from call chain {CallChain}", callChain.ToString());
 			var keysToRetrieve = keyBuilder.BuildKeyTypes(callChain);
-			var keyTypesWithValues = keysToRetrieve.CreateSortedDictionaryGivenKeys();
+			var keyTypesWithValues = keysToRetrieve.CreateSortedDictionaryGivenKeys<KeyWithType, object>();
 
 			ideaLogger.LogTrace("Fetching settings from {Count} providers", providers.Count());
 			foreach (var provider in providers)

@@ -1,5 +1,6 @@
 using SyneLin.Connections.Data;
 using SyneLin.WsLibCssService;
+using GALVENO.StructModel.CodeEditions;
 using System.Collections.Generic;
 
 namespace PrideZa.ConnectionBasicTypes

@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -18,7 +17,7 @@ namespace PrideZa.ConnectionBasicTypes
             });
             // The column is named through nameof, so renaming the AnchorResults property keeps
             // this list in step at compile time.
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltShearResistanceAnchor) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltShearResistanceAnchor) });
         }
     }
 }

@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -14,7 +13,7 @@ namespace PrideZa.ConnectionBasicTypes
         public AnchorageBaseShearForceCalculation(IAnchorageCalculation anchorsCalculation, bool isExecutable, IAnchorageCalculationHook hook)
             : base(anchorsCalculation, isExecutable, hook)
         {
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltShearForce) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltShearForce) });
         }
     }
 }

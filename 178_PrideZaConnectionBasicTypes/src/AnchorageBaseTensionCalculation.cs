@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -16,7 +15,7 @@ namespace PrideZa.ConnectionBasicTypes
             {
                 GetMethodInfo<IAnchorCommonChecks>(i => i.BoltTensionResistanceCheck(false))
             });
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltTensionResistance) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltTensionResistance) });
         }
     }
 }

@@ -1,5 +1,4 @@
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 using System.Collections.Generic;
 
 namespace PrideZa.ConnectionBasicTypes

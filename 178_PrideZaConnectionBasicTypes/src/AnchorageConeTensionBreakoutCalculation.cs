@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -18,7 +17,7 @@ namespace PrideZa.ConnectionBasicTypes
             {
                 GetMethodInfo<IAnchorCommonChecks>(i => i.ConeTensionBreakoutResistanceCheck())
             });
-            SetViewProperties(new string[] { nameof(AnchorResults.ConeBreakoutResistance) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.ConeBreakoutResistance) });
         }
     }
 }

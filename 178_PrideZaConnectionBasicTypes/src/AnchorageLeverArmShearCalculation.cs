@@ -1,6 +1,5 @@
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -18,8 +17,8 @@ namespace PrideZa.ConnectionBasicTypes
 
             // Shows the plain and the lever-arm shear resistance side by side, so the ordinary
             // column appears next to the lever-arm value.
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltShearResistanceAnchor),
-                                            nameof(AnchorResults.BoltShearResistanceAnchorLeverArm) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltShearResistanceAnchor),
+                                            nameof(IAnchorCheckResData.BoltShearResistanceAnchorLeverArm) });
         }
     }
 }

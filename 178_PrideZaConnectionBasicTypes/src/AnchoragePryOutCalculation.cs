@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -20,7 +19,7 @@ namespace PrideZa.ConnectionBasicTypes
             {
                 GetMethodInfo<IAnchorCommonChecks>(i => i.ConcreteShearPryOutResistanceCheck())
             });
-            SetViewProperties(new string[] { nameof(AnchorResults.ConcretePryOutfailureResistance) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.ConcretePryOutfailureResistance) });
         }
     }
 }

@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -20,7 +19,7 @@ namespace PrideZa.ConnectionBasicTypes
                 GetMethodInfo<IAnchorCommonChecks>(i => i.ConcreteShearBreakOutResistanceCheck())
             });
             // The one result column pairs with the single breakout check registered above.
-            SetViewProperties(new string[] { nameof(AnchorResults.ConcreteShearBreakOutResistance) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.ConcreteShearBreakOutResistance) });
         }
     }
 }

@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -20,7 +19,7 @@ namespace PrideZa.ConnectionBasicTypes
             });
             // Force and resistance are listed in that order, so the moment demand comes first in
             // the view.
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltMomentForce), nameof(AnchorResults.MomentResistance) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltMomentForce), nameof(IAnchorCheckResData.MomentResistance) });
         }
     }
 }

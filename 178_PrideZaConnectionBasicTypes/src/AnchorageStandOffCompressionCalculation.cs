@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -23,7 +22,7 @@ namespace PrideZa.ConnectionBasicTypes
             });
             // Displays the tension force together with the compression resistance rather than a
             // tension resistance.
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltTensionForce), nameof(AnchorResults.CompressionResistance) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltTensionForce), nameof(IAnchorCheckResData.CompressionResistance) });
         }
     }
 }

@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -20,7 +19,7 @@ namespace PrideZa.ConnectionBasicTypes
             });
             // Reuses the BoltShearResistanceAnchor column, so base and stand-off shear results are
             // stored under one property.
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltShearResistanceAnchor) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltShearResistanceAnchor) });
         }
     }
 }

@@ -1,7 +1,6 @@
 using PrideZa.ConnectionBasicTypes.Check;
 using PrideZa.ConnectionBasicTypes.Check.Anchorage.AnchorsCalculationTypes;
 using PrideZa.ConnectionBasicTypes.Check.Anchors;
-using PrideZa.ConnectionBasicTypes.Interfaces;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -17,7 +16,7 @@ namespace PrideZa.ConnectionBasicTypes
                 GetMethodInfo<IStandOffAnchorCommonChecks>(i => i.StandOffTensileCapacityCheck(false)),
                 GetMethodInfo<IStandOffAnchorCommonChecks>(i => i.StandOffCompressionCapacity(true))
             });
-            SetViewProperties(new string[] { nameof(AnchorResults.BoltTensionResistance) });
+            SetViewProperties(new string[] { nameof(IAnchorCheckResData.BoltTensionResistance) });
         }
     }
 }

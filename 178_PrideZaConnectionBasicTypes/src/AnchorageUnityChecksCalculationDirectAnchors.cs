@@ -16,8 +16,8 @@ namespace PrideZa.ConnectionBasicTypes
 		{
 			SetChecks(this.GetMethodInfo<IAnchorCommonChecks>(i => i.InteractionTensionShearCheck()));
 
-			SetViewProperties(nameof(IAnchorageCalculation.UnityCheckTensionMax)
-				, nameof(IAnchorageCalculation.UnityCheckShearMax), nameof(IAnchorageCalculation.InteractionTensionShear));
+			SetViewProperties(nameof(IAnchorCheckResData.UnityCheckTensionMax)
+				, nameof(IAnchorCheckResData.UnityCheckShearMax), nameof(IAnchorCheckResData.InteractionTensionShear));
 		}
 	}
 }

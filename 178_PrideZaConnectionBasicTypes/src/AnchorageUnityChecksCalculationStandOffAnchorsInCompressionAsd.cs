@@ -16,7 +16,7 @@ namespace PrideZa.ConnectionBasicTypes
 		{
 			SetChecks(this.GetMethodInfo<ISteelInteractionChecks>(i => i.InteractionTensionShearSteelCheck()));
 
-			SetViewProperties(nameof(IAnchorageCalculation.UnityCheckShearMax), nameof(IAnchorageCalculation.InteractionTensionShearSteel));
+			SetViewProperties(nameof(IAnchorCheckResData.UnityCheckShearMax), nameof(IAnchorCheckResData.InteractionTensionShearSteel));
 		}
 	}
 }

@@ -29,8 +29,8 @@ namespace PrideZa.ConnectionBasicTypes
             // concrete interaction check is set above.
             SetViewProperties(new string[]
             {
-                nameof(IAnchorExtentedGroupChecks.UnityCheckShearMax),
-                nameof(IAnchorExtentedGroupChecks.InteractionTensionShearSteel),
+                nameof(IAnchorCheckResData.UnityCheckShearMax),
+                nameof(IAnchorCheckResData.InteractionTensionShearSteel),
             });
         }
     }

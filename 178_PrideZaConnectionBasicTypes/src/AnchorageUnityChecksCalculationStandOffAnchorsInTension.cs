@@ -27,10 +27,10 @@ namespace PrideZa.ConnectionBasicTypes
             // shear maxima.
             SetViewProperties(new string[]
             {
-                nameof(IAnchorExtentedGroupChecks.UnityCheckTensionMax),
-                nameof(IAnchorExtentedGroupChecks.UnityCheckShearMax),
-                nameof(IAnchorExtentedGroupChecks.InteractionTensionShearSteel),
-                nameof(IAnchorExtentedGroupChecks.InteractionTensionShearConcrete),
+                nameof(IAnchorCheckResData.UnityCheckTensionMax),
+                nameof(IAnchorCheckResData.UnityCheckShearMax),
+                nameof(IAnchorCheckResData.InteractionTensionShearSteel),
+                nameof(IAnchorCheckResData.InteractionTensionShearConcrete),
             });
         }
     }

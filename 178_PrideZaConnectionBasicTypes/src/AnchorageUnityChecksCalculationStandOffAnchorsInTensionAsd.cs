@@ -25,9 +25,9 @@ namespace PrideZa.ConnectionBasicTypes
             // above.
             SetViewProperties(new string[]
             {
-                nameof(IAnchorExtentedGroupChecks.UnityCheckTensionMax),
-                nameof(IAnchorExtentedGroupChecks.UnityCheckShearMax),
-                nameof(IAnchorExtentedGroupChecks.InteractionTensionShearSteel),
+                nameof(IAnchorCheckResData.UnityCheckTensionMax),
+                nameof(IAnchorCheckResData.UnityCheckShearMax),
+                nameof(IAnchorCheckResData.InteractionTensionShearSteel),
             });
         }
     }

@@ -25,10 +25,10 @@ namespace PrideZa.ConnectionBasicTypes
             // This list is identical to the plain tension variant's list.
             SetViewProperties(new string[]
             {
-                nameof(IAnchorExtentedGroupChecks.UnityCheckTensionMax),
-                nameof(IAnchorExtentedGroupChecks.UnityCheckShearMax),
-                nameof(IAnchorExtentedGroupChecks.InteractionTensionShearSteel),
-                nameof(IAnchorExtentedGroupChecks.InteractionTensionShearConcrete),
+                nameof(IAnchorCheckResData.UnityCheckTensionMax),
+                nameof(IAnchorCheckResData.UnityCheckShearMax),
+                nameof(IAnchorCheckResData.InteractionTensionShearSteel),
+                nameof(IAnchorCheckResData.InteractionTensionShearConcrete),
             });
         }
     }

@@ -1,7 +1,5 @@
 using SyneLin.Connections.Data;
-using SyneLin.Models.Code;
 using SyneLin.OpenModel;
-using UnitsNetCust;
 
 namespace PrideZa.ConnectionBasicTypes
 {

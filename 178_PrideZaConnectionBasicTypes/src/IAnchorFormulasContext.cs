@@ -431,7 +431,7 @@ namespace PrideZa.ConnectionBasicTypes
 		/// <summary>
 		/// American subcode used.
 		/// </summary>
-		SyneLin.WsLibCssService.AmericanSubcode AiscSubcode { get; set; }
+		GALVENO.StructModel.CodeEditions.AmericanSubcode AiscSubcode { get; set; }
 
 		/// <summary>
 		/// Bearing forces of the bolt.

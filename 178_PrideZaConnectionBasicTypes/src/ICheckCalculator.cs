@@ -1,4 +1,3 @@
-using GALVENO.Connections.Service;
 using System.Collections.Generic;
 using ConModeler.ConnectionPlugIn;
 

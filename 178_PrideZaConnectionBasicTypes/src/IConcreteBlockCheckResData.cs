@@ -1,4 +1,3 @@
-using GALVENO.Connections.Data.Annotation;
 using GALVENO.Connections.Data.AutoDesign;
 using GALVENO.Connections.Data.Detailing;
 using GALVENO.Geometry2D;

@@ -1,4 +1,5 @@
 using SyneLin.WsLibCssService;
+using GALVENO.StructModel.CodeEditions;
 
 namespace PrideZa.ConnectionBasicTypes
 {

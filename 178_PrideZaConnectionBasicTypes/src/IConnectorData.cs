@@ -1,6 +1,5 @@
 using SyneLin.Connections.Model;
 using GALVENO.BasicTypes;
-using GALVENO.Connections.Data.Annotation;
 using GALVENO.Connections.Data.AutoDesign;
 using GALVENO.Connections.Data.Detailing;
 using SyneLin.Connections.Data;
@@ -11,7 +10,6 @@ using SyneLin.WsLibCssService;
 using ConModeler.ConnectionPlugIn;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.Connections.Data.Loading;
 
 namespace PrideZa.ConnectionBasicTypes
 {

@@ -1,4 +1,3 @@
-using GALVENO.Connections.Data.AutoDesign.ContextStructs;
 using GALVENO.Connections.Data.Detailing;
 
 namespace PrideZa.ConnectionBasicTypes

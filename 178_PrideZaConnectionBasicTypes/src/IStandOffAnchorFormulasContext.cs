@@ -1,4 +1,3 @@
-using GALVENO.Connections.Data.AutoDesign.ContextStructs;
 using GALVENO.Connections.Data.Detailing;
 using SyneLin.Connections.Data;
 using PrideZa.ConnectionBasicTypes.Data;

@@ -1,5 +1,4 @@
 using SyneLin.Connections.Model;
-using CI.CodeData;
 using GALVENO.Geometry3D;
 using CI.Maths;
 using GALVENO.Units;

@@ -1,5 +1,4 @@
 using SyneLin.Connections.Model;
-using CI.CodeData;
 using CI.Maths;
 using GALVENO.Units;
 using Newtonsoft.Json;

@@ -8,5 +8,8 @@ namespace GALVENO.StructModel.Structure.FireExposure
 	{
 		EN1993part1_2,
 		AdvancedTemperatureFEM,
+		FireExposedSimple,
+		Standard,
+		ISO,
 	}
 }

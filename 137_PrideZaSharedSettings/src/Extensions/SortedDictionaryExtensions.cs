@@ -8,7 +8,7 @@ namespace PrideZa.SharedSettings.Extensions
 		/// <summary>
 		/// Every key starts with a null value; a duplicate key in keys makes Add throw.
 		/// </summary>
-		public static SortedDictionary<TKey, TValue?> CreateSortedDictionaryGivenKeys<TKey, TValue>(IEnumerable<TKey> keys)
+		public static SortedDictionary<TKey, TValue?> CreateSortedDictionaryGivenKeys<TKey, TValue>(this IEnumerable<TKey> keys)
 			where TValue : class
 		{
 			SortedDictionary<TKey, TValue?> dictionary = new SortedDictionary<TKey, TValue?>();

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 
 using GALVENO.ApplicationSettings;
-using CI.Diagnostics;
 using GALVENO.Services.Common.Setup;
 using GALVENO.Services.Setup;
 using GALVENO.Units;

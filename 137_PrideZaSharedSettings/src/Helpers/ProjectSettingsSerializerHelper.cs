@@ -5,12 +5,11 @@ using System.Collections.Immutable;
 using System.Linq;
 
 using GALVENO;
+using GALVENO.Common;
 using GALVENO.ApplicationSettings;
-using CI.Diagnostics;
 
 using PrideZa.SharedSettings.Attributes;
 using PrideZa.SharedSettings.Models;
-using PrideZa.SharedSettings.Properties;
 using PrideZa.SharedSettings.Services;
 
 using Microsoft.Extensions.DependencyInjection;

@@ -5,13 +5,13 @@ using PrideZa.SharedSettings.Attributes;
 
 namespace PrideZa.SharedSettings.Helpers
 {
-	internal class PropertyKeyPartsGenerator
+	internal static class PropertyKeyPartsGenerator
 	{
 		/// <summary>
 		/// Yields the class prefix if present, then the property name, then the suffix if present.
 		/// For example, prefix P, property X and suffix S give P, X, S.
 		/// </summary>
-		internal static IEnumerable<string> GetKeyPartsOfProperty(PropertyInfo property)
+		internal static IEnumerable<string> GetKeyPartsOfProperty(this PropertyInfo property)
 		{
 			// The prefix is taken from the declaring type, not the runtime type, so subclasses do
 			// not change it.

@@ -1,11 +1,7 @@
 using GALVENO.ApplicationSettings;
 using GALVENO.ApplicationSettings.PreDesign;
-using GALVENO.ApplicationSettings.Profiles;
-using CI.Diagnostics;
-using CI.Resources;
 using GALVENO.Services.Common;
 using GALVENO.Services.Common.Setup;
-using GALVENO.Services.Print;
 using GALVENO.Services.Setup;
 using GALVENO.Units;
 

@@ -1,8 +1,9 @@
 using System;
 
 using SyneLin.WsLibCssService;
+using GALVENO.StructModel.CodeEditions;
 
-using CIBasics = GALVENO.ApplicationSettings.Profiles.Subcodes;
+using CIBasics = PrideZa.SharedSettings.Models;
 namespace PrideZa.SharedSettings.Models
 {
 	/// <summary>

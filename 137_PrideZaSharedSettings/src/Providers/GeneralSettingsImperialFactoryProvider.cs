@@ -1,4 +1,5 @@
 using GALVENO.Units;
+using GALVENO.Units.WPF.Controls;
 using PrideZa.SharedSettings.Extensions;
 using PrideZa.SharedSettings.Models;
 

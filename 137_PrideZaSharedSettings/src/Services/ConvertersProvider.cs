@@ -1,5 +1,4 @@
 using PrideZa.SharedSettings.Models;
-using PrideZa.SharedSettings.Serializers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

@@ -1,4 +1,3 @@
-using GALVENO.Connections.Data.AutoDesign.ContextStructs;
 
 namespace PrideZa.ConnectionBasicTypes.Check.Anchors
 {

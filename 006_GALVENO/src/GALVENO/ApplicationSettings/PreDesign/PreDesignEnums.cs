@@ -15,6 +15,7 @@ namespace GALVENO.ApplicationSettings.PreDesign
 		Soft = 4,
 		TwoDecimal = 5,
 		Weldable = 6,
+		MilimetersOneDecimalPlace = 7,
 	}
 
 	/// <summary>
@@ -30,6 +31,7 @@ namespace GALVENO.ApplicationSettings.PreDesign
 		Compromise = 3,
 		Bolted = 4,
 		Industrial = 5,
+		Gas = 6,
 	}
 
 	/// <summary>

@@ -17,5 +17,7 @@ namespace GALVENO.ApplicationSettings.PreDesign
 		ThroatThickness = 2,
 		Throat = ThroatThickness,
 		AWS_D_1_1__THROAT = ThroatThickness,
+		LegAndTroatSize = 3,
+		PointLoadResultant = 4,
 	}
 }

@@ -60,7 +60,13 @@ namespace GALVENO.StructModel.CodeEditions
         AISC_360_10_LRFD = LRFD10,
         AISC_360_10_ASD = ASD10,
         AISC_360_22_LRFD = LRFD22,
-        AISC_360_22_ASD = ASD22
+        AISC_360_22_ASD = ASD22,
+        Aisc36016Lrfd = LRFD16,
+        Aisc36016Asd = ASD16,
+        Aisc36010Lrfd = LRFD10,
+        Aisc36010Asd = ASD10,
+        Aisc36022Lrfd = LRFD22,
+        Aisc36022Asd = ASD22
     }
 
     /// <summary>
@@ -78,7 +84,9 @@ namespace GALVENO.StructModel.CodeEditions
 
         // Other names the callers use for the same editions.
         S16_14 = CSA14,
-        S16_19 = CSA19
+        S16_19 = CSA19,
+        Csa16 = CSA14,
+        Csa20 = CSA19
 
     }
 

@@ -16,6 +16,9 @@ namespace PrideZa.ConnectionBasicTypes.Data
 
         Shear = 4,
 
-        None = 8
+        None = 8,
+        Basic = 16,
+        IndividualAnchors = 32,
+        AISC360_22 = 64,
     }
 }

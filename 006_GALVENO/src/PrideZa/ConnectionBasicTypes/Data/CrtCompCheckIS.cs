@@ -8,6 +8,7 @@ namespace PrideZa.ConnectionBasicTypes.Data
     public enum CrtCompCheckIS
     {
         IS800_Cl_7_4,
-        IS456_Cl_34_4
+        IS456_Cl_34_4,
+        ConfinedConcrete,
     }
 }

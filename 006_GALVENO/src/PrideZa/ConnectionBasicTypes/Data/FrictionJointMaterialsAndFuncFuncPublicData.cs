@@ -12,7 +12,8 @@ namespace PrideZa.ConnectionBasicTypes.Data
     public enum PreloadedBoltsLoadTypeSNIP
     {
         Static,
-        Dynamic
+        Dynamic,
+        NotPreloaded,
     }
 
     public enum BoltHoleType
@@ -32,5 +33,6 @@ namespace PrideZa.ConnectionBasicTypes.Data
         γb10, // - static and cheking of safety,
         γb09, // - static
         γb08, // dynamic
+        NTC_,
     }
 }

@@ -8,5 +8,6 @@ namespace PrideZa.ConnectionBasicTypes.Data
     public enum WeldCheckMethodHK
     {
         Simplified,
+        NoDistortionCapacity,
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.ApplicationSettings.PreDesign;
-using GALVENO.ApplicationSettings.Weld;
 using GALVENO.StructModel.Structure.FireExposure;
 using PrideZa.ConnectionBasicTypes.Data;
 using PrideZa.ConnectionBasicTypes.SharedSettings.Models.MprlConstants;

@@ -4,8 +4,6 @@ using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.ApplicationSettings.PreDesign;
 using CI.Mathematics;
 using PrideZa.ConnectionBasicTypes.Data;
-using PrideZa.ConnectionBasicTypes.SharedSettings.Models.Model;
-using CI.ModelSolverData.Data;
 using GALVENO.StructModel.Structure.FireExposure;
 
 namespace PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings;

@@ -2,8 +2,6 @@ using PrideZa.ConnectionBasicTypes.SharedSettings.Models.MprlConstants;
 using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.ApplicationSettings.PreDesign;
 using PrideZa.ConnectionBasicTypes.Data;
-using PrideZa.ConnectionBasicTypes.SharedSettings.Models.Model;
-using CI.ModelSolverData.Data;
 using GALVENO.StructModel.Structure.FireExposure;
 using System.Collections.Generic;
 

@@ -1,11 +1,8 @@
 using PrideZa.ConnectionBasicTypes.SharedSettings.Models.MprlConstants;
 using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.ApplicationSettings.PreDesign;
-using CI.Mathematics.Geometry2D;
 using PrideZa.ConnectionBasicTypes.Data;
-using PrideZa.ConnectionBasicTypes.SharedSettings.Models.Model;
 using CI.Mathematics;
-using CI.ModelSolverData.Data;
 using GALVENO.StructModel.Structure.FireExposure;
 using System.Collections.Generic;
 

@@ -118,17 +118,17 @@ namespace PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings
 			fire.FireCurve.FireResistanceClass = GALVENO.StructModel.Structure.FireExposure.FireResistanceClassType.R120;
 			// The fire values match the other codes and would have to be changed in each file
 			// separately.
-			fire.FireCurve.FireCurveType = GALVENO.ApplicationSettings.FireDesign.FireCurveType.NaturalFire;
+			fire.FireCurve.FireCurveType = GALVENO.StructModel.Structure.FireExposure.FireCurveType.NaturalFire;
 			fire.FireCurve.AlphaC = 25;
 			fire.FireCurve.EpsM = 0.7;
 			fire.FireCurve.EpsF = 1;
 
-			fire.MaterialDegradation.SteelPlates = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EN1993_1_2;
-			fire.MaterialDegradation.Bolts = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EN1993_1_2;
-			fire.MaterialDegradation.Welds = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EN1993_1_2;
+			fire.MaterialDegradation.SteelPlates = GALVENO.StructModel.Structure.FireExposure.SteelMaterialDegradationType.EN1993_1_2;
+			fire.MaterialDegradation.Bolts = GALVENO.StructModel.Structure.FireExposure.SteelMaterialDegradationType.EN1993_1_2;
+			fire.MaterialDegradation.Welds = GALVENO.StructModel.Structure.FireExposure.SteelMaterialDegradationType.EN1993_1_2;
 
 			fire.FireProtection.IsFireProtection = true;
-			fire.FireProtection.Encasement = GALVENO.ApplicationSettings.FireDesign.FireProtectionEncasementType.Unhardened;
+			fire.FireProtection.Encasement = GALVENO.StructModel.Structure.FireExposure.FireProtectionEncasementType.Unhardened;
 			fire.FireProtection.SpecificHeatCp = 1700;
 			fire.FireProtection.ThicknessDp = 0.03;
 			fire.FireProtection.ThermalConductivityLambdaP = 0.2;

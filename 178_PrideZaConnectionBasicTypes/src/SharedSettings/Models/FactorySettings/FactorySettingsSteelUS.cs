@@ -154,15 +154,15 @@ namespace PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings
             var fire = steel.Design.Fire;
             fire.TemperatureCalculation = GALVENO.StructModel.Structure.FireExposure.FireDesignCalculationMode.ISO;
             fire.FireCurve.FireResistanceClass = GALVENO.StructModel.Structure.FireExposure.FireResistanceClassType.Class60;
-            fire.FireCurve.FireCurveType = GALVENO.ApplicationSettings.FireDesign.FireCurveType.HC;
+            fire.FireCurve.FireCurveType = GALVENO.StructModel.Structure.FireExposure.FireCurveType.HC;
             fire.FireCurve.AlphaC = 25.0;
             fire.FireCurve.EpsM = 0.7;
             fire.FireCurve.EpsF = 1.0;
-            fire.MaterialDegradation.SteelPlates = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EC;
-            fire.MaterialDegradation.Bolts = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.EC;
-            fire.MaterialDegradation.Welds = GALVENO.ApplicationSettings.FireDesign.SteelMaterialDegradationType.None;
+            fire.MaterialDegradation.SteelPlates = GALVENO.StructModel.Structure.FireExposure.SteelMaterialDegradationType.EC;
+            fire.MaterialDegradation.Bolts = GALVENO.StructModel.Structure.FireExposure.SteelMaterialDegradationType.EC;
+            fire.MaterialDegradation.Welds = GALVENO.StructModel.Structure.FireExposure.SteelMaterialDegradationType.None;
             fire.FireProtection.IsFireProtection = true;
-            fire.FireProtection.Encasement = GALVENO.ApplicationSettings.FireDesign.FireProtectionEncasementType.Box;
+            fire.FireProtection.Encasement = GALVENO.StructModel.Structure.FireExposure.FireProtectionEncasementType.Box;
             fire.FireProtection.SpecificHeatCp = 1700;
             // Metric protection thickness in meters, so 0.0250 is 25 mm.
             fire.FireProtection.ThicknessDp = 0.0250;
