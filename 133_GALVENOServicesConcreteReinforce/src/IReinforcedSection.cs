@@ -1,8 +1,8 @@
 using CI.Geometry;
-using CI.Math;
 using GALVENO.Services.Concrete.MaterialLib;
 using GALVENO.Services.ServiceContracts;
 using GALVENO.Services.ServicesCommon;
+using GALVENO.StructModel.Libraries.CrossSection;
 using System;
 using System.Collections.Generic;
 
