@@ -171,7 +171,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 							xtext = xtext + "stirrup description" + Environment.NewLine;
 							xtext = xtext + "diameter" + '\t';
 							xtext = xtext + (string)plc.Convert(sh.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-							xtext = xtext + (string)plc.Convert(sh.MandrelDiameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+							xtext = xtext + (string)plc.Convert(sh.DiameterOfMandrel, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 							xtext = xtext + (sh.IsPolyline ? "polyline" : "arc");
 							// The 2D stirrup angle is passed through the coefficient converter,
 							// not the angle converter, so it is not rescaled as an angle.
@@ -189,18 +189,18 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 								{
 									if (pl.Segments.Count > 0)
 									{
-										xtext = xtext + (string)plc.Convert(pl.GetFirstPosition().X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-										xtext = xtext + (string)plc.Convert(pl.GetFirstPosition().Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+										xtext = xtext + (string)plc.Convert(pl.StartPoint.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+										xtext = xtext + (string)plc.Convert(pl.StartPoint.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 										// Tracks the current start point of each segment; arcs
 										// need it to be measured and sampled, and it is moved to
 										// each segment end after the segment is written.
-										System.Windows.Point ptc = (System.Windows.Point)pl.GetFirstPosition();
+										System.Windows.Point ptc = pl.StartPoint;
 										foreach (GALVENO.Geometry2D.ISegment2D seg in pl.Segments)
 										{
 											if (seg is GALVENO.Geometry2D.LineSegment2D)
 											{
-												xtext = xtext + (string)plc.Convert(seg.GetEndPosition().X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-												xtext = xtext + (string)plc.Convert(seg.GetEndPosition().Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+												xtext = xtext + (string)plc.Convert(seg.EndPoint.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+												xtext = xtext + (string)plc.Convert(seg.EndPoint.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 											}
 											else if (seg is GALVENO.Geometry2D.CircularArcSegment2D)
 											{
@@ -212,7 +212,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 												// When the length is an exact multiple of sectLength
 												// one more division is taken. Example: a 45 mm arc
 												// gives 3, which becomes 4.
-												if (GALVENO.Math.FloatExtensions.EQ(pom / sectLength, dividen, 1e-10))
+												if (FloatExtensions.EQ(pom / sectLength, dividen, 1e-10))
 												{
 													dividen++;
 												}
@@ -224,21 +224,21 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 												double delta = 1.0 / System.Math.Pow(dividen, 3);
 												// Only interior points are written; the arc's end
 												// point at parameter 1 is not written here.
-												for (double param = delta; GALVENO.Math.FloatExtensions.LT(param, 1d, 1e-10); param = param + delta)
+												for (double param = delta; FloatExtensions.LT(param, 1d, 1e-10); param = param + delta)
 												{
 													System.Windows.Point posInParam = GetPositionInArcSegmentParam(seg as GALVENO.Geometry2D.CircularArcSegment2D, ref ptc, param);
 													xtext = xtext + (string)plc.Convert(posInParam.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 													xtext = xtext + (string)plc.Convert(posInParam.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 												}
 											}
-											ptc = (System.Windows.Point)seg.GetEndPosition();
+											ptc = seg.EndPoint;
 										}
 									}
 								}
 							}
-							else if (sh.IsAroundBars)
+							else if (sh.StirrupDependedOnLongBars())
 							{
-								IList<System.Windows.Point> points = StirrupShapeGenerator.Instance.GetStirrupPoints(sh.Positions, sh.IsClosed, sh.Diameter);
+								IList<System.Windows.Point> points = StirrupShapeGenerator.Instance.GetStirrupPoints(sh.InpVertexes, sh.IsClosed, sh.Diameter);
 								if (points != null)
 								{
 									foreach (System.Windows.Point pt in points)
@@ -253,7 +253,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 									{
 										if (points.Count > 1)
 										{
-											if (!GALVENO.Math.FloatExtensions.AboutRel(points[0], points[points.Count - 1], 1e-9))
+											if (!FloatExtensions.AboutRel(points[0], points[points.Count - 1], 1e-9))
 											{
 												xtext = xtext + (string)plc.Convert(points[0].X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 												xtext = xtext + (string)plc.Convert(points[0].Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
@@ -262,27 +262,27 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 									}
 								}
 							}
-							else if (sh.Positions.Count == 1)
+							else if (sh.InpVertexes.Count == 1)
 							{
-								IInputVertexBase firstVertex = sh.Positions.FirstOrDefault();
+								IInputVertexBase firstVertex = sh.InpVertexes.FirstOrDefault();
 								if (firstVertex != null && firstVertex is IInputVertexPolyLine)
 								{
-									IPolyLine2D vertexPolyLine = (firstVertex as IInputVertexPolyLine).PolyLine;
+									IPolyLine2D vertexPolyLine = (firstVertex as IInputVertexPolyLine).StirrupPolyline;
 									if (vertexPolyLine != null)
 									{
-										xtext = xtext + (string)plc.Convert(vertexPolyLine.GetFirstPosition().X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-										xtext = xtext + (string)plc.Convert(vertexPolyLine.GetFirstPosition().Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+										xtext = xtext + (string)plc.Convert(vertexPolyLine.StartPoint.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+										xtext = xtext + (string)plc.Convert(vertexPolyLine.StartPoint.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 										foreach (GALVENO.Geometry2D.ISegment2D seg in vertexPolyLine.Segments)
 										{
-											xtext = xtext + (string)plc.Convert(seg.GetEndPosition().X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-											xtext = xtext + (string)plc.Convert(seg.GetEndPosition().Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+											xtext = xtext + (string)plc.Convert(seg.EndPoint.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+											xtext = xtext + (string)plc.Convert(seg.EndPoint.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 										}
 									}
 								}
 							}
 							else
 							{
-								foreach (IInputVertexBase vertex in sh.Positions)
+								foreach (IInputVertexBase vertex in sh.InpVertexes)
 								{
 									// This cast throws if a vertex is not an InputVertexBase.
 									InputVertexBase ivb = (InputVertexBase)vertex;
@@ -291,12 +291,12 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 								}
 								if (sh.IsClosed)
 								{
-									if (sh.Positions.Count > 1)
+									if (sh.InpVertexes.Count > 1)
 									{
-										if (!GALVENO.Math.FloatExtensions.AboutRel((sh.Positions[0] as InputVertexBase).Position, (sh.Positions[sh.Positions.Count - 1] as InputVertexBase).Position, 1e-9))
+										if (!FloatExtensions.AboutRel((sh.InpVertexes[0] as InputVertexBase).Position, (sh.InpVertexes[sh.InpVertexes.Count - 1] as InputVertexBase).Position, 1e-9))
 										{
-											xtext = xtext + (string)plc.Convert((sh.Positions[0] as InputVertexBase).Position.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-											xtext = xtext + (string)plc.Convert((sh.Positions[0] as InputVertexBase).Position.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+											xtext = xtext + (string)plc.Convert((sh.InpVertexes[0] as InputVertexBase).Position.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+											xtext = xtext + (string)plc.Convert((sh.InpVertexes[0] as InputVertexBase).Position.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 										}
 									}
 								}
@@ -305,17 +305,17 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 							// For stirrups around bars, each bar the stirrup wraps is listed with
 							// its diameter and position; bars whose id no longer resolves are left
 							// out.
-							if (sh.IsAroundBars)
+							if (sh.StirrupDependedOnLongBars())
 							{
-								if (sh.Positions.Any(inp => inp is IInputVertexAroundReinfBarID))
+								if (sh.InpVertexes.Any(inp => inp is IInputVertexAroundReinfBarID))
 								{
 									xtext = xtext + "circumferential region :" + Environment.NewLine;
-									foreach (IInputVertexBase vertex in sh.Positions.Where(inp => inp is IInputVertexAroundReinfBarID))
+									foreach (IInputVertexBase vertex in sh.InpVertexes.Where(inp => inp is IInputVertexAroundReinfBarID))
 									{
 										IInputVertexAroundReinfBarID inpArBarID = vertex as IInputVertexAroundReinfBarID;
 										if (inpArBarID != null)
 										{
-											IReinfBarBase bar = GetBar(this.ReinforcingBarsGroups, inpArBarID.ReinfBarInstanceId);
+											IReinfBarBase bar = GetBar(this.ReinforcingBarsGroups, inpArBarID.ReinforcementBarID);
 											if (bar != null)
 											{
 												xtext = xtext + (string)plc.Convert(bar.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
@@ -329,13 +329,13 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 									// bar.
 									if (sh.IsClosed)
 									{
-										IInputVertexAroundReinfBarID inpArBarID1Fst = sh.Positions.FirstOrDefault(inp => inp is IInputVertexAroundReinfBarID) as IInputVertexAroundReinfBarID;
-										IInputVertexAroundReinfBarID inpArBarID1Lst = sh.Positions.LastOrDefault(inp => inp is IInputVertexAroundReinfBarID) as IInputVertexAroundReinfBarID;
+										IInputVertexAroundReinfBarID inpArBarID1Fst = sh.InpVertexes.FirstOrDefault(inp => inp is IInputVertexAroundReinfBarID) as IInputVertexAroundReinfBarID;
+										IInputVertexAroundReinfBarID inpArBarID1Lst = sh.InpVertexes.LastOrDefault(inp => inp is IInputVertexAroundReinfBarID) as IInputVertexAroundReinfBarID;
 										if (inpArBarID1Fst != null && inpArBarID1Lst != null)
 										{
-											if (inpArBarID1Fst.ReinfBarInstanceId != inpArBarID1Lst.ReinfBarInstanceId)
+											if (inpArBarID1Fst.ReinforcementBarID != inpArBarID1Lst.ReinforcementBarID)
 											{
-												IReinfBarBase bar1Fst = GetBar(this.ReinforcingBarsGroups, inpArBarID1Fst.ReinfBarInstanceId);
+												IReinfBarBase bar1Fst = GetBar(this.ReinforcingBarsGroups, inpArBarID1Fst.ReinforcementBarID);
 												if (bar1Fst != null)
 												{
 													xtext = xtext + (string)plc.Convert(bar1Fst.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
@@ -373,8 +373,8 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 							xtext = xtext + (string)plc.Convert(shLooBar.RebarCover, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 							// The box marker is added only for the Box placement mode; the edge
 							// distance is written in every case.
-							xtext = xtext + (shLooBar.TypeFirstBarEDist == TypeFirstBarEdgeDist.Box ? " bar pos box" : "");
-							xtext = xtext + (string)plc.Convert(shLooBar.FirstBarEDist, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+							xtext = xtext + (shLooBar.TypeFirstBarEdgeDist == TypeFirstBarEdgeDist.Box ? " bar pos box" : "");
+							xtext = xtext + (string)plc.Convert(shLooBar.FirstBarEdgeDist, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 							xtext = xtext + "end of looped bar" + Environment.NewLine;
 						}
 						foreach (IShearLoopedBars shLooBar in this.ShearReinForcement.ShearLoopedBars.Where(lp => lp is IShearLoopedBars2D))
@@ -388,7 +388,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 							xtext = xtext + (string)plc.Convert(shLooBar.RebarSideCover, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 							xtext = xtext + (string)plc.Convert(shLooBar.RebarRadius, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 							xtext = xtext + (string)plc.Convert(shLooBar.RebarCover, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-							xtext = xtext + (string)ac.Convert(shLooBar2D.Angle, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+							xtext = xtext + (string)ac.Convert(shLooBar2D.LayerAngle, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 							xtext = xtext + "end of looped bar 2D" + Environment.NewLine;
 						}
 						xtext = xtext + "end of looped bars";

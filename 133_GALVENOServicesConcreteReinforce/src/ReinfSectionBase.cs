@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Collections;
 using GALVENO.DataModel;
 using System.Linq;
-using GALVENO.DataModel.Exceptions;
 using GALVENO.Services.Common;
-using GALVENO.Services.Geometry;
 using Geo2dService = GALVENO.Geometry2D;
 using GALVENO.BasicTypes;
-using CI.Math;
 
 namespace GALVENO.Services.Concrete.ReinforcedSection
 {
@@ -27,15 +24,15 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 			ideaLogger.LogInformation("Changing reinforcement bar IDs", null);
 			// A null group list ends the whole method, so bars, cages, stirrups and looped shear
 			// bars are then left unchanged too.
-			if (ReinforcementGroups == null)
+			if (ReinforcingBarsGroups == null)
 				return;
 			// The loop runs over a copy, so it is not affected if the group collection changes
 			// while ids are changed.
-			foreach (var group in ReinforcementGroups.ToList())
+			foreach (var group in ReinforcingBarsGroups.Values.ToList())
 			{
 				// For an in-line layer both the typical bar and the layer are remapped; any other
 				// layer has only its own id remapped.
-				var bar = group.Layer as IBarTypePosLayerInLine;
+				var bar = group.Bars as IBarTypePosLayerInLine;
 				if (bar != null)
 				{
 					int newId;
@@ -45,28 +42,28 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 						// mark a part for saving.
 						if (bar.TypicalBar.Id != newId)
 						{
-							bar.TypicalBar.ChangeId(bar.TypicalBar.Id, newId);
-							(bar.TypicalBar as PersistentBase)?.MakeDirty();
+							bar.TypicalBar.Id = newId;
+							(bar.TypicalBar as PersistentBase)?.Modify();
 						}
 					}
 					if (idsMap.TryGetValue(bar.Layer.Id, out newId))
 					{
 						if (bar.Layer.Id != newId)
 						{
-							bar.Layer.ChangeId(bar.Layer.Id, newId);
-							(bar.Layer as PersistentBase)?.MakeDirty();
+							bar.Layer.Id = newId;
+							(bar.Layer as PersistentBase)?.Modify();
 						}
 					}
 				}
 				else
 				{
 					int newId;
-					if (idsMap.TryGetValue(group.Layer.Id, out newId))
+					if (idsMap.TryGetValue(group.Bars.Id, out newId))
 					{
-						if (group.Layer.Id != newId)
+						if (group.Bars.Id != newId)
 						{
-							group.Layer.ChangeId(group.Layer.Id, newId);
-							(group.Layer as PersistentBase)?.MakeDirty();
+							group.Bars.Id = newId;
+							(group.Bars as PersistentBase)?.Modify();
 						}
 					}
 				}
@@ -83,7 +80,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 						if (idVal != newId)
 						{
 							bar1.Id = newId;
-							bar1.MakeDirty();
+							(bar1 as PersistentBase)?.Modify();
 						}
 					}
 				}
@@ -101,7 +98,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 						if (idVal != newId)
 						{
 							bar.Id = newId;
-							bar.MakeDirty();
+							(bar as PersistentBase)?.Modify();
 						}
 					}
 				}
@@ -119,27 +116,27 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 						if (idVal != newId)
 						{
 							bar.Id = newId;
-							bar.MakeDirty();
+							(bar as PersistentBase)?.Modify();
 						}
 					}
 				}
 			}
 
-			foreach (var sh in Stirrups)
+			foreach (var sh in ShearReinForcement.Values)
 			{
-				foreach (var pt in sh.SectionPoint)
+				foreach (var pt in sh.InpVertexes)
 				{
 					if (pt is IInputVertexFullCssPoly)
 					{
-						foreach (var pt2D in (pt as IInputVertexFullCssPoly).DirectionPoints2d)
+						foreach (var pt2D in (pt as IInputVertexFullCssPoly).InpVertexes)
 						{
 							int newId;
-							if (idsMap.TryGetValue((pt2D).Id, out newId))
+							if (idsMap.TryGetValue((pt2D).GetVertexId(), out newId))
 							{
-								if ((pt2D).Id != newId)
+								if ((pt2D).GetVertexId() != newId)
 								{
-									(pt2D).ChangeId((pt2D).Id, newId);
-									(pt2D as PersistentBase)?.MakeDirty(); // OneStirrup is persistent class => all subelments will be saved also	
+									(pt2D).SetVertexId(newId);
+									(pt2D as PersistentBase)?.Modify(); // OneStirrup is persistent class => all subelments will be saved also	
 								}
 							}
 						}
@@ -154,7 +151,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 								if ((pt as IInputVertexCssPoly).Id != newId)
 								{
 									(pt as IInputVertexCssPoly).Id = newId;
-									(pt as PersistentBase)?.MakeDirty(); // OneStirrup is persistent class => all subelments will be saved also	
+									(pt as PersistentBase)?.Modify(); // OneStirrup is persistent class => all subelments will be saved also	
 								}
 							}
 						}
@@ -166,8 +163,8 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 						{
 							if (pt.Id != newId)
 							{
-								pt.ChangeId(pt.Id, newId);
-								(pt as PersistentBase)?.MakeDirty(); // OneStirrup is persistent class => all subelments will be saved also	
+								pt.Id = newId;
+								(pt as PersistentBase)?.Modify(); // OneStirrup is persistent class => all subelments will be saved also	
 							}
 						}
 					}
@@ -175,42 +172,42 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 
 				// The stirrup is always marked, even when none of its ids changed, so its
 				// sub-elements are saved with it.
-				sh.MakeDirty();
+				sh.Modify();
 
-				foreach (var edg in sh.EdgeData)
+				foreach (var edg in sh.CssEdges)
 				{
-					foreach (var cssEdgeData in edg.CircleData)
+					foreach (var cssEdgeData in edg.CssEdges)
 					{
 						int newId;
-						if (idsMap.TryGetValue(cssEdgeData.Id, out newId))
+						if (idsMap.TryGetValue(cssEdgeData.ComponentId, out newId))
 						{
-							if (cssEdgeData.Id != newId)
+							if (cssEdgeData.ComponentId != newId)
 							{
-								cssEdgeData.ChangeId(cssEdgeData.Id, newId);
-								(cssEdgeData as PersistentBase)?.MakeDirty();
+								cssEdgeData.UpdateCssComponentId(cssEdgeData.ComponentId, newId);
+								(cssEdgeData as PersistentBase)?.Modify();
 							}
 						}
 					}
 				}
 			}
 
-			foreach (var loop in ShearLoopedBars)
+			foreach (var loop in ShearReinForcement.ShearLoopedBars)
 			{
-				foreach (var item in loop.CircleData)
+				foreach (var item in loop.Bars)
 				{
-					foreach (var pt in item.SectionPoint)
+					foreach (var pt in item.InpVertexes)
 					{
 						if (pt is IInputVertexFullCssPoly)
 						{
-							foreach (var pt2D in (pt as IInputVertexFullCssPoly).DirectionPoints2d)
+							foreach (var pt2D in (pt as IInputVertexFullCssPoly).InpVertexes)
 							{
 								int newId;
-								if (idsMap.TryGetValue((pt2D).Id, out newId))
+								if (idsMap.TryGetValue((pt2D).GetVertexId(), out newId))
 								{
-									if ((pt2D).Id != newId)
+									if ((pt2D).GetVertexId() != newId)
 									{
-										(pt2D).ChangeId((pt2D).Id, newId);
-										(pt2D as PersistentBase)?.MakeDirty(); // OneShearLoopedBar is persistent class => all subelments will be saved also	
+										(pt2D).SetVertexId(newId);
+										(pt2D as PersistentBase)?.Modify(); // OneShearLoopedBar is persistent class => all subelments will be saved also	
 									}
 								}
 							}
@@ -222,8 +219,8 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 							{
 								if (pt.Id != newId)
 								{
-									pt.ChangeId(pt.Id, newId);
-									(pt as PersistentBase)?.MakeDirty(); // OneShearLoopedBar is persistent class => all subelments will be saved also	
+									pt.Id = newId;
+									(pt as PersistentBase)?.Modify(); // OneShearLoopedBar is persistent class => all subelments will be saved also	
 								}
 							}
 						}

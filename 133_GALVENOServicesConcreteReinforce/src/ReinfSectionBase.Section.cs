@@ -1,0 +1,502 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows;
+using CI.Geometry;
+using GALVENO.Common.UnitConverters;
+using GALVENO.DataModel;
+using GALVENO.Geometry2D;
+using GALVENO.Services.Concrete.MaterialLib;
+using GALVENO.Services.NonConformity;
+using GALVENO.Services.ServiceContracts;
+using GALVENO.Services.Setup;
+using GALVENO.StructModel.Libraries.CrossSection;
+using GALVENO.Services.Concrete.SolverService;
+using PrideZa.Diagnostics;
+
+namespace GALVENO.Services.Concrete.ReinforcedSection
+{
+	/// <summary>
+	/// The reinforcement a section holds, the contract of the reinforced section and the helpers of
+	/// the reinforcement export (ReinfSectionBase.2.cs) and of the id remapping (ReinfSectionBase.cs).
+	/// </summary>
+	public abstract partial class ReinfSectionBase
+	{
+		static readonly IIdeaLogger ideaLogger = IdeaDiagnostics.GetLogger("concrete.reinforcedsection");
+
+		readonly List<ILongitudinalReinforcement> longitudinalReinforcements = new List<ILongitudinalReinforcement>();
+		readonly List<ILongitudinalReinforcementLayer> rebarLayers = new List<ILongitudinalReinforcementLayer>();
+		readonly List<IConnectedReinforcement> connectedReinforcements = new List<IConnectedReinforcement>();
+		readonly List<IInternalOpening> openings = new List<IInternalOpening>();
+
+		protected ReinfSectionBase()
+		{
+			ReinforcingBarsGroups = new Dictionary<int, IReinfBarsGroupBase>();
+			PrestressingBarsGroups = new List<IReinfBarsGroupBase>();
+			OtherPrestressingBarsGroups = new List<IReinfBarsGroupBase>();
+			TendonDuctGroups = new List<IReinfBarsGroupBase>();
+			ReinfBars = new List<IReinfBarsGroupBase>();
+			BarCages = new List<IReinfBarsGroupBase>();
+			ShearReinForcement = new ShearReinforcementData();
+		}
+
+		#region Reinforcement of the section
+
+		/// <summary>
+		/// The cross-section the reinforcement lies in.
+		/// </summary>
+		public ICrossSection CrossSection { get; set; }
+
+		/// <summary>
+		/// Groups (layers) of longitudinal bars, by their id.
+		/// </summary>
+		public IDictionary<int, IReinfBarsGroupBase> ReinforcingBarsGroups { get; set; }
+
+		/// <summary>
+		/// Groups of single bars placed one by one.
+		/// </summary>
+		public IList<IReinfBarsGroupBase> ReinfBars { get; set; }
+
+		/// <summary>
+		/// Bars of reinforcement cages.
+		/// </summary>
+		public IList<IReinfBarsGroupBase> BarCages { get; set; }
+
+		/// <summary>
+		/// Groups of prestressing tendons.
+		/// </summary>
+		public IList<IReinfBarsGroupBase> PrestressingBarsGroups { get; set; }
+
+		/// <summary>
+		/// Other prestressed groups (external tendons, for instance).
+		/// </summary>
+		public IList<IReinfBarsGroupBase> OtherPrestressingBarsGroups { get; set; }
+
+		/// <summary>
+		/// Groups of tendon ducts.
+		/// </summary>
+		public IList<IReinfBarsGroupBase> TendonDuctGroups { get; set; }
+
+		/// <summary>
+		/// Stirrups (by id) and looped shear bars.
+		/// </summary>
+		public ShearReinforcementData ShearReinForcement { get; set; }
+
+		#endregion
+
+		#region IReinforcedSection
+
+		public IConcreteMaterial ConcreteMaterial
+		{
+			get
+			{
+				// the concrete is the material of the section's components
+				return CrossSection?.Components?.Items?.Select(c => c.Material).OfType<IConcreteMaterial>().FirstOrDefault();
+			}
+		}
+
+		public ITransverseBar ShearReinforcement { get; private set; }
+
+		public IReadOnlyCollection<ILongitudinalReinforcement> LongitudinalReinforcements => longitudinalReinforcements.AsReadOnly();
+
+		public IReadOnlyCollection<IConnectedReinforcement> ConnectedReinforcements => connectedReinforcements.AsReadOnly();
+
+		public IReadOnlyCollection<IInternalOpening> Openings => openings.AsReadOnly();
+
+		public IReadOnlyCollection<ILongitudinalReinforcementLayer> RebarLayers => rebarLayers.AsReadOnly();
+
+		public ITransverseBar AddShearReinforcement(double diameter, double cover, double angleOfTransvReinf, double angleOfCompressedConcrete, int numberOfShearPlanes = 1)
+		{
+			var bar = new TransverseBar(diameter, cover, angleOfTransvReinf, angleOfCompressedConcrete, numberOfShearPlanes);
+			AddShearReinforcement(bar);
+			return bar;
+		}
+
+		public void AddShearReinforcement(ITransverseBar shearReinforcement)
+		{
+			ShearReinforcement = shearReinforcement;
+			Modify();
+		}
+
+		public ILongitudinalReinforcement AddLongitudinalRebar(PointD pos, double diameter)
+		{
+			var bar = new LongitudinalReinforcement(pos, diameter);
+			AddLongitudinalRebar(bar);
+			return bar;
+		}
+
+		public void AddLongitudinalRebar(ILongitudinalReinforcement longitudinalReinforcement)
+		{
+			longitudinalReinforcements.Add(longitudinalReinforcement);
+			Modify();
+		}
+
+		public ILongitudinalReinforcementLayer AddRebarLayer(ICrossSectionLine crossSectionLine, double diameter, double startCover, double endCover)
+		{
+			var layer = new LongitudinalReinforcementLayer(crossSectionLine, diameter, startCover, endCover);
+			AddRebarLayer(layer);
+			return layer;
+		}
+
+		public void AddRebarLayer(ILongitudinalReinforcementLayer rebarLayer)
+		{
+			rebarLayers.Add(rebarLayer);
+			Modify();
+		}
+
+		public void AddInternalOpening(IInternalOpening opening)
+		{
+			openings.Add(opening);
+			Modify();
+		}
+
+		public void RemoveOpening(int index)
+		{
+			openings.RemoveAt(index);
+			Modify();
+		}
+
+		public void RemoveOpening(IInternalOpening opening)
+		{
+			if (openings.Remove(opening))
+			{
+				Modify();
+			}
+		}
+
+		public void RemoveAllOpenings()
+		{
+			openings.Clear();
+			Modify();
+		}
+
+		/// <summary>
+		/// A copy holding the same reinforcement items in collections of its own.
+		/// </summary>
+		public override object Clone()
+		{
+			var copy = (ReinfSectionBase)MemberwiseClone();
+			copy.ReinforcingBarsGroups = new Dictionary<int, IReinfBarsGroupBase>(ReinforcingBarsGroups);
+			copy.ReinfBars = new List<IReinfBarsGroupBase>(ReinfBars);
+			copy.BarCages = new List<IReinfBarsGroupBase>(BarCages);
+			copy.PrestressingBarsGroups = new List<IReinfBarsGroupBase>(PrestressingBarsGroups);
+			copy.OtherPrestressingBarsGroups = new List<IReinfBarsGroupBase>(OtherPrestressingBarsGroups);
+			copy.TendonDuctGroups = new List<IReinfBarsGroupBase>(TendonDuctGroups);
+			copy.ShearReinForcement = new ShearReinforcementData(ShearReinForcement);
+			return copy;
+		}
+
+		#endregion
+
+		#region IReinforcedSectionCom
+
+		ICrossSectionCom IReinforcedSectionCom.CrossSectionCom
+		{
+			get => CrossSection as ICrossSectionCom;
+			set => CrossSection = value as ICrossSection;
+		}
+
+		IList IReinforcedSectionCom.LongReinfCom => ReinforcingBarsGroups.Values.ToList();
+
+		IList IReinforcedSectionCom.TendonLayersCom => PrestressingBarsGroups.ToList();
+
+		IList IReinforcedSectionCom.TendonDuctLayersCom => TendonDuctGroups.ToList();
+
+		#endregion
+
+		#region IReinforcedSectionObserver
+
+		// Every change of a reinforcement item changes the section: it is marked modified, so that
+		// it is saved and what was built from it is dropped (ElementBase.ObjectChanged).
+
+		public void Update(object subject) => Modify();
+
+		public void OnBarDiameterChange(object subject) => Update(subject);
+
+		public bool OnBarDiameterChanges(IReinfBarBase bar, ICalculationSetup concSetup, INonConformityInSection nonConformity) => Changed(bar);
+
+		public void OnBarDiameterMultiChange(object subject) => Update(subject);
+
+		public void OnBarMaterialChange(object subject) => Update(subject);
+
+		public void OnBarPositionChange(object subject) => Update(subject);
+
+		public void OnGroupBarDiameterChange(object subject) => Update(subject);
+
+		public bool OnGroupBarDiameterChanges(IReinfBarsGroupBase group, ICalculationSetup concSetup, INonConformityInSection nonConformity) => Changed(group);
+
+		public void OnGroupBarDiameterMultiChange(object subject) => Update(subject);
+
+		public void OnGroupNumberBarChange(object subject) => Update(subject);
+
+		public bool OnGroupNumberBarChangeAction(IReinfBarsGroupBase reinfLayer, ICalculationSetup concSetup, INonConformityInSection nonConformity) => Changed(reinfLayer);
+
+		public void OnGroupBarDistancesChange(object subject) => Update(subject);
+
+		public void OnGroupBarMaterialChange(object subject) => Update(subject);
+
+		public void OnGroupInpPosData(object subject) => Update(subject);
+
+		public void OnStirrupDiameterChange(object subject) => Update(subject);
+
+		public bool OnStirrupDiameterChangeAction(IOneStirrup stirrup, ICalculationSetup concSetup, INonConformityInSection nonConformity) => Changed(stirrup);
+
+		public void OnDiameterOfMandrelChange(object subject) => Update(subject);
+
+		public bool OnDiameterOfMandrelChangeAction(IOneStirrup stirrup, ICalculationSetup concSetup, INonConformityInSection nonConformity) => Changed(stirrup);
+
+		public void OnStirrupDetailingChange(object subject) => Update(subject);
+
+		public void OnStirrupShearCheckChange(object subject) => Update(subject);
+
+		public void OnStirrupTorsionCheckChange(object subject) => Update(subject);
+
+		public void OnStirrupMaterialChange(object subject) => Update(subject);
+
+		public void OnStirrupVertexChange(object subject) => Update(subject);
+
+		public void OnStirrupDistanceChange(object subject) => Update(subject);
+
+		public void OnEdgeCoverChange(object subject) => Update(subject);
+
+		public bool OnEdgeCoverChangeAction(ICssEdgeCover edgeCover, ICalculationSetup concSetup, INonConformityInSection nonConformity) => Changed(edgeCover);
+
+		public void OnBentUpBarChange(object subject) => Update(subject);
+
+		public void OnPrestressReinforcementTypeChange(object subject) => Update(subject);
+
+		public void OnReinforcementTypeChange(object subject) => Update(subject);
+
+		public void OnMandrelDiameterChange(object subject) => Update(subject);
+
+		public void OnBarInclinationChange(object subject) => Update(subject);
+
+		public void OnTendonInclinationChange(object subject) => Update(subject);
+
+		public void OnTendonLayersInclinationChange(object subject) => Update(subject);
+
+		public void OnTendonTimeInstallationChange(object subject) => Update(subject);
+
+		public void OnTendonLayerTimeInstallationChange(object subject) => Update(subject);
+
+		public void OnTendonDuctMaterialChange(object subject) => Update(subject);
+
+		public void OnTendonDuctLayerMaterialChange(object subject) => Update(subject);
+
+		public void OnGroupBarLayerAngle(object subject) => Update(subject);
+
+		public void OnGroupBarLayerCoverData(object subject) => Update(subject);
+
+		public void OnGroupTypeLayer(object subject) => Update(subject);
+
+		public void OnChangeActualSelectedLayer(object subject) => Update(subject);
+
+		public void OnUpdatedLayerBarsPosition(object subject) => Update(subject);
+
+		public void OnAddBarInLayer(object subject) => Update(subject);
+
+		public void OnLayerStringSetting(object subject) => Update(subject);
+
+		public void OnLoopedBarLayerShapeChange(object subject) => Update(subject);
+
+		public void OnLoopedBarLayerMaterialChange(object subject) => Update(subject);
+
+		/// <summary>
+		/// The section takes the change of the given item (there is none to take without an item).
+		/// </summary>
+		bool Changed(object item)
+		{
+			if (item == null)
+			{
+				return false;
+			}
+
+			Update(item);
+			return true;
+		}
+
+		#endregion
+
+		#region Export
+
+		/// <summary>
+		/// The defining data of the cross-section (its components and joints), written by the kind
+		/// of section.
+		/// </summary>
+		protected abstract string ExportCssData();
+
+		/// <summary>
+		/// The head of the reinforcement blocks: the name of the section.
+		/// </summary>
+		static string ReinforcementName(ReinfSectionBase section)
+		{
+			return "reinforced section" + '\t' + section.Name + Environment.NewLine;
+		}
+
+		/// <summary>
+		/// The older format: the bars of every group of longitudinal reinforcement, one line each
+		/// (diameter, X, Y), in the application's length unit.
+		/// </summary>
+		string _oldBarsFormat()
+		{
+			PLConverter plc = Length.GetInApplicationUnitConverter();
+			string xtext = string.Empty;
+			if (ReinforcingBarsGroups != null)
+			{
+				foreach (IReinfBarsGroupBase group in ReinforcingBarsGroups.Values)
+				{
+					foreach (IReinfBarBase bar in group.ReinfBars)
+					{
+						xtext = xtext + (string)plc.Convert(bar.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+						xtext = xtext + (string)plc.Convert(bar.Position.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+						xtext = xtext + (string)plc.Convert(bar.Position.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+					}
+				}
+			}
+
+			return xtext;
+		}
+
+		/// <summary>
+		/// Prestressing groups that are not two-way slab meshes (written bar by bar).
+		/// </summary>
+		static bool IsPrestressGroupOldFormat(IReinfBarsGroupBase group)
+		{
+			return !(group is IReinfBarsGroupUniformTwoWaySlab);
+		}
+
+		/// <summary>
+		/// Prestressing groups laid along an edge of a component.
+		/// </summary>
+		static bool IsPrestressGroupOnCssEdge(IReinfBarsGroupBase group)
+		{
+			return group.Bars is BarTypePosLayerOnCssEdgeInclCover;
+		}
+
+		/// <summary>
+		/// The tendons of the groups, one line each: diameter, X, Y.
+		/// </summary>
+		string Export2DPrestressD(IEnumerable<IReinfBarsGroupBase> groups)
+		{
+			PLConverter plc = Length.GetInApplicationUnitConverter();
+			string xtext = string.Empty;
+			foreach (IReinfBarsGroupBase group in groups)
+			{
+				foreach (IReinfBarBase bar in group.ReinfBars)
+				{
+					xtext = xtext + "new tendon" + '\t';
+					xtext = xtext + (string)plc.Convert(bar.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+					xtext = xtext + (string)plc.Convert(bar.Position.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
+					xtext = xtext + (string)plc.Convert(bar.Position.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+				}
+			}
+
+			return xtext;
+		}
+
+		/// <summary>
+		/// The groups laid on a component edge: the edge (component, begin and end vertex) and the
+		/// number and diameter of the tendons.
+		/// </summary>
+		string ExportPrestressLayerOnEdge(IEnumerable<IReinfBarsGroupBase> groups)
+		{
+			PLConverter plc = Length.GetInApplicationUnitConverter();
+			string xtext = string.Empty;
+			foreach (IReinfBarsGroupBase group in groups)
+			{
+				var edge = (BarTypePosLayerOnCssEdgeInclCover)group.Bars;
+				xtext = xtext + edge.ComponentId.ToString(CultureInfo.CurrentCulture) + '\t';
+				xtext = xtext + edge.BeginVertex.ToString(CultureInfo.CurrentCulture) + '\t';
+				xtext = xtext + edge.EndVertex.ToString(CultureInfo.CurrentCulture) + '\t';
+				xtext = xtext + group.ReinfBars.Count.ToString(CultureInfo.CurrentCulture) + '\t';
+				xtext = xtext + (group.ReinfBars.Count > 0 ? (string)plc.Convert(group.ReinfBars[0].Diameter, typeof(double), null, CultureInfo.CurrentCulture) : string.Empty) + Environment.NewLine;
+			}
+
+			return xtext;
+		}
+
+		/// <summary>
+		/// The angle of a stirrup's plane in a 2D (wall, slab) section; a beam's stirrups lie across
+		/// the member, at 0.
+		/// </summary>
+		protected virtual double GetAngle2D(IOneStirrup stirrup)
+		{
+			return 0;
+		}
+
+		/// <summary>
+		/// The bar of the given id in any of the groups, null when none has it.
+		/// </summary>
+		static IReinfBarBase GetBar(IDictionary<int, IReinfBarsGroupBase> groups, int barId)
+		{
+			return groups?.Values.SelectMany(g => g.ReinfBars).FirstOrDefault(b => b.Id == barId);
+		}
+
+		/// <summary>
+		/// The outline of a stirrup with a middle fork: its vertices as a polyline (the closing edge
+		/// only when closeFork).
+		/// </summary>
+		static IPolyLine2D GetPolyLineHalfMainWithMiddleFork(ShearReinforcementData shear, IOneStirrup stirrup, bool closeFork)
+		{
+			List<Point> points = stirrup.InpVertexes.OfType<InputVertexBase>().Select(v => v.Position).ToList();
+			if (points.Count < 2)
+			{
+				return null;
+			}
+
+			var polyLine = new PolyLine2D();
+			polyLine.StartPoint = points[0];
+			foreach (Point pt in points.Skip(1))
+			{
+				polyLine.Segments.Add(new LineSegment2D(pt));
+			}
+
+			if (closeFork)
+			{
+				polyLine.Segments.Add(new LineSegment2D(points[0]));
+			}
+
+			return polyLine;
+		}
+
+		static double GetArcSegmentLength(CircularArcSegment2D arc, ref Point start)
+		{
+			return arc.GetLength(ref start);
+		}
+
+		/// <summary>
+		/// The point of the arc at the relative position param (0 start, 1 end).
+		/// </summary>
+		static Point GetPositionInArcSegmentParam(CircularArcSegment2D arc, ref Point start, double param)
+		{
+			Point centre = arc.GetCenter(ref start);
+			double radius = arc.GetRadius(ref start);
+			double sweep = arc.GetAngle(ref start) * System.Math.PI / 180;
+			double dir = arc.IsCounterClockwise(ref start) > 0 ? 1 : -1;
+			double a = System.Math.Atan2(start.Y - centre.Y, start.X - centre.X) + dir * param * sweep;
+			return new Point(centre.X + radius * System.Math.Cos(a), centre.Y + radius * System.Math.Sin(a));
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// The shear reinforcement of a section: its stirrups by id and its looped shear bars.
+	/// </summary>
+	public class ShearReinforcementData : Dictionary<int, IOneStirrup>
+	{
+		public ShearReinforcementData()
+		{
+			ShearLoopedBars = new List<IShearLoopedBars>();
+		}
+
+		public ShearReinforcementData(ShearReinforcementData source) : base(source)
+		{
+			ShearLoopedBars = new List<IShearLoopedBars>(source.ShearLoopedBars);
+		}
+
+		public IList<IShearLoopedBars> ShearLoopedBars { get; }
+	}
+}
