@@ -34,5 +34,13 @@ namespace GALVENO.Services.Setup
         {
         }
 
+
+        /// <summary>
+        /// A new table with the default values of the code (each setup gets its own table).
+        /// </summary>
+        public static SetupTable_W_max_1992_1_1 Default()
+        {
+            return new SetupTable_W_max_1992_1_1();
+        }
     }
 }

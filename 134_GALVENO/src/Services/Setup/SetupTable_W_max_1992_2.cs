@@ -28,5 +28,13 @@ namespace GALVENO.Services.Setup
         : base(oldValues, decompression)
         {
         }
+
+        /// <summary>
+        /// A new table with the default values of the code (each setup gets its own table).
+        /// </summary>
+        public static SetupTable_W_max_1992_2 Default()
+        {
+            return new SetupTable_W_max_1992_2();
+        }
     }
 }

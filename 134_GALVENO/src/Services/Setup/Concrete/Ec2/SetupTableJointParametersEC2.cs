@@ -235,5 +235,13 @@ namespace GALVENO.Services.Setup.Concrete.Ec2
             // Equals.
             return base.GetHashCode();
         }
+
+        /// <summary>
+        /// A new table with the default values of the code (each setup gets its own table).
+        /// </summary>
+        public static SetupTableJointParametersEc2 Default()
+        {
+            return new SetupTableJointParametersEc2();
+        }
     }
 }
