@@ -1,12 +1,3 @@
-using GALVENO.DataModel.Meta;
-using GALVENO.DataModel.Models.ReinfCurve;
-using GALVENO.Services.ServiceTypes;
-using GALVENO.Services.ServiceTypes.SetupEc2.Nad.Calculators;
-using GALVENO.Services.ServiceTypes.SetupEc2.Nad.Calculators.FrenchNad;
-using GALVENO.Services.Utils.Concrete;
-using GALVENO.Services.Utils.Purposes;
-using GALVENO.Services.Concrete.SetupEc2.Nad.Calculators.FrenchNad;
-
 namespace GALVENO.Services.Concrete.SetupEc2.Nad.Calculators {
     /// <summary>
     /// Inherits all Eurocode 2 design-value setup from SetupCalcBaseEc2 unchanged, so any French
