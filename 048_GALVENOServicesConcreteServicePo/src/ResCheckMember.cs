@@ -1,7 +1,6 @@
 using System;
 using GALVENO.Results.Checks;
 using GALVENO.Services.NonConformity;
-using GALVENO.Services.Setup.Checking;
 using GALVENO.Services.Setup.Concrete;
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {

@@ -1,11 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using GALVENO.Analysis;
-using GALVENO.Math.Serialization;
-using GALVENO.Math.Vectors;
-using GALVENO.MathUnits.Serialization;
 using GALVENO.Results.Checks;
-using GALVENO.Results.Envelope;
 using GALVENO.Services.Setup.Concrete.Ec2;
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
@@ -32,7 +28,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
     {
       // Sets the model type explicitly to the enum's zero value, so the instance does not depend
       // on what the base constructor assigned.
-      this.ReinfSectModelType = default(ReinfSectModelType);
+      this.ModelTypeTot = default(ReinfSectModelType);
     }
 
     /// <summary>
@@ -49,7 +45,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
     {
       // Same explicit reset as in the parameterless constructor. The base constructor receives
       // null for its last argument.
-      this.ReinfSectModelType = default(ReinfSectModelType);
+      this.ModelTypeTot = default(ReinfSectModelType);
     }
 
     /// <summary>
@@ -62,7 +58,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
       // The setup must implement IConcSetupECEN. Otherwise the cast yields null and the reads of
       // CalculationRuleType and CodeType below throw.
       var concSetupEC2 = concSetup as IConcSetupECEN;
-      this.NotInputCombination = notInputCombination;
+      this.NotInputCombinations = notInputCombination;
       // The calculation rule type is copied only for a failed result. A passed or other result
       // keeps whatever value it already had.
       if (this.Result == CheckResult.Failed)

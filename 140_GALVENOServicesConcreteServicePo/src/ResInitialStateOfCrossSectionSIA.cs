@@ -1,11 +1,6 @@
 using System;
 
 using GALVENO.Analysis;
-using GALVENO.Calculation.Calculators;
-using GALVENO.Services.Concrete.ServicePoint.Calculators;
-using GALVENO.Services.Design;
-using GALVENO.Stresses;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
     /// <summary>

@@ -1,16 +1,9 @@
 using System;
 using System.Diagnostics;
-using GALVENO.ServicesCommon;
 using GALVENO.Analysis;
 using GALVENO.BasicTypes;
-using GALVENO.Calculation.Calculators.ConcreteSections.Generic;
-using GALVENO.Calculation.Factories;
-using GALVENO.GenSection.FiberModel.Generic;
-using GALVENO.Services.Design;
 using GALVENO.Services.Setup.Concrete;
-using GALVENO.Math.Numerics.Algebraics;
 using GALVENO.Results.Checks;
-using GALVENO.Services.Concrete.ServicePoint.Calculators;
 using GALVENO.Services.Concrete.ServicePoint.Results.SIA;
 using GALVENO.Services.Setup.Concrete.SIA;
 
@@ -32,7 +25,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         {
             // The parameterless constructor exists for serialization and still fixes the section
             // model to the standard reinforced type, like the other constructor.
-            SetSectionType(ReinfSectModelType.Standard);
+            ModelTypeTot = ReinfSectModelType.Standard;
         }
         /// <summary>
         /// constructor
@@ -42,7 +35,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         /// <param name="checkAngle">theoretical angle of strut used in ULS check. Null if not calculated angle by method</param>        
         public ResULSRedistributionOneCombiSIA(CombinationType combiType, double time, double? checkAngle) : base(combiType, time, checkAngle) 
         {
-            SetSectionType(ReinfSectModelType.Standard);
+            ModelTypeTot = ReinfSectModelType.Standard;
         }
 
         /// <summary>
@@ -56,16 +49,16 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
             // would then throw; callers must pass an SIA-specific setup.
             IConcSetupSIA concSetupSIA = concSetup as IConcSetupSIA;
 
-            // The base update runs first because it sets CheckVal from the generic checks; the SIA
+            // The base update runs first because it sets Result from the generic checks; the SIA
             // check below depends on that value.
             base.UpdateResults(notInputCombination);
             // The SIA redistribution check only overrides a generic success, so a generic failure
             // or warning is never replaced by the code-specific result.
-            if (CheckVal == CheckResult.Success)
+            if (Result == CheckResult.Passed)
             {
-                CheckVal = concSetupSIA.RedistributionULSSIACheckCalc();
+                Result = concSetupSIA.RedistributionULSSIACheckCalc();
             }
-            // CombinationChecks is always taken from the SIA check, even when CheckVal kept a
+            // CombinationChecks is always taken from the SIA check, even when Result kept a
             // generic failure, so the two fields can disagree.
             CombinationChecks = concSetupSIA.RedistributionULSSIACheckCalc();
             return this;

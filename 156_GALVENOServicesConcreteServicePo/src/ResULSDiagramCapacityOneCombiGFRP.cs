@@ -4,12 +4,7 @@
 using System;
 using System.Diagnostics;
 
-using AssemblyAttributes;
-
 using GALVENO.Analysis;
-using GALVENO.Analysis.Log;
-using GALVENO.Analysis.PointMethods;
-
 using GALVENO.Math;
 
 using GALVENO.Services;

@@ -57,5 +57,17 @@ namespace GALVENO
 		{
 			return Math.Abs(a.X - b.X) <= tolerance && Math.Abs(a.Y - b.Y) <= tolerance;
 		}
+
+		/// <summary>The value as a share of <paramref name="limit"/> (value / limit).</summary>
+		public static double Ratio(this double value, double limit)
+		{
+			return value / limit;
+		}
+
+		/// <summary>True when the object is null.</summary>
+		public static bool IsNull(this object value)
+		{
+			return value == null;
+		}
 	}
 }

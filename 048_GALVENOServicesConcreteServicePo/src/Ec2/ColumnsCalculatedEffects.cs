@@ -1,6 +1,4 @@
 using System;
-using GALVENO.BasicTypes.UsefulClasses;
-
 // ReSharper disable once CheckNamespace
 namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
 {

@@ -1,7 +1,5 @@
-using GALVENO.Analysis.NonLinAnalysis;
 using GALVENO.BasicTypes;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
-using GALVENO.Results.Results;
 using GALVENO.Services.Concrete.ServicePoint.Results.Ec2;
 using GALVENO.Services.Setup.Concrete.Ec2;
 

@@ -1,12 +1,9 @@
 using GALVENO.BasicTypes;
 using GALVENO.Common;
-using GALVENO.MathLib;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
 using GALVENO.Services.MemberData.Concrete;
-using GALVENO.Services.MemberData.Structure.Objects;
 using GALVENO.Services.Concrete.ServicePoint.Results.Ec2;
-using GALVENO.Services.Concrete.Data.Save;
 using GALVENO.Services.Setup.Concrete.Ec2;
 
 // ReSharper disable once CheckNamespace

@@ -1,16 +1,8 @@
 using System;
 using GALVENO.BasicTypes;
-using GALVENO.BasicTypes.UsefulClasses;
-using GALVENO.ConcreteResults.Results;
-using GALVENO.MathLib;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
 using GALVENO.Services.Concrete.ServicePoint.Results.Ec2;
-using GALVENO.VerIfsc.ServiceTypes;
-using GALVENO.Xml.Concrete;
-using GALVENO.Xml.ServiceTypes;
-using GALVENO.Results.Results;
-
 // ReSharper disable once CheckNamespace
 namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
 {

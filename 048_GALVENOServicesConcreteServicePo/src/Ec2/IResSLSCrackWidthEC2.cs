@@ -1,3 +1,4 @@
+using GALVENO.Analysis;
 using GALVENO.Geometry2D;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Setup.Concrete.Ec2;

@@ -1,19 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using GALVENO.Analysis;
-using GALVENO.Analysis.Formula;
 using GALVENO.BasicTypes;
-using GALVENO.BasicTypes.Methods;
-using GALVENO.BasicTypes.Orientation;
-using GALVENO.ConcreteResults.Concrete.Deformations;
-using GALVENO.ConcreteResults.Results;
-using GALVENO.ConcreteResults.Results.Draw2d;
 using GALVENO.Geometry2D;
-using GALVENO.MathLib;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
-using GALVENO.Services.MemberData.Structure.Concrete;
-using GALVENO.Services.MemberData.Structure.Objects;
 using GALVENO.Services.Setup.Concrete.Ec2;
 
 // ReSharper disable once CheckNamespace

@@ -1,17 +1,10 @@
 using GALVENO.BasicTypes;
 using GALVENO.Common;
-using GALVENO.ConcreteResults.Results;
-using GALVENO.MathLib;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Concrete.Ec2;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
 using GALVENO.Services.MemberData.Concrete;
-using GALVENO.Services.MemberData.Structure.Objects;
-using GALVENO.Services.MemberData.Structure.Workspace;
-using GALVENO.Services.Concrete.Data.Save;
 using GALVENO.Services.Setup.Concrete.Ec2;
-using GALVENO.Results.Results;
-
 // ReSharper disable once CheckNamespace
 namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
 {

@@ -1,11 +1,6 @@
-using GALVENO.MathUnits;
 using GALVENO.Results.Checks;
 using System;
-using GALVENO.AnalysisInterface.Inputs;
-using GALVENO.MathUnits.Serialization;
-using GALVENO.MathUnits.Serialization.Xml;
 using GALVENO.Math;
-using GALVENO.Services.CSS;
 using GALVENO.Services.Setup.Concrete;
 namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
 {

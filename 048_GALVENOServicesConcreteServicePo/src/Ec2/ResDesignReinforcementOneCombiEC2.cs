@@ -22,7 +22,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
             // Both constructors set the same reinforcement model, so a result always starts with
             // AddReinfLtoNL whatever the combination or code. Change both together if the default
             // changes.
-            ReinforcementModel = ReinfSectModelType.AddReinfLtoNL;
+            ModelTypeTot = ReinfSectModelType.AddReinfLtoNL;
             // The parameterless constructor uses the envelope combination, 28 days as 28 * 24 *
             // 3600 = 2,419,200 seconds, and no check angle.
             CodeType = EC2CodeType.EC2_2004_UK;
@@ -40,7 +40,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
             : base(combiType, time, checkAngle)
         {
             CodeType = codeType;
-            ReinforcementModel = ReinfSectModelType.AddReinfLtoNL;
+            ModelTypeTot = ReinfSectModelType.AddReinfLtoNL;
         }
 
 

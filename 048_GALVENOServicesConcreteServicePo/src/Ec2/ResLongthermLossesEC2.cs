@@ -2,7 +2,6 @@ using GALVENO.Results;
 using GALVENO.Results.Checks;
 using System;
 using System.Xml.Serialization;
-using GALVENO.MathUnits.Serialization;
 namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
 {
   /// <summary>

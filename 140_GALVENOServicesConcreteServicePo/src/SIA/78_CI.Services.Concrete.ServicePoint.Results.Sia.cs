@@ -1,12 +1,9 @@
 using System;
 using GALVENO.Results;
 using GALVENO.BasicTypes;
-using GALVENO.StructModel.Components;
-using GALVENO.Crsc;
 using GALVENO.Math;
 using System.Runtime.InteropServices;
 using GALVENO.StructModel.Libraries;
-using GALVENO.StructModel.Libraries.Csec;
 using GALVENO.StructModel.Loading;
 
 /* ################################################

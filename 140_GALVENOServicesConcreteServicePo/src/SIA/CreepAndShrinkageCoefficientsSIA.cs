@@ -1,11 +1,7 @@
 using System;
 using GALVENO.BasicTypes;
 using GALVENO.StructModel.Libraries.Material.SIA;
-using GALVENO.StructModel.Libraries.Material.Concrete;
 using GALVENO.Analysis;
-using GALVENO.Services.Concrete.ServicePoint.Material.SIA;
-using GALVENO.Services.Concrete.ServicePoint.Res.SIA;
-using GALVENO.Services.Concrete.ServicePoint.Material;
 using GALVENO.Results;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
@@ -60,6 +56,13 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
         [XmlIgnore]
         public double? GraphPhiRH_B { get; set; }
 
+        /// <summary>Creep coefficient by DIN.</summary>
+        public double Phit_t0_DIN { get; set; }
+        /// <summary>Ratio of the moduli of steel and concrete under the quasi-permanent load.</summary>
+        public double Alphae_quasi_perm { get; set; }
+        /// <summary>Stress of the concrete the creep was worked out for.</summary>
+        public double Stress { get; set; }
+
         #region Equals + GetHashCode
 
         public override bool Equals(object obj)
@@ -83,23 +86,23 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
             // Equality uses per-field tolerances: 0.001 for loading age, 0.1 for the creep
             // coefficients and alpha, 0.00001 for stress. PhiRH, the beta factors, cement class
             // and the graph values are not compared.
-            if (Maths.IsEqual(this.LoadingAge, otherResCreepSIA.LoadingAge, 0.001) == false)
+            if (Extension.IsEqual(this.T0, otherResCreepSIA.T0, 0.001) == false)
             {
                 return false;
             }
-            if (Maths.IsEqual(this.Phit_t0, otherResCreepSIA.Phit_t0, 0.1) == false)
+            if (Extension.IsEqual(this.CreepCoefficient, otherResCreepSIA.CreepCoefficient, 0.1) == false)
             {
                 return false;
             }
-            if (Maths.IsEqual(this.Phit_t0_DIN, otherResCreepSIA.Phit_t0_DIN, 0.1) == false)
+            if (Extension.IsEqual(this.Phit_t0_DIN, otherResCreepSIA.Phit_t0_DIN, 0.1) == false)
             {
                 return false;
             }
-            if (Maths.IsEqual(this.Alphae_quasi_perm, otherResCreepSIA.Alphae_quasi_perm, 0.1) == false)
+            if (Extension.IsEqual(this.Alphae_quasi_perm, otherResCreepSIA.Alphae_quasi_perm, 0.1) == false)
             {
                 return false;
             }
-            if (Maths.IsEqual(this.Stress, otherResCreepSIA.Stress, 0.00001) == false)
+            if (Extension.IsEqual(this.Stress, otherResCreepSIA.Stress, 0.00001) == false)
             {
                 return false;
             }
@@ -111,9 +114,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
             // equal within tolerance can still get different hash codes. Keep this in mind before
             // using these objects as dictionary or set keys.
             return this.Automatic.GetHashCode() ^
-                   this.LoadingAge.GetHashCode() ^
+                   this.T0.GetHashCode() ^
                    this.CalculatorId.GetHashCode() ^
-                   this.Phit_t0.GetHashCode() ^
+                   this.CreepCoefficient.GetHashCode() ^
                    this.Phit_t0_DIN.GetHashCode() ^
                    this.Alphae_quasi_perm.GetHashCode() ^
                    this.Stress.GetHashCode();
@@ -182,12 +185,12 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
         /// The default is a permanent SLS combination at 28 days expressed in seconds (28*24*60*60
         /// = 2,419,200), with no check angle.
         /// </summary>
-        public ResDesignReinforcementOneCombiSIA() : base(CombinationType.PermanentDesignSLS, 28*24*60*60, null) { this.ModelType = ReinfSectModelType.SP001; }
+        public ResDesignReinforcementOneCombiSIA() : base(CombinationType.PermanentDesignSLS, 28*24*60*60, null) { this.ModelTypeTot = ReinfSectModelType.SP001; }
         /// <summary>
         /// Both constructors set ModelType to SP001 after the base constructor has run, so this
         /// value replaces whatever the base assigned.
         /// </summary>
-        public ResDesignReinforcementOneCombiSIA(CombinationType combiType, double time, double? checkAngle) : base(combiType, time, checkAngle) { this.ModelType = ReinfSectModelType.SP001; }
+        public ResDesignReinforcementOneCombiSIA(CombinationType combiType, double time, double? checkAngle) : base(combiType, time, checkAngle) { this.ModelTypeTot = ReinfSectModelType.SP001; }
     }
 
     #endregion

@@ -1,16 +1,7 @@
 using System;
 using GALVENO.BasicTypes;
-using GALVENO.ServicesCommon;
 using GALVENO.Results.Checks;
-using GALVENO.Design;
-using GALVENO.Calculation.Calculators.ConcreteSections.Interfaces;
-using GALVENO.Calculation.CrossSections.FiberModel.Concrete;
-using GALVENO.Calculation.Services;
-using GALVENO.Calculation.Calculators.ConcreteSections.Generic;
-using GALVENO.Design.Parameters.Materials;
 using GALVENO.Analysis;
-using GALVENO.Inputs.InternalProcessing.Combinations.Interative;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
 {
 	/// <summary>

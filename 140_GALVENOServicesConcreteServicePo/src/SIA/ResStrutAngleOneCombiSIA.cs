@@ -4,14 +4,9 @@ using GALVENO.Results;
 using GALVENO.Results.Checks;
 using GALVENO.Services;
 using GALVENO.Services.Setup;
-using GALVENO.Services.Concrete.ServicePoint.Results.Euro;
 using GALVENO.Services.Concrete.ServicePoint.Results.SIA;
 using System;
 using System.Xml.Serialization;
-using static GALVENO.Library.Math.MathGlobals;
-using MHelpers = CI.Library.Math.Helpers;
-using CI.Library.Math;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
 {
     [Serializable]

@@ -4,15 +4,12 @@ using GALVENO.Results;
 using GALVENO.Results.Checks;
 using GALVENO.Services;
 using GALVENO.Services.Setup;
-using GALVENO.Services.Concrete.ServicePoint.Results.Euro;
 using GALVENO.Services.Concrete.ServicePoint.Results.SIA;
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using static GALVENO.Library.Math.MathGlobals;
-using MHelpers = CI.Library.Math.Helpers;
-using CI.Library.Math;
 using GALVENO.Services.Setup.Concrete.SIA;
+using GALVENO.Services.Setup.Concrete.Ec2;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
 {
@@ -62,27 +59,27 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.SIA
         /// True when the stored check value has reached the infinity marker within 1E-6, i.e. the
         /// capped or infinite case.
         /// </summary>
-        public bool CheckCheckValue() => MHelpers.IsEquals(InfinityCheckValue, CheckValue, precision: 1E-6);
+        public bool CheckCheckValue() => InfinityCheckValue.IsEqual(CheckValue, 1E-6);
 
         public double CalcCheckValue()
         {
             // A lever arm within 1E-6 of zero counts as zero, so this branch never divides by a
             // near-zero value.
-            if (!MHelpers.IsZero(LeverArm, 1E-6))
+            if (!LeverArm.IsZero(1E-6))
             {
                 // The ratio is taken as an absolute value so that the sign of the interface shear
                 // force does not matter, e.g. -300 / 0.6 gives 500.
-                var result = Abs(InterfaceShearForce / LeverArm);
+                var result = System.Math.Abs(InterfaceShearForce / LeverArm);
                 // The check value only grows across calls and keeps the largest ratio seen so far,
                 // so a smaller later result never lowers it.
-                this.CheckValue = Max(result, this.CheckValue);
+                this.CheckValue = System.Math.Max(result, this.CheckValue);
                 // The check value is capped at InfinityCheckValue, so an accumulated maximum never
                 // exceeds the infinity marker.
                 this.CheckValue = System.Math.Min(InfinityCheckValue, this.CheckValue);
 
                 return result;
             }
-            else if (!MHelpers.IsZero(InterfaceShearForce, 1E-6))
+            else if (!InterfaceShearForce.IsZero(1E-6))
             {
                 // A shear force with no lever arm returns the infinity marker without updating
                 // CheckValue.

@@ -1,5 +1,6 @@
 using GALVENO.Results.Checks;
 using GALVENO.Services.Common.ServiceOne;
+using GALVENO.Services.Concrete.ServicePoint.Results;
 using System.Runtime.InteropServices;
 
 namespace GALVENO.Services.Concrete.ServiceOne.Results

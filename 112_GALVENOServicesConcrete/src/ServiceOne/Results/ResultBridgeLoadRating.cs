@@ -1,6 +1,5 @@
 using System;
 using GALVENO.Analysis;
-using GALVENO.Chemistry;
 using GALVENO.DataModel;
 using GALVENO.Math;
 using GALVENO.Results;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using GALVENO.Services.Concrete.ServicePoint.Results;
-using GALVENO.Services.ServicesCommon;
 using GALVENO.Services.NonConformity;
 using GALVENO.Results.Checks;
 using GALVENO.DataModel;
@@ -81,7 +80,7 @@ namespace GALVENO.Services.Concrete.ServiceOne.Results
         {
             // Reports Undefined with CheckValue and LimitCheckValue both 0, so aggregations must
             // not treat it as a passed check.
-            get { return CheckResult.Undefined; }
+            get { return CheckResult.NotDone; }
         }
 
         public double CheckValue

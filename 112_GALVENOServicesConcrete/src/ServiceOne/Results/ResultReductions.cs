@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using GALVENO.Services.ServicesCommon;
 using GALVENO.Services.NonConformity;
 using GALVENO.Results.Checks;
 using GALVENO.DataModel;
@@ -88,7 +87,7 @@ namespace GALVENO.Services.Concrete.ServiceOne.Results
         {
             // Always Undefined with zero check and limit values, so this record never counts as a
             // pass or a failure.
-            get { return CheckResult.Undefined; }
+            get { return CheckResult.NotDone; }
         }
 
         public double CheckValue

@@ -1,12 +1,7 @@
 using System;
-using GALVENO.Concrete.Definitions.Section.DuctsAndTendons.VBeta;
 using GALVENO.Concrete.Results;
-using GALVENO.Concrete.Results.ResultBars.VBeta;
 using GALVENO.Geometry2D;
-using GALVENO.Geometry2D.ResultBars;
 using GALVENO.Results.Checks;
-using GALVENO.Results.ResultBars;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
     /// <summary>

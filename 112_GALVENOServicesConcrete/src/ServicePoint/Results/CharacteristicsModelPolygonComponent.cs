@@ -1,12 +1,7 @@
 using System;
-using GALVENO.Concrete.Definitions.Section.AreaModels.VBeta;
 using GALVENO.Concrete.Results;
-using GALVENO.Geometry.Contours;
 using GALVENO.Geometry2D;
-using GALVENO.Geometry2D.Creation;
 using GALVENO.Results.Checks;
-using GALVENO.Services.Fem;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
     /// <summary>

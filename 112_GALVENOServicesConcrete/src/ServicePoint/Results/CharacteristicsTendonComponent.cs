@@ -1,9 +1,6 @@
 using System;
-using GALVENO.Concrete.Definitions.Section.DuctsAndTendons.VBeta;
 using GALVENO.Concrete.Results;
 using GALVENO.Geometry2D;
-using GALVENO.Geometry2D.ResultBars;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
     /// <summary>

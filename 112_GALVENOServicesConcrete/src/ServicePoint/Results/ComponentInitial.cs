@@ -1,6 +1,5 @@
 using GALVENO.Services.Concrete.SectionModel;
 using System;
-using GALVENO.Services.ServicesCommon;
 using GALVENO.Results.Checks;
 using GALVENO.Services.NonConformity;
 using GALVENO.DataModel;
@@ -51,7 +50,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         /// Double and double are the same type, so this matches the other numeric properties.
         /// </summary>
         [XmlIgnore]
-        public Double ElasticModulus
+        public Double E
         { get; set; }
 
         [XmlIgnore]

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using GALVENO.Results.Checks;
 using System.Diagnostics;
-using GALVENO.Geometry.Curves;
-using GALVENO.Geometry.Points;
 using GALVENO.Services.Concrete;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Results

@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using GALVENO.Results.Checks;
 using GALVENO.Math;
 using System.Diagnostics;
-using GALVENO.Geometry.Curves;
-using GALVENO.Geometry.Points;
 using GALVENO.Services.Concrete;
 
 
@@ -27,7 +25,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
             {
                 this.Stress  = limitatedValues.ConcreteExternalTensileStressServiceCracking;
 
-                this.Result = CheckResult.Pass;
+                this.Result = CheckResult.Passed;
                 return this;
             }
 
@@ -70,7 +68,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
             }
 
             // The comparison is strict, so a strain equal to the coefficient fails.
-            Result = this.Strain < ReserveAbsorptionCoefficient ? CheckResult.Pass : CheckResult.FailRedesign;
+            Result = this.Strain < ReserveAbsorptionCoefficient ? CheckResult.Passed : CheckResult.Failed;
             return this;
         }
     }

@@ -188,24 +188,24 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
             {
                 CheckValue = limitatedValues.LimCheckValue;
 
-                Result = CheckResult.Ok;
+                Result = CheckResult.Passed;
                 return this;
             }
             double cSigma = limitatedValues.CoeffTensileStress.Value;
             // The sign of the coefficient picks the branch. Zero gives a ratio of 0, which passes
             // while the limit is positive. A positive value jumps straight to the display maximum,
             // which fails whenever that maximum is not below the limit.
-            if (MathHelper.equals(cSigma, 0.0))
+            if (Extension.IsEqual(cSigma, 0.0))
                 CheckValue = 0.0;
-            else if (MathHelper.greater(cSigma, 0.0))
+            else if (Extension.IsGreater(cSigma, 0.0))
                 CheckValue = limitatedValues.MaxDisplayLimCheckValue;
             else 
             {
                 // Zero stress gives exactly the limit value, which fails the strict comparison at
                 // the end.
-                if (MathHelper.equals(Stress, 0.0))
+                if (Extension.IsEqual(Stress, 0.0))
                     CheckValue = limitatedValues.LimCheckValue;
-                else if (MathHelper.greater(Stress, 0.0))
+                else if (Extension.IsGreater(Stress, 0.0))
                     CheckValue = Math.Abs((Stress - cSigma) / cSigma);
                 else
                     CheckValue = Math.Abs(Stress / cSigma);
@@ -214,13 +214,13 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
                 // e.g. a ratio of 25 with a display maximum of 10 becomes 10. With cSigma = -2, a
                 // stress of 1 gives |(1 + 2) / -2| = 1.5, and a stress of -1 gives |-1 / -2| =
                 // 0.5.
-                if (MathHelper.greaterOrEqual(CheckValue, 1.0))
+                if (Extension.IsGreaterOrEqual(CheckValue, 1.0))
                     CheckValue = Math.Min(CheckValue, limitatedValues.MaxDisplayLimCheckValue);
             }
 
             // The comparison is strict, so a ratio equal to LimCheckValue is an Error. It reads
             // this point's own LimCheckValue, not the one passed in limitatedValues.
-            Result = CheckValue < LimCheckValue ? CheckResult.Ok : CheckResult.Error;
+            Result = CheckValue < LimCheckValue ? CheckResult.Passed : CheckResult.Failed;
             return this;
         }
 

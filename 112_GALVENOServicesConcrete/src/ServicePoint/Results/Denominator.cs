@@ -1,3 +1,4 @@
+using GALVENO.Analysis;
 using System;
 using GALVENO.Results.Checks;
 using GALVENO.Services.NonConformity;
@@ -109,7 +110,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
 
         public CheckResult Result
         {
-            get { return CheckResult.Success; }
+            get { return CheckResult.Passed; }
         }
 
         public double CheckValue

@@ -1,5 +1,4 @@
 using System;
-using GALVENO.Concrete.SLSResults;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Results

@@ -1,3 +1,4 @@
+using GALVENO.Analysis;
 using System;
 using GALVENO.Results.Checks;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
@@ -62,7 +63,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         /// Check Result = Pass fail etc
         /// </summary>
         [XmlIgnore]
-        public CheckResult Result { get => CheckResult.NotCalculated; }
+        public CheckResult Result { get => CheckResult.NotDone; }
 
         /// <summary>
         /// CheckValue

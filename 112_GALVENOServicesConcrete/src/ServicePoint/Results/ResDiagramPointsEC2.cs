@@ -1,3 +1,4 @@
+using GALVENO.Analysis;
 using GALVENO.Results.Checks;
 using System;
 using System.Collections.Generic;
@@ -63,7 +64,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         {
             get
             {
-                return CheckResult.OK;
+                return CheckResult.Passed;
             }
         }
         /// <summary>

@@ -1,6 +1,5 @@
 using GALVENO.Results.Checks;
 using GALVENO.ServiceTypes;
-using GALVENO.BasicTypes.Results;
 using GALVENO.Common;
 using GALVENO.Math;
 using System.Windows;

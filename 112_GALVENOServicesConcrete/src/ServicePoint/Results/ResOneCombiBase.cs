@@ -105,7 +105,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         /// <summary>
         /// Starts the result again for a new evaluation: not done, no check value.
         /// </summary>
-        protected void Init(IConcSetup setup)
+        protected void Init(GALVENO.Services.Setup.ICalculationSetup setup)
         {
             Result = CheckResult.NotDone;
             CheckValue = 0;

@@ -1,7 +1,6 @@
 using System;
 using GALVENO.Results.Checks;
 using GALVENO.ServiceTypes;
-using GALVENO.BasicTypes.Results;
 using System.Diagnostics;
 using GALVENO.Common;
 using GALVENO.Analysis;
@@ -25,13 +24,13 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         public ResULSCheckResponseOneCombi(CalculationType check, CombinationType combiType, double time, double? checkAngle, int? phase = null, string extremeName = null) :
             base(check, combiType, time, checkAngle, phase, extremeName)
         {
-            this.ReinfSectionType = ReinfSectModelType.XsecFromGeom;
+            this.ModelTypeTot = ReinfSectModelType.XsecFromGeom;
         }
 
         public ResULSCheckResponseOneCombi()
             : base((new CalculationType()), CombinationType.LC, 0, null)
         {
-            this.ReinfSectionType = ReinfSectModelType.XsecFromGeom;
+            this.ModelTypeTot = ReinfSectModelType.XsecFromGeom;
         }
 
         public double NeutralAxisDepth { get; set; }

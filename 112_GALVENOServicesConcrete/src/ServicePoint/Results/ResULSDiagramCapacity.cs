@@ -1,7 +1,6 @@
 using System;
 using GALVENO.Results.Checks;
 using GALVENO.ServiceTypes;
-using GALVENO.BasicTypes.Results;
 using System.Diagnostics;
 using System.Windows;
 using GALVENO.Common;

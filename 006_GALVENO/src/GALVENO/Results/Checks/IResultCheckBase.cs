@@ -5,8 +5,8 @@ namespace GALVENO.Results.Checks
 	/// </summary>
 	public interface IResultCheckBase
 	{
-		CheckResult Result { get; set; }
+		CheckResult Result { get; }
 
-		double CheckValue { get; set; }
+		double CheckValue { get; }
 	}
 }

@@ -2,9 +2,6 @@ using System;
 
 using GALVENO.Common;
 using GALVENO.DataModel;
-using GALVENO.DataModel.Results;
-using GALVENO.MessageLogger;
-
 namespace GALVENO.Concrete.SingleCheckProject.Builder
 {
     [Serializable]

@@ -67,13 +67,13 @@ namespace GALVENO.Services.Concrete.ServicePoint{
       /// angle iteration.
       /// </summary>
       public bool CheckTrdcCheckValue(){
-        return Calc.IsEqual(TorsionResistance, TorsionResistanceConcrete, 1e-6);
+        return TorsionResistance.IsEqual(TorsionResistanceConcrete, 1e-6);
       }
 
       public double CalcTrdcCheckValue(){
         // The ratio trdmax*tan(angle)/stress is a divisor below, so a near-zero ratio takes the
         // fallback branch instead.
-        if (!Calc.IsZero(trdmax * Math.Tan(Degrees.ToRadians(CheckAngle))/ ConcreteTorsionStress, 1e-6)){
+        if (!Extension.IsZero(trdmax * Math.Tan(Degrees.ToRadians(CheckAngle))/ ConcreteTorsionStress, 1e-6)){
           // cot(angle) divided by the ratio. For example, at 45° with a ratio of 2 this gives 0.5.
           var newCheckValue = 1 / Math.Tan(Degrees.ToRadians(CheckAngle)) / (trdmax * Math.Tan(Degrees.ToRadians(CheckAngle)) / ConcreteTorsionStress);
           // The new angle is atan(1/value), so the 0.5 from the example moves the angle from 45°
@@ -83,7 +83,7 @@ namespace GALVENO.Services.Concrete.ServicePoint{
           CheckPhi();
           return newCheckValue;
         }
-        else if (!Calc.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
+        else if (!Extension.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
           CheckAngle = Degrees.ToDegrees(CheckAngle / 10);
           CheckPhi();
           return CheckAngle;
@@ -93,19 +93,19 @@ namespace GALVENO.Services.Concrete.ServicePoint{
       }
 
       public bool CheckTrdmaxCheckValue(){
-        return Calc.IsEqual(trdmax, TorsionResistanceConcrete, 1e-6);
+        return trdmax.IsEqual(TorsionResistanceConcrete, 1e-6);
       }
 
       public double CalcTrdmaxCheckValue(){
         // Same scheme as the concrete check, with the concrete resistance in the ratio in place of
         // trdmax.
-        if (!Calc.IsZero(TorsionResistanceConcrete * Math.Tan(Degrees.ToRadians(CheckAngle)) / ConcreteTorsionStress, 1e-6)){
+        if (!Extension.IsZero(TorsionResistanceConcrete * Math.Tan(Degrees.ToRadians(CheckAngle)) / ConcreteTorsionStress, 1e-6)){
           var newCheckValue = 1 / Math.Tan(Degrees.ToRadians(CheckAngle)) / (TorsionResistanceConcrete * Math.Tan(Degrees.ToRadians(CheckAngle)) / ConcreteTorsionStress);
           CheckAngle = Degrees.ToDegrees(Math.Atan(1 / newCheckValue));
           CheckPhi();
           return newCheckValue;
         }
-        else if (!Calc.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
+        else if (!Extension.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
           CheckAngle = Degrees.ToDegrees(CheckAngle / 10);
           CheckPhi();
           return CheckAngle;
@@ -114,19 +114,19 @@ namespace GALVENO.Services.Concrete.ServicePoint{
       }
 
       public bool CheckTrdsCheckValue(){
-        return Calc.IsEqual(TorsionResistanceSteel, TorsionResistanceConcrete, 1e-6);
+        return TorsionResistanceSteel.IsEqual(TorsionResistanceConcrete, 1e-6);
       }
 
       public double CalcTrdsCheckValue(){
         // The ratio is steel resistance over concrete resistance; a zero concrete resistance makes
         // it infinite or NaN.
-        if (!Calc.IsZero(TorsionResistanceSteel / TorsionResistanceConcrete, 1e-6)){
+        if (!Extension.IsZero(TorsionResistanceSteel / TorsionResistanceConcrete, 1e-6)){
           var newCheckValue = 1 / Math.Tan(Degrees.ToRadians(CheckAngle)) / (TorsionResistanceSteel / TorsionResistanceConcrete);
           CheckAngle = Degrees.ToDegrees(Math.Atan(1 / newCheckValue));
           CheckPhi();
           return newCheckValue;
         }
-        else if (!Calc.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
+        else if (!Extension.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
           CheckAngle = Degrees.ToDegrees(CheckAngle / 10);
           CheckPhi();
           return CheckAngle;
