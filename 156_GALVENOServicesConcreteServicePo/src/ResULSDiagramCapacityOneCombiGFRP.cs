@@ -5,8 +5,6 @@ using System;
 using System.Diagnostics;
 
 using GALVENO.Analysis;
-using GALVENO.Math;
-
 using GALVENO.Services;
 using GALVENO.Services.Concrete;
 using GALVENO.Services.Concrete.IntDiagram;

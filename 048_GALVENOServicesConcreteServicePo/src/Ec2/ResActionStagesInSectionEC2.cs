@@ -1,6 +1,5 @@
 using GALVENO.Results.Checks;
 using System;
-using GALVENO.Math;
 using GALVENO.Services.Setup.Concrete;
 namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
 {

@@ -31,11 +31,10 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
         public EC2CodeType CodeType { get; set; }
 
         /// <summary>
-        /// Takes the code of the setup and compares the span to depth ratio with its limit.
+        /// Compares the span to depth ratio with its limit.
         /// </summary>
         public IResOneCombiBase UpdateResults(IConcSetupECEN setup, NotInputCombination notInputCombination = default(NotInputCombination))
         {
-            CodeType = setup.CodeType;
             NotInputCombinations = notInputCombination;
             CheckValue = Lambda / Lambdad;
             Result = CheckValue <= LimitCheckValue ? CheckResult.Passed : CheckResult.Failed;

@@ -20,7 +20,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results.Ec2
         public ResStrutAngleOneCombiEC2()
             : base(CalculationType.Cr0411EccentricLoad, CombinationType.ULS, 2.4192e+06, null, null, null)
         {
-            this.CodeType = EC2CodeType.Unknown;
+            this.CodeType = EC2CodeType.None;
         }
         public ResStrutAngleOneCombiEC2(EC2CodeType codeType, CombinationType combinationType)
             : base(CalculationType.Cr0411EccentricLoad, combinationType, 2.4192e+06, null, null, null)

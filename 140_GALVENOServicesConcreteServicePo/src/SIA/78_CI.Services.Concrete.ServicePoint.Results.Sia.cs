@@ -1,7 +1,6 @@
 using System;
 using GALVENO.Results;
 using GALVENO.BasicTypes;
-using GALVENO.Math;
 using System.Runtime.InteropServices;
 using GALVENO.StructModel.Libraries;
 using GALVENO.StructModel.Loading;

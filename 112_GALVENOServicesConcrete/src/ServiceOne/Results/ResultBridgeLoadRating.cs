@@ -1,7 +1,6 @@
 using System;
 using GALVENO.Analysis;
 using GALVENO.DataModel;
-using GALVENO.Math;
 using GALVENO.Results;
 using GALVENO.Results.Checks;
 using GALVENO.Services.NonConformity;

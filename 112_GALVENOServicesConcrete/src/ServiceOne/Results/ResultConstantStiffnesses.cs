@@ -113,7 +113,7 @@ namespace GALVENO.Services.Concrete.ServiceOne.Results
         /// </summary>
         public CheckResult Result
         {
-            get { return CheckResult.Ok;  }
+            get { return CheckResult.Passed;  }
         }
 
         public double CheckValue

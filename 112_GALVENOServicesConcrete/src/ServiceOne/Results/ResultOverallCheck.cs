@@ -1,5 +1,5 @@
 using System;
-using GALVENO.Common;
+using GALVENO.Analysis;
 using GALVENO.DataModel;
 using GALVENO.Results.Checks;
 using GALVENO.Services.NonConformity;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using GALVENO.Results.Checks;
-using GALVENO.Math;
 using System.Diagnostics;
 using GALVENO.Services.Concrete;
 
@@ -33,22 +32,22 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
 
             // Values within 1e-10 of zero count as zero, so tiny rounding noise does not pick the
             // prestressing branch.
-            if (serviceLimitStateOfCrackingAndCrakWidthWithPrestressing.IsEqualTo(0.0, 0.0000000001))
+            if (serviceLimitStateOfCrackingAndCrakWidthWithPrestressing.IsEqual(0.0, 0.0000000001))
             {
                 this.Stress = 0;
             }
-            else if (serviceLimitStateOfCrackingAndCrakWidthWithPrestressing.IsGreaterThan(0.0, 0.0000000001))
+            else if (serviceLimitStateOfCrackingAndCrakWidthWithPrestressing.IsGreater(0.0, 0.0000000001))
             {
                 this.Stress = limitatedValues.ConcreteExternalTensileStressServiceCrackingWithPrestressing;
             }
             else
             {
                 // A negative limit rescales any stress the point already holds against that limit.
-                if (this.Stress.IsEqualTo(0.0, 0.0000000001))
+                if (this.Stress.IsEqual(0.0, 0.0000000001))
                 {
                     this.Stress = limitatedValues.ConcreteExternalTensileStressServiceCracking;
                 }
-                else if (this.Stress.IsGreaterThan(0.0, 0.0000000001))
+                else if (this.Stress.IsGreater(0.0, 0.0000000001))
                 {
                     // For example, stress 3 and limit -2 give |(3 - (-2)) / -2| = 2.5.
                     Stress = System.Math.Abs((this.Stress - serviceLimitStateOfCrackingAndCrakWidthWithPrestressing) / serviceLimitStateOfCrackingAndCrakWidthWithPrestressing);
@@ -61,7 +60,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
                 
                 // When strain exceeds 1, the stress becomes the smaller of the strain and the
                 // prestressed cracking stress.
-                if (Strain.IsGreaterThan(1.0, 0.0000000001))
+                if (Strain.IsGreater(1.0, 0.0000000001))
                 {
                     Stress = System.Math.Min(Strain, limitatedValues.ConcreteExternalTensileStressServiceCrackingWithPrestressing);
                 }

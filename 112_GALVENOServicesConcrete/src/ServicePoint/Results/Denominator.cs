@@ -26,8 +26,8 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
             // The tendon modulus comes from tendonChars while the inertias come from
             // concreteChars; swapping the arguments silently mixes materials.
             PrestressModulus = tendonChars.E;
-            TendonCentroidY = tendonChars.Yc;
-            TendonCentroidZ = tendonChars.Zc;
+            TendonCentroidY = tendonChars.Cgy;
+            TendonCentroidZ = tendonChars.Cgz;
             // ConcreteArea and TendonArea are never set by this constructor and have private
             // setters, so they always read 0.
             Phi = phi;

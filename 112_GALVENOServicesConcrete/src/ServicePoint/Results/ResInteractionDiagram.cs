@@ -1,7 +1,7 @@
 using GALVENO.Results.Checks;
+using GALVENO.Analysis;
 using GALVENO.ServiceTypes;
 using GALVENO.Common;
-using GALVENO.Math;
 using System.Windows;
 using System.Windows.Media.Media3D;
 using GALVENO.Geometry3D;

@@ -4,8 +4,6 @@ using GALVENO.ServiceTypes;
 using System.Diagnostics;
 using System.Windows;
 using GALVENO.Common;
-using GALVENO.Math;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
     /// <summary>

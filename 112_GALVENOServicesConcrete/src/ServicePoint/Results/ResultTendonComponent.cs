@@ -1,7 +1,5 @@
 using GALVENO.Concrete.Results;
 using GALVENO.Geometry2D;
-using GALVENO.Math;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
     /// <summary>Tendon bar component for a <c>Result</c>.</summary>

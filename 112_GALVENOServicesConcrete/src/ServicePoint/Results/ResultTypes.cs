@@ -81,9 +81,6 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         /// <summary>Outcome of the checks of the combination by the code's own rule.</summary>
         public CheckResult CombinationChecks { get; set; }
 
-        /// <summary>Rule of the code the failed result was worked out by.</summary>
-        public object CalculationRuleType { get; set; }
-
         /// <summary>
         /// The generic check: the check value against its limit, and the combinations the input lacked.
         /// </summary>

@@ -1,4 +1,4 @@
-using GALVENO.Common;
+using GALVENO.Analysis;
 
 namespace GALVENO.Results.Checks
 {

@@ -53,7 +53,8 @@ namespace GALVENO.Services.Concrete.IntDiagram
         IDOnlyPlanarCheck = 0x00010,
         IDPlaneInfoRequest = 0x00020,
         IDPlanar_0deg = 0x00040,
-        IDPlanar_90deg = 0x00080
+        IDPlanar_90deg = 0x00080,
+        Response = 0x00100
 
     }
 

@@ -8,5 +8,6 @@ namespace GALVENO.Services.Setup.Concrete.Ec2
 		None,
 		EN1992_2,
 		EN1992_3,
+		EC2_2004_UK,
 	}
 }

@@ -86,7 +86,7 @@ namespace GALVENO.Services.Concrete.ServicePoint{
         else if (!Extension.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
           CheckAngle = Degrees.ToDegrees(CheckAngle / 10);
           CheckPhi();
-          return CheckAngle;
+          return CheckAngle ?? 0;
         }
         // Zero means neither branch could change the angle.
         return 0;
@@ -108,7 +108,7 @@ namespace GALVENO.Services.Concrete.ServicePoint{
         else if (!Extension.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
           CheckAngle = Degrees.ToDegrees(CheckAngle / 10);
           CheckPhi();
-          return CheckAngle;
+          return CheckAngle ?? 0;
         }
         return 0;
       }
@@ -129,7 +129,7 @@ namespace GALVENO.Services.Concrete.ServicePoint{
         else if (!Extension.IsZero(Degrees.ToRadians(CheckAngle), 0.1)){
           CheckAngle = Degrees.ToDegrees(CheckAngle / 10);
           CheckPhi();
-          return CheckAngle;
+          return CheckAngle ?? 0;
         }
         return 0;
       }
