@@ -1,12 +1,9 @@
 using System;
 using GALVENO.Results.Checks;
 using GALVENO.ServiceTypes;
-using GALVENO.BasicTypes.Results;
 using System.Diagnostics;
 using System.Windows;
 using GALVENO.Common;
-using GALVENO.Math;
-
 namespace GALVENO.Services.Concrete.ServicePoint.Results
 {
     /// <summary>
