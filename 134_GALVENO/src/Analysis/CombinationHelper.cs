@@ -51,6 +51,12 @@ namespace GALVENO.Analysis
                     return CombinationType.SLS;
                 case CombinationType.FireResistance:
                     return CombinationType.FireResistance;      
+                case CombinationType.CharacteristicGroup:
+                    return CombinationType.CharacteristicGroup;
+                case CombinationType.FrequentGroup:
+                    return CombinationType.FrequentGroup;
+                case CombinationType.PermanentGroup:
+                    return CombinationType.PermanentGroup;
                 default:
                     throw new System.NotImplementedException();
             }

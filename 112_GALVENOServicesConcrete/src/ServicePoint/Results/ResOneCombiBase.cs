@@ -91,6 +91,12 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
         /// <summary>Length of the column the section lies in.</summary>
         public double XColumnLength { get; set; }
 
+        /// <summary>This result for the given forces and crack state; the user's forces carry its combination.</summary>
+        public Calculations.StateCrossSectionData ToCalcCsData(InternalForce force, StateOfCrackCrossSection state)
+        {
+            return new Calculations.StateCrossSectionData(this, force, state) { UserInternalForces = new InternalForceExtended(force, CombiType) };
+        }
+
         public bool IsCombinationType(CombinationType combinationType)
         {
             return CombiType == combinationType;

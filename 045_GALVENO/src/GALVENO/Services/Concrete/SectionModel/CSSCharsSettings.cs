@@ -2,8 +2,6 @@ using GALVENO.Common;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel;
-using GALVENO.StructModel.Diagrams.CrossSection;
-using GALVENO.StructModel.SectionDesignModule;
 using GALVENO.Services.Setup;
 using System.Linq;
 

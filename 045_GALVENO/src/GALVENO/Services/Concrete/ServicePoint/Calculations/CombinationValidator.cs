@@ -72,7 +72,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations
                 if (combination.CrossSectionInternalForces == null)
                 {
                     nNull++;
-                    switch (CombinationHelper.GetCombinationTypeAdvancedMethod(combination.UserInternalForces))
+                    switch (CombinationHelper.GetCombinationTypeAdvancedMethod(combination.UserInternalForces.CombiType))
                     {
                         case CombinationType.ULS:
                             combinationType |= NotInputCombination.ULS;

@@ -9,7 +9,6 @@ using GALVENO.Services.Setup;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Calculations
 {
-    using GALVENO.Services.NonConformity.Concrete.Ec2;
 
     /// <summary>
     /// Class checks linear stress condition 
