@@ -98,6 +98,9 @@ namespace GALVENO.StructModel.Libraries.Material
 		Bilinear = BilinearWithAnInclinedTopBranch,
 		BilinearWithoutTopBranch = BilinearWithOutAnInclinedTopBranch,
 		Horizontal = BilinearWithOutAnInclinedTopBranch,
+		BiLinear = BilinearWithOutAnInclinedTopBranch,
+		BiLinearWithInclined = BilinearWithAnInclinedTopBranch,
+		Linear = BilinearWithAnInclinedTopBranch,
 		NoYieldPlateaux = BilinearWithAnInclinedTopBranch,
 		User = UserDefined,
 		DefinedByUser = UserDefined,
@@ -256,6 +259,8 @@ namespace GALVENO.StructModel.Libraries.Material
 		LinearFullLine,
 
 		BiLinear = Bilinear,
+		Rectangle = Bilinear,
+		ParabRectangle = Parabolic,
 		User = UserDefined,
 		DefinedByUser = UserDefined,
 		NonLinear = Nonlinear

@@ -47,6 +47,26 @@ namespace GALVENO.StructModel.Libraries.Material.GFRP
 		bool SilicaFume { get; set; }
 
 		bool PlainConcreteDiagram { get; set; }
+
+		/// <summary>
+		/// Characteristic compressive strength at the age (days).
+		/// </summary>
+		double Fck_t(double age);
+
+		/// <summary>
+		/// Mean tensile strength at the age (days).
+		/// </summary>
+		double Fctm_t(double age);
+
+		/// <summary>
+		/// Mean modulus of elasticity at the age (days).
+		/// </summary>
+		double Ecm_t(double age);
+
+		/// <summary>
+		/// Design compressive strength alphaCC * fck(t) / gammaC at the age (days).
+		/// </summary>
+		double Fcd_t(double alphaCC, double gammaC, double age);
 	}
 
 	/// <summary>
@@ -68,6 +88,16 @@ namespace GALVENO.StructModel.Libraries.Material.GFRP
 		/// Ultimate strain for the ultimate limit states.
 		/// </summary>
 		double EpsufULS { get; set; }
+
+		/// <summary>
+		/// Design tensile strength for the ultimate limit states with the partial factor of the bars.
+		/// </summary>
+		double CalcFydULS(double gammaF);
+
+		/// <summary>
+		/// Design tensile strength for the serviceability limit states with the partial factor of the bars.
+		/// </summary>
+		double CalcFydSLS(double gammaF);
 	}
 
 	/// <summary>

@@ -48,6 +48,43 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
 		ConcDiagramType DiagramType { get; set; }
 
 		bool PlainConcreteDiagram { get; set; }
+
+		/// <summary>
+		/// Characteristic compressive strength at the age (days); loadedInAgeLess3Days when the
+		/// check is allowed before the age of 3 days.
+		/// </summary>
+		double Fck_t(double age, bool loadedInAgeLess3Days);
+
+		/// <summary>
+		/// Design compressive strength at the age (days): the characteristic strength with the
+		/// strength coefficient of the combination (eta factors) divided by gammaC.
+		/// </summary>
+		double Fcd_t(double gammaC, double age, double strengthCoefficient, bool loadedInAgeLess3Days);
+
+		/// <summary>
+		/// Mean tensile strength at the age (days).
+		/// </summary>
+		double Fctm_t(double age);
+
+		/// <summary>
+		/// 5 % fractile of the tensile strength at the age (days).
+		/// </summary>
+		double Fctk_0_05_t(double age);
+
+		/// <summary>
+		/// Design tensile strength at the age (days) with the factor of the member depth.
+		/// </summary>
+		double Fctd_t(double depthFactor, double age);
+
+		/// <summary>
+		/// Mean modulus of elasticity at the age (days).
+		/// </summary>
+		double Ecm_t(double age);
+
+		/// <summary>
+		/// Design modulus of elasticity at the age (days).
+		/// </summary>
+		double Ecd_t(double age);
 	}
 
 	/// <summary>
@@ -65,6 +102,25 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
 	/// </summary>
 	public interface IMatReinforcementSIA : IMatReinforcement
 	{
+		/// <summary>
+		/// Shape of the design diagram.
+		/// </summary>
+		ReinfDiagramType DiagramType { get; set; }
+
+		/// <summary>
+		/// Ratio ks = ftk / fsk of the ultimate to the yield strength.
+		/// </summary>
+		double CoeffKs { get; set; }
+
+		/// <summary>
+		/// Design ultimate strain.
+		/// </summary>
+		double Epsud { get; set; }
+
+		/// <summary>
+		/// Design yield strength fsd = fsk / gammaS, times the strength coefficient of the combination.
+		/// </summary>
+		double CalcFsd(double gammaS, double strengthCoefficient);
 	}
 
 	/// <summary>
@@ -73,6 +129,26 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
 	public interface IMatPrestressSteelSIA : IMatPrestressSteel
 	{
 		double Fpk { get; set; }
+
+		/// <summary>
+		/// Shape of the design diagram.
+		/// </summary>
+		ReinfDiagramType DiagramType { get; set; }
+
+		/// <summary>
+		/// Design ultimate strain.
+		/// </summary>
+		double Epsud { get; set; }
+
+		/// <summary>
+		/// Design strength fpd.
+		/// </summary>
+		double Fpd { get; }
+
+		/// <summary>
+		/// Design strength fpd times the strength coefficient of the combination.
+		/// </summary>
+		double CalcFpd(double strengthCoefficient);
 
 		RelaxationClassTypeSIA RelaxationClass { get; set; }
 	}

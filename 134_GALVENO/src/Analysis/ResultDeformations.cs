@@ -22,5 +22,7 @@ namespace GALVENO.Analysis
     /// </summary>
     public interface ISectStiffnesses
     {
+        /// <summary>Bending stiffness about the y axis (N.mm2).</summary>
+        double EIy { get; }
     }
 }

@@ -90,6 +90,10 @@ namespace GALVENO.Services.Concrete.SectionModel
     /// </summary>
     public interface ITimeAxis
     {
+        /// <summary>
+        /// Tells whether a permanent load acts on the time axis before the age of 28 days.
+        /// </summary>
+        bool IsAnyPermanentLoadBefore28Days();
     }
 
     /// <summary>

@@ -6,6 +6,15 @@ namespace GALVENO.Services.MemberData.Concrete
     /// </summary>
     public interface IConcreteMemberData
     {
+        /// <summary>
+        /// Tells whether the stage of the time axis may be checked before the concrete is 3 days old.
+        /// </summary>
+        bool AllowCheckInAgeLess3Days(int timeAxisIndex);
+
+        /// <summary>
+        /// The time axis of the index.
+        /// </summary>
+        GALVENO.Services.Concrete.SectionModel.ITimeAxis GetTimeAxis(int timeAxisIndex);
     }
 
     /// <summary>

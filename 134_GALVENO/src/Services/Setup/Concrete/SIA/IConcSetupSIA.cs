@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using GALVENO.Analysis;
 using GALVENO.Results.Checks;
 
 namespace GALVENO.Services.Setup.Concrete.SIA
@@ -17,5 +18,23 @@ namespace GALVENO.Services.Setup.Concrete.SIA
 
         /// <summary>Outcome of the SIA rule for the redistribution of forces in ULS.</summary>
         CheckResult RedistributionULSSIACheckCalc();
+
+        /// <summary>Partial factor of concrete.</summary>
+        double GammaC { get; }
+
+        /// <summary>Partial factor of reinforcement.</summary>
+        double GammaS { get; }
+
+        /// <summary>
+        /// Coefficient of the concrete strength for the combination type; anyPermanentLoadBefore28Days
+        /// when a permanent load acts before the age of 28 days.
+        /// </summary>
+        double CoeffConcreteStrength(CombinationType combinationType, bool anyPermanentLoadBefore28Days);
+
+        /// <summary>Coefficient of the reinforcement strength for the combination type.</summary>
+        double CoeffReinforcementStrength(CombinationType combinationType);
+
+        /// <summary>Coefficient of the tendon strength for the combination type.</summary>
+        double CoeffTendonStrength(CombinationType combinationType);
     }
 }

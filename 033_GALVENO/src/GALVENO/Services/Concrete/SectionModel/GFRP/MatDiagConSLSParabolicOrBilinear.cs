@@ -1,5 +1,4 @@
 using System;
-using GALVENO.Math;
 using GALVENO.Services.Concrete.SectionModel;
 using GALVENO.Services.MemberData.Concrete;
 using GALVENO.Services.NonConformity;

@@ -4,7 +4,6 @@ using GALVENO.Services.Concrete.AnchorageLengths;
 using GALVENO.Services.NonConformity;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.SIA;
-using CI.Utils.Standard.Reflection;
 using System.Collections.Generic;
 
 namespace GALVENO.Services.Concrete.SectionModel.SIA

@@ -2,16 +2,13 @@ using GALVENO.Analysis;
 using GALVENO.Common;
 using CI.Extensions;
 using GALVENO.Services.Concrete.AnchorageLengths;
-using GALVENO.Services.Concrete.SectionModel.ULS;
 using GALVENO.Services.MemberData.Concrete;
 using GALVENO.Services.NonConformity;
 using GALVENO.Services.Setup.Concrete.SIA;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.SIA;
-using CI.ULS;
 using System.Collections.Generic;
 using System;
-using GALVENO.Services.Base;
 
 namespace GALVENO.Services.Concrete.SectionModel.SIA
 {

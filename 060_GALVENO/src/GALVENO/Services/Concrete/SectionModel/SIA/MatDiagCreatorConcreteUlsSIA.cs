@@ -1,9 +1,7 @@
 using GALVENO.Analysis;
 using GALVENO.Common;
 using CI.Extensions;
-using GALVENO.Services.Base;
 using GALVENO.Services.Concrete.AnchorageLengths;
-using GALVENO.Services.Concrete.SectionModel.ULS;
 using GALVENO.Services.MemberData.Concrete;
 using GALVENO.Services.MemberData.Concrete.SIA;
 using GALVENO.Services.NonConformity;
@@ -11,9 +9,6 @@ using GALVENO.Services.Setup.Concrete.SIA;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.SIA;
 using GALVENO.StructModel.Structure;
-using CI.ULS;
-using PrideZa.CalcEngine.Exceptions;
-using SyneLin.OpenModel.Material;
 
 namespace GALVENO.Services.Concrete.SectionModel.SIA
 {

@@ -1,6 +1,5 @@
 using GALVENO.Analysis;
 using GALVENO.Common;
-using GALVENO.Services.Base;
 using GALVENO.Services.Setup.Concrete.SIA;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.SIA;

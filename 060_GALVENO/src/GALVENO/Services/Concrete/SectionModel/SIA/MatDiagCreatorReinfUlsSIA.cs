@@ -1,10 +1,8 @@
 using GALVENO.Analysis;
 using GALVENO.Common;
-using GALVENO.Services.Base;
 using GALVENO.Services.Setup.Concrete.SIA;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.SIA;
-using SyneLin.OpenModel.Material;
 using System;
 
 namespace GALVENO.Services.Concrete.SectionModel.SIA

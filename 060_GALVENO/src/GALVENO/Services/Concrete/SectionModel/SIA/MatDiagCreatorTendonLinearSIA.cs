@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GALVENO.Analysis;
 using GALVENO.Common;
 using CI.Extensions;
-using GALVENO.Services.Base;
 using GALVENO.Services.Concrete.AnchorageLengths;
 using GALVENO.Services.NonConformity;
 using GALVENO.Services.Setup.Concrete.SIA;
