@@ -1,4 +1,3 @@
-using GALVENO.Concrete.ProjectData;
 using GALVENO.DataModel;
 using GALVENO.StructModel.Structure;
 
