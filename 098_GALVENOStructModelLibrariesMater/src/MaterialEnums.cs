@@ -258,7 +258,8 @@ namespace GALVENO.StructModel.Libraries.Material
 		BiLinear = Bilinear,
 		User = UserDefined,
 		DefinedByUser = UserDefined,
-		NonLinear = Nonlinear
+		NonLinear = Nonlinear,
+		Parabola_recSargin = ParabolaRectangle
 	}
 
 	/// <summary>

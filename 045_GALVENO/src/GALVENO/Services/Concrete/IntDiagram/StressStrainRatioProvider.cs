@@ -15,9 +15,9 @@ namespace GALVENO.Services.Concrete.IntDiagram
         {
             StressStrainRatio ratio = new StressStrainRatio();
 
-            if (material is IMatConcreteECEN)
+            if (material is IMatConcreteEN2004)
             {
-                IMatConcreteECEN ecen = material as IMatConcreteECEN;
+                IMatConcreteEN2004 ecen = material as IMatConcreteEN2004;
 
                 double epsc;
                 double epscu;
