@@ -1,6 +1,7 @@
 namespace GALVENO.Services.Concrete.ServicePoint.Calculations
 {
     using GALVENO.Services.Concrete.ServicePoint.Results;
+    using Services.NonConformity.Concrete.Ec2;
     using GALVENO.Services.Setup;
 
     /// <summary>
