@@ -263,7 +263,8 @@ namespace GALVENO.StructModel.Libraries.Material
 		ParabRectangle = Parabolic,
 		User = UserDefined,
 		DefinedByUser = UserDefined,
-		NonLinear = Nonlinear
+		NonLinear = Nonlinear,
+		Parabola_recSargin = ParabolaRectangle
 	}
 
 	/// <summary>
