@@ -106,6 +106,10 @@ namespace Tests.GALVENO060
 			Assert.Equal(new[] { 0.02, fsd * 1.08 }, p.Last());
 			Assert.Equal(new[] { fsd / 205000.0, fsd }, p[3]);
 			Assert.Equal(new[] { -0.02, -fsd * 1.08 }, p[0]);
+
+			// The purely elastic bar: a line of slope E through the origin over +-0.5.
+			var linear = Points(new MatDiagReinfLinearCreatorSIA(Setup()).GetDiagram(bar));
+			Assert.Equal(new[] { new[] { -0.5, -102500.0 }, new[] { 0.0, 0.0 }, new[] { 0.5, 102500.0 } }, linear);
 		}
 
 		[Fact]

@@ -202,7 +202,7 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
             Diagram.Material = material;
             double E = reinfSIA.E;
 
-            if (E.IsZero(reinfSIA.E)) return Diagram;
+            if (E.IsZero(0.1)) return Diagram;
 
             List<StressStrainPoint> points = new List<StressStrainPoint>(3);
 
