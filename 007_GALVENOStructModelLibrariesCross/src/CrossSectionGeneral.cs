@@ -67,5 +67,10 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		public IMaterial Material { get; set; }
 
 		public int Phase { get; set; }
+
+		public ICssCharacteristics CssCharact
+		{
+			get { return new Region2DCharacteristics().Calculate(Geometry); }
+		}
 	}
 }

@@ -36,6 +36,11 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		IMaterial Material { get; set; }
 
 		/// <summary>
+		/// Cross-section characteristics of the component's region (area ...).
+		/// </summary>
+		ICssCharacteristics CssCharact { get; }
+
+		/// <summary>
 		/// Construction phase in which the component comes into the section.
 		/// </summary>
 		int Phase { get; set; }

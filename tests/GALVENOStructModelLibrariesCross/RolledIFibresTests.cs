@@ -34,6 +34,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 			public IMaterial Material { get; set; }
 
 			public int Phase { get; set; }
+
+			public ICssCharacteristics CssCharact => new Region2DCharacteristics().Calculate(Geometry);
 		}
 
 		private sealed class Section : ElementBase, ICrossSection, ICssComponentCollection

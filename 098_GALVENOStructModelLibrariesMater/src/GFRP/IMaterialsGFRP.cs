@@ -38,7 +38,7 @@ namespace GALVENO.StructModel.Libraries.Material.GFRP
 
 		double StoneDiameter { get; set; }
 
-		ConcCementClass CementClass { get; set; }
+		ConcCementClassGFRP CementClass { get; set; }
 
 		ConcAggregateType AggregateType { get; set; }
 

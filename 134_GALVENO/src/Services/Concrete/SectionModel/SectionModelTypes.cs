@@ -108,5 +108,10 @@ namespace GALVENO.Services.Concrete.SectionModel
     /// </summary>
     public interface ICssPolygonCompModel : ISectCompModel
     {
+        /// <summary>Region of the component.</summary>
+        GALVENO.Geometry2D.IRegion2D Geometry { get; }
+
+        /// <summary>Cross-section characteristics of the component's region (area ...).</summary>
+        GALVENO.Geometry2D.ICssCharacteristics Chars { get; }
     }
 }
