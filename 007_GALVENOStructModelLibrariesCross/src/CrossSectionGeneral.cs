@@ -14,6 +14,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	public class CrossSectionGeneral : ElementBase, ICrossSection, ICssComponentCollection
 	{
 		private readonly List<ICssComponent> items = new List<ICssComponent>();
+		private readonly List<ICssJoint> cssJoints = new List<ICssJoint>();
 		private CrossSectionType crossSectionType;
 
 		public ICssComponentCollection Components
@@ -24,6 +25,11 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		public IList<ICssComponent> Items
 		{
 			get { return items; }
+		}
+
+		public IList<ICssJoint> CssJoints
+		{
+			get { return cssJoints; }
 		}
 
 		public CrossSectionType CrossSectionType
@@ -61,6 +67,8 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 			Geometry = geometry;
 			Material = material;
 		}
+
+		public int Id { get; set; }
 
 		public IRegion2D Geometry { get; set; }
 

@@ -29,6 +29,11 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	public interface ICssComponent
 	{
 		/// <summary>
+		/// Id of the component in its section.
+		/// </summary>
+		int Id { get; set; }
+
+		/// <summary>
 		/// Outline (and openings) of the component.
 		/// </summary>
 		IRegion2D Geometry { get; set; }

@@ -5,11 +5,7 @@ using System.Text;
 using System.Xml.Serialization;
 using System.Windows;
 using GALVENO.Common.UnitConverters;
-using GALVENO.Services.Concrete.ReinforcedSection.MaterialGenerate.Eurocode;
-using GALVENO.StructModel.Libraries.OpenModel;
-using GALVENO.StructModel.Libraries.Concrete.ReinforcedSection;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Libraries.ConcreteSetup;
 using GALVENO.Geometry2D;
 
 namespace GALVENO.Services.Concrete.ReinforcedSection
@@ -36,7 +32,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 
             if (CrossSection != null)
             {
-                foreach (ICssComponent oCssComp in CrossSection.Components.CssComponents)
+                foreach (ICssComponent oCssComp in CrossSection.Components.Items)
                 {
                     sX += "<cssComponent xsi:type=\"cssComponentReinshape\">";
 
@@ -49,14 +45,14 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
                     sX += "<contour>";
 
                     // discretization angle
-                    res = Math.Abs(oCssComp.Points.DiscretizationAngle) > 1e-10 ? oCssComp.Points.DiscretizationAngle / Math.PI * 180 : res;
+                    res = Math.Abs(oCssComp.Geometry.DiscretizationAngle) > 1e-10 ? oCssComp.Geometry.DiscretizationAngle / Math.PI * 180 : res;
 
                     // This one discretizer, with the step just chosen, is reused for the outline
                     // and for every opening of the same component, so all curves in a component
                     // are split with the same resolution.
-                    PolyLine2DDiscretizator polyDiscr = new PolyLine2DDiscretizator() { MinStep = res, MaxStep = double.MaxValue, Curved = 1 };
+                    PolyLine2DDiscretizator polyDiscr = new PolyLine2DDiscretizator() { Angle = res, LengthOfTile = double.MaxValue, NumberOfTiles = 1 };
                     IPolygon2D shapeBound = new Polygon2D();
-                    polyDiscr.discretize(oCssComp.Points.Outline, ref shapeBound, null);
+                    polyDiscr.Discretize(oCssComp.Geometry.Outline, ref shapeBound, null);
 
                     foreach (Point bPnt in shapeBound)
                     {
@@ -70,14 +66,14 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
                     sX += "</contour>";
 
                     // holes
-                    foreach (IPolyLine2D hPointArr in oCssComp.Points.Openings)
+                    foreach (IPolyLine2D hPointArr in oCssComp.Geometry.Openings)
                     {
                         sX += "<polyline>";
 
                         // A fresh polygon is needed here. Reusing the outline polygon would let
                         // the opening's points be appended to points that are already there.
                         shapeBound = new Polygon2D();
-                        polyDiscr.discretize(hPointArr, ref shapeBound, null);
+                        polyDiscr.Discretize(hPointArr, ref shapeBound, null);
 
                         foreach (Point bPnt in shapeBound)
                         {
@@ -154,7 +150,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
                                                     // the component list, which is the order the
                                                     // cssComponent elements were written in. A component
                                                     // not found in that list is written as -1.
-                                                    int other = CrossSection.Components.CssComponents.IndexOf(comp);
+                                                    int other = CrossSection.Components.Items.IndexOf(comp);
                                                     sX += other.ToString() + "\n";
                                                 }
                                                 sX += "</others>";
@@ -171,7 +167,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
                                                 {
                                                     // Dependent components use the same position
                                                     // numbering as the others list.
-                                                    int dep = CrossSection.Components.CssComponents.IndexOf(comp);
+                                                    int dep = CrossSection.Components.Items.IndexOf(comp);
                                                     sX += dep.ToString() + "\n";
                                                 }
                                                 sX += "</dependent>";

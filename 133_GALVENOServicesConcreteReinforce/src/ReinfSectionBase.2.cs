@@ -1,6 +1,5 @@
 using GALVENO.Common.UnitConverters;
 using GALVENO.Geometry2D;
-using GALVENO.Services.Concrete.GeometryModel;
 using GALVENO.Services.Concrete.SectionModel;
 using GALVENO.Services.Concrete.SolverService;
 using System;

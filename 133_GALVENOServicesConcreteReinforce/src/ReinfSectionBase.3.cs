@@ -1,5 +1,6 @@
 using GALVENO.DataModel;
 using GALVENO.StructModel.Libraries.Material;
+using GALVENO.Services.ServiceContracts;
 
 namespace GALVENO.Services.Concrete.ReinforcedSection
 {

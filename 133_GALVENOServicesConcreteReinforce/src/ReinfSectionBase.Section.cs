@@ -328,35 +328,19 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 		protected abstract string ExportCssData();
 
 		/// <summary>
-		/// The head of the reinforcement blocks: the name of the section.
+		/// The head of the reinforcement blocks: the name of the section, on a line of its own.
 		/// </summary>
 		static string ReinforcementName(ReinfSectionBase section)
 		{
-			return "reinforced section" + '\t' + section.Name + Environment.NewLine;
+			return section.Name + Environment.NewLine;
 		}
 
 		/// <summary>
-		/// The older format: the bars of every group of longitudinal reinforcement, one line each
-		/// (diameter, X, Y), in the application's length unit.
+		/// The older text of the bars. No file shows its lines, so none are made up here.
 		/// </summary>
 		string _oldBarsFormat()
 		{
-			PLConverter plc = Length.GetInApplicationUnitConverter();
-			string xtext = string.Empty;
-			if (ReinforcingBarsGroups != null)
-			{
-				foreach (IReinfBarsGroupBase group in ReinforcingBarsGroups.Values)
-				{
-					foreach (IReinfBarBase bar in group.ReinfBars)
-					{
-						xtext = xtext + (string)plc.Convert(bar.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-						xtext = xtext + (string)plc.Convert(bar.Position.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-						xtext = xtext + (string)plc.Convert(bar.Position.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
-					}
-				}
-			}
-
-			return xtext;
+			throw new NotSupportedException("The older bars format is not available.");
 		}
 
 		/// <summary>
@@ -376,54 +360,30 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 		}
 
 		/// <summary>
-		/// The tendons of the groups, one line each: diameter, X, Y.
+		/// The prestressing groups written bar by bar. No file shows their lines, so none are made
+		/// up here.
 		/// </summary>
 		string Export2DPrestressD(IEnumerable<IReinfBarsGroupBase> groups)
 		{
-			PLConverter plc = Length.GetInApplicationUnitConverter();
-			string xtext = string.Empty;
-			foreach (IReinfBarsGroupBase group in groups)
-			{
-				foreach (IReinfBarBase bar in group.ReinfBars)
-				{
-					xtext = xtext + "new tendon" + '\t';
-					xtext = xtext + (string)plc.Convert(bar.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-					xtext = xtext + (string)plc.Convert(bar.Position.X, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-					xtext = xtext + (string)plc.Convert(bar.Position.Y, typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
-				}
-			}
-
-			return xtext;
+			throw new NotSupportedException("The export of prestressing groups is not available.");
 		}
 
 		/// <summary>
-		/// The groups laid on a component edge: the edge (component, begin and end vertex) and the
-		/// number and diameter of the tendons.
+		/// The prestressing groups laid on a component edge. No file shows their lines, so none are
+		/// made up here.
 		/// </summary>
 		string ExportPrestressLayerOnEdge(IEnumerable<IReinfBarsGroupBase> groups)
 		{
-			PLConverter plc = Length.GetInApplicationUnitConverter();
-			string xtext = string.Empty;
-			foreach (IReinfBarsGroupBase group in groups)
-			{
-				var edge = (BarTypePosLayerOnCssEdgeInclCover)group.Bars;
-				xtext = xtext + edge.ComponentId.ToString(CultureInfo.CurrentCulture) + '\t';
-				xtext = xtext + edge.BeginVertex.ToString(CultureInfo.CurrentCulture) + '\t';
-				xtext = xtext + edge.EndVertex.ToString(CultureInfo.CurrentCulture) + '\t';
-				xtext = xtext + group.ReinfBars.Count.ToString(CultureInfo.CurrentCulture) + '\t';
-				xtext = xtext + (group.ReinfBars.Count > 0 ? (string)plc.Convert(group.ReinfBars[0].Diameter, typeof(double), null, CultureInfo.CurrentCulture) : string.Empty) + Environment.NewLine;
-			}
-
-			return xtext;
+			throw new NotSupportedException("The export of prestressing groups on an edge is not available.");
 		}
 
 		/// <summary>
-		/// The angle of a stirrup's plane in a 2D (wall, slab) section; a beam's stirrups lie across
-		/// the member, at 0.
+		/// The angle of a stirrup's plane in the section. No file shows how it is found, so no
+		/// value is made up here.
 		/// </summary>
 		protected virtual double GetAngle2D(IOneStirrup stirrup)
 		{
-			return 0;
+			throw new NotSupportedException("The angle of a stirrup is not available.");
 		}
 
 		/// <summary>
@@ -435,32 +395,17 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 		}
 
 		/// <summary>
-		/// The outline of a stirrup with a middle fork: its vertices as a polyline (the closing edge
-		/// only when closeFork).
+		/// The half outline of a stirrup with a middle fork. No file shows how the fork is laid, so
+		/// no outline is made up here.
 		/// </summary>
 		static IPolyLine2D GetPolyLineHalfMainWithMiddleFork(ShearReinforcementData shear, IOneStirrup stirrup, bool closeFork)
 		{
-			List<Point> points = stirrup.InpVertexes.OfType<InputVertexBase>().Select(v => v.Position).ToList();
-			if (points.Count < 2)
-			{
-				return null;
-			}
-
-			var polyLine = new PolyLine2D();
-			polyLine.StartPoint = points[0];
-			foreach (Point pt in points.Skip(1))
-			{
-				polyLine.Segments.Add(new LineSegment2D(pt));
-			}
-
-			if (closeFork)
-			{
-				polyLine.Segments.Add(new LineSegment2D(points[0]));
-			}
-
-			return polyLine;
+			throw new NotSupportedException("The outline of a stirrup with a middle fork is not available.");
 		}
 
+		/// <summary>
+		/// The length of the arc that starts at start.
+		/// </summary>
 		static double GetArcSegmentLength(CircularArcSegment2D arc, ref Point start)
 		{
 			return arc.GetLength(ref start);

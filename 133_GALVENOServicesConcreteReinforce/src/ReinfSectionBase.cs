@@ -21,7 +21,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 		/// <param name="idsMap">Dictionary key is the current id, value is the new id.</param>
 		public void ChangeComponentIds(IDictionary<int, int> idsMap)
 		{
-			ideaLogger.LogInformation("Changing reinforcement bar IDs", null);
+			ideaLogger.LogInformation("Changing reinforcement bar IDs", (System.Exception)null);
 			// A null group list ends the whole method, so bars, cages, stirrups and looped shear
 			// bars are then left unchanged too.
 			if (ReinforcingBarsGroups == null)
@@ -131,11 +131,11 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 						foreach (var pt2D in (pt as IInputVertexFullCssPoly).InpVertexes)
 						{
 							int newId;
-							if (idsMap.TryGetValue((pt2D).GetVertexId(), out newId))
+							if (idsMap.TryGetValue((pt2D).IdCssComponent, out newId))
 							{
-								if ((pt2D).GetVertexId() != newId)
+								if ((pt2D).IdCssComponent != newId)
 								{
-									(pt2D).SetVertexId(newId);
+									(pt2D).UpdateCssComponentId((pt2D).IdCssComponent, newId);
 									(pt2D as PersistentBase)?.Modify(); // OneStirrup is persistent class => all subelments will be saved also	
 								}
 							}
@@ -202,11 +202,11 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 							foreach (var pt2D in (pt as IInputVertexFullCssPoly).InpVertexes)
 							{
 								int newId;
-								if (idsMap.TryGetValue((pt2D).GetVertexId(), out newId))
+								if (idsMap.TryGetValue((pt2D).IdCssComponent, out newId))
 								{
-									if ((pt2D).GetVertexId() != newId)
+									if ((pt2D).IdCssComponent != newId)
 									{
-										(pt2D).SetVertexId(newId);
+										(pt2D).UpdateCssComponentId((pt2D).IdCssComponent, newId);
 										(pt2D as PersistentBase)?.Modify(); // OneShearLoopedBar is persistent class => all subelments will be saved also	
 									}
 								}

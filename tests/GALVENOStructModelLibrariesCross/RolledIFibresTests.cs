@@ -29,6 +29,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 		private sealed class Component : ICssComponent
 		{
+			public int Id { get; set; }
+
 			public IRegion2D Geometry { get; set; }
 
 			public IMaterial Material { get; set; }
@@ -51,6 +53,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 			public CrossSectionType CrossSectionType { get; set; } = CrossSectionType.RolledI;
 
 			public ICssCharacteristics CssCharact { get; }
+
+			public IList<ICssJoint> CssJoints => null;
 		}
 
 		private static IList<ICssFibre> StressPoints(ICrossSection css)

@@ -12,6 +12,11 @@ namespace GALVENO.Geometry2D
 		IPolyLine2D Outline { get; set; }
 
 		IList<IPolyLine2D> Openings { get; }
+
+		/// <summary>
+		/// Angle step (radians) by which arcs are turned into straight segments.
+		/// </summary>
+		double DiscretizationAngle { get; }
 	}
 
 	/// <summary>
@@ -74,6 +79,8 @@ namespace GALVENO.Geometry2D
 
 		/// <summary>Angle step (degrees) by which arcs are turned into straight segments for calculation.</summary>
 		public double ArcDiscrAngle { get; set; }
+
+		public double DiscretizationAngle => ArcDiscrAngle * System.Math.PI / 180;
 
 		/// <summary>Which parametric shape this is.</summary>
 		public FormType FormType

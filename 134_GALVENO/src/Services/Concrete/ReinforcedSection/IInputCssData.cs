@@ -640,6 +640,16 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
         /// </summary>
         IList<IStirrupEdgeData> CssEdges { get; }
 
+        /// <summary>
+        /// The stirrup is a polyline (else it is made of arcs).
+        /// </summary>
+        bool IsPolyline { get; }
+
+        /// <summary>
+        /// The stirrup has a middle fork.
+        /// </summary>
+        bool IsMiddleFork { get; }
+
         #endregion
 
         #region --> Methods

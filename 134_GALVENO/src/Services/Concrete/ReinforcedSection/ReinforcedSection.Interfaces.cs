@@ -54,7 +54,10 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
   {
     Automatic,
     HalfDiameter,
-    UserDistance
+    UserDistance,
+    Box,
+    DistSides,
+    Cover
   }
 
   /// <summary>
@@ -328,6 +331,18 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
     /// Gets or sets slab width.
     /// </summary>
     double SlabWidth { get; set; }
+
+    double Ratio { get; }
+
+    double BarLength { get; }
+
+    double Spacings { get; }
+
+    double RebarSideCover { get; }
+
+    double RebarRadius { get; }
+
+    double RebarCover { get; }
     }
 
   /// <summary>

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Windows;
+
 namespace GALVENO.Services.Concrete.ReinforcedSection
 {
     /// <summary>
@@ -12,6 +15,12 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
     /// </summary>
     public interface IBarTypePos
     {
+        int Id { get; set; }
+
+        /// <summary>
+        /// The bars lie at even spacing.
+        /// </summary>
+        bool IsRegular { get; }
     }
 
     /// <summary>
@@ -19,6 +28,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
     /// </summary>
     public interface IInputVertexBase
     {
+        int Id { get; set; }
     }
 
     /// <summary>
@@ -26,6 +36,28 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
     /// </summary>
     public interface IReinfBarBase
     {
+        /// <summary>
+        /// Null for a bar not numbered yet.
+        /// </summary>
+        int? Id { get; set; }
+
+        double Diameter { get; }
+
+        /// <summary>
+        /// The centre of the bar in the section.
+        /// </summary>
+        Point Position { get; }
+
+        /// <summary>
+        /// The bar is a bundle of bars, laid out by the bundle offset and angles.
+        /// </summary>
+        bool IsBundle { get; }
+
+        double BundleOffset { get; }
+
+        double BundleStartAngle { get; }
+
+        double BundleEndAngle { get; }
     }
 
     /// <summary>
@@ -33,5 +65,16 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
     /// </summary>
     public interface IReinfBarsGroupBase
     {
+        IList<IReinfBarBase> ReinfBars { get; }
+
+        /// <summary>
+        /// The bars of the group lie on one line.
+        /// </summary>
+        bool IsLinearGroup { get; }
+
+        /// <summary>
+        /// How the bars of the group are positioned.
+        /// </summary>
+        IBarTypePos Bars { get; }
     }
 }
