@@ -32,6 +32,14 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 			set { crossSectionType = value; Modify(); OnPropertyChanged(nameof(CrossSectionType)); }
 		}
 
+		public double CrossSectionRotation
+		{
+			get { return crossSectionRotation; }
+			set { crossSectionRotation = value; Modify(); OnPropertyChanged(nameof(CrossSectionRotation)); }
+		}
+
+		private double crossSectionRotation;
+
 		/// <summary>
 		/// Characteristics of the regions of all components taken together (not weighted by their
 		/// materials), worked out from the regions as they are now.

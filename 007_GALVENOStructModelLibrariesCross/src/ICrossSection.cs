@@ -21,6 +21,12 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		/// Kind of shape the section was made as.
 		/// </summary>
 		CrossSectionType CrossSectionType { get; set; }
+
+		/// <summary>
+		/// Rotation of the section about the member's axis (radians), added to the principal angle
+		/// of its characteristics.
+		/// </summary>
+		double CrossSectionRotation { get; set; }
 	}
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using AnalysisModel.Interfaces;
 using AnalysisModel.Mesh;
 using GALVENO.BasicTypes;
 using GALVENO.DataModel;

@@ -207,8 +207,8 @@ namespace AnalysisModel
 					GeomOperation.TransformToLCS(LCSMatrix, femElemPolygonCopy);
 					var isOn = GeomOperation.IsPointOn(femElemPolygonCopy, checkPointLCS, 0.0001);
 					if (isOn.Equals(IntersectionResults.Inside) ||
-						isOn.Equals(IntersectionResults.Vertex) ||
-						isOn.Equals(IntersectionResults.LinePart))
+						isOn.Equals(IntersectionResults.OnBorderNode) ||
+						isOn.Equals(IntersectionResults.OnBorderCurve))
 					{
 						try
 						{

@@ -1,4 +1,5 @@
 using CI.Extension;
+using GALVENO.StructModel.Structure;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

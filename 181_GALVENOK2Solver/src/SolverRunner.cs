@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
-using GALVENO.AnalysisModel;
+using AnalysisModel;
 using CommonTools;
 
 namespace GALVENO.K2Solver {
@@ -29,7 +29,7 @@ namespace GALVENO.K2Solver {
         /// </summary>
         public SolverTaskStatus SolverTaskStatus { get; private set; }
         public bool Encrypted { get; set; }
-        public GALVENO.AnalysisModel.IAnalysisModel AnalysisModel { get; set; }
+        public IAnalysisModel AnalysisModel { get; set; }
     }
 
     public static class SolverRunner {
@@ -37,7 +37,7 @@ namespace GALVENO.K2Solver {
         /// Starts the standard solver and returns the running process; waiting for it and disposing
         /// it is left to the caller.
         /// </summary>
-        public static Process SolverProcess( string workingDir, GALVENO.AnalysisModel.IAnalysisModel analysisModel, string pipeName, bool encrypted ) {
+        public static Process SolverProcess( string workingDir, IAnalysisModel analysisModel, string pipeName, bool encrypted ) {
             var solverExeName = "k2fem64.exe";
             var solverExeDir = "K2Solver64";
 
@@ -51,7 +51,7 @@ namespace GALVENO.K2Solver {
             return SolverProcessBase( workingDir, nasName, solverExeDir, solverExeName, encrypted, pipeName );
         }
 
-        public static Process SolverProcess( string workingDir, GALVENO.AnalysisModel.IAnalysisModel analysisModel, string pipeName = null ) {
+        public static Process SolverProcess( string workingDir, IAnalysisModel analysisModel, string pipeName = null ) {
             var solverExeName = "k2fem64.exe";
             var solverExeDir = "K2Solver64";
 
@@ -59,7 +59,7 @@ namespace GALVENO.K2Solver {
             return SolverProcessBase( workingDir, nasName, solverExeDir, solverExeName, false, pipeName );
         }
 
-        public static Process SolverProcessThermal( string workingDir, GALVENO.AnalysisModel.IAnalysisModel analysisModel, string pipeName, bool encrypted ) {
+        public static Process SolverProcessThermal( string workingDir, IAnalysisModel analysisModel, string pipeName, bool encrypted ) {
             var solverExeName = "k2femTh64.exe";
             var solverExeDir = "K2Solver64";
 
@@ -69,7 +69,7 @@ namespace GALVENO.K2Solver {
             return SolverProcessBase( workingDir, nasName, solverExeDir, solverExeName, false, pipeName );
         }
 
-        public static Process SolverProcessDrd( string workingDir, GALVENO.AnalysisModel.IAnalysisModel analysisModel, string pipeName = null ) {
+        public static Process SolverProcessDrd( string workingDir, IAnalysisModel analysisModel, string pipeName = null ) {
             var solverExeName = "K2fem2D64.exe";
             var solverExeDir = "K2Solver64";
 

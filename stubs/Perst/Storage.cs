@@ -170,6 +170,12 @@ namespace Perst
 			}
 		}
 
+		/// <summary>Writes the objects changed so far to the file, as Commit does.</summary>
+		public void Flush()
+		{
+			Commit();
+		}
+
 		private bool FileHolds(MemoryStream buffer)
 		{
 			if (file.Length != buffer.Length)

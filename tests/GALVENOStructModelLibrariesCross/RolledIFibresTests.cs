@@ -50,6 +50,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 			public CrossSectionType CrossSectionType { get; set; } = CrossSectionType.RolledI;
 
+			public double CrossSectionRotation { get; set; }
+
 			public ICssCharacteristics CssCharact { get; }
 		}
 

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.IO;
-using GALVENO.AnalysisModel;
 using GALVENO.K2Solver;
 using Xunit;
 
@@ -13,11 +12,6 @@ namespace SolverM.Tests
     /// </summary>
     public class K2SolverRunnerTests
     {
-        sealed class Model : IAnalysisModel
-        {
-            public string NameSolverInputFileNoExt { get; set; }
-        }
-
         static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "k2run." + Guid.NewGuid().ToString("N"));
@@ -71,14 +65,14 @@ namespace SolverM.Tests
             string dir = NewFolder();
             try
             {
-                var model = new Model { NameSolverInputFileNoExt = Path.Combine(dir, "Case2") };
-                File.WriteAllText(model.NameSolverInputFileNoExt + ".nas", "GRID 1 0 0 0\n");
-                using (Process p = SolverRunner.SolverProcess(model.NameSolverInputFileNoExt + ".nas", false))
+                string inputNoExt = Path.Combine(dir, "Case2");
+                File.WriteAllText(inputNoExt + ".nas", "GRID 1 0 0 0\n");
+                using (Process p = SolverRunner.SolverProcess(inputNoExt + ".nas", false))
                 {
                     Assert.True(p.WaitForExit(30000));
                     Assert.Equal(0, p.ExitCode);
                 }
-                Assert.DoesNotContain("-pipe", File.ReadAllText(model.NameSolverInputFileNoExt + ".nas.log"));
+                Assert.DoesNotContain("-pipe", File.ReadAllText(inputNoExt + ".nas.log"));
 
                 using (Process p = SolverRunner.SolverProcess(Path.Combine(dir, "Missing.nas"), false))
                 {

@@ -57,5 +57,13 @@ namespace GALVENO
 		{
 			return Math.Abs(a.X - b.X) <= tolerance && Math.Abs(a.Y - b.Y) <= tolerance;
 		}
+
+		/// <summary>
+		/// Distance between the two points.
+		/// </summary>
+		public static double Distance(Point a, Point b)
+		{
+			return (a - b).Length;
+		}
 	}
 }

@@ -100,6 +100,59 @@ namespace GALVENO.Geometry3D
 			this.axisZ = axisZ.Normalize;
 		}
 
+		/// <summary>
+		/// The 4x4 matrix by [row, column]: columns 0-2 are the components of AxisX, AxisY and
+		/// AxisZ, column 3 the origin; row 3 is (0, 0, 0, 1) and is not set.
+		/// </summary>
+		public Elements MatrixElements
+		{
+			get { return new Elements(this); }
+		}
+
+		/// <summary>The elements of a matrix, read and set in place.</summary>
+		public sealed class Elements
+		{
+			private readonly Matrix44 matrix;
+
+			internal Elements(Matrix44 matrix)
+			{
+				this.matrix = matrix;
+			}
+
+			public double this[int row, int column]
+			{
+				get
+				{
+					if (row == 3)
+					{
+						return column == 3 ? 1.0 : 0.0;
+					}
+					if (column == 3)
+					{
+						IPoint3D o = matrix.Origin;
+						return row == 0 ? o.X : row == 1 ? o.Y : o.Z;
+					}
+					Vector3D axis = column == 0 ? matrix.AxisX : column == 1 ? matrix.AxisY : matrix.AxisZ;
+					return row == 0 ? axis.DirectionX : row == 1 ? axis.DirectionY : axis.DirectionZ;
+				}
+				set
+				{
+					if (row == 3)
+					{
+						return;
+					}
+					if (column == 3)
+					{
+						IPoint3D o = matrix.Origin;
+						if (row == 0) o.X = value; else if (row == 1) o.Y = value; else o.Z = value;
+						return;
+					}
+					Vector3D axis = column == 0 ? matrix.AxisX : column == 1 ? matrix.AxisY : matrix.AxisZ;
+					if (row == 0) axis.DirectionX = value; else if (row == 1) axis.DirectionY = value; else axis.DirectionZ = value;
+				}
+			}
+		}
+
 		public IPoint3D Origin
 		{
 			get { return origin; }

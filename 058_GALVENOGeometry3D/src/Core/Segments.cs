@@ -70,6 +70,18 @@ namespace GALVENO.Geometry3D
 		}
 
 		public abstract SegmentType SegmentType { get; }
+
+		/// <summary>
+		/// The local coordinate system of the segment (its local X runs along the segment); null
+		/// when none is given.
+		/// </summary>
+		public ICoordSystem LocalCoordinateSystem
+		{
+			get { return localCoordinateSystem; }
+			set { if (localCoordinateSystem != value) { localCoordinateSystem = value; Modify(); OnPropertyChanged(nameof(LocalCoordinateSystem)); } }
+		}
+
+		private ICoordSystem localCoordinateSystem;
 	}
 
 	[DebuggerDisplay("Line {StartPoint} - {EndPoint}")]

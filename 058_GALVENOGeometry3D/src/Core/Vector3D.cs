@@ -82,6 +82,12 @@ namespace GALVENO.Geometry3D
 			return GeomOperation.GetAngle(a, b) * 180.0 / Math.PI;
 		}
 
+		/// <summary>Length of the vector (its Magnitude).</summary>
+		public static double operator ~(Vector3D a)
+		{
+			return a.Magnitude;
+		}
+
 		public static Vector3D operator +(Vector3D a, Vector3D b)
 		{
 			return new Vector3D(a.DirectionX + b.DirectionX, a.DirectionY + b.DirectionY, a.DirectionZ + b.DirectionZ);

@@ -1,0 +1,10 @@
+namespace AnalysisModel
+{
+    /// <summary>
+    /// The temperature dependence of an isotropic material (MaterialIsoTemperatureDependence).
+    /// </summary>
+    public interface IMaterialIsoTemperatureDependence : IAnalysisElemBase
+    {
+        int AId { get; set; }
+    }
+}

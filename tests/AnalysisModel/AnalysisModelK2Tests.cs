@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using AnalysisModel;
+using Xunit;
+
+namespace Tests.AnalysisModel
+{
+	/// <summary>
+	/// The analysis model (145) as the creators fill it: stored in its Perst database, opened again
+	/// and written as the K2 solver's input file.
+	/// </summary>
+	public class AnalysisModelK2Tests
+	{
+		static string NewFolder()
+		{
+			return Path.Combine(Path.GetTempPath(), "am145." + Guid.NewGuid().ToString("N"));
+		}
+
+		static void FillTwoSpanBeam(AnalysisModelK2 model)
+		{
+			for (int i = 0; i < 3; i++)
+			{
+				model.Nodes.Add(new Node(3.0 * i, 0, 0) { Id = i + 1 });
+			}
+			model.MaterialsIso.Add(new MaterialIso { ID = 1, Emodulus = 2.1e11, Gmodulus = 8.1e10, Nu = 0.3, Rho = 7850 });
+			model.PhysicalTypes1D.Add(new PhysicalType1D { ID = 1, IdMaterial = 1, AreaCrosssection = 5.38e-3, Iyy = 8.36e-5, Izz = 6.04e-6, Ixx = 2.01e-7 });
+			for (int i = 0; i < 2; i++)
+			{
+				model.FemElements1D.Add(new FemElement1D(FemElement1DType.CBAR) { ID = 10 + i, IdPhysicalType1D = 1, IdBeginNode = i + 1, IdEndNode = i + 2, DirectionZ = 1 });
+			}
+			var loadCase = new SolverLoadCase { ID = 7 };
+			loadCase.ForcesInNode.Add(new ForceInNode { ID = 7, IdNode = 2, ForceZ = -1000 });
+			model.LoadCases.Add(loadCase);
+		}
+
+		[Fact]
+		public void Model_StoredReopenedAndWritten_AsTheSolverFile()
+		{
+			string dir = NewFolder();
+			try
+			{
+				using (var model = AnalysisModelK2.GetInstance(dir))
+				{
+					FillTwoSpanBeam(model);
+					model.Commit();
+				}
+				Assert.True(File.Exists(Path.Combine(dir, "AnalysisModelK2.dbs")));
+
+				using (var model = AnalysisModelK2.GetInstance(dir))
+				{
+					Assert.Equal(3, model.Nodes.Count);
+					Assert.Equal(new[] { 10, 11 }, model.FemElements1D.Select(e => e.ID));
+					Assert.Equal(3.0, model.MapedNodes[2].X);
+					Assert.Equal(7, model.LoadCases.Single().ID);
+
+					model.WriteExchangeFile(false);
+					string[] lines = File.ReadAllLines(model.NameSolverInputFileNoExt + ".nas");
+					Assert.Equal(Path.Combine(dir, "SolverFile"), model.NameSolverInputFileNoExt);
+
+					int bulk = Array.IndexOf(lines, "BEGIN BULK");
+					Assert.True(bulk > 0);
+					Assert.Equal("ENDDATA", lines.Last());
+					// case control before the bulk data: the subcase names the load set by the case id
+					Assert.Contains("LOAD = 7", lines.Take(bulk));
+					var cards = lines.Skip(bulk + 1).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+					Assert.Equal(new[] { "1", "2", "3" }, cards.Where(c => c[0] == "GRID").Select(c => c[1]));
+					Assert.Equal(new[] { "10 1 1 2", "11 1 2 3" }, cards.Where(c => c[0] == "CBAR").Select(c => string.Join(" ", c.Skip(1).Take(4))));
+					Assert.Single(cards, c => c[0] == "MAT1" && c[1] == "1");
+					Assert.Single(cards, c => c[0] == "PBAR" && c[1] == "1" && c[2] == "1");
+					var force = cards.Single(c => c[0] == "FORCE");
+					Assert.Equal(new[] { "7", "2" }, force.Skip(1).Take(2));
+					// nodes come before the elements that use them, loads after all elements
+					Assert.True(lines.ToList().FindIndex(l => l.StartsWith("GRID")) < lines.ToList().FindIndex(l => l.StartsWith("CBAR")));
+					Assert.True(lines.ToList().FindLastIndex(l => l.StartsWith("CBAR")) < lines.ToList().FindIndex(l => l.StartsWith("FORCE")));
+				}
+			}
+			finally
+			{
+				if (Directory.Exists(dir)) Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void EncryptedFile_WithoutTheEncryptionLibrary_IsNotWritten_AndExcludedElementsAreLeftOut()
+		{
+			string dir = NewFolder();
+			try
+			{
+				using (var model = AnalysisModelK2.GetInstance(dir))
+				{
+					FillTwoSpanBeam(model);
+					model.WriteExchangeFile(true);
+					Assert.False(File.Exists(model.NameSolverInputFileNoExt + ".nasc"));
+
+					model.AddExcludElements(model.FemElements1D.Take(1).Cast<IAnalysisElemBase>());
+					model.WriteExchangeFile(false);
+					var cbars = File.ReadAllLines(model.NameSolverInputFileNoExt + ".nas").Where(l => l.StartsWith("CBAR")).ToList();
+					Assert.Single(cbars);
+					Assert.StartsWith("CBAR    11", cbars[0]);
+				}
+			}
+			finally
+			{
+				if (Directory.Exists(dir)) Directory.Delete(dir, true);
+			}
+		}
+	}
+}
