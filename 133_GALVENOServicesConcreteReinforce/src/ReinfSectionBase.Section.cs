@@ -26,10 +26,10 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 	{
 		static readonly IIdeaLogger ideaLogger = IdeaDiagnostics.GetLogger("concrete.reinforcedsection");
 
-		readonly List<ILongitudinalReinforcement> longitudinalReinforcements = new List<ILongitudinalReinforcement>();
-		readonly List<ILongitudinalReinforcementLayer> rebarLayers = new List<ILongitudinalReinforcementLayer>();
-		readonly List<IConnectedReinforcement> connectedReinforcements = new List<IConnectedReinforcement>();
-		readonly List<IInternalOpening> openings = new List<IInternalOpening>();
+		List<ILongitudinalReinforcement> longitudinalReinforcements = new List<ILongitudinalReinforcement>();
+		List<ILongitudinalReinforcementLayer> rebarLayers = new List<ILongitudinalReinforcementLayer>();
+		List<IConnectedReinforcement> connectedReinforcements = new List<IConnectedReinforcement>();
+		List<IInternalOpening> openings = new List<IInternalOpening>();
 
 		protected ReinfSectionBase()
 		{
@@ -177,7 +177,11 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 		/// </summary>
 		public override object Clone()
 		{
-			var copy = (ReinfSectionBase)MemberwiseClone();
+			var copy = (ReinfSectionBase)base.Clone();
+			copy.longitudinalReinforcements = new List<ILongitudinalReinforcement>(longitudinalReinforcements);
+			copy.rebarLayers = new List<ILongitudinalReinforcementLayer>(rebarLayers);
+			copy.connectedReinforcements = new List<IConnectedReinforcement>(connectedReinforcements);
+			copy.openings = new List<IInternalOpening>(openings);
 			copy.ReinforcingBarsGroups = new Dictionary<int, IReinfBarsGroupBase>(ReinforcingBarsGroups);
 			copy.ReinfBars = new List<IReinfBarsGroupBase>(ReinfBars);
 			copy.BarCages = new List<IReinfBarsGroupBase>(BarCages);
@@ -200,9 +204,10 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 
 		IList IReinforcedSectionCom.LongReinfCom => ReinforcingBarsGroups.Values.ToList();
 
-		IList IReinforcedSectionCom.TendonLayersCom => PrestressingBarsGroups.ToList();
+		// the section's own lists, so that a change made through them reaches the section
+		IList IReinforcedSectionCom.TendonLayersCom => (IList)PrestressingBarsGroups;
 
-		IList IReinforcedSectionCom.TendonDuctLayersCom => TendonDuctGroups.ToList();
+		IList IReinforcedSectionCom.TendonDuctLayersCom => (IList)TendonDuctGroups;
 
 		#endregion
 
