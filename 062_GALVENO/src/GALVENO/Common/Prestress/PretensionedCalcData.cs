@@ -10,7 +10,6 @@ namespace GALVENO.Common.Prestress
 	using GALVENO.StructModel;
 	using GALVENO.StructModel.Libraries;
 	using GALVENO.StructModel.Libraries.Prestress;
-	using GALVENO.StructModel.Libraries.Prestress.StressingBed;
 	using GALVENO.StructModel.Structure;
 
 	using SectionModel = GALVENO.Services.Concrete.SectionModel;

@@ -1,6 +1,4 @@
 using GALVENO.Common.Prestress;
-using GALVENO.Geometry3D.WhatIf;
-using GALVENO.Results.Prestress;
 using GALVENO.Services.Prestress.Properties;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
@@ -253,8 +251,8 @@ namespace GALVENO.Services.Prestress
     /// </summary>
     public double GetAnchorageSetBegin()
     {
-      if (TendonCalculationData.Indication == TendonIndication.StressFromEnd ||
-        TendonCalculationData.Indication == TendonIndication.StressFromBothEnds)
+      if (TendonCalculationData.Indication == TendonIndication.B ||
+        TendonCalculationData.Indication == TendonIndication.BandA)
       {
         return TendonCalculationData.AnchorageSetEnd;
       }
@@ -266,8 +264,8 @@ namespace GALVENO.Services.Prestress
 
     public double GetAnchorageSetEnd()
     {
-      if (TendonCalculationData.Indication == TendonIndication.StressFromEnd ||
-        TendonCalculationData.Indication == TendonIndication.StressFromBothEnds)
+      if (TendonCalculationData.Indication == TendonIndication.B ||
+        TendonCalculationData.Indication == TendonIndication.BandA)
       {
         return TendonCalculationData.AnchorageSetBegin;
       }
@@ -288,7 +286,7 @@ namespace GALVENO.Services.Prestress
 
       tendonCalculationGeometry.Reset();
 
-      if (TendonCalculationData.Indication == TendonIndication.StressFromBegin || TendonCalculationData.Indication == TendonIndication.StressFromEnd)
+      if (TendonCalculationData.Indication == TendonIndication.A || TendonCalculationData.Indication == TendonIndication.B)
       {
         alternateType = LossesCalculationAlternateType.Alternate1;
       }
@@ -325,7 +323,7 @@ namespace GALVENO.Services.Prestress
 
       tendonCalculationGeometry.Reset();
 
-      if (TendonCalculationData.Indication == TendonIndication.StressFromBegin || TendonCalculationData.Indication == TendonIndication.StressFromEnd)
+      if (TendonCalculationData.Indication == TendonIndication.A || TendonCalculationData.Indication == TendonIndication.B)
       {
         alternateType = LossesCalculationAlternateType.Alternate1;
 
@@ -714,8 +712,8 @@ namespace GALVENO.Services.Prestress
       int first = 0;
       int to = CalculationGeometry.ListLineInfo.Count;
       int step = 1;
-      if (TendonCalculationData.Indication == TendonIndication.StressFromEnd ||
-        TendonCalculationData.Indication == TendonIndication.StressFromBothEnds)
+      if (TendonCalculationData.Indication == TendonIndication.B ||
+        TendonCalculationData.Indication == TendonIndication.BandA)
       {
         // Reversed stressing is read backwards so the stored points run from the tendon's real
         // begin to its end.
@@ -755,8 +753,8 @@ namespace GALVENO.Services.Prestress
         }
       }
 
-      if (TendonCalculationData.Indication == TendonIndication.StressFromEnd ||
-        TendonCalculationData.Indication == TendonIndication.StressFromBothEnds)
+      if (TendonCalculationData.Indication == TendonIndication.B ||
+        TendonCalculationData.Indication == TendonIndication.BandA)
       {
         // Begin and end values swap for reversed stressing, matching the reversed point order.
         tendonResult.AddCharacteristicPointValue(CharacteristicPoint.LossCalculationLengthBegin, tendonCalculationGeometry.AnchorageSetLengthEnd);
@@ -847,8 +845,8 @@ namespace GALVENO.Services.Prestress
         return false;
       }
       // can't have negative Anchorage Set and anchorage set
-      bool checkEndValues = TendonCalculationData.Indication != TendonIndication.StressFromBegin;
-      bool checkBeginValue = TendonCalculationData.Indication != TendonIndication.StressFromEnd;
+      bool checkEndValues = TendonCalculationData.Indication != TendonIndication.A;
+      bool checkBeginValue = TendonCalculationData.Indication != TendonIndication.B;
       if (checkBeginValue && TendonCalculationData.AnchorageSetBegin.IsLesser(0, 1e-6))
       {
         return false;
@@ -948,14 +946,14 @@ namespace GALVENO.Services.Prestress
       double eForResult = eForResultPart1;
       switch (TendonCalculationData.Indication)
       {
-        case TendonIndication.StressFromBegin:
+        case TendonIndication.A:
           eForResult += TendonCalculationData.AnchorageSetBegin;
           break;
-        case TendonIndication.StressFromEnd:
+        case TendonIndication.B:
           eForResult += TendonCalculationData.AnchorageSetEnd;
           break;
-        case TendonIndication.StressFromBothEnds:
-        case TendonIndication.NoTensioning:
+        case TendonIndication.BandA:
+        case TendonIndication.AandB:
           eForResult += TendonCalculationData.AnchorageSetBegin;
           eForResult += TendonCalculationData.AnchorageSetEnd;
           break;

@@ -20,8 +20,8 @@ namespace GALVENO.Services.Prestress
             // A tendon indicated only at the end skips every begin-side check, and one indicated
             // only at the begin skips every end-side check; BeginAndEnd and any other value check
             // both sides.
-            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.End);
-            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.Begin);
+            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.B);
+            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.A);
 
             // The shared checks run first, so their errors take precedence and the stress and
             // duration checks below never run when they fail.
@@ -146,7 +146,7 @@ namespace GALVENO.Services.Prestress
         {
             // For End and BeginAndEnd the input stresses are swapped, so the begin side takes
             // InitialStressEnd; GetInitialStressEnd mirrors this swap.
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressEnd;
             }
@@ -159,7 +159,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressEnd()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressBegin;
             }
@@ -174,7 +174,7 @@ namespace GALVENO.Services.Prestress
         {
             // The relaxation-only pass starts from the correcting stresses and uses the same swap
             // between begin and end as above.
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.StressDuringCorrectingEnd;
             }
@@ -186,7 +186,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressEndRelaxationOnly()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.StressDuringCorrectingBegin;
             }

@@ -20,8 +20,8 @@ namespace GALVENO.Services.Prestress
         {
             // Unlike types 1, 3, 4 and 5, this procedure does not require positive initial
             // stresses, because its begin and end stresses come from the correcting stresses.
-            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.End);
-            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.Begin);
+            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.B);
+            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.A);
 
             if (!BaseCheckData())
                 return false;
@@ -119,7 +119,7 @@ namespace GALVENO.Services.Prestress
             // The begin side reads the correcting stress at the end for End and BeginAndEnd, the
             // same swap the other getters use.
             double relaxState_stressDuringStressing = 0;
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 relaxState_stressDuringStressing = TendonCalculationData.StressDuringCorrectingEnd;
             }
@@ -149,7 +149,7 @@ namespace GALVENO.Services.Prestress
         public override double GetInitialStressEnd()
         {
             double relaxState_stressDuringStressing = 0;
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 relaxState_stressDuringStressing = TendonCalculationData.StressDuringCorrectingBegin;
             }
@@ -178,7 +178,7 @@ namespace GALVENO.Services.Prestress
         {
             // For this procedure the relaxation-only pass starts from the initial stresses, the
             // reverse of type 1.
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressEnd;
             }
@@ -191,7 +191,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressEndRelaxationOnly()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressBegin;
             }

@@ -16,8 +16,8 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override bool CheckData(ITendonResult tendonResult)
         {
-            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.End);
-            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.Begin);
+            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.B);
+            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.A);
 
             if (!BaseCheckData())
                 return false;
@@ -96,7 +96,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressBegin()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressEnd;
             }
@@ -109,7 +109,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressEnd()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressBegin;
             }

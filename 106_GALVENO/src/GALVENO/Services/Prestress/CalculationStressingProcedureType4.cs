@@ -19,8 +19,8 @@ namespace GALVENO.Services.Prestress
         {
             // Only the initial stresses are validated; this procedure uses no durations or
             // correcting stresses.
-            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.End);
-            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.Begin);
+            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.B);
+            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.A);
 
             if (!BaseCheckData())
                 return false;
@@ -81,7 +81,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressBegin()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressEnd;
             }
@@ -94,7 +94,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressEnd()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressBegin;
             }

@@ -17,8 +17,8 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override bool CheckData(ITendonResult tendonResult)
         {
-            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.End);
-            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.Begin);
+            bool hasIndBegin = !(TendonCalculationData.Indication == TendonIndication.B);
+            bool hasIndEnd = !(TendonCalculationData.Indication == TendonIndication.A);
 
             if (!BaseCheckData())
                 return false;
@@ -98,7 +98,7 @@ namespace GALVENO.Services.Prestress
         public override double GetInitialStressBegin()
         {
             double initialStress = 0;
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 initialStress = TendonCalculationData.InitialStressEnd;
             }
@@ -126,7 +126,7 @@ namespace GALVENO.Services.Prestress
         public override double GetInitialStressEnd()
         {
             double initialStress = 0;
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 initialStress = TendonCalculationData.InitialStressBegin;
             }
@@ -151,7 +151,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressBeginRelaxationOnly()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressEnd;
             }
@@ -164,7 +164,7 @@ namespace GALVENO.Services.Prestress
         /// <inheritdoc/>
         public override double GetInitialStressEndRelaxationOnly()
         {
-            if (TendonCalculationData.Indication == TendonIndication.End || TendonCalculationData.Indication == TendonIndication.BeginAndEnd)
+            if (TendonCalculationData.Indication == TendonIndication.B || TendonCalculationData.Indication == TendonIndication.BandA)
             {
                 return TendonCalculationData.InitialStressBegin;
             }

@@ -24,8 +24,8 @@ namespace GALVENO.Services.Prestress
 		{
 			// Despite the names, endDataNotSet is true for every indication except NotStressed,
 			// and bothDataSet is true for every indication except InBothDir.
-			bool endDataNotSet = (TendonCalculationData.Indication != TendonIndication.NotStressed);
-			bool bothDataSet = (TendonCalculationData.Indication != TendonIndication.InBothDir);
+			bool endDataNotSet = (TendonCalculationData.Indication != TendonIndication.B);
+			bool bothDataSet = (TendonCalculationData.Indication != TendonIndication.A);
 
 			if (BaseCheckData() == false)
 			{
@@ -154,8 +154,8 @@ namespace GALVENO.Services.Prestress
 			double initialStressBegin = 0.0;
 			// For NotStressed and TotaldeltaSigmaI the begin and end stresses are swapped. The
 			// three methods below repeat the same rule and must stay in step with this one.
-			if (TendonCalculationData.Indication == TendonIndication.NotStressed ||
-				TendonCalculationData.Indication == TendonIndication.TotaldeltaSigmaI)
+			if (TendonCalculationData.Indication == TendonIndication.B ||
+				TendonCalculationData.Indication == TendonIndication.BandA)
 			{
 				initialStressBegin = TendonCalculationData.InitialStressEnd;
 			}
@@ -169,8 +169,8 @@ namespace GALVENO.Services.Prestress
 		public override double GetInitialStressEnd()
 		{
 			double initialStressEnd = 0.0;
-			if (TendonCalculationData.Indication == TendonIndication.NotStressed ||
-				TendonCalculationData.Indication == TendonIndication.TotaldeltaSigmaI)
+			if (TendonCalculationData.Indication == TendonIndication.B ||
+				TendonCalculationData.Indication == TendonIndication.BandA)
 			{
 				initialStressEnd = TendonCalculationData.InitialStressBegin;
 			}
@@ -183,8 +183,8 @@ namespace GALVENO.Services.Prestress
 
 		public override double GetInitialStressBeginRelaxationOnly()
 		{
-			if (TendonCalculationData.Indication == TendonIndication.NotStressed ||
-				TendonCalculationData.Indication == TendonIndication.TotaldeltaSigmaI)
+			if (TendonCalculationData.Indication == TendonIndication.B ||
+				TendonCalculationData.Indication == TendonIndication.BandA)
 			{
 				return TendonCalculationData.InitialStressEnd;
 			}
@@ -196,8 +196,8 @@ namespace GALVENO.Services.Prestress
 
 		public override double GetInitialStressEndRelaxationOnly()
 		{
-			if (TendonCalculationData.Indication == TendonIndication.NotStressed ||
-				TendonCalculationData.Indication == TendonIndication.TotaldeltaSigmaI)
+			if (TendonCalculationData.Indication == TendonIndication.B ||
+				TendonCalculationData.Indication == TendonIndication.BandA)
 			{
 				return TendonCalculationData.InitialStressBegin;
 			}

@@ -1,7 +1,6 @@
 namespace GALVENO.Services.Prestress
 {
     using System.Collections.Generic;
-    using GALVENO.Common.Geometry2D;
     using GALVENO.Common.Prestress;
 
     /// <summary>
@@ -169,7 +168,7 @@ namespace GALVENO.Services.Prestress
             IList<string> listInfo = this.CalculationStressingProcedureType.ListInfoRelaxationOnly;
             // Both begin-stressed indications report stressing from the beginning. Every other
             // indication reports stressing from the end.
-            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBeginFastenedEnd || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBothEnds)
+            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.A || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.AandB)
             {
                 listInfo.Add("Tendon stressed from it's beginning");
             }
@@ -194,7 +193,7 @@ namespace GALVENO.Services.Prestress
             TendonCalculationGeometry tcg = this.CalculationStressingProcedureType.CalculationGeometry;
             ITendonCalculationData tcd = this.CalculationStressingProcedureType.TendonCalculationData;
             IList<string> listInfo = this.CalculationStressingProcedureType.ListInfo;
-            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBeginFastenedEnd || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBothEnds)
+            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.A || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.AandB)
             {
                 listInfo.Add("Tendon stressed from it's beginning");
             }

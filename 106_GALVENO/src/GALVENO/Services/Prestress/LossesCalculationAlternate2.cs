@@ -1,7 +1,6 @@
 namespace GALVENO.Services.Prestress
 {
     using System.Collections.Generic;
-    using GALVENO.Common.Geometry2D;
     using GALVENO.Common.Prestress;
 
     /// <summary>
@@ -225,7 +224,7 @@ namespace GALVENO.Services.Prestress
             bool bender = false;
             // Both end-first indications set bender. This swaps which stored range is reported
             // under the beginning and end labels.
-            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedEndFastenedBeginning || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBothEndsEndFirst)
+            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.B || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.BandA)
             {
                 bender = true;
             }
@@ -267,7 +266,7 @@ namespace GALVENO.Services.Prestress
             IList<string> listInfo = this.CalculationStressingProcedureType.ListInfo;
             //// Stressing from the beginning
             bool bender = false;
-            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedEndFastenedBeginning || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBothEndsEndFirst)
+            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.B || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.BandA)
             {
                 bender = true;
             }

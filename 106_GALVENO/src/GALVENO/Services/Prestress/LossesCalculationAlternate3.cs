@@ -1,7 +1,6 @@
 namespace GALVENO.Services.Prestress
 {
     using System.Collections.Generic;
-    using GALVENO.Common.Geometry2D;
     using GALVENO.Common.Prestress;
 
     /// <summary>
@@ -141,7 +140,7 @@ namespace GALVENO.Services.Prestress
             IList<string> listInfo = this.CalculationStressingProcedureType.ListInfoRelaxationOnly;
             //// Stressing from the beginning
             bool bender = false;
-            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedEndFastenedBeginning || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBothEndsEndFirst)
+            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.B || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.BandA)
             {
                 bender = true;
             }
@@ -173,7 +172,7 @@ namespace GALVENO.Services.Prestress
             IList<string> listInfo = this.CalculationStressingProcedureType.ListInfo;
             //// Stressing from the beginning
             bool bender = false;
-            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedEndFastenedBeginning || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.StochedBothEndsEndFirst)
+            if (tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.B || tcd.Indication == GALVENO.StructModel.Libraries.Prestress.TendonIndication.BandA)
             {
                 bender = true;
             }

@@ -23,6 +23,14 @@ namespace GALVENO.Services.Prestress
         }
 
         /// <summary>
+        /// Create Info when CalculationRelaxationOnly; the relaxation-only pass never gives this
+        /// variant (it is Alternate1 or Alternate2), so there is nothing to report.
+        /// </summary>
+        public override void CreateInfoRelaxationOnly()
+        {
+        }
+
+        /// <summary>
         /// Calculate alternative loss
         /// </summary>
         /// <returns>Flag that it is done</returns>
@@ -51,8 +59,8 @@ namespace GALVENO.Services.Prestress
 
             // Both spellings of the stressed-and-anchored-at-beginning indication select the
             // mirrored branch; any other indication falls to the anchored-at-beginning text.
-            if (tendonCalculationData.Indication == StructModel.Libraries.Prestress.TendonIndication.StrainedAtBeginningAndAnchoredAtBeginning
-                    || tendonCalculationData.Indication == StructModel.Libraries.Prestress.TendonIndication.StressedAtBeginningAnchoredAtBeginning)
+            if (tendonCalculationData.Indication == StructModel.Libraries.Prestress.TendonIndication.B
+                    || tendonCalculationData.Indication == StructModel.Libraries.Prestress.TendonIndication.BandA)
             {
                 beginning = true;
             }

@@ -1,10 +1,8 @@
 using GALVENO.Common.Prestress;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.Math;
 using GALVENO.Services.Prestress;
 using GALVENO.Services.Setup.Concrete.SIA;
-using GALVENO.StructModel.Element;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.SIA;

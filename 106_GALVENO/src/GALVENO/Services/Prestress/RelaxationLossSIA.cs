@@ -6,9 +6,7 @@ using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Prestress;
-using GALVENO.StructModel.Enums;
 using GALVENO.StructModel.Structure;
-using GALVENO.StructModel.Structure.SourceData;
 using GALVENO.Services.Common;
 using GALVENO.StructModel.Libraries.CrossSection;
 

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GALVENO.Geometry3D;
-using GALVENO.Math;
 using GALVENO.Services.Setup;
-using GALVENO.StructModel.Element;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Libraries.Section;
 using GALVENO.StructModel.Structure;
 using GALVENO.StructModel.Libraries.Prestress;
-using GALVENO.StructModel.Structure.CrossSection;
 namespace GALVENO.Services.Prestress
 {
   using GALVENO.Common.Prestress;
@@ -244,7 +240,7 @@ namespace GALVENO.Services.Prestress
 
       for (int i = start; i < count; i++)
       {
-        if (PlaneIntersectionOperation.GetPlaneIntersection(losses[i].Point.Point, losses[i + 1].Point.Point, n, p0, ref intersection, ref t, tolerance) == PlaneIntersectionResult.Intersects)
+        if (PlaneIntersectionOperation.GetPlaneIntersection(losses[i].Point.Point, losses[i + 1].Point.Point, n, p0, ref intersection, ref t, tolerance) == PlaneIntersectionResult.Inside)
         {
           if (save)
           {
@@ -265,7 +261,7 @@ namespace GALVENO.Services.Prestress
 
       for (int i = 0; i < start; i++)
       {
-        if (PlaneIntersectionOperation.GetPlaneIntersection(losses[i].Point.Point, losses[i + 1].Point.Point, n, p0, ref intersection, ref t, tolerance) == PlaneIntersectionResult.Intersects)
+        if (PlaneIntersectionOperation.GetPlaneIntersection(losses[i].Point.Point, losses[i + 1].Point.Point, n, p0, ref intersection, ref t, tolerance) == PlaneIntersectionResult.Inside)
         {
           if (save)
           {

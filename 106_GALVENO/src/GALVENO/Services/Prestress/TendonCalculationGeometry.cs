@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.StructModel.Connections;
 using GALVENO.StructModel.Libraries;
 using GALVENO.StructModel.Libraries.Prestress;
 using GALVENO.StructModel.Structure;
@@ -475,7 +474,7 @@ namespace GALVENO.Services.Prestress
 			// order. They are then copied into listLineInfo in reverse order.
 			bool reverseMode = false;
 			IList<LineInfo> listLineInfoTemp = listLineInfo;
-			if (tendonCalculationData.Indication == TendonIndication.Primary || tendonCalculationData.Indication == TendonIndication.Secondary)
+			if (tendonCalculationData.Indication == TendonIndication.B || tendonCalculationData.Indication == TendonIndication.BandA)
 			{
 				reverseMode = true;
 				listLineInfoTemp = new List<LineInfo>();
@@ -1629,7 +1628,7 @@ namespace GALVENO.Services.Prestress
 			IPolyLine3D refGeometry = tendonCalculationData.Geometry.FinalGeometry[0];
 
 			//reverse
-			if (tendonCalculationData.Indication == TendonIndication.Primary || tendonCalculationData.Indication == TendonIndication.Secondary)
+			if (tendonCalculationData.Indication == TendonIndication.B || tendonCalculationData.Indication == TendonIndication.BandA)
 			{
 				refGeometry = GeomOperation.Reverse(refGeometry);
 			}

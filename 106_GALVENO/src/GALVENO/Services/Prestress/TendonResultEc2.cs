@@ -60,14 +60,14 @@ internal class TendonResultEc2 : TendonResult
 			var tendon = (Tendon as ITendonCalculationData)!;
 			switch (tendon.Indication)
 			{
-				case StructModel.Libraries.Prestress.TendonIndication.FromBegin:
+				case StructModel.Libraries.Prestress.TendonIndication.A:
 					return MaxInitTendonStressBegin();
-				case StructModel.Libraries.Prestress.TendonIndication.FromEnd:
+				case StructModel.Libraries.Prestress.TendonIndication.B:
 					return MaxInitTendonStressEnd();
 				// For jacking from both ends, the governing limit is the one at the end whose
 				// applied initial stress uses the larger share of its own limit.
-				case StructModel.Libraries.Prestress.TendonIndication.Both:
-				case StructModel.Libraries.Prestress.TendonIndication.BothUneven:
+				case StructModel.Libraries.Prestress.TendonIndication.AandB:
+				case StructModel.Libraries.Prestress.TendonIndication.BandA:
 				{
 					double? maxInitTendonStressBegin = MaxInitTendonStressBegin();
 					double? maxInitTendonStressEnd = MaxInitTendonStressEnd();
@@ -160,13 +160,13 @@ internal class TendonResultEc2 : TendonResult
 			var tendon = Tendon as ITendonCalculationData;
 			// Stressing from the begin only: the friction path runs to the last loss point, i.e.
 			// the full tendon.
-			if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.FromBegin)
+			if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.A)
 			{
 				totalAngleChange = ListShortTermLosses!.Last().TotalAngleChange;
 				position = ListShortTermLosses!.Last().Point.Position;
 			}
-			else if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.Both
-					|| tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.BothUneven)
+			else if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.AandB
+					|| tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.BandA)
 			{
 				// Stressing from both ends: the path from the begin runs only up to the jacking
 				// point that splits the two stressing zones.
@@ -256,13 +256,13 @@ internal class TendonResultEc2 : TendonResult
 			var bondedTendon = Tendon as StructModel.Structure.IBondedTendon;
 			var tendon = Tendon as ITendonCalculationData;
 			// Mirror of the begin factor: stressing from the end only uses the whole tendon.
-			if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.FromEnd)
+			if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.B)
 			{
 				totalAngleChange = ListShortTermLosses!.Last().TotalAngleChange;
 				position = ListShortTermLosses!.Last().Point.Position;
 			}
-			else if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.Both
-					|| tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.BothUneven)
+			else if (tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.AandB
+					|| tendon.Indication is StructModel.Libraries.Prestress.TendonIndication.BandA)
 			{
 				GetCharacteristicPointValue(CharacteristicPoint.Jacking, out var dJackxValue);
 				var losses = ShortTermLossesOperation.GetLossesByDx(ListShortTermLosses!, dJackxValue);

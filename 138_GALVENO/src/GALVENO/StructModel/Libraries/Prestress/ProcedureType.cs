@@ -13,5 +13,12 @@ namespace GALVENO.StructModel.Libraries.Prestress
 		P0200,
 		P0210,
 		P0240,
+		// The six stressing procedures the short-term losses engine (106) tells apart.
+		Type1,
+		Type2,
+		Type3,
+		Type4,
+		Type5,
+		Type6,
 	}
 }
