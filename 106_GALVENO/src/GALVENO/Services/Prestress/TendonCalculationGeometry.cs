@@ -224,7 +224,7 @@ namespace GALVENO.Services.Prestress
 					{
 						switch (li.Type)
 						{
-							case SegmentType.Line3D:
+							case SegmentType.Line:
 								var lineSeg = new LineSegment3D(li.BeginPoint, li.EndPoint);
 								IPoint3D newRefPointBegin = null;
 								GeomOperation.GetPointOnSegment(lineSeg, relPos, ref newRefPointBegin);
@@ -282,7 +282,7 @@ namespace GALVENO.Services.Prestress
 
 								listLineInfo.Insert(i, liNewBegin);
 								break;
-							case SegmentType.Arc3D:
+							case SegmentType.Circle:
 								var arcSeg = new ArcSegment3D(li.BeginPoint, li.MidPoint, li.EndPoint);
 
 								// The angle of the first part is its length times the curvature.
@@ -673,7 +673,7 @@ namespace GALVENO.Services.Prestress
 					var refArc = segRef as IArcSegment3D;
 					switch (segRef.SegmentType)
 					{
-						case SegmentType.Arc3D:
+						case SegmentType.Circle:
 							// On an arc reference, a position is added every radius × deltaAlpha
 							// along the arc, so each tile turns by about deltaAlpha. For example,
 							// radius 20 and 0.0175 rad give a step of 0.35.
@@ -781,7 +781,7 @@ namespace GALVENO.Services.Prestress
 							var curvatureArc = 0.0;
 							var lenTemp = 0.0;
 							var angleChange = GeomOperation.GetAngle(vectorBefore, g);
-							SegmentType segType = SegmentType.Line3D;
+							SegmentType segType = SegmentType.Line;
 							// Parallel directions give a straight piece; otherwise an arc is
 							// fitted through the begin, mid and end points.
 							if (GeomOperation.IsCollinear(vectorBefore, g, tolerance))
@@ -790,7 +790,7 @@ namespace GALVENO.Services.Prestress
 							}
 							else
 							{
-								segType = SegmentType.Arc3D;
+								segType = SegmentType.Circle;
 								var arcSeg = new ArcSegment3D(newPointBefore, pMid, p);
 								lenTemp = GeomOperation.GetLength(arcSeg);
 								var radius = GeomOperation.GetRadius2(arcSeg, 1e-20);
@@ -891,7 +891,7 @@ namespace GALVENO.Services.Prestress
 					{
 						lrad = 1.0 / minLen;
 					}
-					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Arc3D, min, lrad, angle, 0, 0);
+					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Circle, min, lrad, angle, 0, 0);
 					// In reverse mode the list is later flipped, so the piece before the kink
 					// takes the arc's element id. Otherwise the piece after the kink does.
 					nLInfo.ElementId = listLineInfoTemp[reverseMode ? inx : inx + 1].ElementId;
@@ -909,7 +909,7 @@ namespace GALVENO.Services.Prestress
 				{
 					// The directions agree but the points differ, so a zero-length straight piece
 					// bridges the gap. It adds no length and no angle.
-					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Line3D, 0.0, 0, 0, 0, 0);
+					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Line, 0.0, 0, 0, 0, 0);
 					nLInfo.ElementId = listLineInfoTemp[reverseMode ? inx : inx + 1].ElementId;
 					nLInfo.MidPoint = GeomOperation.Add(nLInfo.BeginPoint, GeomOperation.Subtract(nLInfo.EndPoint, nLInfo.BeginPoint) * 0.5);
 
@@ -960,7 +960,7 @@ namespace GALVENO.Services.Prestress
 			// A zero-length leading piece marks the start point and direction. This needs at least
 			// one generated piece.
 			var beginLineInfo = listLineInfo[0];
-			var liInsert = new LineInfo(beginLineInfo.BeginPoint, beginLineInfo.BeginPoint, beginLineInfo.BeginPoint, beginLineInfo.GlobalBeginVector, beginLineInfo.GlobalBeginVector, SegmentType.Line3D, 0, 0, 0, 0, 0);
+			var liInsert = new LineInfo(beginLineInfo.BeginPoint, beginLineInfo.BeginPoint, beginLineInfo.BeginPoint, beginLineInfo.GlobalBeginVector, beginLineInfo.GlobalBeginVector, SegmentType.Line, 0, 0, 0, 0, 0);
 			liInsert.ElementId = beginLineInfo.ElementId;
 			liInsert.GlobalBeginPoint = beginLineInfo.GlobalBeginPoint;
 			liInsert.GlobalMidPoint = beginLineInfo.GlobalBeginPoint;
@@ -1151,11 +1151,11 @@ namespace GALVENO.Services.Prestress
 			var refTotalLength = GeomOperation.GetLength(referenceGeometry);
 
 			double xBeg = xPositions[0];
-			double relPosOnSeg;
-			int inxSeg;
+			double relPosOnSeg = 0;
+			int inxSeg = 0;
 			// The position is turned into a parameter along the whole reference curve by dividing
 			// by its total length. The local transform at that point is then taken.
-			GeomOperation.GetSegmentAtPosition(referenceGeometry, xBeg / refTotalLength, out relPosOnSeg, out inxSeg);
+			GeomOperation.GetSegmentAtPosition(referenceGeometry, xBeg / refTotalLength, ref relPosOnSeg, ref inxSeg);
 			IMatrix44 matBegin = GeomOperation.GetTransformation(referenceGeometry[inxSeg], relPosOnSeg);
 			int elementId = GetElementIdByIndexOfSegment(sortedMembers, inxSeg);
 
@@ -1175,7 +1175,7 @@ namespace GALVENO.Services.Prestress
 			Vector3D vectorBegin = GeomConversionTool.ConvertVectors2DTo3D(vXY, vXZ);
 			vectorBegin = matBegin.TransformToGCS(vectorBegin);
 
-			var lineInfo = new LineInfo(pointBegin, pointBegin, pointBegin, vectorBegin, vectorBegin, SegmentType.Line3D, 0, 0, 0, 0, 0);
+			var lineInfo = new LineInfo(pointBegin, pointBegin, pointBegin, vectorBegin, vectorBegin, SegmentType.Line, 0, 0, 0, 0, 0);
 			lineInfo.ElementId = elementId;
 			listLineInfoTemp.Add(lineInfo);
 
@@ -1188,7 +1188,7 @@ namespace GALVENO.Services.Prestress
 				// the next curve segment. This way a kink shows up as a direction jump.
 				if (i > 1)
 				{
-					GeomOperation.GetSegmentAtPosition(referenceGeometry, xBeg / refTotalLength, out relPosOnSeg, out inxSeg);
+					GeomOperation.GetSegmentAtPosition(referenceGeometry, xBeg / refTotalLength, ref relPosOnSeg, ref inxSeg);
 					IMatrix44 matNextBegin = GeomOperation.GetTransformation(referenceGeometry[inxSeg], relPosOnSeg);
 					GetParamOnPointByX(xCurve, xBeg, true, pointsXY.Any(px => px.IsEqual(xBeg, tolerance)), out pXY, out vXY, out curvatureXY, out lenXY, toleranceRel);
 					GetParamOnPointByX(zCurve, xBeg, true, pointsXZ.Any(px => px.IsEqual(xBeg, tolerance)), out pXZ, out vXZ, out curvatureXZ, out lenXZ, toleranceRel);
@@ -1200,7 +1200,7 @@ namespace GALVENO.Services.Prestress
 				}
 
 				double xEnd = xPositions[i];
-				GeomOperation.GetSegmentAtPosition(referenceGeometry, xEnd / refTotalLength, out relPosOnSeg, out inxSeg);
+				GeomOperation.GetSegmentAtPosition(referenceGeometry, xEnd / refTotalLength, ref relPosOnSeg, ref inxSeg);
 				IMatrix44 matEnd = GeomOperation.GetTransformation(referenceGeometry[inxSeg], relPosOnSeg);
 				elementId = GetElementIdByIndexOfSegment(sortedMembers, inxSeg);
 				GetParamOnPointByX(xCurve, xEnd, false, pointsXY.Any(px => px.IsEqual(xEnd, tolerance)), out pXY, out vXY, out curvatureXY, out lenXY, toleranceRel);
@@ -1217,7 +1217,7 @@ namespace GALVENO.Services.Prestress
 
 				// Each piece is a straight chord with no curvature or angle change. Angle change
 				// comes only from the joint arcs inserted below.
-				lineInfo = new LineInfo(pointBegin, pointMid, pointEnd, vectorBegin, vectorEnd, SegmentType.Line3D, segLength, 0, 0, totalLength, 0);
+				lineInfo = new LineInfo(pointBegin, pointMid, pointEnd, vectorBegin, vectorEnd, SegmentType.Line, segLength, 0, 0, totalLength, 0);
 				lineInfo.ElementId = elementId;
 				listLineInfoTemp.Add(lineInfo);
 
@@ -1254,7 +1254,7 @@ namespace GALVENO.Services.Prestress
 					{
 						lrad = 1.0 / minLen;
 					}
-					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Arc3D, min, lrad, angle, 0, 0);
+					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Circle, min, lrad, angle, 0, 0);
 					nLInfo.ElementId = listLineInfoTemp[inx + 1].ElementId;
 					nLInfo.MidPoint = GeomOperation.Add(nLInfo.BeginPoint, GeomOperation.Subtract(nLInfo.EndPoint, nLInfo.BeginPoint) * 0.5);
 
@@ -1268,7 +1268,7 @@ namespace GALVENO.Services.Prestress
 				}
 				else if (GeomOperation.IsEqual(p0, p1, 1E-4) == false)
 				{
-					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Line3D, 0.0, 0, 0, 0, 0);
+					var nLInfo = new LineInfo(listLineInfoTemp[inx].EndPoint, listLineInfoTemp[inx + 1].BeginPoint, listLineInfoTemp[inx + 1].BeginPoint, v0, v1, SegmentType.Line, 0.0, 0, 0, 0, 0);
 					nLInfo.ElementId = listLineInfoTemp[inx + 1].ElementId;
 					nLInfo.MidPoint = GeomOperation.Add(nLInfo.BeginPoint, GeomOperation.Subtract(nLInfo.EndPoint, nLInfo.BeginPoint) * 0.5);
 
@@ -1369,24 +1369,24 @@ namespace GALVENO.Services.Prestress
 		/// </summary>
 		protected static SegmentType GetResultSegmentType(ISegment3D refSeg, ISegment2D srcSegXY, ISegment2D srcSegXZ)
 		{
-			SegmentType segmentType = SegmentType.Line3D;
+			SegmentType segmentType = SegmentType.Line;
 			bool refLine = srcSegXY is LineSegment2D;
 			bool refArc = srcSegXZ is LineSegment2D;
 
 			switch (refSeg.SegmentType)
 			{
-				case SegmentType.Line3D:
+				case SegmentType.Line:
 					if (refLine)
 					{
 						if (refArc)
 						{
-							segmentType = SegmentType.Line3D;
+							segmentType = SegmentType.Line;
 						}
 						else
 						{
 							if (srcSegXZ is CircularArcSegment2D)
 							{
-								segmentType = SegmentType.Arc3D;
+								segmentType = SegmentType.Circle;
 							}
 							else
 							{
@@ -1400,7 +1400,7 @@ namespace GALVENO.Services.Prestress
 						{
 							if (refArc)
 							{
-								segmentType = SegmentType.Arc3D;
+								segmentType = SegmentType.Circle;
 							}
 							else
 							{
@@ -1413,10 +1413,10 @@ namespace GALVENO.Services.Prestress
 						}
 					}
 					break;
-				case SegmentType.Arc3D:
+				case SegmentType.Circle:
 					if (refLine && refArc)
 					{
-						segmentType = SegmentType.Arc3D;
+						segmentType = SegmentType.Circle;
 					}
 					else
 					{
@@ -1670,14 +1670,14 @@ namespace GALVENO.Services.Prestress
 						seg.StartPoint,
 						new Vector3D(1, 0, 0),
 						new Vector3D(1, 0, 0),
-						SegmentType.Line3D,
+						SegmentType.Line,
 						0.0,
 						0.0, 0.0, TotalLength, TotalAngleChange);
 
 					listLineInfo.Add(li);
 				}
 
-				if (seg.SegmentType == SegmentType.Line3D)
+				if (seg.SegmentType == SegmentType.Line)
 				{
 					//estimated length of each tessellation of straight piece
 					double estLen = 1 / (tendonCalculationData.UnintendedAngularChangePerUnit * 3);
@@ -1721,7 +1721,7 @@ namespace GALVENO.Services.Prestress
 						}
 					}
 				}
-				else if (seg.SegmentType == SegmentType.Arc3D)
+				else if (seg.SegmentType == SegmentType.Circle)
 				{
 					angle = GeomOperation.GetArcAngle(seg as IArcSegment3D);
 
