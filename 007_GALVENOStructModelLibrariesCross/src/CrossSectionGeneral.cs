@@ -14,6 +14,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	public class CrossSectionGeneral : ElementBase, ICrossSection, ICssComponentCollection
 	{
 		private readonly List<ICssComponent> items = new List<ICssComponent>();
+		private readonly List<ICssJoint> cssJoints = new List<ICssJoint>();
 		private CrossSectionType crossSectionType;
 
 		public ICssComponentCollection Components
@@ -26,11 +27,24 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 			get { return items; }
 		}
 
+		public IList<ICssJoint> CssJoints
+		{
+			get { return cssJoints; }
+		}
+
 		public CrossSectionType CrossSectionType
 		{
 			get { return crossSectionType; }
 			set { crossSectionType = value; Modify(); OnPropertyChanged(nameof(CrossSectionType)); }
 		}
+
+		public double CrossSectionRotation
+		{
+			get { return crossSectionRotation; }
+			set { crossSectionRotation = value; Modify(); OnPropertyChanged(nameof(CrossSectionRotation)); }
+		}
+
+		private double crossSectionRotation;
 
 		/// <summary>
 		/// Characteristics of the regions of all components taken together (not weighted by their
@@ -61,6 +75,8 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 			Geometry = geometry;
 			Material = material;
 		}
+
+		public int Id { get; set; }
 
 		public IRegion2D Geometry { get; set; }
 

@@ -29,6 +29,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 		private sealed class Component : ICssComponent
 		{
+			public int Id { get; set; }
+
 			public IRegion2D Geometry { get; set; }
 
 			public IMaterial Material { get; set; }
@@ -52,7 +54,11 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 			public CrossSectionType CrossSectionType { get; set; } = CrossSectionType.RolledI;
 
+			public double CrossSectionRotation { get; set; }
+
 			public ICssCharacteristics CssCharact { get; }
+
+			public IList<ICssJoint> CssJoints => null;
 		}
 
 		private static IList<ICssFibre> StressPoints(ICrossSection css)
