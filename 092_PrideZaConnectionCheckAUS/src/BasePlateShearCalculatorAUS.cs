@@ -4,12 +4,6 @@ using ConModeler.ConnectionPlugIn;
 using SyneLin.Connections.Model;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionBasicTypes.Check.Helpers;
-using PrideZa.ConnectionCheck.Abstraction;
-using PrideZa.ConnectionCheck.Calculators.BasePlateCalc;
-using PrideZa.ConnectionCheck.Calculators.BoltCalc;
-using PrideZa.ConnectionCheck.CheckProvider;
-using PrideZa.ConnectionCheck.ConnectionAnalysisModel_mapper.Basic.Extensions;
-using PrideZa.ConnectionCheckAUS.Utility;
 using System.Collections.Generic;
 
 namespace PrideZa.ConnectionCheckAUS

@@ -67,9 +67,9 @@ namespace PrideZa.ConnectionCheckIS.Calculators
             // Any value other than IS800 or IS456 falls back to the IS800 calculator.
             switch (ctx.CrtCompCheckIS)
             {
-				case CrtCompCheckIS.IS800:
+				case CrtCompCheckIS.IS800_Cl_7_4:
 					return new ConcreteBlockCalculatorIS800();
-				case CrtCompCheckIS.IS456:
+				case CrtCompCheckIS.IS456_Cl_34_4:
 					return new ConcreteBlockCalculatorIS456();
 				default:
 					return new ConcreteBlockCalculatorIS800();

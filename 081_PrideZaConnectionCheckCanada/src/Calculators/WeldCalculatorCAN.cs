@@ -1,5 +1,4 @@
 using GALVENO;
-using GALVENO.BasicTypes.Services.Setup;
 using GALVENO.Services.Setup.Steel;
 using GALVENO.Services.Setup.Steel.Canada;
 using PrideZa.ConnectionBasicTypes;
