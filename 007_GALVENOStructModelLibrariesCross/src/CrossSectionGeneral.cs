@@ -26,6 +26,23 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 			get { return items; }
 		}
 
+		public System.Windows.Rect Bounds
+		{
+			get
+			{
+				var rect = System.Windows.Rect.Empty;
+				foreach (var component in items)
+				{
+					if (component.Geometry?.Outline != null)
+					{
+						rect.Union(component.Geometry.Outline.Bounds);
+					}
+				}
+
+				return rect;
+			}
+		}
+
 		public CrossSectionType CrossSectionType
 		{
 			get { return crossSectionType; }

@@ -21,6 +21,11 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		/// Kind of shape the section was made as.
 		/// </summary>
 		CrossSectionType CrossSectionType { get; set; }
+
+		/// <summary>
+		/// Bounding rectangle of the outlines of all components (in the plane of the section).
+		/// </summary>
+		System.Windows.Rect Bounds { get; }
 	}
 
 	/// <summary>

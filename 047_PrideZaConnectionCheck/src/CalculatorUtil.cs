@@ -11,7 +11,6 @@ using SyneLin.ConnectionCalculator;
 using PrideZa.ConnectionCheck.GeometryCalculations;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.Geometry2D.Shapes.Steel;
-using GALVENO.StructModel.Libraries.CrossSection.CssShapes;
 using GALVENO.Connections.Data.Detailing;
 using PrideZa.ConnectionCheck.CodeSpecificCalculations.IS;
 using AnalysisModelCreatorConnection;

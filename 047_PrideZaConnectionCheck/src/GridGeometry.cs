@@ -9,7 +9,6 @@ using System.Numerics;
 using System.Reflection.Emit;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheck.GeometryCalculations;
-using ConnectionRunWrapper;
 using PrideZa.ConnectionCheck.GeometricCalculations.CalculationLogger;
 
 namespace PrideZa.ConnectionCheck

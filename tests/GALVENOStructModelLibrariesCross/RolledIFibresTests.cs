@@ -51,6 +51,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 			public CrossSectionType CrossSectionType { get; set; } = CrossSectionType.RolledI;
 
 			public ICssCharacteristics CssCharact { get; }
+
+			public System.Windows.Rect Bounds => Items[0].Geometry.Outline.Bounds;
 		}
 
 		private static IList<ICssFibre> StressPoints(ICrossSection css)

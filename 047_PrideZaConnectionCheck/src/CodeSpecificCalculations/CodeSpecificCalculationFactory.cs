@@ -9,9 +9,11 @@ namespace PrideZa.ConnectionCheck.CodeSpecificCalculations
     /// </summary>
     public abstract class CodeSpecificCalculationFactory
     {
-        public abstract IConeBreakoutSpecificCheck GetConeBreakoutSpecificCheck();
+        // A code without calculators of its own (CHN, HKG, IS override only the detailing limits)
+        // gets none from the base factory.
+        public virtual IConeBreakoutSpecificCheck GetConeBreakoutSpecificCheck() => null;
 
-        public abstract IBoltBearingDistancesCalculator GetBoltBearingSpecificDistanceCalculator();
+        public virtual IBoltBearingDistancesCalculator GetBoltBearingSpecificDistanceCalculator() => null;
 
         public abstract IDetailingConstraints GetCodeSpecificDetailingConstraints();
     }

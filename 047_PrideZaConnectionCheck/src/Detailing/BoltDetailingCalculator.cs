@@ -75,7 +75,7 @@ public class BoltDetailingCalculator : IDetailingCalculator
 			{
 				// A weld on a rod beam ends the whole check with no result, even if later welds
 				// would match.
-				if (myWeld.ConnectedParts.Any((IWeldable cp) => cp is ConnectedBeam connectedBeam && connectedBeam.IsRod()))
+				if (myWeld.ConnectedParts.Any((IWeldable cp) => cp is IConnectedBeam connectedBeam && connectedBeam.IsRod()))
 				{
 					return;
 				}
@@ -154,7 +154,7 @@ public class BoltDetailingCalculator : IDetailingCalculator
 			// the same spot.
 			if (!(System.Math.Abs(d) < 1E-06) && d.IsLesser(num, 1E-06))
 			{
-				BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckBolt2BoltTooSmall(item, num));
+				BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckConnector2ConnectorTooSmall(item, num));
 			}
 		}
 	}
@@ -176,7 +176,7 @@ public class BoltDetailingCalculator : IDetailingCalculator
 		double minimumBolt2EdgeDistance = BoltDetailingConstraints.GetMinimumBolt2EdgeDistance(BoltDetailingData);
 		if (test.IsLesser(minimumBolt2EdgeDistance, 1E-06))
 		{
-			BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckBolt2EgdeTooSmall(plate, minimumBolt2EdgeDistance));
+			BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckConnector2EdgeTooSmall(plate, minimumBolt2EdgeDistance));
 		}
 	}
 

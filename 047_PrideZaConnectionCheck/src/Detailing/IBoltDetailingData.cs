@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ConModeler.ConnectionPlugIn;
 using PrideZa.ConnectionBasicTypes;
 using GALVENO.Geometry3D;
-using PrideZa.ConnectionCheck.Forces;
 using IConnector = SyneLin.Connections.Model.IConnector;
 using IOpenConnectorGrid = SyneLin.Connections.Model.IOpenConnectorGrid;
 using IOpenConnectorGridPart = SyneLin.Connections.Model.IOpenConnectorGridPart;

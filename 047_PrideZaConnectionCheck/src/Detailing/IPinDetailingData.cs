@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ConModeler.ConnectionPlugIn;
 using PrideZa.ConnectionBasicTypes;
-using PrideZa.ConnectionCheck.Forces;
 using IConnector = SyneLin.Connections.Model.IConnector;
 using IOpenConnectorGridPart = SyneLin.Connections.Model.IOpenConnectorGridPart;
 

@@ -6,7 +6,6 @@ using GALVENO.StructModel.Libraries.Material;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas;
 using PrideZa.ConnectionCheck.GeometricCalculations;
-using PrideZa.ConnectionCheck.GeometricCalculations.EdgeDistance;
 
 namespace PrideZa.ConnectionCheck.Detailing
 {

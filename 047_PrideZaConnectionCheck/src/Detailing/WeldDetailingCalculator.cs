@@ -1,11 +1,9 @@
+using GALVENO;
 using GALVENO.Connections.Data.Detailing;
-using SyneLin.Connections.Commands;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using System.Linq;
 using GALVENO.StructModel.Libraries.Material;
-using GALVENO.StructModel.Material;
-using GALVENO.StructModel.Libraries.Section;
 using PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas;
 using PrideZa.ConnectionBasicTypes;
 using AnalysisModelCreatorConnection;

@@ -3,11 +3,9 @@ using SyneLin.Connections.Model;
 using GALVENO.Geometry3D;
 using ConModeler.ConnectionPlugIn;
 using System.Linq;
-using SyneLin.Connections.Commands;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.Connections.Data.Detailing;
 using GALVENO.Analysis;
-using CI.SectionLib;
 using PrideZa.ConnectionBasicTypes;
 using SyneLin;
 using PrideZa.ConnectionBasicTypes.Data;
@@ -107,7 +105,7 @@ namespace PrideZa.ConnectionCheck.Detailing
                 {
                     return false;
                 }
-                return plate.PartType == PartType.CircularPlate;
+                return plate.PartType == ConnectionPartType.CircularPlate;
             });
         }
     }

@@ -261,7 +261,7 @@ namespace GALVENO.Geometry3D
 		}
 
 		/// <summary>A polyline of straight segments through the points; closed adds one back to the first.</summary>
-		public static IPolyLine3D GetPolylineFromPointList(List<IPoint3D> points, bool closed)
+		public static PolyLine3D GetPolylineFromPointList(List<IPoint3D> points, bool closed)
 		{
 			var result = new PolyLine3D();
 			for (int i = 1; i < points.Count; i++)

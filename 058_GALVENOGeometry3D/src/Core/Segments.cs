@@ -17,6 +17,12 @@ namespace GALVENO.Geometry3D
 
 		/// <summary>Parabola through the start, intermediate (at half of the parameter) and end points.</summary>
 		Parabola,
+
+		/// <summary>Not a segment that a geometry can be read from.</summary>
+		Invalid,
+
+		/// <summary>Other name of <see cref="Circle"/> (a circular arc).</summary>
+		Arc = Circle,
 	}
 
 	/// <summary>

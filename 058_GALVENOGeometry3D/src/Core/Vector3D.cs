@@ -107,6 +107,11 @@ namespace GALVENO.Geometry3D
 			return a * k;
 		}
 
+		public static Vector3D operator /(Vector3D a, double k)
+		{
+			return new Vector3D(a.DirectionX / k, a.DirectionY / k, a.DirectionZ / k);
+		}
+
 		/// <summary>Cross product.</summary>
 		public static Vector3D operator *(Vector3D a, Vector3D b)
 		{

@@ -56,7 +56,7 @@ namespace PrideZa.ConnectionCheck.CodeSpecificCalculations.CHN
             // that tolerance pass.
             if (GALVENO.Extension.IsLesser(bolt2egdeInCoordinateSystem, minimalDistance, 1e-06))
             {
-                this.BoltDetailingChecks.AppendDetailingCheck ( GALVENO.Connections.Data.Detailing.DetailingCheckHelper.CreateCheckBolt2EgdeTooSmall(plate, minimalDistance));
+                this.BoltDetailingChecks.AppendDetailingCheck ( GALVENO.Connections.Data.Detailing.DetailingCheckHelper.CreateCheckConnector2EdgeTooSmall(plate, minimalDistance));
             }
         }
 	}

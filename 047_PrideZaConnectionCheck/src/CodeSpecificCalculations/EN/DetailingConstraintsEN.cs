@@ -41,7 +41,7 @@ namespace PrideZa.ConnectionCheck.CodeSpecificCalculations.EN
             double steelFy = (plate.Plate.Material as GALVENO.StructModel.Libraries.Material.IMatSteel)?.GetFy(plate.Plate.Thickness) ?? 0;
             // For example, d = 0.02, fu = 800 MPa and fy = 355 MPa give 0.36·0.02·√2.254 ≈ 0.0108
             // m.
-            return 0.36 * connector.Properties.Diameter * Math.Sqrt(connector.Properties.fu / steelFy);
+            return 0.36 * connector.Properties.Diameter * Math.Sqrt(connector.Properties.UltimateStrength / steelFy);
         }
 
         /// <inheritdoc/>

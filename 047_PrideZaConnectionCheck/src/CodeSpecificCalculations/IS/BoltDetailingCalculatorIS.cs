@@ -1,28 +1,18 @@
 using ConModeler.ConnectionPlugIn;
 using SyneLin.Connections.Data;
-using SyneLin.Connections.Data.Detailing;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Util.Geometry;
-using PrideZa.ConnectionAPI.Data;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheck.Detailing;
 using PrideZa.ConnectionCheck.GeometricCalculations;
-using PrideZa.ConnectionCheck.RealizationGeometry;
-using PrideZa.ConnectionDatabaseNET;
 using SyneLin.WsLibCssService;
-using SyneLin.WsLibCssService.Api;
 using GALVENO;
 using GALVENO.Geometry3D;
 using GALVENO.Geometry2D;
-using CI.Point3D;
-using CI.Validation;
 using GALVENO.Connections;
 using GALVENO.Connections.Data.Detailing;
 using GALVENO.ServiceTypes;
-using CI.Model;
 using PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas;
 using System.Xml.Serialization;
-using PrideZa.BimApi;
 
 
 namespace PrideZa.ConnectionCheck.CodeSpecificCalculations.IS

@@ -1,10 +1,7 @@
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Util.Geometry;
-using PrideZa.ConnectionAPI.Data;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheck.Detailing;
-using PrideZa.ConnectionDatabaseNET;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using System.Collections.Generic;

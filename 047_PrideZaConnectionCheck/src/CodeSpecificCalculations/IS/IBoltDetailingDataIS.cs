@@ -1,7 +1,6 @@
 using ConModeler.ConnectionPlugIn;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheck.Detailing;
-using PrideZa.ConnectionCheck.Forces;
 using IConnector = SyneLin.Connections.Model.IConnector;
 using IOpenConnectorGrid = SyneLin.Connections.Model.IOpenConnectorGrid;
 using IOpenConnectorGridPart = SyneLin.Connections.Model.IOpenConnectorGridPart;

@@ -1,18 +1,13 @@
 using SyneLin.Connections.Data;
-using SyneLin.Connections.Data.Detailing;
 using SyneLin.Connections.Model;
 using PrideZa.ConnectionBasicTypes;
-using PrideZa.ConnectionCheck.RealizationGeometry;
-using PrideZa.ConnectionDatabaseNET;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using GALVENO.Connections.Data.Detailing;
-using SyneLin.Connections.Util.Geometry;
 using GALVENO.ServiceTypes;
 using SyneLin.WsLibCssService;
 using PrideZa.ConnectionCheck.Detailing;
 using GALVENO.Connections;
-using CI.Validation;
 
 namespace PrideZa.ConnectionCheck.CodeSpecificCalculations.IS
 {

@@ -1,33 +1,22 @@
 using ConModeler.ConnectionPlugIn;
 using SyneLin.Connections.Data;
-using SyneLin.Connections.Data.Detailing;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Util.Geometry;
 using GALVENO;
-using CI.PlugInPart;
-using PrideZa.ConnectionAPI.Data;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheck.Detailing;
 using PrideZa.ConnectionCheck.GeometricCalculations;
-using PrideZa.ConnectionCheck.RealizationGeometry;
-using PrideZa.ConnectionDatabaseNET;
 using SyneLin.WsLibCssService;
-using SyneLin.WsLibCssService.Api;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using GALVENO.Geometry3D;
 using GALVENO.Geometry2D;
-using CI.Point3D;
-using CI.Validation;
 using GALVENO.Connections;
 using GALVENO.Connections.Data.Detailing;
 using GALVENO.ServiceTypes;
-using CI.Model;
 using PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas;
 using System.Xml.Serialization;
 using System.Xml;
-using PrideZa.BimApi;
 
 
 namespace PrideZa.ConnectionCheck.CodeSpecificCalculations.SNIP
@@ -83,7 +72,7 @@ namespace PrideZa.ConnectionCheck.CodeSpecificCalculations.SNIP
             // minimum.
             if (currentBolt2EdgeDistance.IsLesser(DistMin, 1e-6))
             {
-                BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckBolt2EgdeTooSmall(plate, DistMin));
+                BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckConnector2EdgeTooSmall(plate, DistMin));
             }
         }
     }

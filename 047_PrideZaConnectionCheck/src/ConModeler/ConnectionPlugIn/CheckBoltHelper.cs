@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using GALVENO.Analysis;
 using GALVENO.Geometry2D;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.CommandUtils;
 using System.Linq;
 using MathNet.Numerics;
 

@@ -8,6 +8,8 @@ namespace PrideZa.ConnectionBasicTypes.Data
 		ConeBreakout,
 		BearingDistances,
 		DetailingConstraints,
+		ConeBreakoutSpecificCheck = ConeBreakout,
+		BoltBearingDistanceCalculator = BearingDistances,
 	}
 
 	public enum ThreadType { Cut, Rolled}

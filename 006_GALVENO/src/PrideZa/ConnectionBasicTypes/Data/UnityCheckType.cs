@@ -18,6 +18,11 @@ namespace PrideZa.ConnectionBasicTypes.Data
         /// <summary>
         /// Unity check shear and tension interaction
         /// </summary>
-        Interaction
+        Interaction,
+
+        /// <summary>
+        /// Any other check: it counts only for the overall maximum
+        /// </summary>
+        Other
     } 
 }

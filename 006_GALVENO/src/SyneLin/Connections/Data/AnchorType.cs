@@ -15,5 +15,14 @@ namespace SyneLin.Connections.Data
 		Reinforcement = 5,
 		GeneralAnchor = 6,
 		Elteza = 7,
+		/// <summary>cast-in anchor (straight)</summary>
+		Cast = 8,
+		Cast_In = Cast,
+		/// <summary>post-installed anchor</summary>
+		PostInstalled = 9,
+		/// <summary>cast-in anchor with a hook</summary>
+		Cast_In_Hooked = 10,
+		/// <summary>cast-in anchor of a rolled flange section</summary>
+		Cast_In_Rolled_Flange = 11,
 	}
 }

@@ -18,6 +18,19 @@ namespace SyneLin.Connections.Data
         /// <summary>
         /// friction
         /// </summary>
-        Friction
+        Friction,
+        /// <summary>
+        /// interaction of preloaded bolts (preloaded bolts that also bear)
+        /// </summary>
+        InteractionPreloadedBolt,
+        /// <summary>
+        /// stripping (the SNIP check of the bolt pulled through)
+        /// </summary>
+        Stripping,
+        /// <summary>
+        /// other names of the kinds above
+        /// </summary>
+        InBearing = Bearing,
+        Preloaded = Friction
     }
 }

@@ -27,5 +27,6 @@ namespace SyneLin.Connections.Data
 		CoverPlate = 11,
 		ConnectingPlate = 12,
 		ColumnDoubler = 13,
+		CircularPlate = 14,
 	}
 }

@@ -22,5 +22,11 @@ namespace SyneLin.Connections.Data
 		CJPChecked = 1 << 5,
 		Contact = 1 << 6,
 		Rear = 1 << 8,
+		IsIntermittentWeld256 = 1 << 9,
+		OneSide = 1 << 10,
+		TwoSidesEqualSize = 1 << 11,
+		NoneWeld0 = NotSpecified,
+		IsButtWeld4 = PJP,
+		ButtFillet = Butt | Fillet,
 	}
 }

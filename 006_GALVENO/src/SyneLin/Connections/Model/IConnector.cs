@@ -28,5 +28,10 @@ namespace SyneLin.Connections.Model
         /// Parameters of fastener.
         /// </summary>
         IConnectorProperties Properties { get; set; }
+
+        /// <summary>
+        /// A copy of the connector (for a grid of its own).
+        /// </summary>
+        IConnector Clone();
     }
 }

@@ -1,3 +1,5 @@
+using SyneLin.Connections.Data;
+
 namespace SyneLin.Connections.Model
 {
     /// <summary>
@@ -5,5 +7,14 @@ namespace SyneLin.Connections.Model
     /// </summary>
     public interface IOpenConnectorGrid : IOpenGrid
     {
+        /// <summary>
+        /// Id of the grid.
+        /// </summary>
+        int Id { get; set; }
+
+        /// <summary>
+        /// How the bolts of the grid take shear (in bearing, preloaded, interaction of preloaded bolts ...).
+        /// </summary>
+        BoltShearType ApplyInteractionBolt { get; set; }
     }
 }

@@ -14,7 +14,9 @@ namespace SyneLin.Connections.Model
     {
         PlateEdge = 1 << 0,
         InGap = 1 << 1,
-        EdgeEdge = PlateEdge + InGap
+        EdgeEdge = PlateEdge + InGap,
+        TwoSided = 1 << 2,
+        CJP = 1 << 3
     }
 
     /// <summary>

@@ -1,3 +1,5 @@
+using GALVENO.StructModel.Libraries.Material;
+
 namespace SyneLin.Connections.Model
 {
     /// <summary>
@@ -10,5 +12,11 @@ namespace SyneLin.Connections.Model
         double Fy { get; set; }
 
         double Fu { get; set; }
+
+        /// <summary>
+        /// The welding material of the library when the user picked one; else another material (or null),
+        /// and the weld takes its strength from the welded parts.
+        /// </summary>
+        IMaterial WeldingMaterial { get; set; }
     }
 }

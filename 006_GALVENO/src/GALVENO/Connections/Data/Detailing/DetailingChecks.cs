@@ -165,6 +165,14 @@ public class DetailingChecksWeld : DetailingChecks, IDetailingChecksWeld
 	[DataMember]
 	public bool IsPJPWeld { get; private set; }
 
+	/// <summary>
+	/// The weld size as the design code gives it by default (throat thickness or leg size).
+	/// </summary>
+	public DetailingChecksWeld(SyneLin.WsLibCssService.CodeType codeType, SyneLin.Connections.Model.IOpenWeld weld)
+		: this(weld, ApplicationSettings.PreDesign.WeldSizeType.Default.GetValidWeldSizeTypeOrDefaultAccToDesignCode(codeType))
+	{
+	}
+
 	public DetailingChecksWeld(SyneLin.Connections.Model.IOpenWeld weld, ApplicationSettings.PreDesign.WeldSizeType weldSizeIndicationMethod)
 	{
         // With a null weld both flags keep their default false.
