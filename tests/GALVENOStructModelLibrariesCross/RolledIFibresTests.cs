@@ -53,6 +53,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 			public double CrossSectionRotation { get; set; }
 
 			public ICssCharacteristics CssCharact { get; }
+
+			public System.Windows.Rect Bounds => Items[0].Geometry.Outline.Bounds;
 		}
 
 		private static IList<ICssFibre> StressPoints(ICrossSection css)
