@@ -13,7 +13,7 @@ namespace PrideZa.ConnectionCheckAISC;
 /// </summary>
 public static class AiscSubcodeChecksFactory
 {
-	public static T GetChecks<T>(SyneLin.WsLibCssService.AmericanSubcode subcode)
+	public static T GetChecks<T>(GALVENO.StructModel.CodeEditions.AmericanSubcode subcode)
 	{
 		// LRFD is tested first, so a subcode reporting both LRFD and ASD gets LRFD checks.
 		if (subcode.IsLRFD())

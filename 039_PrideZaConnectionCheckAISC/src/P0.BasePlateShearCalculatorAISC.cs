@@ -5,6 +5,7 @@ using PrideZa.ConnectionBasicTypes;
 using ConModeler.ConnectionPlugIn;
 using PrideZa.ConnectionCheckAISC;
 using GALVENO.Geometry3D;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
 
 namespace PrideZa.ConnectionCheckAISC
 {

@@ -12,6 +12,7 @@ using PrideZa.ConnectionCheckAISC.Calculators_Refactored;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
 
 namespace PrideZa.ConnectionCheckAISC
 {

@@ -6,6 +6,7 @@ using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionBasicTypes.Check.Helpers;
 using PrideZa.ConnectionCheckAISC;
 using GALVENO.Services.Setup.Steel.American;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
 
 namespace PrideZa.ConnectionCheckAISC
 {

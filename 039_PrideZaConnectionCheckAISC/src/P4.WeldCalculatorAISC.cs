@@ -7,6 +7,7 @@ using PrideZa.ConnectionCheck;
 using PrideZa.ConnectionCheckAISC;
 using System;
 using System.Collections.Generic;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
 
 namespace PrideZa.ConnectionCheckAISC
 {

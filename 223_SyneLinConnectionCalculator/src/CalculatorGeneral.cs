@@ -48,6 +48,14 @@ namespace SyneLin.ConnectionCalculator
         }
 
         /// <summary>
+        /// Factor k2 of the tension resistance (Table 3.4): 0.9 (0.63 is for countersunk bolts).
+        /// </summary>
+        public static double GetFactorK2()
+        {
+            return 0.9;
+        }
+
+        /// <summary>
         /// Tension resistance F_t,Rd = k2 * f_ub * A_s / gamma_M2 (Table 3.4); limit, when not NaN,
         /// is an upper bound of the result.
         /// </summary>

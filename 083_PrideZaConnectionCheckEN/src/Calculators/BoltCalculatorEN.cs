@@ -1,5 +1,4 @@
 using GALVENO.Analysis;
-using CI.Calculation;
 using GALVENO.Services.Setup.Steel.ECEN;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Data;

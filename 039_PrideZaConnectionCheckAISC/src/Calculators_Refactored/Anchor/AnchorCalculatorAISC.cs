@@ -16,6 +16,7 @@ using PrideZa.ConnectionCheck.GeometricCalculations.AnchorsInteractionBetweenBas
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
 
 namespace PrideZa.ConnectionCheckAISC.Calculators_Refactored.Anchor
 {

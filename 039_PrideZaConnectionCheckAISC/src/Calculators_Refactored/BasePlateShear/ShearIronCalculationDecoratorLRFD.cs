@@ -9,7 +9,6 @@ using SyneLin.ConnectionCalculator;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionBasicTypes.Data;
 using PrideZa.ConnectionCheck;
-using PrideZa.ConnectionCheckAISC.CheckResults;
 
 namespace PrideZa.ConnectionCheckAISC.Calculators_Refactored.BasePlateShear
 {

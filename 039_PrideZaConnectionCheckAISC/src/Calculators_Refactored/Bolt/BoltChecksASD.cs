@@ -1,6 +1,5 @@
 using System.Linq;
 using GALVENO.BasicTypes;
-using GALVENO.Services.Setup.American;
 using GALVENO.Services.Setup.Steel.American;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionBasicTypes.Data;

@@ -4,16 +4,14 @@ using System.Linq;
 using GALVENO.Analysis;
 using GALVENO.BasicTypes;
 using GALVENO.Geometry3D;
-using GALVENO.Services.Calculation;
-using GALVENO.Services.Setup.American;
 using GALVENO.Services.Setup.Steel.American;
 using ConModeler.ConnectionPlugIn;
 using SyneLin.Connections.Model;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheck;
 using PrideZa.ConnectionCheckAISC.Calculators_Refactored;
-using PrideZa.ConnectionCheckAISC.CheckResults;
 using SyneLin.WsLibCssService;
+using AmericanSubcode = GALVENO.StructModel.CodeEditions.AmericanSubcode;
 
 namespace PrideZa.ConnectionCheckAISC.Calculators_Refactored.SlipResistantBolt
 {

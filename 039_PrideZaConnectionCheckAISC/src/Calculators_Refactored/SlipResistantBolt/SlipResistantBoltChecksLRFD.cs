@@ -1,12 +1,9 @@
 using GALVENO.Analysis;
 using GALVENO.BasicTypes;
 using GALVENO.Geometry3D;
-using GALVENO.Services.Calculation;
-using GALVENO.Services.Setup.American;
 using GALVENO.Services.Setup.Steel.American;
 using ConModeler.ConnectionPlugIn;
 using PrideZa.ConnectionBasicTypes;
-using PrideZa.ConnectionCheckAISC.CheckResults;
 using SyneLin.WsLibCssService;
 
 namespace PrideZa.ConnectionCheckAISC.Calculators_Refactored.SlipResistantBolt

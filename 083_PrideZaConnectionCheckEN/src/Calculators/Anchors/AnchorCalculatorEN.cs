@@ -1,7 +1,7 @@
 using ConModeler.ConnectionPlugIn;
-using ConModeler.ConnectionPlugIn.Anchors;
 using GALVENO.Analysis;
 using CI.Extension;
+using GALVENO;
 using GALVENO.Geometry3D;
 using GALVENO.Services.Setup.Steel.ECEN;
 using GALVENO.StructModel.Libraries.Material;

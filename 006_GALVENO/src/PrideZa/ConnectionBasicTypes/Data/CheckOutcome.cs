@@ -15,6 +15,13 @@ namespace PrideZa.ConnectionBasicTypes.Data
         /// </summary>
         CheckSucceded,
         CheckFailed,
-        NoNeedForCheck
+        NoNeedForCheck,
+
+        // Outcomes of the AISC bolt interaction check (J3.7), appended after the stored members:
+        // interaction checked, skipped (a ratio below 0.3) or not allowed (shear stress above
+        // 1.3 * phi * Fnv).
+        CheckOk,
+        SkipInteraction,
+        InteractionShearError
     }
 }

@@ -10,5 +10,5 @@ namespace PrideZa.ConnectionBasicTypes.Data
 		DetailingConstraints,
 	}
 
-	public enum ThreadType { Cut, Rolled}
+	public enum ThreadType { Cut, Rolled, IsoMetric }
 }

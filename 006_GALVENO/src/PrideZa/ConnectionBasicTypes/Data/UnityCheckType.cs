@@ -18,6 +18,24 @@ namespace PrideZa.ConnectionBasicTypes.Data
         /// <summary>
         /// Unity check shear and tension interaction
         /// </summary>
-        Interaction
+        Interaction,
+
+        /// <summary>
+        /// Any other check: it counts only for the overall maximum
+        /// </summary>
+        Other,
+
+        /// <summary>
+        /// Unity check of a bending or compression resistance (stand-off anchors): counts, as
+        /// Other, only for the overall maximum
+        /// </summary>
+        MOMENT,
+        Compression,
+
+        // Other names the code checks use for the same types: the European (upper case) and the
+        // American ones (axial: the tension of an anchor).
+        TENSION = Tension,
+        SHEAR = Shear,
+        Axial = Tension
     } 
 }

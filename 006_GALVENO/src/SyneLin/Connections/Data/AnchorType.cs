@@ -15,5 +15,13 @@ namespace SyneLin.Connections.Data
 		Reinforcement = 5,
 		GeneralAnchor = 6,
 		Elteza = 7,
+
+		// Other names the code checks use for the same kinds: the European (upper case) and the
+		// American ones (a headed anchor bears on a circular head, a square washer is rectangular).
+		STRAIGHT = Straight,
+		WASHER_PLATE_CIRCULAR = WasherPlateCircular,
+		WASHER_PLATE_RECTANGULAR = WasherPlateRectangular,
+		Headed = WasherPlateCircular,
+		SquareWasher = WasherPlateRectangular,
 	}
 }

@@ -18,6 +18,15 @@ namespace SyneLin.Connections.Data
         /// <summary>
         /// gap
         /// </summary>
-        Gap
+        Gap,
+
+        // Other names the code checks use for the same contacts: the base plate on the concrete
+        // (European, American), a grout layer carrying compression (type 1) and a stand-off gap
+        // whose grout carries none (type 2, American stand-off).
+        BASE_PLATE_CONNECTED_TO_CONCRETE = Direct,
+        Standard = Direct,
+        GROUT_TYPE_1 = Mortar,
+        GROUT_TYPE_2 = Gap,
+        StandOff = Gap
     }
 }

@@ -16,6 +16,21 @@ namespace SyneLin.Connections.Model
 
         double ElasticModulus { get; set; }
 
+        /// <summary>
+        /// Ultimate strength of the connector's material, as the code checks read it.
+        /// </summary>
+        double fu { get; }
+
+        /// <summary>
+        /// Yield strength of the connector's material, as the code checks read it.
+        /// </summary>
+        double fy { get; }
+
+        /// <summary>
+        /// Modulus of elasticity of the connector's material, as the code checks read it.
+        /// </summary>
+        double E { get; }
+
         string GradeName { get; set; }
 
         double ConnectorGrossArea { get; set; }

@@ -140,6 +140,18 @@ public class DetailingChecksBolt : DetailingChecks, IDetailingChecksBolt
 		this.ConnectorID = connector.UniqueId;
 	}
 
+	/// <summary>
+	/// The connector is an anchor into concrete, not a bolt.
+	/// </summary>
+	[DataMember]
+	public bool IsAnchor { get; private set; }
+
+	public DetailingChecksBolt(SyneLin.Connections.Model.IConnector connector, bool isAnchor)
+		: this(connector)
+	{
+		this.IsAnchor = isAnchor;
+	}
+
 }
 
 /// <summary>

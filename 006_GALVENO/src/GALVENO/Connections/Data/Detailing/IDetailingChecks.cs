@@ -32,6 +32,9 @@ public interface IDetailingChecksAnchor : IDetailingChecks
 public interface IDetailingChecksBolt : IDetailingChecks
 {
 	int ConnectorID { get; }
+
+	/// <summary>The connector is an anchor (its checks are reported with the anchor rules).</summary>
+	bool IsAnchor { get; }
 }
 
 /// <summary>Detailing checks of one weld.</summary>
