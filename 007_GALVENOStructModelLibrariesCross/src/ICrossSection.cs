@@ -27,6 +27,11 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		/// of its characteristics.
 		/// </summary>
 		double CrossSectionRotation { get; set; }
+
+		/// <summary>
+		/// Bounding rectangle of the outlines of all components (in the plane of the section).
+		/// </summary>
+		System.Windows.Rect Bounds { get; }
 	}
 
 	/// <summary>

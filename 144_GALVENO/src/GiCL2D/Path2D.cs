@@ -1,9 +1,9 @@
 namespace GALVENO.GiCL2D
 {
     /// <summary>
-    /// A 2D path of the scenes (polylines of line and arc segments). Only the type is named so far:
-    /// the connection checks keep the effective areas of a concrete block as paths
-    /// (ConcreteBlockStressData.AeffShapes, 178); its members come with the scene parts that use them.
+    /// A 2D path (polylines of segments). Only the type is named yet: the effective areas of a
+    /// concrete block (PrideZa.ConnectionBasicTypes.ConcreteBlockStressData.AeffShapes) are lists of it;
+    /// its members come with the scene parts that draw and convert paths.
     /// </summary>
     public partial class Path2D
     {
