@@ -12,5 +12,5 @@ namespace PrideZa.ConnectionBasicTypes.Data
 		BoltBearingDistanceCalculator = BearingDistances,
 	}
 
-	public enum ThreadType { Cut, Rolled}
+	public enum ThreadType { Cut, Rolled, IsoMetric }
 }

@@ -24,5 +24,13 @@ namespace SyneLin.Connections.Data
 		Cast_In_Hooked = 10,
 		/// <summary>cast-in anchor of a rolled flange section</summary>
 		Cast_In_Rolled_Flange = 11,
+
+		// Other names the code checks use for the same kinds: the European (upper case) and the
+		// American ones (a headed anchor bears on a circular head, a square washer is rectangular).
+		STRAIGHT = Straight,
+		WASHER_PLATE_CIRCULAR = WasherPlateCircular,
+		WASHER_PLATE_RECTANGULAR = WasherPlateRectangular,
+		Headed = WasherPlateCircular,
+		SquareWasher = WasherPlateRectangular,
 	}
 }
