@@ -103,7 +103,7 @@ namespace PrideZa.ConnectionCheckAUS
             var calculationWidth = double.MinValue;
             if (!shearIronIsRound)
             {
-                Rect boundingBox = shearIron.CrossSection.Bounds;
+                System.Windows.Rect boundingBox = shearIron.CrossSection.Bounds;
                 Vector3D anchorGridAxisZ = anchorGrid.LCS.AxisZ;
                 // The cross product with the grid Z axis gives the in-plane direction
                 // perpendicular to the shear, across which the lug width is measured.

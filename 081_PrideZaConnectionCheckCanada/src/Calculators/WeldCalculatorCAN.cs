@@ -67,7 +67,7 @@ namespace PrideZa.ConnectionCheckCanada.Calculators
             ctx.PhiW = (connectionSetup.SteelSetup as ISteelSetupCanada).Weld_Fiw;
             ctx.WeldType2 = weld.WeldType;
             ctx.MaterialName = weld.Material.Name;
-            ctx.Xu = weld.GetWeldMaterialFu();
+            ctx.Xu = AnalysisModelCreatorOperations.GetWeldMaterialFu(weld);
             ctx.FuBaseMetal = CalculatorUtil.GetWeldBaseMetalUltimateStrength(weld);
             ctx.BaseMetalCapacity = connectionSetup.BaseMetalCapacity;
 

@@ -273,8 +273,10 @@ namespace PrideZa.ConnectionCheckCanada.Calculators.Anchors
             anchorGeom.AvcAreas.TryGetValue(ctx.LoadCaseId, out var avcAreas);
             anchorGeom.CriticalSegmentsLoadCaseIntegralForces.TryGetValue(ctx.LoadCaseId, out var criticalSegmentsLoadCaseIntegralForces);
             var unitVecC = CalculatorUtil.GetCrtBlockNormVec(concreteBlock);
-            foreach (var (gridLoadCaseSegment, gridLoadCaseIntForce) in criticalSegmentsLoadCaseIntegralForces)
+            foreach (var segmentIntForce in criticalSegmentsLoadCaseIntegralForces)
             {
+                var gridLoadCaseSegment = segmentIntForce.Key;
+                var gridLoadCaseIntForce = segmentIntForce.Value;
                 // Segments that carry no shear in this load case cannot govern.
                 if (gridLoadCaseIntForce == 0)
                 {

@@ -32,6 +32,12 @@ namespace PrideZa.ConnectionBasicTypes.Data
         MOMENT,
         Compression,
 
+        /// <summary>
+        /// Unity check the Canadian anchor checks give to the shear of the anchor steel, the shear
+        /// breakout and the pry-out: counts, as Other, only for the overall maximum
+        /// </summary>
+        ReinforcementMaterial,
+
         // Other names the code checks use for the same types: the European (upper case) and the
         // American ones (axial: the tension of an anchor).
         TENSION = Tension,

@@ -32,5 +32,10 @@ namespace SyneLin.Connections.Data
 		WASHER_PLATE_RECTANGULAR = WasherPlateRectangular,
 		Headed = WasherPlateCircular,
 		SquareWasher = WasherPlateRectangular,
+
+		// The Canadian names: an anchor without a plate, with a circular or a square anchor plate.
+		NoAnchorPlates = Straight,
+		CircularAnchorPlates = WasherPlateCircular,
+		SquareAnchorPlates = WasherPlateRectangular,
 	}
 }

@@ -20,6 +20,11 @@ namespace SyneLin.Connections.Data
         /// </summary>
         Gap,
 
+        /// <summary>
+        /// No contact given for the base plate (the Canadian anchor check sets it then): nothing to check.
+        /// </summary>
+        DoNotCheck,
+
         // Other names the code checks use for the same contacts: the base plate on the concrete
         // (European, American), a grout layer carrying compression (type 1) and a stand-off gap
         // whose grout carries none (type 2, American stand-off).
