@@ -14,6 +14,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	public class CrossSectionGeneral : ElementBase, ICrossSection, ICssComponentCollection
 	{
 		private readonly List<ICssComponent> items = new List<ICssComponent>();
+		private readonly List<ICssJoint> cssJoints = new List<ICssJoint>();
 		private CrossSectionType crossSectionType;
 
 		public ICssComponentCollection Components
@@ -41,6 +42,11 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 
 				return rect;
 			}
+		}
+
+		public IList<ICssJoint> CssJoints
+		{
+			get { return cssJoints; }
 		}
 
 		public CrossSectionType CrossSectionType
@@ -86,6 +92,8 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 			Geometry = geometry;
 			Material = material;
 		}
+
+		public int Id { get; set; }
 
 		public IRegion2D Geometry { get; set; }
 
