@@ -1,21 +1,11 @@
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.Material;
-using GALVENO.StructModel.Libraries.Material.AS3600;
-using GALVENO.StructModel.Services.Family;
-using SyneLin.Connections.Attributes;
-using SyneLin.Connections.Component;
-using SyneLin.Connections.Connector;
-using SyneLin.Connections.Connector.AUS;
-using SyneLin.Connections.Enums;
 using SyneLin.Connections.Model;
-using SyneLin.MprlModel.Sections;
-using SyneLin.Sections;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using GALVENO.StructModel.Libraries.Material.AUS;
 using SyneLin.MprlModel.Material;
-using GALVENO.StructModel.Entities.Sections;
 
 namespace PrideZa.ConnectionCheckAUS.Utility
 {

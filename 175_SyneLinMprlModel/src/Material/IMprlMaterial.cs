@@ -73,6 +73,16 @@ namespace SyneLin.MprlModel.Material
 	}
 
 	/// <summary>
+	/// The strengths of a steel by plate thickness, as the product library stores them
+	/// (MaterialStrengthList: {"List":[{"MaxThickness":..,"Fy":..,"Fu":..}, ...]}), thinnest band first.
+	/// </summary>
+	[Serializable]
+	public class MaterialStrengthList
+	{
+		public List<MaterialStrength> List { get; set; } = new List<MaterialStrength>();
+	}
+
+	/// <summary>
 	/// Yield and ultimate strength of a steel up to a plate thickness.
 	/// </summary>
 	[Serializable]
