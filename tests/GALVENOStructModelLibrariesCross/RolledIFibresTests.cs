@@ -50,6 +50,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 			public CrossSectionType CrossSectionType { get; set; } = CrossSectionType.RolledI;
 
+			public double CrossSectionRotation { get; set; }
+
 			public ICssCharacteristics CssCharact { get; }
 
 			public System.Windows.Rect Bounds => Items[0].Geometry.Outline.Bounds;

@@ -69,5 +69,13 @@ namespace GALVENO
 		{
 			return value == null;
 		}
+
+		/// <summary>
+		/// Distance between the two points.
+		/// </summary>
+		public static double Distance(Point a, Point b)
+		{
+			return (a - b).Length;
+		}
 	}
 }
