@@ -14,12 +14,17 @@ namespace Tests.PrideZaConnectionCheck
 {
 	public class ConeBreakoutAreaTests
 	{
-		// A 1 m x 1 m concrete block (top face z = 0) with anchors 0.2 m long at the given points
-		// of the grid (grid LCS = block LCS = global), all in tension in load case 1.
+		// A concrete block (top face z = 0; 1 m x 1 m unless narrower) with anchors 0.2 m long at
+		// the given points of the grid (grid LCS = block LCS = global), all in tension in load case 1.
 		private static (ConeBreakoutAreasCalculatorWrapper wrapper, IList<IConnector> anchors) Setup(CodeType code, params (double x, double y)[] positions)
 		{
+			return Setup(code, 1.0, positions);
+		}
+
+		private static (ConeBreakoutAreasCalculatorWrapper wrapper, IList<IConnector> anchors) Setup(CodeType code, double width, params (double x, double y)[] positions)
+		{
 			var outline = new PolyLine3D();
-			var corners = new[] { new Point3D(0, 0, 0), new Point3D(1, 0, 0), new Point3D(1, 1, 0), new Point3D(0, 1, 0) };
+			var corners = new[] { new Point3D(0, 0, 0), new Point3D(width, 0, 0), new Point3D(width, 1, 0), new Point3D(0, 1, 0) };
 			for (int i = 0; i < 4; i++)
 			{
 				outline.Add(new LineSegment3D(corners[i], corners[(i + 1) % 4]));
@@ -101,6 +106,20 @@ namespace Tests.PrideZaConnectionCheck
 
 			Assert.Equal(0.27, data.Anc, 9);
 			Assert.Equal(new[] { 10 }, data.ListOfAncAnchorIDs);
+		}
+
+		[Fact]
+		public void Anchor_near_three_edges_takes_the_reduced_hef()
+		{
+			// A 0.3 m wide block, the anchor 0.1 m from its end: edges at 0.1, 0.15, 0.15 (and 0.9) m,
+			// so h'_ef = c_a,max / 1.5 = 0.1 m < 0.2 m and A_Nc = 0.3 * (0.1 + 1.5 h'_ef) = 0.075 m2.
+			var (wrapper, anchors) = Setup(CodeType.AISC, 0.3, (0.15, 0.1));
+			wrapper.ExecuteCalculations();
+
+			var data = wrapper.GetAnchorGeometryData(anchors[0], 1);
+
+			Assert.Equal(0.1, data.Heff, 9);
+			Assert.Equal(0.075, data.Anc, 9);
 		}
 	}
 }
