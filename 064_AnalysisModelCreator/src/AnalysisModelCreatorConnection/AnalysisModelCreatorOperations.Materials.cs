@@ -13,7 +13,7 @@ namespace AnalysisModelCreatorConnection
 	/// </summary>
 	public static partial class AnalysisModelCreatorOperations
 	{
-		public static double GetWeldMaterialFu(IOpenWeld weld)
+		public static double GetWeldMaterialFu(this IOpenWeld weld)
 		{
 			if (weld.Material.WeldingMaterial is IWeldingMaterial weldMat)
 			{
