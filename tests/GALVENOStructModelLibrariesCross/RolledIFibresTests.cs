@@ -29,6 +29,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 		private sealed class Component : ICssComponent
 		{
+			public int Id { get; set; }
+
 			public IRegion2D Geometry { get; set; }
 
 			public IMaterial Material { get; set; }
@@ -55,6 +57,7 @@ namespace Tests.GALVENOStructModelLibrariesCross
 			public ICssCharacteristics CssCharact { get; }
 
 			public System.Windows.Rect Bounds => Items[0].Geometry.Outline.Bounds;
+			public IList<ICssJoint> CssJoints => null;
 		}
 
 		private static IList<ICssFibre> StressPoints(ICrossSection css)
