@@ -26,7 +26,7 @@ namespace SyneLin.Connections.Data
 		OneSide = 1 << 10,
 		TwoSidesEqualSize = 1 << 11,
 		NoneWeld0 = NotSpecified,
-		IsButtWeld4 = PJP,
+		IsButtWeld4 = Butt,
 		ButtFillet = Butt | Fillet,
 	}
 }
