@@ -23,15 +23,15 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		CrossSectionType CrossSectionType { get; set; }
 
 		/// <summary>
+		/// Bounding rectangle of the outlines of all components (in the plane of the section).
+		/// </summary>
+		System.Windows.Rect Bounds { get; }
+
+		/// <summary>
 		/// Rotation of the section about the member's axis (radians), added to the principal angle
 		/// of its characteristics.
 		/// </summary>
 		double CrossSectionRotation { get; set; }
-
-		/// <summary>
-		/// Bounding rectangle of the outlines of all components (in the plane of the section).
-		/// </summary>
-		System.Windows.Rect Bounds { get; }
 	}
 
 	/// <summary>
