@@ -6,12 +6,6 @@ using SyneLin.Connections.Model;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionBasicTypes.Check.Helpers;
 using PrideZa.ConnectionCheck;
-using PrideZa.ConnectionCheck.Abstraction;
-using PrideZa.ConnectionCheck.Calculators.BasePlateCalc;
-using PrideZa.ConnectionCheck.Calculators.BoltCalc;
-using PrideZa.ConnectionCheck.CheckProvider;
-using PrideZa.ConnectionCheck.ConnectionAnalysisModel_mapper.Basic.Extensions;
-using PrideZa.ConnectionCheckAUS.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -109,7 +103,7 @@ namespace PrideZa.ConnectionCheckAUS
             var calculationWidth = double.MinValue;
             if (!shearIronIsRound)
             {
-                Rect boundingBox = shearIron.CrossSection.Bounds;
+                System.Windows.Rect boundingBox = shearIron.CrossSection.Bounds;
                 Vector3D anchorGridAxisZ = anchorGrid.LCS.AxisZ;
                 // The cross product with the grid Z axis gives the in-plane direction
                 // perpendicular to the shear, across which the lug width is measured.

@@ -58,6 +58,7 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 			public ICssCharacteristics CssCharact { get; }
 
+			public System.Windows.Rect Bounds => Items[0].Geometry.Outline.Bounds;
 			public IList<ICssJoint> CssJoints => null;
 		}
 

@@ -1,5 +1,4 @@
 using GALVENO;
-using GALVENO.BasicTypes.Services.Setup;
 using GALVENO.Services.Setup.Steel;
 using GALVENO.Services.Setup.Steel.Canada;
 using PrideZa.ConnectionBasicTypes;
@@ -68,7 +67,7 @@ namespace PrideZa.ConnectionCheckCanada.Calculators
             ctx.PhiW = (connectionSetup.SteelSetup as ISteelSetupCanada).Weld_Fiw;
             ctx.WeldType2 = weld.WeldType;
             ctx.MaterialName = weld.Material.Name;
-            ctx.Xu = weld.GetWeldMaterialFu();
+            ctx.Xu = AnalysisModelCreatorOperations.GetWeldMaterialFu(weld);
             ctx.FuBaseMetal = CalculatorUtil.GetWeldBaseMetalUltimateStrength(weld);
             ctx.BaseMetalCapacity = connectionSetup.BaseMetalCapacity;
 

@@ -8,7 +8,9 @@ namespace PrideZa.ConnectionBasicTypes.Data
 		ConeBreakout,
 		BearingDistances,
 		DetailingConstraints,
+		ConeBreakoutSpecificCheck = ConeBreakout,
+		BoltBearingDistanceCalculator = BearingDistances,
 	}
 
-	public enum ThreadType { Cut, Rolled}
+	public enum ThreadType { Cut, Rolled, IsoMetric }
 }

@@ -140,6 +140,18 @@ public class DetailingChecksBolt : DetailingChecks, IDetailingChecksBolt
 		this.ConnectorID = connector.UniqueId;
 	}
 
+	/// <summary>
+	/// The connector is an anchor into concrete, not a bolt.
+	/// </summary>
+	[DataMember]
+	public bool IsAnchor { get; private set; }
+
+	public DetailingChecksBolt(SyneLin.Connections.Model.IConnector connector, bool isAnchor)
+		: this(connector)
+	{
+		this.IsAnchor = isAnchor;
+	}
+
 }
 
 /// <summary>
@@ -164,6 +176,14 @@ public class DetailingChecksWeld : DetailingChecks, IDetailingChecksWeld
 
 	[DataMember]
 	public bool IsPJPWeld { get; private set; }
+
+	/// <summary>
+	/// The weld size as the design code gives it by default (throat thickness or leg size).
+	/// </summary>
+	public DetailingChecksWeld(SyneLin.WsLibCssService.CodeType codeType, SyneLin.Connections.Model.IOpenWeld weld)
+		: this(weld, ApplicationSettings.PreDesign.WeldSizeType.Default.GetValidWeldSizeTypeOrDefaultAccToDesignCode(codeType))
+	{
+	}
 
 	public DetailingChecksWeld(SyneLin.Connections.Model.IOpenWeld weld, ApplicationSettings.PreDesign.WeldSizeType weldSizeIndicationMethod)
 	{
