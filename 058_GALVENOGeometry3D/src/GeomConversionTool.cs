@@ -33,7 +33,7 @@ namespace GALVENO.Geometry3D
 					var segment = new LineSegment2D(ConvertPoint3DTo2D(segment3d.EndPoint, projection));
 					polyline.Segments.Add(segment);
 				}
-				else if (segment3d.SegmentType == SegmentType.Arc)
+				else if (segment3d.SegmentType == SegmentType.Circle)
 				{
 					var endPoint = ConvertPoint3DTo2D(segment3d.EndPoint, projection);
 					var middle = ConvertPoint3DTo2D((segment3d as IArcSegment3D).IntermedPoint, projection);

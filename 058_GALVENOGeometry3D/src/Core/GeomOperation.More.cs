@@ -308,5 +308,103 @@ namespace GALVENO.Geometry3D
 
 			return result;
 		}
+
+		/// <summary>
+		/// Splits the segment into equal pieces no longer than the length and adds them to the
+		/// polyline (arcs into arcs, parabolas into parabolas). The segment's own points fix the
+		/// plane of a curved piece; the normal is that plane's, as GetNormal(segment) gives it.
+		/// </summary>
+		public static void GetDividedSegments(this ISegment3D segment, Vector3D normal, double length, IPolyLine3D polyline)
+		{
+			foreach (var piece in GetDividedSegments(new PolyLine3D(new[] { segment }), length).Segments.ToList())
+			{
+				polyline.Add(piece);
+			}
+		}
+
+		/// <summary>
+		/// Unit normal of the segment's plane: for an arc or a parabola the normal of the plane of
+		/// its three points (the arc turns about it by the right-hand rule); for a line (or curved
+		/// points on one line) the local Z of GetTransformation at its start, square to the line
+		/// and as near to global Z as it can be.
+		/// </summary>
+		public static Vector3D GetNormal(this ISegment3D segment)
+		{
+			if (segment.SegmentType != SegmentType.Line && segment is IArcSegment3D arc)
+			{
+				var n = Subtract(arc.IntermedPoint, arc.StartPoint) * Subtract(arc.EndPoint, arc.StartPoint);
+				if (n.Magnitude > Epsilon)
+				{
+					return n.Normalize;
+				}
+			}
+
+			var x = TangentAt(segment, 0);
+			var y = new Vector3D(0, 0, 1) * x;
+			if (y.Magnitude <= 1e-9)
+			{
+				y = new Vector3D(0, 1, 0);
+			}
+
+			return (x * y).Normalize;
+		}
+
+		/// <summary>
+		/// The relative positions (by length, 0 and 1 included, ascending) that split a parabola
+		/// into pieces along each of which its tangent turns by the same angle, no more than
+		/// maxAngle (rad); at least minPieces pieces. A straight parabola (no turn) is split into
+		/// minPieces pieces of equal length.
+		/// </summary>
+		public static void GetQuadraticSplineRelativePosition(IArcSegment3D parabola, double maxAngle, ref IList<double> relativePositions, int minPieces)
+		{
+			if (relativePositions == null)
+			{
+				relativePositions = new List<double>();
+			}
+
+			relativePositions.Clear();
+			var t0 = ParabolaTangent(parabola, 0);
+			double turn = GetAngle(t0, ParabolaTangent(parabola, 1));
+			int pieces = Math.Max(1, minPieces);
+			if (maxAngle > 0)
+			{
+				pieces = Math.Max(pieces, (int)Math.Ceiling(turn / maxAngle - 1e-9));
+			}
+
+			var lengths = ParabolaLengths(parabola);
+			relativePositions.Add(0.0);
+			for (int k = 1; k < pieces; k++)
+			{
+				double rel;
+				if (turn <= 1e-12)
+				{
+					rel = (double)k / pieces;
+				}
+				else
+				{
+					// The tangent of a parabola turns one way only, so the angle from the start
+					// tangent grows with the parameter: bisection finds where it reaches k/n of the turn.
+					double target = turn * k / pieces, lo = 0, hi = 1;
+					for (int it = 0; it < 60; it++)
+					{
+						double mid = (lo + hi) / 2;
+						if (GetAngle(t0, ParabolaTangent(parabola, mid)) < target)
+						{
+							lo = mid;
+						}
+						else
+						{
+							hi = mid;
+						}
+					}
+
+					rel = ParabolaRelative(lengths, (lo + hi) / 2);
+				}
+
+				relativePositions.Add(rel);
+			}
+
+			relativePositions.Add(1.0);
+		}
 	}
 }

@@ -28,6 +28,9 @@ namespace GALVENO.Geometry3D
 
 		/// <summary>Removes every segment.</summary>
 		void Clear();
+
+		/// <summary>Removes the segment at the index.</summary>
+		void RemoveAt(int index);
 	}
 
 	public class PolyLine3D : ElementBase, IPolyLine3D
@@ -97,6 +100,11 @@ namespace GALVENO.Geometry3D
 		public void Clear()
 		{
 			segments.Clear();
+		}
+
+		public void RemoveAt(int index)
+		{
+			segments.RemoveAt(index);
 		}
 
 		private void SegmentsChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -370,5 +370,155 @@ namespace GALVENO.Geometry2D
 
 			return values.ToArray();
 		}
+
+		/// <summary>
+		/// GetValueByX in the segment's own terms: unless global, x is measured from the start
+		/// point and the heights returned are measured from the start point's y. An x outside the
+		/// segment's x range by no more than the tolerance is taken at the nearer end.
+		/// </summary>
+		public static double[] GetValueByX(this ISegment2D segment, ref Point startPoint, double x, bool global, double tolerance)
+		{
+			double gx = ClampX(segment, ref startPoint, global ? x : x + startPoint.X, tolerance);
+			var values = segment.GetValueByX(ref startPoint, gx);
+			if (!global)
+			{
+				for (int i = 0; i < values.Length; i++)
+				{
+					values[i] -= startPoint.Y;
+				}
+			}
+
+			return values;
+		}
+
+		/// <summary>
+		/// The relative positions (as GetTangentOnSegment takes them: by length on a line, by
+		/// angle on an arc, by parameter on a parabola) of every point of the segment whose x is
+		/// the given one, in the order met along the segment. Unless global, x is measured from
+		/// the start point; an x outside the segment's x range by no more than the tolerance is
+		/// taken at the nearer end.
+		/// </summary>
+		public static double[] GetRelativePosition(this ISegment2D segment, ref Point startPoint, double x, bool global, double tolerance)
+		{
+			const double eps = 1e-10;
+			double gx = ClampX(segment, ref startPoint, global ? x : x + startPoint.X, tolerance);
+			var positions = new System.Collections.Generic.List<double>();
+			Point end = segment.EndPoint;
+			if (segment is ParabolicArcSegment2D parabola)
+			{
+				double a = 2 * startPoint.X - 4 * parabola.Point.X + 2 * end.X;
+				double b = 4 * parabola.Point.X - 3 * startPoint.X - end.X;
+				double c = startPoint.X - gx;
+				var roots = new System.Collections.Generic.List<double>();
+				if (Math.Abs(a) < eps)
+				{
+					if (Math.Abs(b) > eps)
+					{
+						roots.Add(-c / b);
+					}
+				}
+				else
+				{
+					double d = b * b - 4 * a * c;
+					if (d >= -eps)
+					{
+						double sq = Math.Sqrt(Math.Max(0, d));
+						roots.Add((-b - sq) / (2 * a));
+						roots.Add((-b + sq) / (2 * a));
+						roots.Sort();
+					}
+				}
+
+				foreach (double t in roots)
+				{
+					if (t >= -eps && t <= 1 + eps)
+					{
+						positions.Add(Math.Min(1, Math.Max(0, t)));
+					}
+				}
+			}
+			else if (segment is CircularArcSegment2D arc)
+			{
+				Point centre = arc.GetCenter(ref startPoint);
+				double r = arc.GetRadius(ref startPoint);
+				double dx = gx - centre.X;
+				if (Math.Abs(dx) <= r + eps)
+				{
+					double dy = Math.Sqrt(Math.Max(0, r * r - dx * dx));
+					double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
+					double sweep = arc.Sweep(ref startPoint);
+					bool ccw = arc.IsCounterClockwise(ref startPoint) > 0;
+					var found = new System.Collections.Generic.SortedSet<double>();
+					foreach (double y in new[] { centre.Y - dy, centre.Y + dy })
+					{
+						double along = ccw ? Math.Atan2(y - centre.Y, dx) - a0 : a0 - Math.Atan2(y - centre.Y, dx);
+						while (along < -eps)
+						{
+							along += 2 * Math.PI;
+						}
+
+						if (along <= sweep + eps)
+						{
+							found.Add(Math.Min(1, Math.Max(0, along / sweep)));
+						}
+					}
+
+					positions.AddRange(found);
+				}
+			}
+			else
+			{
+				if (Math.Abs(end.X - startPoint.X) > eps)
+				{
+					double t = (gx - startPoint.X) / (end.X - startPoint.X);
+					if (t >= -eps && t <= 1 + eps)
+					{
+						positions.Add(Math.Min(1, Math.Max(0, t)));
+					}
+				}
+			}
+
+			return positions.ToArray();
+		}
+
+		/// <summary>
+		/// Curvature (1 / radius, not signed) at the relative position: 0 on a line, 1 / R on an
+		/// arc, |x'y'' - y'x''| / |P'|^3 on a parabola (at the parameter equal to the position).
+		/// </summary>
+		public static double GetCurvature(this ISegment2D segment, ref Point startPoint, double relativePosition)
+		{
+			if (segment is CircularArcSegment2D arc)
+			{
+				return 1.0 / arc.GetRadius(ref startPoint);
+			}
+
+			if (segment is ParabolicArcSegment2D parabola)
+			{
+				double t = relativePosition;
+				double a = 4 * t - 3, b = 4 - 8 * t, c = 4 * t - 1;
+				var d1 = new Vector(a * startPoint.X + b * parabola.Point.X + c * parabola.EndPoint.X, a * startPoint.Y + b * parabola.Point.Y + c * parabola.EndPoint.Y);
+				var d2 = new Vector(4 * startPoint.X - 8 * parabola.Point.X + 4 * parabola.EndPoint.X, 4 * startPoint.Y - 8 * parabola.Point.Y + 4 * parabola.EndPoint.Y);
+				double m = d1.Length;
+				return m == 0 ? 0 : Math.Abs(Vector.CrossProduct(d1, d2)) / (m * m * m);
+			}
+
+			return 0;
+		}
+
+		private static double ClampX(ISegment2D segment, ref Point startPoint, double x, double tolerance)
+		{
+			double minX = Math.Min(startPoint.X, segment.EndPoint.X), maxX = Math.Max(startPoint.X, segment.EndPoint.X);
+			if (x < minX && x >= minX - tolerance)
+			{
+				return minX;
+			}
+
+			if (x > maxX && x <= maxX + tolerance)
+			{
+				return maxX;
+			}
+
+			return x;
+		}
 	}
 }

@@ -34,6 +34,9 @@ namespace GALVENO.Geometry2D
 
 		public double Angle { get; set; } = 5;
 
+		/// <summary>Least number of pieces each curved (arc or parabola) segment is cut into.</summary>
+		public int NumberOfArcTiles { get; set; } = 1;
+
 		public void Discretize(IPolyLine2D polyline, ref IPolygon2D polygon, IList<int> edgeIndexes)
 		{
 			if (polygon == null)
@@ -51,6 +54,11 @@ namespace GALVENO.Geometry2D
 				if (LengthOfTile > 0 && LengthOfTile < double.MaxValue)
 				{
 					pieces = Math.Max(pieces, (int)Math.Ceiling(length / LengthOfTile));
+				}
+
+				if (!(segment is LineSegment2D))
+				{
+					pieces = Math.Max(pieces, NumberOfArcTiles);
 				}
 
 				if (!(segment is LineSegment2D) && Angle > 0)
