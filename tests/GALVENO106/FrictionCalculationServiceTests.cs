@@ -193,5 +193,58 @@ namespace Tests.GALVENO106
 			Assert.Equal(theta, angle, 3);
 			Assert.Equal(-Sigma0 * (1 - Math.Exp(-Mu * (theta + K * length))), loss, 1);
 		}
+
+		/// <summary>
+		/// A polygon tendon 0.2, 0.5 and 0.2 below the top at 0, 10 and 20: straight pieces
+		/// with a kink of 2 atan(0.03) at mid-span, which counts whole in the friction angle past it.
+		/// </summary>
+		[Fact]
+		public void A_kink_of_a_polygon_tendon_counts_whole_in_the_friction_angle()
+		{
+			var (tendon, tendonGeometry, _) = Tendon(20);
+			var source = (ITendonSourceGeometry2DPolygons)tendonGeometry.CreateSourceGeometry2DPolygons();
+			tendon.Geometry.SourceGeometry = source;
+			Assert.True(source.CreateFromPolygon(new IPoint3D[] { new Point3D(0, 0, -0.2), new Point3D(10, 0, -0.5), new Point3D(20, 0, -0.2) }, VerticalDistanceFrom.TopSurface));
+
+			var setup = new Setup();
+			var geometry = new TendonCalculationGeometry(tendon, setup.DeltaAngle, setup.MaxLength);
+			var service = new FrictionCalculationService(tendon, setup);
+			double kink = 2 * Math.Atan(0.03), length = 2 * Math.Sqrt(100.09);
+			Assert.Equal(kink, geometry.TotalAngleChange, 6);
+			Assert.Equal(length, geometry.TotalLength, 4);
+
+			service.FrictionLossX(CalculationDirection.FromBegin, geometry, Sigma0, 9.9, out double before);
+			Assert.Equal(0, before, 9);
+			double loss = service.FrictionLossX(CalculationDirection.FromBegin, geometry, Sigma0, length, out double angle);
+			Assert.Equal(kink, angle, 6);
+			Assert.Equal(-Sigma0 * (1 - Math.Exp(-Mu * (kink + K * length))), loss, 3);
+		}
+
+		/// <summary>
+		/// Stressed from both ends (1400 at the begin, 1300 at the end of a straight tendon 40
+		/// long) the two friction curves meet where σb e^(-μkx) = σe e^(-μk(L - x)):
+		/// x = (ln(σb/σe)/(μk) + L) / 2 = 38.53; the slip at the end draws in as far as at the begin.
+		/// </summary>
+		[Fact]
+		public void Two_stressing_ends_meet_where_their_friction_curves_cross()
+		{
+			var (tendon, tendonGeometry, _) = Tendon(40);
+			tendon.Indication = TendonIndication.AandB;
+			var source = (ITendonSourceGeometry2DPolygons)tendonGeometry.CreateSourceGeometry2DPolygons();
+			tendon.Geometry.SourceGeometry = source;
+			Assert.True(source.CreateFromPolygon(new IPoint3D[] { new Point3D(0, 0, -0.3), new Point3D(40, 0, -0.3) }, VerticalDistanceFrom.TopSurface));
+
+			var setup = new Setup();
+			var geometry = new TendonCalculationGeometry(tendon, setup.DeltaAngle, setup.MaxLength);
+			var service = new FrictionCalculationService(tendon, setup);
+			Assert.True(service.FrictionRange(geometry, 1400, 1300, out double rangeBegin, out double rangeEnd));
+			Assert.Equal((Math.Log(1400.0 / 1300) / (Mu * K) + 40) / 2, rangeBegin, 6);
+			Assert.Equal(40 - rangeBegin, rangeEnd, 9);
+
+			double fromBegin = service.AnchorageSetLength(CalculationDirection.FromBegin, geometry, E * Slip / Sigma0, out _, out _);
+			double fromEnd = service.AnchorageSetLength(CalculationDirection.FromEnd, geometry, E * Slip / Sigma0, out _, out bool disappearing);
+			Assert.True(disappearing);
+			Assert.Equal(fromBegin, fromEnd, 3);
+		}
 	}
 }
