@@ -1,5 +1,3 @@
-using GALVENO.ConcreteResults;
-using GALVENO.ConcreteSetup;
 using GALVENO.ServiceTypes.Concrete.MemberData;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 namespace FireResistance
 {
     using System;
-    internal static class FireResistanceLookup
+    internal static partial class FireResistanceLookup
     {
         /// <summary>
         /// Maps codes 30 to 80 in steps of ten to levels 1 to 6; e.g. 60 gives 4. Any other code,

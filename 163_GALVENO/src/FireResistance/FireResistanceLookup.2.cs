@@ -10,7 +10,7 @@ namespace FireResistance
     /// Every result is a fresh list, so a caller may change the one it gets back without affecting
     /// later lookups.
     /// </summary>
-    static class FireResistanceLookup
+    static partial class FireResistanceLookup
     {
         /// <summary>
         /// Each tuple is (minimum section width, axis distance to the reinforcement). Within a

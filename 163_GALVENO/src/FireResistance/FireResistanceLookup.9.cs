@@ -1,5 +1,4 @@
 using GALVENO.ServiceTypes.Concrete.MemberData.Ec2;
-using GALVENO.ServiceTypes.Concrete.MemberResults.Ec2;
 using System;
 using System.Collections.Generic;
 

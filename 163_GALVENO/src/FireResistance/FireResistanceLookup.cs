@@ -9,7 +9,7 @@ namespace FireResistance
     /// Each tuple is (minimum dimension, axis distance, integer third value); the first two appear
     /// to be in metres, e.g. 0.2 and 0.025.
     /// </summary>
-    internal static class FireResistanceLookup
+    internal static partial class FireResistanceLookup
     {
         /// <summary>
         /// Returns the admissible dimension/axis-distance pairs for a class and load ratio; callers

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GALVENO.ServiceTypes.Concrete.MemberData.Ec2;
 using GALVENO.Services.Setup.Concrete;
+using GALVENO.Services.Setup.Concrete.Ec2;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 {

@@ -1,15 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GALVENO.BasicTypes.FactoredResult;
-using GALVENO.ConcreteResults.ConcreteResultsEC2.Ec2;
-using GALVENO.ConcreteSetup;
-using GALVENO.Math;
-using GALVENO.Services.Concrete.ServicePoint.Calculations.Common;
-using GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2.Ec2Bridges;
 using GALVENO.ServiceTypes.Concrete.MemberData.Ec2;
-using GALVENO.ServicesCommon.EcBridges;
-using GALVENO.ServicesCommon.Enums;
-using GALVENO.ServicesCommon.FireResistance;
 
 namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 {

@@ -8,7 +8,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
     /// <summary>
     /// Class wich provide access to teble for columns with EN 1992-1-2 E.5.
     /// </summary>
-    internal static class CheckFireResistanceColumnEC2
+    internal static partial class CheckFireResistanceColumnEC2
     {
         /// <summary>
         /// Provide access to Table 5.2a.
