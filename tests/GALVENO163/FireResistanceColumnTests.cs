@@ -44,5 +44,23 @@ namespace Tests.GALVENO163
 			Assert.Throws<NotSupportedException>(() => CheckFireResistanceColumnEC2.Table52a_MoreSides(FrResistanceType.REI_60, 0.5));
 			Assert.Throws<NotSupportedException>(() => CheckFireResistanceColumnEC2.Table52a_OneSide(FrResistanceType.R360));
 		}
+
+		[Fact]
+		public void Table52b_MethodB_ByLoadLevelAndMechanicalReinforcementRatio()
+		{
+			// Each entry is (b_min, a); n = N0Ed,fi / (0.7 (Ac fcd + As fyd)), omega = As fyd / (Ac fcd).
+			string Rows(FrResistanceType type, double omega, double n) => string.Join(" ",
+				CheckFireResistanceColumnEC2.Table52b(type, omega, n).Select(r => $"{r.Item1 * 1000:0}/{r.Item2 * 1000:0}"));
+
+			// R60, n = 0.3, omega = 0.5: 150/35 or 200/25; n = 0.5, omega = 0.1: 300/40 or 500/25.
+			Assert.Equal("150/35 200/25", Rows(FrResistanceType.R60, 0.5, 0.3));
+			Assert.Equal("300/40 500/25", Rows(FrResistanceType.R60, 0.1, 0.5));
+			// A load level just above a column of the table takes the next one (n = 0.31 -> 0.5).
+			Assert.Equal("300/40 500/25", Rows(FrResistanceType.R60, 0.1, 0.31));
+			// R30 up to n = 0.3 needs 150/25 whatever the reinforcement ratio.
+			Assert.Equal("150/25", Rows(FrResistanceType.R30, 1.0, 0.3));
+			// Beyond n = 0.7 the table has no column: no admissible pair.
+			Assert.Empty(CheckFireResistanceColumnEC2.Table52b(FrResistanceType.R60, 0.5, 0.75));
+		}
 	}
 }

@@ -78,6 +78,11 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 
 		[System.Obsolete]
 		ConcFireDiagramType FireDiagramType { get; set; }
+
+		/// <summary>
+		/// Design yield strength fyd = fyk / gammaS (EN 1992-1-1, 3.2.7).
+		/// </summary>
+		double CalcFyd(double gammaS);
 	}
 
 	/// <summary>

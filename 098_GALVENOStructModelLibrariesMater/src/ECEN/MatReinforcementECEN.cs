@@ -77,6 +77,14 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 			set { coeffFtkByFyk = value / fyk; }
 		}
 
+		/// <summary>
+		/// Design yield strength fyd = fyk / gammaS (EN 1992-1-1, 3.2.7).
+		/// </summary>
+		public double CalcFyd(double gammaS)
+		{
+			return fyk / gammaS;
+		}
+
 		public ReinfClass Class
 		{
 			get { return reinfClass; }

@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using GALVENO.Analysis;
+using GALVENO.Services.Concrete.SectionModel;
+using GALVENO.Services.Concrete.SectionModel.Ec2;
+using GALVENO.Services.Setup.Concrete.Ec2;
+using GALVENO.StructModel.Libraries.Material;
+using GALVENO.StructModel.Libraries.Material.ECEN;
+using Tests.GALVENO033;
+using Xunit;
+
+namespace Tests.GALVENO163
+{
+	// Reinforcement stress-strain diagrams of EN 1992-1-1, 3.2.7 (Figure 3.8, horizontal top branch).
+	public class ReinforcementDiagramTests
+	{
+		// B500B, Es = 200 GPa; stresses in Pa.
+		private static IMaterial Bar()
+		{
+			return new MatReinforcementECEN { Fyk = 500e6, E = 200e9 };
+		}
+
+		// gamma_s 1.15 in the persistent situations, 1.0 in the accidental one (Table 2.1N).
+		private static IConcSetupECEN Setup()
+		{
+			return InterfaceFake<IConcSetupECEN>.Create(
+				("NA_2_4_2_4_1_gammaS", a => (CombinationType)a[0] == CombinationType.Accidental ? 1.0 : 1.15));
+		}
+
+		private static double[][] Points(IStressStrainDiagram diagram)
+		{
+			return ((StressStrainDiagram)diagram).Points.Select(p => new[] { p.Strain, p.Stress }).ToArray();
+		}
+
+		private static IMatDiagramCreator Create(string name)
+		{
+			var type = typeof(MatDiagCreatorBaseECEN).Assembly.GetType("GALVENO.Services.Concrete.SectionModel.Ec2." + name);
+			return (IMatDiagramCreator)Activator.CreateInstance(type, Setup());
+		}
+
+		[Fact]
+		public void ULS_bar_diagram_yields_at_fyd_and_keeps_it_in_tension_and_compression()
+		{
+			var diagram = Create("MatDiagReinfUlsPermanentEC2").GetDiagram(Bar());
+			// fyd = 500 / 1.15 = 434.78 MPa, reached at eps_yd = fyd / Es = 2.174 per mille.
+			double fyd = 500e6 / 1.15, epsyd = fyd / 200e9;
+			Assert.Equal(0.0021739, diagram.DecisiveStrain, 7);
+			var p = Points(diagram);
+			Assert.Equal(5, p.Length);
+			Assert.Equal(new[] { -0.5, -fyd }, p[0]);
+			Assert.Equal(new[] { -epsyd, -fyd }, p[1]);
+			Assert.Equal(new[] { 0.0, 0.0 }, p[2]);
+			Assert.Equal(new[] { epsyd, fyd }, p[3]);
+			Assert.Equal(new[] { 0.5, fyd }, p[4]);
+			Assert.Equal(434.78, p[4][1] / 1e6, 2);
+		}
+
+		[Fact]
+		public void SLS_bar_diagram_yields_at_fyk_and_the_linear_stress_diagram_is_limited_at_fyk()
+		{
+			var sls = Create("MatDiagReinfSlsPermanentEC2").GetDiagram(Bar());
+			// Characteristic: fyk = 500 MPa at 2.5 per mille.
+			Assert.Equal(0.0025, sls.DecisiveStrain, 12);
+			Assert.Equal(new[] { 0.5, 500e6 }, Points(sls).Last());
+
+			var linear = Create("MatDiagReinfLinearStressCreatorEC2").GetDiagram(Bar());
+			// Straight line of slope Es, its limits at +-fyk / Es.
+			Assert.Equal(new[] { new[] { -0.5, -1e11 }, new[] { 0.0, 0.0 }, new[] { 0.5, 1e11 } }, Points(linear));
+			Assert.Equal(0.0025, linear.MaxStrain, 12);
+			Assert.Equal(-500e6, linear.MinStress);
+		}
+	}
+}
