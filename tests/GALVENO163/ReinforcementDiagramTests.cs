@@ -24,7 +24,8 @@ namespace Tests.GALVENO163
 		private static IConcSetupECEN Setup()
 		{
 			return InterfaceFake<IConcSetupECEN>.Create(
-				("NA_2_4_2_4_1_gammaS", a => (CombinationType)a[0] == CombinationType.Accidental ? 1.0 : 1.15));
+				("NA_2_4_2_4_1_gammaS", a => (CombinationType)a[0] == CombinationType.Accidental ? 1.0 : 1.15),
+				("NA_3_2_7_2_Epsud", a => 0.9 * (double)a[0]));
 		}
 
 		private static double[][] Points(IStressStrainDiagram diagram)
@@ -68,6 +69,24 @@ namespace Tests.GALVENO163
 			Assert.Equal(new[] { new[] { -0.5, -1e11 }, new[] { 0.0, 0.0 }, new[] { 0.5, 1e11 } }, Points(linear));
 			Assert.Equal(0.0025, linear.MaxStrain, 12);
 			Assert.Equal(-500e6, linear.MinStress);
+		}
+
+		[Fact]
+		public void Accidental_bar_diagram_has_the_inclined_top_branch_cut_at_eps_ud()
+		{
+			var bar = new MatReinforcementECEN { Fyk = 500e6, E = 200e9, Epsuk = 0.05, CoeffFtkByFyk = 1.08, DiagramType = ReinfDiagramType.Bilinear };
+			var p = Points(Create("MatDiagCreatorReinfUlsAccidentalEC2").GetDiagram(bar));
+			// gamma_s = 1.0: fyd = 500 MPa at 2.5 per mille; the branch runs to k fyd = 540 MPa at eps_uk = 5 %
+			// and is cut at eps_ud = 0.9 eps_uk = 4.5 %: 500 + 40 * (0.045 - 0.0025) / (0.05 - 0.0025) = 535.79 MPa.
+			Assert.Equal(5, p.Length);
+			Assert.Equal(new[] { 0.0025, 500e6 }, p[3]);
+			Assert.Equal(0.045, p[4][0], 12);
+			Assert.Equal(535.79, p[4][1] / 1e6, 2);
+			Assert.Equal(-535.79, p[0][1] / 1e6, 2);
+
+			// Without the top branch: fyd held out to a strain of 0.5.
+			bar.DiagramType = ReinfDiagramType.BilinearWithoutTopBranch;
+			Assert.Equal(new[] { 0.5, 500e6 }, Points(Create("MatDiagCreatorReinfUlsAccidentalEC2").GetDiagram(bar)).Last());
 		}
 	}
 }

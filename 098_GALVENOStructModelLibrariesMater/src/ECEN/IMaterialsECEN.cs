@@ -83,6 +83,11 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 		/// Design yield strength fyd = fyk / gammaS (EN 1992-1-1, 3.2.7).
 		/// </summary>
 		double CalcFyd(double gammaS);
+
+		/// <summary>
+		/// Design tensile strength at the top of the inclined branch, k fyd (EN 1992-1-1, Figure 3.8).
+		/// </summary>
+		double CalcFtk(double fyd, double coeffFtkByFyk);
 	}
 
 	/// <summary>

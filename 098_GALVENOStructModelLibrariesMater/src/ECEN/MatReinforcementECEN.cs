@@ -85,6 +85,14 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 			return fyk / gammaS;
 		}
 
+		/// <summary>
+		/// Design tensile strength at the top of the inclined branch, k fyd (EN 1992-1-1, Figure 3.8).
+		/// </summary>
+		public double CalcFtk(double fyd, double coeffFtkByFyk)
+		{
+			return coeffFtkByFyk * fyd;
+		}
+
 		public ReinfClass Class
 		{
 			get { return reinfClass; }

@@ -19,7 +19,7 @@ namespace GALVENO.Services.Concrete.SectionModel
 	/// are negative in compression; the concrete shapes take their strains and strength already
 	/// negated by the caller. A strain of 0.5 stands for an unlimited branch.
 	/// </summary>
-	public static class StressStrainShapeCreator
+	public static partial class StressStrainShapeCreator
 	{
 		private const double UnlimitedStrain = 0.5;
 

@@ -21,7 +21,7 @@ namespace GALVENO.Services.Concrete.SectionModel.Ec2
             IStressStrainDiagram Diagram = MatDiagCreatorHelper.GetDiagram();
             Diagram.Material = material;
 
-            var gammaS = Setup.NA_2_4_2_4_1_gammaS(Analysis.CombinationType.ULSAccidental);
+            var gammaS = Setup.NA_2_4_2_4_1_gammaS(Analysis.CombinationType.Accidental);
             var epsuk = reinf.Epsuk;
             // The design ultimate strain comes from the characteristic one through the setup.
             var epsud = Setup.NA_3_2_7_2_Epsud(epsuk);
