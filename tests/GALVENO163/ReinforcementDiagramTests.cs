@@ -25,7 +25,9 @@ namespace Tests.GALVENO163
 		{
 			return InterfaceFake<IConcSetupECEN>.Create(
 				("NA_2_4_2_4_1_gammaS", a => (CombinationType)a[0] == CombinationType.Accidental ? 1.0 : 1.15),
-				("NA_3_2_7_2_Epsud", a => 0.9 * (double)a[0]));
+				("NA_3_2_7_2_Epsud", a => 0.9 * (double)a[0]),
+				("NA_2_4_2_4_1_gammaSP", a => (CombinationType)a[0] == CombinationType.Accidental ? 1.0 : 1.15),
+				("NA_3_3_6_7_Epsud_p", a => 0.9 * (double)a[0]));
 		}
 
 		private static double[][] Points(IStressStrainDiagram diagram)
@@ -87,6 +89,24 @@ namespace Tests.GALVENO163
 			// Without the top branch: fyd held out to a strain of 0.5.
 			bar.DiagramType = ReinfDiagramType.BilinearWithoutTopBranch;
 			Assert.Equal(new[] { 0.5, 500e6 }, Points(Create("MatDiagCreatorReinfUlsAccidentalEC2").GetDiagram(bar)).Last());
+		}
+
+		[Fact]
+		public void Accidental_tendon_diagram_is_figure_3_10_cut_at_eps_ud()
+		{
+			// Y1860 strand: fp0.1k = 1640 MPa, fpk = 1860 MPa, Ep = 195 GPa, eps_uk = 3.5 %; gamma = 1.0.
+			var strand = new MatPrestressSteelECEN { Fpk = 1860e6, Fp01k = 1640e6, E = 195e9, Epsuk = 0.035, DiagramType = ReinfDiagramType.Bilinear };
+			var creator = (IMatTendonDiagramCreator)Activator.CreateInstance(
+				typeof(MatDiagCreatorBaseECEN).Assembly.GetType("GALVENO.Services.Concrete.SectionModel.Ec2.MatDiagCreatorTendonUlsAccidentalEC2"), Setup());
+			var p = Points(creator.GetDiagram(strand, null, null, null, default(TypeOfAnchorageZoneData)));
+			// Elastic to fp0.1k at 1640 / 195000 = 8.41 per mille, then inclined towards (eps_uk, fpk), cut at
+			// eps_ud = 0.9 * 3.5 % = 3.15 %: 1640 + 220 * (0.0315 - 0.0084103) / (0.035 - 0.0084103) = 1831.04 MPa.
+			Assert.Equal(3, p.Length);
+			Assert.Equal(new[] { 0.0, 0.0 }, p[0]);
+			Assert.Equal(0.0084103, p[1][0], 7);
+			Assert.Equal(1640e6, p[1][1]);
+			Assert.Equal(0.0315, p[2][0], 12);
+			Assert.Equal(1831.04, p[2][1] / 1e6, 2);
 		}
 	}
 }

@@ -7,7 +7,6 @@ using GALVENO.Services.Concrete.AnchorageLengths;
 using GALVENO.Services.NonConformity;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.ECEN;
-using GALVENO.StructModel.Libraries.Material.ECP;
 
 namespace GALVENO.Services.Concrete.SectionModel.Ec2
 {
@@ -26,7 +25,7 @@ namespace GALVENO.Services.Concrete.SectionModel.Ec2
             IStressStrainDiagram Diagram = MatDiagCreatorHelper.GetDiagram();
             Diagram.Material = material;
 
-            var gammaSp = Setup.NA_2_4_2_4_1_gammaSP(Analysis.CombinationType.ULSAccidental);
+            var gammaSp = Setup.NA_2_4_2_4_1_gammaSP(Analysis.CombinationType.Accidental);
             // Both strengths are divided by gammaSp, so the diagram below is already at design
             // level.
             var fpk = prestrStl.Fpk / gammaSp;
