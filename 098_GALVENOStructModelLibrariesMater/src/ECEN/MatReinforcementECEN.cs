@@ -77,6 +77,22 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 			set { coeffFtkByFyk = value / fyk; }
 		}
 
+		/// <summary>
+		/// Design yield strength fyd = fyk / gammaS (EN 1992-1-1, 3.2.7).
+		/// </summary>
+		public double CalcFyd(double gammaS)
+		{
+			return fyk / gammaS;
+		}
+
+		/// <summary>
+		/// Design tensile strength at the top of the inclined branch, k fyd (EN 1992-1-1, Figure 3.8).
+		/// </summary>
+		public double CalcFtk(double fyd, double coeffFtkByFyk)
+		{
+			return coeffFtkByFyk * fyd;
+		}
+
 		public ReinfClass Class
 		{
 			get { return reinfClass; }
