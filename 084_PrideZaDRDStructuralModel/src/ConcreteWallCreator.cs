@@ -13,7 +13,6 @@ using SyneLin.DRDesign.Data;
 using SyneLin.DRDesign;
 using SyneLin.DRDesignBuilder;
 using SyneLin.WsLib;
-using SyneLin.WsLib.PlugIn;
 using SyneLin.WsLibCssService;
 using System;
 using System.Collections.Generic;

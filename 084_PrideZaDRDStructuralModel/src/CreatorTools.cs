@@ -9,7 +9,6 @@ using SyneLin.DRDesign;
 using SyneLin.DRDesignBuilder;
 using SyneLin.WsBase;
 using SyneLin.WsBasicTypes.Data;
-using SyneLin.WsLib.PlugIn;
 using SyneLin.WsLibCssService;
 using System;
 using System.Linq;

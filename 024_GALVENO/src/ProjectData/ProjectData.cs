@@ -1,4 +1,5 @@
 using GALVENO.DataModel;
+using GALVENO.Services.Setup;
 
 namespace GALVENO.ProjectData
 {
@@ -58,8 +59,17 @@ namespace GALVENO.ProjectData
 	/// <summary>
 	/// Code dependent project data of EN 1992-1 projects.
 	/// </summary>
-	public class ProjectDataEc
+	public class ProjectDataEc : IProjectDataEc
 	{
+		public NationalAnnexCode AnnexCode { get; set; }
+	}
+
+	/// <summary>
+	/// Code dependent project data of Eurocode projects: the national annex the project follows.
+	/// </summary>
+	public interface IProjectDataEc
+	{
+		NationalAnnexCode AnnexCode { get; set; }
 	}
 
 	public interface IProjectDataStressCalculationAttr

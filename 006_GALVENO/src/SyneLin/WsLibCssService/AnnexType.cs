@@ -16,5 +16,17 @@ namespace SyneLin.WsLibCssService
 		British = 7,
 		Singapore = 8,
 		Poland = 9,
+		// the names of the region design (DRD) engine; the same annexes as above keep their numbers
+		StandardRecommandation = EN,
+		DE_DIN = Germany,
+		SK_STN = Slovak,
+		UKAnnex = British,
+		DanishAnnex = 10,
+		SwedishAnnex = 11,
+		NorwegianAnnex = 12,
+		FinishAnnex = 13,
+		NAD_TR = 14,
+		/// <summary>No annex chosen.</summary>
+		None = 15,
 	}
 }

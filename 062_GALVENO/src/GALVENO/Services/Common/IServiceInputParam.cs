@@ -17,5 +17,11 @@ namespace GALVENO.Services.Common
 		string StructModelWorkingDirectory { get; set; }
 
 		string ProjectName { get; set; }
+
+		/// <summary>
+		/// Project data of the structural model (design code, code dependent data); null when the
+		/// model keeps none.
+		/// </summary>
+		GALVENO.ProjectData.IProjectData ProjectData { get; }
 	}
 }

@@ -1,3 +1,6 @@
+using System.Linq;
+using GALVENO.DataModel;
+using GALVENO.ProjectData;
 using GALVENO.StructModel;
 
 namespace GALVENO.Services.Common
@@ -12,5 +15,20 @@ namespace GALVENO.Services.Common
 		public string StructModelWorkingDirectory { get; set; }
 
 		public string ProjectName { get; set; }
+
+		/// <summary>The first project data record kept in the model's storage (null when none).</summary>
+		public IProjectData ProjectData
+		{
+			get
+			{
+				IContainer<IProjectData> projectData;
+				if (StructuralModel != null && StructuralModel.ContainerStorage.TryGetContainer(out projectData) && projectData.Any())
+				{
+					return projectData.First();
+				}
+
+				return null;
+			}
+		}
 	}
 }
