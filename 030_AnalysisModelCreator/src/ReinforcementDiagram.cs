@@ -4,7 +4,6 @@ namespace AnalysisModelCreator
     using GALVENO.Geometry2D;
     using GALVENO.ServiceTypes.Concrete;
     using GALVENO.Services.Concrete.ReinforcedSection;
-    using StructuralAnalysisDispatch;
     using System;
     using System.Linq;
     using System.Windows;
@@ -106,6 +105,11 @@ namespace AnalysisModelCreator
                 return this.diagram[this.yieldPointTensionInx];
             }
         }
+
+        /// <summary>
+        /// Modulus of elasticity: the slope of the diagram up to the yield point in tension.
+        /// </summary>
+        public double E => YieldPointTension.Y / YieldPointTension.X;
 
         /// <summary>
         /// Gets point [x;σ ] at yield point in the compression part of the diagram.

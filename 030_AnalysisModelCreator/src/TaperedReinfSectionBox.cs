@@ -1,7 +1,5 @@
 using GALVENO.Services.Setup;
 using GALVENO.Services.Concrete.ReinforcedSection;
-using GALVENO.Services.Concrete.RebarDef;
-using GALVENO.Services.Concrete.RebarDef.Geometry;
 using GALVENO.Services.NonConformity;
 using GALVENO.DataModel;
 using GALVENO.StructModel.Libraries.CrossSection;

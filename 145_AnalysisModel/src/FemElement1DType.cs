@@ -7,5 +7,6 @@ namespace AnalysisModel
     {
         CBAR,
         CROD,
+        BasicBeam1D = CBAR,
     }
 }
