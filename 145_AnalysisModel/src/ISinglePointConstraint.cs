@@ -17,8 +17,14 @@ namespace AnalysisModel
         int IdNode { get; set; }
 
         /// <summary>
-        /// Gets whether no component of the node is constrained.
+        /// Whether no component of the node is constrained nor given a settlement.
         /// </summary>
-        bool IsAllFree { get; }
+        bool IsAllFree();
+
+        /// <summary>
+        /// The support type (SupportTypeInDirrection as a number: 0 free, 1 rigid ...) set for a
+        /// degree of freedom.
+        /// </summary>
+        int GetConstraintInDirrection(SingleConstrainDegreOfFreedom dof);
     }
 }
