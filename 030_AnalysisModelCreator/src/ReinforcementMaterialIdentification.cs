@@ -1,6 +1,6 @@
 using GALVENO;
-using StructuralAnalysisDispatch;
 using System.Collections.Generic;
+using static AnalysisModelCreator.StructuralAnalysisDispatch;
 
 namespace AnalysisModelCreator
 {

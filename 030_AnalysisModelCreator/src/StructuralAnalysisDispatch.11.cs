@@ -1,12 +1,8 @@
 #nullable disable
 using AnalysisModel;
-using AnalysisModelCreator.Dialogs;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
-using GALVENO.StructModel.Analysis;
 using GALVENO.StructModel.Loading;
-using GALVENO.StructModel.Material.Object;
-using GALVENO.StructModel.Section;
 using GALVENO.StructModel.Structure;
 using System.Collections.Generic;
 using System.Linq;

@@ -18,14 +18,11 @@ using System.IO;
 using AnalysisModel;
 using GALVENO.StructModel;
 using GALVENO.Services;
-using AnalysisModel.Shadows;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries;
-using GALVENO.ServiceTypes.Messages;
 using AnalysisModelCreator.Ltb;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
 using GALVENO.Services.Concrete.ReinforcedSection;
-using CI.Loading;
 
 namespace AnalysisModelCreator
 {

@@ -5,14 +5,11 @@ using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Structure;
-using GALVENO.StructModel.Structure.MemberInformation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using AnalysisModel;
-using AnalysisModel.Supports;
-using AnalysisModelMesher;
 
 namespace AnalysisModelCreator
 {

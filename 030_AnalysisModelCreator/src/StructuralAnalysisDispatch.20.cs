@@ -1,5 +1,4 @@
 using AnalysisModel;
-using GALVENO.ServiceTypes.EmbedmentZone;
 using SyneLin.EmbedmentProcessor.AnalysisModelCreator;
 using System;
 using System.Collections.Generic;
@@ -23,7 +22,6 @@ using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.ECEN;
 using GALVENO.StructModel.Structure;
-using GALVENO.StructModel.Structure.CheckMember;
 
 namespace AnalysisModelCreator
 {

@@ -1,5 +1,4 @@
 using AnalysisModel;
-using AnalysisModelMesher;
 using GALVENO.ApplicationSettings.Concrete;
 using CI.Extension;
 using GALVENO.Geometry2D;
@@ -9,10 +8,6 @@ using GALVENO.Services.Concrete.ReinforcedSection;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.ECEN;
-using GALVENO.StructModel.Loads;
-using CI.Tensions.Common;
-using CI.Tensions.Common.Global;
-using CI.Utility.Common;
 using PrideZa.Diagnostics;
 using SyneLin.WsLibCssService;
 using System;

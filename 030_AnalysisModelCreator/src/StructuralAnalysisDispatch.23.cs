@@ -1,33 +1,20 @@
 using AnalysisModel;
 using GALVENO;
 using GALVENO.ApplicationSettings.Concrete;
-using CI.CodeEnvConfiguration2.Json;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using CI.Physics3D;
 using GALVENO.ProjectData;
-using CI.Resources;
-using GALVENO.Services.Concrete.ElementLine;
-using GALVENO.Services.Concrete.GeometryAndMesh;
 using GALVENO.Services.Concrete.ReinforcedSection;
-using GALVENO.Services.Concrete.Section;
-using GALVENO.Services.CrossSection;
-using GALVENO.Services.Exceptions;
 using GALVENO.ServicesCommon;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Libraries.CrossSection.NonLin;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Structure;
-using CI.Wrappers.LinearAlgebra3D;
 using PrideZa.Diagnostics;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using _2dGeoOp = GALVENO.Geometry2D.Operation2d;
-using _3dGeoOp = GALVENO.Geometry3D.Operation3d;
-using LegacyGeometry = GALVENO.StructModel.Libraries.CrossSection.Geometry;
 using ECEN = GALVENO.StructModel.Libraries.Material.ECEN;
 
 namespace AnalysisModelCreator

@@ -7,8 +7,6 @@ using System.Linq;
 
 using AnalysisModel;
 
-using AnalysisModelMesher;
-using AnalysisModelMesher.Csg;
 
 using GALVENO;
 using GALVENO.ApplicationSettings.Concrete;
@@ -19,9 +17,6 @@ using GALVENO.ProjectData;
 using GALVENO.ServiceTypes;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.ECEN;
-using GALVENO.StructModel.Libraries.ProfileService;
-using GALVENO.StructModel.Libraries.ProfileService.ProfileInstances;
-using GALVENO.StructModel.Mesher;
 
 using PrideZa.Diagnostics;
 

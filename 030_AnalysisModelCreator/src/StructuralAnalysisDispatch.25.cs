@@ -14,12 +14,10 @@ using GALVENO.Services.Common;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.ECEN;
 using GALVENO.StructModel;
-using GALVENO.StructModel.Model;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Structure;
 using GALVENO.StructModel.Loading;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
-using CI.K2Common;
 
 namespace AnalysisModelCreator
 {

@@ -7,11 +7,8 @@ namespace AnalysisModelCreator
     using AnalysisModel;
 
     using GALVENO;
-    using CI.GA;
     using GALVENO.Geometry2D;
     using GALVENO.Geometry3D;
-    using CI.Loading;
-    using CI.Material;
     using GALVENO.StructModel.Loading;
     using GALVENO.StructModel.Structure;
     using System.Collections.Generic;
@@ -23,7 +20,6 @@ namespace AnalysisModelCreator
     using PrideZa.Diagnostics;
     using UtilsSa = AnalysisModelCreator.StructuralAnalysisDispatch;
     using IModelItem = GALVENO.DataModel.IModelItem;
-    using GALVENO.StructModel.Loading.SelfWeight;
     using GALVENO.DataModel;
 
     public partial class StructuralAnalysisDispatch

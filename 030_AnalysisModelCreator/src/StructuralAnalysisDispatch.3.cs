@@ -10,10 +10,7 @@ using GALVENO.StructModel.Loading;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using GALVENO.StructModel.Libraries.CrossSection;
-using CI.Common2;
-using CI.Common2.Extension;
 using CI.Math;
-using GALVENO.Geometry2D.Extension;
 
 namespace AnalysisModelCreator
 {

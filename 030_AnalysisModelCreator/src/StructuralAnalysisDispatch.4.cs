@@ -6,20 +6,11 @@ using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.Structure;
-using Region = GALVENO.Geometry2D.Region;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using GALVENO.DataModel;
 using GALVENO.Geometry2D;
-using CI.GraphicObject;
-using CI.GraphicObject.Geometry;
-using GALVENO.StructModel.Prestressing;
-using GALVENO.StructModel.Structure.Connection;
-using Point2D = GALVENO.Geometry2D.Point2D;
-using GALVENO.StructModel.Options;
-using CI.Material;
-using AnalysisModelMesher;
 
 namespace AnalysisModelCreator
 {

@@ -1,4 +1,3 @@
-extern alias ConcreteServiceOneLive;
 using GALVENO;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Structure;
@@ -10,9 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using AnalysisModel;
-using CI.CrossSection;
 using PrideZa.Diagnostics;
-using ConcreteServiceOneLive::SyneLin.Services.Concrete.ServiceOne;
+using SyneLin.Services.Concrete.ServiceOne;
 
 namespace AnalysisModelCreator
 {

@@ -4,14 +4,11 @@ using System.Linq;
 using WelmeVan;
 using AnalysisModel;
 using GALVENO;
-using CI.Material;
-using CI.CrossSection;
 using GALVENO.DataModel;
 using Structure = GALVENO.StructModel.Structure;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Loading;
 using GALVENO.StructModel.Structure;
-using NumericalMethods;
 
 namespace AnalysisModelCreator
 {

@@ -9,7 +9,6 @@ using GALVENO.DataModel;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using CI.Math;
-using GALVENO.ServiceTypes.DataModel;
 using GALVENO.Services;
 using GALVENO.Services.Common;
 using GALVENO.Services.MemberData.Concrete;
@@ -20,8 +19,6 @@ using GALVENO.StructModel.Structure;
 using System.IO;
 using GALVENO.Services.Concrete;
 using GALVENO.Services.Setup;
-using GALVENO.Services.Utils;
-using AnalysisModelCreator.K2;
 using GALVENO.Services;
 
 namespace AnalysisModelCreator

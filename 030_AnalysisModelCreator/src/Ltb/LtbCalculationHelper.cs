@@ -7,7 +7,6 @@ using GALVENO.Geometry2D.Characteristics;
 using GALVENO.Geometry3D;
 using GALVENO.Services.Common;
 using GALVENO.Services.Concrete;
-using GALVENO.Services.Material.Concrete;
 using GALVENO.Services.MemberData.Concrete;
 using GALVENO.Services.Prestress;
 using GALVENO.Services.Setup;
