@@ -1,4 +1,5 @@
 using System;
+using GALVENO.Common;
 using System.Collections.Generic;
 using System.Linq;
 using AnalysisModel;

@@ -17,6 +17,7 @@ using GALVENO.StructModel;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Structure;
 using GALVENO.StructModel.Loading;
+using GALVENO.DataModel.Materials;
 using GALVENO.Services.Concrete.ServicePoint.Calculations;
 
 namespace AnalysisModelCreator

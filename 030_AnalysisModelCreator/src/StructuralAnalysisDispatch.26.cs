@@ -14,6 +14,8 @@ using GALVENO.StructModel.Structure;
 using GALVENO.StructModel.Structure.FireExposure;
 using PrideZa.Diagnostics;
 using System;
+using GALVENO.Common;
+using GALVENO.DataModel.Materials;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using GALVENO;
 using GALVENO.DataModel;
+using GALVENO.DataModel.Materials;
 using GALVENO.Services.Concrete.ReinforcedSection;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry2D.Characteristics;

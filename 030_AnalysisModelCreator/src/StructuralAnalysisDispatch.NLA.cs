@@ -9,6 +9,7 @@ using System.IO;
 using System.Threading;
 using GALVENO;
 using GALVENO.DataModel;
+using GALVENO.DataModel.Materials;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Loading;

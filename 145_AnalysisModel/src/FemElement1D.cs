@@ -14,6 +14,14 @@ namespace AnalysisModel
         /// Initializes a new instance of the <see cref="FemElement1D"/> class.
         /// </summary>
         /// <param name="type">elem type.</param>
+        /// <summary>
+        /// A beam (CBAR).
+        /// </summary>
+        public FemElement1D()
+            : this(FemElement1DType.CBAR)
+        {
+        }
+
         public FemElement1D(FemElement1DType type)
         {
             // Every eccentricity component starts at zero, so a bar written without explicit

@@ -8,5 +8,9 @@ namespace AnalysisModel
         CBAR,
         CROD,
         BasicBeam1D = CBAR,
+        Beam = CBAR,
+        Generic = CBAR,
+        Rod = CROD,
+        Truss = CROD,
     }
 }
