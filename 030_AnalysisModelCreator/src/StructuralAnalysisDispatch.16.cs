@@ -1,3 +1,4 @@
+using GALVENO;
 using AnalysisModel;
 using AnalysisModelCreator.Ltb;
 using GALVENO.ApplicationSettings.Concrete;

@@ -1,3 +1,4 @@
+using GALVENO;
 using AnalysisModel;
 using GALVENO.Common.CheckMember;
 using GALVENO.DataModel;

@@ -1,3 +1,4 @@
+using GALVENO;
 using AnalysisModel;
 using GALVENO.ApplicationSettings.Concrete;
 using CI.Extension;

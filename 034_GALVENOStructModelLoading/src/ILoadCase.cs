@@ -11,6 +11,10 @@ namespace GALVENO.StructModel.Loading
 	public interface ILoadCase : IModelItem
 	{
 		LoadCaseSubType Type { get; set; }
+		/// <summary>Whether the case is the self-weight case (Type SelfWeight).</summary>
+		bool IsSelfWeight { get; }
+		/// <summary>Whether the case is the permanent prestressing case (Type Prestress).</summary>
+		bool IsPermanentPrestressing { get; }
 		LoadCaseType LoadType { get; set; }
 		string Description { get; set; }
 		IList<ILoadInPoint> LoadsInPoint { get; set; }

@@ -54,6 +54,10 @@ namespace GALVENO.StructModel.Loading
 			set { if (type != value) { type = value; Modify(); } }
 		}
 
+		public bool IsSelfWeight => Type == LoadCaseSubType.SelfWeight;
+
+		public bool IsPermanentPrestressing => Type == LoadCaseSubType.Prestress;
+
 		public LoadCaseType LoadType
 		{
 			get { return loadType; }

@@ -31,5 +31,33 @@ namespace GALVENO.StructModel.Loading
 		{
 			return new LoadImpulse(a.X * k, a.Y * k, a.Z * k);
 		}
+
+		public static LoadImpulse operator -(LoadImpulse a, LoadImpulse b)
+		{
+			return new LoadImpulse(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+		}
+
+		public static LoadImpulse operator /(LoadImpulse a, double k)
+		{
+			return new LoadImpulse(a.X / k, a.Y / k, a.Z / k);
+		}
+
+		/// <summary>
+		/// The component <paramref name="i"/>: 0 X, 1 Y, 2 Z.
+		/// </summary>
+		public double GetImpulse(int i)
+		{
+			switch (i)
+			{
+				case 0:
+					return X;
+				case 1:
+					return Y;
+				case 2:
+					return Z;
+				default:
+					throw new System.ArgumentOutOfRangeException(nameof(i));
+			}
+		}
 	}
 }
