@@ -15,5 +15,11 @@ namespace AnalysisModel
         /// Gets or sets the id of the second node (0: the spring goes to the ground).
         /// </summary>
         int Node1 { get; set; }
+
+        int Component0 { get; set; }
+
+        int Component1 { get; set; }
+
+        double Stiffness { get; set; }
     }
 }
