@@ -228,8 +228,8 @@ namespace AnalysisModelCreator
             SupportPosition rightSupport, IDictionary<int, IList<int>> mapDependentNodes,
             IDictionary<IPoint3D, int> mapNodes)
         {
-            var matLCS = new Matrix44(leftSupport.Lcs.VecX, leftSupport.Lcs.VecY, leftSupport.Lcs.VecZ);
-            var matRight = new Matrix44(rightSupport.Lcs.VecX, rightSupport.Lcs.VecY, rightSupport.Lcs.VecZ);
+            var matLCS = new Matrix44(leftSupport.Lcs.AxisX, leftSupport.Lcs.AxisY, leftSupport.Lcs.AxisZ);
+            var matRight = new Matrix44(rightSupport.Lcs.AxisX, rightSupport.Lcs.AxisY, rightSupport.Lcs.AxisZ);
 
 
 

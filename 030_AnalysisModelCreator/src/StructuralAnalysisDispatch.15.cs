@@ -125,7 +125,7 @@ namespace AnalysisModelCreator
                     if ((found && leftW.IsGreaterOrEqual(0, 1e-10)) || leftW.IsGreater(0, 1e-10))
                     {
                         int posNodeId = mapNodes[pos.Position];
-                        var posMat = new Matrix44(pos.RightLcs.VecX, pos.RightLcs.VecY, pos.RightLcs.VecZ);
+                        var posMat = new Matrix44(pos.RightLcs.AxisX, pos.RightLcs.AxisY, pos.RightLcs.AxisZ);
                         // The lever arm runs from the node to the load point, plus the
                         // eccentricity turned from the local Y/Z axes into global coordinates.
                         Vector3D vec = point.Subtract(pos.Position) + posMat.TransformToGCS(new Vector3D(0, ecc.X, ecc.Y));
@@ -137,7 +137,7 @@ namespace AnalysisModelCreator
                         int posPlusNodeId = mapNodes[posPlus.Position];
                         // This uses pos.LeftLcs, not posPlus, for the right-hand node's
                         // eccentricity frame.
-                        var posPlusMat = new Matrix44(pos.LeftLcs.VecX, pos.LeftLcs.VecY, pos.LeftLcs.VecZ);
+                        var posPlusMat = new Matrix44(pos.LeftLcs.AxisX, pos.LeftLcs.AxisY, pos.LeftLcs.AxisZ);
                         Vector3D vecPlus = point.Subtract(posPlus.Position) + posPlusMat.TransformToGCS(new Vector3D(0, ecc.X, ecc.Y));
                         res.Add(posPlusNodeId, Tuple.Create(rightW, vecPlus));
                     }
@@ -169,7 +169,7 @@ namespace AnalysisModelCreator
                 var axisPos = orderedAxisPositions[i];
                 var pre = orderedAxisPositions[i - 1];
 
-                Matrix44 preRightMat = new Matrix44(pre.RightLcs.VecX, pre.RightLcs.VecY, pre.RightLcs.VecZ);
+                Matrix44 preRightMat = new Matrix44(pre.RightLcs.AxisX, pre.RightLcs.AxisY, pre.RightLcs.AxisZ);
                 Vector3D vecZ = new Vector3D(1, 0, 0);
                 vecZ = preRightMat.TransformToGCS(vecZ);
                 IPoint3D startInt3D = null;
@@ -187,7 +187,7 @@ namespace AnalysisModelCreator
                     preBeginEcc = loadOnLine.GetEccOnPosition(preBeginRelPos);
                 }
 
-                Matrix44 postLeftMat = new Matrix44(axisPos.LeftLcs.VecX, axisPos.LeftLcs.VecY, axisPos.LeftLcs.VecZ);
+                Matrix44 postLeftMat = new Matrix44(axisPos.LeftLcs.AxisX, axisPos.LeftLcs.AxisY, axisPos.LeftLcs.AxisZ);
                 vecZ = new Vector3D(1, 0, 0);
                 vecZ = postLeftMat.TransformToGCS(vecZ);
                 IPoint3D endInt3D = null;

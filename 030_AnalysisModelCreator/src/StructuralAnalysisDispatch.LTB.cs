@@ -177,7 +177,7 @@ namespace AnalysisModelCreator
 
 			double lateralTiltAngle = 0.0;
 			// Tilt is applied about the local x axis of the first axis position.
-			var sectionDir = axisPositions.First().Value.RightLcs.VecX;
+			var sectionDir = axisPositions.First().Value.RightLcs.AxisX;
 			if (ds.Type == DesignSituationType.Transportation)
 			{
 				lateralTiltAngle = (data as ILTBDataTransport).InitialLateralTiltAngle;

@@ -16,7 +16,7 @@ namespace AnalysisModelCreator
         /// <param name="relPositionOnMember">Relative position on member, 0 - 1.</param>
         /// <param name="first">First span of member</param>
         /// <returns>Cross section at position</returns>
-        public static ICrossSection GetCrossSectionAtPosition(IMember1D mem, double relPositionOnMember, bool first)
+        public static ICrossSection GetCrossSectionAtPosition(this IMember1D mem, double relPositionOnMember, bool first)
         {
             // Tapered members resolve the section from their spans; a tapered member with no span
             // at the position falls through to the element walk below.

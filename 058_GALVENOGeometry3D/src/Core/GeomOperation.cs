@@ -63,6 +63,14 @@ namespace GALVENO.Geometry3D
 			return Distance(a, b) <= tolerance;
 		}
 
+		/// <summary>
+		/// True when every coordinate differs by no more than the tolerance (as Point3D's own).
+		/// </summary>
+		public static bool IsEqualWithTolerance(this IPoint3D a, IPoint3D b, double tolerance)
+		{
+			return b != null && Math.Abs(a.X - b.X) <= tolerance && Math.Abs(a.Y - b.Y) <= tolerance && Math.Abs(a.Z - b.Z) <= tolerance;
+		}
+
 		/// <summary>True when each component differs by no more than the tolerance.</summary>
 		public static bool IsEqual(Vector3D a, Vector3D b, double tolerance = Epsilon)
 		{
