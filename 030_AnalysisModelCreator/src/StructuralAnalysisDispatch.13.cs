@@ -1,65 +1,17 @@
 using AnalysisModel;
-using AnalysisModel.Bar;
-using AnalysisModel.Interface;
-using AnalysisModel.QuadFialka1D;
-using AnalysisModel.QuadFialka1D19;
-using AnalysisModel.QuadFialka2D;
-using AnalysisModel.Results;
-using AnalysisModel.SolverKernel;
-using AnalysisModelCreator.Geometry;
-using AnalysisModelCreator.Loads;
 using AnalysisModelCreator.Ltb;
-using AnalysisModelCreator.ReinfMesh;
-using AnalysisModelCreator.Unification;
-using AnalysisModelMesher2d.Mesh2d;
-using AnalysisModelMesher2d.Mesh2d.Gui;
-using AnalysisModelMesher3D3S.Gidanalysis;
-using AnalysisModelMesher3dLib.Quad2D;
-using AnalysisModelMesher3dLib.Quad3D;
-using AnalysisModelMesher3dLib.Quad3D.Brick;
-using AnalysisModelMesher3dLib.Quad3D.Octra14;
-using AnalysisModelMesher3dLib.Quad3D.Octra15;
-using AnalysisModelMesher3dLib.Quad3D.Test01;
-using AnalysisModelMesher3dLib.Quad3D.Test01Feniks;
-using AnalysisModelMesher3dLib.Quad3D.Test01Mini;
-using AnalysisModelMesher3dLib.Quad3D.Test02;
-using AnalysisModelMesher3dLib.Quad3D.Test02Fialka;
-using AnalysisModelMesher3dLib.Quad6.OTitanic.Test02Fialka;
-using AnalysisModelMesher3dLib.Quad6.OTitanicT0;
-using Cct.BasicSection.Generators.Rectangular;
 using GALVENO;
 using GALVENO.ApplicationSettings.Concrete;
-using GALVENO.ApplicationSettings.Reinforcing;
 using GALVENO.BasicTypes;
-using GALVENO.BasicTypes.Math;
-using GALVENO.Common.Configuration;
-using CI.CrossSection.Libraries.Ordinary;
-using GALVENO.DataModel.Methods.DataImplementation.CrossSection.MatLib;
-using CI.Diagnostics;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using CI.Legacy.CrossSection.Concrete;
-using CI.Legacy.CrossSection.Implementation;
-using CI.Legacy.CrossSection.Steel;
-using CI.Loading.DataModel.Interfaces;
-using CI.Material.DataModel.Enumerations;
-using CI.PrestressCalculations.Interface.Element;
-using GALVENO.ServiceTypes.Message.Model;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Loading;
-using GALVENO.StructModel.Loading.LoadTypes;
-using GALVENO.StructModel.Loading.SelfWeight;
-using GALVENO.StructModel.Loading.SelfWeight.Interface;
 using GALVENO.StructModel.Structure;
-using KmeshMesher3Dlib.Kmesh.Page.Gui;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HingePoint = AnalysisModel.Bar.HingePoint;
-using IBar = AnalysisModel.Bar.IBar;
-using MessageInfo = AnalysisModelCreator.Message.MessageInfo;
-using MessageSeverity = GALVENO.ServiceTypes.Message.Model.MessageSeverity;
 
 namespace AnalysisModelCreator
 {
@@ -276,8 +228,8 @@ namespace AnalysisModelCreator
             SupportPosition rightSupport, IDictionary<int, IList<int>> mapDependentNodes,
             IDictionary<IPoint3D, int> mapNodes)
         {
-            var matLCS = new Matrix44(leftSupport.Lcs.VecX, leftSupport.Lcs.VecY, leftSupport.Lcs.VecZ);
-            var matRight = new Matrix44(rightSupport.Lcs.VecX, rightSupport.Lcs.VecY, rightSupport.Lcs.VecZ);
+            var matLCS = new Matrix44(leftSupport.Lcs.AxisX, leftSupport.Lcs.AxisY, leftSupport.Lcs.AxisZ);
+            var matRight = new Matrix44(rightSupport.Lcs.AxisX, rightSupport.Lcs.AxisY, rightSupport.Lcs.AxisZ);
 
 
 

@@ -7,5 +7,10 @@ namespace AnalysisModel
     {
         CBAR,
         CROD,
+        BasicBeam1D = CBAR,
+        Beam = CBAR,
+        Generic = CBAR,
+        Rod = CROD,
+        Truss = CROD,
     }
 }
