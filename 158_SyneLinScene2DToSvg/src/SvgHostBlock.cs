@@ -181,8 +181,21 @@ public class SvgHostBlock : SvgHostItem, ISceneDC
 		return DimPattern.Default;
 	}
 
+	public double FindDefaultTextHeight()
+	{
+		return FontPattern.DefaultHeight;
+	}
+
+	/// <summary>
+	/// The SVG output knows no text variables: the name asked for is the text.
+	/// </summary>
+	public string FindDefaultText(string var)
+	{
+		return var;
+	}
+
 	public Rect2D ActualBoundary()
 	{
-		return ActualBounds;
+		return (Rect2D)ActualBounds;
 	}
 }

@@ -4,7 +4,7 @@ using GALVENO.Common;
 using GALVENO.Geometry2D;
 using GALVENO.GiCL2D;
 using GALVENO.SceneDrw2D;
-using GALVENO.SceneDrw2D.Scene2D;
+using static GALVENO.SceneDrw2D.Scene2D;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -161,19 +161,19 @@ namespace SyneLin.Scene2DToSvg
             switch (align)
             {
                 // With no children yet, the text is moved to a fixed spot at (0,-0.625).
-                case TextAlign.CenterBottom:
+                case TextAlign.Bottom:
                     if (firsElement == null && lastElement == null)
                     {
                         position.X = 0;
                         position.Y = -0.625;
                     }
                     break;
-                case TextAlign.RightMiddle:
+                case TextAlign.Right:
                     // Aligns the text's right edge to the x2 end of the first child line.
                     if (firsElement != null)
                         position.X = Convert.ToDouble(firsElement.Attributes("x2").FirstOrDefault().Value, culture);
                     break;
-                case TextAlign.LeftMiddle:
+                case TextAlign.Left:
                     if (lastElement != null)
                         position.X = Convert.ToDouble(firsElement.Attributes("x1").FirstOrDefault().Value, culture) - 0.0015;
                     break;
@@ -196,7 +196,7 @@ namespace SyneLin.Scene2DToSvg
             
             // Only centred text is anchored in the middle; every other alignment is end-anchored
             // and its position adjusted.
-            if (align == TextAlign.CenterMiddle)
+            if (align == TextAlign.Center)
             {
                 txt.SetAttributeValue(XName.Get("text-anchor"), "middle");
             }
@@ -219,7 +219,7 @@ namespace SyneLin.Scene2DToSvg
 
         public void DrawCommonShape(CommonShape shape, Size size, Point position, double rotation, Color color)
         {
-            if (shape == CommonShape.Tick)
+            if (shape == CommonShape.DimStroke)
             {
                 // A tick is a single short stroke with a default Pen, turned 45 degrees from the
                 // given rotation.
@@ -228,7 +228,7 @@ namespace SyneLin.Scene2DToSvg
                 return;
             }
 
-            if (shape != CommonShape.Arrow)
+            if (shape != CommonShape.ArrowTriangle)
                 return;
 
             // An arrow takes its direction from the last entity added, so it must be drawn right
@@ -302,7 +302,7 @@ namespace SyneLin.Scene2DToSvg
             AddEntity(arrow);
         }
 
-        public void DrawImage(ImageSource imageSource, Rect rectangle)
+        public void DrawImage(Raster raster, Rect rectangle)
         {
             throw new NotImplementedException();
         }
@@ -359,7 +359,7 @@ namespace SyneLin.Scene2DToSvg
         }
         public void DrawMark(Point position, MarkShape shape, double height, Color pencolor, Color fillcolor)
         {
-            if (shape == MarkShape.Cross)
+            if (shape == MarkShape.Plus)
             {
                 // Both strokes get the scaled thickness from SetPenAndBrushStyle, not the 0 given
                 // here.
@@ -420,7 +420,7 @@ namespace SyneLin.Scene2DToSvg
                             actualBounds.Union(arc.End);
                             var svgArc = new Arc2D(prePoint, arc.Middle, new Point(arc.End.X, arc.End.Y));
                             double a = 0, b = 0;
-                            svgArc.GetAngles(ref a, ref b);
+                            svgArc.GetAngles(out a, out b);
                             // The sweep is turned into degrees to choose the large-arc flag.
                             // Example: b = π gives 180, so the flag is 1.
                             b = b*180/Math.PI;//degree
@@ -477,11 +477,11 @@ namespace SyneLin.Scene2DToSvg
             Typeface typeface;
 
             FontStyle fontStyle = FontStyles.Normal;
-            if ((font.Style & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic)
+            if ((font.Style & Scene2D.FontStyle.Italic) == Scene2D.FontStyle.Italic)
                 fontStyle = FontStyles.Italic;
 
             FontWeight fontWeight = FontWeights.Normal;
-            if ((font.Style & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold)
+            if ((font.Style & Scene2D.FontStyle.Bold) == Scene2D.FontStyle.Bold)
                 fontWeight = FontWeights.Bold;
 
             typeface = new Typeface(new System.Windows.Media.FontFamily(font.FontFamily), fontStyle, fontWeight, FontStretches.Normal);

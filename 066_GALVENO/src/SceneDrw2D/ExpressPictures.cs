@@ -272,7 +272,7 @@ namespace GALVENO.SceneDrw2D
             var scene = new Scene2D();
             // Stacks the legend, then the subtitle, then the title vertically. The small negative
             // gap lets blocks touch, so text size can change without retuning positions.
-            scene.AddBlockInsertStack(list, width: 0, orgPt: new Point(), gap: -0.001, orientation: Scene2D.BlockInsertStack.Orientation.Vertical);            
+            scene.AddBlockInsertStack(list, rotate: 0, move: new Point(), margin: -0.001, orientation: Scene2D.BlockInsertStack.Orientation.Vertical);            
             return scene;
         }
 
@@ -538,7 +538,7 @@ namespace GALVENO.SceneDrw2D
             }
 
             //設計値表記
-            scene.AddLine(new Point(0.0, height), new Point(1.7, height), overridePen: pen);
+            scene.AddLine(new Point(0.0, height), new Point(1.7, height), pen: pen);
             var str = String.Format("100%\n({0})", data.HundredPercentValue.ToString(format));
             scene.AddText(str, data.TextHeight, new Point(1.7 + 0.17, height), 0, Scene2D.TextAlign.Left);
 
@@ -552,12 +552,12 @@ namespace GALVENO.SceneDrw2D
 
                 en = scene.AddText(data.CheckValue.ToString(format), data.TextHeight,
                                    new Point(-0.1 - 0.07, checkhei), 0,
-                                   Scene2D.TextAlign.Right | Scene2D.TextAlign.VCenter,
+                                   Scene2D.TextAlign.Right,
                                    new Scene2D.FontPattern { Style = Scene2D.FontStyle.Bold, Color = col });
             }
             else
             {
-                en = scene.AddText(data.CheckValue.ToString(format), data.TextHeight, new Point(-0.1 - 0.07, 13.26), 0, Scene2D.TextAlign.Right | Scene2D.TextAlign.VCenter, new Scene2D.FontPattern { Style = Scene2D.FontStyle.Bold, Color = col });
+                en = scene.AddText(data.CheckValue.ToString(format), data.TextHeight, new Point(-0.1 - 0.07, 13.26), 0, Scene2D.TextAlign.Right, new Scene2D.FontPattern { Style = Scene2D.FontStyle.Bold, Color = col });
             }
             // The tooltip shows the check value as a percent of the design value, for example 150
             // / 200 gives "75%".

@@ -6,7 +6,7 @@ using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using GALVENO.GiCL2D;
 using GALVENO.SceneDrw2D;
-using GALVENO.SceneDrw2D.Scene2D;
+using static GALVENO.SceneDrw2D.Scene2D;
 
 namespace GALVENO.SceneDrw3D
 {
@@ -65,6 +65,19 @@ namespace GALVENO.SceneDrw3D
             if (sceneitem == null)
                 return null;
             return new DrawingContext3DItem(sceneitem, this);
+        }
+
+        /// <summary>
+        /// The block's items are placed by the insert's 3D transform and then projected as this
+        /// context projects, into the same 2D context.
+        /// </summary>
+        public IScene3DC OpenSceneBlockDC(IBlock3DInsert insert)
+        {
+            return new DrawingContext3D(Context2D, insert.Transform3D * Matrix);
+        }
+
+        public void CloseSceneBlockDC(IScene3DC sceneitem)
+        {
         }
 
         public void CloseSceneItemDC(IScene3DItemDC sceneitem)
@@ -475,7 +488,7 @@ namespace GALVENO.SceneDrw3D
             Point3D pe = MatrixHelper.Transform(mat, pt3);
             this.DrawLine(pb, pe, pen);
 
-            if (shape != DimLinearShape.Empty)
+            if (shape != DimLinearShape.Not)
             {
                 // The arrowhead size is tied to the text height, and the two shapes point toward
                 // each other along the dimension line.
@@ -492,7 +505,7 @@ namespace GALVENO.SceneDrw3D
                 this.DrawBilboardText(text, textHeight, MatrixHelper.Transform(mat, pt4), pe - pb, 0.1,
                     TextAlign.Bottom, font);
             }
-            if (typeLeader != DimTypeLeader.Empty)
+            if (typeLeader != DimTypeLeader.Not)
             {
                 // The leaders join the measured points (pt0 and pt1) to the ends of the dimension
                 // line.

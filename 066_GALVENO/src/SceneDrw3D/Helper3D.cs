@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Media.Media3D;
 using GALVENO.GiCL2D;
-using GALVENO.SceneDrw2D.Scene2D;
+using static GALVENO.SceneDrw2D.Scene2D;
 
 namespace GALVENO.SceneDrw3D
 {

@@ -224,7 +224,7 @@ namespace SyneLin.GeometricItems
                         this.Parameters[0],
                         this.Parameters[1],                        
                         this.Parameters[2]);
-                    GALVENO.GiCL2D.Arc2D arc = new GALVENO.GiCL2D.Arc2D(startPoint, endPoint, midPoint);
+                    GALVENO.GiCL2D.Arc2D arc = new GALVENO.GiCL2D.Arc2D(startPoint, midPoint, endPoint);
                     return arc.GetBoundary();                    
                 default:
                     break;

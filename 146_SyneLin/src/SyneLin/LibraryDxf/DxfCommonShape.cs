@@ -1,6 +1,6 @@
 using System;
 using GALVENO.Geometry2D;
-using GALVENO.SceneDrw2D.Scene2D;
+using static GALVENO.SceneDrw2D.Scene2D;
 using DXFLib;
 using DXFLib.Hatch;
 

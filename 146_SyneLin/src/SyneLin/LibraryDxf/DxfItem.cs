@@ -1,6 +1,6 @@
 using System.Windows.Media;
 using GALVENO.Geometry2D;
-using GALVENO.SceneDrw2D.Scene2D;
+using static GALVENO.SceneDrw2D.Scene2D;
 
 
 namespace SyneLin.LibraryDxf

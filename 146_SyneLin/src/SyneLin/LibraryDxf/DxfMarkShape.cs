@@ -1,4 +1,4 @@
-using GALVENO.SceneDrw2D.Scene2D;
+using static GALVENO.SceneDrw2D.Scene2D;
 using DXFLib;
 using System;
 using System.Windows;
