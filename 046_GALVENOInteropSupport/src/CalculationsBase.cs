@@ -5,6 +5,7 @@ using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.DataModel;
 using System;
+using System.Linq;
 using GALVENO.Results.Checks;
 using GALVENO.Analysis;
 using GALVENO.Geometry2D;
@@ -178,7 +179,7 @@ namespace GALVENO.InteropSupport
             // with no bars all give null. No exception reaches the caller.
             try
             {
-                return ((IReinforcedSection)reinfSection).LongReinf.Groups[0].Bars[0].Material;
+                return ((IReinforcedSection)reinfSection).LongitudinalReinforcements.First().Material;
             }
             catch
             {

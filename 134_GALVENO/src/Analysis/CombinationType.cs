@@ -65,6 +65,7 @@ namespace GALVENO.Analysis
         Imperfections,
         SecondOrderEffects,
         Redistribution,
-        Reduction
+        Reduction,
+        Strain
     }
 }

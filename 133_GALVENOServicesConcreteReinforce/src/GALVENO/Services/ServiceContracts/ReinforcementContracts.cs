@@ -35,6 +35,11 @@ namespace GALVENO.Services.ServiceContracts
 		PointD Position { get; }
 
 		double Diameter { get; }
+
+		/// <summary>
+		/// The reinforcement steel of the bar (null when none is given).
+		/// </summary>
+		IMaterial Material { get; set; }
 	}
 
 	/// <summary>

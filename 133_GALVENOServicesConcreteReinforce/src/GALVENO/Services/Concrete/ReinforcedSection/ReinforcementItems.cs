@@ -45,6 +45,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 		public PointD Position { get; }
 
 		public double Diameter { get; }
+		public IMaterial Material { get; set; }
 	}
 
 	/// <summary>
