@@ -298,66 +298,14 @@ namespace GALVENO.Geometry2D
 			Point end = segment.EndPoint;
 			if (segment is ParabolicArcSegment2D parabola)
 			{
-				// x(t) = S (1 - t)(1 - 2t) + 4 M t (1 - t) + E t (2t - 1) = a t^2 + b t + c
-				double a = 2 * startPoint.X - 4 * parabola.Point.X + 2 * end.X;
-				double b = 4 * parabola.Point.X - 3 * startPoint.X - end.X;
-				double c = startPoint.X - x;
-				var roots = new System.Collections.Generic.List<double>();
-				if (Math.Abs(a) < eps)
+				foreach (double t in ParabolaParametersAtX(parabola, startPoint, end, x))
 				{
-					if (Math.Abs(b) > eps)
-					{
-						roots.Add(-c / b);
-					}
-				}
-				else
-				{
-					double d = b * b - 4 * a * c;
-					if (d >= -eps)
-					{
-						double sq = Math.Sqrt(Math.Max(0, d));
-						roots.Add((-b - sq) / (2 * a));
-						roots.Add((-b + sq) / (2 * a));
-						roots.Sort();
-					}
-				}
-
-				foreach (double t in roots)
-				{
-					if (t >= -eps && t <= 1 + eps)
-					{
-						values.Add(parabola.GetPoint(ref startPoint, Math.Min(1, Math.Max(0, t))).Y);
-					}
+					values.Add(parabola.GetPoint(ref startPoint, t).Y);
 				}
 			}
 			else if (segment is CircularArcSegment2D arc)
 			{
-				Point centre = arc.GetCenter(ref startPoint);
-				double r = arc.GetRadius(ref startPoint);
-				double dx = x - centre.X;
-				if (Math.Abs(dx) <= r + eps)
-				{
-					double dy = Math.Sqrt(Math.Max(0, r * r - dx * dx));
-					double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
-					double sweep = arc.Sweep(ref startPoint);
-					bool ccw = arc.IsCounterClockwise(ref startPoint) > 0;
-					var found = new System.Collections.Generic.SortedList<double, double>();
-					foreach (double y in new[] { centre.Y - dy, centre.Y + dy })
-					{
-						double along = ccw ? Math.Atan2(y - centre.Y, dx) - a0 : a0 - Math.Atan2(y - centre.Y, dx);
-						while (along < -eps)
-						{
-							along += 2 * Math.PI;
-						}
-
-						if (along <= sweep + eps && !found.ContainsKey(along))
-						{
-							found.Add(along, y);
-						}
-					}
-
-					values.AddRange(found.Values);
-				}
+				values.AddRange(ArcPointsAtX(arc, ref startPoint, x, out _).Values);
 			}
 			else
 			{
@@ -406,65 +354,12 @@ namespace GALVENO.Geometry2D
 			Point end = segment.EndPoint;
 			if (segment is ParabolicArcSegment2D parabola)
 			{
-				double a = 2 * startPoint.X - 4 * parabola.Point.X + 2 * end.X;
-				double b = 4 * parabola.Point.X - 3 * startPoint.X - end.X;
-				double c = startPoint.X - gx;
-				var roots = new System.Collections.Generic.List<double>();
-				if (Math.Abs(a) < eps)
-				{
-					if (Math.Abs(b) > eps)
-					{
-						roots.Add(-c / b);
-					}
-				}
-				else
-				{
-					double d = b * b - 4 * a * c;
-					if (d >= -eps)
-					{
-						double sq = Math.Sqrt(Math.Max(0, d));
-						roots.Add((-b - sq) / (2 * a));
-						roots.Add((-b + sq) / (2 * a));
-						roots.Sort();
-					}
-				}
-
-				foreach (double t in roots)
-				{
-					if (t >= -eps && t <= 1 + eps)
-					{
-						positions.Add(Math.Min(1, Math.Max(0, t)));
-					}
-				}
+				positions.AddRange(ParabolaParametersAtX(parabola, startPoint, end, gx));
 			}
 			else if (segment is CircularArcSegment2D arc)
 			{
-				Point centre = arc.GetCenter(ref startPoint);
-				double r = arc.GetRadius(ref startPoint);
-				double dx = gx - centre.X;
-				if (Math.Abs(dx) <= r + eps)
-				{
-					double dy = Math.Sqrt(Math.Max(0, r * r - dx * dx));
-					double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
-					double sweep = arc.Sweep(ref startPoint);
-					bool ccw = arc.IsCounterClockwise(ref startPoint) > 0;
-					var found = new System.Collections.Generic.SortedSet<double>();
-					foreach (double y in new[] { centre.Y - dy, centre.Y + dy })
-					{
-						double along = ccw ? Math.Atan2(y - centre.Y, dx) - a0 : a0 - Math.Atan2(y - centre.Y, dx);
-						while (along < -eps)
-						{
-							along += 2 * Math.PI;
-						}
-
-						if (along <= sweep + eps)
-						{
-							found.Add(Math.Min(1, Math.Max(0, along / sweep)));
-						}
-					}
-
-					positions.AddRange(found);
-				}
+				var found = ArcPointsAtX(arc, ref startPoint, gx, out double sweep);
+				positions.AddRange(new System.Collections.Generic.SortedSet<double>(System.Linq.Enumerable.Select(found.Keys, along => Math.Min(1, Math.Max(0, along / sweep)))));
 			}
 			else
 			{
@@ -479,6 +374,83 @@ namespace GALVENO.Geometry2D
 			}
 
 			return positions.ToArray();
+		}
+
+		/// <summary>
+		/// The parameters t (0 to 1, in order) of the points of a parabolic arc whose x is the given
+		/// one: x(t) = S (1 - t)(1 - 2t) + 4 M t (1 - t) + E t (2t - 1) = a t^2 + b t + c.
+		/// </summary>
+		private static System.Collections.Generic.List<double> ParabolaParametersAtX(ParabolicArcSegment2D parabola, Point startPoint, Point end, double x)
+		{
+			const double eps = 1e-10;
+			double a = 2 * startPoint.X - 4 * parabola.Point.X + 2 * end.X;
+			double b = 4 * parabola.Point.X - 3 * startPoint.X - end.X;
+			double c = startPoint.X - x;
+			var roots = new System.Collections.Generic.List<double>();
+			if (Math.Abs(a) < eps)
+			{
+				if (Math.Abs(b) > eps)
+				{
+					roots.Add(-c / b);
+				}
+			}
+			else
+			{
+				double d = b * b - 4 * a * c;
+				if (d >= -eps)
+				{
+					double sq = Math.Sqrt(Math.Max(0, d));
+					roots.Add((-b - sq) / (2 * a));
+					roots.Add((-b + sq) / (2 * a));
+					roots.Sort();
+				}
+			}
+
+			var parameters = new System.Collections.Generic.List<double>();
+			foreach (double t in roots)
+			{
+				if (t >= -eps && t <= 1 + eps)
+				{
+					parameters.Add(Math.Min(1, Math.Max(0, t)));
+				}
+			}
+
+			return parameters;
+		}
+
+		/// <summary>
+		/// The points of a circular arc whose x is the given one: their y by the angle turned from
+		/// the start point along the arc (in order); the arc's sweep is given out.
+		/// </summary>
+		private static System.Collections.Generic.SortedList<double, double> ArcPointsAtX(CircularArcSegment2D arc, ref Point startPoint, double x, out double sweep)
+		{
+			const double eps = 1e-10;
+			var found = new System.Collections.Generic.SortedList<double, double>();
+			Point centre = arc.GetCenter(ref startPoint);
+			double r = arc.GetRadius(ref startPoint);
+			double dx = x - centre.X;
+			sweep = arc.Sweep(ref startPoint);
+			if (Math.Abs(dx) <= r + eps)
+			{
+				double dy = Math.Sqrt(Math.Max(0, r * r - dx * dx));
+				double a0 = Math.Atan2(startPoint.Y - centre.Y, startPoint.X - centre.X);
+				bool ccw = arc.IsCounterClockwise(ref startPoint) > 0;
+				foreach (double y in new[] { centre.Y - dy, centre.Y + dy })
+				{
+					double along = ccw ? Math.Atan2(y - centre.Y, dx) - a0 : a0 - Math.Atan2(y - centre.Y, dx);
+					while (along < -eps)
+					{
+						along += 2 * Math.PI;
+					}
+
+					if (along <= sweep + eps && !found.ContainsKey(along))
+					{
+						found.Add(along, y);
+					}
+				}
+			}
+
+			return found;
 		}
 
 		/// <summary>
