@@ -12,18 +12,7 @@ namespace GALVENO.Geometry3D
 		/// </summary>
 		public static bool GetAreaVector(IPolyLine3D polyline, ref Vector3D areaVector)
 		{
-			var points = Discretize(polyline);
-			double nx = 0, ny = 0, nz = 0;
-			for (int i = 0; i < points.Count; i++)
-			{
-				var a = points[i];
-				var b = points[(i + 1) % points.Count];
-				nx += (a.Y - b.Y) * (a.Z + b.Z);
-				ny += (a.Z - b.Z) * (a.X + b.X);
-				nz += (a.X - b.X) * (a.Y + b.Y);
-			}
-
-			var n = new Vector3D(nx / 2, ny / 2, nz / 2);
+			var n = NewellSum(polyline) / 2;
 			if (n.Magnitude <= Epsilon)
 			{
 				return false;

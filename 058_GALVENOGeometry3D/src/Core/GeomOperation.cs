@@ -613,6 +613,22 @@ namespace GALVENO.Geometry3D
 		/// </summary>
 		public static bool GetNormal(IPolyLine3D polyline, ref Vector3D normal)
 		{
+			var n = NewellSum(polyline);
+			if (n.Magnitude <= Epsilon)
+			{
+				return false;
+			}
+
+			normal = n.Normalize;
+			return true;
+		}
+
+		/// <summary>
+		/// Newell's sum over the points of a polyline (arcs through their intermediate points):
+		/// twice the area vector of the outline.
+		/// </summary>
+		private static Vector3D NewellSum(IPolyLine3D polyline)
+		{
 			var points = Discretize(polyline);
 			double nx = 0, ny = 0, nz = 0;
 			for (int i = 0; i < points.Count; i++)
@@ -624,14 +640,7 @@ namespace GALVENO.Geometry3D
 				nz += (a.X - b.X) * (a.Y + b.Y);
 			}
 
-			var n = new Vector3D(nx, ny, nz);
-			if (n.Magnitude <= Epsilon)
-			{
-				return false;
-			}
-
-			normal = n.Normalize;
-			return true;
+			return new Vector3D(nx, ny, nz);
 		}
 
 		/// <summary>
