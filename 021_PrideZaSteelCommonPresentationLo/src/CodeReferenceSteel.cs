@@ -1,6 +1,28 @@
 namespace PrideZa.SteelCommon.PresentationLogic.CodeReferences
 {
     /// <summary>
+    /// Steel reference keys (the rows of the steel table); the names are those its callers ask
+    /// for.
+    /// </summary>
+    public enum ReferenceSteel
+    {
+        CodeReferenceID_485,
+        CodeReferenceID_487,
+        CodeReferenceID_488,
+        CodeReferenceID_490,
+        CodeReferenceID_491,
+        CodeReferenceID_492,
+        CodeReferenceID_493,
+        CodeReferenceID_494,
+        CodeReferenceID_495,
+        CodeReferenceID_496,
+        CodeReferenceID_497,
+        CodeReferenceID_498,
+        CodeReferenceID_499,
+        CodeReferenceID_501
+    }
+
+    /// <summary>
     /// One row of the steel reference table; property names must match the file header columns for
     /// CsvHelper to map them.
     /// </summary>

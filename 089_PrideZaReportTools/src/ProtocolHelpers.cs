@@ -19,8 +19,7 @@ using PrideZa.ReportTools.Properties;
 using PrideZa.SharedSettings.Helpers;
 using Microsoft.AspNetCore.Html;
 using GALVENO.BasicTypes;
-using GALVENO.Common.UI.HtmlProtocol;
-using GALVENO.Services.Managers;
+using GALVENO.UI.Common.HtmlProtocol;
 
 namespace PrideZa.ReportTools
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using SyneLin.WsLibCssService;
+using GALVENO.StructModel.CodeEditions;
 using PrideZa.SteelCommon.PresentationLogic.CodeReferences.Loader;
 using JetBrains.Annotations;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace GALVENO.Services.NonConformity
@@ -13,6 +14,12 @@ namespace GALVENO.Services.NonConformity
 		string Key { get; }
 
 		NonConformitySeverity Severity { get; }
+
+		/// <summary>
+		/// Which issue it is: the GUID of the issue's type, by which the setup's catalogue gives
+		/// the issue (its description).
+		/// </summary>
+		Guid Purpose { get; }
 	}
 
 	/// <summary>

@@ -71,7 +71,16 @@ namespace GALVENO.StructModel.CodeEditions
         Aisc36010Lrfd = LRFD10,
         Aisc36010Asd = ASD10,
         Aisc36022Lrfd = LRFD22,
-        Aisc36022Asd = ASD22
+        Aisc36022Asd = ASD22,
+
+        // The names of the code reference provider (021): each edition's two names pick that
+        // edition's table.
+        AISC_360_10 = LRFD10,
+        ASCE_10 = ASD10,
+        AISC_360_16 = LRFD16,
+        AISC_360_16_SOV = ASD16,
+        AISC_360_22 = LRFD22,
+        AISC_360_22_SOV = ASD22
     }
 
     /// <summary>
@@ -91,7 +100,9 @@ namespace GALVENO.StructModel.CodeEditions
         S16_14 = CSA14,
         S16_19 = CSA19,
         Csa16 = CSA14,
-        Csa20 = CSA19
+        Csa20 = CSA19,
+        CSA_S16_14 = CSA14,
+        CSA_S16_19 = CSA19
 
     }
 
