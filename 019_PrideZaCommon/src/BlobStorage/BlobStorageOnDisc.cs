@@ -40,6 +40,12 @@ namespace PrideZa.Common
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			using (FileStream file = File.Create(path))
 			{
+				// the whole content is stored, also when the writer left the stream at its end
+				if (content.CanSeek)
+				{
+					content.Position = 0;
+				}
+
 				content.CopyTo(file);
 			}
 		}

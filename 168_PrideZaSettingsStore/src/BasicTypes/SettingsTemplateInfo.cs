@@ -18,11 +18,11 @@ namespace PrideZa.SettingsStore.BasicTypes
         /// Unless told otherwise, a template is treated as a factory template in SI units.
         /// IsSelected always starts false.
         /// </summary>
-        public SettingsTemplateInfo(string name, bool isDefault, bool isFactoryTemplate = true, EUnitSystem unitSystem = EUnitSystem.SI)
+        public SettingsTemplateInfo(string name, bool isDefault, bool isToplevel = true, EUnitSystem unitSystem = EUnitSystem.SI)
         {
             this.Name = name;
             this.IsDefault = isDefault;
-            this.IsFactoryTemplate = isFactoryTemplate;
+            this.IsFactoryTemplate = isToplevel;
             UnitSystem = unitSystem;
         }
     }

@@ -9,7 +9,7 @@ using GALVENO.ApplicationSettings.FireDesign;
 using GALVENO.ApplicationSettings.PreDesign;
 using GALVENO.ApplicationSettings.Solver;
 using GALVENO.Common.UnitConverters;
-using PrideZa.SettingsStore.Extensions;
+using GALVENO.StructModel.Structure.FireExposure;
 using PrideZa.SettingsStore.Properties;
 using PrideZa.SettingsStore.States;
 

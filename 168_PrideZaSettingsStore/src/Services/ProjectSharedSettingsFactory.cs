@@ -209,7 +209,7 @@ namespace PrideZa.SettingsStore.Services
 
                 // Any value other than RoundDown, including values added later, maps to RoundUp.
                 preDesignSettings.PreferredRounding = newEntityRounding.OtherEntityRounding ==
-                                                      SharedSettings.Models.PreferredRounding.RoundDown
+                                                      GALVENO.ApplicationSettings.PreDesign.PreferredRounding.RoundDown
                     ? GALVENO.ApplicationSettings.PreDesign.PreferredRounding.RoundDown
                     : GALVENO.ApplicationSettings.PreDesign.PreferredRounding.RoundUp;
             }

@@ -1,7 +1,6 @@
 using System;
 using PrideZa.SettingsStore.SharedSettingsFactory.CodeFactories;
 using GALVENO.ApplicationSettings;
-using GALVENO.ApplicationSettings.Supplier;
 using GALVENO.ApplicationSettings.Code;
 using GALVENO.ApplicationSettings.PreDesign;
 using GALVENO.Units;

@@ -1,6 +1,5 @@
 using GALVENO.ApplicationSettings.Code;
 using GALVENO.ApplicationSettings.Solver;
-using GALVENO.ApplicationSettings.Supplier;
 
 namespace PrideZa.SettingsStore.States
 {

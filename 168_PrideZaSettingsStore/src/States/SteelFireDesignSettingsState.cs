@@ -1,5 +1,4 @@
 using GALVENO.ApplicationSettings.FireDesign;
-using GALVENO.ApplicationSettings.Supplier;
 
 namespace PrideZa.SettingsStore.States
 {

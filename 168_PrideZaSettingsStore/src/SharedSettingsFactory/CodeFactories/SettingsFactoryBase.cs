@@ -1,6 +1,5 @@
 using System;
 using GALVENO.ApplicationSettings;
-using GALVENO.ApplicationSettings.Supplier;
 using GALVENO.ApplicationSettings.PreDesign;
 using GALVENO.Units;
 using GALVENO.StructModel.Structure.FireExposure;
