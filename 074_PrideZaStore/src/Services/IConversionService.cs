@@ -1,5 +1,6 @@
 using GALVENO;
 using SyneLin.OpenModel;
+using CountryCode = SyneLin.OpenModel.CountryCode;
 using System.Collections.Generic;
 
 namespace PrideZa.Store.Services
