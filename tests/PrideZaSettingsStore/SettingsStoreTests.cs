@@ -5,11 +5,14 @@ using GALVENO.ApplicationSettings;
 using GALVENO.ApplicationSettings.Cost;
 using GALVENO.ApplicationSettings.PreDesign;
 using GALVENO.StructModel.Structure.FireExposure;
+using GALVENO.Common.Store.Actions;
 using GALVENO.Units;
+using Moq;
 using PrideZa.Common;
 using PrideZa.SettingsStore;
 using PrideZa.SettingsStore.Actions;
 using PrideZa.SettingsStore.Application;
+using PrideZa.SettingsStore.BasicTypes;
 using PrideZa.SettingsStore.Services;
 using PrideZa.SettingsStore.States;
 using SyneLin.WsLibCssService;
@@ -54,12 +57,27 @@ namespace Tests.PrideZaSettingsStore
 			Assert.Equal(PreferredRounding.Metric, defaults.PreferredRounding);
 			Assert.Equal("€", ((SettingsStore<CostSettingsState>)stores[0]).GetState().CostSettings.Currency);
 
-			defaults.ResistancePercentage = 0.55;
-			pdStore.Dispatch(new SaveSettingsAction(SettingsType.PreDesign));
+			// an edit from the settings tree: a decimal comma, and millimetres shown for metres
+			pdStore.Dispatch(new ActionSequence
+			{
+				new UpdateSettingsAction(Edit(nameof(IPDSettings.ResistancePercentage), "0,55", 1), ActionType.Update),
+				new UpdateSettingsAction(Edit(nameof(IPDSettings.PrecisionRoundingPlate), "10", 0.001), ActionType.Update),
+				new SaveSettingsAction(SettingsType.PreDesign),
+			});
 
 			var reloaded = (IPDSettings)create().GetSettings(SettingsType.PreDesign);
 			Assert.NotSame(defaults, reloaded);
 			Assert.Equal(0.55, reloaded.ResistancePercentage, 9);
+			Assert.Equal(0.010, reloaded.PrecisionRoundingPlate, 9);
+		}
+
+		private static IHierarchicalItem Edit(string property, string content, double titleConversionFactor)
+		{
+			var item = new Mock<IHierarchicalItem>();
+			item.SetupGet(i => i.PropertyInfo).Returns(typeof(IPDSettings).GetProperty(property));
+			item.SetupGet(i => i.Content).Returns(content);
+			item.SetupGet(i => i.TitleConversionFactor).Returns(titleConversionFactor);
+			return item.Object;
 		}
 
 		[Fact]
