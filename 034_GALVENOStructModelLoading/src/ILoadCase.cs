@@ -17,6 +17,7 @@ namespace GALVENO.StructModel.Loading
 		bool IsPermanentPrestressing { get; }
 		LoadCaseType LoadType { get; set; }
 		string Description { get; set; }
+		ILoadGroup LoadGroup { get; set; }
 		IList<ILoadInPoint> LoadsInPoint { get; set; }
 		IList<ILoadOnLine> LoadsOnLine { get; set; }
 		IList<ILoadOnSurface> LoadsOnSurface { get; }

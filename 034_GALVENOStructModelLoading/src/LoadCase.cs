@@ -14,6 +14,7 @@ namespace GALVENO.StructModel.Loading
 		private LoadCaseSubType type;
 		private LoadCaseType loadType;
 		private string description;
+		private ILoadGroup loadGroup;
 		private IList<ILoadInPoint> loadsInPoint;
 		private IList<ILoadOnLine> loadsOnLine;
 		private List<ILoadOnSurface> loadsOnSurface;
@@ -104,6 +105,17 @@ namespace GALVENO.StructModel.Loading
 		public IList<IStrainLoadOnLine> StrainLoadsOnLine
 		{
 			get { return strainLoadsOnLine; }
+		}
+
+		/// <summary>
+		/// The load group the case belongs to: its kind, relation and factors rule how the case
+		/// enters a combination. An item of its own container, not written into the case's XML.
+		/// </summary>
+		[XmlIgnore]
+		public ILoadGroup LoadGroup
+		{
+			get { return loadGroup; }
+			set { if (loadGroup != value) { loadGroup = value; Modify(); } }
 		}
 
 		[XmlIgnore]

@@ -8,5 +8,9 @@ namespace GALVENO.StructModel.Loading
 		Unknown,
 		Permanent,
 		FatigueEN,
+		// The kinds of the open model's groups that the importers (105, 177) set.
+		Variable,
+		Accidental,
+		Seismic,
 	}
 }

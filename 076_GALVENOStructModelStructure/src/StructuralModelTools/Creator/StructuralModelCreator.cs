@@ -234,9 +234,12 @@ namespace StructuralModelTools.Creator
 				}
 			}
 
+			var groups = new Dictionary<int, ILoadGroup>();
 			foreach (var g in openModel.LoadGroup)
 			{
-				var group = new LoadGroup();
+				// A group of the European codes keeps its combination factors psi.
+				var group = g is Om.Loading.LoadGroupEC ? new LoadGroupEC() : new LoadGroup();
+				groups[g.Id] = group;
 				storage.GetContainer<ILoadGroup>().AddWithId(group, g.Id);
 				group.Name = g.Name;
 				group.GroupType = Convert(g.GroupType, GALVENO.StructModel.Loading.LoadGroupType.Unknown);
@@ -247,6 +250,10 @@ namespace StructuralModelTools.Creator
 				if (g is Om.Loading.LoadGroupEC groupEC)
 				{
 					group.Dzeta = groupEC.Dzeta;
+					var ec = (LoadGroupEC)group;
+					ec.Psi0 = groupEC.Psi0;
+					ec.Psi1 = groupEC.Psi1;
+					ec.Psi2 = groupEC.Psi2;
 				}
 			}
 
@@ -258,6 +265,10 @@ namespace StructuralModelTools.Creator
 				loadCase.Description = lc.Description;
 				loadCase.LoadType = Convert(lc.LoadType, GALVENO.StructModel.Loading.LoadCaseType.LoadCaseType_Static);
 				loadCase.Type = Convert(lc.Type, GALVENO.StructModel.Loading.LoadCaseSubType.Standard);
+				if (lc.LoadGroup != null)
+				{
+					loadCase.LoadGroup = Find(groups, lc.LoadGroup, lc, nameof(lc.LoadGroup));
+				}
 			}
 		}
 

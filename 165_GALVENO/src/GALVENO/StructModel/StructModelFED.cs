@@ -154,14 +154,22 @@ public class StructModelFED : IStructuralModel, IAnalysisModelManagerProvider, I
 		throw new NotImplementedException();
 	}
 
+	/// <summary>
+	/// The model's search of dangerous combinations, made on the first call.
+	/// </summary>
 	public IDangerousCombiProvider GetDangerousCombiProvider()
 	{
+		if (DangerousCombiProvider == null)
+		{
+			DangerousCombiProvider = new GALVENO.StructModel.Loading.DangerousCombinations.DangerousCombiProvider();
+		}
+
 		return DangerousCombiProvider;
 	}
 
 	/// <summary>
 	/// Clears the reference after disposing it, so a second call does nothing and
-	/// GetDangerousCombiProvider then returns null.
+	/// GetDangerousCombiProvider then makes a new one.
 	/// </summary>
 	public void DisposeDangerousCombiProvider()
 	{
