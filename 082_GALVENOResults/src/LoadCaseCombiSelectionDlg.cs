@@ -14,7 +14,7 @@ namespace GALVENO.Results
         IModelItem actualItem = null;
         private IList<KeyValuePair<GALVENO.DataModel.IModelItem, string>> items = new List<KeyValuePair<IModelItem, string>>();
         int selectedIndex = -1;
-        private StructuralModel structModel = null;
+        private IStructuralModel structModel = null;
         #endregion
 
         #region c+
@@ -29,7 +29,7 @@ namespace GALVENO.Results
         /// <summary>
         /// set StructModel
         /// </summary>
-        public StructuralModel StructModel
+        public IStructuralModel StructModel
         {
             set
             {
