@@ -153,6 +153,10 @@ namespace Tests.GALVENO165
 			Assert.Equal("LC1*1.35 LC2*1.5", mid.MaxRule);
 			Assert.Equal(-5.75, mid.Min, 3);
 			Assert.Equal("LC1*1 LC3*1.5", mid.MinRule);
+			// Between the sections at 0 and 2.5 m the values are linear: at 1.25 m half of those at 2.5 m.
+			var maxCombination = uls.First(c => Rule(c) == mid.MaxRule);
+			reader.GetResultsVal(TypeResults.RO, beam, new FEMIdent(false, -1), 1.25, ref maxCombination, out float[] between);
+			Assert.Equal(95.625 / 2, between[4], 3);
 			// Over the support both spans' variable cases add: 1.35 * -31.25 + 1.5 * 2 * -31.25.
 			var support = AtSection(reader, beam, 2, uls);
 			Assert.Equal(-135.9375, support.Min, 3);

@@ -54,8 +54,13 @@ namespace GALVENO.StructModel.Loading.DangerousCombinations
 			{
 				if (input is ILoadCase loadCase)
 				{
+					if (!loadCaseMap.TryGetValue(loadCase.Id, out int inx))
+					{
+						continue;
+					}
+
 					var cc = new float[lcList.Count];
-					cc[loadCaseMap[loadCase.Id]] = 1;
+					cc[inx] = 1;
 					AddFound(found, codeStorage.AddCombi(loadCase.Name, null, null, 0, cc, loadCaseMap, lcList, TypeOfCombi_EC.Unknown, CombiDescriptionType.BasicLC, loadCase));
 				}
 				else if (input is ICombiInput combiInput)
