@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GALVENO.GraphlorlaNex;
 using GALVENO.GraphlorlaNex.GraphicEntities;
-using GALVENO.GraphlorlaNex.Tools;
 using GALVENO.Geometry3D;
 using System.Windows.Media;
 

@@ -1,5 +1,4 @@
 using GALVENO.Geometry3D;
-using GALVENO.StructModel.DM;
 using GALVENO.StructModel.Structure;
 
 namespace GALVENO.PresentationStrategy
@@ -14,7 +13,7 @@ namespace GALVENO.PresentationStrategy
         public static IPolyLine3D GetWebOpeningCrossSection(IPoint3D origin, WebOpeningShape shape, double width, double height, double radius, double eZ, Vector3D localX, Vector3D localY)
         {
             IPolyLine3D crossSection = null;
-            if (shape == WebOpeningShape.RECTANGULAR)
+            if (shape == WebOpeningShape.Rectangular)
             {
                 crossSection = CreateRectangleInXZPlane(width, height);
             }

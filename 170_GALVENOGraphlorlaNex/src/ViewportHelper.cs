@@ -36,12 +36,12 @@ namespace GALVENO.GraphlorlaNex
 		/// </summary>
 		public static bool IsSelectionModeActive(this IViewport viewport)
 		{
-			return viewport.ViewActionMode == ViewActionMode.PickAll ||
-				viewport.ViewActionMode == ViewActionMode.VectorSelection ||
-				viewport.ViewActionMode == ViewActionMode.PickGroup ||
-				viewport.ViewActionMode == ViewActionMode.VectorGroup ||
-				viewport.ViewActionMode == ViewActionMode.RectSel ||
-				viewport.ViewActionMode == ViewActionMode.PolygonSel;
+			return viewport.ViewActionMode == ViewActionMode.SelectByPick ||
+				viewport.ViewActionMode == ViewActionMode.SelectByBox ||
+				viewport.ViewActionMode == ViewActionMode.SelectVisibleByPick ||
+				viewport.ViewActionMode == ViewActionMode.SelectVisibleByPickDynamic ||
+				viewport.ViewActionMode == ViewActionMode.SelectVisibleByBox ||
+				viewport.ViewActionMode == ViewActionMode.SelectByBoxEnclosed;
 		}
 	}
 }

@@ -128,6 +128,12 @@ namespace GALVENO.Geometry3D
 			}
 		}
 
+		/// <summary>The vector from the origin to the point.</summary>
+		public static Vector3D ToVector(IPoint3D point)
+		{
+			return new Vector3D(point.X, point.Y, point.Z);
+		}
+
 		/// <summary>Moves the point itself by the vector and returns it.</summary>
 		public static IPoint3D Move(this IPoint3D point, Vector3D vector)
 		{

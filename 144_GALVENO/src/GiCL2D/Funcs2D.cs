@@ -37,6 +37,25 @@ namespace GALVENO.GiCL2D
 			return Math.Abs(a - b) <= tolerance;
 		}
 
+		/// <summary>
+		/// True when the polygon's vertices run clockwise (its signed area, by the shoelace
+		/// formula, is negative in axes with Y up).
+		/// </summary>
+		public static bool PolygonIsClockwise(IPolygonReader polygon)
+		{
+			double area2 = 0;
+			int n = polygon.Length;
+			for (int i = 0; i < n; i++)
+			{
+				double x1, y1, x2, y2;
+				polygon.GetRow(i, out x1, out y1);
+				polygon.GetRow((i + 1) % n, out x2, out y2);
+				area2 += x1 * y2 - x2 * y1;
+			}
+
+			return area2 < 0;
+		}
+
 		public static bool IsZero(double value)
 		{
 			return Math.Abs(value) <= Epsilon;

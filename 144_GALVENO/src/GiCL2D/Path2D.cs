@@ -32,6 +32,12 @@ namespace GALVENO.GiCL2D
             polylines.Add(outline);
         }
 
+        /// <summary>A path of one polyline of straight lines through the points (back to the first with enableClose).</summary>
+        public Path2D(IList<Point> points, bool enableClose)
+        {
+            AddPolygon(points, enableClose);
+        }
+
         /// <summary>Adds a polyline of straight lines through the points (back to the first with enableClose).</summary>
         public void AddPolygon(IList<Point> points, bool enableClose = true)
         {

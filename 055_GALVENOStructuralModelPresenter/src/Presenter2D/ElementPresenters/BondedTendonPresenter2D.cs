@@ -123,6 +123,37 @@ namespace GALVENO.StructuralModelPresenter.Presenter2D.ElementPresenters
             set;
         }
 
+        /// <summary>
+        /// Boundary of the tendon by the kind of its source geometry: 2D spans, 2D curve, or the
+        /// source curve itself.
+        /// </summary>
+        public override Rect2D Boundary {
+            get {
+                ITendonSourceGeometry source = Tendon.Geometry.SourceGeometry;
+                if(source is ITendonSourceGeometry2DSpans spans) {
+                    return Boundary2DSpans(spans);
+                }
+                if(source is ITendonSourceGeometry2DCurve curve) {
+                    return Boundary2DCurve(curve);
+                }
+                return BoundaryCurve(source);
+            }
+        }
+
+        /// <summary>
+        /// Draws the tendon by the kind of its source geometry, as Boundary chooses.
+        /// </summary>
+        public override bool Draw(ISceneDC context) {
+            ITendonSourceGeometry source = Tendon.Geometry.SourceGeometry;
+            if(source is ITendonSourceGeometry2DSpans spans) {
+                return Draw2DSpans(spans, context);
+            }
+            if(source is ITendonSourceGeometry2DCurve curve) {
+                return Draw2DCurve(curve, context);
+            }
+            return DrawCurve(source, context);
+        }
+
         // Helpers:
 
         /// <summary>
@@ -219,8 +250,8 @@ namespace GALVENO.StructuralModelPresenter.Presenter2D.ElementPresenters
                 // Arcs also add their intermediate point, since an arc's extent is not bounded by
                 // its end points alone.
                 switch(segment.SegmentType) {
-                    case SegmentType.arcLMR:
-                    case SegmentType.arcLRM:
+                    case SegmentType.Parabola:
+                    case SegmentType.Circle:
                         IArcSegment3D arc = segment as IArcSegment3D;
                         System.Windows.Point intermediatePoint = GetPointInPlane(arc.IntermedPoint);
                         ret.Union(intermediatePoint);
@@ -388,17 +419,17 @@ namespace GALVENO.StructuralModelPresenter.Presenter2D.ElementPresenters
                 System.Windows.Point point2 = Matrix.Transform(GetPointInPlane(segment.EndPoint));
 
                 switch(segment.SegmentType) {
-                    case SegmentType.line:
+                    case SegmentType.Line:
                         dc.DrawLine(point1, point2, pen);
                         break;
-                    case SegmentType.arcLMR:
-                    case SegmentType.arcLRM:
+                    case SegmentType.Parabola:
+                    case SegmentType.Circle:
                         IArcSegment3D arc = segment as IArcSegment3D;
                         System.Windows.Point middlePoint = Matrix.Transform(GetPointInPlane(arc.IntermedPoint));
 
                         // arcLMR segments are drawn as a parabola through the middle point and
                         // arcLRM as a circular arc.
-                        if(segment.SegmentType == SegmentType.arcLMR) {
+                        if(segment.SegmentType == SegmentType.Parabola) {
                             ItemBase parabola = new Scene2D.Parabola(new Parabola2D(point1, middlePoint, point2), pen);
                             // The parabola is drawn as its own item, so it copies this presenter's
                             // Tag.

@@ -1,5 +1,4 @@
 using GALVENO.Geometry3D;
-using GALVENO.StructModel.Enums;
 using GALVENO.StructModel.Structure;
 
 namespace GALVENO.GraphlorlaNex.Strategy.RegionStrategy

@@ -4,7 +4,6 @@ using System.Linq;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Structure;
 using AnalysisModel;
-using GALVENO.StructModel.Intersection;
 using GALVENO.DataModel;
 
 namespace GALVENO.GraphlorlaNex.Strategy.RegionStrategy
