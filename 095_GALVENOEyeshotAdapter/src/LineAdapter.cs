@@ -46,11 +46,7 @@ internal class LineAdapter : devDept.Eyeshot.Entities.Line, ILine, IEntity
 
     System.Windows.Media.Color IEntity.Color
     {
-        get
-        {
-            var c = base.Color;
-            return System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B);
-        }
-        set { base.Color = System.Drawing.Color.FromArgb(value.A, value.R, value.G, value.B); }
+        get { return Utility.ToMediaColor(base.Color); }
+        set { base.Color = Utility.ToDrawingColor(value); }
     }
 }

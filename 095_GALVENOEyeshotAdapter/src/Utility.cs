@@ -16,4 +16,14 @@ public static class Utility
     {
         return new devDept.Geometry.Point3D(point.X, point.Y, point.Z);
     }
+
+    public static System.Windows.Media.Color ToMediaColor(System.Drawing.Color color)
+    {
+        return System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
+    }
+
+    public static System.Drawing.Color ToDrawingColor(System.Windows.Media.Color color)
+    {
+        return System.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
+    }
 }

@@ -105,4 +105,38 @@ namespace devDept.Eyeshot.Entities
 
         protected override Point3D[] Points() => new[] { Center, StartPoint, EndPoint };
     }
+
+    /// <summary>
+    /// Full circle of the given radius about its centre, in the plane of the two axes.
+    /// </summary>
+    public class Circle : Entity, ICurve
+    {
+        public Circle(Point3D center, double radius, Vector3D axisX, Vector3D axisY)
+        {
+            Center = center; Radius = radius; AxisX = axisX; AxisY = axisY;
+        }
+
+        public Point3D Center { get; set; }
+        public double Radius { get; set; }
+        public Vector3D AxisX { get; }
+        public Vector3D AxisY { get; }
+
+        /// <summary>
+        /// The point of the circle on its X axis, where it starts and ends.
+        /// </summary>
+        public Point3D StartPoint
+        {
+            get
+            {
+                double l = Math.Sqrt(AxisX.X * AxisX.X + AxisX.Y * AxisX.Y + AxisX.Z * AxisX.Z);
+                return new Point3D(Center.X + AxisX.X / l * Radius, Center.Y + AxisX.Y / l * Radius, Center.Z + AxisX.Z / l * Radius);
+            }
+        }
+
+        public Point3D EndPoint => StartPoint;
+
+        public double Length() => 2 * Math.PI * Radius;
+
+        protected override Point3D[] Points() => new[] { Center };
+    }
 }

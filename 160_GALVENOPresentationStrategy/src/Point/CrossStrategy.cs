@@ -62,11 +62,11 @@ namespace GALVENO.PresentationStrategy.Point
             IPoint3D p4 = localMatrix.TransformToGCS(new Point3D(size, -size, 0));
 
             ILine line1 = GraphlorlaNexFactory.CreateLine(p1, p4);
-            line1.LineStyle = LinePattern.Continuous;
+            line1.LineStyle = LinePattern.Continues;
             line1.Color = color;
 
             ILine line2 = GraphlorlaNexFactory.CreateLine(p2, p3);
-            line2.LineStyle = LinePattern.Continuous;
+            line2.LineStyle = LinePattern.Continues;
             line2.Color = color;
 
             drawEntity.Entities.Add(line1);
