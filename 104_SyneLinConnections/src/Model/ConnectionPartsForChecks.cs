@@ -17,10 +17,6 @@ namespace SyneLin.Connections.Model
     /// </summary>
     public partial interface IConnectedBeam : ICompoundConnectionPart
     {
-        /// <summary>
-        /// The cross-section of the beam
-        /// </summary>
-        ICrossSection CrossSection { get; set; }
     }
 
     /// <summary>
@@ -28,21 +24,6 @@ namespace SyneLin.Connections.Model
     /// </summary>
     public partial interface IPlate : IConnectionPart, IWeldable
     {
-        /// <summary>
-        /// The assembly that owns this plate.
-        /// </summary>
-        ICompoundConnectionPart Assembly { get; }
-
-        /// <summary>
-        /// Local coordinate system of the plate.
-        /// </summary>
-        IMatrix44 LCS { get; set; }
-
-        /// <summary>
-        /// Kind of the plate.
-        /// </summary>
-        ConnectionPartType PartType { get; set; }
-
         /// <summary>
         /// The name of the plate as reports give it when it has none of its own: its assembly's name
         /// with the short name of the kind of plate and its sequence number.

@@ -3,14 +3,6 @@ using System.Collections.Generic;
 namespace SyneLin.Connections.Model
 {
     /// <summary>
-    /// The connection model's grids of fasteners (bolts and anchors), keyed by grid id.
-    /// </summary>
-    public partial interface IConnectionModel
-    {
-        IDictionary<int, IFastenerGrid> ConnectorGrids { get; }
-    }
-
-    /// <summary>
     /// A grid of bolts or anchors of the connection model.
     /// </summary>
     public partial interface IFastenerGrid

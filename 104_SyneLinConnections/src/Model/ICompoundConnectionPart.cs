@@ -11,7 +11,7 @@ namespace SyneLin.Connections.Model
     /// An assembly of plates, rebars and internal welds that share one local coordinate system and
     /// are created through its own factory.
     /// </summary>
-    public interface ICompoundConnectionPart : IConnectionPart
+    public partial interface ICompoundConnectionPart : IConnectionPart
     {
         /// <summary>
         ///  Gets the creation mechanism for part.

@@ -11,7 +11,7 @@ namespace SyneLin.Connections.Model
     /// A beam segment entering the joint, carrying its cross-section, reference line, cuts and
     /// stub.
     /// </summary>
-    public interface IConnectedBeam : ICompoundConnectionPart
+    public partial interface IConnectedBeam : ICompoundConnectionPart
     {
         /// <summary>
         /// The cross-section of the beam

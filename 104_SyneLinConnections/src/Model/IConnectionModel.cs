@@ -7,7 +7,7 @@ namespace SyneLin.Connections.Model
 	/// <summary>
 	/// Represents connection of the beams
 	/// </summary>
-	public interface IConnectionModel
+	public partial interface IConnectionModel
 	{
 		/// <summary>
 		/// Creates the model's items and holds the id repository used for them.

@@ -7,7 +7,7 @@ namespace SyneLin.Connections.Model
     /// A grid of bolts or anchors; it extends IContact, so it also keeps the connected plates and
     /// an LCS.
     /// </summary>
-    public interface IFastenerGrid : IContact
+    public partial interface IFastenerGrid : IContact
     {
         /// <summary>
         /// Direction of all screws in the grid in LCS of the grid!

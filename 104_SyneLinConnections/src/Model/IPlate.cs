@@ -14,7 +14,7 @@ namespace SyneLin.Connections.Model
 	/// <summary>
 	/// Represents a plate of the connection model
 	/// </summary>
-	public interface IPlate : IConnectionPart, IWeldable
+	public partial interface IPlate : IConnectionPart, IWeldable
 	{
 		/// <summary>
 		/// The assembly that owns this plate.
