@@ -1,0 +1,42 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Stored parameters of one operation of a connection: the operation's id, its name and
+	/// whether it runs.
+	/// </summary>
+	public interface IConnectionCmdData
+	{
+		int OperationId { get; set; }
+
+		string Name { get; set; }
+
+		bool IsActive { get; set; }
+	}
+
+	/// <summary>
+	/// Base of the stored parameters of every connection operation; the container maps it to the
+	/// data type of each command (see ConnectionRegistration).
+	/// </summary>
+	public partial class ConnectionCmdData : IConnectionCmdData
+	{
+		public int OperationId { get; set; }
+
+		public string Name { get; set; }
+
+		public bool IsActive { get; set; }
+	}
+
+	/// <summary>
+	/// Base of the stored parameters of operations that make connection parts.
+	/// </summary>
+	public partial class ConnectionPartDataBase : ConnectionCmdData
+	{
+	}
+
+	/// <summary>
+	/// Base of the stored parameters of operations that make plates.
+	/// </summary>
+	public partial class PlateDataBase : ConnectionPartDataBase
+	{
+	}
+}
