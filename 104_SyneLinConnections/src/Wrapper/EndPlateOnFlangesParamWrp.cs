@@ -20,7 +20,7 @@ namespace SyneLin.Connections.Wrapper
 	/// them. The related members and plate are resolved lazily and cached, and the sub-wrappers for
 	/// welds, anchoring and fastening are built once in the constructor.
 	/// </summary>
-	public class EndPlateOnFlangesParamWrp : SyneLin.Connections.Wrapper.ConnectionParamWrapper<SyneLin.Connections.Data.EndPlateOnFlangesData>, SyneLin.Connections.Wrapper.IEndPlateOnFlangesParam, SyneLin.Connections.Data.IConnectionPartData
+	public class EndPlateOnFlangesParamWrp : SyneLin.Connections.Wrapper.ConnectionParamWrapper<SyneLin.Connections.Data.EndPlateOnFlangesData>, IEndPlateOnFlangesParam, SyneLin.Connections.Data.IConnectionPartData
 	{
 		/// <summary>
 		/// Caches for the lazily resolved model objects. Each stays null until its property is
@@ -39,17 +39,17 @@ namespace SyneLin.Connections.Wrapper
 		/// Sub-wrappers built only in the constructor. A part that is absent from the data at
 		/// construction leaves its field null for the life of this wrapper.
 		/// </summary>
-		private SyneLin.Connections.Wrapper.IWeldDataParam memberWeld;
+		private IWeldDataParam memberWeld;
 		
-		private SyneLin.Connections.Wrapper.IWeldDataParam memberFlangesWeld;
+		private IWeldDataParam memberFlangesWeld;
 		
-		private SyneLin.Connections.Wrapper.IWeldDataParam plateWeld;
+		private IWeldDataParam plateWeld;
 		
-		private SyneLin.Connections.Wrapper.IAnchoring anchoring;
+		private IAnchoring anchoring;
 		
-		private SyneLin.Connections.Wrapper.IFastening fastening;
+		private IFastening fastening;
 		
-		private SyneLin.Connections.Wrapper.IWeldDataParam stiffenerWeld;
+		private IWeldDataParam stiffenerWeld;
 		
 		/// <summary>
 		/// Each optional sub-part gets a wrapper only when the data holds it, so the matching
@@ -180,7 +180,7 @@ namespace SyneLin.Connections.Wrapper
 		/// <summary>
 		/// Null when the data held no such weld at construction.
 		/// </summary>
-		public SyneLin.Connections.Wrapper.IWeldDataParam MemberWeld
+		public IWeldDataParam MemberWeld
 		{
 			get
 			{
@@ -191,7 +191,7 @@ namespace SyneLin.Connections.Wrapper
 		/// <summary>
 		/// Null when the data held no such weld at construction.
 		/// </summary>
-		public SyneLin.Connections.Wrapper.IWeldDataParam MemberFlangesWeld
+		public IWeldDataParam MemberFlangesWeld
 		{
 			get
 			{
@@ -202,7 +202,7 @@ namespace SyneLin.Connections.Wrapper
 		/// <summary>
 		/// Null when the data held no such weld at construction.
 		/// </summary>
-		public SyneLin.Connections.Wrapper.IWeldDataParam PlateWeld
+		public IWeldDataParam PlateWeld
 		{
 			get
 			{
@@ -213,7 +213,7 @@ namespace SyneLin.Connections.Wrapper
 		/// <summary>
 		/// Null when the data held no anchoring at construction.
 		/// </summary>
-		public SyneLin.Connections.Wrapper.IAnchoring Anchoring
+		public IAnchoring Anchoring
 		{
 			get
 			{
@@ -224,7 +224,7 @@ namespace SyneLin.Connections.Wrapper
 		/// <summary>
 		/// Null when the data held no fastening at construction.
 		/// </summary>
-		public SyneLin.Connections.Wrapper.IFastening Fastening
+		public IFastening Fastening
 		{
 			get
 			{
@@ -693,7 +693,7 @@ namespace SyneLin.Connections.Wrapper
 		/// Null when the data held no stiffener weld at construction. Changing StiffenerType
 		/// afterwards does not create this wrapper.
 		/// </summary>
-		public SyneLin.Connections.Wrapper.IWeldDataParam StiffenerWeld
+		public IWeldDataParam StiffenerWeld
 		{
 			get
 			{

@@ -1,0 +1,103 @@
+using System.Reflection;
+using SyneLin.Connections.Data;
+
+namespace SyneLin.Connections.Wrapper
+{
+	/// <summary>
+	/// A parameter wrapper that hands out the operation's data: the data it wraps, or a copy of it.
+	/// </summary>
+	public interface ICommandData<T> where T : ConnectionCmdData
+	{
+		/// <summary>
+		/// The wrapped data itself.
+		/// </summary>
+		T GetCommandData();
+
+		/// <summary>
+		/// A new copy of the wrapped data (changes on it don't reach the wrapped data).
+		/// </summary>
+		T CreateCommandData();
+	}
+
+	/// <summary>
+	/// A wrapper of an operation's data, seen without its data type.
+	/// </summary>
+	internal interface IWrappedData
+	{
+		object WrappedData { get; }
+	}
+
+	/// <summary>
+	/// Base of the script-facing views of an operation's data: holds the script engine and the data,
+	/// and resolves the references the data holds (member, plate names) through the engine.
+	/// </summary>
+	public abstract class ConnectionParamWrapper<T> : ICommandData<T>, IWrappedData where T : ConnectionCmdData
+	{
+		protected readonly IConnectionScriptEngine engine;
+
+		protected readonly T data;
+
+		protected ConnectionParamWrapper(IConnectionScriptEngine engine, T data)
+		{
+			this.engine = engine;
+			this.data = data;
+		}
+
+		/// <summary>
+		/// The wrapped data.
+		/// </summary>
+		public T Data => data;
+
+		/// <summary>
+		/// The script engine the wrapper works in.
+		/// </summary>
+		public IConnectionScriptEngine Engine => engine;
+
+		public T GetData() => data;
+
+		object IWrappedData.WrappedData => data;
+
+		public T GetCommandData() => data;
+
+		public T CreateCommandData() => (T)data.Clone();
+
+		/// <summary>
+		/// The value the reference (a part's name or an expression) stands for in the engine's model;
+		/// null when it is empty or stands for nothing of that type.
+		/// </summary>
+		protected TValue EvaluateValue<TValue>(string reference) where TValue : class
+		{
+			if (string.IsNullOrEmpty(reference) || engine == null)
+			{
+				return null;
+			}
+
+			return engine.EvaluateValue(reference) as TValue;
+		}
+
+		/// <summary>
+		/// The value of the data's property of that name.
+		/// </summary>
+		protected TValue GetValue<TValue>(string propertyName)
+		{
+			return (TValue)ObjectGetter.GetProperty(data, propertyName).GetValue(data);
+		}
+
+		/// <summary>
+		/// Sets the data's property of that name.
+		/// </summary>
+		protected void SetValue<TValue>(string propertyName, TValue value)
+		{
+			ObjectGetter.GetProperty(data, propertyName).SetValue(data, value);
+		}
+
+		/// <summary>
+		/// Called by the wrappers at the end of their constructor, when their sub-wrappers are made:
+		/// makes the wrapper known to the engine.
+		/// </summary>
+		protected virtual void Init()
+		{
+			engine?.AddParamWrap(this);
+		}
+	}
+}

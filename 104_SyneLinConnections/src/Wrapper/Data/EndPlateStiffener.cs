@@ -1,0 +1,9 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Stiffener of an end plate.
+	/// </summary>
+	public enum EndPlateStiffener
+	{
+	}
+}

@@ -1,0 +1,11 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Whether an item is new or none.
+	/// </summary>
+	public enum ItemType
+	{
+		None,
+		New,
+	}
+}

@@ -1,0 +1,9 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Which plate of a member is meant.
+	/// </summary>
+	public enum PlateIndexOfMember
+	{
+	}
+}

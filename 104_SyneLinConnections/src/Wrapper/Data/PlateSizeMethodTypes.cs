@@ -1,0 +1,14 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// How the size of a plate is set.
+	/// </summary>
+	public enum PlateSizeMethodTypes
+	{
+		Rectangle,
+		Circle,
+		ToProfile,
+		ToProfileSymmetrical,
+		TopOfSteel,
+	}
+}

@@ -1,0 +1,26 @@
+using GALVENO.Geometry3D;
+using SyneLin.Connections.Data.PlateEditor;
+using SyneLin.Connections.Data;
+using SyneLin.Connections.Model;
+using SyneLin.OpenModel.Parameters;
+using System.Collections.Generic;
+
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Data of the operation, as stored in the connection (wrapped by RectPlateByReferencePointParamWrp).
+	/// </summary>
+	public class RectPlateByReferencePointData : ConnectionCmdData
+	{
+		public double CuttingPlaneOffset { get; set; }
+		public double Height { get; set; }
+		public double Offset { get; set; }
+		public ConnectionPartType PartType { get; set; }
+		public PlatePlaneType PlaneOnPlate { get; set; }
+		public string PlateMaterial { get; set; }
+		public ReferencePointByPlanes ReferencePoint { get; set; }
+		public IList<PlateEditor.PlateEditorData> ShapeData { get; set; }
+		public double Thickness { get; set; }
+		public double Width { get; set; }
+	}
+}

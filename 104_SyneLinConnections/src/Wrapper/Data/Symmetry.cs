@@ -1,0 +1,10 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// Symmetry of a row or column of connectors.
+	/// </summary>
+	public enum Symmetry
+	{
+		Symmetric,
+	}
+}

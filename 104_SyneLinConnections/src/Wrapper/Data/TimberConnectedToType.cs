@@ -1,0 +1,9 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// What a timber item is connected to.
+	/// </summary>
+	public enum TimberConnectedToType
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace SyneLin.Connections.Data
+{
+	/// <summary>
+	/// How a work plane is given.
+	/// </summary>
+	public enum WorkPlaneInputMethod
+	{
+		ByNormalVector,
+	}
+}
