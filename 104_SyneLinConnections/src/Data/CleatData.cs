@@ -1,5 +1,4 @@
 using GALVENO.EyeshotAdapter;
-using SyneLin.Connections.Code.CleatEditor;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
 using SyneLin.OpenModel.Parameters;

@@ -1,8 +1,5 @@
-using Newtonsoft.Json;
-using Newtonsoft.Json.Serialization;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
-using SyneLin.OpenModel.Geometry2D;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -14,19 +14,6 @@ namespace SyneLin.Connections.Data
 	}
 
 	/// <summary>
-	/// Base of the stored parameters of every connection operation; the container maps it to the
-	/// data type of each command (see ConnectionRegistration).
-	/// </summary>
-	public partial class ConnectionCmdData : IConnectionCmdData
-	{
-		public int OperationId { get; set; }
-
-		public string Name { get; set; }
-
-		public bool IsActive { get; set; }
-	}
-
-	/// <summary>
 	/// Base of the stored parameters of operations that make connection parts.
 	/// </summary>
 	public partial class ConnectionPartDataBase : ConnectionCmdData

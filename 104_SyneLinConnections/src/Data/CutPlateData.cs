@@ -1,4 +1,3 @@
-using SyneLin.Connections.Extensions;
 using SyneLin.Connections.Model;
 
 namespace SyneLin.Connections.Data

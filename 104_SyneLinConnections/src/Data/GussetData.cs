@@ -1,7 +1,6 @@
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
 using System.Collections.Generic;
-using Unity;
 
 namespace SyneLin.Connections.Data
 {

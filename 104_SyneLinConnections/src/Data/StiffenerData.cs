@@ -1,4 +1,3 @@
-using SyneLin.BaseTypes.Model;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
 using SyneLin.OpenModel;

@@ -1,3 +1,4 @@
+using GALVENO.Common;
 using System.Collections.Generic;
 
 using GALVENO.Geometry3D;

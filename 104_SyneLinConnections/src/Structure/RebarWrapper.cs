@@ -1,3 +1,4 @@
+using GALVENO.Common;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Model;

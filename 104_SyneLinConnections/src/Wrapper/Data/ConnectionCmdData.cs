@@ -8,7 +8,7 @@ namespace SyneLin.Connections.Data
 	/// Base of the data of a connection operation: the operation's id, its name and whether it runs.
 	/// </summary>
 	[Serializable]
-	public abstract class ConnectionCmdData : ICloneable
+	public abstract partial class ConnectionCmdData : ICloneable, IConnectionCmdData
 	{
 		private static readonly JsonSerializerSettings CloneSettings = new JsonSerializerSettings
 		{

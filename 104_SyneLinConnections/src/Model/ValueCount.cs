@@ -1,4 +1,4 @@
-namespace SyneLin.Connections.Data
+namespace SyneLin.Connections.Model
 {
 	/// <summary>
 	/// A distance repeated a number of times (one group of a bolt row or column layout).
