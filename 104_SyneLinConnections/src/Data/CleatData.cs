@@ -1,4 +1,3 @@
-using GALVENO.EyeshotAdapter;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
 using SyneLin.OpenModel.Parameters;

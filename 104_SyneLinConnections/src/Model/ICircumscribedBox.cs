@@ -1,5 +1,7 @@
 using GALVENO.Geometry3D;
 using System.Windows.Media.Media3D;
+using Point3D = System.Windows.Media.Media3D.Point3D;
+using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
 
 namespace SyneLin.Connections.Model

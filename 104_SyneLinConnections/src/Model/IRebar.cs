@@ -1,3 +1,4 @@
+using SyneLin.Connections.Data;
 using GALVENO.Common;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.Material;

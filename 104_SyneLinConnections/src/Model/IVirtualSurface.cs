@@ -1,4 +1,6 @@
 using System.Windows.Media.Media3D;
+using Point3D = System.Windows.Media.Media3D.Point3D;
+using Vector3D = System.Windows.Media.Media3D.Vector3D;
 using GALVENO.Geometry3D;
 
 namespace SyneLin.Connections.Model
