@@ -1,6 +1,4 @@
 using GALVENO;
-using CI.Base;
-using CI.Constant;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using CI.Math;

@@ -5,14 +5,12 @@ using SyneLin.Connections.Model;
 using System;
 using System.Linq;
 using System.Windows.Media.Media3D;
-using Shared.Diagnostics;
 using Point3D = System.Windows.Media.Media3D.Point3D;
 
 namespace SyneLin.Connections.Commands
 {
 	public partial class CleatCommand : ConnectionCommandBase
 	{
-		private const double Tolerance = 1E-6;
 		#region Get cleat matrices
 		/// <summary>
 		/// Replaces the incoming matrix with the fastener grid's system, moved onto the plate

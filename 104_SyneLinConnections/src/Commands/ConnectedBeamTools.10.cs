@@ -1,7 +1,6 @@
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Properties;
 using SyneLin.OpenModel.Connection;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using System;
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Model;
 using System.Windows.Media.Media3D;
+using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
 namespace SyneLin.Connections.Commands
 {

@@ -1,11 +1,8 @@
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.CrossSection;
-using SyneLin.Connections.BLL.Model;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.RcApi;
 using SyneLin.OpenModel;
-using PrideZa.Core.CalculationEngineApi.Api;
 using PrideZa.Diagnostics;
 using System.Windows.Media.Media3D;
 

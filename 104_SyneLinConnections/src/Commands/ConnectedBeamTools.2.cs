@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GALVENO.StructModel.References;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.Geometry2D;
 using SyneLin.Connections.Model;
-using GALVENO.Geometry2D.TransactionalShell;
 using SyneLin.GeometricItems;
 using MediaPoint3D = System.Windows.Media.Media3D.Point3D;
 using Point = System.Windows.Point;

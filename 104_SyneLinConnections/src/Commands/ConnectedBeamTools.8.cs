@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Media.Media3D;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.Geometry3D;
+using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using GALVENO.StructModel.Libraries.CrossSection;
 using Point3D = System.Windows.Media.Media3D.Point3D;

@@ -12,7 +12,7 @@ using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
 namespace SyneLin.Connections.Commands
 {
-    public static class ConnectedBeamTools
+    public static partial class ConnectedBeamTools
     {
         /// <summary>
         /// Gets the direction of beam to connection, which is added by command (in the direction of the end point)

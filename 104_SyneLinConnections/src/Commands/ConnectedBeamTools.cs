@@ -1,11 +1,8 @@
 using GALVENO.EyeshotAdapter;
-using GALVENO.EyeshotAdapter.Functionality;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using GALVENO.GraphlorlaNex.GraphicEntities;
-using GALVENO.GraphlorlaNex.Services;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Libraries.CrossSection.TaperedSection;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Model;
 using System;

@@ -1,15 +1,10 @@
-using SyneLin.Connections.BLL.Model;
 using SyneLin.Connections.Model;
 using SyneLin.Connections.Data;
-using SyneLin.Connections.RcApi;
-using PrideZa.Core.CalculationEngineApi.Api;
 using PrideZa.ConDesignProposer.Common;
 
 using static System.FormattableString;
-using GeomNode = SyneLin.OpenModel.Geometry.Node;
 using SyneLin.OpenModel.Geometry;
 using System;
-using SyneLin.Connections.Internal;
 using GALVENO.Geometry3D;
 
 namespace SyneLin.Connections.Commands

@@ -3,7 +3,6 @@ using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Data;
-using SyneLin.Connections.Extensions;
 using SyneLin.Connections.Model;
 using SyneLin.Connections.Param;
 using SyneLin.Connections.Wrapper;

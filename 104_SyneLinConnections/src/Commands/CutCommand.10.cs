@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using GALVENO.Common;
-using CI.Geometry.Helpers;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.Geometry3D.Operation;
 using GALVENO.GraphlorlaNex.GraphicEntities;
 using CI.Math;
 using SyneLin.Connections.Data;

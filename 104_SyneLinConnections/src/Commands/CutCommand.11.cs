@@ -3,10 +3,7 @@ namespace SyneLin.Connections.Commands
 	using GALVENO.Geometry2D;
 	using GALVENO.Geometry3D;
 	using SyneLin.Connections;
-	using SyneLin.Connections.Command;
-	using SyneLin.Connections.HelperClasses;
 	using SyneLin.Connections.Model;
-	using SyneLin.Connections.ParametrlorlaNex.Interface;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;

@@ -5,7 +5,6 @@ namespace SyneLin.Connections.Commands
 
     using PrideZa.Plugin;
 
-    using SyneLin.Connections.Commands.ErrorCodes;
     using SyneLin.Connections.Data;
     using SyneLin.Connections.Model;
 

@@ -1,8 +1,6 @@
 using GALVENO.Geometry3D;
-using SyneLin.Connections.Interfaces;
 using SyneLin.Connections.Model;
 using PrideZa.ConnectionBasicTypes;
-using PrideZa.ConnectionBasicTypes.CutPlane;
 using System.Collections.Generic;
 using System.Linq;
 using CILine2D = GALVENO.Geometry2D.Line2D;

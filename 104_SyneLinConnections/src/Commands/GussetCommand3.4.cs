@@ -7,6 +7,8 @@ namespace SyneLin.Connections.Commands
     using GALVENO.Geometry3D;
     using SyneLin.Connections.Model;
     using Singletons;
+    using Point3D = System.Windows.Media.Media3D.Point3D;
+    using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
     public sealed partial class GussetCommand3 : ConnectionCommandBase
     {

@@ -2,7 +2,6 @@ using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using GALVENO.GraphlorlaNex;
 using ClipperLib;
-using SyneLin.Connections.GraphlorlaNex;
 using SyneLin.Connections.Model;
 using PrideZa.ConDesignProposer.Common;
 using PrideZa.ConnectionBasicTypes;

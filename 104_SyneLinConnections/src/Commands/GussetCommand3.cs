@@ -1,4 +1,3 @@
-using SyneLin.Connections.InternalOperations;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,7 +1,7 @@
 using GALVENO.BasicTypes;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using SyneLin.Connections.Data.PlateEditor;
+using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using PrideZa.Diagnostics;
 using System;

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.StructModel.Commands;
-using GALVENO.StructModel.Commands.Parameters;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
-using SyneLin.Connections.Common;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using MediaPoint3D = System.Windows.Media.Media3D.Point3D;
@@ -269,7 +266,7 @@ namespace SyneLin.Connections.Commands
 				}
 				else
 				{
-					if (param.Position == PositionCode.Custom)
+					if (param.StiffenerPosition == PositionCode.Custom)
 					{
 						plates.Add(CreateStiffenerPlate(context, connection, param, beam, thickness, material));
 						return;
@@ -356,12 +353,12 @@ namespace SyneLin.Connections.Commands
 							// left-side plates use the mirrored matrix3. The same geometry object
 							// is reused, so the right plate must be built before IsRightSide is
 							// cleared.
-							if (param.Position == 0 || (param.Position & PositionCode.RightSide) == PositionCode.RightSide)
+							if (param.StiffenerPosition == 0 || (param.StiffenerPosition & PositionCode.RightSide) == PositionCode.RightSide)
 							{
 								IPlate rightPlate = BuildStiffenerPlate(matrix2, geometry);
 								plates.Add(rightPlate);
 							}
-							if (param.Position == 0 || (param.Position & PositionCode.LeftSide) == PositionCode.LeftSide)
+							if (param.StiffenerPosition == 0 || (param.StiffenerPosition & PositionCode.LeftSide) == PositionCode.LeftSide)
 							{
 								geometry.IsRightSide = false;
 								IPlate leftPlate = BuildStiffenerPlate(matrix3, geometry);
@@ -393,12 +390,12 @@ namespace SyneLin.Connections.Commands
 								IsDoubleChannel = moreValid,
 								Plates = new IPlate[] { lessPlate, otherPlate }
 							};
-							if (param.Position == 0 || (param.Position & PositionCode.RightSide) == PositionCode.RightSide)
+							if (param.StiffenerPosition == 0 || (param.StiffenerPosition & PositionCode.RightSide) == PositionCode.RightSide)
 							{
 								IPlate rightPlate = CreateStiffenerSimple(matrix2, geometry);
 								plates.Add(rightPlate);
 							}
-							if (param.Position == 0 || (param.Position & PositionCode.LeftSide) == PositionCode.LeftSide)
+							if (param.StiffenerPosition == 0 || (param.StiffenerPosition & PositionCode.LeftSide) == PositionCode.LeftSide)
 							{
 								geometry.IsRightSide = false;
 								IPlate leftPlate = CreateStiffenerSimple(matrix3, geometry);

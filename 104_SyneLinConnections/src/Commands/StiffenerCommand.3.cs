@@ -8,8 +8,6 @@ namespace SyneLin.Connections.Commands
 	using GALVENO.PresentationStrategy;
 	using GALVENO.ServicesCommon;
 	using GALVENO.StructModel.Libraries.Material;
-	using SyneLin.Connections.CrossSection;
-	using SyneLin.Connections.CrossSection.Polygons;
 	using SyneLin.Connections.Model;
 	using SyneLin.OpenModel;
 	using SyneLin.OpenModel.Geometry2D;

@@ -11,14 +11,13 @@ namespace SyneLin.Connections.Commands
     using GALVENO.Geometry3D;
     using GALVENO.StructModel.Libraries.Material;
     using ClipperLib;
-    using SyneLin.Connections.Logic.Extensions;
     using SyneLin.Connections.Model;
     using Point = System.Windows.Point;
+    using Point3D = System.Windows.Media.Media3D.Point3D;
 
     /// <summary>
     /// StiffenerCommand
     /// </summary>
-    [Guid("6DCB734A-A964-4A82-94B7-1E80B7431D46")]
     public sealed partial class StiffenerCommand : ConnectionCommandBase
     {
         /// <summary>
@@ -272,7 +271,7 @@ namespace SyneLin.Connections.Commands
             foreach (var points in ccPoints)
             {
                 Point3D location = points.point;
-                AddToChangeList(requestsParameters.Context2, requestsParameters.Model2, requestsParameters.Parameters2, 
+                CreateStiffeners(requestsParameters.Context2, requestsParameters.Model2, requestsParameters.Parameters2, 
                     requestsParameters.Beam, requestsParameters.CrossSection,
                     ref requestsParameters.Bounds, requestsParameters.Plates, 
                         ref requestsParameters.Origin, ref requestsParameters.Direction,

@@ -9,9 +9,10 @@ using SyneLin.Connections.Model;
 using System.Windows.Media.Media3D;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
-using SyneLin.Connections.Utils;
 using PrideZa.ConDesignProposer.Common;
 using Singletons;
+using Point3D = System.Windows.Media.Media3D.Point3D;
+using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
 namespace SyneLin.Connections.Commands
 {

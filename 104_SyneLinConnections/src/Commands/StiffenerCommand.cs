@@ -6,7 +6,6 @@ using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.CrossSection;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Properties;
 using Point3D = System.Windows.Media.Media3D.Point3D;
 
 namespace SyneLin.Connections.Commands
@@ -166,7 +165,7 @@ namespace SyneLin.Connections.Commands
                         throw new ConnectionException(Resources.StiffenerCommand_PositionNotFound);
                     }
 
-                    AddToStiffenerParamContainer(state.Context2, state.Model2, state.Parameters2, state.Beam, state.CrossSection, ref state.Bounds, state.Plates,
+                    CreateStiffeners(state.Context2, state.Model2, state.Parameters2, state.Beam, state.CrossSection, ref state.Bounds, state.Plates,
                         ref state.Origin, ref state.Direction, state.Plate, state.Material2, ref stiffenerPosition, stiffenerPlane);
                 }
             }
@@ -259,7 +258,7 @@ namespace SyneLin.Connections.Commands
                     stiffenerPosition = state.Beam.ConnectionPoint.ToMediaPoint();
                 }
 
-                AddToStiffenerParamContainer(state.Context2, state.Model2, state.Parameters2, state.Beam, state.CrossSection, ref state.Bounds, state.Plates,
+                CreateStiffeners(state.Context2, state.Model2, state.Parameters2, state.Beam, state.CrossSection, ref state.Bounds, state.Plates,
                     ref state.Origin, ref state.Direction, state.Plate, state.Material2, ref stiffenerPosition, null);
             }
 

@@ -34,4 +34,14 @@ namespace GALVENO.Geometry2D
 		/// <summary>The meeting point lies within both segments (it touches the segment).</summary>
 		TouchingSegment = 8,
 	}
+
+	/// <summary>
+	/// Which meeting points of a line with segments count in an intersection search: Intersection
+	/// takes those within the segments, ExIntersect also those on the extensions of the lines.
+	/// </summary>
+	public enum IntersectionType
+	{
+		Intersection,
+		ExIntersect,
+	}
 }
