@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Script;
 using SyneLin.OpenModel.Parameters;
 
 namespace SyneLin.Connections.Wrapper

@@ -14,12 +14,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.OperationId;
+				return base.Data.OperationId;
 			}
 
 			set
 			{
-				base.I_D.OperationId = value;
+				base.Data.OperationId = value;
 			}
 		}
 
@@ -27,12 +27,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.Name;
+				return base.Data.Name;
 			}
 
 			set
 			{
-				base.I_D.Name = value;
+				base.Data.Name = value;
 			}
 		}
 
@@ -40,12 +40,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.IsActive;
+				return base.Data.IsActive;
 			}
 
 			set
 			{
-				base.I_D.IsActive = value;
+				base.Data.IsActive = value;
 			}
 		}
 
@@ -53,12 +53,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.ExplodeToPlates;
+				return base.Data.ExplodeToPlates;
 			}
 
 			set
 			{
-				base.I_D.ExplodeToPlates = value;
+				base.Data.ExplodeToPlates = value;
 			}
 		}
 
@@ -66,12 +66,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.StubPltThickness;
+				return base.Data.StubPltThickness;
 			}
 
 			set
 			{
-				base.I_D.StubPltThickness = value;
+				base.Data.StubPltThickness = value;
 			}
 		}
 
@@ -91,12 +91,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.InclinationTop;
+				return base.Data.InclinationTop;
 			}
 
 			set
 			{
-				base.I_D.InclinationTop = value;
+				base.Data.InclinationTop = value;
 			}
 		}
 
@@ -104,12 +104,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.InclinationBottom;
+				return base.Data.InclinationBottom;
 			}
 
 			set
 			{
-				base.I_D.InclinationBottom = value;
+				base.Data.InclinationBottom = value;
 			}
 		}
 
@@ -117,12 +117,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.InclinationLeft;
+				return base.Data.InclinationLeft;
 			}
 
 			set
 			{
-				base.I_D.InclinationLeft = value;
+				base.Data.InclinationLeft = value;
 			}
 		}
 
@@ -130,12 +130,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.InclinationRight;
+				return base.Data.InclinationRight;
 			}
 
 			set
 			{
-				base.I_D.InclinationRight = value;
+				base.Data.InclinationRight = value;
 			}
 		}
 
@@ -143,12 +143,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.ProfileType;
+				return base.Data.ProfileType;
 			}
 
 			set
 			{
-				base.I_D.ProfileType = value;
+				base.Data.ProfileType = value;
 			}
 		}
 
@@ -156,12 +156,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.CrossSectionType;
+				return base.Data.CrossSectionType;
 			}
 
 			set
 			{
-				base.I_D.CrossSectionType = value;
+				base.Data.CrossSectionType = value;
 			}
 		}
 
@@ -169,12 +169,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.EccentricityBeginY;
+				return base.Data.EccentricityBeginY;
 			}
 
 			set
 			{
-				base.I_D.EccentricityBeginY = value;
+				base.Data.EccentricityBeginY = value;
 			}
 		}
 
@@ -182,12 +182,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.EccentricityBeginZ;
+				return base.Data.EccentricityBeginZ;
 			}
 
 			set
 			{
-				base.I_D.EccentricityBeginZ = value;
+				base.Data.EccentricityBeginZ = value;
 			}
 		}
 
@@ -199,12 +199,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.Fastening;
+				return base.Data.Fastening;
 			}
 
 			set
 			{
-				base.I_D.Fastening = value;
+				base.Data.Fastening = value;
 			}
 		}
 
@@ -218,7 +218,7 @@ namespace SyneLin.Connections.Wrapper
 				_Plate2Plate = new Plate2PlateParamWrp(engine, data.Plate2Plate);
 			}
 
-			engine.RegisterParameter(this);
+			engine.AddParamWrap(this);
 		}
 	}
 }

@@ -1,7 +1,5 @@
 namespace SyneLin.Connections.Wrapper
 {
-	using GALVENO.EyeshotAdapter;
-	using SyneLin.Connections.Code.CleatEditor;
 	using SyneLin.Connections.Data;
 	using SyneLin.Connections.Data.PlateEditor;
 	using SyneLin.Connections.Model;
@@ -91,7 +89,7 @@ namespace SyneLin.Connections.Wrapper
 			}
 
 			// This runs last, after every sub-wrapper above has been assigned.
-			InitFieldsWrapper();
+			Init();
 		}
 
 		/// <summary>

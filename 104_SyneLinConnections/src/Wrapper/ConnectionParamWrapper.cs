@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using SyneLin.Connections.Data;
 
@@ -73,6 +74,29 @@ namespace SyneLin.Connections.Wrapper
 			}
 
 			return engine.EvaluateValue(reference) as TValue;
+		}
+
+		/// <summary>
+		/// The model objects the references stand for (those that stand for nothing are left out).
+		/// </summary>
+		protected List<TValue> EvaluateList<TValue>(IEnumerable<string> references) where TValue : class
+		{
+			List<TValue> values = new List<TValue>();
+			if (references == null)
+			{
+				return values;
+			}
+
+			foreach (string reference in references)
+			{
+				TValue value = EvaluateValue<TValue>(reference);
+				if (value != null)
+				{
+					values.Add(value);
+				}
+			}
+
+			return values;
 		}
 
 		/// <summary>

@@ -22,12 +22,12 @@ namespace SyneLin.Connections.Wrapper
       if (data.ShearLugWeld != null) this.ShearLugWeld = new WeldDataWrp(engine, data.ShearLugWeld);
 
       // Runs last, after every sub-wrapper has been assigned.
-      this.ConCalc_SetParameters();
+      this.Init();
     }
 
-    public int OperationId { get { return OprInternal.OperationId; } set { OprInternal.OperationId = value; } }
-		public string Name { get { return OprInternal.Name; } set { OprInternal.Name = value; } }
-		public bool IsActive { get { return OprInternal.IsActive; } set { OprInternal.IsActive = value; } }
+    public int OperationId { get { return Data.OperationId; } set { Data.OperationId = value; } }
+		public string Name { get { return Data.Name; } set { Data.Name = value; } }
+		public bool IsActive { get { return Data.IsActive; } set { Data.IsActive = value; } }
 
 		/// <summary>
 		/// Cache for the resolved beam; null means not yet resolved.
@@ -37,7 +37,7 @@ namespace SyneLin.Connections.Wrapper
 		{ 
 			// A null result is not cached, so the next read evaluates again. Later changes to the
 			// data are not seen once a value is cached.
-			get { return (MainBeam == null) ? MainBeam = EvaluateValue<SyneLin.Connections.Model.IConnectedBeam>(OprInternal.MainConnectedBeam) : MainBeam; } 
+			get { return (MainBeam == null) ? MainBeam = EvaluateValue<SyneLin.Connections.Model.IConnectedBeam>(Data.MainConnectedBeam) : MainBeam; } 
 		}
 
 		IEnumerable<SyneLin.Connections.Model.IPlate> plates;
@@ -45,21 +45,21 @@ namespace SyneLin.Connections.Wrapper
 		{ 
 			// The resolved list is kept as returned; an empty list counts as resolved, a null
 			// result does not.
-			get { return (plates == null) ? plates = EvaluateList<SyneLin.Connections.Model.IPlate>(OprInternal.ConnectedPlates) : plates; } 
+			get { return (plates == null) ? plates = EvaluateList<SyneLin.Connections.Model.IPlate>(Data.ConnectedPlates) : plates; } 
 		}
 
 		public IAnchoring Anchoring { get; private set; }
 		public IFastening Fastening { get; private set; }
 
-  	public SyneLin.Connections.Data.Fastener FastenerType { get { return OprInternal.FastenerType; } set { OprInternal.FastenerType = value; } }
+  	public SyneLin.Connections.Data.Fastener FastenerType { get { return Data.FastenerType; } set { Data.FastenerType = value; } }
 
-		public SyneLin.Connections.Data.ItemType BlockType { get { return OprInternal.BlockType; } set { OprInternal.BlockType = value; } }
+		public SyneLin.Connections.Data.ItemType BlockType { get { return Data.BlockType; } set { Data.BlockType = value; } }
 
 		SyneLin.Connections.Model.IConcreteBlock _existingBlock;
 
 		public SyneLin.Connections.Model.IConcreteBlock ExistingBlock 
     { 
-			get { return (_existingBlock == null) ? _existingBlock = EvaluateValue<SyneLin.Connections.Model.IConcreteBlock>(OprInternal.ExistingBlock) : _existingBlock; } 
+			get { return (_existingBlock == null) ? _existingBlock = EvaluateValue<SyneLin.Connections.Model.IConcreteBlock>(Data.ExistingBlock) : _existingBlock; } 
 		}
 
 		public IConcreteBlockParam NewConcreteBlock { get; private set; }
@@ -67,10 +67,10 @@ namespace SyneLin.Connections.Wrapper
 		SyneLin.Connections.Model.IPlate anchorBeamPlate;
 		public SyneLin.Connections.Model.IPlate AnchorBeamPlate 
 		{ 
-			get { return (anchorBeamPlate == null) ? anchorBeamPlate = EvaluateValue<SyneLin.Connections.Model.IPlate>(OprInternal.AnchorBeamPlate) : anchorBeamPlate; } 
+			get { return (anchorBeamPlate == null) ? anchorBeamPlate = EvaluateValue<SyneLin.Connections.Model.IPlate>(Data.AnchorBeamPlate) : anchorBeamPlate; } 
 		}
 
-		public SyneLin.Connections.Data.PlateSideCode PlateSide { get { return OprInternal.PlateSide; } set { OprInternal.PlateSide = value; } }
+		public SyneLin.Connections.Data.PlateSideCode PlateSide { get { return Data.PlateSide; } set { Data.PlateSide = value; } }
 
 		/// <summary>
 		/// Field name kept as spelled; it caches AnchorPlate.
@@ -78,20 +78,20 @@ namespace SyneLin.Connections.Wrapper
 		SyneLin.Connections.Model.IPlate anchortPlate;
 		public SyneLin.Connections.Model.IPlate AnchorPlate 
 		{ 
-			get { return (anchortPlate == null) ? anchortPlate = EvaluateValue<SyneLin.Connections.Model.IPlate>(OprInternal.AnchorPlate) : anchortPlate; } 
+			get { return (anchortPlate == null) ? anchortPlate = EvaluateValue<SyneLin.Connections.Model.IPlate>(Data.AnchorPlate) : anchortPlate; } 
 		}
 
 		SyneLin.Connections.Model.IPlate mainPlate;
 		public SyneLin.Connections.Model.IPlate MainPlate 
 		{ 
-			get { return (mainPlate == null) ? mainPlate = EvaluateValue<SyneLin.Connections.Model.IPlate>(OprInternal.MainPlate) : mainPlate; } 
+			get { return (mainPlate == null) ? mainPlate = EvaluateValue<SyneLin.Connections.Model.IPlate>(Data.MainPlate) : mainPlate; } 
 		}
 
 		public IWeldDataParam FlangesWeld { get; private set; }
 		public IWeldDataParam WebWeld { get; private set; }
 		public IWeldDataParam ShearLugWeld { get; private set; }
 
-  	public SyneLin.Connections.Data.DefinedBy DefinedBy { get { return OprInternal.DefinedBy; } set { OprInternal.DefinedBy = value; } }
+  	public SyneLin.Connections.Data.DefinedBy DefinedBy { get { return Data.DefinedBy; } set { Data.DefinedBy = value; } }
 
 		/// <summary>
 		/// Passed straight through with no copy or length check, so callers share the underlying
@@ -99,8 +99,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public IEnumerable<double> CoordSystem 
 		{ 
-			get { return OprInternal.CoordSystem; } 
-			set { OprInternal.CoordSystem = value; } 
+			get { return Data.CoordSystem; } 
+			set { Data.CoordSystem = value; } 
 		}
   }
 }

@@ -1,17 +1,10 @@
 namespace SyneLin.Connections.Wrapper
 {
 	using System.Collections.Generic;
-	using GALVENO.BasicTypes.UnitsUtils.Length;
-	using PrideZa.ConnectionBasicTypes.ModelOps;
-	using GALVENO.BasicTypes.Utils.Interface;
 	using SyneLin.OpenModel.Connection;
 	using SyneLin.OpenModel.Result;
 	using PrideZa.ConnectionBasicTypes;
 	using SyneLin.OpenModel.Model;
-	using GALVENO.BasicTypes.Utils;
-	using PrideZa.ConnectionBasicTypes.ConnectionData.BearingCapacity;
-	using GALVENO.BasicTypes.Utils.Exceptions;
-	using GALVENO.GraphlorlaNex;
 
 	
 	/// <summary>

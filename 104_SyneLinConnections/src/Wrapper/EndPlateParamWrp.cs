@@ -43,7 +43,7 @@ namespace SyneLin.Connections.Wrapper
       }
 
       // Runs after the child wrappers exist, so the binding step sees every part created above.
-      this.RefreshBind();
+      this.Init();
     }
 
     public ConnectionType ConnectionType { get => Data.ConnectionType; set => Data.ConnectionType = value; }

@@ -52,7 +52,7 @@ namespace SyneLin.Connections.Wrapper
 
 			// Called after all sub-wrappers are built, so the engine sees Weld, PlateWeld,
 			// Anchoring and Fastening as they will stay.
-			engine.ProcessParams(this);
+			engine.AddParamWrap(this);
 		}
 
 

@@ -30,7 +30,7 @@ namespace SyneLin.Connections.Wrapper
 
 			// Runs last, so every wrapper for a present sub-setting exists before the engine
 			// processes the parameters.
-			engine.ProcessParams(this);
+			engine.AddParamWrap(this);
 		}
 
 		public double Thickness { get => GetData()._pthickness; set => GetData()._pthickness = value; }

@@ -15,7 +15,7 @@ namespace SyneLin.Connections
 	{
 		double Thickness { get; set; }
 		string PlateMaterialName { get; set; }
-		IList<SyneLin.Connections.Data.PlateEditor.PlateEditorData> ShapeData { get; set; }
+		IList<PlateEditorData> ShapeData { get; set; }
 		int OperationId { get; set; }
 		string Name { get; set; }
 		bool IsActive { get; set; }

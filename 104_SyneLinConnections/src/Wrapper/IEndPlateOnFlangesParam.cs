@@ -46,7 +46,7 @@ namespace SyneLin.Connections
 		double WidthOfWeldedEp { get; set; }
 		double Thickness { get; set; }
 		string PlateMaterialName { get; set; }
-		System.Collections.Generic.IList<SyneLin.Connections.Data.PlateEditor.PlateEditorData> ShapeData { get; set; }
+		System.Collections.Generic.IList<PlateEditorData> ShapeData { get; set; }
 		int OperationId { get; set; }
 		string Name { get; set; }
 		bool IsActive { get; set; }

@@ -1,4 +1,4 @@
-using GALVENO.Geometry3D;
+using Point3D = System.Windows.Media.Media3D.Point3D;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;

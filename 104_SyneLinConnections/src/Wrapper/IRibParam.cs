@@ -13,7 +13,7 @@ namespace SyneLin.Connections
 	{
 		double Thickness { get; set; }
 		string PlateMaterialName { get; set; }
-		System.Collections.Generic.IList<Data.PlateEditor.PlateEditorData> ShapeData { get; set; }
+		System.Collections.Generic.IList<PlateEditorData> ShapeData { get; set; }
 		int OperationId { get; set; }
 		string Name { get; set; }
 		bool IsActive { get; set; }

@@ -41,7 +41,7 @@ namespace SyneLin.Connections.Wrapper
 
 			// Runs only after _weldRef is assigned, so any check that reads Weld sees the wrapped
 			// weld instead of null.
-			this.Verify();
+			this.Init();
 		}
 
 		public string OriginalModelId

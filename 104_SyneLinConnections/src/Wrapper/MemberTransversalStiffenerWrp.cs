@@ -1,7 +1,6 @@
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Properties;
 using SyneLin.Connections.Wrapper;
 using SyneLin.OpenModel;
 using SyneLin.OpenModel.Parameters;

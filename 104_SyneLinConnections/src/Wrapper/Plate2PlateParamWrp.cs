@@ -27,12 +27,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.ConnectionType;
+				return base.Data.ConnectionType;
 			}
 
 			set
 			{
-				base.I_D.ConnectionType = value;
+				base.Data.ConnectionType = value;
 			}
 		}
 
@@ -40,12 +40,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.PlateSizeMethod;
+				return base.Data.PlateSizeMethod;
 			}
 
 			set
 			{
-				base.I_D.PlateSizeMethod = value;
+				base.Data.PlateSizeMethod = value;
 			}
 		}
 
@@ -53,12 +53,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.OffsetTop;
+				return base.Data.OffsetTop;
 			}
 
 			set
 			{
-				base.I_D.OffsetTop = value;
+				base.Data.OffsetTop = value;
 			}
 		}
 
@@ -66,12 +66,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.OffsetBottom;
+				return base.Data.OffsetBottom;
 			}
 
 			set
 			{
-				base.I_D.OffsetBottom = value;
+				base.Data.OffsetBottom = value;
 			}
 		}
 
@@ -79,12 +79,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.OffsetLeft;
+				return base.Data.OffsetLeft;
 			}
 
 			set
 			{
-				base.I_D.OffsetLeft = value;
+				base.Data.OffsetLeft = value;
 			}
 		}
 
@@ -92,12 +92,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.OffsetRight;
+				return base.Data.OffsetRight;
 			}
 
 			set
 			{
-				base.I_D.OffsetRight = value;
+				base.Data.OffsetRight = value;
 			}
 		}
 
@@ -105,12 +105,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.OuterRadius;
+				return base.Data.OuterRadius;
 			}
 
 			set
 			{
-				base.I_D.OuterRadius = value;
+				base.Data.OuterRadius = value;
 			}
 		}
 
@@ -118,12 +118,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.InnerRadius;
+				return base.Data.InnerRadius;
 			}
 
 			set
 			{
-				base.I_D.InnerRadius = value;
+				base.Data.InnerRadius = value;
 			}
 		}
 
@@ -131,12 +131,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.HorizontalShift;
+				return base.Data.HorizontalShift;
 			}
 
 			set
 			{
-				base.I_D.HorizontalShift = value;
+				base.Data.HorizontalShift = value;
 			}
 		}
 
@@ -144,12 +144,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.HeightOfWeldedEp;
+				return base.Data.HeightOfWeldedEp;
 			}
 
 			set
 			{
-				base.I_D.HeightOfWeldedEp = value;
+				base.Data.HeightOfWeldedEp = value;
 			}
 		}
 
@@ -157,12 +157,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.WidthOfWeldedEp;
+				return base.Data.WidthOfWeldedEp;
 			}
 
 			set
 			{
-				base.I_D.WidthOfWeldedEp = value;
+				base.Data.WidthOfWeldedEp = value;
 			}
 		}
 
@@ -170,12 +170,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.Thickness;
+				return base.Data.Thickness;
 			}
 
 			set
 			{
-				base.I_D.Thickness = value;
+				base.Data.Thickness = value;
 			}
 		}
 
@@ -183,12 +183,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.PlateMaterialName;
+				return base.Data.PlateMaterialName;
 			}
 
 			set
 			{
-				base.I_D.PlateMaterialName = value;
+				base.Data.PlateMaterialName = value;
 			}
 		}
 
@@ -200,12 +200,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.ShapeData;
+				return base.Data.ShapeData;
 			}
 
 			set
 			{
-				base.I_D.ShapeData = value;
+				base.Data.ShapeData = value;
 			}
 		}
 
@@ -213,12 +213,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.OperationId;
+				return base.Data.OperationId;
 			}
 
 			set
 			{
-				base.I_D.OperationId = value;
+				base.Data.OperationId = value;
 			}
 		}
 
@@ -226,12 +226,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.Name;
+				return base.Data.Name;
 			}
 
 			set
 			{
-				base.I_D.Name = value;
+				base.Data.Name = value;
 			}
 		}
 
@@ -239,12 +239,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.IsActive;
+				return base.Data.IsActive;
 			}
 
 			set
 			{
-				base.I_D.IsActive = value;
+				base.Data.IsActive = value;
 			}
 		}
 
@@ -257,7 +257,7 @@ namespace SyneLin.Connections.Wrapper
 				// cached, so it is evaluated again on the next read.
 				if (_Member1 == null)
 				{
-					_Member1 = EvaluateValue<IConnectedBeam>(base.I_D.Member1);
+					_Member1 = EvaluateValue<IConnectedBeam>(base.Data.Member1);
 				}
 
 				return _Member1;
@@ -272,7 +272,7 @@ namespace SyneLin.Connections.Wrapper
 				// is null.
 				if (_Member2 == null)
 				{
-					_Member2 = EvaluateValue<IConnectedBeam>(base.I_D.Member2);
+					_Member2 = EvaluateValue<IConnectedBeam>(base.Data.Member2);
 				}
 
 				return _Member2;
@@ -283,12 +283,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.PositionOnMember1;
+				return base.Data.PositionOnMember1;
 			}
 
 			set
 			{
-				base.I_D.PositionOnMember1 = value;
+				base.Data.PositionOnMember1 = value;
 			}
 		}
 
@@ -296,12 +296,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return base.I_D.IsWeld;
+				return base.Data.IsWeld;
 			}
 
 			set
 			{
-				base.I_D.IsWeld = value;
+				base.Data.IsWeld = value;
 			}
 		}
 
@@ -370,7 +370,7 @@ namespace SyneLin.Connections.Wrapper
 			// Registration comes last, after every nested wrapper exists, so the engine never sees
 			// this wrapper with its children still unset; each nested wrapper built above
 			// registers itself first.
-			engine.RegisterParameter(this);
+			engine.AddParamWrap(this);
 		}
 	}
 }

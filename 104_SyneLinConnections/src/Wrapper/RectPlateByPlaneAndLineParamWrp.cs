@@ -1,6 +1,5 @@
 namespace SyneLin.Connections.Wrapper
 {
-    using CI.APIItems.ConnectionPresentation;
     using GALVENO.Geometry3D;
     using SyneLin.Connections.Data;
     using SyneLin.Connections.Data.PlateEditor;

@@ -1,7 +1,6 @@
 namespace SyneLin.Connections.Wrapper
 {
     using System.Collections.Generic;
-    using CI.APIItems.ConnectionPresentation;
     using GALVENO.Geometry3D;
     using SyneLin.Connections.Data;
     using SyneLin.Connections.Data.PlateEditor;

@@ -1,3 +1,4 @@
+using PlateEditor = SyneLin.Connections.Data.PlateEditor;
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;

@@ -17,22 +17,22 @@ namespace SyneLin.Connections.Wrapper
 			if (data.Fastening != null) this.Fastening = new FasteningParamWrp(engine, data.Fastening);
 
 			// Called after the sub-wrappers are assigned, as in the connector grid wrapper.
-			this.ConCalc_SetParameters();
+			this.Init();
     }
 
-    public double Thickness { get { return OprInternal.Thickness; } set { OprInternal.Thickness = value; } }
+    public double Thickness { get { return Data.Thickness; } set { Data.Thickness = value; } }
 
-    public string PlateMaterialName { get { return OprInternal.PlateMaterialName; } set { OprInternal.PlateMaterialName = value; } }
+    public string PlateMaterialName { get { return Data.PlateMaterialName; } set { Data.PlateMaterialName = value; } }
 
     /// <summary>
     /// Returns the underlying list itself, so edits made through it change the operation data
     /// without going through the setter.
     /// </summary>
-    public System.Collections.Generic.IList<SyneLin.Connections.Data.PlateEditor.PlateEditorData> ShapeData { get { return OprInternal.ShapeData; } set { OprInternal.ShapeData = value; } }
+    public System.Collections.Generic.IList<SyneLin.Connections.Data.PlateEditor.PlateEditorData> ShapeData { get { return Data.ShapeData; } set { Data.ShapeData = value; } }
 
-		public int OperationId { get { return OprInternal.OperationId; } set { OprInternal.OperationId = value; } }
-		public string Name { get { return OprInternal.Name; } set { OprInternal.Name = value; } }
-		public bool IsActive { get { return OprInternal.IsActive; } set { OprInternal.IsActive = value; } }
+		public int OperationId { get { return Data.OperationId; } set { Data.OperationId = value; } }
+		public string Name { get { return Data.Name; } set { Data.Name = value; } }
+		public bool IsActive { get { return Data.IsActive; } set { Data.IsActive = value; } }
 
 		/// <summary>
 		/// Cache for the first member; filled on the first read that resolves to a non-null value.
@@ -42,7 +42,7 @@ namespace SyneLin.Connections.Wrapper
 		{ 
       // Read-only: the reference can only be resolved from the data, never replaced through this
       // wrapper.
-      get { return (member == null) ? member = EvaluateValue<SyneLin.Connections.Model.IConnectedBeam>(OprInternal.Member) : member; } 
+      get { return (member == null) ? member = EvaluateValue<SyneLin.Connections.Model.IConnectedBeam>(Data.Member) : member; } 
 		}
 
 		SyneLin.Connections.Model.IConnectedBeam member2;
@@ -50,7 +50,7 @@ namespace SyneLin.Connections.Wrapper
 		{ 
       // Resolved and cached separately from Member, so each side is evaluated at most once after
       // it succeeds.
-      get { return (member2 == null) ? member2 = EvaluateValue<SyneLin.Connections.Model.IConnectedBeam>(OprInternal.Member2) : member2; } 
+      get { return (member2 == null) ? member2 = EvaluateValue<SyneLin.Connections.Model.IConnectedBeam>(Data.Member2) : member2; } 
 		}
 
 		SyneLin.Connections.Model.IConnectionPart connectedPlate;
@@ -58,36 +58,36 @@ namespace SyneLin.Connections.Wrapper
 		{ 
       // Resolved as a general connection part rather than a plate, so callers must check its
       // concrete type.
-      get { return (connectedPlate == null) ? connectedPlate = EvaluateValue<SyneLin.Connections.Model.IConnectionPart>(OprInternal.ConnectedPlate) : connectedPlate; } 
+      get { return (connectedPlate == null) ? connectedPlate = EvaluateValue<SyneLin.Connections.Model.IConnectionPart>(Data.ConnectedPlate) : connectedPlate; } 
 		}
 
-		public SyneLin.Connections.Data.ConnectedToType ConnectedTo { get { return OprInternal.ConnectedTo; } set { OprInternal.ConnectedTo = value; } }
+		public SyneLin.Connections.Data.ConnectedToType ConnectedTo { get { return Data.ConnectedTo; } set { Data.ConnectedTo = value; } }
 
     /// <summary>
     /// Maps to B1 in the data; BeamWidth2 maps to B2 in the same way.
     /// </summary>
-    public double BeamWidth1 { get { return OprInternal.B1; } set { OprInternal.B1 = value; } }
+    public double BeamWidth1 { get { return Data.B1; } set { Data.B1 = value; } }
 
-    public double BeamWidth2 { get { return OprInternal.B2; } set { OprInternal.B2 = value; } }
+    public double BeamWidth2 { get { return Data.B2; } set { Data.B2 = value; } }
 
-		public double Offset1 { get { return OprInternal.Offset1; } set { OprInternal.Offset1 = value; } }
-		public double Offset2 { get { return OprInternal.Offset2; } set { OprInternal.Offset2 = value; } }
-		public double TopOfSteelOffset { get { return OprInternal.TopOfSteelOffset; } set { OprInternal.TopOfSteelOffset = value; } }
+		public double Offset1 { get { return Data.Offset1; } set { Data.Offset1 = value; } }
+		public double Offset2 { get { return Data.Offset2; } set { Data.Offset2 = value; } }
+		public double TopOfSteelOffset { get { return Data.TopOfSteelOffset; } set { Data.TopOfSteelOffset = value; } }
 
-		public double Height { get { return OprInternal.Height; } set { OprInternal.Height = value; } }
+		public double Height { get { return Data.Height; } set { Data.Height = value; } }
 
-		public SyneLin.Connections.Data.PlateSideCode NewSplicePosition { get { return OprInternal.NewSplicePosition; } set { OprInternal.NewSplicePosition = value; } }
+		public SyneLin.Connections.Data.PlateSideCode NewSplicePosition { get { return Data.NewSplicePosition; } set { Data.NewSplicePosition = value; } }
 
 		SyneLin.Connections.Model.IConnectionPart existingSplice;
 		public SyneLin.Connections.Model.IConnectionPart ExistingSplice 
 		{ 
     	// A null result is not cached, so each read tries again until the reference resolves.
-    	get { return (existingSplice == null) ? existingSplice = EvaluateValue<SyneLin.Connections.Model.IConnectionPart>(OprInternal.ExistingSplice) : existingSplice; } 
+    	get { return (existingSplice == null) ? existingSplice = EvaluateValue<SyneLin.Connections.Model.IConnectionPart>(Data.ExistingSplice) : existingSplice; } 
 		}
 
-		public bool IsSymmetrical { get { return OprInternal.IsSymmetrical; } set { OprInternal.IsSymmetrical = value; } }
+		public bool IsSymmetrical { get { return Data.IsSymmetrical; } set { Data.IsSymmetrical = value; } }
 
-		public SyneLin.Connections.Data.ConnectionType ConnectionType { get { return OprInternal.ConnectionType; } set { OprInternal.ConnectionType = value; } }
+		public SyneLin.Connections.Data.ConnectionType ConnectionType { get { return Data.ConnectionType; } set { Data.ConnectionType = value; } }
 
 
 		public IWeldDataParam Weld { get; private set; }
@@ -102,11 +102,11 @@ namespace SyneLin.Connections.Wrapper
 		/// The backing plate thickness and offset are stored whatever this flag holds; nothing here
 		/// ties them to it.
 		/// </summary>
-		public bool IsBackingPlate { get { return OprInternal.IsBackingPlate; } set { OprInternal.IsBackingPlate = value; } }
-		public double BackingPlateThickness { get { return OprInternal.BackingPlateThickness; } set { OprInternal.BackingPlateThickness = value; } }
-		public double BackingPlateOffset { get { return OprInternal.BackingPlateOffset; } set { OprInternal.BackingPlateOffset = value; } }
+		public bool IsBackingPlate { get { return Data.IsBackingPlate; } set { Data.IsBackingPlate = value; } }
+		public double BackingPlateThickness { get { return Data.BackingPlateThickness; } set { Data.BackingPlateThickness = value; } }
+		public double BackingPlateOffset { get { return Data.BackingPlateOffset; } set { Data.BackingPlateOffset = value; } }
 
-    public SyneLin.OpenModel.Parameters.PositionRelatedTo PositionRelatedTo { get { return OprInternal.PositionRelatedTo; } set { OprInternal.PositionRelatedTo = value; } }
-    public double Gap { get { return OprInternal.Gap; } set { OprInternal.Gap = value; } }
+    public SyneLin.OpenModel.Parameters.PositionRelatedTo PositionRelatedTo { get { return Data.PositionRelatedTo; } set { Data.PositionRelatedTo = value; } }
+    public double Gap { get { return Data.Gap; } set { Data.Gap = value; } }
 }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyneLin.BaseTypes.Model;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;

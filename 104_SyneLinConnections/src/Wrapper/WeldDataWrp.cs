@@ -1,6 +1,5 @@
 namespace SyneLin.Connections.Wrapper
 {
-    using CI.APIItems.ConnectionPresentation;
     using SyneLin.Connections.Data;
     using System;
 

@@ -35,7 +35,7 @@ namespace SyneLin.Connections.Data
 		public string PlateMaterialName { get; set; }
 		public PlateSizeMethodTypes PlateSizeMethod { get; set; }
 		public double RotationOnZ { get; set; }
-		public IList<SyneLin.Connections.Data.PlateEditor.PlateEditorData> ShapeData { get; set; }
+		public IList<PlateEditorData> ShapeData { get; set; }
 		public ShearForceTransferMethods ShearForceTransfer { get; set; }
 		public string ShearIronCssName { get; set; }
 		public double ShearIronLength { get; set; }

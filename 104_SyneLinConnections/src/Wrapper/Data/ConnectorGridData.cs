@@ -22,5 +22,11 @@ namespace SyneLin.Connections.Data
 		public SyneLin.Connections.Data.PlateSideCode PlateSide { get; set; }
 		public WeldData ShearLugWeld { get; set; }
 		public WeldData WebWeld { get; set; }
+		public string MainConnectedBeam { get; set; }
+		public List<string> ConnectedPlates { get; set; }
+		public string ExistingBlock { get; set; }
+		public string AnchorBeamPlate { get; set; }
+		public string AnchorPlate { get; set; }
+		public string MainPlate { get; set; }
 	}
 }

@@ -12,5 +12,6 @@ namespace SyneLin.Connections.Data
 	public class DissipativeItemCommandData : ConnectionCmdData
 	{
 		public IDissipativeZoneDesignValues Setting { get; set; }
+		public List<string> DissipativeParts { get; set; }
 	}
 }

@@ -33,5 +33,6 @@ namespace SyneLin.Connections.Data
 		public double _pwebCutOffset { get; set; }
 		public WeldData _pweld { get; set; }
 		public double _pwidth { get; set; }
+		public List<string> _pConnectedWebs { get; set; }
 	}
 }

@@ -27,5 +27,19 @@ namespace SyneLin.Connections.Data
 		public int RelativePointCode { get; set; }
 		public double Rotation { get; set; }
 		public int ShapeCode { get; set; }
+		public MemberOpeningDetails Details { get; set; }
+	}
+
+	/// <summary>
+	/// The stiffener of a member's opening (whether there is one, its size, material, edges and weld).
+	/// </summary>
+	public class MemberOpeningDetails
+	{
+		public bool OpeningStiffener { get; set; }
+		public double OpeningStiffenerWidth { get; set; }
+		public double OpeningStiffenerThickness { get; set; }
+		public string OpeningStiffenerMaterialName { get; set; }
+		public string OpeningStiffenerEdgeIndexes { get; set; }
+		public WeldData OpeningStiffenerWeld { get; set; }
 	}
 }

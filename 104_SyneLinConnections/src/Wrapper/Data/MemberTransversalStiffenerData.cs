@@ -38,5 +38,6 @@ namespace SyneLin.Connections.Data
 		public double TubeRectStiffRotation { get; set; }
 		public double TubeRectStiffWidth { get; set; }
 		public PlateShapeCode TubeStiffShape { get; set; }
+		public WeldData Weld { get; set; }
 	}
 }

@@ -19,7 +19,7 @@ namespace SyneLin.Connections.Data
 		public PlatePlaneType PlaneOnPlate { get; set; }
 		public string PlateMaterial { get; set; }
 		public ReferencePointByPlanes ReferencePoint { get; set; }
-		public IList<PlateEditor.PlateEditorData> ShapeData { get; set; }
+		public IList<PlateEditorData> ShapeData { get; set; }
 		public double Thickness { get; set; }
 		public double Width { get; set; }
 	}

@@ -11,6 +11,7 @@ namespace SyneLin.Connections.Data
 	/// </summary>
 	public class TimberConnectingPlateData : ConnectionCmdData
 	{
+		public AnchoringData AnchoringParam { get; set; }
 		public string BottomObject { get; set; }
 		public string ConPltMaterialName { get; set; }
 		public string ConnectedMember { get; set; }
@@ -28,9 +29,13 @@ namespace SyneLin.Connections.Data
 		public ConnectionType ConnectionType { get; set; }
 		public double ConnectionXposition { get; set; }
 		public double InsertedPlateBoltEndOffset { get; set; }
+		public FasteningData InsertedPlateFasteningParam { get; set; }
 		public double InsertedPlateSurfaceOffset { get; set; }
 		public double InsertedPlateThickness { get; set; }
+		public WeldData InsertedPlateToLidWeldData { get; set; }
 		public double InsideWeldLength { get; set; }
+		public WeldData LidWeldData { get; set; }
+		public WeldData NewGussetPlateWeldData { get; set; }
 		public double PlateAngle { get; set; }
 		public double PlateHeight { get; set; }
 		public string PlateMaterialName { get; set; }
@@ -47,5 +52,8 @@ namespace SyneLin.Connections.Data
 		public TimberConnectedToType TimberConnectedToType { get; set; }
 		public TimberInsertedPlateType TimberInsertedPlateType { get; set; }
 		public TimberTonguePlateType TimberTonguePlateType { get; set; }
+		public FasteningData TonguePlateFasteningParam { get; set; }
+		public WeldData TonguePlateToLidWeldData { get; set; }
+		public WeldData WeldData { get; set; }
 	}
 }

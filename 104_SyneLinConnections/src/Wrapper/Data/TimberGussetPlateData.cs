@@ -22,5 +22,6 @@ namespace SyneLin.Connections.Data
 		public double SinglePlateExtension { get; set; }
 		public double Thickness { get; set; }
 		public TimberGussetPlateType TimberGussetPlateType { get; set; }
+		public List<TimberGussetMemberData> TimberGussetMembers { get; set; }
 	}
 }

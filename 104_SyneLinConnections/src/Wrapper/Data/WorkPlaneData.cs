@@ -12,6 +12,11 @@ namespace SyneLin.Connections.Data
 	/// </summary>
 	public class WorkPlaneData : ConnectionCmdData
 	{
-
+		public bool IsFatigue { get; set; }
+		public WorkPlaneInputMethod Method { get; set; }
+		public double Param1 { get; set; }
+		public double Param2 { get; set; }
+		public double Param3 { get; set; }
+		public Plane3D Plane { get; set; }
 	}
 }
