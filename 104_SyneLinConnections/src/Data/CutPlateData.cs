@@ -7,76 +7,28 @@ namespace SyneLin.Connections.Data
 	/// </summary>
 	public partial class CutPlateData : ConnectionCmdData
 	{
-		private WeldData weldData;
+		public WeldData WeldData { get; set; }
 
-		private WeldData flangesWeldData;
+		public WeldData FlangesWeldData { get; set; }
 
-		public WeldData GetWeldData() => weldData;
+		public string CuttingMember { get; set; }
 
-		public WeldData GetFlangesWeldData() => flangesWeldData;
+		public string CuttingPlate { get; set; }
 
-		public int GetOperationId() => OperationId;
+		public PlateSideCode CuttingSurface { get; set; }
 
-		public void SetOperationId(int value) => OperationId = value;
+		public string ModifiedMember { get; set; }
 
-		public string GetName() => Name;
+		public string ModifiedPlate { get; set; }
 
-		public void SetName(string value) => Name = value;
+		public PlateSideCode RemainingPart { get; set; }
 
-		public bool GetIsActive() => IsActive;
+		public double Offset { get; set; }
 
-		public void SetIsActive(bool value) => IsActive = value;
+		public bool IsWeld { get; set; }
 
-		private string cuttingMember;
+		public PlateAdjustmentType PlateAdjustment { get; set; }
 
-		public string GetCuttingMember() => cuttingMember;
-
-		private string cuttingPlate;
-
-		public string GetCuttingPlate() => cuttingPlate;
-
-		private PlateSideCode cuttingSurface;
-
-		public PlateSideCode GetCuttingSurface() => cuttingSurface;
-
-		public void SetCuttingSurface(PlateSideCode value) => cuttingSurface = value;
-
-		private string modifiedMember;
-
-		public string GetModifiedMember() => modifiedMember;
-
-		private string modifiedPlate;
-
-		public string GetModifiedPlate() => modifiedPlate;
-
-		private PlateSideCode remainingPart;
-
-		public PlateSideCode GetRemainingPart() => remainingPart;
-
-		public void SetRemainingPart(PlateSideCode value) => remainingPart = value;
-
-		private double offset;
-
-		public double GetOffset() => offset;
-
-		public void SetOffset(double value) => offset = value;
-
-		private bool isWeld;
-
-		public bool GetIsWeld() => isWeld;
-
-		public void SetIsWeld(bool value) => isWeld = value;
-
-		private PlateAdjustmentType plateAdjustment;
-
-		public PlateAdjustmentType GetPlateAdjustment() => plateAdjustment;
-
-		public void SetPlateAdjustment(PlateAdjustmentType value) => plateAdjustment = value;
-
-		private CutMethod cutMethod;
-
-		public CutMethod GetCutMethod() => cutMethod;
-
-		public void SetCutMethod(CutMethod value) => cutMethod = value;
+		public CutMethod CutMethod { get; set; }
 	}
 }

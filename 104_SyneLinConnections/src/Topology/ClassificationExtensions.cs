@@ -11,9 +11,9 @@ namespace SyneLin.Connections.Topology
         /// </summary>
         public static Vector3D RoundVector(this Vector3D vector, double tolerance = 1E-12)
         {
-            double X = vector.X;
-            double Y = vector.Y;
-            double Z = vector.Z;
+            double X = vector.DirectionX;
+            double Y = vector.DirectionY;
+            double Z = vector.DirectionZ;
 
             (X, Y, Z) = RoundComponents((X, Y, Z), tolerance);
             return new Vector3D(X, Y, Z);
@@ -21,9 +21,9 @@ namespace SyneLin.Connections.Topology
 
         public static GALVENO.Geometry3D.Vector3D RoundVector(this GALVENO.Geometry3D.Vector3D vector, double tolerance = 1E-12)
         {
-            double X = vector.X;
-            double Y = vector.Y;
-            double Z = vector.Z;
+            double X = vector.DirectionX;
+            double Y = vector.DirectionY;
+            double Z = vector.DirectionZ;
 
             (X, Y, Z) = RoundComponents((X, Y, Z), tolerance);
             return new GALVENO.Geometry3D.Vector3D(X, Y, Z);
