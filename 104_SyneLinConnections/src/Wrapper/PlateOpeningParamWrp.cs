@@ -28,20 +28,20 @@ namespace SyneLin.Connections.Wrapper
 
         public int OperationId
         {
-            get { return GetData(this).OperationId; }
-            set { GetData(this).OperationId = value; }
+            get { return GetData().OperationId; }
+            set { GetData().OperationId = value; }
         }
 
         public string Name
         {
-            get { return GetData(this).Name; }
-            set { GetData(this).Name = value; }
+            get { return GetData().Name; }
+            set { GetData().Name = value; }
         }
 
         public bool IsActive
         {
-            get { return GetData(this).IsActive; }
-            set { GetData(this).IsActive = value; }
+            get { return GetData().IsActive; }
+            set { GetData().IsActive = value; }
         }
 
         public IConnectedBeam Member
@@ -52,7 +52,7 @@ namespace SyneLin.Connections.Wrapper
                 // cached, so evaluation is retried on the next read.
                 if (this.m_Member == null)
                 {
-                    this.m_Member = this.EvaluateValue<IConnectedBeam>(GetData(this).Member);
+                    this.m_Member = this.EvaluateValue<IConnectedBeam>(GetData().Member);
                 }
 
                 return this.m_Member;
@@ -67,7 +67,7 @@ namespace SyneLin.Connections.Wrapper
                 // data changes; a null result is evaluated again next time.
                 if (this.m_Plate == null)
                 {
-                    this.m_Plate = this.EvaluateValue<IPlate>(GetData(this).Plate);
+                    this.m_Plate = this.EvaluateValue<IPlate>(GetData().Plate);
                 }
 
                 return this.m_Plate;
@@ -76,20 +76,20 @@ namespace SyneLin.Connections.Wrapper
 
         public int RelativePointCode
         {
-            get { return GetData(this).RelativePointCode; }
-            set { GetData(this).RelativePointCode = value; }
+            get { return GetData().RelativePointCode; }
+            set { GetData().RelativePointCode = value; }
         }
 
         public double OffsetX
         {
-            get { return GetData(this).OffsetX; }
-            set { GetData(this).OffsetX = value; }
+            get { return GetData().OffsetX; }
+            set { GetData().OffsetX = value; }
         }
 
         public double DeltaX
         {
-            get { return GetData(this).DeltaX; }
-            set { GetData(this).DeltaX = value; }
+            get { return GetData().DeltaX; }
+            set { GetData().DeltaX = value; }
         }
 
         /// <summary>
@@ -98,86 +98,86 @@ namespace SyneLin.Connections.Wrapper
         /// </summary>
         public int CountX
         {
-            get { return GetData(this).CountX; }
-            set { GetData(this).CountX = value; }
+            get { return GetData().CountX; }
+            set { GetData().CountX = value; }
         }
 
         public double OffsetY
         {
-            get { return GetData(this).OffsetY; }
-            set { GetData(this).OffsetY = value; }
+            get { return GetData().OffsetY; }
+            set { GetData().OffsetY = value; }
         }
 
         public int ShapeCode
         {
-            get { return GetData(this).ShapeCode; }
-            set { GetData(this).ShapeCode = value; }
+            get { return GetData().ShapeCode; }
+            set { GetData().ShapeCode = value; }
         }
 
         public double Param1
         {
-            get { return GetData(this).Param1; }
-            set { GetData(this).Param1 = value; }
+            get { return GetData().Param1; }
+            set { GetData().Param1 = value; }
         }
 
         public double Param2
         {
-            get { return GetData(this).Param2; }
-            set { GetData(this).Param2 = value; }
+            get { return GetData().Param2; }
+            set { GetData().Param2 = value; }
         }
 
         public double Param3
         {
-            get { return GetData(this).Param3; }
-            set { GetData(this).Param3 = value; }
+            get { return GetData().Param3; }
+            set { GetData().Param3 = value; }
         }
 
         public string Param11
         {
-            get { return GetData(this).Param11; }
-            set { GetData(this).Param11 = value; }
+            get { return GetData().Param11; }
+            set { GetData().Param11 = value; }
         }
 
         public string Param12
         {
-            get { return GetData(this).Param12; }
-            set { GetData(this).Param12 = value; }
+            get { return GetData().Param12; }
+            set { GetData().Param12 = value; }
         }
 
         public int Param21
         {
-            get { return GetData(this).Param21; }
-            set { GetData(this).Param21 = value; }
+            get { return GetData().Param21; }
+            set { GetData().Param21 = value; }
         }
 
         public bool OpeningStiffener
         {
-            get { return GetData(this).OpeningStiffener; }
-            set { GetData(this).OpeningStiffener = value; }
+            get { return GetData().OpeningStiffener; }
+            set { GetData().OpeningStiffener = value; }
         }
 
         public double OpeningStiffenerWidth
         {
-            get { return GetData(this).OpeningStiffenerWidth; }
-            set { GetData(this).OpeningStiffenerWidth = value; }
+            get { return GetData().OpeningStiffenerWidth; }
+            set { GetData().OpeningStiffenerWidth = value; }
         }
 
         public double OpeningStiffenerThickness
         {
-            get { return GetData(this).OpeningStiffenerThickness; }
-            set { GetData(this).OpeningStiffenerThickness = value; }
+            get { return GetData().OpeningStiffenerThickness; }
+            set { GetData().OpeningStiffenerThickness = value; }
         }
 
         public string OpeningStiffenerMaterialName
         {
-            get { return GetData(this).OpeningStiffenerMaterialName; }
-            set { GetData(this).OpeningStiffenerMaterialName = value; }
+            get { return GetData().OpeningStiffenerMaterialName; }
+            set { GetData().OpeningStiffenerMaterialName = value; }
         }
 
         public string OpeningStiffenerEdgeIndexes
         {
-            get { return GetData(this).OpeningStiffenerEdgeIndexes; }
-            set { GetData(this).OpeningStiffenerEdgeIndexes = value; }
+            get { return GetData().OpeningStiffenerEdgeIndexes; }
+            set { GetData().OpeningStiffenerEdgeIndexes = value; }
         }
 
         /// <summary>
@@ -194,14 +194,14 @@ namespace SyneLin.Connections.Wrapper
 
         public double Rotation
         {
-            get { return GetData(this).Rotation; }
-            set { GetData(this).Rotation = value; }
+            get { return GetData().Rotation; }
+            set { GetData().Rotation = value; }
         }
 
         public PositionCode PositionCode
         {
-            get { return GetData(this).PositionCode; }
-            set { GetData(this).PositionCode = value; }
+            get { return GetData().PositionCode; }
+            set { GetData().PositionCode = value; }
         }
     }
 }

@@ -1,3 +1,4 @@
+using GALVENO.Common;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
@@ -11,6 +12,14 @@ namespace SyneLin.Connections.Data
 	/// </summary>
 	public class MemberGeneralWeldData : ConnectionCmdData
 	{
-
+		public int SurfaceEdgeInx { get; set; }
+		public WeldData Weld { get; set; }
+		public GeneralWeldPlacement WeldPlacement { get; set; }
+		public Integers WeldedEdgeIndexes { get; set; }
+		public int WeldedEdgeInx { get; set; }
+		public string WeldedMemberEdge { get; set; }
+		public string WeldedMemberSurface { get; set; }
+		public string WeldedPlateEdge { get; set; }
+		public string WeldedPlateSurface { get; set; }
 	}
 }
