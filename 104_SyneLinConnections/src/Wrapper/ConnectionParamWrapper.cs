@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Reflection;
+using SyneLin.Connections.BaseTypes.CommonTypes;
 using SyneLin.Connections.Data;
+using SyneLin.Connections.Model;
 
 namespace SyneLin.Connections.Wrapper
 {
@@ -113,6 +115,22 @@ namespace SyneLin.Connections.Wrapper
 		protected void SetValue<TValue>(string propertyName, TValue value)
 		{
 			ObjectGetter.GetProperty(data, propertyName).SetValue(data, value);
+		}
+
+		/// <summary>
+		/// A new text attribute of the given kind holding the value.
+		/// </summary>
+		protected TAttribute CreateData<TAttribute>(string value) where TAttribute : Attribute<string>, new()
+		{
+			return new TAttribute { Value = value };
+		}
+
+		/// <summary>
+		/// A new number attribute holding the value.
+		/// </summary>
+		protected NumericalData CreateData(double value)
+		{
+			return new NumericalData(value);
 		}
 
 		/// <summary>
