@@ -311,7 +311,7 @@ namespace SyneLin.Connections.Wrapper
 			{
 				// The lookup is keyed on this wrapper's data object, so the returned properties
 				// edit that anchoring's data and not a copy built here.
-				this.connectorProperties = connector.GetDataObject<IConnectorProperties>(base.Data);
+				this.connectorProperties = engine.UpdateConnectorProperties.ConstructConnectorProperties(base.Data);
 			}
 			return this.connectorProperties;
 		}

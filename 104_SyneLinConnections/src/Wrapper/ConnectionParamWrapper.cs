@@ -118,6 +118,17 @@ namespace SyneLin.Connections.Wrapper
 		}
 
 		/// <summary>
+		/// A stored length as the scripts see it. The scripts work in the stored unit (metres), so
+		/// the value passes unchanged; FromModelDouble is its inverse.
+		/// </summary>
+		protected static double ToModelDouble(double storedValue) => storedValue;
+
+		/// <summary>
+		/// A script's length as it is stored (the inverse of ToModelDouble).
+		/// </summary>
+		protected static double FromModelDouble(double scriptValue) => scriptValue;
+
+		/// <summary>
 		/// A new text attribute of the given kind holding the value.
 		/// </summary>
 		protected TAttribute CreateData<TAttribute>(string value) where TAttribute : Attribute<string>, new()
