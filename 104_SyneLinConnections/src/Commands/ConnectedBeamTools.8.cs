@@ -123,9 +123,9 @@ namespace SyneLin.Connections.Commands
 			{
 				IList<SupportedEdge> supportedEdges = conBeam.SupportedEdges;
 				SupportedEdge supportedEdge = new SupportedEdge();
-				supportedEdge.SupportedPosition = 0.0;
-				supportedEdge.Supporting = plate;
-				supportedEdge.SegmentLine = lineSegment3D;
+				supportedEdge.Position = 0.0;
+				supportedEdge.Plate = plate;
+				supportedEdge.Segment = lineSegment3D;
 				// The x coordinate matches SupportedPosition (0 here, 1 on the right). Unlike the
 				// plate corners, this line is not transformed by matrix.
 				supportedEdge.SupportedStraightLine = new StraightLine(new Point3D(0.0, props.Width, props.Height * 0.5), new Vector3D(0.0, -1.0, 0.0));
@@ -135,9 +135,9 @@ namespace SyneLin.Connections.Commands
 			{
 				IList<SupportedEdge> supportedEdges2 = conBeam.SupportedEdges;
 				SupportedEdge supportedEdge2 = new SupportedEdge();
-				supportedEdge2.SupportedPosition = 1.0;
-				supportedEdge2.Supporting = plate;
-				supportedEdge2.SegmentLine = lineSegment3D2;
+				supportedEdge2.Position = 1.0;
+				supportedEdge2.Plate = plate;
+				supportedEdge2.Segment = lineSegment3D2;
 				supportedEdge2.SupportedStraightLine = new StraightLine(new Point3D(1.0, props.Width, props.Height * 0.5), new Vector3D(0.0, -1.0, 0.0));
 				supportedEdges2.Add(supportedEdge2);
 			}

@@ -8,7 +8,6 @@ namespace SyneLin.Connections.Commands
   using GALVENO.Common;
   using GALVENO.Geometry2D;
   using GALVENO.Geometry3D;
-  using GALVENO.GraphlorlaNex;
   using ClipperLib;
   using Model;
   using System.Windows.Media.Media3D;

@@ -850,9 +850,9 @@ namespace SyneLin.Connections.Commands
 			{
 				return;
 			}
-			foreach (SupportedEdge item in beam.SupportedEdges.Where(se => se.SupporterPlate == plate))
+			foreach (SupportedEdge item in beam.SupportedEdges.Where(se => se.Plate == plate))
 			{
-				ISegment3D intersectionSegment = EndPlateCutContourOut3dSeg(item.SupportedEdge, region);
+				ISegment3D intersectionSegment = EndPlateCutContourOut3dSeg(item.Segment, region);
 				if (intersectionSegment != null)
 				{
 					item.SetSupportedEdge(intersectionSegment);

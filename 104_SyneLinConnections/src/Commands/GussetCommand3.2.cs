@@ -38,7 +38,7 @@ namespace SyneLin.Connections.Commands
             // connected beam.
             ConnectedBeamTools.ValidateUniqueBeams(new IConnectedBeam[] { stiffenedMember, gussetParam.Member2 as IConnectedBeam, gussetParam.Member3 as IConnectedBeam });
 
-            var gussetConnectedTo = gussetParam.ConnectedTo;
+            var gussetConnectedTo = gussetParam.ConnectedToType;
             var offsetOfGussetParam = 0d;
             IPlate stiffenerPlate;
 

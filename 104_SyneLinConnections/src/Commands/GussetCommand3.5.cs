@@ -1,6 +1,5 @@
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
-using GALVENO.GraphlorlaNex;
 using ClipperLib;
 using SyneLin.Connections.Model;
 using PrideZa.ConDesignProposer.Common;

@@ -2,6 +2,7 @@ using GALVENO.BasicTypes;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Data;
+using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
 using PrideZa.Diagnostics;
 using System;
@@ -31,7 +32,7 @@ namespace SyneLin.Connections.Commands
 				{
 					if (connectedBeam.SupportedWelds != null)
 					{
-						if (connectedBeam.SupportedWelds.Any((SupportedEdge od) => (object)od.Segment3D == item))
+						if (connectedBeam.SupportedWelds.Any((SupportedEdge od) => (object)od.Segment == item))
 						{
 							list.Add(num);
 							break;

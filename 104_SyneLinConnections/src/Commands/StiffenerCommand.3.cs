@@ -1,11 +1,8 @@
 namespace SyneLin.Connections.Commands
 {
 	using GALVENO;
-	using GALVENO.EyeshotAdapter;
 	using GALVENO.Geometry3D;
-	using GALVENO.GraphlorlaNex;
 	using GALVENO.Geometry2D;
-	using GALVENO.PresentationStrategy;
 	using GALVENO.ServicesCommon;
 	using GALVENO.StructModel.Libraries.Material;
 	using SyneLin.Connections.Model;
