@@ -43,17 +43,17 @@ namespace SyneLin.Connections.Commands
             this.addedMemberParam = parAddedMemberParams;
             // Direction and LCS axis components are copied only for LCS placement. For any other
             // placement they keep their default of zero until a setter assigns them.
-            if (parAddedMemberParams.GetPlacementDefinition() == PlacementDefinitionType.Lcs)
+            if (parAddedMemberParams.PlacementDefinition == PlacementDefinitionType.Lcs)
             {
-                this.DirVectX = parAddedMemberParams.GetDirVectX();
-                this.DirVectY = parAddedMemberParams.GetDirVectY();
-                this.DirVectZ = parAddedMemberParams.GetDirVectZ();
-                this.LCSYVectX = parAddedMemberParams.GetLCSYVectX();
-                this.LCSYVectY = parAddedMemberParams.GetLCSYVectY();
-                this.LCSYVectZ = parAddedMemberParams.GetLCSYVectZ();
-                this.LCSZVectX = parAddedMemberParams.GetLCSZVectX();
-                this.LCSZVectY = parAddedMemberParams.GetLCSZVectY();
-                this.LCSZVectZ = parAddedMemberParams.GetLCSZVectZ();
+                this.DirVectX = parAddedMemberParams.DirVectX;
+                this.DirVectY = parAddedMemberParams.DirVectY;
+                this.DirVectZ = parAddedMemberParams.DirVectZ;
+                this.LCSYVectX = parAddedMemberParams.LCSYVectX;
+                this.LCSYVectY = parAddedMemberParams.LCSYVectY;
+                this.LCSYVectZ = parAddedMemberParams.LCSYVectZ;
+                this.LCSZVectX = parAddedMemberParams.LCSZVectX;
+                this.LCSZVectY = parAddedMemberParams.LCSZVectY;
+                this.LCSZVectZ = parAddedMemberParams.LCSZVectZ;
             }
         }
 
@@ -62,25 +62,25 @@ namespace SyneLin.Connections.Commands
             // Shifts the wrapped member's operation id up by 1073741824 (2^30), so 5 becomes
             // 1073741829. Arithmetic is unchecked by default, so ids above Int32.MaxValue - 2^30
             // wrap to negative values.
-            get => this.addedMemberParam.GetOperationId() + 1073741824;
+            get => this.addedMemberParam.OperationId + 1073741824;
             set => throw new NotSupportedException();
         }
 
         public String Name
         {
-            get => this.addedMemberParam.GetName();
+            get => this.addedMemberParam.Name;
             set => throw new NotSupportedException();
         }
 
         public String OriginalModelId
         {
-            get => this.addedMemberParam.GetOriginalModelId();
+            get => this.addedMemberParam.OriginalModelId;
             set => throw new NotSupportedException();
         }
 
         public String CrossSectionType
         {
-            get => this.addedMemberParam.GetCrossSectionType();
+            get => this.addedMemberParam.CrossSectionType;
             set => throw new NotSupportedException();
         }
 
@@ -108,31 +108,31 @@ namespace SyneLin.Connections.Commands
             // Gives net length as a fraction of the total length. For example, a net length of 2.0
             // with an end offset of 0.5 gives 2.0 / 2.5 = 0.8. A total length within 1E-09 of zero
             // returns 0 instead of dividing.
-            get => Math.Abs(this.Length) < 1E-09 ? 0 : this.addedMemberParam.GetNetLength() / this.Length;
+            get => Math.Abs(this.Length) < 1E-09 ? 0 : this.addedMemberParam.NetLength / this.Length;
             set => throw new NotSupportedException();
         }
 
         public Double RigidLinkX
         {
-            get => this.addedMemberParam.GetRigidLinkX();
+            get => this.addedMemberParam.RigidLinkX;
             set => throw new NotSupportedException();
         }
 
         public Double RigidLinkY
         {
-            get => this.addedMemberParam.GetRigidLinkY();
+            get => this.addedMemberParam.RigidLinkY;
             set => throw new NotSupportedException();
         }
 
         public Double RigidLinkZ
         {
-            get => this.addedMemberParam.GetRigidLinkZ();
+            get => this.addedMemberParam.RigidLinkZ;
             set => throw new NotSupportedException();
         }
 
         public PlacementDefinitionType PlacementDefinition
         {
-            get => this.addedMemberParam.GetPlacementDefinition();
+            get => this.addedMemberParam.PlacementDefinition;
             set => throw new NotSupportedException();
         }
 
@@ -196,49 +196,49 @@ namespace SyneLin.Connections.Commands
 
         public Double AngleAlpha
         {
-            get => this.addedMemberParam.GetAngleAlpha();
+            get => this.addedMemberParam.AngleAlpha;
             set => throw new NotSupportedException();
         }
 
         public Double AngleBeta
         {
-            get => this.addedMemberParam.GetAngleBeta();
+            get => this.addedMemberParam.AngleBeta;
             set => throw new NotSupportedException();
         }
 
         public Double EccentricityBeginX
         {
-            get => this.addedMemberParam.GetEccentricityBeginX();
+            get => this.addedMemberParam.EccentricityBeginX;
             set => throw new NotSupportedException();
         }
 
         public Double EccentricityBeginY
         {
-            get => this.addedMemberParam.GetEccentricityBeginY();
+            get => this.addedMemberParam.EccentricityBeginY;
             set => throw new NotSupportedException();
         }
 
         public Double EccentricityBeginZ
         {
-            get => this.addedMemberParam.GetEccentricityBeginZ();
+            get => this.addedMemberParam.EccentricityBeginZ;
             set => throw new NotSupportedException();
         }
 
         public Double EccentricityEndX
         {
-            get => this.addedMemberParam.GetEccentricityBeginX();
+            get => this.addedMemberParam.EccentricityBeginX;
             set => throw new NotSupportedException();
         }
 
         public Double EccentricityEndY
         {
-            get => this.addedMemberParam.GetEccentricityBeginY();
+            get => this.addedMemberParam.EccentricityBeginY;
             set => throw new NotSupportedException();
         }
 
         public Double EccentricityEndZ
         {
-            get => this.addedMemberParam.GetEccentricityBeginZ();
+            get => this.addedMemberParam.EccentricityBeginZ;
             set => throw new NotSupportedException();
         }
 
@@ -246,13 +246,13 @@ namespace SyneLin.Connections.Commands
         {
             // Total length is the net length plus the end offset. InsertPointOnRefLine divides by
             // this value.
-            get => this.addedMemberParam.GetNetLength() + this.addedMemberParam.GetNetLengthOffsetEnd();
+            get => this.addedMemberParam.NetLength + this.addedMemberParam.NetLengthOffsetEnd;
             set => throw new NotSupportedException();
         }
 
         public Double RotationRx
         {
-            get => this.addedMemberParam.GetRotationRx();
+            get => this.addedMemberParam.RotationRx;
             set => throw new NotSupportedException();
         }
 
@@ -281,13 +281,13 @@ namespace SyneLin.Connections.Commands
 
         public bool MirrorZ
         {
-            get => this.addedMemberParam.GetMirrorZ();
+            get => this.addedMemberParam.MirrorZ;
             set => throw new NotSupportedException();
         }
 
         public bool MirrorY
         {
-            get => this.addedMemberParam.GetMirrorY();
+            get => this.addedMemberParam.MirrorY;
             set => throw new NotSupportedException();
         }
 

@@ -11,5 +11,10 @@ namespace SyneLin.Connections
 		Web = 2,
 		UpperFlange = 4,
 		LowerFlange = 5,
+
+		// The two sides of a rail's centre line (mirrored sections swap them); no part type
+		// stands for them.
+		RESTRAIL_NEG = 64,
+		RESTRAIL_POS = 65,
 	}
 }

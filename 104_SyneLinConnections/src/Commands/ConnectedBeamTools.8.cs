@@ -35,7 +35,7 @@ namespace SyneLin.Connections.Commands
 				num = -1.0;
 			}
 			IPlate plate = conBeam.CreatePlate();
-			plate.Type = ConnectedBeamTools.Convert(lineSegment.Type);
+			plate.Type = ConnectedBeamTools.Convert(lineSegment.SegmentType);
 			plate.Material = material;
 			plate.Thickness = Math.Abs(lineSegment.Thickness);
 			Point3D point3D = default(Point3D);
