@@ -3,6 +3,7 @@ namespace SyneLin.Connections.Commands
 	using ClipperLib;
 	using GALVENO.Geometry2D;
 	using GALVENO.Geometry3D;
+	using SyneLin.Connections.Exceptions;
 	using SyneLin.Connections.Model;
 	using System;
 	using System.Collections.Generic;

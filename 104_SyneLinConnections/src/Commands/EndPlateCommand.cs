@@ -4,6 +4,7 @@ using CI.Math;
 using GALVENO.StructModel.Libraries.Material;
 using ClipperLib;
 using SyneLin.Connections.Data;
+using SyneLin.Connections.Exceptions;
 using SyneLin.Connections.Model;
 using SyneLin.Connections.Param;
 using Singletons;

@@ -4,6 +4,7 @@ using GALVENO.Geometry2D.Shapes.Steel;
 using GALVENO.Geometry3D;
 using Clipper = GALVENO.Geometry2D.ClipperController;
 using SyneLin.Connections.Data;
+using SyneLin.Connections.Exceptions;
 using SyneLin.Connections.Model;
 using SyneLin.Connections.Param;
 using Math = System.Math;
