@@ -1,4 +1,6 @@
 using SyneLin.Connections.Data;
+using SyneLin.Connections.Data.PlateEditor;
+using SyneLin.OpenModel.Parameters;
 
 namespace SyneLin.Connections
 {

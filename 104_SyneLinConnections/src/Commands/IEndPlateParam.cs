@@ -1,4 +1,5 @@
 using SyneLin.Connections.Data;
+using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
 
 namespace SyneLin.Connections
