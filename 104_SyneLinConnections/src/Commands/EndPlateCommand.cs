@@ -4,6 +4,7 @@ using CI.Math;
 using GALVENO.StructModel.Libraries.Material;
 using ClipperLib;
 using SyneLin.Connections.Data;
+using SyneLin.Connections.Exceptions;
 using SyneLin.Connections.Model;
 using SyneLin.Connections.Param;
 using Singletons;
@@ -850,9 +851,9 @@ namespace SyneLin.Connections.Commands
 			{
 				return;
 			}
-			foreach (SupportedEdge item in beam.SupportedEdges.Where(se => se.SupporterPlate == plate))
+			foreach (SupportedEdge item in beam.SupportedEdges.Where(se => se.Plate == plate))
 			{
-				ISegment3D intersectionSegment = EndPlateCutContourOut3dSeg(item.SupportedEdge, region);
+				ISegment3D intersectionSegment = EndPlateCutContourOut3dSeg(item.Segment, region);
 				if (intersectionSegment != null)
 				{
 					item.SetSupportedEdge(intersectionSegment);
