@@ -28,7 +28,7 @@ namespace SyneLin.Connections.Wrapper
 			}
 			// This runs after the weld wrapper is assigned, so the weld is already in place while
 			// run-state parameters are evaluated.
-			this.EvaluateRunStateParameters();
+			this.Init();
 		}
 
 		public int OperationId

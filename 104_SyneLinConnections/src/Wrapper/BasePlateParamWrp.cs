@@ -44,7 +44,7 @@ namespace SyneLin.Connections.Wrapper
                 this.shearLugWebsWeld = new WeldDataWrp(engine, data.ShearLugWebsWeld);
             // Runs after the nested wrappers are set up. FoundationMaterial and ShearIronCss start
             // with whatever this call assigns, not with values read from the data.
-            this.CreateMaterials();
+            this.Init();
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace SyneLin.Connections.Wrapper
 			}
 			// Called only after the optional weld wrapper exists, keeping the same order as the
 			// plate widener constructor.
-			Test();
+			Init();
 		}
 	
 		public double Thickness

@@ -17,7 +17,7 @@ namespace SyneLin.Connections.Wrapper
 
 		public CutCommandParamWrp(IConnectionScriptEngine engine, CutCommandData data) : base(engine, data)
 		{
-			EnsurePatternWrapperAssembly();
+			Init();
 		}
 		#region Interface implementation
 		public int OperationId

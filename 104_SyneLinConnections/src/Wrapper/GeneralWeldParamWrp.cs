@@ -34,7 +34,7 @@ namespace SyneLin.Connections.Wrapper
 
 			// Called after weldDataParam is assigned, so it runs with the weld wrapper already in
 			// place.
-			InitComponents();
+			Init();
 			}
 
 		public int OperationId

@@ -26,7 +26,7 @@ namespace SyneLin.Connections.Wrapper
 
             // Runs after the weld wrapper exists, so the partial post-init step can already see
             // OpeningStiffenerWeld.
-            MemberOpeningWrp_PostInit();
+            Init();
 
         }
 

@@ -235,7 +235,7 @@ namespace SyneLin.Connections.Wrapper
 			
             // Get(this) runs only after the weld wrapper exists, so anything it reads through this
             // object already sees Weld set.
-            Get(this);            
+            Init();            
         }
 	}
 }

@@ -43,7 +43,7 @@ namespace SyneLin.Connections.Wrapper
 			}
 			// Test runs after the weld wrapper is created, so anything it checks already sees the
 			// weld.
-			Test();
+			Init();
 		}
 
 		public double Thickness

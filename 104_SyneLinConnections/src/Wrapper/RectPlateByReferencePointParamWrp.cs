@@ -19,7 +19,7 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// Runs in the constructor so every wrapper instance has the assembly in place before
 			// any property is accessed.
-			EnsurePatternWrapperAssembly();
+			Init();
 		}
 
 		#region Interface implementation

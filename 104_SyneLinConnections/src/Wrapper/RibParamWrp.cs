@@ -12,7 +12,7 @@ namespace SyneLin.Connections.Wrapper {
                 weld = new WeldDataWrp(engine, data.Weld);
             }
             // Attach runs last so the weld wrapper already exists when the instance is attached.
-            Attach(this);
+            Init();
         }
         public double Thickness {
             get { return NativeData.Thickness; }

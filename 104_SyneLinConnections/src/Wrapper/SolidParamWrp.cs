@@ -52,12 +52,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return this.Base.OriginalModelId;
+				return this.Data.OriginalModelId;
 			}
 
 			set
 			{
-                this.Base.OriginalModelId = value;
+                this.Data.OriginalModelId = value;
 			}
 		}
 
@@ -68,12 +68,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return this.Base.CrossSectionType;
+				return this.Data.CrossSectionType;
 			}
 
 			set
 			{
-                this.Base.CrossSectionType = value;
+                this.Data.CrossSectionType = value;
 			}
 		}
 
@@ -84,12 +84,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return this.Base.AngleAlpha;
+				return this.Data.AngleAlpha;
 			}
 
 			set
 			{
-                this.Base.AngleAlpha = value;
+                this.Data.AngleAlpha = value;
 			}
 		}
 
@@ -100,12 +100,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.AngleBeta;
+				return Data.AngleBeta;
 			}
 
 			set
 			{
-                Base.AngleBeta = value;
+                Data.AngleBeta = value;
 			}
 		}
 
@@ -116,12 +116,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.InsertPtX;
+				return Data.InsertPtX;
 			}
 
 			set
 			{
-                Base.InsertPtX = value;
+                Data.InsertPtX = value;
 			}
 		}
 
@@ -132,12 +132,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.InsertPtY;
+				return Data.InsertPtY;
 			}
 
 			set
 			{
-                Base.InsertPtY = value;
+                Data.InsertPtY = value;
 			}
 		}
 
@@ -148,12 +148,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.InsertPtZ;
+				return Data.InsertPtZ;
 			}
 
 			set
 			{
-                Base.InsertPtZ = value;
+                Data.InsertPtZ = value;
 			}
 		}
 
@@ -164,12 +164,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.EccentricityBeginX;
+				return Data.EccentricityBeginX;
 			}
 
 			set
 			{
-                Base.EccentricityBeginX = value;
+                Data.EccentricityBeginX = value;
 			}
 		}
 
@@ -180,12 +180,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.EccentricityBeginY;
+				return Data.EccentricityBeginY;
 			}
 
 			set
 			{
-                Base.EccentricityBeginY = value;
+                Data.EccentricityBeginY = value;
 			}
 		}
 
@@ -196,12 +196,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.EccentricityBeginZ;
+				return Data.EccentricityBeginZ;
 			}
 
 			set
 			{
-                Base.EccentricityBeginZ = value;
+                Data.EccentricityBeginZ = value;
 			}
 		}
 
@@ -212,12 +212,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.Length;
+				return Data.Length;
 			}
 
 			set
 			{
-                Base.Length = value;
+                Data.Length = value;
 			}
 		}
 
@@ -228,12 +228,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.RotationRx;
+				return Data.RotationRx;
 			}
 
 			set
 			{
-                Base.RotationRx = value;
+                Data.RotationRx = value;
 			}
 		}
 
@@ -244,12 +244,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.MirrorZ;
+				return Data.MirrorZ;
 			}
 
 			set
 			{
-                Base.MirrorZ = value;
+                Data.MirrorZ = value;
 			}
 		}
 
@@ -260,12 +260,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.MirrorY;
+				return Data.MirrorY;
 			}
 
 			set
 			{
-                Base.MirrorY = value;
+                Data.MirrorY = value;
 			}
 		}
 
@@ -276,13 +276,13 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.LocRelatedTo;
+				return Data.LocRelatedTo;
 			}
 
 			set
 			{
                 // Writing here does not reset the cached LocMember or LocPlate.
-                Base.LocRelatedTo = value;
+                Data.LocRelatedTo = value;
 			}
 		}
 
@@ -295,12 +295,12 @@ namespace SyneLin.Connections.Wrapper
 			{
 				// Index into the plate that serves as the added member; no range check is done
 				// here.
-				return Base.AddedMemberPlateIndex;
+				return Data.AddedMemberPlateIndex;
 			}
 
 			set
 			{
-                Base.AddedMemberPlateIndex = value;
+                Data.AddedMemberPlateIndex = value;
 			}
 		}
 
@@ -311,12 +311,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.AddedMemberLen1;
+				return Data.AddedMemberLen1;
 			}
 
 			set
 			{
-                Base.AddedMemberLen1 = value;
+                Data.AddedMemberLen1 = value;
 			}
 		}
 
@@ -327,12 +327,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.AddedMemberLen2;
+				return Data.AddedMemberLen2;
 			}
 
 			set
 			{
-                Base.AddedMemberLen2 = value;
+                Data.AddedMemberLen2 = value;
 			}
 		}
 
@@ -349,7 +349,7 @@ namespace SyneLin.Connections.Wrapper
                 {
                     // The stored reference is resolved through the script engine to the live beam
                     // rather than exposed as raw data.
-                    _cachedLocMemberModel = EvaluateValue<IConnectedBeam>(base.Base.LocLMember);
+                    _cachedLocMemberModel = EvaluateValue<IConnectedBeam>(base.Data.LocLMember);
                 }
 
                 return _cachedLocMemberModel;
@@ -369,7 +369,7 @@ namespace SyneLin.Connections.Wrapper
                 {
                     // The plate reference is resolved through the script engine to the live
                     // connection part.
-                    _cachedLocPlateModel = EvaluateValue<IConnectionPart>(base.Base.LocLPlate);
+                    _cachedLocPlateModel = EvaluateValue<IConnectionPart>(base.Data.LocLPlate);
                 }
 
                 return _cachedLocPlateModel;
@@ -383,14 +383,14 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.LocType;
+				return Data.LocType;
 			}
 
 			set
 			{
                 // Changing the type does not reset the cached LocMember or LocPlate, so they keep
                 // reflecting the reference resolved earlier.
-                Base.LocType = value;
+                Data.LocType = value;
 			}
 		}
 
@@ -401,12 +401,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.LocLocation;
+				return Data.LocLocation;
 			}
 
 			set
 			{
-                Base.LocLocation = value;
+                Data.LocLocation = value;
 			}
 		}
 
@@ -418,12 +418,12 @@ namespace SyneLin.Connections.Wrapper
 			get
 			{
 				// Edge index on the base plate; stored as given, with no range check here.
-				return Base.PlateEdgeInx;
+				return Data.PlateEdgeInx;
 			}
 
 			set
 			{
-                Base.PlateEdgeInx = value;
+                Data.PlateEdgeInx = value;
 			}
 		}
 
@@ -434,12 +434,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.LocXposition;
+				return Data.LocXposition;
 			}
 
 			set
 			{
-                Base.LocXposition = value;
+                Data.LocXposition = value;
 			}
 		}
 
@@ -450,12 +450,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.LocYposition;
+				return Data.LocYposition;
 			}
 
 			set
 			{
-                Base.LocYposition = value;
+                Data.LocYposition = value;
 			}
 		}
 
@@ -466,12 +466,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.LocPitch;
+				return Data.LocPitch;
 			}
 
 			set
 			{
-                Base.LocPitch = value;
+                Data.LocPitch = value;
 			}
 		}
 
@@ -482,12 +482,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.LocRotation;
+				return Data.LocRotation;
 			}
 
 			set
 			{
-                Base.LocRotation = value;
+                Data.LocRotation = value;
 			}
 		}
 
@@ -498,12 +498,12 @@ namespace SyneLin.Connections.Wrapper
 		{
 			get
 			{
-				return Base.AddedMemberType;
+				return Data.AddedMemberType;
 			}
 
 			set
 			{
-                Base.AddedMemberType = value;
+                Data.AddedMemberType = value;
 			}
 		}
 
@@ -524,12 +524,12 @@ namespace SyneLin.Connections.Wrapper
 			get
 			{
 				// Returned without copying, so edits to the region act directly on the data.
-				return Base.CustomGeometry;
+				return Data.CustomGeometry;
 			}
 
 			set
 			{
-                Base.CustomGeometry = value;
+                Data.CustomGeometry = value;
 			}
 		}
 
@@ -540,14 +540,14 @@ namespace SyneLin.Connections.Wrapper
             {
                 // Read through the data's own member, while the setter goes through the
                 // IAddedMemberParam interface; both reach the same data object.
-                return this.Base.CoordSystem;
+                return this.Data.CoordSystem;
             }
 
             // Written through the interface so the data's IAddedMemberParam implementation handles
             // the value.
             set
             {
-                ((IAddedMemberParam)this.Base).CoordSystem = value;
+                this.Data.CoordSystem = value;
             }
         }
 
@@ -558,12 +558,12 @@ namespace SyneLin.Connections.Wrapper
             {
                 // The IAddedMemberParam members below read and write the data through that
                 // interface cast, so any logic in the data's interface implementation applies.
-                return ((IAddedMemberParam)this.Base).DefineBy;
+                return this.Data.DefineBy;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).DefineBy = value;
+                this.Data.DefineBy = value;
             }
         }
 
@@ -572,12 +572,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).PlacementDefinition;
+                return this.Data.PlacementDefinition;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).PlacementDefinition = value;
+                this.Data.PlacementDefinition = value;
             }
         }
 
@@ -586,12 +586,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).DirVectX;
+                return this.Data.DirVectX;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).DirVectX = value;
+                this.Data.DirVectX = value;
             }
         }
 
@@ -600,12 +600,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).DirVectY;
+                return this.Data.DirVectY;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).DirVectY = value;
+                this.Data.DirVectY = value;
             }
         }
 
@@ -614,12 +614,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).DirVectZ;
+                return this.Data.DirVectZ;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).DirVectZ = value;
+                this.Data.DirVectZ = value;
             }
         }
 
@@ -628,12 +628,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).InsertPointOnRefLine;
+                return this.Data.InsertPointOnRefLine;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).InsertPointOnRefLine = value;
+                this.Data.InsertPointOnRefLine = value;
             }
         }
 
@@ -642,12 +642,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).LCSYVectX;
+                return this.Data.LCSYVectX;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).LCSYVectX = value;
+                this.Data.LCSYVectX = value;
             }
         }
 
@@ -656,12 +656,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).LCSYVectY;
+                return this.Data.LCSYVectY;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).LCSYVectY = value;
+                this.Data.LCSYVectY = value;
             }
         }
 
@@ -670,12 +670,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).LCSYVectZ;
+                return this.Data.LCSYVectZ;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).LCSYVectZ = value;
+                this.Data.LCSYVectZ = value;
             }
         }
 
@@ -684,12 +684,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).LCSZVectX;
+                return this.Data.LCSZVectX;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).LCSZVectX = value;
+                this.Data.LCSZVectX = value;
             }
         }
 
@@ -698,12 +698,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).LCSZVectY;
+                return this.Data.LCSZVectY;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).LCSZVectY = value;
+                this.Data.LCSZVectY = value;
             }
         }
 
@@ -712,12 +712,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).LCSZVectZ;
+                return this.Data.LCSZVectZ;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).LCSZVectZ = value;
+                this.Data.LCSZVectZ = value;
             }
         }
 
@@ -726,12 +726,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).OperationId;
+                return this.Data.OperationId;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).OperationId = value;
+                this.Data.OperationId = value;
             }
         }
 
@@ -740,12 +740,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).Name;
+                return this.Data.Name;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).Name = value;
+                this.Data.Name = value;
             }
         }
 
@@ -754,12 +754,12 @@ namespace SyneLin.Connections.Wrapper
         {
             get
             {
-                return ((IAddedMemberParam)this.Base).IsActive;
+                return this.Data.IsActive;
             }
 
             set
             {
-                ((IAddedMemberParam)this.Base).IsActive = value;
+                this.Data.IsActive = value;
             }
         }
     }

@@ -23,7 +23,7 @@ namespace SyneLin.Connections.Wrapper
         {
             // Nothing else to prepare before loading; the material and cross-section fields start
             // null and are set only through their setters.
-            this.LoadParameters();
+            this.Init();
         }
 
         /// <summary>

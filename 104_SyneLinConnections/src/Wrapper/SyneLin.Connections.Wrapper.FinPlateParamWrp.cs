@@ -66,7 +66,7 @@ namespace SyneLin.Connections.Wrapper
 
             // Called last, after the sub-wrappers exist, so parameter loading runs on a fully
             // built wrapper.
-            this.LoadParameters();
+            this.Init();
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace SyneLin.Connections.Wrapper
 
 			// Runs after all sub-wrappers are assigned, so SetProperties sees the weld, anchoring
 			// and fastening fields already filled.
-			SetProperties();
+			Init();
 		}
 
 		#endregion

@@ -18,7 +18,7 @@ namespace SyneLin.Connections.Wrapper
         public TimberGussetPlateWrp(IConnectionScriptEngine engine, TimberGussetPlateData data) : base(engine, data)
         {
             // Runs after base construction so the wrapped data is already in place.
-            ValidityNotification();
+            Init();
         }
 
         public double Thickness
@@ -128,7 +128,7 @@ namespace SyneLin.Connections.Wrapper
             {
                 _fastening = new FasteningParamWrp(engine, data.Fastening);
             }
-            ValidityNotification();
+            Init();
         }
 
         public double Thickness
