@@ -3,7 +3,6 @@ using SyneLin.Connections.Model;
 using PrideZa.ConnectionBasicTypes;
 using System.Collections.Generic;
 using System.Linq;
-using CILine2D = GALVENO.Geometry2D.Line2D;
 using CIPlane3D = GALVENO.Geometry3D.Plane3D;
 
 namespace SyneLin.Connections.Commands
@@ -67,12 +66,12 @@ namespace SyneLin.Connections.Commands
 				var signDist2 = plane.GetLogicalSide(pt2);
 
 				// Values within 1e-10 of the current maximum also replace it.
-				if (CILine2D.MathUtils.GreaterOrClose(signDist1, result, 1e-10))
+				if (MathUtils.GreaterOrClose(signDist1, result, 1e-10))
 				{
 					result = signDist1;
 				}
 
-				if (CILine2D.MathUtils.GreaterOrClose(signDist2, result, 1e-10))
+				if (MathUtils.GreaterOrClose(signDist2, result, 1e-10))
 				{
 					result = signDist2;
 				}

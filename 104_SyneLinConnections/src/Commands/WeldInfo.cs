@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GALVENO.Common;
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Model;
-using Point3D = System.Windows.Media.Media3D.Point3D;
 
 namespace SyneLin.Connections.Commands
 {
@@ -41,8 +40,8 @@ namespace SyneLin.Connections.Commands
 		{
 			foreach (ISegment3D segment in plate.Region.Outline.Segments)
 			{
-				Bounds.Add(LCS.TransformToLCS(segment.StartPoint.ToMediaPoint()));
-				Bounds.Add(LCS.TransformToLCS(segment.EndPoint.ToMediaPoint()));
+				Bounds.Add(LCS.TransformToLCS(segment.StartPoint).ToMediaPoint());
+				Bounds.Add(LCS.TransformToLCS(segment.EndPoint).ToMediaPoint());
 			}
 		}
 	}
