@@ -8,10 +8,10 @@ namespace CI.Math
 	/// </summary>
 	public static class DoubleComparisons
 	{
-		public static bool IsGreaterThanOrEqual(this double value, double other, double tolerance = Extension.DefaultTolerance)
+		public static bool IsGreaterThanOrEqual(this double value, double other, double tolerance = GALVENO.Extension.DefaultTolerance)
 			=> value.IsGreaterOrEqual(other, tolerance);
 
-		public static bool IsLowerThanOrEqual(this double value, double other, double tolerance = Extension.DefaultTolerance)
+		public static bool IsLowerThanOrEqual(this double value, double other, double tolerance = GALVENO.Extension.DefaultTolerance)
 			=> value.IsLesserOrEqual(other, tolerance);
 	}
 }

@@ -1,5 +1,6 @@
 using SyneLin.Connections.Model;
 using Newtonsoft.Json;
+using GALVENO.StructModel.Libraries.Material;
 
 namespace PrideZa.ConnectionBasicTypes
 {
@@ -19,5 +20,10 @@ namespace PrideZa.ConnectionBasicTypes
         public string Name { get => name; set => name = value; }
         public double Fy { get => fY; set => fY = value; }
         public double Fu { get => fU; set => fU = value; }
+
+        /// <summary>
+        /// The welding material of the library, when one was picked.
+        /// </summary>
+        public IMaterial WeldingMaterial { get; set; }
     }
 }
