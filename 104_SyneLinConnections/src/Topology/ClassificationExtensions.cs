@@ -11,9 +11,9 @@ namespace SyneLin.Connections.Topology
         /// </summary>
         public static Vector3D RoundVector(this Vector3D vector, double tolerance = 1E-12)
         {
-            double X = vector.DirectionX;
-            double Y = vector.DirectionY;
-            double Z = vector.DirectionZ;
+            double X = vector.X;
+            double Y = vector.Y;
+            double Z = vector.Z;
 
             (X, Y, Z) = RoundComponents((X, Y, Z), tolerance);
             return new Vector3D(X, Y, Z);
