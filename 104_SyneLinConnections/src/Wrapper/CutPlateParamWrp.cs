@@ -32,14 +32,14 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// Each weld wrapper is created only if its data exists when this object is built;
 			// either Weld or FlangesWeld may therefore be null, independently of the IsWeld flag.
-			if (data.GetWeldData() != null)
+			if (data.WeldData != null)
 			{
-				this.weld = new WeldDataWrp(engine, data.GetWeldData());
+				this.weld = new WeldDataWrp(engine, data.WeldData);
 			}
 
-			if (data.GetFlangesWeldData() != null)
+			if (data.FlangesWeldData != null)
 			{
-				this.flangesWeld = new WeldDataWrp(engine, data.GetFlangesWeldData());
+				this.flangesWeld = new WeldDataWrp(engine, data.FlangesWeldData);
 			}
 
 			// Registration happens after both optional weld wrappers are set up so the engine sees
@@ -52,8 +52,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public int OperationId
 		{
-			get { return this.Data.GetOperationId(); }
-			set { this.Data.SetOperationId(value); }
+			get { return this.Data.OperationId; }
+			set { this.Data.OperationId = value; }
 		}
 
 		/// <summary>
@@ -61,8 +61,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public string Name
 		{
-			get { return this.Data.GetName(); }
-			set { this.Data.SetName(value); }
+			get { return this.Data.Name; }
+			set { this.Data.Name = value; }
 		}
 
 		/// <summary>
@@ -70,8 +70,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public bool IsActive
 		{
-			get { return this.Data.GetIsActive(); }
-			set { this.Data.SetIsActive(value); }
+			get { return this.Data.IsActive; }
+			set { this.Data.IsActive = value; }
 		}
 
 		/// <summary>
@@ -86,7 +86,7 @@ namespace SyneLin.Connections.Wrapper
 					// Referenced parts are resolved through the engine lazily and cached once
 					// non-null; a null result is retried on every read, and a stored reference
 					// does not follow later edits to the data.
-					this.cuttingMember = EvaluateValue<IConnectedBeam>(this.Data.GetCuttingMember());
+					this.cuttingMember = EvaluateValue<IConnectedBeam>(this.Data.CuttingMember);
 				}
 
 				return this.cuttingMember;
@@ -104,7 +104,7 @@ namespace SyneLin.Connections.Wrapper
 				{
 					// The cutting plate follows the same lazy, cache-once-found rule as the
 					// cutting member.
-					this.cuttingPlate = EvaluateValue<IPlate>(this.Data.GetCuttingPlate());
+					this.cuttingPlate = EvaluateValue<IPlate>(this.Data.CuttingPlate);
 				}
 
 				return this.cuttingPlate;
@@ -116,8 +116,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public PlateSideCode CuttingSurface
 		{
-			get { return this.Data.GetCuttingSurface(); }
-			set { this.Data.SetCuttingSurface(value); }
+			get { return this.Data.CuttingSurface; }
+			set { this.Data.CuttingSurface = value; }
 		}
 
 		/// <summary>
@@ -131,7 +131,7 @@ namespace SyneLin.Connections.Wrapper
 				{
 					// The modified member is resolved and cached under the same rule as the
 					// cutting parts.
-					this.modifiedMember = EvaluateValue<IConnectedBeam>(this.Data.GetModifiedMember());
+					this.modifiedMember = EvaluateValue<IConnectedBeam>(this.Data.ModifiedMember);
 				}
 
 				return this.modifiedMember;
@@ -147,7 +147,7 @@ namespace SyneLin.Connections.Wrapper
 			{
 				if (this.modifiedPlate == null)
 				{
-					this.modifiedPlate = EvaluateValue<IPlate>(this.Data.GetModifiedPlate());
+					this.modifiedPlate = EvaluateValue<IPlate>(this.Data.ModifiedPlate);
 				}
 
 				return this.modifiedPlate;
@@ -159,8 +159,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public PlateSideCode RemainingPart
 		{
-			get { return this.Data.GetRemainingPart(); }
-			set { this.Data.SetRemainingPart(value); }
+			get { return this.Data.RemainingPart; }
+			set { this.Data.RemainingPart = value; }
 		}
 
 		/// <summary>
@@ -168,8 +168,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double Offset
 		{
-			get { return this.Data.GetOffset(); }
-			set { this.Data.SetOffset(value); }
+			get { return this.Data.Offset; }
+			set { this.Data.Offset = value; }
 		}
 
 		/// <summary>
@@ -179,8 +179,8 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// This flag is stored independently of the Weld and FlangesWeld wrappers; setting it
 			// does not create a weld wrapper.
-			get { return this.Data.GetIsWeld(); }
-			set { this.Data.SetIsWeld(value); }
+			get { return this.Data.IsWeld; }
+			set { this.Data.IsWeld = value; }
 		}
 
 		/// <summary>
@@ -204,8 +204,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public PlateAdjustmentType PlateAdjustment
 		{
-			get { return this.Data.GetPlateAdjustment(); }
-			set { this.Data.SetPlateAdjustment(value); }
+			get { return this.Data.PlateAdjustment; }
+			set { this.Data.PlateAdjustment = value; }
 		}
 
 		/// <summary>
@@ -213,8 +213,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public CutMethod Method
 		{
-			get { return this.Data.GetCutMethod(); }
-			set { this.Data.SetCutMethod(value); }
+			get { return this.Data.CutMethod; }
+			set { this.Data.CutMethod = value; }
 		}
 	}
 }

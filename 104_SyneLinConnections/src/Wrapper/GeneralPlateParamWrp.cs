@@ -39,11 +39,11 @@ namespace SyneLin.Connections.Wrapper
 			// A wrapper exists only when the data carries weld settings; otherwise Weld stays null
 			// for the life of this object, and weld data attached to the underlying data later is
 			// never wrapped.
-			if (data.GetWeldData() != null)
+			if (data.WeldData != null)
 			{
 				// The weld wrapper is built from the same engine, so scripts reading Weld act on
 				// the weld data held by this plate's data object.
-				this.weld = new WeldDataWrp(engine, data.GetWeldData());
+				this.weld = new WeldDataWrp(engine, data.WeldData);
 			}
 			// Registering runs last, after the optional weld wrapper is built, so the engine only
 			// ever receives a fully initialized wrapper.
@@ -57,8 +57,8 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// Most properties pass straight through to the data object with no checking here, so
 			// any range or validity rules are those of the data setters.
-			get { return this.Data.GetThickness(); }
-			set { this.Data.SetThickness(value); }
+			get { return this.Data.Thickness; }
+			set { this.Data.Thickness = value; }
 		}
 
 		/// <summary>
@@ -66,8 +66,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public string PlateMaterialName
 		{
-			get { return this.Data.GetPlateMaterialName(); }
-			set { this.Data.SetPlateMaterialName(value); }
+			get { return this.Data.PlateMaterialName; }
+			set { this.Data.PlateMaterialName = value; }
 		}
 
 		/// <summary>
@@ -75,8 +75,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public IList<PlateEditorData> ShapeData
 		{
-			get { return this.Data.GetShapeData(); }
-			set { this.Data.SetShapeData(value); }
+			get { return this.Data.ShapeData; }
+			set { this.Data.ShapeData = value; }
 		}
 
 		/// <summary>
@@ -84,8 +84,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public int OperationId
 		{
-			get { return this.Data.GetOperationId(); }
-			set { this.Data.SetOperationId(value); }
+			get { return this.Data.OperationId; }
+			set { this.Data.OperationId = value; }
 		}
 
 		/// <summary>
@@ -93,8 +93,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public string Name
 		{
-			get { return this.Data.GetName(); }
-			set { this.Data.SetName(value); }
+			get { return this.Data.Name; }
+			set { this.Data.Name = value; }
 		}
 
 		/// <summary>
@@ -102,8 +102,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public bool IsActive
 		{
-			get { return this.Data.GetIsActive(); }
-			set { this.Data.SetIsActive(value); }
+			get { return this.Data.IsActive; }
+			set { this.Data.IsActive = value; }
 		}
 
 		/// <summary>
@@ -111,8 +111,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public PlateShapeCode Shape
 		{
-			get { return this.Data.GetShape(); }
-			set { this.Data.SetShape(value); }
+			get { return this.Data.Shape; }
+			set { this.Data.Shape = value; }
 		}
 
 		/// <summary>
@@ -120,8 +120,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double ShapeParam1
 		{
-			get { return this.Data.GetShapeParam1(); }
-			set { this.Data.SetShapeParam1(value); }
+			get { return this.Data.ShapeParam1; }
+			set { this.Data.ShapeParam1 = value; }
 		}
 
 		/// <summary>
@@ -129,8 +129,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double ShapeParam2
 		{
-			get { return this.Data.GetShapeParam2(); }
-			set { this.Data.SetShapeParam2(value); }
+			get { return this.Data.ShapeParam2; }
+			set { this.Data.ShapeParam2 = value; }
 		}
 
 		/// <summary>
@@ -138,8 +138,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double ShapeParam3
 		{
-			get { return this.Data.GetShapeParam3(); }
-			set { this.Data.SetShapeParam3(value); }
+			get { return this.Data.ShapeParam3; }
+			set { this.Data.ShapeParam3 = value; }
 		}
 
 		/// <summary>
@@ -147,8 +147,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double ShapeParam4
 		{
-			get { return this.Data.GetShapeParam4(); }
-			set { this.Data.SetShapeParam4(value); }
+			get { return this.Data.ShapeParam4; }
+			set { this.Data.ShapeParam4 = value; }
 		}
 
 		/// <summary>
@@ -156,8 +156,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public Region CustomGeometry
 		{
-			get { return this.Data.GetCustomGeometry(); }
-			set { this.Data.SetCustomGeometry(value); }
+			get { return this.Data.CustomGeometry; }
+			set { this.Data.CustomGeometry = value; }
 		}
 
 		/// <summary>
@@ -167,8 +167,8 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// The coordinate system is exchanged as a flat sequence of numbers rather than a
 			// structured type; its length and ordering are whatever the data object expects.
-			get { return this.Data.GetCoordSystem(); }
-			set { this.Data.SetCoordSystem(value); }
+			get { return this.Data.CoordSystem; }
+			set { this.Data.CoordSystem = value; }
 		}
 
 		/// <summary>
@@ -176,8 +176,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public PlateRelatedTo LocRelatedTo
 		{
-			get { return this.Data.GetLocRelatedTo(); }
-			set { this.Data.SetLocRelatedTo(value); }
+			get { return this.Data.LocRelatedTo; }
+			set { this.Data.LocRelatedTo = value; }
 		}
 
 		/// <summary>
@@ -185,8 +185,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public Point3D LocJointPoint
 		{
-			get { return this.Data.GetLocJointPoint(); }
-			set { this.Data.SetLocJointPoint(value); }
+			get { return this.Data.LocJointPoint; }
+			set { this.Data.LocJointPoint = value; }
 		}
 
 		/// <summary>
@@ -194,8 +194,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public Point3D LocJointRotation
 		{
-			get { return this.Data.GetLocJointRotation(); }
-			set { this.Data.SetLocJointRotation(value); }
+			get { return this.Data.LocJointRotation; }
+			set { this.Data.LocJointRotation = value; }
 		}
 
 		/// <summary>
@@ -210,7 +210,7 @@ namespace SyneLin.Connections.Wrapper
 					// The member reference is evaluated by the engine on first read and cached; a
 					// later change to the underlying data is not seen here once a non-null result
 					// is stored. A null result is not cached, so each read retries the evaluation.
-					this.locMember = EvaluateValue<IConnectedBeam>(this.Data.GetLocMember());
+					this.locMember = EvaluateValue<IConnectedBeam>(this.Data.LocMember);
 				}
 
 				return this.locMember;
@@ -228,7 +228,7 @@ namespace SyneLin.Connections.Wrapper
 				{
 					// Same lazy rule as LocMember: the evaluated plate is cached after the first
 					// non-null result and re-evaluated on every read while it stays null.
-					this.locPlate = EvaluateValue<IConnectionPart>(this.Data.GetLocPlate());
+					this.locPlate = EvaluateValue<IConnectionPart>(this.Data.LocPlate);
 				}
 
 				return this.locPlate;
@@ -240,8 +240,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public ConnectionPartType LocType
 		{
-			get { return this.Data.GetLocType(); }
-			set { this.Data.SetLocType(value); }
+			get { return this.Data.LocType; }
+			set { this.Data.LocType = value; }
 		}
 
 		/// <summary>
@@ -249,8 +249,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public PositionCode LocLocation
 		{
-			get { return this.Data.GetLocLocation(); }
-			set { this.Data.SetLocLocation(value); }
+			get { return this.Data.LocLocation; }
+			set { this.Data.LocLocation = value; }
 		}
 
 		/// <summary>
@@ -258,8 +258,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double LocXposition
 		{
-			get { return this.Data.GetLocXposition(); }
-			set { this.Data.SetLocXposition(value); }
+			get { return this.Data.LocXposition; }
+			set { this.Data.LocXposition = value; }
 		}
 
 		/// <summary>
@@ -267,8 +267,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double LocYposition
 		{
-			get { return this.Data.GetLocYposition(); }
-			set { this.Data.SetLocYposition(value); }
+			get { return this.Data.LocYposition; }
+			set { this.Data.LocYposition = value; }
 		}
 
 		/// <summary>
@@ -276,8 +276,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double LocPitch
 		{
-			get { return this.Data.GetLocPitch(); }
-			set { this.Data.SetLocPitch(value); }
+			get { return this.Data.LocPitch; }
+			set { this.Data.LocPitch = value; }
 		}
 
 		/// <summary>
@@ -285,8 +285,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double LocRotation
 		{
-			get { return this.Data.GetLocRotation(); }
-			set { this.Data.SetLocRotation(value); }
+			get { return this.Data.LocRotation; }
+			set { this.Data.LocRotation = value; }
 		}
 
 		/// <summary>
@@ -294,8 +294,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public bool LocIsWelded
 		{
-			get { return this.Data.GetLocIsWelded(); }
-			set { this.Data.SetLocIsWelded(value); }
+			get { return this.Data.LocIsWelded; }
+			set { this.Data.LocIsWelded = value; }
 		}
 
 		/// <summary>
@@ -303,8 +303,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public int PlateEdgeInx
 		{
-			get { return this.Data.GetPlateEdgeInx(); }
-			set { this.Data.SetPlateEdgeInx(value); }
+			get { return this.Data.PlateEdgeInx; }
+			set { this.Data.PlateEdgeInx = value; }
 		}
 
 		/// <summary>
@@ -322,8 +322,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public string OriginalModelId
 		{
-			get { return this.Data.GetOriginalModelId(); }
-			set { this.Data.SetOriginalModelId(value); }
+			get { return this.Data.OriginalModelId; }
+			set { this.Data.OriginalModelId = value; }
 		}
 	}
 }

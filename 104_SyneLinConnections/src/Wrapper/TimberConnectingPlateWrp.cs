@@ -22,22 +22,22 @@ namespace SyneLin.Connections.Wrapper
 			// Each sub-wrapper is created only when its data is non-null. The matching property
 			// then returns null, so script code must check for null before using Weld, Anchoring
 			// or the fastenings.
-			if (data.GetNewGussetPlateWeldData() != null)
-				newGussetPlateWeld= new WeldDataWrp(engine, data.GetNewGussetPlateWeldData());
-			if (data.GetWeldData() != null)
-				weld= new WeldDataWrp(engine, data.GetWeldData());
-			if (data.GetTonguePlateToLidWeldData() != null)
-				tonguePlateToLidWeld= new WeldDataWrp(engine, data.GetTonguePlateToLidWeldData());
-			if (data.GetInsertedPlateToLidWeldData() != null)
-				insertedPlateToLidWeld= new WeldDataWrp(engine, data.GetInsertedPlateToLidWeldData());
-			if (data.GetLidWeldData() != null)
-				lidWeld= new WeldDataWrp(engine, data.GetLidWeldData());
-			if (data.GetAnchoringParam() != null)
-				anchoring= new AnchoringParamWrp(engine, data.GetAnchoringParam());
-			if (data.GetTonguePlateFasteningParam() != null)
-				fasteningOnTonguePlate= new FasteningParamWrp(engine, data.GetTonguePlateFasteningParam());
-			if (data.GetInsertedPlateFasteningParam() != null)
-				fasteningOnInsertedPlate= new FasteningParamWrp(engine, data.GetInsertedPlateFasteningParam());
+			if (data.NewGussetPlateWeldData != null)
+				newGussetPlateWeld= new WeldDataWrp(engine, data.NewGussetPlateWeldData);
+			if (data.WeldData != null)
+				weld= new WeldDataWrp(engine, data.WeldData);
+			if (data.TonguePlateToLidWeldData != null)
+				tonguePlateToLidWeld= new WeldDataWrp(engine, data.TonguePlateToLidWeldData);
+			if (data.InsertedPlateToLidWeldData != null)
+				insertedPlateToLidWeld= new WeldDataWrp(engine, data.InsertedPlateToLidWeldData);
+			if (data.LidWeldData != null)
+				lidWeld= new WeldDataWrp(engine, data.LidWeldData);
+			if (data.AnchoringParam != null)
+				anchoring= new AnchoringParamWrp(engine, data.AnchoringParam);
+			if (data.TonguePlateFasteningParam != null)
+				fasteningOnTonguePlate= new FasteningParamWrp(engine, data.TonguePlateFasteningParam);
+			if (data.InsertedPlateFasteningParam != null)
+				fasteningOnInsertedPlate= new FasteningParamWrp(engine, data.InsertedPlateFasteningParam);
 
 
 			// Runs after all sub-wrappers are assigned, so SetProperties sees the weld, anchoring

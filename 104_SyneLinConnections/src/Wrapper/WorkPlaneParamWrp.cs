@@ -26,8 +26,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public int OperationId
 		{
-			get { return this.Data.GetOperationId(); }
-			set { this.Data.SetOperationId(value); }
+			get { return this.Data.OperationId; }
+			set { this.Data.OperationId = value; }
 		}
 
 		/// <summary>
@@ -35,8 +35,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public string Name
 		{
-			get { return this.Data.GetName(); }
-			set { this.Data.SetName(value); }
+			get { return this.Data.Name; }
+			set { this.Data.Name = value; }
 		}
 
 		/// <summary>
@@ -44,8 +44,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public bool IsActive
 		{
-			get { return this.Data.GetIsActive(); }
-			set { this.Data.SetIsActive(value); }
+			get { return this.Data.IsActive; }
+			set { this.Data.IsActive = value; }
 		}
 
 		/// <summary>
@@ -53,8 +53,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public WorkPlaneInputMethod Method
 		{
-			get { return this.Data.GetMethod(); }
-			set { this.Data.SetMethod(value); }
+			get { return this.Data.Method; }
+			set { this.Data.Method = value; }
 		}
 
 		/// <summary>
@@ -64,8 +64,8 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// Param1 to Param3 are stored as given; how they are interpreted depends on the chosen
 			// Method, and nothing here checks that they fit it.
-			get { return this.Data.GetParam1(); }
-			set { this.Data.SetParam1(value); }
+			get { return this.Data.Param1; }
+			set { this.Data.Param1 = value; }
 		}
 
 		/// <summary>
@@ -73,16 +73,16 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public double Param2
 		{
-			get { return this.Data.GetParam2(); }
-			set { this.Data.SetParam2(value); }
+			get { return this.Data.Param2; }
+			set { this.Data.Param2 = value; }
 		}
 		/// <summary>
 		/// Gets or sets the Param3
 		/// </summary>
 		public double Param3
 		{
-			get { return this.Data.GetParam3(); }
-			set { this.Data.SetParam3(value); }
+			get { return this.Data.Param3; }
+			set { this.Data.Param3 = value; }
 		}
 
 		/// <summary>
@@ -92,8 +92,8 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// The plane is passed through to the data object without being recomputed from Method
 			// and the parameters here.
-			get { return this.Data.GetPlane(); }
-			set { this.Data.SetPlane(value); }
+			get { return this.Data.Plane; }
+			set { this.Data.Plane = value; }
 		}
 
 		/// <summary>
@@ -101,8 +101,8 @@ namespace SyneLin.Connections.Wrapper
 		/// </summary>
 		public bool IsFatigue
 		{
-			get { return this.Data.GetIsFatigue(); }
-			set { this.Data.SetIsFatigue(value); }
+			get { return this.Data.IsFatigue; }
+			set { this.Data.IsFatigue = value; }
 		}
 	}
 }

@@ -40,58 +40,5 @@ namespace SyneLin.Connections.Data
 		public double Thickness { get; set; }
 		public WeldData WeldData { get; set; }
 
-		public IEnumerable<double> GetCoordSystem() => CoordSystem;
-		public Region GetCustomGeometry() => CustomGeometry;
-		public bool GetIsActive() => IsActive;
-		public bool GetLocIsWelded() => LocIsWelded;
-		public Point3D GetLocJointPoint() => LocJointPoint;
-		public Point3D GetLocJointRotation() => LocJointRotation;
-		public PositionCode GetLocLocation() => LocLocation;
-		public string GetLocMember() => LocMember;
-		public double GetLocPitch() => LocPitch;
-		public string GetLocPlate() => LocPlate;
-		public PlateRelatedTo GetLocRelatedTo() => LocRelatedTo;
-		public double GetLocRotation() => LocRotation;
-		public ConnectionPartType GetLocType() => LocType;
-		public double GetLocXposition() => LocXposition;
-		public double GetLocYposition() => LocYposition;
-		public string GetName() => Name;
-		public int GetOperationId() => OperationId;
-		public string GetOriginalModelId() => OriginalModelId;
-		public int GetPlateEdgeInx() => PlateEdgeInx;
-		public string GetPlateMaterialName() => PlateMaterialName;
-		public PlateShapeCode GetShape() => Shape;
-		public IList<PlateEditorData> GetShapeData() => ShapeData;
-		public double GetShapeParam1() => ShapeParam1;
-		public double GetShapeParam2() => ShapeParam2;
-		public double GetShapeParam3() => ShapeParam3;
-		public double GetShapeParam4() => ShapeParam4;
-		public double GetThickness() => Thickness;
-		public WeldData GetWeldData() => WeldData;
-		public void SetCoordSystem(IEnumerable<double> value) => CoordSystem = value;
-		public void SetCustomGeometry(Region value) => CustomGeometry = value;
-		public void SetIsActive(bool value) => IsActive = value;
-		public void SetLocIsWelded(bool value) => LocIsWelded = value;
-		public void SetLocJointPoint(Point3D value) => LocJointPoint = value;
-		public void SetLocJointRotation(Point3D value) => LocJointRotation = value;
-		public void SetLocLocation(PositionCode value) => LocLocation = value;
-		public void SetLocPitch(double value) => LocPitch = value;
-		public void SetLocRelatedTo(PlateRelatedTo value) => LocRelatedTo = value;
-		public void SetLocRotation(double value) => LocRotation = value;
-		public void SetLocType(ConnectionPartType value) => LocType = value;
-		public void SetLocXposition(double value) => LocXposition = value;
-		public void SetLocYposition(double value) => LocYposition = value;
-		public void SetName(string value) => Name = value;
-		public void SetOperationId(int value) => OperationId = value;
-		public void SetOriginalModelId(string value) => OriginalModelId = value;
-		public void SetPlateEdgeInx(int value) => PlateEdgeInx = value;
-		public void SetPlateMaterialName(string value) => PlateMaterialName = value;
-		public void SetShape(PlateShapeCode value) => Shape = value;
-		public void SetShapeData(IList<PlateEditorData> value) => ShapeData = value;
-		public void SetShapeParam1(double value) => ShapeParam1 = value;
-		public void SetShapeParam2(double value) => ShapeParam2 = value;
-		public void SetShapeParam3(double value) => ShapeParam3 = value;
-		public void SetShapeParam4(double value) => ShapeParam4 = value;
-		public void SetThickness(double value) => Thickness = value;
 	}
 }

@@ -56,13 +56,5 @@ namespace SyneLin.Connections.Data
 		public WeldData TonguePlateToLidWeldData { get; set; }
 		public WeldData WeldData { get; set; }
 
-		public AnchoringData GetAnchoringParam() => AnchoringParam;
-		public FasteningData GetInsertedPlateFasteningParam() => InsertedPlateFasteningParam;
-		public WeldData GetInsertedPlateToLidWeldData() => InsertedPlateToLidWeldData;
-		public WeldData GetLidWeldData() => LidWeldData;
-		public WeldData GetNewGussetPlateWeldData() => NewGussetPlateWeldData;
-		public FasteningData GetTonguePlateFasteningParam() => TonguePlateFasteningParam;
-		public WeldData GetTonguePlateToLidWeldData() => TonguePlateToLidWeldData;
-		public WeldData GetWeldData() => WeldData;
 	}
 }

@@ -19,23 +19,5 @@ namespace SyneLin.Connections.Data
 		public double Param3 { get; set; }
 		public Plane3D Plane { get; set; }
 
-		public bool GetIsActive() => IsActive;
-		public bool GetIsFatigue() => IsFatigue;
-		public WorkPlaneInputMethod GetMethod() => Method;
-		public string GetName() => Name;
-		public int GetOperationId() => OperationId;
-		public double GetParam1() => Param1;
-		public double GetParam2() => Param2;
-		public double GetParam3() => Param3;
-		public Plane3D GetPlane() => Plane;
-		public void SetIsActive(bool value) => IsActive = value;
-		public void SetIsFatigue(bool value) => IsFatigue = value;
-		public void SetMethod(WorkPlaneInputMethod value) => Method = value;
-		public void SetName(string value) => Name = value;
-		public void SetOperationId(int value) => OperationId = value;
-		public void SetParam1(double value) => Param1 = value;
-		public void SetParam2(double value) => Param2 = value;
-		public void SetParam3(double value) => Param3 = value;
-		public void SetPlane(Plane3D value) => Plane = value;
 	}
 }
