@@ -39,6 +39,5 @@ namespace SyneLin.Connections.Data
 		public double ShapeParam4 { get; set; }
 		public double Thickness { get; set; }
 		public WeldData WeldData { get; set; }
-
 	}
 }

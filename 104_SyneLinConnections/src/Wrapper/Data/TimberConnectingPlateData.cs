@@ -55,6 +55,5 @@ namespace SyneLin.Connections.Data
 		public FasteningData TonguePlateFasteningParam { get; set; }
 		public WeldData TonguePlateToLidWeldData { get; set; }
 		public WeldData WeldData { get; set; }
-
 	}
 }

@@ -18,6 +18,5 @@ namespace SyneLin.Connections.Data
 		public double Param2 { get; set; }
 		public double Param3 { get; set; }
 		public Plane3D Plane { get; set; }
-
 	}
 }
