@@ -9,7 +9,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BackingPlateOffsetBottom of the data.
 	/// </summary>
-	internal static class BackingPlateOffsetBottomReader
+	internal static partial class BackingPlateOffsetBottomReader
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BackingPlateOffsetBottom;
 	}
@@ -17,7 +17,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BackingPlateOffset of the data.
 	/// </summary>
-	internal static class BackingPlateOffsetWriter
+	internal static partial class BackingPlateOffsetWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BackingPlateOffset = value;
 	}
@@ -25,7 +25,7 @@ namespace Singletons
 	/// <summary>
 	/// Gives the data a parameter wrapper wraps.
 	/// </summary>
-	internal static class BareBeacon
+	internal static partial class BareBeacon
 	{
 		internal static T GetData<T>(ConnectionParamWrapper<T> wrapper) where T : ConnectionCmdData => wrapper.Data;
 	}
@@ -33,7 +33,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BeamEndPlateOffsetTop of the data.
 	/// </summary>
-	internal static class BeamEndPlateOffsetTopReader
+	internal static partial class BeamEndPlateOffsetTopReader
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BeamEndPlateOffsetTop;
 	}
@@ -41,7 +41,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BeamEndPlateOffsetTop of the data.
 	/// </summary>
-	internal static class BeamEndPlateOffsetTopWriter
+	internal static partial class BeamEndPlateOffsetTopWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BeamEndPlateOffsetTop = value;
 	}
@@ -49,7 +49,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BeamEndPlateThickness of the data.
 	/// </summary>
-	internal static class BeamEndPlateThicknessWriter
+	internal static partial class BeamEndPlateThicknessWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BeamEndPlateThickness = value;
 	}
@@ -57,7 +57,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BeamPlateHeightAutomatic of the data.
 	/// </summary>
-	internal static class BeamPlateHeightAutomaticReader
+	internal static partial class BeamPlateHeightAutomaticReader
 	{
 		internal static bool Invoke(EndPlateOnFlangesData data) => data.BeamPlateHeightAutomatic;
 	}
@@ -65,7 +65,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BeamPlateHeightAutomatic of the data.
 	/// </summary>
-	internal static class BeamPlateHeightAutomaticWriter
+	internal static partial class BeamPlateHeightAutomaticWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, bool value) => data.BeamPlateHeightAutomatic = value;
 	}
@@ -73,7 +73,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BeamPlateSize of the data.
 	/// </summary>
-	internal static class BeamPlateSizeReader
+	internal static partial class BeamPlateSizeReader
 	{
 		internal static PlateSizeMethodTypes Invoke(EndPlateOnFlangesData data) => data.BeamPlateSize;
 	}
@@ -81,7 +81,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the OperationId of the data.
 	/// </summary>
-	internal static class CalmGrove
+	internal static partial class CalmGrove
 	{
 		internal static void Invoke(ConnectionCmdData data, int value) => data.OperationId = value;
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(ConnectionCmdData data, int value) => data.OperationId = value;
@@ -90,7 +90,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the CreateNotch of the data.
 	/// </summary>
-	internal static class CreateNotchWriter
+	internal static partial class CreateNotchWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, bool value) => data.CreateNotch = value;
 	}
@@ -98,7 +98,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the HorizontalShift of the data.
 	/// </summary>
-	internal static class CursorTracker
+	internal static partial class CursorTracker
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.HorizontalShift = value;
 	}
@@ -106,7 +106,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the CutPartOnMem1 of the data.
 	/// </summary>
-	internal static class CutPartOnMem1Reader
+	internal static partial class CutPartOnMem1Reader
 	{
 		internal static CutPart c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.CutPartOnMem1;
 	}
@@ -114,7 +114,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the CuttingObject of the data.
 	/// </summary>
-	internal static class CuttingObjectEvaluator
+	internal static partial class CuttingObjectEvaluator
 	{
 		internal static string c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.CuttingObject;
 	}
@@ -122,7 +122,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the HeightAutomatic of the data.
 	/// </summary>
-	internal static class EagerCradle
+	internal static partial class EagerCradle
 	{
 		internal static bool Invoke(EndPlateOnFlangesData data) => data.HeightAutomatic;
 	}
@@ -130,7 +130,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the StiffenerChamferSize of the data.
 	/// </summary>
-	internal static class FernGrove
+	internal static partial class FernGrove
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.StiffenerChamferSize;
 	}
@@ -138,7 +138,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the IsBackingPlate of the data.
 	/// </summary>
-	internal static class FormCompiler
+	internal static partial class FormCompiler
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, bool value) => data.IsBackingPlate = value;
 	}
@@ -146,7 +146,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the IsActive of the data.
 	/// </summary>
-	internal static class Holder025
+	internal static partial class Holder025
 	{
 		internal static bool Invoke(ConnectionCmdData data) => data.IsActive;
 		internal static bool c4b4a9b57e2cf43911d0d352e2916ab93(ConnectionCmdData data) => data.IsActive;
@@ -155,7 +155,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the FlangesWeld of the data.
 	/// </summary>
-	internal static class Holder057
+	internal static partial class Holder057
 	{
 		internal static WeldData c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.FlangesWeld;
 	}
@@ -163,7 +163,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the StiffenerChamferSize of the data.
 	/// </summary>
-	internal static class Holder061
+	internal static partial class Holder061
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.StiffenerChamferSize = value;
 	}
@@ -171,7 +171,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the HorizontalShift of the data.
 	/// </summary>
-	internal static class Holder082
+	internal static partial class Holder082
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.HorizontalShift;
 	}
@@ -179,7 +179,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BeamEndPlateOffsetLeft of the data.
 	/// </summary>
-	internal static class Holder087
+	internal static partial class Holder087
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BeamEndPlateOffsetLeft;
 	}
@@ -187,7 +187,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the IsWeld of the data.
 	/// </summary>
-	internal static class Holder097
+	internal static partial class Holder097
 	{
 		internal static bool c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.IsWeld;
 	}
@@ -195,7 +195,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the WeldedEdgeInx of the data.
 	/// </summary>
-	internal static class Holder110
+	internal static partial class Holder110
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data, int value) => data.WeldedEdgeInx = value;
 	}
@@ -203,7 +203,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the SurfaceEdgeInx of the data.
 	/// </summary>
-	internal static class Holder1122
+	internal static partial class Holder1122
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data, int value) => data.SurfaceEdgeInx = value;
 	}
@@ -211,7 +211,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the RelatedPlate of the data.
 	/// </summary>
-	internal static class Holder1132
+	internal static partial class Holder1132
 	{
 		internal static string Invoke(EndPlateOnFlangesData data) => data.RelatedPlate;
 	}
@@ -219,7 +219,7 @@ namespace Singletons
 	/// <summary>
 	/// Makes a parameter wrapper, once built, known to its script engine.
 	/// </summary>
-	internal static class Holder1312
+	internal static partial class Holder1312
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93<T>(ConnectionParamWrapper<T> wrapper) where T : ConnectionCmdData => wrapper.Engine?.AddParamWrap(wrapper);
 	}
@@ -227,7 +227,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BackingPlateThickness of the data.
 	/// </summary>
-	internal static class Holder1342
+	internal static partial class Holder1342
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BackingPlateThickness;
 	}
@@ -235,7 +235,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the StiffenerMaterialName of the data.
 	/// </summary>
-	internal static class Holder26
+	internal static partial class Holder26
 	{
 		internal static string Invoke(EndPlateOnFlangesData data) => data.StiffenerMaterialName;
 	}
@@ -243,7 +243,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the HeightOfWeldedEp of the data.
 	/// </summary>
-	internal static class Holder48
+	internal static partial class Holder48
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.HeightOfWeldedEp = value;
 	}
@@ -251,7 +251,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the KeptPartCode of the data.
 	/// </summary>
-	internal static class Holder56
+	internal static partial class Holder56
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, int value) => data.KeptPartCode = value;
 	}
@@ -259,7 +259,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BackingPlateOffsetTop of the data.
 	/// </summary>
-	internal static class Holder91
+	internal static partial class Holder91
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BackingPlateOffsetTop;
 	}
@@ -267,7 +267,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the HeightAutomatic of the data.
 	/// </summary>
-	internal static class InstanceHolder0089
+	internal static partial class InstanceHolder0089
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, bool value) => data.HeightAutomatic = value;
 	}
@@ -275,7 +275,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Weld of the data.
 	/// </summary>
-	internal static class InstanceHolder0136
+	internal static partial class InstanceHolder0136
 	{
 		internal static WeldData c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.Weld;
 	}
@@ -283,7 +283,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WeldedEdgeInx of the data.
 	/// </summary>
-	internal static class InstanceHolder0169
+	internal static partial class InstanceHolder0169
 	{
 		internal static int c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.WeldedEdgeInx;
 	}
@@ -291,7 +291,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Weld of the data.
 	/// </summary>
-	internal static class InstanceHolder0215
+	internal static partial class InstanceHolder0215
 	{
 		internal static WeldData c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.Weld;
 	}
@@ -299,7 +299,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the ShapeData of the data.
 	/// </summary>
-	internal static class InstanceHolder0248
+	internal static partial class InstanceHolder0248
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, IList<PlateEditorData> value) => data.ShapeData = value;
 	}
@@ -307,7 +307,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the PlateSizeMethod of the data.
 	/// </summary>
-	internal static class InstanceHolder0294
+	internal static partial class InstanceHolder0294
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, PlateSizeMethodTypes value) => data.PlateSizeMethod = value;
 	}
@@ -315,7 +315,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the KeptPartCode of the data.
 	/// </summary>
-	internal static class InstanceHolder03110
+	internal static partial class InstanceHolder03110
 	{
 		internal static int c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.KeptPartCode;
 	}
@@ -323,7 +323,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the Thickness of the data.
 	/// </summary>
-	internal static class InstanceHolder0334
+	internal static partial class InstanceHolder0334
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.Thickness = value;
 	}
@@ -331,7 +331,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the OffsetLeft of the data.
 	/// </summary>
-	internal static class InstanceHolder0498
+	internal static partial class InstanceHolder0498
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.OffsetLeft = value;
 	}
@@ -339,7 +339,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Orientation of the data.
 	/// </summary>
-	internal static class InstanceHolder0505
+	internal static partial class InstanceHolder0505
 	{
 		internal static CutOrientation c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.Orientation;
 	}
@@ -347,7 +347,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WeldPlacement of the data.
 	/// </summary>
-	internal static class InstanceHolder05611
+	internal static partial class InstanceHolder05611
 	{
 		internal static GeneralWeldPlacement c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.WeldPlacement;
 	}
@@ -355,7 +355,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the CutPartOnMem2 of the data.
 	/// </summary>
-	internal static class InstanceHolder0609
+	internal static partial class InstanceHolder0609
 	{
 		internal static CutPart c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.CutPartOnMem2;
 	}
@@ -363,7 +363,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BeamEndPlateOffsetLeft of the data.
 	/// </summary>
-	internal static class InstanceHolder063
+	internal static partial class InstanceHolder063
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BeamEndPlateOffsetLeft = value;
 	}
@@ -371,7 +371,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the InnerRadius of the data.
 	/// </summary>
-	internal static class InstanceHolder0675
+	internal static partial class InstanceHolder0675
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.InnerRadius;
 	}
@@ -379,7 +379,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the StiffenerType of the data.
 	/// </summary>
-	internal static class InstanceHolder0736
+	internal static partial class InstanceHolder0736
 	{
 		internal static EndPlateStiffener Invoke(EndPlateOnFlangesData data) => data.StiffenerType;
 	}
@@ -387,7 +387,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the OffsetRight of the data.
 	/// </summary>
-	internal static class InstanceHolder07811
+	internal static partial class InstanceHolder07811
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.OffsetRight;
 	}
@@ -395,7 +395,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the Method of the data.
 	/// </summary>
-	internal static class InstanceHolder1015
+	internal static partial class InstanceHolder1015
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, CutMethod value) => data.Method = value;
 	}
@@ -403,7 +403,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the OffsetLeft of the data.
 	/// </summary>
-	internal static class InstanceHolder1035
+	internal static partial class InstanceHolder1035
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.OffsetLeft;
 	}
@@ -411,7 +411,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Thickness of the data.
 	/// </summary>
-	internal static class InstanceHolder1038
+	internal static partial class InstanceHolder1038
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.Thickness;
 	}
@@ -419,7 +419,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BeamEndPlateThickness of the data.
 	/// </summary>
-	internal static class InstanceHolder117
+	internal static partial class InstanceHolder117
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BeamEndPlateThickness;
 	}
@@ -427,7 +427,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the InnerRadius of the data.
 	/// </summary>
-	internal static class InstanceHolder1227
+	internal static partial class InstanceHolder1227
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.InnerRadius = value;
 	}
@@ -435,7 +435,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the WeldedEdgeIndexes of the data.
 	/// </summary>
-	internal static class InstanceHolder12610
+	internal static partial class InstanceHolder12610
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data, Integers value) => data.WeldedEdgeIndexes = value;
 	}
@@ -443,7 +443,7 @@ namespace Singletons
 	/// <summary>
 	/// Gives the data a parameter wrapper wraps.
 	/// </summary>
-	internal static class InstanceHolder1275
+	internal static partial class InstanceHolder1275
 	{
 		internal static T c949c1f9717b25ab294829b24496140f0<T>(ConnectionParamWrapper<T> wrapper) where T : ConnectionCmdData => wrapper.Data;
 	}
@@ -451,7 +451,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the PlaneOnCuttingObject of the data.
 	/// </summary>
-	internal static class InstanceHolder1298
+	internal static partial class InstanceHolder1298
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, DistanceComparison value) => data.PlaneOnCuttingObject = value;
 	}
@@ -459,7 +459,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BeamEndPlateOffsetBottom of the data.
 	/// </summary>
-	internal static class InstanceHolder13010
+	internal static partial class InstanceHolder13010
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BeamEndPlateOffsetBottom = value;
 	}
@@ -467,7 +467,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WeldedMemberSurface of the data.
 	/// </summary>
-	internal static class InstanceHolder134
+	internal static partial class InstanceHolder134
 	{
 		internal static string c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.WeldedMemberSurface;
 	}
@@ -475,7 +475,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the ConnectionType of the data.
 	/// </summary>
-	internal static class InstanceHolder1355
+	internal static partial class InstanceHolder1355
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, ConnectionType value) => data.ConnectionType = value;
 	}
@@ -483,7 +483,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BackingPlateOffsetTop of the data.
 	/// </summary>
-	internal static class InstanceHolder146
+	internal static partial class InstanceHolder146
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BackingPlateOffsetTop = value;
 	}
@@ -491,7 +491,7 @@ namespace Singletons
 	/// <summary>
 	/// Gives the data a parameter wrapper wraps.
 	/// </summary>
-	internal static class KeenEmber
+	internal static partial class KeenEmber
 	{
 		internal static T c949c1f9717b25ab294829b24496140f0<T>(ConnectionParamWrapper<T> wrapper) where T : ConnectionCmdData => wrapper.Data;
 	}
@@ -499,7 +499,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the MemberFlangesWeld of the data.
 	/// </summary>
-	internal static class MemberFlangesWeldDataSelector
+	internal static partial class MemberFlangesWeldDataSelector
 	{
 		internal static WeldData Invoke(EndPlateOnFlangesData data) => data.MemberFlangesWeld;
 	}
@@ -507,7 +507,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the ModifiedObject of the data.
 	/// </summary>
-	internal static class ModifiedObjectEvaluator
+	internal static partial class ModifiedObjectEvaluator
 	{
 		internal static string c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.ModifiedObject;
 	}
@@ -515,7 +515,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the Name of the data.
 	/// </summary>
-	internal static class NameSetter
+	internal static partial class NameSetter
 	{
 		internal static void Invoke(ConnectionCmdData data, string value) => data.Name = value;
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(ConnectionCmdData data, string value) => data.Name = value;
@@ -524,7 +524,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Offset of the data.
 	/// </summary>
-	internal static class OffsetReader
+	internal static partial class OffsetReader
 	{
 		internal static double c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.Offset;
 	}
@@ -532,7 +532,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the OffsetTop of the data.
 	/// </summary>
-	internal static class OffsetTopReader
+	internal static partial class OffsetTopReader
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.OffsetTop;
 	}
@@ -540,7 +540,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the Offset of the data.
 	/// </summary>
-	internal static class OffsetWriter
+	internal static partial class OffsetWriter
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, double value) => data.Offset = value;
 	}
@@ -548,7 +548,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the StiffenerWeld of the data.
 	/// </summary>
-	internal static class OptionParser
+	internal static partial class OptionParser
 	{
 		internal static WeldData Invoke(EndPlateOnFlangesData data) => data.StiffenerWeld;
 	}
@@ -556,7 +556,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the Orientation of the data.
 	/// </summary>
-	internal static class OrientationWriter
+	internal static partial class OrientationWriter
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, CutOrientation value) => data.Orientation = value;
 	}
@@ -564,7 +564,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the PlateMaterialName of the data.
 	/// </summary>
-	internal static class PlateMaterialNameWriter
+	internal static partial class PlateMaterialNameWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, string value) => data.PlateMaterialName = value;
 	}
@@ -572,7 +572,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the PlateWeld of the data.
 	/// </summary>
-	internal static class PlateWeldDataSelector
+	internal static partial class PlateWeldDataSelector
 	{
 		internal static WeldData Invoke(EndPlateOnFlangesData data) => data.PlateWeld;
 	}
@@ -580,7 +580,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the RemainingPart1 of the data.
 	/// </summary>
-	internal static class RemainingPart1Reader
+	internal static partial class RemainingPart1Reader
 	{
 		internal static AddedMemberPartCode Invoke(EndPlateOnFlangesData data) => data.RemainingPart1;
 	}
@@ -588,7 +588,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the OffsetBottom of the data.
 	/// </summary>
-	internal static class ScriptHost
+	internal static partial class ScriptHost
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.OffsetBottom;
 	}
@@ -596,7 +596,7 @@ namespace Singletons
 	/// <summary>
 	/// Makes a parameter wrapper, once built, known to its script engine.
 	/// </summary>
-	internal static class Sentinel030
+	internal static partial class Sentinel030
 	{
 		internal static void Invoke<T>(ConnectionParamWrapper<T> wrapper) where T : ConnectionCmdData => wrapper.Engine?.AddParamWrap(wrapper);
 	}
@@ -604,7 +604,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the NotchOffset of the data.
 	/// </summary>
-	internal static class Sentinel072
+	internal static partial class Sentinel072
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.NotchOffset = value;
 	}
@@ -612,7 +612,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the PlateSizeMethod of the data.
 	/// </summary>
-	internal static class Sentinel096
+	internal static partial class Sentinel096
 	{
 		internal static PlateSizeMethodTypes Invoke(EndPlateOnFlangesData data) => data.PlateSizeMethod;
 	}
@@ -620,7 +620,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the ShapeData of the data.
 	/// </summary>
-	internal static class ShapeDataGetter
+	internal static partial class ShapeDataGetter
 	{
 		internal static IList<PlateEditorData> Invoke(EndPlateOnFlangesData data) => data.ShapeData;
 	}
@@ -628,7 +628,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the OffsetTop of the data.
 	/// </summary>
-	internal static class SharedHolder064
+	internal static partial class SharedHolder064
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.OffsetTop = value;
 	}
@@ -636,7 +636,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the PlateMaterialName of the data.
 	/// </summary>
-	internal static class SharedHolder105
+	internal static partial class SharedHolder105
 	{
 		internal static string Invoke(EndPlateOnFlangesData data) => data.PlateMaterialName;
 	}
@@ -644,7 +644,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the SurfaceEdgeInx of the data.
 	/// </summary>
-	internal static class SingletonHolder0058
+	internal static partial class SingletonHolder0058
 	{
 		internal static int c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.SurfaceEdgeInx;
 	}
@@ -652,7 +652,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the IsWeld of the data.
 	/// </summary>
-	internal static class SingletonHolder0148
+	internal static partial class SingletonHolder0148
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, bool value) => data.IsWeld = value;
 	}
@@ -660,7 +660,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BackingPlateThickness of the data.
 	/// </summary>
-	internal static class SingletonHolder0238
+	internal static partial class SingletonHolder0238
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BackingPlateThickness = value;
 	}
@@ -668,7 +668,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the MemberWeld of the data.
 	/// </summary>
-	internal static class SingletonHolder025
+	internal static partial class SingletonHolder025
 	{
 		internal static WeldData Invoke(EndPlateOnFlangesData data) => data.MemberWeld;
 	}
@@ -676,7 +676,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the IsActive of the data.
 	/// </summary>
-	internal static class SingletonHolder0297
+	internal static partial class SingletonHolder0297
 	{
 		internal static void Invoke(ConnectionCmdData data, bool value) => data.IsActive = value;
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(ConnectionCmdData data, bool value) => data.IsActive = value;
@@ -685,7 +685,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Method of the data.
 	/// </summary>
-	internal static class SingletonHolder0312
+	internal static partial class SingletonHolder0312
 	{
 		internal static CutMethod c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.Method;
 	}
@@ -693,7 +693,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the RelatedMember of the data.
 	/// </summary>
-	internal static class SingletonHolder0328
+	internal static partial class SingletonHolder0328
 	{
 		internal static string Invoke(EndPlateOnFlangesData data) => data.RelatedMember;
 	}
@@ -701,7 +701,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the HeightOfWeldedEp of the data.
 	/// </summary>
-	internal static class SingletonHolder03810
+	internal static partial class SingletonHolder03810
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.HeightOfWeldedEp;
 	}
@@ -709,7 +709,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WeldedEdgeIndexes of the data.
 	/// </summary>
-	internal static class SingletonHolder0388
+	internal static partial class SingletonHolder0388
 	{
 		internal static Integers c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.WeldedEdgeIndexes;
 	}
@@ -717,7 +717,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the RemainingPart1 of the data.
 	/// </summary>
-	internal static class SingletonHolder04610
+	internal static partial class SingletonHolder04610
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, AddedMemberPartCode value) => data.RemainingPart1 = value;
 	}
@@ -725,7 +725,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WeldedMemberEdge of the data.
 	/// </summary>
-	internal static class SingletonHolder0472
+	internal static partial class SingletonHolder0472
 	{
 		internal static string c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.WeldedMemberEdge;
 	}
@@ -733,7 +733,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the CreateNotch of the data.
 	/// </summary>
-	internal static class SingletonHolder0498
+	internal static partial class SingletonHolder0498
 	{
 		internal static bool Invoke(EndPlateOnFlangesData data) => data.CreateNotch;
 	}
@@ -741,7 +741,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the OffsetRight of the data.
 	/// </summary>
-	internal static class SingletonHolder05510
+	internal static partial class SingletonHolder05510
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.OffsetRight = value;
 	}
@@ -749,7 +749,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the NotchOffset of the data.
 	/// </summary>
-	internal static class SingletonHolder0579
+	internal static partial class SingletonHolder0579
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.NotchOffset;
 	}
@@ -757,7 +757,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the IsBackingPlate of the data.
 	/// </summary>
-	internal static class SingletonHolder0618
+	internal static partial class SingletonHolder0618
 	{
 		internal static bool Invoke(EndPlateOnFlangesData data) => data.IsBackingPlate;
 	}
@@ -765,7 +765,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Anchoring of the data.
 	/// </summary>
-	internal static class SingletonHolder0633
+	internal static partial class SingletonHolder0633
 	{
 		internal static AnchoringData Invoke(EndPlateOnFlangesData data) => data.Anchoring;
 	}
@@ -773,7 +773,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Member2 of the data.
 	/// </summary>
-	internal static class SingletonHolder0653
+	internal static partial class SingletonHolder0653
 	{
 		internal static string Invoke(EndPlateOnFlangesData data) => data.Member2;
 	}
@@ -781,7 +781,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the StiffenerThickness of the data.
 	/// </summary>
-	internal static class SingletonHolder0685
+	internal static partial class SingletonHolder0685
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.StiffenerThickness = value;
 	}
@@ -789,7 +789,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the CutPartOnMem2 of the data.
 	/// </summary>
-	internal static class SingletonHolder0787
+	internal static partial class SingletonHolder0787
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, CutPart value) => data.CutPartOnMem2 = value;
 	}
@@ -797,7 +797,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WeldedPlateEdge of the data.
 	/// </summary>
-	internal static class SingletonHolder0818
+	internal static partial class SingletonHolder0818
 	{
 		internal static string c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.WeldedPlateEdge;
 	}
@@ -805,7 +805,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the ExtendToPlane of the data.
 	/// </summary>
-	internal static class SingletonHolder0913
+	internal static partial class SingletonHolder0913
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, bool value) => data.ExtendToPlane = value;
 	}
@@ -813,7 +813,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BeamPlateSize of the data.
 	/// </summary>
-	internal static class SingletonHolder0932
+	internal static partial class SingletonHolder0932
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, PlateSizeMethodTypes value) => data.BeamPlateSize = value;
 	}
@@ -821,7 +821,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the ConnectionType of the data.
 	/// </summary>
-	internal static class SingletonHolder0937
+	internal static partial class SingletonHolder0937
 	{
 		internal static ConnectionType Invoke(EndPlateOnFlangesData data) => data.ConnectionType;
 	}
@@ -829,7 +829,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the ExtendToPlane of the data.
 	/// </summary>
-	internal static class SingletonHolder0979
+	internal static partial class SingletonHolder0979
 	{
 		internal static bool c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.ExtendToPlane;
 	}
@@ -837,7 +837,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BeamEndPlateOffsetRight of the data.
 	/// </summary>
-	internal static class SingletonHolder1069
+	internal static partial class SingletonHolder1069
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BeamEndPlateOffsetRight;
 	}
@@ -845,7 +845,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BackingPlateOffset of the data.
 	/// </summary>
-	internal static class SingletonHolder1152
+	internal static partial class SingletonHolder1152
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BackingPlateOffset;
 	}
@@ -853,7 +853,7 @@ namespace Singletons
 	/// <summary>
 	/// Makes a parameter wrapper, once built, known to its script engine.
 	/// </summary>
-	internal static class SingletonHolder1184
+	internal static partial class SingletonHolder1184
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93<T>(ConnectionParamWrapper<T> wrapper) where T : ConnectionCmdData => wrapper.Engine?.AddParamWrap(wrapper);
 	}
@@ -861,7 +861,7 @@ namespace Singletons
 	/// <summary>
 	/// Makes a parameter wrapper, once built, known to its script engine.
 	/// </summary>
-	internal static class SingletonHolder1323
+	internal static partial class SingletonHolder1323
 	{
 		internal static void SetParenthood<T>(ConnectionParamWrapper<T> wrapper) where T : ConnectionCmdData => wrapper.Engine?.AddParamWrap(wrapper);
 	}
@@ -869,7 +869,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the CutPartOnMem1 of the data.
 	/// </summary>
-	internal static class SingletonHolder1355
+	internal static partial class SingletonHolder1355
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data, CutPart value) => data.CutPartOnMem1 = value;
 	}
@@ -877,7 +877,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the OffsetBottom of the data.
 	/// </summary>
-	internal static class SingletonHolder1366
+	internal static partial class SingletonHolder1366
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.OffsetBottom = value;
 	}
@@ -885,7 +885,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the IsWeld of the data.
 	/// </summary>
-	internal static class SingletonHolder1382
+	internal static partial class SingletonHolder1382
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, bool value) => data.IsWeld = value;
 	}
@@ -893,7 +893,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the IsWeld of the data.
 	/// </summary>
-	internal static class SingletonHolder75
+	internal static partial class SingletonHolder75
 	{
 		internal static bool Invoke(EndPlateOnFlangesData data) => data.IsWeld;
 	}
@@ -901,7 +901,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the PlaneOnCuttingObject of the data.
 	/// </summary>
-	internal static class Slot064
+	internal static partial class Slot064
 	{
 		internal static DistanceComparison c4b4a9b57e2cf43911d0d352e2916ab93(MemberCutBeamData data) => data.PlaneOnCuttingObject;
 	}
@@ -909,7 +909,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the StiffenerChamferCorners of the data.
 	/// </summary>
-	internal static class Slot123
+	internal static partial class Slot123
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, bool value) => data.StiffenerChamferCorners = value;
 	}
@@ -917,7 +917,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the OperationId of the data.
 	/// </summary>
-	internal static class Slot124
+	internal static partial class Slot124
 	{
 		internal static int Invoke(ConnectionCmdData data) => data.OperationId;
 		internal static int c4b4a9b57e2cf43911d0d352e2916ab93(ConnectionCmdData data) => data.OperationId;
@@ -926,7 +926,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BackingPlateOffsetBottom of the data.
 	/// </summary>
-	internal static class Slot133
+	internal static partial class Slot133
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BackingPlateOffsetBottom = value;
 	}
@@ -934,7 +934,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the BeamEndPlateOffsetRight of the data.
 	/// </summary>
-	internal static class StaticHolder064
+	internal static partial class StaticHolder064
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.BeamEndPlateOffsetRight = value;
 	}
@@ -942,7 +942,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Fastening of the data.
 	/// </summary>
-	internal static class StaticHolder107
+	internal static partial class StaticHolder107
 	{
 		internal static FasteningData Invoke(EndPlateOnFlangesData data) => data.Fastening;
 	}
@@ -950,7 +950,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the StiffenerType of the data.
 	/// </summary>
-	internal static class StaticHolder112
+	internal static partial class StaticHolder112
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, EndPlateStiffener value) => data.StiffenerType = value;
 	}
@@ -958,7 +958,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Name of the data.
 	/// </summary>
-	internal static class StaticHolder132
+	internal static partial class StaticHolder132
 	{
 		internal static string Invoke(ConnectionCmdData data) => data.Name;
 		internal static string c4b4a9b57e2cf43911d0d352e2916ab93(ConnectionCmdData data) => data.Name;
@@ -967,7 +967,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the OuterRadius of the data.
 	/// </summary>
-	internal static class StaticSelfHolder031
+	internal static partial class StaticSelfHolder031
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.OuterRadius = value;
 	}
@@ -975,7 +975,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WidthOfWeldedEp of the data.
 	/// </summary>
-	internal static class StaticSelfHolder052
+	internal static partial class StaticSelfHolder052
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.WidthOfWeldedEp;
 	}
@@ -983,7 +983,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the Member1 of the data.
 	/// </summary>
-	internal static class StaticSelfHolder068
+	internal static partial class StaticSelfHolder068
 	{
 		internal static string Invoke(EndPlateOnFlangesData data) => data.Member1;
 	}
@@ -991,7 +991,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the OuterRadius of the data.
 	/// </summary>
-	internal static class StaticSelfHolder121
+	internal static partial class StaticSelfHolder121
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.OuterRadius;
 	}
@@ -999,7 +999,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the StiffenerChamferCorners of the data.
 	/// </summary>
-	internal static class StiffenerChamferCornersReader
+	internal static partial class StiffenerChamferCornersReader
 	{
 		internal static bool Invoke(EndPlateOnFlangesData data) => data.StiffenerChamferCorners;
 	}
@@ -1007,7 +1007,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the StiffenerMaterialName of the data.
 	/// </summary>
-	internal static class StiffenerMaterialNameWriter
+	internal static partial class StiffenerMaterialNameWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, string value) => data.StiffenerMaterialName = value;
 	}
@@ -1015,7 +1015,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the StiffenerThickness of the data.
 	/// </summary>
-	internal static class StiffenerThicknessReader
+	internal static partial class StiffenerThicknessReader
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.StiffenerThickness;
 	}
@@ -1023,7 +1023,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the WeldPlacement of the data.
 	/// </summary>
-	internal static class WeldPlacementSetter
+	internal static partial class WeldPlacementSetter
 	{
 		internal static void c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data, GeneralWeldPlacement value) => data.WeldPlacement = value;
 	}
@@ -1031,7 +1031,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the WeldedPlateSurface of the data.
 	/// </summary>
-	internal static class WeldedPlateSurfaceGetter
+	internal static partial class WeldedPlateSurfaceGetter
 	{
 		internal static string c4b4a9b57e2cf43911d0d352e2916ab93(MemberGeneralWeldData data) => data.WeldedPlateSurface;
 	}
@@ -1039,7 +1039,7 @@ namespace Singletons
 	/// <summary>
 	/// Reads the BeamEndPlateOffsetBottom of the data.
 	/// </summary>
-	internal static class WidgetPainter
+	internal static partial class WidgetPainter
 	{
 		internal static double Invoke(EndPlateOnFlangesData data) => data.BeamEndPlateOffsetBottom;
 	}
@@ -1047,7 +1047,7 @@ namespace Singletons
 	/// <summary>
 	/// Writes the WidthOfWeldedEp of the data.
 	/// </summary>
-	internal static class WidthOfWeldedEpWriter
+	internal static partial class WidthOfWeldedEpWriter
 	{
 		internal static void Invoke(EndPlateOnFlangesData data, double value) => data.WidthOfWeldedEp = value;
 	}
