@@ -38,7 +38,7 @@ namespace SyneLin.Connections.Commands
 
 		private void AddPlate(IPlate plate)
 		{
-			foreach (ISegment3D segment in plate.Region.Outline.Segments)
+			foreach (ISegment3D segment in plate.Geometry.Outline.Segments)
 			{
 				Bounds.Add(LCS.TransformToLCS(segment.StartPoint).ToMediaPoint());
 				Bounds.Add(LCS.TransformToLCS(segment.EndPoint).ToMediaPoint());
