@@ -19,13 +19,5 @@ namespace GALVENO.Geometry3D
 			double t = WM.Vector3D.DotProduct(point - line.Point, direction) / lengthSquared;
 			return line.Point + t * direction;
 		}
-
-		/// <summary>
-		/// The cross product a × b.
-		/// </summary>
-		public static WM.Vector3D Cross(this WM.Vector3D a, WM.Vector3D b)
-		{
-			return WM.Vector3D.CrossProduct(a, b);
-		}
 	}
 }

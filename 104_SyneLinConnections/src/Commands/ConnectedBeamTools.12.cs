@@ -30,8 +30,8 @@ namespace SyneLin.Connections.Commands
                     0.5 * (semilineCutting.Point.Z + semilineModified.Point.Z));
                 return new GALVENO.Geometry3D.Matrix44(
                     new GALVENO.Geometry3D.Point3D(middle.X, middle.Y, middle.Z),
-                    cuttingBeam.GetLCS().AxisY,
-                    cuttingBeam.GetLCS().AxisZ);
+                    cuttingBeam.LCS.AxisY,
+                    cuttingBeam.LCS.AxisZ);
             }
 
             // If the axes are parallel, the binormal is zero and the rotation axis below is

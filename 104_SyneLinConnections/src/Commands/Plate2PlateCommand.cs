@@ -73,7 +73,7 @@ namespace SyneLin.Connections.Commands
             var rotate = new RotateTransform3D(new AxisAngleRotation3D(Vector3D.CrossProduct(d0, d1), -degree));
             var dn = Vector3D.Multiply(d0, rotate.Value);
 
-            var columnPlacement = column.GetLCS();
+            var columnPlacement = column.LCS;
             // The column's local X and Z axes are rotated by the same transform, so the plate's
             // in-plane axes stay square to dn.
             var transformedColumnLocal = Vector3D.Multiply(VectorConverter.GetMediaVector(columnPlacement.AxisX), rotate.Value);
@@ -327,8 +327,8 @@ namespace SyneLin.Connections.Commands
                     // The bolted placement above is offset only half a thickness, plus any
                     // extension.
                     var planeX = new Plane3D(PointConverter.GetPointFrom(refCrossSectionBeam.Start) + plateThinckness * dn, VectorConverter.GetMediaVector(placement.AxisZ));
-                    var point1 = refCrossSectionBeam.GetLCS().TransformToGCS(new Point3D(0, box.BottomLeft.X, box.BottomLeft.Y));
-                    var point2 = refCrossSectionBeam.GetLCS().TransformToGCS(new Point3D(0, box.TopRight.X, box.TopRight.Y));
+                    var point1 = refCrossSectionBeam.LCS.TransformToGCS(new Point3D(0, box.BottomLeft.X, box.BottomLeft.Y));
+                    var point2 = refCrossSectionBeam.LCS.TransformToGCS(new Point3D(0, box.TopRight.X, box.TopRight.Y));
 
                     var p1OnBeam = GeomOperation.Intersection(planeX, point1, profileDirection);
                     var p2OnBeam = GeomOperation.Intersection(planeX, point2, profileDirection);
