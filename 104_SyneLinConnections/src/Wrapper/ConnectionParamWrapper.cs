@@ -79,6 +79,53 @@ namespace SyneLin.Connections.Wrapper
 		}
 
 		/// <summary>
+		/// The value an item of the data stands for: the item is a reference (see the string overload).
+		/// </summary>
+		protected TValue EvaluateValue<TValue>(object item) where TValue : class
+		{
+			return EvaluateValue<TValue>(item as string);
+		}
+
+		/// <summary>
+		/// The model objects an item of the data stands for: a list of references, or one reference
+		/// that the engine evaluates to a list.
+		/// </summary>
+		protected List<TValue> EvaluateList<TValue>(object item) where TValue : class
+		{
+			if (item is string reference)
+			{
+				return EvaluateList<TValue>(reference);
+			}
+
+			return EvaluateList<TValue>(item as IEnumerable<string>);
+		}
+
+		/// <summary>
+		/// The model objects of the list a reference (an expression of the script) stands for.
+		/// </summary>
+		protected List<TValue> EvaluateList<TValue>(string reference) where TValue : class
+		{
+			List<TValue> values = new List<TValue>();
+			if (string.IsNullOrEmpty(reference) || engine == null)
+			{
+				return values;
+			}
+
+			if (engine.EvaluateValue(reference) is System.Collections.IEnumerable items)
+			{
+				foreach (object item in items)
+				{
+					if (item is TValue value)
+					{
+						values.Add(value);
+					}
+				}
+			}
+
+			return values;
+		}
+
+		/// <summary>
 		/// The model objects the references stand for (those that stand for nothing are left out).
 		/// </summary>
 		protected List<TValue> EvaluateList<TValue>(IEnumerable<string> references) where TValue : class

@@ -30,6 +30,16 @@ namespace SyneLin.Connections.Wrapper
 		}
 
 		/// <summary>
+		/// The item the wrapped data holds under the caller's name (a reference, or a list of them),
+		/// for the wrapper to evaluate.
+		/// </summary>
+		public static object GetItem(object wrapper, [CallerMemberName] string propertyName = null)
+		{
+			object data = Storage.GetData(wrapper);
+			return GetProperty(data, propertyName).GetValue(data);
+		}
+
+		/// <summary>
 		/// Sets the weld type of the wrapped weld.
 		/// </summary>
 		public static void SetWeldType(object wrapper, WeldTypeCode weldTypeCode)

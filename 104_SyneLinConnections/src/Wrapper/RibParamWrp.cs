@@ -15,67 +15,67 @@ namespace SyneLin.Connections.Wrapper {
             Init();
         }
         public double Thickness {
-            get { return NativeData.Thickness; }
-            set { NativeData.Thickness = value; }
+            get { return Data.Thickness; }
+            set { Data.Thickness = value; }
         }
 
         public string PlateMaterialName {
-            get { return NativeData.PlateMaterialName; }
-            set { NativeData.PlateMaterialName = value; }
+            get { return Data.PlateMaterialName; }
+            set { Data.PlateMaterialName = value; }
         }
 
         public System.Collections.Generic.IList<Data.PlateEditor.PlateEditorData> ShapeData
         {
-            get { return NativeData.ShapeData; }
-            set { NativeData.ShapeData = value; }
+            get { return Data.ShapeData; }
+            set { Data.ShapeData = value; }
         }
 
         public int OperationId
         {
-            get { return NativeData.OperationId; }
-            set { NativeData.OperationId = value; }
+            get { return Data.OperationId; }
+            set { Data.OperationId = value; }
         }
 
         public string Name
         {
-            get { return NativeData.Name; }
-            set { NativeData.Name = value; }
+            get { return Data.Name; }
+            set { Data.Name = value; }
         }
 
         public bool IsActive
         {
-            get { return NativeData.IsActive; }
-            set { NativeData.IsActive = value; }
+            get { return Data.IsActive; }
+            set { Data.IsActive = value; }
         }
 
         public double Width
         {
-            get { return NativeData.Width; }
-            set { NativeData.Width = value; }
+            get { return Data.Width; }
+            set { Data.Width = value; }
         }
 
         public double Height
         {
-            get { return NativeData.Height; }
-            set { NativeData.Height = value; }
+            get { return Data.Height; }
+            set { Data.Height = value; }
         }
 
         public Data.PlateShapeCode ShapeCode
         {
-            get { return NativeData.ShapeCode; }
-            set { NativeData.ShapeCode = value; }
+            get { return Data.ShapeCode; }
+            set { Data.ShapeCode = value; }
         }
 
         public double ShapeParam1
         {
-            get { return NativeData.ShapeParam1; }
-            set { NativeData.ShapeParam1 = value; }
+            get { return Data.ShapeParam1; }
+            set { Data.ShapeParam1 = value; }
         }
 
         public double ShapeParam2
         {
-            get { return NativeData.ShapeParam2; }
-            set { NativeData.ShapeParam2 = value; }
+            get { return Data.ShapeParam2; }
+            set { Data.ShapeParam2 = value; }
         }
 
         public Model.IConnectedBeam SideMember
@@ -83,11 +83,11 @@ namespace SyneLin.Connections.Wrapper {
             get
             {
                 // The resolved member is cached on first read, so later changes to
-                // NativeData.SideMember are not seen by this wrapper. A null result is not cached
+                // Data.SideMember are not seen by this wrapper. A null result is not cached
                 // and is evaluated again on the next read.
                 if (sideMember == null)
                 {
-                    sideMember = this.EvaluateValue<Model.IConnectedBeam>(NativeData.SideMember);
+                    sideMember = this.EvaluateValue<Model.IConnectedBeam>(Data.SideMember);
                 }
 
                 return sideMember;
@@ -98,11 +98,11 @@ namespace SyneLin.Connections.Wrapper {
         {
             get
             {
-                // Same caching as SideMember: resolved once, then stale if NativeData.SidePlate
+                // Same caching as SideMember: resolved once, then stale if Data.SidePlate
                 // changes; a null result is re-evaluated each read.
                 if (sidePlate == null)
                 {
-                    sidePlate = this.EvaluateValue<Model.IPlate>(NativeData.SidePlate);
+                    sidePlate = this.EvaluateValue<Model.IPlate>(Data.SidePlate);
                 }
 
                 return sidePlate;
@@ -117,7 +117,7 @@ namespace SyneLin.Connections.Wrapper {
                 // part rather than a plate.
                 if (this.bottomPlate == null)
                 {
-                    this.bottomPlate = this.EvaluateValue<Model.IConnectionPart>(NativeData.BottomPlate);
+                    this.bottomPlate = this.EvaluateValue<Model.IConnectionPart>(Data.BottomPlate);
                 }
 
                 return this.bottomPlate;
@@ -126,32 +126,32 @@ namespace SyneLin.Connections.Wrapper {
 
         public double Offset
         {
-            get { return NativeData.Offset; }
-            set { NativeData.Offset = value; }
+            get { return Data.Offset; }
+            set { Data.Offset = value; }
         }
 
         public int NumberOfRibs
         {
-            get { return NativeData.NumberOfRibs; }
-            set { NativeData.NumberOfRibs = value; }
+            get { return Data.NumberOfRibs; }
+            set { Data.NumberOfRibs = value; }
         }
 
         public double Delta
         {
-            get { return NativeData.Delta; }
-            set { NativeData.Delta = value; }
+            get { return Data.Delta; }
+            set { Data.Delta = value; }
         }
 
         public Data.PlateSideCode SideCode
         {
-            get { return NativeData.SideCode; }
-            set { NativeData.SideCode = value; }
+            get { return Data.SideCode; }
+            set { Data.SideCode = value; }
         }
 
         public Data.PositionCode Placement
         {
-            get { return NativeData.Placement; }
-            set { NativeData.Placement = value; }
+            get { return Data.Placement; }
+            set { Data.Placement = value; }
         }
 
         /// <summary>
@@ -159,26 +159,26 @@ namespace SyneLin.Connections.Wrapper {
         /// </summary>
         public int IncludeFirstCode
         {
-            get { return NativeData.IncludeFirstCode; }
-            set { NativeData.IncludeFirstCode = value; }
+            get { return Data.IncludeFirstCode; }
+            set { Data.IncludeFirstCode = value; }
         }
 
         public double FirstRibAzimuth
         {
-            get { return NativeData.FirstRibAzimuth; }
-            set { NativeData.FirstRibAzimuth = value; }
+            get { return Data.FirstRibAzimuth; }
+            set { Data.FirstRibAzimuth = value; }
         }
 
         public double RibAngle
         {
-            get { return NativeData.RibAngle; }
-            set { NativeData.RibAngle = value; }
+            get { return Data.RibAngle; }
+            set { Data.RibAngle = value; }
         }
 
         public int RadialRibCount
         {
-            get { return NativeData.RadialRibCount; }
-            set { NativeData.RadialRibCount = value; }
+            get { return Data.RadialRibCount; }
+            set { Data.RadialRibCount = value; }
         }
 
         /// <summary>
@@ -192,8 +192,8 @@ namespace SyneLin.Connections.Wrapper {
 
         public bool IsLastRib
         {
-            get { return NativeData.IsLastRib; }
-            set { NativeData.IsLastRib = value; }
+            get { return Data.IsLastRib; }
+            set { Data.IsLastRib = value; }
         }
 
         private SyneLin.Connections.Model.IConnectedBeam sideMember;

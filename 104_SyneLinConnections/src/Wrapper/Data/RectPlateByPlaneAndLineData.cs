@@ -20,5 +20,7 @@ namespace SyneLin.Connections.Data
 		public IList<PlateEditorData> ShapeData { get; set; }
 		public double Thickness { get; set; }
 		public double Width { get; set; }
+		public string ReferencePlane { get; set; }
+		public string ReferenceLine { get; set; }
 	}
 }

@@ -22,5 +22,8 @@ namespace SyneLin.Connections.Data
 		public IList<PlateEditorData> ShapeData { get; set; }
 		public double Thickness { get; set; }
 		public double Width { get; set; }
+		public string Beam { get; set; }
+		public string ReferencePlane { get; set; }
+		public List<string> CuttingPlanes { get; set; }
 	}
 }
