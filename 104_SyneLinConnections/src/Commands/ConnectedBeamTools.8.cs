@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Media.Media3D;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.Geometry3D;
+using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using GALVENO.StructModel.Libraries.CrossSection;
 using Point3D = System.Windows.Media.Media3D.Point3D;
@@ -34,7 +35,7 @@ namespace SyneLin.Connections.Commands
 				num = -1.0;
 			}
 			IPlate plate = conBeam.CreatePlate();
-			plate.Type = ConnectedBeamTools.Convert(lineSegment.Type);
+			plate.Type = ConnectedBeamTools.Convert(lineSegment.SegmentType);
 			plate.Material = material;
 			plate.Thickness = Math.Abs(lineSegment.Thickness);
 			Point3D point3D = default(Point3D);
@@ -122,9 +123,9 @@ namespace SyneLin.Connections.Commands
 			{
 				IList<SupportedEdge> supportedEdges = conBeam.SupportedEdges;
 				SupportedEdge supportedEdge = new SupportedEdge();
-				supportedEdge.SupportedPosition = 0.0;
-				supportedEdge.Supporting = plate;
-				supportedEdge.SegmentLine = lineSegment3D;
+				supportedEdge.Position = 0.0;
+				supportedEdge.Plate = plate;
+				supportedEdge.Segment = lineSegment3D;
 				// The x coordinate matches SupportedPosition (0 here, 1 on the right). Unlike the
 				// plate corners, this line is not transformed by matrix.
 				supportedEdge.SupportedStraightLine = new StraightLine(new Point3D(0.0, props.Width, props.Height * 0.5), new Vector3D(0.0, -1.0, 0.0));
@@ -134,9 +135,9 @@ namespace SyneLin.Connections.Commands
 			{
 				IList<SupportedEdge> supportedEdges2 = conBeam.SupportedEdges;
 				SupportedEdge supportedEdge2 = new SupportedEdge();
-				supportedEdge2.SupportedPosition = 1.0;
-				supportedEdge2.Supporting = plate;
-				supportedEdge2.SegmentLine = lineSegment3D2;
+				supportedEdge2.Position = 1.0;
+				supportedEdge2.Plate = plate;
+				supportedEdge2.Segment = lineSegment3D2;
 				supportedEdge2.SupportedStraightLine = new StraightLine(new Point3D(1.0, props.Width, props.Height * 0.5), new Vector3D(0.0, -1.0, 0.0));
 				supportedEdges2.Add(supportedEdge2);
 			}

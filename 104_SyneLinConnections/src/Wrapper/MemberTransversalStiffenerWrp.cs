@@ -1,7 +1,6 @@
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Properties;
 using SyneLin.Connections.Wrapper;
 using SyneLin.OpenModel;
 using SyneLin.OpenModel.Parameters;
@@ -236,7 +235,7 @@ namespace SyneLin.Connections.Wrapper
 			
             // Get(this) runs only after the weld wrapper exists, so anything it reads through this
             // object already sees Weld set.
-            Get(this);            
+            Init();            
         }
 	}
 }
