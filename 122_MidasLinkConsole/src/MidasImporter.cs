@@ -45,7 +45,7 @@ namespace MidasLinkConsole
             result = null;
         }
 
-        internal GALVENO.Imports.ImportResult Import(string[] args)
+        internal ImportResult Import(string[] args)
         {
             // The wait handle and result fields are never reset, so a second call would return
             // immediately with the first run's state.

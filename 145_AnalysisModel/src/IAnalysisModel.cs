@@ -12,7 +12,7 @@ namespace AnalysisModel
     /// cases, the maps from the structural model's items to them, and the solver input file
     /// (NameSolverInputFileNoExt plus ".nas", or ".nasc" when encrypted).
     /// </summary>
-    public interface IAnalysisModel
+    public interface IAnalysisModel : IDisposable
     {
         string NameSolverInputFileNoExt { get; }
 

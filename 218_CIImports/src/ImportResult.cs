@@ -63,6 +63,11 @@ namespace CI.Imports
 
 		public string ErrorMessage { get; set; }
 
+		/// <summary>
+		/// Not in the result's XML (the importer's report over its pipe): a list of an interface
+		/// can't be written by XmlSerializer.
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
 		public IList<INonConformityIssue> NonConfEntities { get; set; } = new List<INonConformityIssue>();
 	}
 }

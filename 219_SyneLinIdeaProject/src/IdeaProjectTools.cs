@@ -20,11 +20,6 @@ namespace SyneLin.IdeaProject
 		private const string StructModelDbName = "StructModel.dbs";
 
 		/// <summary>
-		/// Name the descriptors of the project's analysis models are kept under in the database.
-		/// </summary>
-		private const string AnalysisModelManagerName = "AnalysisModelManager";
-
-		/// <summary>
 		/// Opens the structural model database in the directory (made when there is none) and sets
 		/// the model to the design code of its stored project data (the European set when it has none);
 		/// the model gets the descriptors of its analysis models kept in the database (made when there
@@ -34,31 +29,7 @@ namespace SyneLin.IdeaProject
 		{
 			Directory.CreateDirectory(workingDir);
 			string dbFileName = Path.Combine(workingDir, StructModelDbName);
-			var manifest = new DatabaseManifest(dbFileName + ".manifest");
-			var repository = new PerstRepository(dbFileName);
-			var model = new StructModelFED(repository)
-			{
-				WorkingDirectory = workingDir,
-				DbFileName = dbFileName,
-				StructModelDBManifest = manifest,
-				databaseManifest = manifest,
-			};
-
-			IContainer<IProjectData> projectData;
-			CountryCode code = CountryCode.None;
-			if (model.ContainerStorage.TryGetContainer(out projectData) && projectData.Any())
-			{
-				code = projectData.First().Code;
-			}
-			model.SetDesignCode(code, mprl);
-
-			object analysisModelManager;
-			if (!model.ContainerStorage.NamedInstanceMapTryGetValue(AnalysisModelManagerName, out analysisModelManager))
-			{
-				analysisModelManager = new AnalysisModelManager(repository.Storage);
-				model.ContainerStorage.NamedInstanceMap.Add(AnalysisModelManagerName, analysisModelManager);
-			}
-			model.AnalysisModelManagerData = (IAnalysisModelManager)analysisModelManager;
+			var model = new StructuralModel(dbFileName, mprl, libEntityRepository, openSettings, readOnly);
 
 			return new ServiceInputData { StructuralModel = model, StructModelWorkingDirectory = workingDir };
 		}

@@ -11,6 +11,12 @@ namespace GALVENO.Common
 		public const string ConnectionDir = "Connections";
 
 		/// <summary>
+		/// Database of the structural model in the project's working directory (its manifest is kept
+		/// beside it).
+		/// </summary>
+		public const string StructModelDatabase = "StructModel.dbs";
+
+		/// <summary>
 		/// Folder of the project (relative to it) that holds its analysis models; each model is in
 		/// the sub-folder its descriptor names (IAnalysisModelDescriptor.RelativePath).
 		/// </summary>

@@ -116,7 +116,7 @@ public class StructModelFED : IStructuralModel, IAnalysisModelManagerProvider, I
 
 	public void Close()
 	{
-		throw new NotImplementedException();
+		Dispose();
 	}
 
 	public void Commit()

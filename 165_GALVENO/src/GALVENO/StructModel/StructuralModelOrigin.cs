@@ -36,5 +36,10 @@ namespace GALVENO.StructModel
 		{
 			get { return generatorData; }
 		}
+
+		/// <summary>
+		/// Which version of the source program's data the model came from (an importer's tag).
+		/// </summary>
+		public string VersionOriginalData { get; set; }
 	}
 }
