@@ -39,7 +39,7 @@ namespace GALVENO.StructModel.Tools.Midas
         private ServiceInputData serviceInputData;
         private IServiceInputParam currentServiceInputData;
         ManualResetEvent mre;
-        Imports.ImportResult updateResult;
+        CI.Imports.ImportResult updateResult;
         static PrideZa.Diagnostics.IIdeaLogger ideaLogger = PrideZa.Diagnostics.IdeaDiagnostics.GetLogger("midas.structmodelgenerator");
         #endregion
 
@@ -195,8 +195,8 @@ namespace GALVENO.StructModel.Tools.Midas
             // successful import.
             serviceInputParam = null;
 
-            Imports.IImportResult res = Imports.ImportTools.RunImporter(sourceFilePath, workingPath, "MidasLinkConsole.exe", true, this.RequiredCulture, new ImportToIDSetup());
-            if (res.Status != Imports.ImportStatus.OK)
+            CI.Imports.IImportResult res = CI.Imports.ImportTools.RunImporter(sourceFilePath, workingPath, "MidasLinkConsole.exe", true, this.RequiredCulture, new ImportToIDSetup());
+            if (res.Status != CI.Imports.ImportStatus.OK)
             {
                 ideaLogger.LogInformation("Import : Failed '" + sourceFilePath + "'");
                 return res;
@@ -271,7 +271,7 @@ namespace GALVENO.StructModel.Tools.Midas
             serviceInputParam = null;
 
             // Run importer
-            Imports.IImportResult res = Imports.ImportTools.RunImporter(sourceFilePath, workingPath, "MidasLinkConsole.exe", true, this.RequiredCulture, new ImportToIDSetup());
+            CI.Imports.IImportResult res = CI.Imports.ImportTools.RunImporter(sourceFilePath, workingPath, "MidasLinkConsole.exe", true, this.RequiredCulture, new ImportToIDSetup());
             if (res.Status != ImportStatus.OK)
             {
                 return res;
@@ -391,7 +391,7 @@ namespace GALVENO.StructModel.Tools.Midas
             // 100.
             if (conversion.DoConversion(worker, 0, 100) == false)
             {
-                e.Result = new Imports.ImportResult()
+                e.Result = new CI.Imports.ImportResult()
                 {
                     IsStructModel = true,
                     Status = ImportStatus.GeneralError,
@@ -400,7 +400,7 @@ namespace GALVENO.StructModel.Tools.Midas
             }
             else
             {
-                e.Result = new Imports.ImportResult()
+                e.Result = new CI.Imports.ImportResult()
                 {
                     IsStructModel = true,
                     Status = ImportStatus.OK,
@@ -418,7 +418,7 @@ namespace GALVENO.StructModel.Tools.Midas
         {
             if (e.Error != null)
             {
-                this.updateResult = new Imports.ImportResult()
+                this.updateResult = new CI.Imports.ImportResult()
                 {
                     Status = ImportStatus.GeneralError,
                     Error = ImportError.UnknownException,
@@ -427,7 +427,7 @@ namespace GALVENO.StructModel.Tools.Midas
             }
             else if (e.Cancelled == true)
             {
-                this.updateResult = new Imports.ImportResult()
+                this.updateResult = new CI.Imports.ImportResult()
                 {
                     Status = ImportStatus.Cancelled,
                 };
@@ -437,7 +437,7 @@ namespace GALVENO.StructModel.Tools.Midas
                 // Only reached when DoWork finished without throwing and without cancellation, so
                 // e.Result holds the ImportResult that DoUpdateWork always assigns on both of its
                 // paths.
-                this.updateResult = (Imports.ImportResult)e.Result;
+                this.updateResult = (CI.Imports.ImportResult)e.Result;
             }
 
             this.mre.Set();
