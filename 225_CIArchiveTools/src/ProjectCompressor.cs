@@ -8,6 +8,15 @@ namespace CI.ArchiveTools
 	public class ProjectCompressor
 	{
 		/// <summary>
+		/// Packs the folder as Compress does, with no password (091's runner packs the host's
+		/// exported files so).
+		/// </summary>
+		public void CompressWithoutPassword(string sourceDir, string archivePath, string switches)
+		{
+			Compress(sourceDir, archivePath, switches);
+		}
+
+		/// <summary>
 		/// Packs everything in the folder (its files and sub-folders, not the folder itself) into the
 		/// archive, which replaces the file there only once it is made; the switches are 7-Zip's
 		/// (for example "-t7z" for the 7z format). Every caller passes false as the last argument, and
