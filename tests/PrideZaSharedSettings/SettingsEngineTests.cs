@@ -47,6 +47,18 @@ namespace Tests.PrideZaSharedSettings
 		}
 
 		[Fact]
+		public void General_defaults_carry_the_default_logo_picture()
+		{
+			var keyBuilder = new KeyBuilder(converters);
+			var treeConverter = new ValuesToObjectTreeConverter(converters);
+			var general = new Settings<GeneralSettings>(keyBuilder, new IReadOnlyProvider[] { new GeneralSettingsMetricFactoryProvider(keyBuilder, treeConverter) }, treeConverter, new SubscribersManager(keyBuilder));
+
+			byte[] logo = general.Fetch(root => root.Customization.Localization.Logo);
+
+			Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, logo.AsSpan(0, 4).ToArray());
+		}
+
+		[Fact]
 		public void File_store_merges_writes_and_sets_an_unreadable_file_aside()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "w178-" + Guid.NewGuid().ToString("N"));
