@@ -5,7 +5,7 @@ namespace Elteza.PE.Checkbot.Plugin
 {
     public class EltezaCheckbotClient : IEltezaCheckbotClient
     {
-        public void EntryPoint(IServiceProvider serviceProvider)
+        public void Entrypoint(IServiceProvider serviceProvider)
         {
             var _plugin = new Plugin(new PluginConfig()
             {

@@ -109,7 +109,8 @@ internal static class Program
 
             }) { Name = "PluginMainThread" };
 
-            pluginThread.SetApartmentState(IsSTA(plugin) 
+            // Try: where there is no COM (Linux), a thread has no apartment and setting one throws.
+            pluginThread.TrySetApartmentState(IsSTA(plugin) 
                 ? ApartmentState.STA : ApartmentState.MTA);
             pluginThread.Start();
 

@@ -1,0 +1,42 @@
+using CefSharp.WinForms;
+using Elteza.PE.Checkbot.Plugin.CheckbotProjectMemory;
+
+namespace Elteza.PE.Checkbot.Plugin.Elteza.AuthenticateNSW
+{
+    /// <summary>
+    /// Signs the user in to the partner portal: the sign-in kept in the host's project memory is
+    /// used when there is one; else the browser opens the portal, where the user signs in.
+    /// </summary>
+    public class AuthenticateHandler
+    {
+        private readonly ChromiumWebBrowser _browser;
+        private readonly string _portalUrl;
+        private readonly string _authUrl;
+        private readonly ICheckbotProjectMemory _loginDataHandler;
+
+        public event LoginResponseRecievedHandler LoginResponseRecieved;
+
+        public AuthenticateHandler(ChromiumWebBrowser browser, string portalUrl, string authUrl, ICheckbotProjectMemory loginDataHandler)
+        {
+            _browser = browser;
+            _portalUrl = portalUrl;
+            _authUrl = authUrl;
+            _loginDataHandler = loginDataHandler;
+        }
+
+        /// <summary>The portal's address that its sign-in returns to.</summary>
+        public string AuthUrl => _authUrl;
+
+        public void TryToGetLoginData()
+        {
+            var loginData = _loginDataHandler.GetLoginData();
+            if (loginData != null)
+            {
+                LoginResponseRecieved?.Invoke(this, new LoginResponseEventArgs(loginData));
+                return;
+            }
+
+            _browser.Load(_portalUrl);
+        }
+    }
+}
