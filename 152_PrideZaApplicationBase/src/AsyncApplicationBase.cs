@@ -2,7 +2,6 @@ using PrideZa.Diagnostics;
 using PrideZa.AppErrorHandler.Interfaces;
 using System;
 using System.Threading;
-using System.Threading.Channels;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;

@@ -39,7 +39,7 @@ namespace PrideZa.AppErrorHandler
                 ideaLogger.LogDebug("Troubleshooting service get URL request failed for {ExceptionType}: '{ExceptionMessage}'", e, exceptionType, exceptionMessage);
                 // This fallback call is not guarded, so an exception from the URL provider
                 // propagates to the caller.
-                supportCenterUrl = supportCenterUrlProvider.ConvertTagsToUrl(UrlConversionMode.FromDetails, tags, exceptionType, exceptionMessage);
+                supportCenterUrl = supportCenterUrlProvider.ConvertTagsToUrl(UrlConversionMode.Desktop, tags, exceptionType, exceptionMessage);
                 ideaLogger.LogDebug("Locally generated Support center URL '{SupportCenterUrl}'", supportCenterUrl);
             }
 

@@ -1,4 +1,3 @@
-using CI.Library;
 using SyneLin.OpenModel;
 using System;
 using System.Collections.Generic;

@@ -7,8 +7,6 @@ using SyneLin.LTools;
 using SyneLin.LTools.Data;
 using SyneLin.WsBase;
 using GALVENO.Common;
-using GALVENO.Common.Data;
-using GALVENO.BasicTypes.Data;
 
 namespace SyneLin.WsBase.LTools
 {

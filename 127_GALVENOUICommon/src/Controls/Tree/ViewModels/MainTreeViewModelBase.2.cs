@@ -7,7 +7,7 @@ using System.Windows;
 
 namespace GALVENO.UI.Common.Controls.Tree.ViewModels
 {
-    public abstract class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
+    public abstract partial class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
     {
         /// <summary>
         /// Sentinel descriptor distinct from any real model descriptor.

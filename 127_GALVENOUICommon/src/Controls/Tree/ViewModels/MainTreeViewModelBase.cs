@@ -27,7 +27,7 @@ using PrideZa.Common;
 /// <summary>
 ///     Base class of all tree view models
 /// </summary>
-public abstract class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
+public abstract partial class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
 {
     private static readonly IIdeaLogger IdeaLogger = IdeaDiagnostics.GetLogger("IdeaSection.PresentationLogic.ViewModels.Tree");
     
@@ -70,19 +70,6 @@ public abstract class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, 
     ///     Stable surrogate key for root-level entries in <see cref="userSiblingOrder"/>.
     /// </summary>
     private static readonly ITreeDescriptor RootSentinel = new RootSentinelDescriptor();
-
-    /// <summary>
-    ///     Tombstone descriptor producing a deterministic, non-recursive <see cref="object.GetHashCode"/>
-    ///     and reference-equality semantics. Used only as the dictionary key for root-level entries.
-    /// </summary>
-    private sealed class RootSentinelDescriptor : ITreeDescriptor
-    {
-        public TreeGroupDescriptors.ITreeGroupDescriptor GroupIdentifier => null;
-        public int Id => -1;
-        public bool Equals(ITreeDescriptor other) => ReferenceEquals(this, other);
-        public override bool Equals(object obj) => ReferenceEquals(this, obj);
-        public override int GetHashCode() => 0;
-    }
 
     protected MainTreeViewModelBase(
         ITreeContextMenuService contextMenuService = null,
