@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Controls.Primitives;
 using GALVENO.GiCL2D;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using GALVENO.Common.UnitConverters;
 
 namespace GALVENO.UI.Common

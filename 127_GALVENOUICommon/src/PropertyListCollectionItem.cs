@@ -99,7 +99,7 @@ namespace GALVENO.UI.Common
       if (ItemType == null) {
         return;
       }
-      IContainer container = ContainerStorage.GetContainer(ItemType, false);
+      GALVENO.DataModel.IContainer container = ContainerStorage.GetContainer(ItemType, false);
 
       // A binding with no path passes the whole container to the converter, and the converter's
       // result becomes ItemsSource.

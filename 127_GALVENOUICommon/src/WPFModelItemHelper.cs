@@ -63,4 +63,10 @@ namespace GALVENO.UI.Common
 
 
     }
+
+    /// <summary>Handler of the routed ModelItemChanged event of <see cref="WpfModelItemHelper"/>.</summary>
+    public delegate void ModelItemChangedEventHandler(object sender, ModelItemChangedEventArgs e);
+
+    /// <summary>Handler of the routed ModelItemEdit event of <see cref="WpfModelItemHelper"/>.</summary>
+    public delegate void ModelItemEditEventHandler(object sender, ModelItemEditEventArgs e);
 }

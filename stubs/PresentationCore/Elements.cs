@@ -8,3 +8,77 @@ namespace System.Windows
 	{
 	}
 }
+
+namespace System.Windows.Input
+{
+	public class ExecutedRoutedEventHandler
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public class ImageSource
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public class RoutedEvent
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public class RoutedEventHandler
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public class UIElement
+	{
+	}
+}
+
+namespace System.Windows.Input
+{
+	public class RoutedCommand
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public class Geometry
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public enum Stretch
+	{
+		None = 0,
+		Fill = 1,
+		Uniform = 2,
+		UniformToFill = 3
+	}
+}
+
+namespace System.Windows.Input
+{
+	public class KeyEventArgs
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public class DrawingContext
+	{
+	}
+}

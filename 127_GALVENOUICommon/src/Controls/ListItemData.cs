@@ -2,7 +2,7 @@ namespace GALVENO.UI.Common.Controls
 {
     using System;
     using System.Diagnostics;
-    using PrideZa.NotificationBase.Vm;
+    using PrideZa.Mvvm.Vm;
 
     /// <summary>
     /// Data container for list item which contains value to bind to in model and separatly a display value.<br />

@@ -1,4 +1,4 @@
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using System.Runtime.CompilerServices;
 
 namespace GALVENO.UI.Common.Mvvm;

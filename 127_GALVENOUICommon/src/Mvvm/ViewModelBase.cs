@@ -7,7 +7,7 @@ using GALVENO.UI.Common.Properties;
 using PrideZa.AppErrorHandler;
 using PrideZa.AppErrorHandler.Interfaces;
 using PrideZa.Mvvm.Messenger;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using Prism.Services.Dialogs;
 
 #nullable enable

@@ -1,6 +1,6 @@
 using PrideZa.IoC;
 using PrideZa.Mvvm.Messenger;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using System;
 using System.Windows;
 

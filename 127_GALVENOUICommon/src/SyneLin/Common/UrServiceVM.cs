@@ -1,5 +1,5 @@
 using PrideZa.Mvvm.Command;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using System;
 
 namespace SyneLin.Common

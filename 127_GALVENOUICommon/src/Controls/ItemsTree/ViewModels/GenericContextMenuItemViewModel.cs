@@ -1,7 +1,8 @@
 namespace GALVENO.UI.Common.Controls.ItemsTree.ViewModels {
   using GALVENO.UI.Common.Controls.ItemsTree.Commands;
   using GALVENO.UI.Common.Controls.ItemsTree.Helpers;
-  using PrideZa.NotificationBase.Vm;
+  using GALVENO.UI.Common.Controls.Tree.Helpers;
+  using PrideZa.Mvvm.Vm;
   using System.Collections.ObjectModel;
   using System.Windows;
   using System.Windows.Input;

@@ -1,4 +1,4 @@
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using GALVENO.UI.Common.Controls.ItemsTree.TreeDescriptor;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using GALVENO.UI.Common.Controls.ItemsTree.TreeDescriptor;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 
 namespace GALVENO.UI.Common.Controls.ItemsTree.ViewModels
 {

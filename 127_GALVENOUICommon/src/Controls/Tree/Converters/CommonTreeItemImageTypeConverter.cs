@@ -1,4 +1,5 @@
 using System;
+using GALVENO.UI.Common.Controls.Tree.Helpers;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;

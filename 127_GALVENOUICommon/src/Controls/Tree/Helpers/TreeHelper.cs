@@ -389,11 +389,13 @@ namespace GALVENO.UI.Common.Controls.Tree.Helpers
             var hasIneligibleChildB = false;
             foreach (var child in b.Nodes!)
             {
-                if (child?.TreeDescriptor == null || !childrenBByDescriptor.TryAdd(child.TreeDescriptor, child))
+                if (child?.TreeDescriptor == null || childrenBByDescriptor.ContainsKey(child.TreeDescriptor))
                 {
                     hasIneligibleChildB = true;
                     break;
                 }
+
+                childrenBByDescriptor.Add(child.TreeDescriptor, child);
             }
 
             if (!hasIneligibleChildB)

@@ -1,6 +1,6 @@
 using PrideZa.BasicTypes;
 using PrideZa.IoC;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using Microsoft.Win32;
 using Prism.Commands;
 using System.Windows;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using GALVENO.TreeDescriptor;
-using GALVENO.UI.Common.Provider;
-using GALVENO.UI.Common.Providers;
 using GALVENO.UI.Common.Controls.Tree.Services;
 using ICommand = System.Windows.Input.ICommand;
 using PrideZa.Mvvm.Command;
@@ -14,14 +12,11 @@ using GALVENO.UI.Common.Controls.Tree.Providers;
 using System.Windows.Controls;
 using GALVENO.Common;
 using PrideZa.Diagnostics;
-using GALVENO.UI.Common.Controls.Tree.Descriptors;
 using GALVENO.UI.Common.Controls.Tree.Helpers;
 using GALVENO.UI.Common.Controls.Tree.ViewModels.TreeItems;
 using GALVENO.UI.Common.Controls.Tree.ViewModels.ContextMenuItems;
-using GALVENO.UI.Common.Controls.Tree.ViewModels.ContextMenuItems.PictureProviders;
 using GALVENO.UI.Common.Properties;
-using PrideZa.Mvvm.Base;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using PrideZa.Common;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 
 namespace GALVENO.UI.Common.Controls.Tree.ViewModels.ContextMenuItems
 {

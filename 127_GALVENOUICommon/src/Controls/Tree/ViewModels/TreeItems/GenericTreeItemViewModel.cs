@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using GALVENO.TreeDescriptor;
 using PrideZa.Mvvm.Command;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 
 namespace GALVENO.UI.Common.Controls.Tree.ViewModels.TreeItems
 {
