@@ -1,10 +1,25 @@
-// Stands in for WPF types of the .NET Framework assembly PresentationCore that fields and
-// properties of Parts.dll are declared with, for running the tests under Mono: with them the types
-// of Parts.dll load (Assembly.GetTypes, as EF6 and the factories that scan it do). They are empty.
+// Stands in for WPF types of the .NET Framework assembly PresentationCore that types of Parts.dll
+// derive from or declare fields and properties of, with their base classes, for running the tests
+// under Mono: with them the types of Parts.dll load (Assembly.GetTypes, as EF6 and the factories
+// that scan it do). They have no members (enums keep their values).
+
+namespace System.Windows.Automation.Peers
+{
+	public class AutomationPeer
+	{
+	}
+}
+
+namespace System.Windows.Automation.Peers
+{
+	public class UIElementAutomationPeer : global::System.Windows.Automation.Peers.AutomationPeer
+	{
+	}
+}
 
 namespace System.Windows
 {
-	public class RoutedEventArgs
+	public class ContentElement : global::System.Windows.DependencyObject
 	{
 	}
 }
@@ -16,30 +31,23 @@ namespace System.Windows.Input
 	}
 }
 
-namespace System.Windows.Media
+namespace System.Windows.Input
 {
-	public class ImageSource
+	public class InputEventArgs : global::System.Windows.RoutedEventArgs
 	{
 	}
 }
 
-namespace System.Windows
+namespace System.Windows.Input
 {
-	public class RoutedEvent
+	public class KeyEventArgs : global::System.Windows.Input.KeyboardEventArgs
 	{
 	}
 }
 
-namespace System.Windows
+namespace System.Windows.Input
 {
-	public class RoutedEventHandler
-	{
-	}
-}
-
-namespace System.Windows
-{
-	public class UIElement
+	public class KeyboardEventArgs : global::System.Windows.Input.InputEventArgs
 	{
 	}
 }
@@ -51,9 +59,30 @@ namespace System.Windows.Input
 	}
 }
 
+namespace System.Windows.Media.Animation
+{
+	public class Animatable : global::System.Windows.DependencyObject
+	{
+	}
+}
+
 namespace System.Windows.Media
 {
-	public class Geometry
+	public class DrawingContext
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public class Geometry : global::System.Windows.Media.Animation.Animatable
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public class ImageSource : global::System.Windows.Media.Animation.Animatable
 	{
 	}
 }
@@ -69,16 +98,37 @@ namespace System.Windows.Media
 	}
 }
 
-namespace System.Windows.Input
+namespace System.Windows.Media
 {
-	public class KeyEventArgs
+	public class Visual : global::System.Windows.DependencyObject
 	{
 	}
 }
 
-namespace System.Windows.Media
+namespace System.Windows
 {
-	public class DrawingContext
+	public class RoutedEvent
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public class RoutedEventArgs : global::System.EventArgs
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public class RoutedEventHandler
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public class UIElement : global::System.Windows.Media.Visual
 	{
 	}
 }

@@ -1,74 +1,89 @@
-// Stands in for WPF types of the .NET Framework assembly PresentationFramework that fields and
-// properties of Parts.dll are declared with (named XAML elements, event handlers), for running the
-// tests under Mono: with them the types of Parts.dll load (Assembly.GetTypes, as EF6 and the
-// factories that scan it do). Nothing is shown under Mono: they are empty.
-
-namespace System.Windows.Controls
-{
-	public class Grid
-	{
-	}
-}
+// Stands in for WPF types of the .NET Framework assembly PresentationFramework that types of
+// Parts.dll derive from, implement, or declare fields and properties of (named XAML elements, event
+// handlers), with their base classes, for running the tests under Mono: with them the types of
+// Parts.dll load (Assembly.GetTypes, as EF6 and the factories that scan it do). Nothing is shown
+// under Mono: they have no members (enums keep their values).
 
 namespace System.Windows
 {
-	public class ExitEventHandler
-	{
-	}
-}
-
-namespace System.Windows.Shapes
-{
-	public class Path
-	{
-	}
-}
-
-namespace System.Windows.Controls
-{
-	public class TextBlock
-	{
-	}
-}
-
-namespace System.Windows.Controls
-{
-	public class Button
-	{
-	}
-}
-
-namespace System.Windows.Controls
-{
-	public class Control
+	public class Application
 	{
 	}
 }
 
 namespace System.Windows.Automation.Peers
 {
-	public class WindowAutomationPeer
+	public class FrameworkElementAutomationPeer : global::System.Windows.Automation.Peers.UIElementAutomationPeer
+	{
+	}
+}
+
+namespace System.Windows.Automation.Peers
+{
+	public class WindowAutomationPeer : global::System.Windows.Automation.Peers.FrameworkElementAutomationPeer
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class CheckBox
+	public class Button : global::System.Windows.Controls.Primitives.ButtonBase
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class ComboBox
+	public class CheckBox : global::System.Windows.Controls.Primitives.ToggleButton
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class DataGridCheckBoxColumn
+	public class ComboBox : global::System.Windows.Controls.Primitives.Selector
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class ContentControl : global::System.Windows.Controls.Control
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class Control : global::System.Windows.FrameworkElement
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class DataGridBoundColumn : global::System.Windows.Controls.DataGridColumn
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class DataGridCell : global::System.Windows.Controls.ContentControl
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class DataGridCheckBoxColumn : global::System.Windows.Controls.DataGridBoundColumn
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class DataGridColumn : global::System.Windows.DependencyObject
 	{
 	}
 }
@@ -82,56 +97,114 @@ namespace System.Windows.Controls
 
 namespace System.Windows.Controls
 {
-	public class Expander
+	public class Expander : global::System.Windows.Controls.HeaderedContentControl
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class GridViewColumnHeader
+	public class Grid : global::System.Windows.Controls.Panel
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class Image
+	public class GridViewColumnHeader : global::System.Windows.Controls.Primitives.ButtonBase
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class ListBox
+	public class HeaderedContentControl : global::System.Windows.Controls.ContentControl
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class ListView
+	public class Image : global::System.Windows.FrameworkElement
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class ItemsControl : global::System.Windows.Controls.Control
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class ListBox : global::System.Windows.Controls.Primitives.Selector
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class ListView : global::System.Windows.Controls.ListBox
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public enum Orientation
+	{
+		Horizontal = 0,
+		Vertical = 1
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class Panel : global::System.Windows.FrameworkElement
 	{
 	}
 }
 
 namespace System.Windows.Controls.Primitives
 {
-	public class ButtonBase
+	public class ButtonBase : global::System.Windows.Controls.ContentControl
 	{
 	}
 }
 
 namespace System.Windows.Controls.Primitives
 {
-	public class Selector
+	public class Selector : global::System.Windows.Controls.ItemsControl
+	{
+	}
+}
+
+namespace System.Windows.Controls.Primitives
+{
+	public class TextBoxBase : global::System.Windows.Controls.Control
+	{
+	}
+}
+
+namespace System.Windows.Controls.Primitives
+{
+	public class ToggleButton : global::System.Windows.Controls.Primitives.ButtonBase
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class RadioButton
+	public class RadioButton : global::System.Windows.Controls.Primitives.ToggleButton
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class SelectionChangedEventArgs : global::System.Windows.RoutedEventArgs
 	{
 	}
 }
@@ -148,6 +221,13 @@ namespace System.Windows.Controls
 
 namespace System.Windows.Controls
 {
+	public class StackPanel : global::System.Windows.Controls.Panel
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
 	public class StyleSelector
 	{
 	}
@@ -155,28 +235,42 @@ namespace System.Windows.Controls
 
 namespace System.Windows.Controls
 {
-	public class TextBox
+	public class TextBlock : global::System.Windows.FrameworkElement
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class TreeView
+	public class TextBox : global::System.Windows.Controls.Primitives.TextBoxBase
 	{
 	}
 }
 
 namespace System.Windows.Controls
 {
-	public class UserControl
+	public class TreeView : global::System.Windows.Controls.ItemsControl
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class UserControl : global::System.Windows.Controls.ContentControl
 	{
 	}
 }
 
 namespace System.Windows.Data
 {
-	public class BindingExpression
+	public class BindingExpression : global::System.Windows.Data.BindingExpressionBase
+	{
+	}
+}
+
+namespace System.Windows.Data
+{
+	public class BindingExpressionBase
 	{
 	}
 }
@@ -188,68 +282,93 @@ namespace System.Windows.Data
 	}
 }
 
-namespace System.Windows.Documents
+namespace System.Windows
 {
-	public class Adorner
-	{
-	}
-}
-
-namespace System.Windows.Documents
-{
-	public class Table
+	public class DataTemplate : global::System.Windows.FrameworkTemplate
 	{
 	}
 }
 
 namespace System.Windows.Documents
 {
-	public class TableCell
+	public class Adorner : global::System.Windows.FrameworkElement
+	{
+	}
+}
+
+namespace System.Windows.Documents
+{
+	public class Block : global::System.Windows.Documents.TextElement
+	{
+	}
+}
+
+namespace System.Windows.Documents
+{
+	public class Table : global::System.Windows.Documents.Block
+	{
+	}
+}
+
+namespace System.Windows.Documents
+{
+	public class TableCell : global::System.Windows.Documents.TextElement
+	{
+	}
+}
+
+namespace System.Windows.Documents
+{
+	public class TextElement : global::System.Windows.FrameworkContentElement
 	{
 	}
 }
 
 namespace System.Windows
 {
-	public class FrameworkElement
+	public class ExitEventHandler
 	{
 	}
 }
 
 namespace System.Windows
 {
-	public enum WindowState
-	{
-		Normal = 0,
-		Minimized = 1,
-		Maximized = 2
-	}
-}
-
-namespace System.Windows.Controls
-{
-	public class DataGridCell
-	{
-	}
-}
-
-namespace System.Windows.Controls
-{
-	public class StackPanel
+	public class FrameworkContentElement : global::System.Windows.ContentElement
 	{
 	}
 }
 
 namespace System.Windows
 {
-	public class DataTemplate
+	public class FrameworkElement : global::System.Windows.UIElement
 	{
 	}
 }
 
 namespace System.Windows
 {
-	public class FrameworkContentElement
+	public class FrameworkTemplate
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public class RoutedPropertyChangedEventArgs<T> : global::System.Windows.RoutedEventArgs
+	{
+	}
+}
+
+namespace System.Windows.Shapes
+{
+	public class Path : global::System.Windows.Shapes.Shape
+	{
+	}
+}
+
+namespace System.Windows.Shapes
+{
+	public class Shape : global::System.Windows.FrameworkElement
 	{
 	}
 }
@@ -261,25 +380,19 @@ namespace System.Windows
 	}
 }
 
-namespace System.Windows.Controls
+namespace System.Windows
 {
-	public class SelectionChangedEventArgs
+	public class Window : global::System.Windows.Controls.ContentControl
 	{
-	}
-}
-
-namespace System.Windows.Controls
-{
-	public enum Orientation
-	{
-		Horizontal = 0,
-		Vertical = 1
 	}
 }
 
 namespace System.Windows
 {
-	public class RoutedPropertyChangedEventArgs<T>
+	public enum WindowState
 	{
+		Normal = 0,
+		Minimized = 1,
+		Maximized = 2
 	}
 }

@@ -1,0 +1,65 @@
+// Stands in for RadTreeView, RadTreeViewItem and RadContextMenu of the Telerik WPF controls: a tree
+// view keeping its selected items and raising SelectionChanged when they change, its items'
+// selected and expanded state, an opened/closed context menu.
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Telerik.Windows.Controls
+{
+	public class RadTreeView : ItemsControl
+	{
+		public RadTreeView()
+		{
+			SelectedItems = new ObservableCollection<object>();
+			SelectedItems.CollectionChanged += OnSelectedItemsChanged;
+		}
+
+		/// <summary>Raised when items are added to or removed from <see cref="SelectedItems"/>.</summary>
+		public event SelectionChangedEventHandler SelectionChanged;
+
+		public ObservableCollection<object> SelectedItems { get; }
+
+		private void OnSelectedItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			var removed = e.OldItems?.Cast<object>().ToList() ?? new System.Collections.Generic.List<object>();
+			var added = e.NewItems?.Cast<object>().ToList() ?? new System.Collections.Generic.List<object>();
+			SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(System.Windows.Controls.Primitives.Selector.SelectionChangedEvent, removed, added));
+		}
+	}
+
+	public class RadTreeViewItem : ItemsControl
+	{
+		public static readonly DependencyProperty IsSelectedProperty =
+			DependencyProperty.Register(nameof(IsSelected), typeof(bool), typeof(RadTreeViewItem), new PropertyMetadata(false));
+
+		public static readonly DependencyProperty IsExpandedProperty =
+			DependencyProperty.Register(nameof(IsExpanded), typeof(bool), typeof(RadTreeViewItem), new PropertyMetadata(false));
+
+		public bool IsSelected
+		{
+			get => (bool)GetValue(IsSelectedProperty);
+			set => SetValue(IsSelectedProperty, value);
+		}
+
+		public bool IsExpanded
+		{
+			get => (bool)GetValue(IsExpandedProperty);
+			set => SetValue(IsExpandedProperty, value);
+		}
+	}
+
+	public class RadContextMenu : ItemsControl
+	{
+		public static readonly DependencyProperty IsOpenProperty =
+			DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(RadContextMenu), new PropertyMetadata(false));
+
+		public bool IsOpen
+		{
+			get => (bool)GetValue(IsOpenProperty);
+			set => SetValue(IsOpenProperty, value);
+		}
+	}
+}
