@@ -176,6 +176,13 @@ namespace System.Windows.Controls.Primitives
 
 namespace System.Windows.Controls.Primitives
 {
+	public class RangeBase : global::System.Windows.Controls.Control
+	{
+	}
+}
+
+namespace System.Windows.Controls.Primitives
+{
 	public class Selector : global::System.Windows.Controls.ItemsControl
 	{
 	}
@@ -191,6 +198,13 @@ namespace System.Windows.Controls.Primitives
 namespace System.Windows.Controls.Primitives
 {
 	public class ToggleButton : global::System.Windows.Controls.Primitives.ButtonBase
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class ProgressBar : global::System.Windows.Controls.Primitives.RangeBase
 	{
 	}
 }
