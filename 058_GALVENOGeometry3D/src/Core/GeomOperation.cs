@@ -128,6 +128,12 @@ namespace GALVENO.Geometry3D
 			}
 		}
 
+		/// <summary>The vector from the origin to the point.</summary>
+		public static Vector3D ToVector(IPoint3D point)
+		{
+			return new Vector3D(point.X, point.Y, point.Z);
+		}
+
 		/// <summary>Moves the point itself by the vector and returns it.</summary>
 		public static IPoint3D Move(this IPoint3D point, Vector3D vector)
 		{
@@ -613,6 +619,22 @@ namespace GALVENO.Geometry3D
 		/// </summary>
 		public static bool GetNormal(IPolyLine3D polyline, ref Vector3D normal)
 		{
+			var n = NewellSum(polyline);
+			if (n.Magnitude <= Epsilon)
+			{
+				return false;
+			}
+
+			normal = n.Normalize;
+			return true;
+		}
+
+		/// <summary>
+		/// Newell's sum over the points of a polyline (arcs through their intermediate points):
+		/// twice the area vector of the outline.
+		/// </summary>
+		private static Vector3D NewellSum(IPolyLine3D polyline)
+		{
 			var points = Discretize(polyline);
 			double nx = 0, ny = 0, nz = 0;
 			for (int i = 0; i < points.Count; i++)
@@ -624,14 +646,7 @@ namespace GALVENO.Geometry3D
 				nz += (a.X - b.X) * (a.Y + b.Y);
 			}
 
-			var n = new Vector3D(nx, ny, nz);
-			if (n.Magnitude <= Epsilon)
-			{
-				return false;
-			}
-
-			normal = n.Normalize;
-			return true;
+			return new Vector3D(nx, ny, nz);
 		}
 
 		/// <summary>

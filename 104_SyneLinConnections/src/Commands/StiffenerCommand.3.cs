@@ -1,15 +1,10 @@
 namespace SyneLin.Connections.Commands
 {
 	using GALVENO;
-	using GALVENO.EyeshotAdapter;
 	using GALVENO.Geometry3D;
-	using GALVENO.GraphlorlaNex;
 	using GALVENO.Geometry2D;
-	using GALVENO.PresentationStrategy;
 	using GALVENO.ServicesCommon;
 	using GALVENO.StructModel.Libraries.Material;
-	using SyneLin.Connections.CrossSection;
-	using SyneLin.Connections.CrossSection.Polygons;
 	using SyneLin.Connections.Model;
 	using SyneLin.OpenModel;
 	using SyneLin.OpenModel.Geometry2D;

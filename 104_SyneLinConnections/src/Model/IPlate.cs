@@ -1,3 +1,4 @@
+using GALVENO.Common;
 using System.Collections.Generic;
 
 using GALVENO.Geometry2D;
@@ -14,7 +15,7 @@ namespace SyneLin.Connections.Model
 	/// <summary>
 	/// Represents a plate of the connection model
 	/// </summary>
-	public interface IPlate : IConnectionPart, IWeldable
+	public partial interface IPlate : IConnectionPart, IWeldable
 	{
 		/// <summary>
 		/// The assembly that owns this plate.

@@ -1,3 +1,4 @@
+using PlateEditor = SyneLin.Connections.Data.PlateEditor;
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
@@ -18,7 +19,7 @@ namespace SyneLin.Connections.Wrapper
 		{
 			// Runs in the constructor so every wrapper instance has the assembly in place before
 			// any property is accessed.
-			EnsurePatternWrapperAssembly();
+			Init();
 		}
 
 		#region Interface implementation
