@@ -7,11 +7,15 @@ namespace SyneLin.ImportUI
     public partial class ProgressSplashWindow
     {
         /// <summary>
-        /// Makes the native window of the handle the owner of the window (none for IntPtr.Zero).
+        /// Makes the native window of the given handle (the calling program's) the owner of the WPF
+        /// window; no handle leaves it without an owner.
         /// </summary>
         private static void SetOwnerWindow(Window window, IntPtr ownerHandle)
         {
-            new WindowInteropHelper(window).Owner = ownerHandle;
+            if (ownerHandle != IntPtr.Zero)
+            {
+                new WindowInteropHelper(window).Owner = ownerHandle;
+            }
         }
     }
 }

@@ -1,13 +1,13 @@
 using PrideZa.BasicTypes;
 using PrideZa.IoC;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using Microsoft.Win32;
 using Prism.Commands;
 using System.Windows;
 
 namespace GALVENO.UI.Common.Controls.Tree.ViewModels
 {
-    public abstract class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
+    public abstract partial class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
     {
         /// <summary>
         /// Sentinel descriptor distinct from any real model descriptor.

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using GALVENO.TreeDescriptor;
-using GALVENO.UI.Common.Provider;
-using GALVENO.UI.Common.Providers;
 using GALVENO.UI.Common.Controls.Tree.Services;
 using ICommand = System.Windows.Input.ICommand;
 using PrideZa.Mvvm.Command;
@@ -14,20 +12,17 @@ using GALVENO.UI.Common.Controls.Tree.Providers;
 using System.Windows.Controls;
 using GALVENO.Common;
 using PrideZa.Diagnostics;
-using GALVENO.UI.Common.Controls.Tree.Descriptors;
 using GALVENO.UI.Common.Controls.Tree.Helpers;
 using GALVENO.UI.Common.Controls.Tree.ViewModels.TreeItems;
 using GALVENO.UI.Common.Controls.Tree.ViewModels.ContextMenuItems;
-using GALVENO.UI.Common.Controls.Tree.ViewModels.ContextMenuItems.PictureProviders;
 using GALVENO.UI.Common.Properties;
-using PrideZa.Mvvm.Base;
-using PrideZa.NotificationBase.Vm;
+using PrideZa.Mvvm.Vm;
 using PrideZa.Common;
 
 /// <summary>
 ///     Base class of all tree view models
 /// </summary>
-public abstract class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
+public abstract partial class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, ISelectionDisabledViewModelBase
 {
     private static readonly IIdeaLogger IdeaLogger = IdeaDiagnostics.GetLogger("IdeaSection.PresentationLogic.ViewModels.Tree");
     
@@ -70,19 +65,6 @@ public abstract class MainTreeViewModelBase : BindableBase, IMainTreeViewModel, 
     ///     Stable surrogate key for root-level entries in <see cref="userSiblingOrder"/>.
     /// </summary>
     private static readonly ITreeDescriptor RootSentinel = new RootSentinelDescriptor();
-
-    /// <summary>
-    ///     Tombstone descriptor producing a deterministic, non-recursive <see cref="object.GetHashCode"/>
-    ///     and reference-equality semantics. Used only as the dictionary key for root-level entries.
-    /// </summary>
-    private sealed class RootSentinelDescriptor : ITreeDescriptor
-    {
-        public TreeGroupDescriptors.ITreeGroupDescriptor GroupIdentifier => null;
-        public int Id => -1;
-        public bool Equals(ITreeDescriptor other) => ReferenceEquals(this, other);
-        public override bool Equals(object obj) => ReferenceEquals(this, obj);
-        public override int GetHashCode() => 0;
-    }
 
     protected MainTreeViewModelBase(
         ITreeContextMenuService contextMenuService = null,
