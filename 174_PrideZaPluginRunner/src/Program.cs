@@ -66,7 +66,7 @@ internal static class Program
 
             var arguments = parsedArguments.Value;
 
-            _logger.LogDebug("Arguments: port {Port}, class name {}, communication id {CommunicationId}, path {Path}",
+            _logger.LogDebug("Arguments: port {Port}, class name {ClassName}, communication id {CommunicationId}, path {Path}",
                 arguments.Port, arguments.ClassName, arguments.CommunicationId, arguments.Path);
 
             var pluginPath = GetPath(arguments);

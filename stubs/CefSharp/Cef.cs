@@ -1,7 +1,6 @@
 // Stand-in for CefSharp's engine set-up (Cef, CefSettings, LogSeverity) and its cookie manager:
 // no browser engine runs; Initialize only records that it was called once.
 using System;
-using System.Threading.Tasks;
 
 namespace CefSharp
 {
@@ -34,7 +33,6 @@ namespace CefSharp
     /// <summary>Visits no cookie: the stand-in engine keeps none.</summary>
     public class TaskCookieVisitor : ICookieVisitor
     {
-        public Task Task { get; } = Task.FromResult(0);
     }
 
     public interface ICookieManager

@@ -18,12 +18,19 @@ using Xunit;
 
 namespace Tests.EltezaPECheckbotPlugin
 {
+    [CollectionDefinition("Checkbot plug-in", DisableParallelization = true)]
+    public class CheckbotPluginCollection
+    {
+    }
+
     /// <summary>
     /// 041's plug-in started as the runner starts it (Entrypoint with the host's services) under
     /// Mono and Xvfb: the browser form (CefSharp stand-in) opens, the sign-in kept in the host's
     /// storage is taken, and on EventOpenCheckApplication the design goes to the partner API
-    /// stand-in named by appsettings.elteza.json.
+    /// stand-in named by appsettings.elteza.json (read from the current folder, as the runner
+    /// sets it).
     /// </summary>
+    [Collection("Checkbot plug-in")]
     public class CheckbotPluginTests
     {
         private sealed class Host : IServiceProvider, IProjectService, IEventService, IKeyValueStorage, IApplicationService
@@ -65,17 +72,15 @@ namespace Tests.EltezaPECheckbotPlugin
         public void Open_check_application_posts_the_design_to_the_partner_api()
         {
             var xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -nolisten tcp") { RedirectStandardOutput = true, UseShellExecute = false });
-            string oldDir = Environment.CurrentDirectory;
-            string dir = Path.Combine(Path.GetTempPath(), "checkbot" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            // the plug-in reads its setting file from the current folder (the runner makes it the plug-in's)
+            string settings = Path.Combine(Environment.CurrentDirectory, "appsettings.elteza.json");
             try
             {
                 Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
                 using (var partner = new PartnerApiStandIn())
                 {
-                    File.WriteAllText(Path.Combine(dir, "appsettings.elteza.json"),
+                    File.WriteAllText(settings,
                         "{\"Environment\":\"Local\",\"Local_PROFIS_URL\":\"" + partner.BaseUrl + "\",\"Local_PROFIS_API_CHECKBOT\":\"" + partner.BaseUrl + "checkbotintegration/v1/\"}");
-                    Environment.CurrentDirectory = dir;
 
                     var host = new Host();
                     host.Storage["EltezaLoginData"] = "{\"accessToken\":\"tok\",\"userId\":\"u1\",\"userName\":\"Ann\",\"license\":\"L1\"}";
@@ -116,7 +121,7 @@ namespace Tests.EltezaPECheckbotPlugin
             }
             finally
             {
-                Environment.CurrentDirectory = oldDir;
+                File.Delete(settings);
                 xvfb.Kill();
             }
         }

@@ -57,5 +57,22 @@ namespace PluginRunner.Tests
             Assert.Contains("'System.Windows.Forms,", log);
             Assert.Equal(254, exitCode);
         }
+    
+        /// <summary>Without the host's arguments the runner connects nowhere and ends with -1.</summary>
+        [Fact]
+        public void Runner_without_its_arguments_ends_with_minus_1()
+        {
+            var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+            psi.ArgumentList.Add(Output("174_PrideZaPluginRunner", "PrideZa.PluginRunner.dll"));
+            psi.ArgumentList.Add("--port");
+            psi.ArgumentList.Add("1");
+            psi.Environment["DisableIdeaTracking"] = "1";
+            psi.Environment["TMPDIR"] = Path.GetTempPath();
+            using var p = Process.Start(psi);
+            var err = p.StandardError.ReadToEndAsync();
+            p.StandardOutput.ReadToEnd();
+            Assert.True(p.WaitForExit(60000));
+            Assert.Equal(255, p.ExitCode);
+        }
     }
 }

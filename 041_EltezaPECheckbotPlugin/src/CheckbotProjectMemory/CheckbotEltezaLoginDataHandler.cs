@@ -29,10 +29,5 @@ namespace Elteza.PE.Checkbot.Plugin.CheckbotProjectMemory
 
             return JsonConvert.DeserializeObject<LoginResponse>(json);
         }
-
-        public void SaveLoginData(LoginResponse loginResponse)
-        {
-            _keyValueStorage?.SetValue(LoginDataKey, JsonConvert.SerializeObject(loginResponse));
-        }
     }
 }

@@ -7,7 +7,5 @@ namespace Elteza.PE.Checkbot.Plugin.CheckbotProjectMemory
     {
         /// <summary>The kept sign-in, or null.</summary>
         LoginResponse GetLoginData();
-
-        void SaveLoginData(LoginResponse loginResponse);
     }
 }

@@ -2,16 +2,9 @@ using Elteza.PE.Checkbot.Plugin.Elteza.AuthenticateNSW.Models;
 
 namespace Elteza.PE.Checkbot.Plugin.CheckbotProjectMemory
 {
-    /// <summary>The sign-in memory when the plug-in runs without the host: kept for this run only.</summary>
+    /// <summary>The sign-in memory when the plug-in runs without the host: it keeps none.</summary>
     internal class LoginDataHandlerMock : ICheckbotProjectMemory
     {
-        private LoginResponse _loginResponse;
-
-        public LoginResponse GetLoginData() => _loginResponse;
-
-        public void SaveLoginData(LoginResponse loginResponse)
-        {
-            _loginResponse = loginResponse;
-        }
+        public LoginResponse GetLoginData() => null;
     }
 }

@@ -11,6 +11,8 @@ namespace Elteza.PE.Checkbot.Plugin.Elteza.AuthenticateNSW
     {
         private readonly ChromiumWebBrowser _browser;
         private readonly string _portalUrl;
+        // The address the portal's sign-in returns to; what the portal hands over there is shown
+        // by no line, so the handler does not read it.
         private readonly string _authUrl;
         private readonly ICheckbotProjectMemory _loginDataHandler;
 
@@ -23,9 +25,6 @@ namespace Elteza.PE.Checkbot.Plugin.Elteza.AuthenticateNSW
             _authUrl = authUrl;
             _loginDataHandler = loginDataHandler;
         }
-
-        /// <summary>The portal's address that its sign-in returns to.</summary>
-        public string AuthUrl => _authUrl;
 
         public void TryToGetLoginData()
         {
