@@ -55,5 +55,27 @@ namespace Tests.SyneLinConnections
 			Assert.Equal(0.015, data.Thickness);
 			Assert.Equal(0.006, data.Weld.Size);
 		}
+
+		[Fact]
+		public void The_end_plate_on_flanges_wrapper_reaches_its_data_through_the_obfuscated_accessors()
+		{
+			var engine = new RecordingEngine();
+			var data = new EndPlateOnFlangesData { Name = "EP1", Thickness = 0.02, ConnectionType = ConnectionType.Bolted, MemberWeld = new WeldData { Size = 0.005 } };
+			var wrapper = new EndPlateOnFlangesParamWrp(engine, data);
+
+			Assert.Equal("EP1", wrapper.Name);
+			Assert.Equal(0.02, wrapper.Thickness);
+			Assert.Equal(ConnectionType.Bolted, wrapper.ConnectionType);
+			Assert.Equal(0.005, wrapper.MemberWeld.Size);
+			Assert.Null(wrapper.PlateWeld);
+			Assert.Null(wrapper.Member1);
+			wrapper.OffsetTop = 0.03;
+			wrapper.RemainingPart1 = AddedMemberPartCode.End;
+			wrapper.IsWeld = true;
+			Assert.Equal(0.03, data.OffsetTop);
+			Assert.Equal(AddedMemberPartCode.End, data.RemainingPart1);
+			Assert.True(data.IsWeld);
+			Assert.Same(wrapper, Assert.Single(engine.Wrappers));
+		}
 	}
 }
