@@ -4,7 +4,6 @@ using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using SyneLin.GeometricItems;
 using System.Collections.Generic;
-using System.Xml.Serialization;
 
 namespace SyneLin.Connections.Wrapper
 {

@@ -2,7 +2,6 @@ using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using System.Collections.Generic;
-using Unity;
 
 namespace SyneLin.Connections.Wrapper
 {

@@ -1,12 +1,9 @@
-using Newtonsoft.Json.Serialization;
-using Newtonsoft.Json;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using SyneLin.OpenModel.Geometry2D;
 using SyneLin.OpenModel.Parameters;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace SyneLin.Connections
 {

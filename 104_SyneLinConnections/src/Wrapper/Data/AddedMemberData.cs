@@ -4,7 +4,6 @@ using SyneLin.Connections.Model;
 using SyneLin.GeometricItems;
 using SyneLin.OpenModel.Parameters;
 using System.Collections.Generic;
-using System.Xml.Serialization;
 
 namespace SyneLin.Connections.Data
 {

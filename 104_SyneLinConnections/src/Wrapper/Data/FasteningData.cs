@@ -2,7 +2,6 @@ using GALVENO.Common;
 using SyneLin.Connections.Data.PlateEditor;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections;
 using SyneLin.OpenModel.Parameters;
 using SyneLin.OpenModel;
 using System.Collections.Generic;

@@ -3,8 +3,6 @@ using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
 using SyneLin.OpenModel.Parameters;
 using System.Collections.Generic;
-using System.Linq;
-using Unity;
 
 namespace SyneLin.Connections.Data
 {
