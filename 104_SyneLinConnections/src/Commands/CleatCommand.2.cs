@@ -2,7 +2,6 @@ using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.CrossSection;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using Singletons;
 using System;
 using System.Collections.Generic;

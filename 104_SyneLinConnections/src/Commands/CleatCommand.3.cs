@@ -4,7 +4,6 @@ using GALVENO.Geometry3D;
 using CI.Math;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using SyneLin.OpenModel.Parameters;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ namespace SyneLin.Connections.Commands
     using GALVENO.StructModel.Libraries.CrossSection;
     using SyneLin.Connections.Data;
     using SyneLin.Connections.Model;
-    using SyneLin.Connections.Param;
     using Singletons;
     using System.Collections.Generic;
     using System.Linq;

@@ -1,6 +1,5 @@
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,7 +16,6 @@ namespace SyneLin.Connections.Commands
 
     using SyneLin.Connections.Data;
     using SyneLin.Connections.Model;
-    using SyneLin.Connections.Param;
     using SyneLin.Connections.Wrapper;
 
     using MediaVector3D = System.Windows.Media.Media3D.Vector3D;

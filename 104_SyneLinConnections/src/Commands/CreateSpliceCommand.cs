@@ -4,7 +4,6 @@ using GALVENO.Geometry3D;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using SyneLin.Connections.Wrapper;
 using SyneLin.OpenModel.Parameters;
 using Singletons;

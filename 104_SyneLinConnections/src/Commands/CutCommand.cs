@@ -4,7 +4,6 @@ using GALVENO.Geometry2D;
 using GALVENO.Geometry3D;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;

@@ -6,7 +6,6 @@ using ClipperLib;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Exceptions;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using Singletons;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using Clipper = GALVENO.Geometry2D.ClipperController;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Exceptions;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using Math = System.Math;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using GALVENO.Geometry3D;
 using ClipperLib;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using System;
 using System.Collections.Generic;
 using System.Linq;

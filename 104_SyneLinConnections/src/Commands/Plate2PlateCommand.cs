@@ -5,7 +5,6 @@ using GALVENO.ServicesCommon;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;

@@ -4,7 +4,6 @@ using CI.Math;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using CI.Math;
 using ClipperLib;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
 using Singletons;
 using System;
 using System.Collections.Concurrent;
