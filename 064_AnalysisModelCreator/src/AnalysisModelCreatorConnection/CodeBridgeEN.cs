@@ -5,8 +5,6 @@ using SyneLin.ConnectionCalculator;
 using GALVENO.DataModel;
 using System;
 using GALVENO.StructModel.Libraries.Material;
-using SyneLin.WsLibCss.Material.ECEN;
-using SyneLin.WsLibCss.Material;
 using GALVENO.StructModel.Libraries.Material.ECEN;
 using GALVENO.Services.Setup.Steel.ECEN;
 
