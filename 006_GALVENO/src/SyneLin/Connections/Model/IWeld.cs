@@ -21,5 +21,10 @@ namespace SyneLin.Connections.Model
         /// Material of the weld (a welding material, or the steel of the welded parts).
         /// </summary>
         IMaterial Material { get; }
+
+        /// <summary>
+        /// Kind of the weld (fillet, double fillet, PJP, ...).
+        /// </summary>
+        WeldTypeCode WeldType { get; set; }
     }
 }
