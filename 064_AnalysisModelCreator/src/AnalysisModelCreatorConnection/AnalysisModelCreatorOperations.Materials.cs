@@ -7,9 +7,9 @@ using System.Collections.Generic;
 namespace AnalysisModelCreatorConnection
 {
 	/// <summary>
-	/// The strengths of weld and welded part materials, as AnalysisModelCreatorOperations.cs of this
-	/// part works them out (the code checks call these; the rest of that class waits for the
-	/// connection model of 104).
+	/// The strengths of weld and welded part materials, moved out of AnalysisModelCreatorOperations.cs
+	/// of this part (the code checks call these; the rest of that class waits for the connection
+	/// model of 104). GetWeldMaterialFu is an extension, as 081 calls it.
 	/// </summary>
 	public static partial class AnalysisModelCreatorOperations
 	{

@@ -14,7 +14,7 @@ using System.Linq;
 
 namespace AnalysisModelCreatorConnection
 {
-	public static class AnalysisModelCreatorOperations
+	public static partial class AnalysisModelCreatorOperations
 	{
 
 		/// <summary>
@@ -1760,23 +1760,6 @@ namespace AnalysisModelCreatorConnection
 			}
 		}
 
-		public static double GetWeldMaterialFu(IOpenWeld weld)
-		{
-			if (weld.Material.WeldingMaterial is IWeldingMaterial weldMat)
-			{
-				return weldMat.fu;
-			}
-			else if (weld.Material != null)
-			{
-				// default result;
-				return weld.GetAutomaticWeldMinFu();
-			}
-			else
-			{
-				throw new InvalidCastException($"Material '{weld.Material?.Name}' of type '{weld.Material?.GetType()}' could not be cast as {nameof(IOpenWeldMaterial)}");
-			}
-		}
-
 		internal static double GetWeldMaterialFu(IWeld weld)
 		{
 			if (weld.Material is IWeldingMaterial weldMat)
@@ -1794,20 +1777,9 @@ namespace AnalysisModelCreatorConnection
 			}
 		}
 
-		public static double GetWeldedItemsMinFu(IOpenWeld weld)
-		{
-			return GetWeldedItemsMinFuInternal(weld.ConnectedParts);
-		}
-
 		internal static double GetWeldedItemsMinFu(IWeld weld)
 		{
 			return GetWeldedItemsMinFuInternal(weld.ConnectedParts);
-		}
-
-		private static double GetWeldedItemsMinFuInternal(IList<IWeldable> weldedItems)
-		{
-			bool minimalValue = true;
-			return GetWeldedItemsSteelStrengthInternal(weldedItems, GetMaterialFu, minimalValue);
 		}
 
 		public static double GetWeldedItemsFy(IOpenWeld weld)
@@ -1825,57 +1797,6 @@ namespace AnalysisModelCreatorConnection
 			bool minimalValue = false;
 			return GetWeldedItemsSteelStrengthInternal(weldedItems, GetMaterialFy, minimalValue);
 		}
-
-		private static double GetWeldedItemsSteelStrengthInternal(IList<IWeldable> weldedItems, Func<IMaterial, double, double> getStrength, bool minimal)
-		{
-			// The first part is treated as the plate area and the second as the plate edge. Both
-			// entries must exist. When neither is steel, the error is logged and thrown.
-			var plateAreaMaterial = weldedItems[0]?.Material;
-			var plateAreaThickness = weldedItems[0]?.Thickness ?? 0;
-			var plateEdgeMaterial = weldedItems[1]?.Material;
-			var plateEdgeThickness = weldedItems[1]?.Thickness ?? 0;
-			if (plateAreaMaterial is IMatSteel && plateEdgeMaterial is IMatSteel)
-			{
-				double steel1Value = getStrength(plateAreaMaterial, plateAreaThickness);
-				double steel2Value = getStrength(plateEdgeMaterial, plateEdgeThickness);
-				if (minimal)
-				{
-					return steel2Value < steel1Value ? steel2Value : steel1Value;
-				}
-				else
-				{
-					return steel2Value > steel1Value ? steel2Value : steel1Value;
-				}
-			}
-			else if (plateEdgeMaterial is IMatSteel plateEdgeSteel)
-			{
-				return getStrength(plateEdgeMaterial, plateEdgeThickness);
-			}
-			else if (plateAreaMaterial is IMatSteel plateAreaSteel)
-			{
-				return getStrength(plateAreaMaterial, plateAreaThickness);
-			}
-			else
-			{
-				ideaLogger.LogError("Welding non steel materials: {WeldedItem1}, {WeldedItem1}, {plateAreaMaterial}, {plateAreaThickness}, {plateEdgeMaterial}, {plateEdgeThickness}",
-					weldedItems[0], weldedItems[1], plateAreaMaterial, plateAreaThickness, plateEdgeMaterial, plateEdgeThickness);
-				throw new GALVENO.Common.IdeaException($"Weld should be connecting 2 steel plates, but connects {plateAreaMaterial?.GetType()} and {plateEdgeMaterial?.GetType()}");
-			}
-		}
-
-		public static double GetMaterialFu(IMaterial material, double thickness)
-		{
-			if (material is IMatSteel steel)
-			{
-				return steel.GetFu(thickness);
-			}
-			else
-			{
-				throw new InvalidCastException($"Material '{material?.Name}' of type '{material?.GetType()}' could not be cast as {nameof(IMatSteel)}");
-			}
-		}
-
-		private static IIdeaLogger ideaLogger = IdeaDiagnostics.GetLogger("analysismodelcreatoroperations.AnalysisModelCreatorOperations", default(LoggerCreationOptions));
 
 		public static double StiffnessBoltTension(double e, double db, double dh, double dw1, double dw2, double lw, double ls, double lt, double ass, double att)
 		{
