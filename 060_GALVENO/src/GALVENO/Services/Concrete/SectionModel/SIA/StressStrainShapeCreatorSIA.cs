@@ -79,14 +79,7 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
         /// </summary>
         public static void CreateDiagramBilinerWithAnInclinedTopBranch(double epsY, double fY, double epsU, double fU, IStressStrainDiagram diagram)
         {
-            var points = new List<IStressStrainPoint>(5);
-            points.Add(new StressStrainPoint(-epsU, -fU, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(-epsY, -fY, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(0.0, 0.0, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(epsY, fY, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(epsU, fU, StressStrainPointType.Continuous));
-            diagram.AddPoints(points.GetEnumerator());
-            SetLimits(diagram, epsU, fU);
+            StressStrainShapeCreator.CreateReinforcementBarDiagramBilinerWithAnInclinedTopBranch(epsY, fY, epsU, fU, diagram);
         }
 
         /// <summary>
@@ -95,14 +88,7 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
         /// </summary>
         public static void CreateDiagramBilinerWithOutAnInclinedTopBranch(double epsY, double fY, double epsU, IStressStrainDiagram diagram)
         {
-            var points = new List<IStressStrainPoint>(5);
-            points.Add(new StressStrainPoint(-epsU, -fY, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(-epsY, -fY, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(0.0, 0.0, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(epsY, fY, StressStrainPointType.Continuous));
-            points.Add(new StressStrainPoint(epsU, fY, StressStrainPointType.Continuous));
-            diagram.AddPoints(points.GetEnumerator());
-            SetLimits(diagram, epsU, fY);
+            StressStrainShapeCreator.CreateReinforcementBarDiagramBilinerWithOutAnInclinedTopBranch(epsY, fY, epsU, diagram);
         }
 
         private static void AddParabolaRectangle(double epsC1, double epsC2, double fc, int division, List<IStressStrainPoint> points)
@@ -131,14 +117,6 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
 
             points.Add(new StressStrainPoint(fctd / slope, fctd, StressStrainPointType.Continuous));
             points.Add(new StressStrainPoint(UnlimitedStrain, fctd, StressStrainPointType.Continuous));
-        }
-
-        private static void SetLimits(IStressStrainDiagram diagram, double eps, double f)
-        {
-            diagram.MaxStrain = eps;
-            diagram.MaxStress = f;
-            diagram.MinStrain = -eps;
-            diagram.MinStress = -f;
         }
     }
 }
