@@ -1,4 +1,5 @@
 using System;
+using LoadTransferType = SyneLin.OpenModel.Connection.LoadTransferType;
 
 namespace PrideZa.ConDesignProposer.Common
 {

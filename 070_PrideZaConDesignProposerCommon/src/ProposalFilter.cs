@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SyneLin.OpenModel;
 using PrideZa.ConDesignProposer.Common.Impl;
+using LoadTransferType = SyneLin.OpenModel.Connection.LoadTransferType;
 
 namespace PrideZa.ConDesignProposer.Common
 {

@@ -3,7 +3,7 @@ namespace PrideZa.ConDesignProposer.Common
     /// <summary>
     /// Tri-state filter applied per design option when selecting proposed designs.
     /// </summary>
-    public enum TripleStateButtonState
+    public enum TripleState
     {
         /// <summary>
         /// Option has no effect on filtering.
