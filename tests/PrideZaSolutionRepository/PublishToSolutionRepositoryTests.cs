@@ -103,6 +103,36 @@ namespace Tests.PrideZaSolutionRepository
 		}
 
 		[Fact]
+		public async Task BuiltInSetIsReadFromItsFolderWithTheTemplatesItNamesAndJoinedWithTheCloudSets()
+		{
+			string ideaSet = Path.Combine(folder, "ideaset");
+			Directory.CreateDirectory(ideaSet);
+			Guid itemId = Guid.NewGuid();
+			Guid templateId = Guid.NewGuid();
+			string template = Convert.ToBase64String(Encoding.UTF8.GetBytes("<T><TypologyCode>2C</TypologyCode></T>"));
+			File.WriteAllText(Path.Combine(ideaSet, "data-sets.json"), "[{\"Id\":\"" + Constants.PrideZaDesignSetID + "\",\"Name\":\"Built-in\"}]");
+			File.WriteAllText(Path.Combine(ideaSet, "data-items.json"), "[{\"Name\":\"Built-in end plate\",\"ConDesignItemId\":\"" + itemId + "\",\"ConDesignSetId\":\"" + Constants.PrideZaDesignSetID + "\",\"DesignData\":{\"Manufacture\":{\"ConnectionTemplate\":\"" + templateId + "\"}}}]");
+			File.WriteAllText(Path.Combine(ideaSet, templateId + ".json"), "{\"designData\":{\"manufacture\":{\"connectionTemplate\":\"" + template + "\"}}}");
+			File.WriteAllBytes(Path.Combine(ideaSet, itemId + ".png"), new byte[] { 9, 8 });
+			using var server = new ConnectionLibraryStandIn(FreePort());
+			var client = new ConnectionLibraryCloudClient(new HttpClient { BaseAddress = new Uri(server.BaseAddress) });
+			await client.PublishFromDesktop_V9_Async(new CdiPublishData { Cdi = Item("Cloud", "<T/>") }, CancellationToken.None, ConDesignSetType.Company);
+
+			IConDesignRepository repository = Repository(server, "cache");
+			await repository.InitializeIdeaSetAsync();
+			ConDesignItem builtIn = Assert.Single(repository.LocalConDesignItems);
+			Assert.True(builtIn.IsIdeaSetItem());
+			// the template is named by id: read from its file in the folder when asked for
+			Assert.Equal("2C", Tools.GetTypologyCodeFromBase64String(builtIn.DesignData.Manufacture.GetTemplate()));
+			Assert.Equal(new byte[] { 9, 8 }, await repository.GetPictureAsync(itemId));
+
+			await ((IDesignSetSynchronizer)repository).PullAllDataFromCloudAsync(CancellationToken.None);
+			Assert.Equal(new[] { "Built-in", "Company" }, repository.ConDesignSets.Select(set => set.Name).ToArray());
+			Assert.Equal(new[] { "Built-in end plate", "Cloud" }, repository.ConDesignItems.Select(i => i.Name).ToArray());
+			Assert.DoesNotContain(server.Received, r => r.Path.EndsWith("/" + itemId + "/Picture", StringComparison.Ordinal));
+		}
+
+		[Fact]
 		public async Task PublishingFailsWhenTheServiceRefusesTheItemAndTheServiceIsUnavailableWhenStopped()
 		{
 			int port = FreePort();
