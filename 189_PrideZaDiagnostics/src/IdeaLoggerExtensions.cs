@@ -9,5 +9,11 @@ namespace PrideZa.Diagnostics
 		{
 			logger.LogError(message, exception);
 		}
+
+		/// <summary>True when messages of the Trace level are written.</summary>
+		public static bool IsTraceEnabled(this IIdeaLogger logger)
+		{
+			return TraceLog.LogWriter.IsEnabled(LogLevel.Trace);
+		}
 	}
 }

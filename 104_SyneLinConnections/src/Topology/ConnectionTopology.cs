@@ -65,19 +65,19 @@ namespace SyneLin.Connections.Topology
 			// A member present in more than one group is added each time.
 			foreach (var membersInPlane in this.membersInPlanes)
 			{
-				if (membersInPlane.LeftMembers != null)
+				if (membersInPlane.MembersInHalfPlane1 != null)
 				{
-					if (membersInPlane.LeftMembers.Any())
+					if (membersInPlane.MembersInHalfPlane1.Any())
 					{
-						orderedMembers.AddRange(membersInPlane.LeftMembers);
+						orderedMembers.AddRange(membersInPlane.MembersInHalfPlane1);
 					}
 				}
 
-				if (membersInPlane.RightMembers != null)
+				if (membersInPlane.MembersInHalfPlane2 != null)
 				{
-					if (membersInPlane.RightMembers.Any())
+					if (membersInPlane.MembersInHalfPlane2.Any())
 					{
-						orderedMembers.AddRange(membersInPlane.RightMembers);
+						orderedMembers.AddRange(membersInPlane.MembersInHalfPlane2);
 					}
 				}
 			}

@@ -33,7 +33,7 @@ namespace SyneLin.Connections.Topology
 
 			// mainBeamPos is a beam in x-axis used for creating a local base coordinate system
 			// for members in one plane
-			var mainBeamPos = topologyData.MainBeamPosition;
+			var mainBeamPos = topologyData.GetMainBeamPosition();
 
 			var topology = new ConnectionTopology();
 			var beamPositionStack = new Stack<IConnectedBeamPosition>();
@@ -48,32 +48,32 @@ namespace SyneLin.Connections.Topology
 			// init first member and insert to topology.
 			TopologicalMember member = new TopologicalMember();
 			member.ConnectionId = 1;
-			member.Roll = 0.0;
+			member.Angle = 0.0;
 			// A member counts as an end when its joint offset is neither 0 nor 1 within 1e-10.
-			member.IsEnd = !ConnectionTopologyTools.IsZero(mainBeamPos.JointOffset, 0.0, 0.0000000001) && !ConnectionTopologyTools.IsZero(mainBeamPos.JointOffset, 1.0, 0.0000000001);
-			member.BeamPosition = mainBeamPos;
-			member.AxisLine = mainBeamPos.AxisLine;
+			member.IsContinuous = !ConnectionTopologyTools.IsZero(mainBeamPos.PositionOnRefLine, 0.0, 0.0000000001) && !ConnectionTopologyTools.IsZero(mainBeamPos.PositionOnRefLine, 1.0, 0.0000000001);
+			member.RelatedBeam = mainBeamPos;
+			member.Ray = mainBeamPos.GetToConnectionDir();
 
 			topology.MainMember = member;
 
-			foreach (IConnectedBeamPosition connBeamPos in topologyData.ConnectedBeamPositions)
+			foreach (IConnectedBeamPosition connBeamPos in topologyData.GetPositionsOfBeams())
 			{
 				// The main beam may also be in the connected list and is skipped here.
 				if (mainBeamPos.Id == connBeamPos.Id)
 				{
-					Logger.LogTrace(string.Format("mainBeamPos == connBeamPos {0} {1} {2} {3}", connBeamPos?.Name, connBeamPos?.MemberId, connBeamPos?.BeamId, connBeamPos.Id));
+					Logger.LogTrace(string.Format("mainBeamPos == connBeamPos {0} {1} {2} {3}", connBeamPos?.ConnectedBeamName, connBeamPos?.IdBeam, connBeamPos?.Id, connBeamPos.Id));
 					continue;
 				}
 
-				Logger.LogTrace(string.Format("mainBeamPos != connBeamPos {0} {1} {2} {3}", connBeamPos?.Name, connBeamPos?.MemberId, connBeamPos?.BeamId, connBeamPos.Id));
+				Logger.LogTrace(string.Format("mainBeamPos != connBeamPos {0} {1} {2} {3}", connBeamPos?.ConnectedBeamName, connBeamPos?.IdBeam, connBeamPos?.Id, connBeamPos.Id));
 
-				if (topology.Members.Count == 0)
+				if (topology.MembersInPlanes.Count == 0)
 				{
 					MembersInPlane plane = NewMembersInPlane(mainBeamPos, beamPositionStack, connBeamPos);
 
 					if (plane != null)
 					{
-						topology.Members.Add(plane);
+						topology.MembersInPlanes.Add(plane);
 					}
 				}
 				else
@@ -84,7 +84,7 @@ namespace SyneLin.Connections.Topology
 
 						if (plane != null)
 						{
-							topology.Members.Add(plane);
+							topology.MembersInPlanes.Add(plane);
 						}
 					}
 				}
@@ -97,16 +97,16 @@ namespace SyneLin.Connections.Topology
 			int n = beamPositionStack.Count;
 			if (n > 0)
 			{
-				if (topology.Members.Count > 0)
+				if (topology.MembersInPlanes.Count > 0)
 				{
-					Logger.LogTrace(string.Format("Stuff = {0}", topology.Members.Count));
+					Logger.LogTrace(string.Format("Stuff = {0}", topology.MembersInPlanes.Count));
 					for (int i = 0; i < n; i++)
 					{
 						var connBeamPos = beamPositionStack.Pop();
 						if (!AddBeamPositionToPlane(topology, connBeamPos))
 						{
 							MembersInPlane plane = NewMembersInPlane(mainBeamPos, connBeamPos);
-							topology.Members.Add(plane);
+							topology.MembersInPlanes.Add(plane);
 						}
 					}
 				}
@@ -117,7 +117,7 @@ namespace SyneLin.Connections.Topology
 					Logger.LogTrace("Stuff2.");
 					IConnectedBeamPosition connbp = beamPositionStack.Pop();
 					var plane = NewMembersInPlane(mainBeamPos, connbp);
-					topology.Members.Add(plane);
+					topology.MembersInPlanes.Add(plane);
 
 					n = beamPositionStack.Count;
 					for (int i = 0; i < n; i++)
@@ -130,7 +130,7 @@ namespace SyneLin.Connections.Topology
 
 			double angleZero = 0;
 			double angleUp = 0;
-			StraightLine mainLine = topology.MainMember.AxisLine;
+			StraightLine mainLine = topology.MainMember.Ray;
 			// The main axis polar angles build a rotation that every plane is turned by, so
 			// layouts compare independent of the main beam's global direction.
 			mainLine.Direction.GetPolarCSAngles(out angleZero, out angleUp);
@@ -138,59 +138,59 @@ namespace SyneLin.Connections.Topology
 			Matrix44 matrixVert = new Matrix44();
 			if (!ConnectionTopologyTools.IsZero(angleUp, 0.000000001))
 			{
-				matrixVert.RotateRoundVector(angleUp, new GALVENO.Geometry3D.Vector3D(0, 1, 0));
+				matrixVert.Rotate(angleUp, new GALVENO.Geometry3D.Vector3D(0, 1, 0));
 			}
 
 			if (!ConnectionTopologyTools.IsZero(angleZero, 0.000000001))
 			{
-				matrixVert.RotateRoundVector(angleZero, new GALVENO.Geometry3D.Vector3D(0, 0, 1));
+				matrixVert.Rotate(angleZero, new GALVENO.Geometry3D.Vector3D(0, 0, 1));
 			}
 
 			Logger.LogTrace("/rotating target CS orientation");
 
 			// here the coordinate system of planes is rotated by target coordinate system
-			foreach (IMembersInPlane plane in topology.Members)
+			foreach (IMembersInPlane plane in topology.MembersInPlanes)
 			{
 				// Members are sorted by angle before and planes are sorted after rotation, so
 				// numbering does not depend on input order.
-				if (plane.TopologicalMembers.Count > 1)
+				if (plane.MembersInHalfPlane1.Count > 1)
 				{
-					((List<ITopologicalMember>)plane.TopologicalMembers).Sort(ConnectionTopologyTools.CompareTopologicalMemberByAngle);
+					((List<ITopologicalMember>)plane.MembersInHalfPlane1).Sort(ConnectionTopologyTools.CompareTopologicalMemberByAngle);
 				}
 
-				if (plane.CompareMembers.Count > 1)
+				if (plane.MembersInHalfPlane2.Count > 1)
 				{
-					((List<ITopologicalMember>)plane.CompareMembers).Sort(ConnectionTopologyTools.CompareTopologicalMemberByAngle);
+					((List<ITopologicalMember>)plane.MembersInHalfPlane2).Sort(ConnectionTopologyTools.CompareTopologicalMemberByAngle);
 				}
 
 				((MembersInPlane)plane).RotatePlane(matrixVert);
 			}
 
-			if (topology.Members.Count > 1)
+			if (topology.MembersInPlanes.Count > 1)
 			{
 				Logger.LogTrace("/will sort");
-				((List<IMembersInPlane>)topology.Members).Sort(ConnectionTopologyTools.CompareMembersInPlane);
+				((List<IMembersInPlane>)topology.MembersInPlanes).Sort(ConnectionTopologyTools.CompareMembersInPlane);
 
 				if (Logger.IsTraceEnabled())
 				{
 					int i = 0;
-					foreach (IMembersInPlane plane in topology.Members)
+					foreach (IMembersInPlane plane in topology.MembersInPlanes)
 					{
 						i++;
-						Logger.LogTrace(string.Format("i = {0}, plane.Id = {1} and count1 = {2} and count2 = {3}", i, Math.Round(plane.HorizontalRoll, 6), plane?.TopologicalMembers?.Count, plane?.CompareMembers?.Count));
+						Logger.LogTrace(string.Format("i = {0}, plane.Id = {1} and count1 = {2} and count2 = {3}", i, Math.Round(plane.Angle, 6), plane?.MembersInHalfPlane1?.Count, plane?.MembersInHalfPlane2?.Count));
 
-						if (plane?.TopologicalMembers != null)
+						if (plane?.MembersInHalfPlane1 != null)
 						{
 							Logger.LogTrace(
 								"/TopologicalMembers = " +
-								string.Join(";", plane.TopologicalMembers.Select(c => c.Name).ToList()));
+								string.Join(";", plane.MembersInHalfPlane1.Select(c => c.TopoMemberName).ToList()));
 						}
 
-						if (plane?.CompareMembers != null)
+						if (plane?.MembersInHalfPlane2 != null)
 						{
 							Logger.LogTrace(
 								"/TopologicalMembers = " +
-								string.Join(";", plane.CompareMembers.Select(c => c.Name).ToList()));
+								string.Join(";", plane.MembersInHalfPlane2.Select(c => c.TopoMemberName).ToList()));
 						}
 					}
 				}
@@ -198,18 +198,18 @@ namespace SyneLin.Connections.Topology
 
 			// The offset must be computed after plane sorting because each plane's bit position
 			// depends on its index.
-			topology.NumberingOffset = SetPlanesNumberingOffset(topology);
+			topology.TopologyCode = SetPlanesNumberingOffset(topology);
 
-			Logger.LogTrace(string.Format("/numberingOffset = {0}", topology.NumberingOffset));
+			Logger.LogTrace(string.Format("/numberingOffset = {0}", topology.TopologyCode));
 
 			int id = 1;
 			// Members are renumbered from 1 in the order EnumTopologContainers returns them, after
 			// all sorting.
-			foreach (ITopologicalMember mbinp in topology.EnumTopologContainers(false))
+			foreach (ITopologicalMember mbinp in topology.GetOrderedMembers(false))
 			{
-				mbinp.ReNumber(id);
+				mbinp.TopologicalId = id;
 
-				Logger.LogTrace(string.Format("/--- numb = {0} and l = {1}", id, mbinp.Name));
+				Logger.LogTrace(string.Format("/--- numb = {0} and l = {1}", id, mbinp.TopoMemberName));
 
 				id++;
 			}
@@ -225,18 +225,18 @@ namespace SyneLin.Connections.Topology
 		private static ulong SetPlanesNumberingOffset(ConnectionTopology topology)
 		{
 			ulong offset = 0;
-			int nofMembersInPlane = topology.Members.Count;
+			int nofMembersInPlane = topology.MembersInPlanes.Count;
 
 			for (int i = 0; i < nofMembersInPlane; i++)
 			{
-				IMembersInPlane p = topology.Members[i];
+				IMembersInPlane p = topology.MembersInPlanes[i];
 
 				// Each plane takes 6 bits: TopologicalMembers count in the upper 3, CompareMembers
 				// count in the lower 3, and plane i is shifted by 6*i. E.g. counts (2,1) then
 				// (1,0) give 17 + (8 << 6) = 529. Counts above 7 spill into the next field.
-				ulong tempValue = (ulong)p.TopologicalMembers.Count;
+				ulong tempValue = (ulong)p.MembersInHalfPlane1.Count;
 				tempValue <<= 3;
-				tempValue += (ulong)p.CompareMembers.Count;
+				tempValue += (ulong)p.MembersInHalfPlane2.Count;
 
 				if (i > 0)
 				{
@@ -246,7 +246,7 @@ namespace SyneLin.Connections.Topology
 				offset += tempValue;
 			}
 
-			if (topology.MainMember != null && topology.MainMember.IsEnd)
+			if (topology.MainMember != null && topology.MainMember.IsContinuous)
 			{
 				// adds an offset for a member 0 for unique 'foot point id'
 				offset += MainMemberOffset;
@@ -260,25 +260,25 @@ namespace SyneLin.Connections.Topology
 			IConnectedBeamPosition beamToAdd)
 		{
 			// direction of beamToAdd in global CS
-			StraightLine straightLineGlobB = beamToAdd.AxisLine;
+			StraightLine straightLineGlobB = beamToAdd.GetToConnectionDir();
 
 			// just for all planes...
-			int count = connectionTopology.Members.Count;
+			int count = connectionTopology.MembersInPlanes.Count;
 			for (int i = 0; i < count; i++)
 			{
 				// gets next plane
-				IMembersInPlane plane = connectionTopology.Members[i];
+				IMembersInPlane plane = connectionTopology.MembersInPlanes[i];
 				Plane3D planeyz = plane.Plane;
 
 				// A beam belongs to a plane only when its local X axis is perpendicular to the
 				// plane normal within 0.0001 and its axis line lies within 0.01 of the plane.
-				if (ConnectionTopologyTools.IsZero(Vector3D.DotProduct(planeyz.Normal, beamToAdd.CoordinateSystem.AxisX.ToMediaVector()), 0.0001))
+				if (ConnectionTopologyTools.IsZero(Vector3D.DotProduct(planeyz.Normal, beamToAdd.LCS.AxisX.ToMediaVector()), 0.0001))
 				{
 					// beam and plane are oriented in parallel
-					StraightLine straightLinePlane = beamToAdd.AxisLine;
+					StraightLine straightLinePlane = beamToAdd.GetToConnectionDir();
 					Point3D intersection = GeomOperation.Intersection(new Plane3D(planeyz.PointOnPlane, straightLinePlane.Direction), ref straightLinePlane);
 
-					if (ConnectionTopologyTools.IsZero(GeomOperation.Distance(planeyz, ref intersection), 0.01))
+					if (ConnectionTopologyTools.IsZero(Math.Abs(GeomOperation.GetSignedDistance(planeyz, ref intersection)), 0.01))
 					{
 						AddBeamPositionToPlane(beamToAdd, plane);
 						return true;
@@ -293,20 +293,20 @@ namespace SyneLin.Connections.Topology
 			IConnectedBeamPosition mainBeamPos,
 			IConnectedBeamPosition beamToAdd)
 		{
-			StraightLine straightLineGlobA = mainBeamPos.AxisLine;
-			Vector3D axisY = mainBeamPos.CoordinateSystem.AxisY.ToMediaVector();
+			StraightLine straightLineGlobA = mainBeamPos.GetToConnectionDir();
+			Vector3D axisY = mainBeamPos.LCS.AxisY.ToMediaVector();
 			Vector3D normal = Vector3D.CrossProduct(straightLineGlobA.Direction, axisY);
 			normal.Normalize();
 
 			MembersInPlane plane = new MembersInPlane(new Matrix44(
-				mainBeamPos.JointPoint.ToCIPoint(),
-				straightLineGlobA.Direction.ToCIVector(),
-				axisY.ToCIVector(),
-				normal.ToCIVector()));
+				mainBeamPos.ConnectionPoint,
+				straightLineGlobA.Direction.ToVector3D(),
+				axisY.ToVector3D(),
+				normal.ToVector3D()));
 			plane.SetHorizontalRoll(0);
 
 			Logger.LogTrace("/normal = " + ConnectionTopologyTools.VectorToString(normal, 6));
-			Logger.LogTrace("/plane of " + mainBeamPos?.Name + " created");
+			Logger.LogTrace("/plane of " + mainBeamPos?.ConnectedBeamName + " created");
 
 			AddBeamPositionToPlane(beamToAdd, plane);
 
@@ -319,8 +319,8 @@ namespace SyneLin.Connections.Topology
 			IConnectedBeamPosition beamToAdd)
 		{
 			// gets direction of beam endings, both in global CS
-			StraightLine straightLineGlobA = mainBeamPos.AxisLine;
-			StraightLine straightLineGlobB = beamToAdd.AxisLine;
+			StraightLine straightLineGlobA = mainBeamPos.GetToConnectionDir();
+			StraightLine straightLineGlobB = beamToAdd.GetToConnectionDir();
 
 			// is there angle between both beams, or are they on the same line
 			Vector3D anglesOfLines = Vector3D.CrossProduct(straightLineGlobA.Direction, straightLineGlobB.Direction);
@@ -336,13 +336,15 @@ namespace SyneLin.Connections.Topology
 
 			// The beam direction is projected into the main beam's local X/Z plane (Y dropped),
 			// and X is made non-negative so opposite beams give the same plane normal.
-			Vector3D intersection = mainBeamPos.CoordinateSystem.TransformToLCS(straightLineGlobB.Direction);
-			intersection.Y = 0;
+			Vector3D intersection = mainBeamPos.LCS.TransformToLCS(straightLineGlobB.Direction.ToVector3D()).ToMediaVector();
+			// (w15topo) the component along the main beam (local X) is dropped, not Y: with Y dropped a beam
+			// along the main beam's local Y gave a zero vector (a NaN plane) and every plane was the X/Z one.
+			intersection.X = 0;
 			intersection.Normalize();
 			intersection.X = Math.Abs(intersection.X);
 
-			Vector3D normalGlob1 = mainBeamPos.CoordinateSystem.TransformToGCS(intersection);
-			Vector3D normalGlob2 = mainBeamPos.CoordinateSystem.AxisZ.ToMediaVector();
+			Vector3D normalGlob1 = mainBeamPos.LCS.TransformToGCS(intersection.ToVector3D()).ToMediaVector();
+			Vector3D normalGlob2 = mainBeamPos.LCS.AxisZ.ToMediaVector();
 			// The angle between this projected normal and the main beam's local Z axis is the
 			// plane's horizontal roll; the branches below snap it near 0 and 90° and fold it by π
 			// into about [-90°, 90°], negating the normal with each fold.
@@ -381,17 +383,17 @@ namespace SyneLin.Connections.Topology
 			intersection2.Normalize();
 
 			Matrix44 matrixHor = new Matrix44(
-				mainBeamPos.JointPoint.ToCIPoint(),
-				straightLineGlobA.Direction.ToCIVector(),
-				normalGlob1.ToCIVector(),
-				intersection2.ToCIVector());
+				mainBeamPos.ConnectionPoint,
+				straightLineGlobA.Direction.ToVector3D(),
+				normalGlob1.ToVector3D(),
+				intersection2.ToVector3D());
 
 			MembersInPlane plane = new MembersInPlane(matrixHor);
 
 			plane.SetHorizontalRoll(fi);
 			// The plane passes through the added beam's joint point with the matrix Z axis as its
 			// normal; AddBeamPositionToPlane(topology, ...) tests later beams against this.
-			plane.Plane = new Plane3D(beamToAdd.JointPoint.ToCIPoint(), matrixHor.AxisZ.ToMediaVector());
+			plane.Plane = new Plane3D(beamToAdd.ConnectionPoint.ToMediaPoint(), matrixHor.AxisZ.ToMediaVector());
 
 			AddBeamPositionToPlane(beamToAdd, plane);
 
@@ -401,14 +403,14 @@ namespace SyneLin.Connections.Topology
 		private static void AddBeamPositionToPlane(IConnectedBeamPosition connBeamPos, IMembersInPlane plane)
 		{
 			// direction along the given beam axis
-			StraightLine straightLine = connBeamPos.AxisLine;
+			StraightLine straightLine = connBeamPos.GetToConnectionDir();
 			// The axis is negated so the angle is measured with the beam pointing away from the
 			// joint, in the plane's X/Y axes.
 			var dirBeam = straightLine.Direction;
 			dirBeam.Negate();
 
 			// direction of the beam in the coordinate system of the plane
-			Vector3D dirProj = plane.CoordinateSystem.TransformToLCS(dirBeam);
+			Vector3D dirProj = plane.LCS.TransformToLCS(dirBeam.ToVector3D()).ToMediaVector();
 
 			double sin = dirProj.Y;
 			// Near-zero components are snapped to 0 so Atan2 gives exact 0, ±90° or 180° instead
@@ -433,13 +435,13 @@ namespace SyneLin.Connections.Topology
 			if (ConnectionTopologyTools.IsSmaller(daelta, Math.PI / 2, 0.0000000001) && ConnectionTopologyTools.IsBigger(daelta, -Math.PI / 2, 0.0000000001))
 			{
 				planeMember = new TopologicalMember();
-				planeMember.Roll = daelta;
-				planeMember.IsEnd = !ConnectionTopologyTools.IsZero(connBeamPos.JointOffset, 0.0, 0.0000000001) && !ConnectionTopologyTools.IsZero(connBeamPos.JointOffset, 1.0, 0.0000000001);
-				planeMember.BeamPosition = connBeamPos;
-				planeMember.AxisLine = connBeamPos.AxisLine;
+				planeMember.Angle = daelta;
+				planeMember.IsContinuous = !ConnectionTopologyTools.IsZero(connBeamPos.PositionOnRefLine, 0.0, 0.0000000001) && !ConnectionTopologyTools.IsZero(connBeamPos.PositionOnRefLine, 1.0, 0.0000000001);
+				planeMember.RelatedBeam = connBeamPos;
+				planeMember.Ray = connBeamPos.GetToConnectionDir();
 
-				Logger.LogTrace(string.Format("connBeamPos = {0}, {1}, daelta = {2}, plane.TopologicalMembers", connBeamPos.Name, connBeamPos.BeamId, daelta));
-				plane.TopologicalMembers.Add(planeMember);
+				Logger.LogTrace(string.Format("connBeamPos = {0}, {1}, daelta = {2}, plane.MembersInHalfPlane1", connBeamPos.ConnectedBeamName, connBeamPos.IdBeam, daelta));
+				plane.MembersInHalfPlane1.Add(planeMember);
 				return;
 			}
 
@@ -455,13 +457,13 @@ namespace SyneLin.Connections.Topology
 			}
 
 			planeMember = new TopologicalMember();
-			planeMember.Roll = daelta;
-			planeMember.IsEnd = !ConnectionTopologyTools.IsZero(connBeamPos.JointOffset, 0.0, 0.0000000001) && !ConnectionTopologyTools.IsZero(connBeamPos.JointOffset, 1.0, 0.0000000001);
-			planeMember.BeamPosition = connBeamPos;
-			planeMember.AxisLine = connBeamPos.AxisLine;
+			planeMember.Angle = daelta;
+			planeMember.IsContinuous = !ConnectionTopologyTools.IsZero(connBeamPos.PositionOnRefLine, 0.0, 0.0000000001) && !ConnectionTopologyTools.IsZero(connBeamPos.PositionOnRefLine, 1.0, 0.0000000001);
+			planeMember.RelatedBeam = connBeamPos;
+			planeMember.Ray = connBeamPos.GetToConnectionDir();
 
-			Logger.LogTrace(string.Format("connBeamPos = {0}, {1}, daelta = {2}, plane.CompareMembers", connBeamPos.Name, connBeamPos.BeamId, daelta));
-			plane.CompareMembers.Add(planeMember);
+			Logger.LogTrace(string.Format("connBeamPos = {0}, {1}, daelta = {2}, plane.MembersInHalfPlane2", connBeamPos.ConnectedBeamName, connBeamPos.IdBeam, daelta));
+			plane.MembersInHalfPlane2.Add(planeMember);
 		}
 	}
 }

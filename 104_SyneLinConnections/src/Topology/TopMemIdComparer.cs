@@ -21,12 +21,12 @@ namespace SyneLin.Connections.Topology
 		{
 			// Explicit comparisons instead of subtracting ids, which could overflow for ids of
 			// opposite sign and large size. A null member or null Beam throws.
-			if (x.Beam.DesMemberId < y.Beam.DesMemberId)
+			if (x.RelatedBeam.Id < y.RelatedBeam.Id)
 			{
 				return -1;
 			}
 
-			if (x.Beam.DesMemberId > y.Beam.DesMemberId)
+			if (x.RelatedBeam.Id > y.RelatedBeam.Id)
 			{
 				return 1;
 			}
