@@ -58,5 +58,27 @@ namespace Tests.SyneLinConnections
 			// the code: 6 bits a plane (3 for each half-plane's count), the top bit for a column running through
 			Assert.Equal((1UL << 63) + 2UL + (1UL << 6), topology.TopologyCode);
 		}
+
+		[Fact]
+		public void A_node_without_a_main_member_is_empty_and_members_on_the_main_axis_share_one_plane()
+		{
+			var lower = Member(1, "C1", new WM.Point3D(0, 0, -1), new WM.Vector3D(0, 0, 1), new Vector3D(0, 1, 0), 1.0);
+			var upper = Member(2, "C2", new WM.Point3D(0, 0, 1), new WM.Vector3D(0, 0, -1), new Vector3D(0, 1, 0), 0.0);
+
+			var empty = new ConnectionTopologyFactory().GetTopology(new TopologyData(new List<IConnectedBeamPosition> { lower, upper }, null));
+			Assert.Null(empty.MainMember);
+			Assert.Empty(empty.MembersInPlanes);
+			Assert.Equal(0UL, empty.TopologyCode);
+
+			// two column pieces ending at the node: no plane of their own, one plane through the main member's Y axis
+			var topology = new ConnectionTopologyFactory().GetTopology(new TopologyData(new List<IConnectedBeamPosition> { lower, upper }, lower));
+			Assert.False(topology.MainMember.IsContinuous);
+			var plane = Assert.Single(topology.MembersInPlanes);
+			var member = Assert.Single(plane.MembersInHalfPlane1);
+			Assert.Same(upper, member.RelatedBeam);
+			Assert.Equal(0, member.Angle, 9);
+			Assert.Equal(2, member.TopologicalId);
+			Assert.Equal(8UL, topology.TopologyCode);
+		}
 	}
 }
