@@ -1,5 +1,5 @@
 using GALVENO.Common;
-using GALVENO.UI.Common.HtmlProtocol.Helpers;
+using PrideZa.ReportTools;
 using PrideZa.WebBrowser;
 using PrideZa.WebBrowser.Html;
 using Microsoft.Win32;
@@ -180,7 +180,7 @@ namespace SyneLin.Controls.Html
             // and base.
             if (subApp != "beam" && subApp != "base")
             {
-                ProtocolHelpersCs.RemoveMarks(Url.LocalPath);
+                ProtocolHelpers.RemoveMarks(Url.LocalPath);
             }
 			myWebBrowser.ShowSaveAsDialog();
 			if (ReportWithHeaderUrl != ReportUrl)
