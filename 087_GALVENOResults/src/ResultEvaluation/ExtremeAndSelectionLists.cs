@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using GALVENO.DataModel;
 using GALVENO.StructModel.Loading;
 using System.Linq;
-using GALVENO.Common.MessageManager;
 using System.ComponentModel.DataAnnotations;
-using GALVENO.StructModel.Services.StructureCalculation;
-using GALVENO.Checkmate.Utils.Common.Extensions;
 using GALVENO.Services.Common;
 using GALVENO.Services.Common.ServiceOne;
-using GALVENO.Services.Common.SystemOne;
-using GALVENO.Services.StructureChecker;
 using GALVENO.StructModel;
 using GALVENO.Results.ResultEvaluation;
 
