@@ -326,6 +326,20 @@ namespace System.Windows.Documents
 
 namespace System.Windows.Documents
 {
+	public class Section : global::System.Windows.Documents.Block
+	{
+	}
+}
+
+namespace System.Windows.Documents
+{
+	public class Paragraph : global::System.Windows.Documents.Block
+	{
+	}
+}
+
+namespace System.Windows.Documents
+{
 	public class TableCell : global::System.Windows.Documents.TextElement
 	{
 	}
@@ -355,6 +369,13 @@ namespace System.Windows
 namespace System.Windows
 {
 	public class FrameworkElement : global::System.Windows.UIElement
+	{
+	}
+}
+
+namespace System.Windows.Interop
+{
+	public class HwndHost : global::System.Windows.FrameworkElement
 	{
 	}
 }
