@@ -41,6 +41,8 @@ namespace SyneLin.IdeaProject
 
 		public ProjectLocationInfo ProjectLocation { get; } = new ProjectLocationInfo();
 
+		public ProjectInfo ProjectInfo { get; set; }
+
 		/// <summary>
 		/// Makes a new empty working folder (a new GUID under MainTempDirectory) and gives its path.
 		/// The name (null at every caller) is not read.

@@ -83,6 +83,8 @@ namespace Tests.PrideZaDRDBimService
 			public IServiceInputParam ServiceInputParam { get; set; }
 
 			public ProjectLocationInfo ProjectLocation { get; set; }
+
+			public ProjectInfo ProjectInfo { get; set; }
 		}
 	}
 }

@@ -10,4 +10,10 @@ public class ProjectLocationInfo
 
 	/// <summary>Folder of the project that keeps the archives of its detail designs.</summary>
 	public string DetailDir { get; set; }
+
+	/// <summary>Folder of the project that keeps its connection data (the connection store's database).</summary>
+	public string ConnectionsDir { get; set; }
+
+	/// <summary>Temp folder where the connection store works on its copy of that database.</summary>
+	public string ConnectionsTempDir { get; set; }
 }

@@ -11,5 +11,7 @@ namespace SyneLin
 		IServiceInputParam ServiceInputParam { get; }
 
 		ProjectLocationInfo ProjectLocation { get; }
+
+		ProjectInfo ProjectInfo { get; }
 	}
 }
