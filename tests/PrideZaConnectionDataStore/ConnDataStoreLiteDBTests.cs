@@ -110,5 +110,24 @@ namespace Tests.PrideZaConnectionDataStore
 			Assert.Equal(second, store.GetConnection(3).ConnIdentifier);
 			Assert.Single(store.GetAllConnections());
 		}
+
+		[Fact]
+		public void Templates_by_connection_group_and_the_database_version_are_kept()
+		{
+			using (IConnectionDataStore store = new StoreFactoryLiteDb().GetStore(dir))
+			{
+				Assert.Equal(0, store.GetDbInfo().Version); // a new database: Versions.Undefined
+				store.SetDbInfo(new PrideZa.ConnectionDataStore.Model.DbInfo { Version = (int)ConnDataStoreLiteDB.Versions.Current });
+				store.StoreTemplate(9, "<ConDesignGroup>ü</ConDesignGroup>");
+			}
+
+			using (IConnectionDataStore store = new StoreFactoryLiteDb().GetStore(dir))
+			{
+				Assert.Equal(3, store.GetDbInfo().Version);
+				Assert.True(store.GetTemplateExists(9));
+				Assert.False(store.GetTemplateExists(10));
+				Assert.Equal("<ConDesignGroup>ü</ConDesignGroup>", new StreamReader(store.GetTemplate(9)).ReadToEnd());
+			}
+		}
 	}
 }
