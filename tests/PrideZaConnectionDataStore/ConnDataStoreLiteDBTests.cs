@@ -67,7 +67,7 @@ namespace Tests.PrideZaConnectionDataStore
 				Assert.Equal(4, record.ConId);
 				Assert.Equal("J12", record.Name);
 				Assert.Equal("Cc-B", record.TypologyCode);
-				Assert.Equal("Cc-B|I|RHS", record.TypologyCodeExtended);
+				Assert.Equal("Cc-B[I][RHS]", record.TypologyCodeExtended);
 				Assert.True(record.HasConnData && record.HasResults && record.HasThumbnail && record.HasLoad);
 				Assert.False(record.Check); // one check failed
 
