@@ -99,6 +99,15 @@ namespace GALVENO.StructModel.Structure
 			return lcs;
 		}
 
+		/// <summary>
+		/// Local system of the element at a relative position of its segment: the segment's own
+		/// system, not turned by RotationRx.
+		/// </summary>
+		public IMatrix44 GetLcsOnPositionNoRotation(double relativePosition)
+		{
+			return GeomOperation.GetTransformation(lineSegment, relativePosition);
+		}
+
 		private void SetValue(ref double field, double value, string propertyName)
 		{
 			if (field != value)

@@ -27,5 +27,11 @@ namespace GALVENO.StructModel.Structure
 		double GetEccentricityY(double relativePosition);
 		double GetEccentricityZ(double relativePosition);
 		IMatrix44 GetLcsOnPosition(double relativePosition);
+
+		/// <summary>
+		/// Local system of the element at a relative position of its segment, without the turn by
+		/// RotationRx.
+		/// </summary>
+		IMatrix44 GetLcsOnPositionNoRotation(double relativePosition);
 	}
 }

@@ -176,6 +176,46 @@ namespace GALVENO.Geometry3D
 			return parameter >= -Epsilon && parameter <= 1 + Epsilon;
 		}
 
+		/// <summary>
+		/// Whether the point lies on the straight segment within the tolerance (its distance from
+		/// the segment's line and its overrun past the end points): relativePosition gives where
+		/// (0 at the start, 1 at the end). Without includeEnds a point at an end point does not count.
+		/// </summary>
+		public static bool IsPointOnSegmentRelative(ISegment3D segment, IPoint3D point, ref double relativePosition, bool includeEnds, double tolerance)
+		{
+			var d = Subtract(segment.EndPoint, segment.StartPoint);
+			double length = d.Magnitude;
+			if (length == 0)
+			{
+				return false;
+			}
+
+			double t = Vector3D.DotProduct(Subtract(point, segment.StartPoint), d) / (length * length);
+			var foot = segment.StartPoint.Add(d * t);
+			if (Distance(foot, point) > tolerance)
+			{
+				return false;
+			}
+
+			double relTolerance = tolerance / length;
+			bool onSegment = includeEnds
+				? t >= -relTolerance && t <= 1 + relTolerance
+				: t > relTolerance && t < 1 - relTolerance;
+			if (onSegment)
+			{
+				relativePosition = Math.Max(0, Math.Min(1, t));
+			}
+
+			return onSegment;
+		}
+
+		/// <summary>The coordinates as "[x; y; z]", each rounded to the given number of decimals.</summary>
+		public static string Format(this IPoint3D point, int decimals)
+		{
+			string f = "F" + decimals.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0}; {1}; {2}]", point.X.ToString(f, System.Globalization.CultureInfo.InvariantCulture), point.Y.ToString(f, System.Globalization.CultureInfo.InvariantCulture), point.Z.ToString(f, System.Globalization.CultureInfo.InvariantCulture));
+		}
+
 		/// <summary>2D: whether p lies on the segment a-b within the tolerance.</summary>
 		public static bool IsPointOnLine(ref WPoint a, ref WPoint b, ref WPoint p, double tolerance)
 		{

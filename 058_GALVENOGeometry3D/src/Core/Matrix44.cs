@@ -250,6 +250,21 @@ namespace GALVENO.Geometry3D
 				Vector3D.DotProduct(axisX, axisY * vector) / det);
 		}
 
+		/// <summary>
+		/// Product of the homogeneous matrices: the system b given in the local system a, seen in
+		/// the global one ([global] = a b [local]).
+		/// </summary>
+		public static Matrix44 operator *(Matrix44 a, Matrix44 b)
+		{
+			return new Matrix44
+			{
+				origin = a.TransformToGCS(new Point3D(b.origin)),
+				axisX = a.TransformToGCS(b.axisX),
+				axisY = a.TransformToGCS(b.axisY),
+				axisZ = a.TransformToGCS(b.axisZ)
+			};
+		}
+
 		public void Rotate(double angle, Vector3D axis)
 		{
 			axisX = GeomOperation.Rotate(axisX, axis, angle);

@@ -59,6 +59,22 @@ namespace GALVENO.Geometry3D
 			return point + t * direction;
 		}
 
+		/// <summary>
+		/// Intersection of the plane with the line of the segment (not bounded by its end points);
+		/// throws when the segment runs parallel to the plane.
+		/// </summary>
+		public WM.Point3D GetIntersection(ISegment3D segment)
+		{
+			var line = new StraightLine(segment);
+			WM.Point3D? point = GetIntersection(line.Point, line.Direction);
+			if (point == null)
+			{
+				throw new System.InvalidOperationException("The segment is parallel to the plane.");
+			}
+
+			return point.Value;
+		}
+
 		/// <summary>Projection of the point onto the plane along the normal.</summary>
 		public WM.Point3D ProjectPoint(WM.Point3D point)
 		{

@@ -130,6 +130,18 @@ namespace GALVENO.Geometry3D
 			return DotProduct(a, b);
 		}
 
+		/// <summary>Distance between the end points of the two vectors laid off from one origin.</summary>
+		public double DistanceTo(Vector3D other)
+		{
+			return (this - other).Magnitude;
+		}
+
+		/// <summary>The point the vector reaches from the origin (0,0,0).</summary>
+		public Point3D ToPoint()
+		{
+			return new Point3D(DirectionX, DirectionY, DirectionZ);
+		}
+
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.InvariantCulture, "({0}; {1}; {2})", DirectionX, DirectionY, DirectionZ);

@@ -27,6 +27,21 @@ namespace StructuralModelTools
 		}
 
 		/// <summary>
+		/// The check member whose group holds the item (a design member); null when none holds it
+		/// or the model has no check members.
+		/// </summary>
+		public static ICheckMember GetCheckMember(IStructuralModel structuralModel, IModelItem item)
+		{
+			IContainer<ICheckMember> checkMembers;
+			if (item == null || structuralModel == null || !structuralModel.ContainerStorage.TryGetContainer(out checkMembers))
+			{
+				return null;
+			}
+
+			return checkMembers.FirstOrDefault(cm => cm is IDesignGroup group && group.GroupMembers != null && group.GroupMembers.Contains(item));
+		}
+
+		/// <summary>
 		/// As <see cref="GetDesignMemberSafe"/>, for the member of that id in the model.
 		/// </summary>
 		public static IDesignMember GetDesignMemberSafeByMemeberId(IStructuralModel structuralModel, int memberId)

@@ -1,5 +1,8 @@
 namespace SyneLin.BimToConnections.Service;
 
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using GALVENO;
 using GALVENO.Common.CheckMember;
 using GALVENO.Common.Tools;
@@ -10,12 +13,9 @@ using GALVENO.StructModel;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Structure;
 using SyneLin.BimToConnections.Service;
-using SyneLin.BimToConnections.Service.LongErrorMessagesHelpers;
 using PrideZa.Diagnostics;
 using StructuralModelTools;
 using Media3D = System.Windows.Media.Media3D;
-using GALVENO.StructModel.SyneLinExt;
-using CI.CalculatonEngine.SectionAnalysis_new;
 
 /// <summary>
 /// Class for reading connection descriptors from STM.

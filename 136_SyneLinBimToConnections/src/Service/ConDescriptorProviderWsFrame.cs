@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Media3D;
 using static SyneLin.Connections.Commands.ConnectedBeamTools;
+using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
 namespace SyneLin.BimToConnections.Service
 {
@@ -104,7 +105,7 @@ namespace SyneLin.BimToConnections.Service
                             {
                                 // Direction runs from the end point toward the start point, i.e.
                                 // from the member's start node inward along the first segment.
-                                GetAngles(pointBeforeNode, pointAfterNode, ref dirVect, ref alpha, ref beta);
+                                GetAngles(pointBeforeNode, pointAfterNode, out dirVect, out alpha, out beta);
 
                                 var elementSameBased = new ConnectedElementDescriptor(designMember)
                                 {
@@ -126,7 +127,7 @@ namespace SyneLin.BimToConnections.Service
                             // Direction for the end node runs from the start point toward the end
                             // point. dirVect, alpha and beta are shared and overwritten by every
                             // call.
-                            GetAngles(pointAfterNode, pointBeforeNode, ref dirVect, ref alpha, ref beta);
+                            GetAngles(pointAfterNode, pointBeforeNode, out dirVect, out alpha, out beta);
 
                             var item = new ConnectedElementDescriptor(designMember)
                             {

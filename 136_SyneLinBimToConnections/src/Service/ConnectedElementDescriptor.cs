@@ -5,6 +5,8 @@ using GALVENO.StructModel.Structure;
 using SyneLin.Connections.Model;
 using SyneLin.Connections.Topology;
 using System.Windows.Media.Media3D;
+using Point3D = System.Windows.Media.Media3D.Point3D;
+using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
 namespace SyneLin.BimToConnections.Service
 {

@@ -3,10 +3,10 @@ using System.Linq;
 using System.Windows.Media.Media3D;
 using GALVENO;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Libraries.Section.Geometry;
 using GALVENO.Geometry3D;
 using System.Xml.Serialization;
 using SyneLin.Connections.Topology;
+using Vector3D = System.Windows.Media.Media3D.Vector3D;
 namespace SyneLin.BimToConnections.Service
 {
     public static class ConnectedMemberTools
