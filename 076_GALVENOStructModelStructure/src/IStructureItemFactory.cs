@@ -13,6 +13,7 @@ namespace GALVENO.StructModel.Structure
 		ISegmentData CreateSegmentData();
 		INotch CreateNotch();
 		IConnectionPoint CreateConnection();
+		IConnectionPoint CreateConnection(int id);
 		void AddConnection(IConnectionPoint obj, Int32 id);
 		IConDesignGroup CreateConDesignGroup();
 	}

@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Linq;
+using GALVENO.Common.CheckMember;
+using GALVENO.DataModel;
+using GALVENO.Services.Common;
+using GALVENO.StructModel;
+using GALVENO.StructModel.Structure;
+using GALVENO.StructModel.Structure.SteelStructure;
+using StructuralModelTools.Creator;
+using SyneLin.IdeaProject;
+using SyneLin.BimToConnections.Service;
+using Xunit;
+using Om = SyneLin.OpenModel;
+
+namespace Tests.SyneLinBimToConnections
+{
+	// The model is made through the product library (shared storages), as in the 177 tests.
+	[Collection("Material library")]
+	public class ConnectionDescriptorTests : IDisposable
+	{
+		private readonly string dir = Path.Combine(Path.GetTempPath(), "b2c-" + Guid.NewGuid());
+		private StructModelFED model;
+
+		public void Dispose()
+		{
+			model?.Dispose();
+			Directory.Delete(dir, true);
+		}
+
+		private static Om.ReferenceElement Ref(Om.OpenElementId item) => new Om.ReferenceElement(item);
+
+		/// <summary>
+		/// A steel column (member 40, nodes 10 to 11, 3 m up) and a beam (member 41, from the top
+		/// of the column 4 m along X), both IPE 300; a design member for each, and the connection
+		/// point 7 on node 11 with both, the column bearing.
+		/// </summary>
+		private IServiceInputParam Frame()
+		{
+			var om = new Om.OpenModel();
+			var steel = new Om.Material.MatSteelEc2 { Id = 70, Name = "S 235", E = 210e9, fy = 235e6, fy40 = 215e6 };
+			om.MatSteel.Add(steel);
+			var ipe = new Om.CrossSection.CrossSectionParameter { Id = 80, Name = "IPE300", Material = Ref(steel) };
+			Om.CrossSection.CrossSectionFactory.FillRolledI(ipe, 0.15, 0.3, 0.0071, 0.0107, 0.015, 0, 0);
+			om.CrossSection.Add(ipe);
+			om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 10, Name = "N0" });
+			om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 11, Name = "N1", Z = 3 });
+			om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 12, Name = "N2", X = 4, Z = 3 });
+			for (int i = 0; i < 2; i++)
+			{
+				var segment = new Om.Geometry3D.LineSegment3D { Id = 20 + i, StartPoint = Ref(om.Point3D[i]), EndPoint = Ref(om.Point3D[i + 1]) };
+				om.LineSegment3D.Add(segment);
+				var element = new Om.Model.Element1D { Id = 30 + i, Name = "E" + i, Segment = Ref(segment), CrossSectionBegin = Ref(ipe) };
+				om.Element1D.Add(element);
+				om.Member1D.Add(new Om.Model.Member1D { Id = 40 + i, Name = i == 0 ? "C" : "B", Member1DType = i == 0 ? Om.Model.Member1DType.Column : Om.Model.Member1DType.Beam, Elements1D = { Ref(element) } });
+			}
+
+			model = (StructModelFED)new PerstStructModelFactory().Create(dir, null, false).StructuralModel;
+			new StructuralModelCreator().Create(model, om, out _);
+			var storage = model.ContainerStorage;
+
+			var factory = new CheckMemberFactory(storage);
+			var connection = model.StructureItemFactory.CreateConnection(7);
+			connection.Node = storage.GetContainer<GALVENO.Geometry3D.IPoint3D>().GetValue(11);
+			foreach (int id in new[] { 40, 41 })
+			{
+				IDesignMember dm = factory.CreateDesignMember(id);
+				dm.Name = id == 40 ? "C" : "B";
+				dm.AddMember(storage.GetContainer<IMember1D>().GetValue(id), storage);
+				connection.ConnectedMembers.Add(new ConnectedMember(connection) { DesignMember = dm, BearingMember = id == 40 });
+			}
+
+			return new ServiceInputData { StructuralModel = model, StructModelWorkingDirectory = dir };
+		}
+
+		[Fact]
+		public void TwoMembersMeetingAtANodeGiveTheConnectionsDescriptorTopologyAndForcePositions()
+		{
+			var provider = new ConDescriptorProviderSM(Frame());
+
+			Assert.True(provider.GetConnectionDescriptor(7, out var descriptor, out var name));
+			// an unnamed connection point is named after its node
+			Assert.Equal("11", name);
+			Assert.Equal(new[] { 40, 41 }, descriptor.DesignMembers.Select(m => m.DesignMemberId));
+			// The column ends at the node (its reversed end), the beam starts there.
+			var column = descriptor.DesignMembers[0];
+			var beam = descriptor.DesignMembers[1];
+			Assert.True(column.IsReverseOrientation);
+			Assert.False(beam.IsReverseOrientation);
+			Assert.True(column.IsBearingMember);
+			Assert.Equal(11, ((IModelItem)column.ConnectionPoint).Id);
+
+			var topology = descriptor.GetTopology();
+			Assert.Same(column, topology.MainMember.RelatedBeam);
+			var ordered = topology.GetOrderedMembers(true).ToList();
+			Assert.Equal(new[] { 40, 41 }, ordered.Select(m => m.RelatedBeam.Id));
+
+			// The forces of each ended member are read at its far end from the joint.
+			var positions = new LoadEffectPositions(ordered);
+			var columnIdent = positions.GetMemberIdents(ordered[0]).Single();
+			var beamIdent = positions.GetMemberIdents(ordered[1]).Single();
+			Assert.Equal(40, columnIdent.Member.Id);
+			Assert.Equal(41, beamIdent.Member.Id);
+			Assert.NotEqual(columnIdent.IsEnd, beamIdent.IsEnd);
+		}
+	}
+}
