@@ -3,7 +3,6 @@ using SyneLin.Connections.Topology;
 using SyneLin.OpenModel.Connection;
 using SyneLin.OpenModel.Connectivity;
 using ConModeler.Data;
-using ConModeler.Tooling;
 using SyneLin.OpenModel;
 using BT = SyneLin.BimToConnections.Service;
 using SyneLin.OpenModel.Loading;
