@@ -27,5 +27,17 @@ namespace SyneLin.ConnectionCalculator
         /// <summary>AISC minimum bolt pretension Tb.</summary>
         public double Tb { get; set; }
         public IConnector Connector { get; set; }
+        /// <summary>Diameter of the bolt hole (connector property).</summary>
+        public double BoreHole { get; set; }
+        /// <summary>Oversize or slot factor of the hole (connector property; 1 for a standard hole).</summary>
+        public double SizeFactor { get; set; }
+        /// <summary>Ids of the filler plates (plates with no contact) of the connection.</summary>
+        public IList<int> FillerPlatesIDs { get; set; }
+        /// <summary>The plates each connector (by its UniqueId) passes through.</summary>
+        public IDictionary<int, IList<IPlate>> AllConnectedPlatesConnector { get; set; }
+        /// <summary>The bolt is preloaded; its tension resistance is then the factored preload force.</summary>
+        public bool IsPreloadedBolt { get; set; }
+        /// <summary>Factor on the preload force of a preloaded bolt in tension.</summary>
+        public double FactorPreloadedBolt { get; set; }
     }
 }

@@ -9,6 +9,7 @@ using System;
 using System.Linq;
 using MathNet.Numerics;
 using GALVENO.Common;
+using GALVENO.StructModel.CodeEditions;
 using GALVENO.Services.Setup.Steel.American;
 using GALVENO.StructModel.Libraries.Material.American;
 using IConnectionSetup = ConModeler.ConnectionPlugIn.IConnectionSetup;

@@ -1,5 +1,4 @@
 using GALVENO.Geometry3D;
-using GALVENO.StructModel.Geometry;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Data;

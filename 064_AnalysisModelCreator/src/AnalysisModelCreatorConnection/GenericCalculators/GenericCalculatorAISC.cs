@@ -1,4 +1,3 @@
-using GALVENO.StructModel.Geometry;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Model;
 using System;

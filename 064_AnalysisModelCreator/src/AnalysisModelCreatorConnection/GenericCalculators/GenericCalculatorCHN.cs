@@ -1,6 +1,5 @@
 using GALVENO.Geometry3D;
 using GALVENO.StructModel;
-using GALVENO.StructModel.Geometry;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Model;

@@ -1,7 +1,6 @@
 using GALVENO;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel;
-using GALVENO.StructModel.Geometry;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using SyneLin.Connections.Data;
