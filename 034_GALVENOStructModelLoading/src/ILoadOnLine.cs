@@ -20,7 +20,15 @@ namespace GALVENO.StructModel.Loading
 		LoadImpulse Eimp { get; set; }
 		double ExY { get; set; }
 		double ExZ { get; set; }
+		/// <summary>Eccentricity in y at the end of the load (ExY is at its begin).</summary>
+		double ExYEnd { get; set; }
+		/// <summary>Eccentricity in z at the end of the load (ExZ is at its begin).</summary>
+		double ExZEnd { get; set; }
+		/// <summary>Whether a global load acts per length of the line or on its projection.</summary>
+		LoadProjection LoadProjection { get; set; }
 		int ImpulsDataGroup { get; set; }
 		LoadImpulse GetImpulseOnPosition(double relativePosition);
+		/// <summary>The eccentricity (y, z) at a relative position of the polyline, linear from the begin to the end eccentricity.</summary>
+		System.Windows.Vector GetEccOnPosition(double relativePosition);
 	}
 }

@@ -36,6 +36,12 @@ namespace GALVENO.StructModel.Loading
 
 		public double ExZ { get; set; }
 
+		public double ExYEnd { get; set; }
+
+		public double ExZEnd { get; set; }
+
+		public LoadProjection LoadProjection { get; set; }
+
 		public int ImpulsDataGroup { get; set; }
 
 		/// <summary>
@@ -57,6 +63,18 @@ namespace GALVENO.StructModel.Loading
 				Bimp.X + (Eimp.X - Bimp.X) * t,
 				Bimp.Y + (Eimp.Y - Bimp.Y) * t,
 				Bimp.Z + (Eimp.Z - Bimp.Z) * t);
+		}
+
+		/// <summary>
+		/// The eccentricity at a relative position of the polyline: interpolated between the begin
+		/// (ExY, ExZ) and the end (ExYEnd, ExZEnd) eccentricity, held at the ends outside the load's range.
+		/// </summary>
+		public System.Windows.Vector GetEccOnPosition(double relativePosition)
+		{
+			double begin = RelativeBeginPosition;
+			double length = RelativeEndPosition - begin;
+			double t = length.IsZero() ? 0.0 : System.Math.Max(0.0, System.Math.Min(1.0, (relativePosition - begin) / length));
+			return new System.Windows.Vector(ExY + (ExYEnd - ExY) * t, ExZ + (ExZEnd - ExZ) * t);
 		}
 	}
 }

@@ -38,9 +38,19 @@ namespace GALVENO.DataModel.Materials
 	public interface IComponentCreepCoefficientDataItem
 	{
 		/// <summary>
-		/// Notional size h0 of the component.
+		/// Notional size h0 of the component (read when NotionalSizeInput is UserDefinedValue).
 		/// </summary>
 		double NotionalSize { get; set; }
+
+		/// <summary>
+		/// Whether the notional size is worked out from the section or given by the user.
+		/// </summary>
+		InputValueType NotionalSizeInput { get; set; }
+
+		/// <summary>
+		/// Whether the creep coefficient is calculated by the standard or given by the user.
+		/// </summary>
+		InputValueType CreepInput { get; set; }
 
 		/// <summary>
 		/// Relative humidity of the environment.
@@ -48,8 +58,18 @@ namespace GALVENO.DataModel.Materials
 		double Humidity { get; set; }
 
 		/// <summary>
-		/// Creep coefficient given by the user.
+		/// Creep coefficients given by the user: load duration t - t0 in days (X) against the
+		/// coefficient (Y), by increasing duration.
 		/// </summary>
-		double UserCreepCoeeficient { get; set; }
+		System.Collections.Generic.IList<System.Windows.Point> UserCreepCoeeficient { get; set; }
+	}
+
+	/// <summary>
+	/// Where a value of the creep data comes from: the standard's formula or the user.
+	/// </summary>
+	public enum InputValueType
+	{
+		FromStandard,
+		UserDefinedValue
 	}
 }
