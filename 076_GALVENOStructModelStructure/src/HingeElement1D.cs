@@ -12,6 +12,7 @@ namespace GALVENO.StructModel.Structure
 		private HingeTypeInDirrection hingeTypeRX;
 		private HingeTypeInDirrection hingeTypeRY;
 		private HingeTypeInDirrection hingeTypeRZ;
+		private double initialStiffnessRY;
 
 		public HingeTypeInDirrection HingeTypeRX
 		{
@@ -29,6 +30,12 @@ namespace GALVENO.StructModel.Structure
 		{
 			get { return hingeTypeRZ; }
 			set { if (hingeTypeRZ != value) { hingeTypeRZ = value; Modify(); } }
+		}
+
+		public double InitialStiffnessRY
+		{
+			get { return initialStiffnessRY; }
+			set { if (initialStiffnessRY != value) { initialStiffnessRY = value; Modify(); } }
 		}
 	}
 }

@@ -12,5 +12,9 @@ namespace GALVENO.StructModel.Structure
 		HingeTypeInDirrection HingeTypeRX { get; set; }
 		HingeTypeInDirrection HingeTypeRY { get; set; }
 		HingeTypeInDirrection HingeTypeRZ { get; set; }
+		/// <summary>
+		/// Stiffness of the rotational spring about y (when HingeTypeRY is Spring).
+		/// </summary>
+		double InitialStiffnessRY { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 using GALVENO.DataModel;
+using GALVENO.Geometry3D;
 
 namespace GALVENO.StructModel.Structure
 {
@@ -7,5 +8,8 @@ namespace GALVENO.StructModel.Structure
 	/// </summary>
 	public class InitialImperfectionOfPoint : ElementBase, IInitialImperfectionOfPoint
 	{
+		public IPoint3D Point { get; set; }
+
+		public Vector3D Displacement { get; set; }
 	}
 }

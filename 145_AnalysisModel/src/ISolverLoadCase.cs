@@ -14,6 +14,12 @@ namespace AnalysisModel
         int SpcID { get; set; }
 
         /// <summary>
+        /// Gets the temperature loads in time of a thermal analysis (the gas temperature at an
+        /// ambient node by a temperature curve).
+        /// </summary>
+        IList<ITload1> LoadTemperatureTime { get; }
+
+        /// <summary>
         /// Writes the subcase of the load case into the case control.
         /// </summary>
         /// <param name="writer">Lines of the solver file.</param>

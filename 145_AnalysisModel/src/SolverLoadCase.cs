@@ -17,6 +17,7 @@ namespace AnalysisModel
             LoadsSurface = new List<LoadSurface>();
             InitialStrain = new List<InitialStrainNode>();
             LoadsGravity = new List<LoadGravity>();
+            LoadTemperatureTime = new List<ITload1>();
         }
 
         /// <inheritdoc />
@@ -54,6 +55,12 @@ namespace AnalysisModel
         /// Gets the gravity loads (GRAV cards).
         /// </summary>
         public IList<LoadGravity> LoadsGravity { get; private set; }
+
+        /// <summary>
+        /// Gets the temperature loads in time of a thermal analysis (data only: no line of the
+        /// project shows their card, so the writer writes none).
+        /// </summary>
+        public IList<ITload1> LoadTemperatureTime { get; private set; }
 
         /// <summary>
         /// The subcase takes the number of the load case in the model; it names the constraint set
