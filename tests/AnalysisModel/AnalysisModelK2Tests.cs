@@ -73,6 +73,18 @@ namespace Tests.AnalysisModel
 					// nodes come before the elements that use them, loads after all elements
 					Assert.True(lines.ToList().FindIndex(l => l.StartsWith("GRID")) < lines.ToList().FindIndex(l => l.StartsWith("CBAR")));
 					Assert.True(lines.ToList().FindLastIndex(l => l.StartsWith("CBAR")) < lines.ToList().FindIndex(l => l.StartsWith("FORCE")));
+
+					// 181's wrapper starts the solver (its stand-in) on the file the model names
+					using (var solver = GALVENO.K2Solver.SolverRunner.SolverProcess(dir, model, "fem-7", false))
+					{
+						Assert.True(solver.WaitForExit(30000));
+						Assert.Equal(0, solver.ExitCode);
+					}
+					string log = File.ReadAllText(model.NameSolverInputFileNoExt + ".nas.log");
+					Assert.Contains("input=SolverFile.nas", log);
+					// (Mono splits the arguments by its own rules for backslashes: only the names are checked)
+					Assert.Contains("-pipe", log);
+					Assert.Contains("fem-7", log);
 				}
 			}
 			finally
