@@ -22,6 +22,11 @@ namespace GALVENO.StructModel.Loading
 
 		public double Z { get; set; }
 
+		/// <summary>
+		/// Length of the impulse vector.
+		/// </summary>
+		public double Magnitude => System.Math.Sqrt(X * X + Y * Y + Z * Z);
+
 		public static LoadImpulse operator +(LoadImpulse a, LoadImpulse b)
 		{
 			return new LoadImpulse(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
