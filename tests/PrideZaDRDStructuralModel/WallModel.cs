@@ -58,6 +58,8 @@ namespace Tests.PrideZaDRDStructuralModel
 			public IProjectData Data { get; set; }
 
 			public IProjectData ProjectData => Data;
+
+			public global::AnalysisModel.IAnalysisModel AnalysisModel { get; set; }
 		}
 	}
 }

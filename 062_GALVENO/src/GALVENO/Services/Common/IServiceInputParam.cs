@@ -23,5 +23,11 @@ namespace GALVENO.Services.Common
 		/// model keeps none.
 		/// </summary>
 		GALVENO.ProjectData.IProjectData ProjectData { get; }
+
+		/// <summary>
+		/// The analysis model (K2) of the structural model, kept in its working directory; null until
+		/// a caller opens it (AnalysisModelK2.GetInstance) and sets it here.
+		/// </summary>
+		global::AnalysisModel.IAnalysisModel AnalysisModel { get; set; }
 	}
 }

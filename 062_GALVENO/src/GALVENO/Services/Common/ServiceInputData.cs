@@ -16,6 +16,8 @@ namespace GALVENO.Services.Common
 
 		public string ProjectName { get; set; }
 
+		public global::AnalysisModel.IAnalysisModel AnalysisModel { get; set; }
+
 		/// <summary>The first project data record kept in the model's storage (null when none).</summary>
 		public IProjectData ProjectData
 		{
