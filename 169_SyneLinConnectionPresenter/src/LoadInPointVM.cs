@@ -36,7 +36,7 @@ namespace SyneLin.ConnectionPresenter
             Is3DArrows = true;
             SupportedEdge = false;
 
-            StaticBehavior = BeamSegmentEndFlags.None;
+            StaticBehavior = BeamSegmentEndFlags.AllDirActive;
 
             forceUnitConverter = new ForceConverter();
             momentUnitConverter = new BendMomentConverter();
