@@ -8,7 +8,6 @@ namespace GALVENO.Strategy.RegionStrategy
 
   using GALVENO.Geometry3D;
   using GALVENO.Results;
-  using GALVENO.Results.Enumerations;
 
   using Vector3D = System.Windows.Media.Media3D.Vector3D;
   
