@@ -23,6 +23,8 @@ namespace SyneLin.TemplateFileManager.Service
         Guid TreeItemID { get; set; }
 
         int Crc32 { get; set; }
+
+        Model.TemplateType TypeOfTemplate { get; set; }
     }
 
     /// <summary>

@@ -100,6 +100,8 @@ namespace SyneLin.TemplateFileManager.Model.Perst
         public Guid TreeItemID { get; set; }
 
         public int Crc32 { get; set; }
+
+        public TemplateType TypeOfTemplate { get; set; }
     }
 
     /// <summary>

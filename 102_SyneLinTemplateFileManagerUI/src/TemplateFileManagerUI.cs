@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using SyneLin.TemplateFileManager.Model;
+using SyneLin.TemplateFileManager.Service;
 using SyneLin.Templates;
-using SyneLin.TemplateFileManager.Service.Data;
 using SyneLin.TemplateFileManagerUI.Commands;
 
 namespace SyneLin.TemplateFileManagerUI

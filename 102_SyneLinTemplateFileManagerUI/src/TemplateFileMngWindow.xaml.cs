@@ -1,5 +1,4 @@
 using SyneLin.Controls;
-using SyneLin.TemplateFileManager.Service.Data;
 using SyneLin.TemplateFileManagerUI.Properties;
 using SyneLin.TemplateFileManagerUI.VM;
 using PrideZa.Diagnostics;

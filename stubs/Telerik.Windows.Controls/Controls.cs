@@ -1,6 +1,7 @@
 // Stands in for RadTreeView, RadTreeViewItem and RadContextMenu of the Telerik WPF controls: a tree
 // view keeping its selected items and raising SelectionChanged when they change, its items'
-// selected and expanded state, an opened/closed context menu.
+// selected and expanded state, an opened/closed context menu; the tree's selected item, editing and
+// drag-and-drop switches and an item's parent item.
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
@@ -11,6 +12,38 @@ namespace Telerik.Windows.Controls
 {
 	public class RadTreeView : ItemsControl
 	{
+		public static readonly DependencyProperty SelectedItemProperty =
+			DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(RadTreeView),
+				new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+		public static readonly DependencyProperty IsEditableProperty =
+			DependencyProperty.Register(nameof(IsEditable), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
+
+		public static readonly DependencyProperty IsDragDropEnabledProperty =
+			DependencyProperty.Register(nameof(IsDragDropEnabled), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
+
+		/// <summary>The item selected last (bound two-way by default, as the tree's own).</summary>
+		public object SelectedItem
+		{
+			get => GetValue(SelectedItemProperty);
+			set => SetValue(SelectedItemProperty, value);
+		}
+
+		/// <summary>The selected item (the tree view's selected value is its selected item).</summary>
+		public object SelectedValue => SelectedItem;
+
+		public bool IsEditable
+		{
+			get => (bool)GetValue(IsEditableProperty);
+			set => SetValue(IsEditableProperty, value);
+		}
+
+		public bool IsDragDropEnabled
+		{
+			get => (bool)GetValue(IsDragDropEnabledProperty);
+			set => SetValue(IsDragDropEnabledProperty, value);
+		}
+
 		public RadTreeView()
 		{
 			SelectedItems = new ObservableCollection<object>();
@@ -32,6 +65,9 @@ namespace Telerik.Windows.Controls
 
 	public class RadTreeViewItem : ItemsControl
 	{
+		/// <summary>The item above this one in the tree (null for a top item).</summary>
+		public RadTreeViewItem ParentItem => ItemsControlFromItemContainer(this) as RadTreeViewItem;
+
 		public static readonly DependencyProperty IsSelectedProperty =
 			DependencyProperty.Register(nameof(IsSelected), typeof(bool), typeof(RadTreeViewItem), new PropertyMetadata(false));
 

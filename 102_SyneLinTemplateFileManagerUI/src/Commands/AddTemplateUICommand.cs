@@ -85,7 +85,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
 
                     // When a template is selected rather than a folder, the template goes into
                     // that template's parent folder.
-                    if (addTemplateVm.SelectedTreeItem.ItemType != Model.TfmItemType.Folder)
+                    if (addTemplateVm.SelectedTreeItem.ItemType != TreeItemType.Folder)
                     {
                         newFolderID = addTemplateVm.SelectedTreeItem.ParentNodeID;
                     }

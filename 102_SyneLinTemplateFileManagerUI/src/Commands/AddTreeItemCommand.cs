@@ -52,7 +52,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             if (arg != null)
             {
                 // A selected template places the new folder beside it, in the template's parent.
-                if (arg.ItemType == Model.TfmItemType.Folder)
+                if (arg.ItemType == TreeItemType.Folder)
                 {
                     parentNodeID = arg.ID;
                 }

@@ -113,7 +113,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             // List containing all selected items and all child items
             var selectedItemsForView = new List<TreeItem>();
 
-            foreach (var item in context.SelectedItemsLst)
+            foreach (TreeItem item in context.SelectedItemsLst)
             {
                 // If item is already marker as To Be deleted then skip it
                 if (selectedItemsForView.Contains(item))
@@ -125,7 +125,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
                 selectedItemsForView.Add(item);
 
                 // If the item has children then call the subroutine to add its childrend and their childrens and so on...
-                if (item.ItemType == Model.TfmItemType.Folder)
+                if (item.ItemType == TreeItemType.Folder)
                 {
                     this.AddSubtreeIntoList(selectedItemsForView, item);
                 }
@@ -137,7 +137,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             // Extract only templates - not folders
             foreach (var item in selectedItemsForView)
             {
-                if (item.ItemType != Model.TfmItemType.Folder)
+                if (item.ItemType != TreeItemType.Folder)
                 {
                     templatesForDeleting.Add(item);
                 }
@@ -158,7 +158,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
                 // Remove template folders
                 foreach (var treeItem in selectedItemsForView)
                 {
-                    if (treeItem.ItemType == Model.TfmItemType.Folder)
+                    if (treeItem.ItemType == TreeItemType.Folder)
                     {
                         // If the folder is root and this will be a last one folder in tree, then block it from removing.
                         if (treeItem.ParentNodeID == Guid.Empty && context.Tree[0].Children.Count <= 1)

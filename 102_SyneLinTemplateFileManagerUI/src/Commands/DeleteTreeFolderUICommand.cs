@@ -148,7 +148,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
                     selectedItemsForView.Add(item);
 
                     // If the item has children then call the subroutine to add its childrend and their childrens and so on...
-                    if (item.ItemType == Model.TfmItemType.Folder)
+                    if (item.ItemType == TreeItemType.Folder)
                     {
                         this.AddSubtreeIntoList(selectedItemsForView, item);
                     }
@@ -156,7 +156,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             }
             else
             {
-                foreach (var item in this.vm.SelectedItemsLst)
+                foreach (TreeItem item in this.vm.SelectedItemsLst)
                 {
                     // If item is already marker as To Be deleted then skip it
                     if (selectedItemsForView.Contains(item))
@@ -168,7 +168,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
                     selectedItemsForView.Add(item);
 
                     // If the item has children then call the subroutine to add its childrend and their childrens and so on...
-                    if (item.ItemType == Model.TfmItemType.Folder)
+                    if (item.ItemType == TreeItemType.Folder)
                     {
                         this.AddSubtreeIntoList(selectedItemsForView, item);
                     }
@@ -182,7 +182,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             // Extract only templates - not folders
             foreach (var item in selectedItemsForView)
             {
-                if (item.ItemType != Model.TfmItemType.Folder)
+                if (item.ItemType != TreeItemType.Folder)
                 {
                     templatesForDeleting.Add(item);
                 }
@@ -201,7 +201,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
                 // Remove template folders
                 foreach (var treeItem in selectedItemsForView)
                 {
-                    if (treeItem.ItemType == Model.TfmItemType.Folder)
+                    if (treeItem.ItemType == TreeItemType.Folder)
                     {
                         // test if there is somethink except folders 
                         var folderContent = this.manager.GetTemplatesInFolder(treeItem.ID);

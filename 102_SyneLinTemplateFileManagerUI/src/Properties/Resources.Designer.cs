@@ -298,5 +298,89 @@ namespace SyneLin.TemplateFileManagerUI.Properties {
                 return ResourceManager.GetString("TemplateNotFound", resourceCulture);
             }
         }
+        
+        internal static string ButtonImageFromFile {
+            get {
+                return ResourceManager.GetString("ButtonImageFromFile", resourceCulture);
+            }
+        }
+        
+        internal static string ButtonRemoveImage {
+            get {
+                return ResourceManager.GetString("ButtonRemoveImage", resourceCulture);
+            }
+        }
+        
+        internal static string GenGuidComponentPageHintShort {
+            get {
+                return ResourceManager.GetString("GenGuidComponentPageHintShort", resourceCulture);
+            }
+        }
+        
+        internal static string GenGuidContextPageHintShort {
+            get {
+                return ResourceManager.GetString("GenGuidContextPageHintShort", resourceCulture);
+            }
+        }
+        
+        internal static string GenGuidControlParamsHintShort {
+            get {
+                return ResourceManager.GetString("GenGuidControlParamsHintShort", resourceCulture);
+            }
+        }
+        
+        internal static string LabelFields {
+            get {
+                return ResourceManager.GetString("LabelFields", resourceCulture);
+            }
+        }
+        
+        internal static string LabelMask {
+            get {
+                return ResourceManager.GetString("LabelMask", resourceCulture);
+            }
+        }
+        
+        internal static string LabelRelations {
+            get {
+                return ResourceManager.GetString("LabelRelations", resourceCulture);
+            }
+        }
+        
+        internal static string PrefClearHint {
+            get {
+                return ResourceManager.GetString("PrefClearHint", resourceCulture);
+            }
+        }
+        
+        internal static string PrefResetHint {
+            get {
+                return ResourceManager.GetString("PrefResetHint", resourceCulture);
+            }
+        }
+        
+        internal static string SaveFirstInfoHint {
+            get {
+                return ResourceManager.GetString("SaveFirstInfoHint", resourceCulture);
+            }
+        }
+        
+        internal static string SaveRelativeToHintCalVersion {
+            get {
+                return ResourceManager.GetString("SaveRelativeToHintCalVersion", resourceCulture);
+            }
+        }
+        
+        internal static string SaveRelativeToHintIsaVersion {
+            get {
+                return ResourceManager.GetString("SaveRelativeToHintIsaVersion", resourceCulture);
+            }
+        }
+        
+        internal static string Wait {
+            get {
+                return ResourceManager.GetString("Wait", resourceCulture);
+            }
+        }
     }
 }

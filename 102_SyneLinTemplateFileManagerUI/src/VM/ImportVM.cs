@@ -1,5 +1,6 @@
 using GALVENO.Common;
 using SyneLin.TemplateFileManager.Model;
+using SyneLin.TemplateFileManager.Model.Perst;
 using SyneLin.Templates;
 using PrideZa.Mvvm;
 using PrideZa.Mvvm.Command;

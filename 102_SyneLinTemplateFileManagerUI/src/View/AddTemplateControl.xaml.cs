@@ -53,7 +53,7 @@ namespace SyneLin.TemplateFileManagerUI.View
                 TreeItem dragItemAsTreeItem = (dragItem as TreeItem);
                 TreeItem targetItemAsTreeItem = (targetItem as TreeItem);
 
-                if (targetItemAsTreeItem != null && targetItemAsTreeItem.ItemType != EntryType.Folder)
+                if (targetItemAsTreeItem != null && targetItemAsTreeItem.ItemType != TreeItemType.Folder)
                 {
                     //Cancel the drag drop operation.
                     e.Effects = DragDropEffects.None;
