@@ -487,7 +487,7 @@ namespace SyneLin.TemplateFileManager.Model.Perst
             // Perst discards the uncommitted changes of this thread.
             storage.RollbackThreadTransaction();
             locked = false;
-            dbFileObserver.AddTransactionLock();
+            dbFileObserver.RemoveTransactionLock();
         }
 
         /// <summary>

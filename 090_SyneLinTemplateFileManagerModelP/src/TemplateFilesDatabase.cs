@@ -195,11 +195,15 @@ namespace SyneLin.TemplateFileManager.Model.Perst
     {
         private FileSystemWatcher watcher;
         private int transactionLocks;
+        private string fileName;
+        private Tuple<DateTime, long> ownFileState;
 
         public event FileSystemEventHandler Changed;
 
         public void InitializeObserver(string fileName)
         {
+            this.fileName = Path.GetFullPath(fileName);
+            ownFileState = ReadFileState();
             watcher = new FileSystemWatcher(Path.GetDirectoryName(Path.GetFullPath(fileName)), Path.GetFileName(fileName))
             {
                 NotifyFilter = NotifyFilters.LastWrite | NotifyFilters.Size | NotifyFilters.FileName,
@@ -213,20 +217,37 @@ namespace SyneLin.TemplateFileManager.Model.Perst
             Interlocked.Increment(ref transactionLocks);
         }
 
+        /// <summary>
+        /// When the last lock goes, the file's state (time of last write, length) is kept: the
+        /// watcher's events for this process's own writes may come after that, and a file still in
+        /// that state was not changed by another process.
+        /// </summary>
         public void RemoveTransactionLock()
         {
-            if (Interlocked.Decrement(ref transactionLocks) < 0)
+            int left = Interlocked.Decrement(ref transactionLocks);
+            if (left < 0)
             {
                 Interlocked.Exchange(ref transactionLocks, 0);
+            }
+
+            if (left <= 0)
+            {
+                ownFileState = ReadFileState();
             }
         }
 
         private void OnChanged(object sender, FileSystemEventArgs e)
         {
-            if (Volatile.Read(ref transactionLocks) == 0)
+            if (Volatile.Read(ref transactionLocks) == 0 && !Equals(ReadFileState(), ownFileState))
             {
                 Changed?.Invoke(this, e);
             }
+        }
+
+        private Tuple<DateTime, long> ReadFileState()
+        {
+            var info = new FileInfo(fileName);
+            return info.Exists ? Tuple.Create(info.LastWriteTimeUtc, info.Length) : null;
         }
 
         public void Dispose()
