@@ -9,7 +9,6 @@ using System.Windows.Media.Imaging;
 using GALVENO.UI.Common.Dialogs.Metro;
 using PrideZa.Diagnostics;
 
-using Prism.Services.Dialogs;
 
 using Telerik.Windows.Controls;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;

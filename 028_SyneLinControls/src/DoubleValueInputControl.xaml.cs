@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Threading;
-using SyneLin.Controls.Converter;
 
 namespace SyneLin.Controls
 {

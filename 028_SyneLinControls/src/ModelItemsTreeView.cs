@@ -7,7 +7,6 @@ using System.Collections;
 using System.Windows.Controls;
 using System.Collections.Generic;
 
-using CI.InputControls;
 using GALVENO.UI.Common;
 using PrideZa.Diagnostics;
 using GALVENO.BasicTypes;

@@ -81,7 +81,7 @@ namespace SyneLin.Controls
                     {
                         Uri baseUri = item.Links?.FirstOrDefault()?.Uri;
                         if (baseUri == null)
-                            baseUri = new Uri("https://www.feed-home.example/");
+                            baseUri = new Uri(Properties.Settings.Default.NewsFeedBaseUrl);
                         var model = new NewsViewModel
                         {
                             BaseUri = baseUri,

@@ -8,7 +8,6 @@ namespace SyneLin.Controls
 	using System.Windows.Markup;
 
 	using GALVENO.UI.Common.Dialogs.Metro;
-	using GALVENO.UI.Common.Helpers;
 
 	using Button = System.Windows.Controls.Button;
 
@@ -87,7 +86,7 @@ namespace SyneLin.Controls
 		{
 			if (this.Owner == null)
 			{
-				this.Owner = MessageDialog.DefaultOwner;
+				this.Owner = MessageDialog.DefaultOwner as Window;
 			}
 
 			MessageDialog.DefaultOwner = this;

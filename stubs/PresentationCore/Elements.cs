@@ -142,3 +142,61 @@ namespace System.Windows
 		Collapsed = 2
 	}
 }
+
+namespace System.Windows.Media
+{
+	public class Brush : global::System.Windows.Media.Animation.Animatable
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public class SolidColorBrush : global::System.Windows.Media.Brush
+	{
+	}
+}
+
+namespace System.Windows.Media
+{
+	public class DoubleCollection : global::System.Windows.DependencyObject
+	{
+	}
+}
+
+namespace System.Windows.Input
+{
+	public class KeyEventHandler
+	{
+	}
+}
+
+namespace System.Windows.Media.Animation
+{
+	public class Timeline : global::System.Windows.Media.Animation.Animatable
+	{
+	}
+
+	public class AnimationTimeline : global::System.Windows.Media.Animation.Timeline
+	{
+	}
+
+	public class DoubleAnimationBase : global::System.Windows.Media.Animation.AnimationTimeline
+	{
+	}
+
+	public class DoubleAnimation : global::System.Windows.Media.Animation.DoubleAnimationBase
+	{
+	}
+}
+
+namespace System.Windows
+{
+	public enum SizeToContent
+	{
+		Manual = 0,
+		Width = 1,
+		Height = 2,
+		WidthAndHeight = 3
+	}
+}

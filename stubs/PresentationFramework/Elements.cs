@@ -410,3 +410,125 @@ namespace System.Windows
 		Maximized = 2
 	}
 }
+
+namespace System.Windows
+{
+	public struct Thickness
+	{
+	}
+
+	public enum ResizeMode
+	{
+		NoResize = 0,
+		CanMinimize = 1,
+		CanResize = 2,
+		CanResizeWithGrip = 3
+	}
+
+	public enum WindowStartupLocation
+	{
+		Manual = 0,
+		CenterScreen = 1,
+		CenterOwner = 2
+	}
+}
+
+namespace System.Windows.Markup
+{
+	public interface IStyleConnector
+	{
+		void Connect(int connectionId, object target);
+	}
+}
+
+namespace System.Windows.Controls
+{
+	public class Decorator : global::System.Windows.FrameworkElement
+	{
+	}
+
+	public class Border : global::System.Windows.Controls.Decorator
+	{
+	}
+
+	public class DataGrid : global::System.Windows.Controls.Primitives.MultiSelector
+	{
+	}
+
+	public class DataGridTemplateColumn : global::System.Windows.Controls.DataGridColumn
+	{
+	}
+
+	public class DataGridTextColumn : global::System.Windows.Controls.DataGridBoundColumn
+	{
+	}
+
+	public class DatePicker : global::System.Windows.Controls.Control
+	{
+	}
+
+	public class DockPanel : global::System.Windows.Controls.Panel
+	{
+	}
+
+	public class GridSplitter : global::System.Windows.Controls.Primitives.Thumb
+	{
+	}
+
+	public class ItemCollection : global::System.Windows.Data.CollectionView
+	{
+	}
+
+	public class ScrollViewer : global::System.Windows.Controls.ContentControl
+	{
+	}
+
+	public class SelectionChangedEventHandler
+	{
+	}
+
+	public class TabControl : global::System.Windows.Controls.Primitives.Selector
+	{
+	}
+
+	public class TabItem : global::System.Windows.Controls.HeaderedContentControl
+	{
+	}
+
+	public class WrapPanel : global::System.Windows.Controls.Panel
+	{
+	}
+}
+
+namespace System.Windows.Controls.Primitives
+{
+	public class MultiSelector : global::System.Windows.Controls.Primitives.Selector
+	{
+	}
+
+	public class Thumb : global::System.Windows.Controls.Control
+	{
+	}
+
+	public class DataGridColumnHeader : global::System.Windows.Controls.Primitives.ButtonBase
+	{
+	}
+}
+
+namespace System.Windows.Data
+{
+	public class CollectionView : global::System.Windows.Threading.DispatcherObject
+	{
+	}
+}
+
+namespace System.Windows.Shapes
+{
+	public class Ellipse : global::System.Windows.Shapes.Shape
+	{
+	}
+
+	public class Polygon : global::System.Windows.Shapes.Shape
+	{
+	}
+}

@@ -1,6 +1,6 @@
-// Stands in for System.Windows.GridLength, GridUnitType and HorizontalAlignment of the .NET
+// Stands in for System.Windows.GridLength, GridUnitType, HorizontalAlignment and VerticalAlignment of the .NET
 // Framework assembly PresentationFramework (WPF), for running the tests under Mono (the protocol
-// tables of 089 size and align their columns with them).
+// tables of 089 size and align their columns with them; 028's chart model places its axes by them).
 namespace System.Windows
 {
 	public enum GridUnitType
@@ -41,6 +41,14 @@ namespace System.Windows
 		Left = 0,
 		Center = 1,
 		Right = 2,
+		Stretch = 3
+	}
+
+	public enum VerticalAlignment
+	{
+		Top = 0,
+		Center = 1,
+		Bottom = 2,
 		Stretch = 3
 	}
 }

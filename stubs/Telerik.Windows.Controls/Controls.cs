@@ -11,6 +11,15 @@ namespace Telerik.Windows.Controls
 {
 	public class RadTreeView : ItemsControl
 	{
+		public static readonly DependencyProperty IsDragDropEnabledProperty =
+			DependencyProperty.Register(nameof(IsDragDropEnabled), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
+
+		public bool IsDragDropEnabled
+		{
+			get => (bool)GetValue(IsDragDropEnabledProperty);
+			set => SetValue(IsDragDropEnabledProperty, value);
+		}
+
 		public RadTreeView()
 		{
 			SelectedItems = new ObservableCollection<object>();
@@ -30,7 +39,7 @@ namespace Telerik.Windows.Controls
 		}
 	}
 
-	public class RadTreeViewItem : ItemsControl
+	public class RadTreeViewItem : HeaderedItemsControl
 	{
 		public static readonly DependencyProperty IsSelectedProperty =
 			DependencyProperty.Register(nameof(IsSelected), typeof(bool), typeof(RadTreeViewItem), new PropertyMetadata(false));
@@ -53,6 +62,29 @@ namespace Telerik.Windows.Controls
 
 	public class RadContextMenu : ItemsControl
 	{
+		public static readonly DependencyProperty ContextMenuProperty =
+			DependencyProperty.RegisterAttached("ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu), new PropertyMetadata(null));
+
+		/// <summary>Raised when one of the menu's items is clicked (the item is the original source).</summary>
+		public event RadRoutedEventHandler ItemClick;
+
+		public static void SetContextMenu(UIElement element, RadContextMenu menu)
+		{
+			element.SetValue(ContextMenuProperty, menu);
+		}
+
+		public static RadContextMenu GetContextMenu(UIElement element)
+		{
+			return (RadContextMenu)element.GetValue(ContextMenuProperty);
+		}
+
+		/// <summary>Clicks the given item of the menu: raises ItemClick with it as the source.</summary>
+		public void OnItemClick(FrameworkElement item)
+		{
+			var args = new RadRoutedEventArgs(null, item);
+			ItemClick?.Invoke(this, args);
+		}
+
 		public static readonly DependencyProperty IsOpenProperty =
 			DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(RadContextMenu), new PropertyMetadata(false));
 

@@ -168,7 +168,7 @@ namespace SyneLin.Controls.CartesianChart
                         fileName = fileName.Replace(ch, '_');
                     }
                 }
-                BitmapFactory.DlgBitmapFile(this, fileName);
+                GALVENO.ControlLibraryWpf.WpfBitmapFactory.DlgBitmapFile(this, fileName);
             }
 
             if (tag == "Dxf")

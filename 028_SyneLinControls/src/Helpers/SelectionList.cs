@@ -9,12 +9,6 @@ namespace SyneLin.Controls.Helpers
     /// <summary>
     /// Keeps a list of items together with one selected item that must belong to that list.
     /// </summary>
-    public interface ISelectionList<T>
-    {
-        ObservableCollection<T> Items { get; set; }
-        T SelectedItem { get; set; }
-    }
-
     public class SelectionList<T> : BindableBase, ISelectionList<T>    
     {
         #region ISelectionList implementation

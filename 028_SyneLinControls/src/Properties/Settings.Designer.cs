@@ -12,5 +12,14 @@ namespace SyneLin.Controls.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1/")]
+        public string NewsFeedBaseUrl {
+            get {
+                return ((string)(this["NewsFeedBaseUrl"]));
+            }
+        }
     }
 }

@@ -89,7 +89,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
             var y = ReadMinValue(chartModel);
             var lY = ReadMinValue(chartModel, false);
             if (axis.AxisIndentification == CartesianChartModel.Axis.AxisIdent.XBottom ||
-                axis.AxisIndentification == CartesianChartModel.Axis.AxisIdent.Undefined)
+                axis.AxisIndentification == CartesianChartModel.Axis.AxisIdent.XTop)
             {
                 // A fixed limit of exactly zero counts as unset and falls back to the data range,
                 // so zero cannot be used as a fixed limit.
@@ -104,7 +104,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
                     return;
                 }
 
-                // An axis marked Undefined is drawn as a bottom X axis.
+                // An axis marked XTop is drawn as a bottom X axis.
                 dxf.DrawLine(new Point(xMin, lY), new Point(xMax, lY), Pen.Default);
                 // The zero mark appears only when zero lies inside the range. It is a tick 0.2
                 // long below the axis, with the label shifted right by 0.2 * 0.1 = 0.02.
@@ -113,11 +113,11 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
                     // 0 position
                     dxf.DrawLine(new Point(0, lY - 0.2), new Point(0, lY), Pen.Default);
                     dxf.DrawText("0", TEXT_HEIGHT, new Point(0 + (0.2 * TEXT_HEIGHT), lY - 0.2), 0, new Point(0, 0),
-                        TextAlign.CenterTop, FontPattern.Default);
+                        TextAlign.Center | TextAlign.Top, FontPattern.Default);
                 }
                 
                 // The title is centred on the axis span, 3 * 0.1 = 0.3 below the axis line.
-                dxf.DrawText(axis.Title, TEXT_HEIGHT, new Point((xMax + xMin) * 0.5, lY - ( 3 * TEXT_HEIGHT)), 0, new Point(0, 0), TextAlign.TopCenter, FontPattern.Default);
+                dxf.DrawText(axis.Title, TEXT_HEIGHT, new Point((xMax + xMin) * 0.5, lY - ( 3 * TEXT_HEIGHT)), 0, new Point(0, 0), TextAlign.Top | TextAlign.Center, FontPattern.Default);
             }
 
             if (axis.AxisIndentification == CartesianChartModel.Axis.AxisIdent.YLeft ||
@@ -140,11 +140,11 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
                     // The label starts at the left end of the tick and sits 0.02 above the zero
                     // line.
                     dxf.DrawText("0", TEXT_HEIGHT, new Point(y - 0.2, 0 + (0.2 * TEXT_HEIGHT)), 0, new Point(0, 0),
-                        TextAlign.LeftCenter, FontPattern.Default);
+                        TextAlign.Left, FontPattern.Default);
                 }
                 
                 // The title is placed 0.3 left of the axis line, at the middle of the Y range.
-                dxf.DrawText(axis.Title, TEXT_HEIGHT, new Point(y - (3 * TEXT_HEIGHT), (yMax + yMin) * 0.5), 0, new Point(0, 0), TextAlign.LeftCenter, FontPattern.Default);
+                dxf.DrawText(axis.Title, TEXT_HEIGHT, new Point(y - (3 * TEXT_HEIGHT), (yMax + yMin) * 0.5), 0, new Point(0, 0), TextAlign.Left, FontPattern.Default);
             }
         }
 
@@ -171,7 +171,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
             dxf.DrawCircle(p, POINT_ANNOTATION_RADIUS, Pen.Default, Brush.Default);
             // The text is placed one text height to the right of the marker and two text heights
             // below it.
-            dxf.DrawText(model.Text, TEXT_HEIGHT, new Point(p.X + TEXT_HEIGHT, p.Y - TEXT_HEIGHT - TEXT_HEIGHT), 0, new Point(0, 0), TextAlign.BottomRight, FontPattern.Default);
+            dxf.DrawText(model.Text, TEXT_HEIGHT, new Point(p.X + TEXT_HEIGHT, p.Y - TEXT_HEIGHT - TEXT_HEIGHT), 0, new Point(0, 0), TextAlign.Bottom | TextAlign.Right, FontPattern.Default);
         }
 
         private static void ProcessLineAnnotation(DxfHostDocument dxf, CartesianChartModel.Annotation model, CartesianChartModel chartModel)
@@ -180,13 +180,13 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
             var p = ConvertPoint(model.Xvalue, model.Yvalue, chartModel);
             // The line spans the data range, not the axis's fixed limits, and starts 0.2 left of
             // the minimum so it reaches past the axis line.
-            if (lineSetting.Orientation == LineAnnotationSetting.OrientationType.Horizontal)
+            if (lineSetting.Orientation == LineAnnotationSetting.OrientationEnum.Horizontal)
             {
                 var minX = ReadMinValue(chartModel);
                 var maxX = ReadMaxValue(chartModel);
                 dxf.DrawLine(new Point(minX - 0.2, p.Y), new Point(maxX, p.Y), Pen.Default);
                 dxf.DrawText(model.Text, TEXT_HEIGHT, new Point(minX - 0.2, p.Y + 0.2 * TEXT_HEIGHT), 0, new Point(0, 0),
-                    TextAlign.LeftCenter, FontPattern.Default);
+                    TextAlign.Left, FontPattern.Default);
             }
             else
             {
@@ -195,7 +195,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
                 dxf.DrawLine(new Point(p.X, minY - 0.2), new Point(p.X, maxY), Pen.Default);
                 // The label sits below the line's lower end, shifted right by 0.02.
                 dxf.DrawText(model.Text, TEXT_HEIGHT, new Point(p.X + 0.2 * TEXT_HEIGHT, minY - 0.2), 0, new Point(0, 0),
-                    TextAlign.LeftCenter, FontPattern.Default);
+                    TextAlign.Left, FontPattern.Default);
             }
         }
 
@@ -208,7 +208,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
             // The title uses height 0.2 and is centred 0.5 below the lowest data Y, under the X
             // axis title at 0.3.
             dxf.DrawText(chartTitle.Title, 0.2, new Point((minX + maxX) * 0.5, minY - 0.5), 0, new Point(0, 0),
-                TextAlign.CenterCenter, FontPattern.Default);
+                TextAlign.Center, FontPattern.Default);
         }
 
         /// <summary>

@@ -230,7 +230,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
                 var filename = FileDialogHelper.SaveFile("PNG files (*.png)|*.png|All files (*.*)|*.*", "Save PNG", "");
                 if (!string.IsNullOrEmpty(filename))
                 {
-                    BitmapFactory.DlgBitmapFile(this, filename);
+                    GALVENO.ControlLibraryWpf.WpfBitmapFactory.DlgBitmapFile(this, filename);
                 }
             }
         }

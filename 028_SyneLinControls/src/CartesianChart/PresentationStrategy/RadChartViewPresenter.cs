@@ -9,7 +9,7 @@ using GALVENO;
 using GALVENO.Common.UnitConverters;
 using SyneLin.Controls.CartesianChart.Model;
 using SyneLin.Controls.CartesianChart.PresentationStrategy.ChartElements;
-using SyneLin.Controls.CartesianChart.PresentationStrategy.ChartElements.LegendControl;
+using static SyneLin.Controls.CartesianChart.PresentationStrategy.ChartElements.LegendControl;
 using Telerik.Charting;
 using Telerik.Windows.Controls.ChartView;
 
@@ -198,7 +198,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
             var annotation = new CartesianGridLineAnnotation();
             // A horizontal line marks a Y value, so it belongs to the vertical axis; a vertical
             // line marks an X value on the horizontal axis.
-            if (style.Orientation == ChartItemOrientation.Horizontal)
+            if (style.Orientation == LineAnnotationSetting.OrientationEnum.Horizontal)
             {
                 annotation.Axis = view.Chart.VerticalAxis;
                 annotation.Value = model.Yvalue;
@@ -234,7 +234,7 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
             var title = element as CartesianChartModel.ChartTitle;
             // With no style the title goes on top. Only one of the two title rows is visible at
             // any time.
-            if (title.Style == null || title.Style.Position == ChartTitleSetting.PositionStyle.LeftTop)
+            if (title.Style == null || title.Style.Position == TitleSetting.TitlePosition.Top)
             {
                 view.TopChartTitle.Text = title.Title;
                 view.TopChartTitle.Visibility = Visibility.Visible;
