@@ -63,7 +63,7 @@ namespace Telerik.Windows.Controls
 		}
 	}
 
-	public class RadTreeViewItem : ItemsControl
+	public class RadTreeViewItem : HeaderedItemsControl
 	{
 		/// <summary>The item above this one in the tree (null for a top item).</summary>
 		public RadTreeViewItem ParentItem => ItemsControlFromItemContainer(this) as RadTreeViewItem;
@@ -89,6 +89,29 @@ namespace Telerik.Windows.Controls
 
 	public class RadContextMenu : ItemsControl
 	{
+		public static readonly DependencyProperty ContextMenuProperty =
+			DependencyProperty.RegisterAttached("ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu), new PropertyMetadata(null));
+
+		/// <summary>Raised when one of the menu's items is clicked (the item is the original source).</summary>
+		public event RadRoutedEventHandler ItemClick;
+
+		public static void SetContextMenu(UIElement element, RadContextMenu menu)
+		{
+			element.SetValue(ContextMenuProperty, menu);
+		}
+
+		public static RadContextMenu GetContextMenu(UIElement element)
+		{
+			return (RadContextMenu)element.GetValue(ContextMenuProperty);
+		}
+
+		/// <summary>Clicks the given item of the menu: raises ItemClick with it as the source.</summary>
+		public void OnItemClick(FrameworkElement item)
+		{
+			var args = new RadRoutedEventArgs(null, item);
+			ItemClick?.Invoke(this, args);
+		}
+
 		public static readonly DependencyProperty IsOpenProperty =
 			DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(RadContextMenu), new PropertyMetadata(false));
 

@@ -1,14 +1,10 @@
-// Stands in for the XAML namespace of the Telerik WPF controls and for RadBusyIndicator, RadExpander
-// and the tree view's commands: the busy indicator keeps whether it is busy and what it shows meanwhile; it draws
+// Stands in for RadBusyIndicator, RadExpander and the tree view's commands of the Telerik WPF
+// controls: the busy indicator keeps whether it is busy and what it shows meanwhile; it draws
 // nothing of its own.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Markup;
 using System.Windows.Media;
-
-[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
-[assembly: XmlnsPrefix("http://schemas.telerik.com/2008/xaml/presentation", "telerik")]
 
 namespace Telerik.Windows.Controls
 {
