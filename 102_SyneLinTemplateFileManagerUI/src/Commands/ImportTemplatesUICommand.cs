@@ -32,7 +32,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             }
 
             // The screen that lists the file's templates for choosing (ImportControl over ImportVM)
-            // waits for 028's grid helpers: all templates of the file are imported.
+            // waits for the Telerik grid view stand-in: all templates of the file are imported.
             var arg = new ImportTemplatesCommandArg { ImportXmlFileName = dlg.FileName };
             new ImportTemplatesCommand(manager).Execute(arg);
             context.RegenerateView();
