@@ -1,3 +1,4 @@
+using PrideZa.Spreadsheets.Abstractions;
 using System;
 using System.Collections.Generic;
 using PrideZa.PropertyGrid.Common;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using PrideZa.PropertyGrid.DataAccess;
 using PrideZa.PropertyGrid.Utils;
 using System.Collections.Immutable;

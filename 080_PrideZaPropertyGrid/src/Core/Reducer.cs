@@ -538,7 +538,7 @@ internal partial class Reducer
 		return context.State;
 	}
 
-	private bool DoPropertyValidation(IDataAccessContext context, Property property, object? value)
+	private bool DoPropertyValidation(DataAccessContext context, Property property, object? value)
 	{
 		var validation = _validatorManager.ValidateValue(context, property, value);
 		if (!validation.IsValid)

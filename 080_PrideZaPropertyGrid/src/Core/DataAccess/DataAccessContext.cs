@@ -14,12 +14,12 @@ internal class DataAccessContext : PropertyServiceContext, IDataAccessContext
     /// The service and context refer to each other, so the service receives the context only after
     /// construction.
     /// </summary>
-    internal static DataAccessContext Create(State state, DataAccessManager dataAccessManager, bool isInitialization)
+    internal static DataAccessContext Create(State state, DataAccessManager dataAccessManager, bool interceptorSetup = false)
     {
         var dataAccessService = new DataAccessService(dataAccessManager);
         var scope = new PropertyChangeScope();
 
-        var context = new DataAccessContext(state, scope, dataAccessService, isInitialization);
+        var context = new DataAccessContext(state, scope, dataAccessService, interceptorSetup);
         dataAccessService.SetContext(context);
         return context;
     }

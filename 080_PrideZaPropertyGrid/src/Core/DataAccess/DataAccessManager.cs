@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using PrideZa.PropertyGrid.Common;
 using PrideZa.PropertyGrid.DataAccess;
 

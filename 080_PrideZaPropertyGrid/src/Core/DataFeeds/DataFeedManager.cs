@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using PrideZa.PropertyGrid.DataFeeds;
 
 namespace PrideZa.PropertyGrid.Core.DataFeeds;

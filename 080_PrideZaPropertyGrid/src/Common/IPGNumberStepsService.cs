@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using SyneLin.Common;
+
+namespace PrideZa.PropertyGrid.Common
+{
+    /// <summary>
+    /// Registry of numeric step bundles, picked by value type and unit type.
+    /// </summary>
+    public interface IPGNumberStepsService
+    {
+        IPGNumericStepsBundle<TType> GetStepsBundle<TType>(TypeUnit typeUnit) where TType : struct;
+
+        void Register<TType>(IPGNumericStepsBundle<TType> bundle) where TType : struct;
+    }
+
+    /// <summary>
+    /// Small and large steps per unit symbol for a set of unit types, with optional limits.
+    /// </summary>
+    public interface IPGNumericStepsBundle<T> where T : struct
+    {
+        int Priority { get; }
+
+        IEnumerable<TypeUnit> UnitTypes { get; }
+
+        T? MaxValue { get; }
+
+        T? MinValue { get; }
+
+        ConstantPGNumericSteps<T> GetSteps(string unit);
+    }
+
+    public interface IPGNumericStepsBundleBuilder<T> where T : struct
+    {
+        IPGNumericStepsBundle<T> Build();
+
+        IPGNumericStepsBundleBuilder<T> WithMaxValue(T maxValue);
+
+        IPGNumericStepsBundleBuilder<T> WithMinValue(T minValue);
+
+        IPGNumericStepsBundleBuilder<T> WithPriority(int priority);
+
+        IPGNumericStepsBundleBuilder<T> WithUnits(ICollection<string> units, T smallStep, T largeStep);
+    }
+
+    /// <summary>
+    /// Steps a numeric value by the increments of the current unit.
+    /// </summary>
+    public interface IUnitBasedPGNumberStepsProvider<T> where T : struct
+    {
+        void UpdateUnitType(TypeUnit typeUnit, string unitSymbol);
+
+        void UpdateUnitSymbol(string unitSymbol);
+
+        bool TryGetNextValue(T currentValue, out T newValue, bool largeStep = false);
+
+        bool TryGetPreviousValue(T currentValue, out T newValue, bool largeStep = false);
+    }
+}
