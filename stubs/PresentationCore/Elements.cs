@@ -142,3 +142,10 @@ namespace System.Windows
 		Collapsed = 2
 	}
 }
+
+namespace System.Windows
+{
+	public sealed class TextDecorationCollection
+	{
+	}
+}

@@ -37,7 +37,7 @@ namespace PrideZa.PropertyGrid.Core
         {
             // CurrentDispatcher belongs to the calling thread, so this only reaches the UI thread
             // when Dispatch is called from it.
-            Dispatcher.CurrentDispatcher.BeginInvoke(new Delegate(f.Invoke));
+            Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Normal, new Delegate(f.Invoke));
         }
 
         #region Delegates
