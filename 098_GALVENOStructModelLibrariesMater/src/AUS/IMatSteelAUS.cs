@@ -19,6 +19,6 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 		/// Yield and ultimate strengths by plate thickness, thinnest band first, as the product
 		/// library gives them; null when the steel has one fy and fu for every thickness.
 		/// </summary>
-		SyneLin.MprlModel.Material.MaterialStrengthList MaterialStrength { get; set; }
+		SyneLin.MprlModel.Material.MaterialStrengthProperty MaterialStrength { get; set; }
 	}
 }

@@ -77,7 +77,7 @@ namespace SyneLin.MprlModel.Material
 	/// (MaterialStrengthList: {"List":[{"MaxThickness":..,"Fy":..,"Fu":..}, ...]}), thinnest band first.
 	/// </summary>
 	[Serializable]
-	public class MaterialStrengthList
+	public class MaterialStrengthProperty
 	{
 		public List<MaterialStrength> List { get; set; } = new List<MaterialStrength>();
 	}

@@ -29,6 +29,6 @@ namespace PrideZa.PropertyGrid.Presentation.Properties
 	{
 		IDataFeed<V>? GetDataFeed<V>(DataFeed dataFeed) where V : notnull;
 
-		void InvokeCommand(Command command, object payload, Action<CommandReply> onReply, CancellationToken cancellationToken);
+		void InvokeCommand(Command command, object payload, Action<CommandReply> onReply = null, CancellationToken cancellationToken = default);
 	}
 }

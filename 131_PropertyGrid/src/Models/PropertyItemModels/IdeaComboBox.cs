@@ -1,5 +1,4 @@
 using PropertyGrid.Interfaces;
-using PropertyGrid.Parser;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -22,6 +21,15 @@ namespace PropertyGrid.Models.PropertyItemModels
         #region Constructors
         public IdeaComboBox()
         {
+        }
+
+        /// <summary>
+        /// The item at defaultIndex is selected until another one is chosen.
+        /// </summary>
+        public IdeaComboBox(string label, string tooltip, int defaultIndex = 0, params IdeaComboItem[] propertyItems)
+            : base(label, tooltip, propertyItems)
+        {
+            this.defaultIndex = defaultIndex;
         }
         #endregion Constructors
 

@@ -1,5 +1,3 @@
-using Extensions;
-using PropertyGrid.Extensions;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -1,4 +1,3 @@
-using PropertyGrid.Extensions;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using PrideZa.Mvvm.Command;
-using PropertyGrid.Extensions;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 

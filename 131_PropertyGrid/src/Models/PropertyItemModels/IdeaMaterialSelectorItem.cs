@@ -7,7 +7,6 @@ using PrideZa.AppErrorHandler.Interfaces;
 using PrideZa.AppErrorHandler.Services;
 using PrideZa.Diagnostics;
 using PrideZa.Mvvm.Command;
-using PropertyGrid.Extensions;
 using PropertyGrid.Extra;
 using System;
 using System.Collections.ObjectModel;
