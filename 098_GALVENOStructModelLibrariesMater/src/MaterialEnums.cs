@@ -105,7 +105,9 @@ namespace GALVENO.StructModel.Libraries.Material
 		User = UserDefined,
 		DefinedByUser = UserDefined,
 		WithoutYieldPlateau = BilinearWithAnInclinedTopBranch,
-		WithYieldPlateau = BilinearWithOutAnInclinedTopBranch
+		WithYieldPlateau = BilinearWithOutAnInclinedTopBranch,
+		BiLinearInclined = BilinearWithAnInclinedTopBranch,
+		BiLinerHorizontal = BilinearWithOutAnInclinedTopBranch
 	}
 
 	/// <summary>
@@ -168,7 +170,9 @@ namespace GALVENO.StructModel.Libraries.Material
 		HotRolled,
 		Cold,
 
-		Hot = HotRolled
+		Hot = HotRolled,
+		HOT_ROLLED = HotRolled,
+		COLD_WORKED = Cold
 	}
 
 	/// <summary>
@@ -178,7 +182,11 @@ namespace GALVENO.StructModel.Libraries.Material
 	{
 		Ribbed,
 		Smooth,
-		Diagonal
+		Diagonal,
+
+		// other callers' names
+		RIBBED = Ribbed,
+		SMOOTH = Smooth
 	}
 
 	/// <summary>
@@ -264,7 +272,8 @@ namespace GALVENO.StructModel.Libraries.Material
 		User = UserDefined,
 		DefinedByUser = UserDefined,
 		NonLinear = Nonlinear,
-		Parabola_recSargin = ParabolaRectangle
+		Parabola_recSargin = ParabolaRectangle,
+		ParabolicDiagram = Parabolic
 	}
 
 	/// <summary>

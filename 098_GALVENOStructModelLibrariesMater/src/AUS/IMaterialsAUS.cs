@@ -6,4 +6,15 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 	public interface IWeldingMaterialAUS : IWeldingMaterial
 	{
 	}
+
+	/// <summary>
+	/// Concrete by AS 3600.
+	/// </summary>
+	public interface IMatConcreteAUS : IMatConcrete
+	{
+		/// <summary>
+		/// Characteristic compressive strength f'c.
+		/// </summary>
+		double Fcc { get; set; }
+	}
 }

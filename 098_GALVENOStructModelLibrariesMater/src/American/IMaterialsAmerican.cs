@@ -115,4 +115,15 @@ namespace GALVENO.StructModel.Libraries.Material.American
 		/// </summary>
 		InterpolateTable
 	}
+
+	/// <summary>
+	/// Concrete by ACI 318.
+	/// </summary>
+	public interface IMatConcreteACI : IMatConcrete
+	{
+		/// <summary>
+		/// Specified compressive strength f'c.
+		/// </summary>
+		double Fcc { get; set; }
+	}
 }

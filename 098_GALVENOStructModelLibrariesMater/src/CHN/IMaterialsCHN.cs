@@ -48,4 +48,20 @@ namespace GALVENO.StructModel.Libraries.Material.CHN
 		Dynamic,
 		Simplified_Use_Mode_Of_Internal_Force
 	}
+
+	/// <summary>
+	/// Concrete by GB 50010.
+	/// </summary>
+	public interface IMatConcreteCHN : IMatConcrete
+	{
+		/// <summary>
+		/// Compressive strength f'c.
+		/// </summary>
+		double Fcc { get; set; }
+
+		/// <summary>
+		/// Tensile strength f't.
+		/// </summary>
+		double Ft { get; set; }
+	}
 }

@@ -65,4 +65,15 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
 		A615M,
 		A706M
 	}
+
+	/// <summary>
+	/// Concrete by CSA A23.3.
+	/// </summary>
+	public interface IMatConcreteCAN : IMatConcrete
+	{
+		/// <summary>
+		/// Specified compressive strength f'c.
+		/// </summary>
+		double Fcc { get; set; }
+	}
 }

@@ -207,7 +207,13 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 		LatticeGirders,
 
 		B = Bars,
-		BarsFromBundlesOfWires = Bars
+		BarsFromBundlesOfWires = Bars,
+
+		// other callers' names
+		BARS = Bars,
+		DECOILED_RODS = DecoiledRods,
+		WIRE_FABRICS = WireFabrics,
+		LATTICE_GIRDERS = LatticeGirders
 	}
 
 	/// <summary>

@@ -24,9 +24,9 @@ namespace PropertyGrid.Atributes
         /// <summary>
         /// The fixed form leaves TargetElement null and Invert false.
         /// </summary>
-        public VisibleWhenAttribute(bool visibility)
+        public VisibleWhenAttribute(bool browsable)
         {
-            this.visible = visibility;
+            this.visible = browsable;
         }
 
         public bool Invert { get; }

@@ -27,6 +27,15 @@ namespace SyneLin.WsLibCssService
 		Weld = WeldingMaterial,
 		Welding = WeldingMaterial,
 		WeldMaterial = WeldingMaterial,
-		HeadedStud = HeadedStudGrade
+		HeadedStud = HeadedStudGrade,
+		steel = Steel,
+		concrete = Concrete,
+		kSteel = Steel,
+		kConcrete = Concrete,
+		KIND_Steel = Steel,
+		KIND_Concrete = Concrete,
+		MatSteel = Steel,
+		MatConcrete = Concrete,
+		bolt = BoltGrade
 	}
 }

@@ -9,7 +9,7 @@ using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
 using PropertyGrid.Validators;
 using SyneLin.Common;
-using Localization = GalvaVia.Translation.Resources;
+using Localization = PropertyGrid.DescriptionTemplates.Localization;
 using GALVENO.StructModel.Libraries.Material;
 
 namespace PropertyGrid.DescriptionTemplates.Country_Specific.ECEN

@@ -1,6 +1,6 @@
 using PropertyGrid.Models;
 using PropertyGrid.Models.PropertyItemModels;
-using Localization = GalvaVia.Translation.Resources;
+using Localization = PropertyGrid.DescriptionTemplates.Localization;
 
 namespace PropertyGrid.DescriptionTemplates.Country_Specific.ECEN
 {

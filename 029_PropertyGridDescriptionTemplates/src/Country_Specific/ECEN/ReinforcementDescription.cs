@@ -115,9 +115,9 @@ namespace PropertyGrid.DescriptionTemplates.Country_Specific.ECEN
 			Localization.ReinforcementDescription_Class_Tooltip,
 			default(int),
 
-								new Models.PropertyItemModels.IdeaComboItem("A",GALVENO.StructModel.Libraries.Material.ECEN.ReinfClass.A),
-								new Models.PropertyItemModels.IdeaComboItem("B",GALVENO.StructModel.Libraries.Material.ECEN.ReinfClass.B),
-								new Models.PropertyItemModels.IdeaComboItem("C",GALVENO.StructModel.Libraries.Material.ECEN.ReinfClass.C)
+								new Models.PropertyItemModels.IdeaComboItem("A",GALVENO.StructModel.Libraries.Material.ReinfClass.A),
+								new Models.PropertyItemModels.IdeaComboItem("B",GALVENO.StructModel.Libraries.Material.ReinfClass.B),
+								new Models.PropertyItemModels.IdeaComboItem("C",GALVENO.StructModel.Libraries.Material.ReinfClass.C)
 			);
 
 		/// <summary>
@@ -131,8 +131,8 @@ namespace PropertyGrid.DescriptionTemplates.Country_Specific.ECEN
 			Localization.ReinforcementDescription_Fabrication,
 			default(int),
 
-								new Models.PropertyItemModels.IdeaComboItem(Localization.ColdWorked, GALVENO.StructModel.Libraries.Material.ECEN.ReinfFabrication.COLD_WORKED),
-								new Models.PropertyItemModels.IdeaComboItem(Localization.HotRolled, GALVENO.StructModel.Libraries.Material.ECEN.ReinfFabrication.HOT_ROLLED)
+								new Models.PropertyItemModels.IdeaComboItem(Localization.ColdWorked, GALVENO.StructModel.Libraries.Material.ReinfFabrication.COLD_WORKED),
+								new Models.PropertyItemModels.IdeaComboItem(Localization.HotRolled, GALVENO.StructModel.Libraries.Material.ReinfFabrication.HOT_ROLLED)
 								);
 
 		/// <summary>

@@ -2,7 +2,7 @@ using PropertyGrid.Atributes;
 using PropertyGrid.DescriptionTemplates.Base_Templates;
 using PropertyGrid.Models;
 using PropertyGrid.Models.PropertyItemModels;
-using Localization = GalvaVia.Translation.Resources;
+using Localization = PropertyGrid.DescriptionTemplates.Localization;
 
 namespace PropertyGrid.DescriptionTemplates.Country_Specific.HKG
 {

@@ -2,7 +2,7 @@ using PropertyGrid.Atributes;
 using PropertyGrid.Models;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
-using Localization = GalvaVia.Translation.Resources;
+using Localization = PropertyGrid.DescriptionTemplates.Localization;
 using SyneLin.Common;
 
 namespace PropertyGrid.DescriptionTemplates.Country_Specific.HKG

@@ -4,7 +4,7 @@ using PropertyGrid.Models;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
 using Mat = PrideZa.Translation.Resources;
-using Localization = GalvaVia.Translation.Resources;
+using Localization = PropertyGrid.DescriptionTemplates.Localization;
 
 namespace PropertyGrid.DescriptionTemplates.Country_Specific.HKG
 {

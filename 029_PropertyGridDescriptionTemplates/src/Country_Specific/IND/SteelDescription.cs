@@ -3,7 +3,7 @@ using PropertyGrid.Atributes;
 using PropertyGrid.Models;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
-using Localization = GalvaVia.Translation.Resources;
+using Localization = PropertyGrid.DescriptionTemplates.Localization;
 
 namespace PropertyGrid.DescriptionTemplates.Country_Specific.IND
 {

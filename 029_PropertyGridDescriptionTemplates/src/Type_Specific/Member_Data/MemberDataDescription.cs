@@ -2,6 +2,7 @@ using PropertyGrid.Atributes;
 using PropertyGrid.DescriptionTemplates.Base_Templates;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
+using GALVENO.Services.MemberData.Concrete.Ec2;
 using GALVENO.Services.Setup.Concrete.Ec2;
 
 namespace PropertyGrid.DescriptionTemplates.Type_Specific.Member_Data

@@ -1,10 +1,8 @@
 using GALVENO.Services.Concrete.Ec2;
 using PropertyGrid.Atributes;
-using PropertyGrid.Client.Tasks;
 using PropertyGrid.DescriptionTemplates.Base_Templates;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
-using PropertyGrid.Tools.Interfaces;
 
 namespace PropertyGrid.DescriptionTemplates.Type_Specific.Member_Data
 {

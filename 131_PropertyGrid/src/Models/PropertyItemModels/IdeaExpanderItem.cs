@@ -56,6 +56,13 @@ namespace PropertyGrid.Models.PropertyItemModels
 
         public bool IsExpanded { get; set; } = true;
 
+        /// <summary>
+        /// The least width and height the expander takes in the grid (0: as its content needs).
+        /// </summary>
+        public double MinWidth { get; set; }
+
+        public double MinHeight { get; set; }
+
         public override ObservableCollection<PropertyItem> ItemSource { get; set; }
 
         public ObservableCollection<PropertyItem> SubElements { get; set; }

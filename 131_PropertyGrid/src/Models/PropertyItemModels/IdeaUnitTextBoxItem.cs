@@ -46,6 +46,15 @@ namespace PropertyGrid.Models.PropertyItemModels
         {
         }
 
+        /// <summary>
+        /// A value shown as it is stored, without a unit (no converter, no unit in the label).
+        /// </summary>
+        public IdeaUnitTextBoxItem(string label, [Localizable(true)] string toolTip = "", params PropertyItem[] propertyItems)
+            : base(label, toolTip, propertyItems)
+        {
+            this.Runs = IdeaTextBoxItem.GetRuns(this.Label);
+        }
+
         public IdeaUnitTextBoxItem()
         {
         }

@@ -4,7 +4,7 @@ using SyneLin.OpenModel.CrossSection;
 using SyneLin.WsLibCssService;
 using PropertyGrid.Atributes;
 using PropertyGrid.DescriptionTemplates.Base_Templates;
-using PropertyGrid.Models.PropertyItemGenerators;
+using TypeUnit = SyneLin.Common.TypeUnit;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
 using PropertyGrid.Tools;

@@ -5,9 +5,7 @@ using PropertyGrid.DescriptionTemplates.Base_Templates;
 using PropertyGrid.DescriptionTemplates.Type_Specific.Cross_Sections.Geometry;
 using PropertyGrid.Models;
 using PropertyGrid.Models.PropertyItemModels;
-using PropertyGrid.Services;
 using PropertyGrid.Tools;
-using PropertyGrid.ViewModels;
 using GALVENO.StructModel.Libraries.CrossSection;
 
 namespace PropertyGrid.DescriptionTemplates.Type_Specific.Cross_Sections.General

@@ -8,7 +8,6 @@ using PropertyGrid.Atributes;
 using PropertyGrid.DescriptionTemplates.Base_Templates;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.Tools;
-using Point2D = GALVENO.Geometry2D.CiPoint2D;
 
 namespace PropertyGrid.DescriptionTemplates.Type_Specific.Cross_Sections.Geometry
 {

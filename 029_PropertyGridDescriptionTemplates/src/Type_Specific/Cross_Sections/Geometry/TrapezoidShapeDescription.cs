@@ -1,6 +1,5 @@
 using System;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Libraries.CrossSection.Geometry;
 using SyneLin.Common;
 using SyneLin.OpenModel.CrossSection;
 using SyneLin.OpenModel.Geometry2D;
@@ -9,7 +8,6 @@ using PropertyGrid.Atributes;
 using PropertyGrid.DescriptionTemplates.Base_Templates;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.Tools;
-using Point2D = GALVENO.Geometry2D.CiPoint2D;
 
 namespace PropertyGrid.DescriptionTemplates.Type_Specific.Cross_Sections.Geometry
 {

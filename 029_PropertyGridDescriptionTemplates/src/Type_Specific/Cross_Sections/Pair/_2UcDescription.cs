@@ -1,13 +1,10 @@
 using SyneLin.OpenModel.CrossSection;
 using PropertyGrid.Atributes;
 using PropertyGrid.Models.PropertyItemModels;
-using PropertyGrid.Popups;
 using PropertyGrid.Tools;
 using PropertyGrid.Validators;
 using GALVENO.StructModel.Libraries.CrossSection;
 using SyneLin.OpenModel.Material;
-using PropertyGrid.DescriptionTemplates.Validator_Descriptions;
-using PropertyGrid.DescriptionTemplates.Type_Specific.Materials;
 using PropertyGrid.DescriptionTemplates.Base_Templates;
 using SyneLin.WsLibCssService;
 using PropertyGrid.PredefinedValidators;

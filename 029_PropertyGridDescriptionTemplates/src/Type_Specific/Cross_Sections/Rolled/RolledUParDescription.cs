@@ -1,7 +1,6 @@
 using SyneLin.OpenModel.CrossSection;
 using PropertyGrid.Atributes;
 using PropertyGrid.Models.PropertyItemModels;
-using PropertyGrid.Popups;
 using PropertyGrid.Tools;
 using GALVENO.StructModel.Libraries.CrossSection;
 using PropertyGrid.DescriptionTemplates.Base_Templates;

@@ -4,7 +4,6 @@ using PropertyGrid.DescriptionTemplates.Base_Templates;
 using PropertyGrid.Models.PropertyItemModels;
 using PropertyGrid.PredefinedValidators;
 using System;
-using PropertyGrid.Tools.Interfaces;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.CrossSection;
 
@@ -58,6 +57,12 @@ namespace PropertyGrid.DescriptionTemplates.Type_Specific.Cross_Sections.Welded
         [InDataModel("Material")]
         [ValidateAttribute(typeof(PredefinedNoValidation))]
         public IdeaMaterialSelectorItem materialSelector;
+
+        /// <summary>
+        /// The name of the section being edited (not a field of the panel: the grid takes every
+        /// public field as an item).
+        /// </summary>
+        internal string new_cs_name;
 
         public LwDescription(Tools.MaterialProjectHelper helper, ICrossSection css) : base(helper, css)
         {

@@ -37,7 +37,11 @@ namespace GALVENO.Services.Concrete.Ec2
    public enum SecondOrderEffectMethodEc2
    {
       NominalStiffness,
-      NominalCurvature
+      NominalCurvature,
+
+      // other callers' names
+      NominalStiffnessMethod = NominalStiffness,
+      NominalCurvatureMethod = NominalCurvature
    }
 
    /// <summary>
@@ -59,7 +63,14 @@ namespace GALVENO.Services.Concrete.Ec2
       /// <summary>
       /// sinusoidal curvature distribution
       /// </summary>
-      SinusoidalCurvatureDistribution
+      SinusoidalCurvatureDistribution,
+
+      // other callers' names
+      user_defined = UserDefined,
+      ConstantMomentDistribution = ConstantCurvatureDistribution,
+      constant_distribution_moment = ConstantCurvatureDistribution,
+      ParabolicMomentDistribution = SinusoidalCurvatureDistribution,
+      parabolic_distribution_moment = SinusoidalCurvatureDistribution
    }
 
 
@@ -88,6 +99,12 @@ namespace GALVENO.Services.Concrete.Ec2
       /// <summary>
       /// triangular distribution moment
       /// </summary>
-      TriangularDistributionMoment
+      TriangularDistributionMoment,
+
+      // other callers' names
+      user_defined = UserDefined,
+      constant_distribution_moment = ConstantDistributionMoment,
+      parabolic_distribution_moment = ParabolicDistributionMoment,
+      triangular_distribution_moment = TriangularDistributionMoment
    }
 }

@@ -20,7 +20,11 @@ namespace GALVENO.Services.Setup.Concrete
 
       Both,
 
-      FromSetup
+      FromSetup,
+
+      // other callers' names
+      BothDirection = BothDirections,
+      BiggerSlenderness = BiggerSlenderner
    }
 
    /// <summary>

@@ -1,0 +1,15 @@
+namespace GALVENO.StructModel.Libraries.CrossSection
+{
+	/// <summary>
+	/// The parameters of the parametric cross-section TubeGeometry, by the names the section's
+	/// description template binds (lengths in m, angles in rad).
+	/// </summary>
+	public class TubeGeometry
+	{
+		public double ArcDiscrAngle { get; set; }
+
+		public double Radius { get; set; }
+
+		public double Thickness { get; set; }
+	}
+}
