@@ -24,7 +24,7 @@ namespace GALVENO.StructModel.Libraries.Material.RUS
 		/// Yield and ultimate strengths by plate thickness, thinnest band first; null when the steel
 		/// has one fy and fu for every thickness.
 		/// </summary>
-		SyneLin.MprlModel.Material.MaterialStrengthList MaterialStrength { get; set; }
+		SyneLin.MprlModel.Material.MaterialStrengthProperty MaterialStrength { get; set; }
 	}
 
 	/// <summary>
