@@ -35,7 +35,7 @@ namespace SyneLin.BimToConnections.Service
         /// Expects the elements ordered so that those of one design member follow each other;
         /// otherwise the same member is split into several entries.
         /// </summary>
-        internal void Add(List<ConnectedElementDescriptor> inNodeElements, Dictionary<int, ConnectedDesignMember> continuosDM)
+        internal void Add(List<ConnectedElementDescriptor> inNodeElements, Dictionary<int, ConnectedDesignMember> continuosDM = null)
         {
             ideaLogger.LogDebug($"Add, started - num of elem {inNodeElements?.Count}, num of DM {continuosDM?.Count}");
             // An empty list keeps the current members, and a null list throws here.

@@ -1,13 +1,9 @@
 using System.Linq;
 using GALVENO.StructModel.Structure;
 using GALVENO.DataModel;
-using SyneLin.ConnectionBuilder;
 using SyneLin.Connections.Data;
 using SyneLin.Connections.Model;
-using SyneLin.Connections.Param;
-using PrideZa.Connection;
 using SyneLin.Connections.Commands;
-using PrideZa.BimToConnections;
 
 namespace SyneLin.BimToConnections.Service
 {

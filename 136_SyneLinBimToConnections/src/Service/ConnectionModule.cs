@@ -1,7 +1,4 @@
 using SyneLin.Connections;
-using SyneLin.Connections.Import;
-using SyneLin.Connections.Param;
-using SyneLin.Connections.WS;
 using SyneLin.Common;
 using Unity;
 
