@@ -33,9 +33,10 @@ namespace Tests.SyneLinBimToConnections
 		/// <summary>
 		/// A steel column (member 40, nodes 10 to 11, 3 m up) and a beam (member 41, from the top
 		/// of the column 4 m along X), both IPE 300; a design member for each, and the connection
-		/// point 7 on node 11 with both, the column bearing.
+		/// point 7 on node 11 with both, the column bearing. With throughColumn the column goes on
+		/// 3 m up to node 13 (a second element of member 40) and runs through the joint.
 		/// </summary>
-		private IServiceInputParam Frame()
+		private IServiceInputParam Frame(bool throughColumn = false)
 		{
 			var om = new Om.OpenModel();
 			var steel = new Om.Material.MatSteelEc2 { Id = 70, Name = "S 235", E = 210e9, fy = 235e6, fy40 = 215e6 };
@@ -55,6 +56,16 @@ namespace Tests.SyneLinBimToConnections
 				om.Member1D.Add(new Om.Model.Member1D { Id = 40 + i, Name = i == 0 ? "C" : "B", Member1DType = i == 0 ? Om.Model.Member1DType.Column : Om.Model.Member1DType.Beam, Elements1D = { Ref(element) } });
 			}
 
+			if (throughColumn)
+			{
+				om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 13, Name = "N3", Z = 6 });
+				var segment = new Om.Geometry3D.LineSegment3D { Id = 22, StartPoint = Ref(om.Point3D[1]), EndPoint = Ref(om.Point3D[3]) };
+				om.LineSegment3D.Add(segment);
+				var element = new Om.Model.Element1D { Id = 32, Name = "E2", Segment = Ref(segment), CrossSectionBegin = Ref(ipe) };
+				om.Element1D.Add(element);
+				om.Member1D[0].Elements1D.Add(Ref(element));
+			}
+
 			model = (StructModelFED)new PerstStructModelFactory().Create(dir, null, false).StructuralModel;
 			new StructuralModelCreator().Create(model, om, out _);
 			var storage = model.ContainerStorage;
@@ -67,7 +78,7 @@ namespace Tests.SyneLinBimToConnections
 				IDesignMember dm = factory.CreateDesignMember(id);
 				dm.Name = id == 40 ? "C" : "B";
 				dm.AddMember(storage.GetContainer<IMember1D>().GetValue(id), storage);
-				connection.ConnectedMembers.Add(new ConnectedMember(connection) { DesignMember = dm, BearingMember = id == 40 });
+				connection.ConnectedMembers.Add(new ConnectedMember(connection) { DesignMember = dm, BearingMember = id == 40, IsContinuous = throughColumn && id == 40 });
 			}
 
 			return new ServiceInputData { StructuralModel = model, StructModelWorkingDirectory = dir };
@@ -102,6 +113,43 @@ namespace Tests.SyneLinBimToConnections
 			Assert.Equal(40, columnIdent.Member.Id);
 			Assert.Equal(41, beamIdent.Member.Id);
 			Assert.NotEqual(columnIdent.IsEnd, beamIdent.IsEnd);
+		}
+
+		[Fact]
+		public void ColumnRunningThroughTheNodeIsContinuousAndReadOnBothSides()
+		{
+			new ConDescriptorProviderSM(Frame(throughColumn: true)).GetConnectionDescriptor(7, out var descriptor, out _);
+
+			var column = descriptor.DesignMembers.Single(m => m.DesignMemberId == 40);
+			Assert.True(column.IsContinuos);
+			// the element ending at the node, with the one going on after it
+			var element = column.Members.Single();
+			Assert.True(element.IsInside);
+			Assert.Equal(32, element.ElementAfterNode.Id);
+			Assert.Equal(0.5, column.PositionOnRefLine);
+
+			var ordered = descriptor.GetTopology().GetOrderedMembers(true).ToList();
+			Assert.True(ordered.Single(m => m.RelatedBeam.Id == 40).IsContinuous);
+			// the continuous column's forces are read below and above the joint
+			var idents = new LoadEffectPositions(ordered).GetMemberIdents(ordered.Single(m => m.RelatedBeam.Id == 40)).ToList();
+			Assert.Equal(new[] { 30, 32 }, idents.Select(i => i.Element.Id).OrderBy(i => i));
+		}
+
+		[Fact]
+		public void PointsAndMembersGoneFromTheModelAreDroppedAndAnUnknownConnectionThrows()
+		{
+			var input = Frame();
+			var storage = model.ContainerStorage;
+			// the beam's design member deleted, and a point on a node that is in no container
+			storage.GetContainer<IDesignMember>().Remove(storage.GetContainer<IDesignMember>().GetValue(41));
+			var lost = model.StructureItemFactory.CreateConnection(8);
+			lost.Node = new GALVENO.Geometry3D.Point3D(1, 1, 1) { Id = 99 };
+
+			var provider = new ConDescriptorProviderSM(input);
+
+			Assert.Equal(new[] { 7 }, storage.GetContainer<IConnectionPoint>().GetElements().Keys);
+			Assert.Equal(new[] { 40 }, storage.GetContainer<IConnectionPoint>().GetValue(7).ConnectedMembers.Select(m => m.DesignMember.Id));
+			Assert.Throws<InvalidOperationException>(() => provider.GetConnectionDescriptor(8, out _, out _));
 		}
 	}
 }
