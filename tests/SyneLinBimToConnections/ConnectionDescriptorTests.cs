@@ -151,5 +151,25 @@ namespace Tests.SyneLinBimToConnections
 			Assert.Equal(new[] { 40 }, storage.GetContainer<IConnectionPoint>().GetValue(7).ConnectedMembers.Select(m => m.DesignMember.Id));
 			Assert.Throws<InvalidOperationException>(() => provider.GetConnectionDescriptor(8, out _, out _));
 		}
+
+		[Fact]
+		public void EccentricMemberGetsItsAxisAlongTheLineOfItsEccentricEnds()
+		{
+			var input = Frame();
+			// the column's top 0.1 m off its axis (local y): its axis runs from its foot to there
+			var element = model.ContainerStorage.GetContainer<IElement1D>().GetValue(30);
+			element.EccentricityEndY = 0.1;
+			var lcs = element.GetLcsOnPositionNoRotation(1);
+			var foot = lcs.TransformToGCS(new GALVENO.Geometry3D.Point3D(-3, 0, 0));
+			var top = lcs.TransformToGCS(new GALVENO.Geometry3D.Point3D(0, 0.1, 0));
+			var axis = new GALVENO.Geometry3D.Vector3D(top.X - foot.X, top.Y - foot.Y, top.Z - foot.Z).Normalize;
+
+			new ConDescriptorProviderSM(input).GetConnectionDescriptor(7, out var descriptor, out _);
+
+			var x = descriptor.DesignMembers.Single(m => m.DesignMemberId == 40).LCS.AxisX;
+			Assert.Equal(axis.DirectionX, x.DirectionX, 9);
+			Assert.Equal(axis.DirectionY, x.DirectionY, 9);
+			Assert.Equal(axis.DirectionZ, x.DirectionZ, 9);
+		}
 	}
 }

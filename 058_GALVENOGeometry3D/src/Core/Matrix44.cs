@@ -251,17 +251,17 @@ namespace GALVENO.Geometry3D
 		}
 
 		/// <summary>
-		/// Product of the homogeneous matrices: the system b given in the local system a, seen in
-		/// the global one ([global] = a b [local]).
+		/// The two transformations one after the other, a first, then b: the system a given in the
+		/// local system of b, seen in the global one ([global] = b a [local]).
 		/// </summary>
 		public static Matrix44 operator *(Matrix44 a, Matrix44 b)
 		{
 			return new Matrix44
 			{
-				origin = a.TransformToGCS(new Point3D(b.origin)),
-				axisX = a.TransformToGCS(b.axisX),
-				axisY = a.TransformToGCS(b.axisY),
-				axisZ = a.TransformToGCS(b.axisZ)
+				origin = b.TransformToGCS(new Point3D(a.origin)),
+				axisX = b.TransformToGCS(a.axisX),
+				axisY = b.TransformToGCS(a.axisY),
+				axisZ = b.TransformToGCS(a.axisZ)
 			};
 		}
 
