@@ -15,6 +15,8 @@ namespace System.Windows.Media
 
 		public static Color FromArgb(byte a, byte r, byte g, byte b) => new Color() { A = a, R = r, G = g, B = b };
 
+		public static Color FromRgb(byte r, byte g, byte b) => FromArgb(0xFF, r, g, b);
+
 		public bool Equals(Color other) => A == other.A && R == other.R && G == other.G && B == other.B;
 
 		public override bool Equals(object obj) => obj is Color other && Equals(other);

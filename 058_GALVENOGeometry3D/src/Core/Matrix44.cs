@@ -256,5 +256,11 @@ namespace GALVENO.Geometry3D
 			axisY = GeomOperation.Rotate(axisY, axis, angle);
 			axisZ = GeomOperation.Rotate(axisZ, axis, angle);
 		}
+
+		/// <summary>Turns the axes by the angle about the given axis of the global system.</summary>
+		public void Rotate(double angle, Axis axis)
+		{
+			Rotate(angle, axis == Axis.X ? new Vector3D(1, 0, 0) : axis == Axis.Y ? new Vector3D(0, 1, 0) : new Vector3D(0, 0, 1));
+		}
 	}
 }
