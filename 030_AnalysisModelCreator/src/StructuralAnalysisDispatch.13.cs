@@ -210,7 +210,7 @@ namespace AnalysisModelCreator
                 // The segment uses the mapped nodes, which already hold the transformed and
                 // rotated coordinates.
                 var newSegment = new LineSegment3D(pointL, pointR);
-                ((Segment3D)newSegment).LocalCoordinateSystem = coordSystem;
+                ((Segment3DBase)newSegment).LocalCoordinateSystem = coordSystem;
                 element.LineSegment = newSegment;
 
                 pline.Add(newSegment);

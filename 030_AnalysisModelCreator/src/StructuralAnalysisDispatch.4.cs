@@ -165,7 +165,7 @@ namespace AnalysisModelCreator
 		public IMatrix44 LcsFemElementNoEcc(IElement1D structElem, IPoint3D begPoint, IPoint3D endPoint)
 		{
 			// Adjust LCS to FemElement1D
-			IMatrix44 elemLcs = (structElem.LineSegment as Segment3D).LocalCoordinateSystem.GetCoordinateSystemMatrix(begPoint, endPoint);
+			IMatrix44 elemLcs = (structElem.LineSegment as Segment3DBase).LocalCoordinateSystem.GetCoordinateSystemMatrix(begPoint, endPoint);
 			// rotation in Rx
 			elemLcs.Rotate(structElem.RotationRx, elemLcs.AxisX);
 			return elemLcs;

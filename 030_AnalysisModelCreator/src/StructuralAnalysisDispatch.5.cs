@@ -188,7 +188,7 @@ namespace AnalysisModelCreator
             m.SetToIdentity();
 
             // Nodes closer together than 0.0001 are treated as the same point.
-            var nodesDict = new HashSet<IPoint3D>(nodes, new PointEqualityComparer() { Tolerance = 0.0001 });
+            var nodesDict = new HashSet<IPoint3D>(nodes, new EqualityComparerPoint3D(0.0001));
             foreach (var region3d in regions3d)
             { 
                 IList<IPoint3D> nodesOutlines = new List<IPoint3D>();

@@ -66,9 +66,9 @@ namespace AnalysisModelCreator
 
 			// These maps tolerate small coordinate differences, so points closer than the
 			// tolerance map to one axis position or node.
-			IDictionary<IPoint3D, AxisPosition> axisPositions = new Dictionary<IPoint3D, AxisPosition>(new Point3DComparer(1e-05));
+			IDictionary<IPoint3D, AxisPosition> axisPositions = new Dictionary<IPoint3D, AxisPosition>(new EqualityComparerPoint3D(1e-05));
 			IDictionary<ITendon, IList<Tuple<TendonPoint, TendonPoint>>> tendonPoints = new Dictionary<ITendon, IList<Tuple<TendonPoint, TendonPoint>>>();
-			IDictionary<IPoint3D, int> nodeIdByPoints = new Dictionary<IPoint3D, int>(new Point3DComparer(0.0001));
+			IDictionary<IPoint3D, int> nodeIdByPoints = new Dictionary<IPoint3D, int>(new EqualityComparerPoint3D(0.0001));
 			IDictionary<int, IList<int>> rigidLinks = new Dictionary<int, IList<int>>();
             List<IMember1D> ltbMembers = new List<IMember1D>();
             var members = cStorage.GetContainer<IMember1D>();
@@ -203,7 +203,7 @@ namespace AnalysisModelCreator
 
                 // Each info works on its own copies of the node and rigid-link maps. Whatever load
                 // placement adds for one combination stays out of the next.
-                IDictionary<IPoint3D, int> nodeIdByPointsCopy = new Dictionary<IPoint3D, int>(nodeIdByPoints, new Point3DComparer(0.0001));
+                IDictionary<IPoint3D, int> nodeIdByPointsCopy = new Dictionary<IPoint3D, int>(nodeIdByPoints, new EqualityComparerPoint3D(0.0001));
 				IDictionary<int, IList<int>> rigidLinksCopy = rigidLinks.ToDictionary(it => it.Key, it => (IList<int>)it.Value.ToList());
 				IDictionary<int, Tuple<Vector3D, double>> initDeformationCopy = modelInfo.InitialDeformation;
 
