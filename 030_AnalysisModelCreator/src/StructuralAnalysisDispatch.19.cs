@@ -316,8 +316,8 @@ namespace AnalysisModelCreator
                             continue;
                         }
 
-                        fe.IdBeginNode = nodeBeg.Id;
-                        fe.IdEndNode = nodeEnd.Id;
+                        fe.IdBeginNode = (nodeBeg as IModelItem).Id;
+                        fe.IdEndNode = (nodeEnd as IModelItem).Id;
 
                         //  connection hinge
                         Node beamNode;
@@ -338,7 +338,7 @@ namespace AnalysisModelCreator
 
                             fe.IdBeginNode = beamNode.Id;
 
-                            AddHinge1D(nodeBeg.Id, fe.IdBeginNode, member.HingeBegin, analysisModel);
+                            AddHinge1D((nodeBeg as IModelItem).Id, fe.IdBeginNode, member.HingeBegin, analysisModel);
                         }
 
                         // The end hinge works the same way, using member.HingeEnd.
@@ -352,7 +352,7 @@ namespace AnalysisModelCreator
 
                             fe.IdEndNode = beamNode.Id;
 
-                            AddHinge1D(nodeEnd.Id, fe.IdEndNode, member.HingeEnd, analysisModel);
+                            AddHinge1D((nodeEnd as IModelItem).Id, fe.IdEndNode, member.HingeEnd, analysisModel);
                         }
 
                         // The midpoint of the element decides which thermal part and which

@@ -213,7 +213,7 @@ namespace AnalysisModelCreator
 
          // Rigid links are limited to the node IDs present after the member nodes are added, so
          // this snapshot must be taken before mesh points add more nodes.
-         int[] nodesID = analysisModel.Nodes.Select(n => n.Id).ToArray();
+         int[] nodesID = analysisModel.Nodes.Select(n => (n as IModelItem).Id).ToArray();
             // process all rigid links and add them to AnalysisModel
          AddRigidLinks(analysisModel, contStorage.GetContainer<IRigidLink>(), nodesID);
 
