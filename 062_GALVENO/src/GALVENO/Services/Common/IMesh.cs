@@ -24,6 +24,17 @@ namespace GALVENO.Services.Common
 	}
 
 	/// <summary>
+	/// Mesh of a section whose elements each carry the stress-strain diagram of their material
+	/// (null for an element given none).
+	/// </summary>
+	public interface IMeshExtended : IMesh
+	{
+		void AddStresStrainDiagram(IFemElement2D femElement2D, GALVENO.StructModel.Libraries.Material.IStressStrainDiagram stressStrainDiagram, double temperature);
+
+		GALVENO.StructModel.Libraries.Material.IStressStrainDiagram GetStressStrainDiagram(IFemElement2D femElement2D);
+	}
+
+	/// <summary>
 	/// Mesh of a section for the thermal analysis: the material type of each element, by the
 	/// element's id.
 	/// </summary>
