@@ -8,7 +8,8 @@ namespace GALVENO.Geometry3D
     {
         XY,
         YZ,
-        ZX
+        ZX,
+        XZ = ZX
     }
     /// <summary>
     /// Result of intersecting with a plane, distinguishing parallel and coplanar cases from inside

@@ -27,6 +27,10 @@ namespace SyneLin.WsLibCssService
 		Weld = WeldingMaterial,
 		Welding = WeldingMaterial,
 		WeldMaterial = WeldingMaterial,
-		HeadedStud = HeadedStudGrade
+		HeadedStud = HeadedStudGrade,
+		Unknown = Nothing,
+		ReinforceSteel = Reinforcement,
+		PrestressSteel = Prestress,
+		Concrete1d23d = Concrete
 	}
 }
