@@ -654,7 +654,7 @@ namespace GALVENO.Geometry3D
 		/// first segment, AxisZ the outline's normal (so the outline runs counter-clockwise about
 		/// it) and AxisY = AxisZ x AxisX.
 		/// </summary>
-		public static Matrix44 MatrixRegion(IRegion3D region)
+		public static Matrix44 MatrixRegion(this IRegion3D region)
 		{
 			return PlaneMatrix(region.Outline);
 		}

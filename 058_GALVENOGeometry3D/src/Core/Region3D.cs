@@ -19,6 +19,11 @@ namespace GALVENO.Geometry3D
 		int OpeningsCount { get; }
 
 		void AddOpening(IPolyLine3D opening);
+
+		/// <summary>
+		/// The opening at the index (as Openings[index]).
+		/// </summary>
+		IPolyLine3D GetOpeningAt(int index);
 	}
 
 	public class Region3D : ElementBase, IRegion3D

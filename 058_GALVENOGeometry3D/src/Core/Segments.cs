@@ -35,6 +35,12 @@ namespace GALVENO.Geometry3D
 		IPoint3D EndPoint { get; set; }
 
 		SegmentType SegmentType { get; }
+
+		/// <summary>
+		/// The local coordinate system of the segment (its local X runs along the segment); null
+		/// when none is given.
+		/// </summary>
+		ICoordSystem LocalCoordinateSystem { get; set; }
 	}
 
 	/// <summary>
