@@ -117,7 +117,7 @@ public partial class StructuralAnalysisDispatch
 			int num5 = relPositions.IndexOf(list[i]);
 			for (int j = 0; (double)j < num4 - 1.0; j++)
 			{
-				BindedPointPosition item = new BindedPointPosition(num2 + (double)(j + 1) * (num3 / num4));
+				BindedPointPosition item = new BindedPointPosition(num2 + (double)(j + 1) * (num3 / num4), null);
 				relPositions.Insert(num5, item);
 				num5++;
 			}
@@ -306,7 +306,7 @@ public partial class StructuralAnalysisDispatch
 		double num2 = 0.0;
 		while (num2 <= 1.00001)
 		{
-			BindedPointPosition item3 = new BindedPointPosition(num2);
+			BindedPointPosition item3 = new BindedPointPosition(num2, null);
 			value.Add(item3);
 			num2 += relDist;
 		}

@@ -103,9 +103,9 @@ namespace AnalysisModelCreator
                         // Positions are compared with a tolerance. A zone border reached through
                         // two design members or two groups is therefore stored only once per
                         // element.
-                        if (!reinfBindings.Any(b => b.RelPos.IsEqual(relPosElement)))
+                        if (!reinfBindings.Any(b => b.Position.IsEqual(relPosElement)))
                         {
-                            reinfBindings.Add(new BindedPointPosition(relPosElement));
+                            reinfBindings.Add(new BindedPointPosition(relPosElement, null));
                         }
                     }
                 }

@@ -88,7 +88,7 @@ namespace AnalysisModelCreator
 			//create analysis points
 			foreach (IPoint3D meshPoint in amInfo.CssMesh.Nodes)
 			{
-				Node analysisPoint = CreateAnalysisNode(meshPoint);
+				Node analysisPoint = CreateAnalysisNode(meshPoint, null);
 				analysisModel.Nodes.Add(analysisPoint);
 				amInfo.AnalysisNodes.Add(analysisPoint);
 			}
