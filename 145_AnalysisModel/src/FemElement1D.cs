@@ -54,6 +54,11 @@ namespace AnalysisModel
         /// <inheritdoc />
         public int IdEndNode { get; set; }
 
+        /// <summary>
+        /// Gets or sets the id of the structural model's 1D element the element was made from.
+        /// </summary>
+        public int SegmentId { get; set; }
+
         /// <inheritdoc />
         public int IdPhysicalType1D { get; set; }
 
