@@ -331,7 +331,7 @@ namespace AnalysisModelCreator
                             // instead of a division by zero.
                             physical.RadiusOfEquivalentCss = torsionDta.Uk.IsZero() ? 0 : (2 * torsionDta.Ak / torsionDta.Uk);
 
-                            var cotValue = strutAngle.RadiansToDegrees();
+                            var cotValue = Conversions.RadiansToDegrees(strutAngle);
                             // The strut angle is clamped to 21.8°–45°, which limits its cotangent
                             // to between 1 and 2.5.
                             cotValue = Math.Min(Math.Max(cotValue, 21.8), 45);
