@@ -31,6 +31,11 @@ namespace GALVENO.Geometry3D
 
 		/// <summary>Removes the segment at the index.</summary>
 		void RemoveAt(int index);
+
+		/// <summary>
+		/// Removes the segment; false when the polyline does not hold it.
+		/// </summary>
+		bool Remove(ISegment3D segment);
 	}
 
 	public class PolyLine3D : ElementBase, IPolyLine3D
@@ -105,6 +110,11 @@ namespace GALVENO.Geometry3D
 		public void RemoveAt(int index)
 		{
 			segments.RemoveAt(index);
+		}
+
+		public bool Remove(ISegment3D segment)
+		{
+			return segments.Remove(segment);
 		}
 
 		private void SegmentsChanged(object sender, NotifyCollectionChangedEventArgs e)
