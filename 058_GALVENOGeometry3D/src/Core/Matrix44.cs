@@ -250,11 +250,32 @@ namespace GALVENO.Geometry3D
 				Vector3D.DotProduct(axisX, axisY * vector) / det);
 		}
 
+		/// <summary>
+		/// Product of the homogeneous matrices: the system b given in the local system a, seen in
+		/// the global one ([global] = a b [local]).
+		/// </summary>
+		public static Matrix44 operator *(Matrix44 a, Matrix44 b)
+		{
+			return new Matrix44
+			{
+				origin = a.TransformToGCS(new Point3D(b.origin)),
+				axisX = a.TransformToGCS(b.axisX),
+				axisY = a.TransformToGCS(b.axisY),
+				axisZ = a.TransformToGCS(b.axisZ)
+			};
+		}
+
 		public void Rotate(double angle, Vector3D axis)
 		{
 			axisX = GeomOperation.Rotate(axisX, axis, angle);
 			axisY = GeomOperation.Rotate(axisY, axis, angle);
 			axisZ = GeomOperation.Rotate(axisZ, axis, angle);
+		}
+
+		/// <summary>Turns the axes by the angle about the given axis of the global system.</summary>
+		public void Rotate(double angle, Axis axis)
+		{
+			Rotate(angle, axis == Axis.X ? new Vector3D(1, 0, 0) : axis == Axis.Y ? new Vector3D(0, 1, 0) : new Vector3D(0, 0, 1));
 		}
 	}
 }
