@@ -36,6 +36,10 @@ namespace SyneLin.WsLibCssService
 		KIND_Concrete = Concrete,
 		MatSteel = Steel,
 		MatConcrete = Concrete,
-		bolt = BoltGrade
+		bolt = BoltGrade,
+		Unknown = Nothing,
+		ReinforceSteel = Reinforcement,
+		PrestressSteel = Prestress,
+		Concrete1d23d = Concrete
 	}
 }
