@@ -93,13 +93,16 @@ namespace TortetraEngineer
                 Directory.CreateDirectory(Path.Combine(folder, sub));
             }
             string exeInput = Path.Combine(folder, "ThirdPartyExeInput.json");
-            File.WriteAllText(exeInput, new JObject
+            // written aside and moved in, so that whoever waits for the file never reads it half written
+            File.Delete(exeInput);
+            File.WriteAllText(exeInput + ".part", new JObject
             {
                 ["read-folder"] = Path.Combine(folder, "Read"),
                 ["write-folder"] = Path.Combine(folder, "Write"),
                 ["temp-folder"] = Path.Combine(folder, "Temp"),
                 ["communicator-process-id"] = Process.GetCurrentProcess().Id
             }.ToString());
+            File.Move(exeInput + ".part", exeInput);
             workingFolders[id] = folder;
 
             Process.Start(new ProcessStartInfo
