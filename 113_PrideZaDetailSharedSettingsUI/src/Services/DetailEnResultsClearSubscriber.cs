@@ -1,3 +1,4 @@
+using System;
 using PrideZa.DetailSharedSettings.UI.Codes;
 using PrideZa.DetailSharedSettings.UI.Codes.Sections;
 using PrideZa.SharedSettings;

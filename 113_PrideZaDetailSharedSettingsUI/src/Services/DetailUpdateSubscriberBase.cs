@@ -1,3 +1,4 @@
+using System;
 using PrideZa.SharedSettings;
 using PrideZa.SharedSettings.Models;
 

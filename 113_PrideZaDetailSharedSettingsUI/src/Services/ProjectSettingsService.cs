@@ -1,7 +1,8 @@
+using System;
+using System.Collections.Generic;
 using SyneLin.WsLibCssService;
 
 using PrideZa.DetailSharedSettings.UI.Codes;
-using PrideZa.DetailSharedSettings.UI.ViewModels;
 using PrideZa.SharedSettings;
 using PrideZa.SharedSettings.Extensions;
 using PrideZa.SharedSettings.Models;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq.Expressions;
 using PrideZa.SharedSettings;
 using PrideZa.SharedSettings.Models;
