@@ -32,7 +32,11 @@ namespace SyneLin.Controls
 		/// <summary>
 		/// Waiting type of dialog
 		/// </summary>
-		Wait
+		Wait,
+		/// <summary>
+		/// Question type of dialog
+		/// </summary>
+		Question
 	}
 
 	/// <summary>

@@ -5,14 +5,12 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Prism.Regions;
-using PrideZa.SettingsUI.Converters;
 using PrideZa.SettingsUI.Services;
 using PrideZa.SettingsUI.Views.HierarchicalItems;
 using GALVENO.Units;
 using GALVENO.ApplicationSettings.Cost;
 using PrideZa.SettingsUI.Properties;
 using PrideZa.SettingsUI.Views.HierarchicalThree;
-using PrideZa.SettingsUI.Validations;
 using PrideZa.SettingsUI.ViewModels.ViewModelBase;
 
 namespace PrideZa.SettingsUI.ViewModels

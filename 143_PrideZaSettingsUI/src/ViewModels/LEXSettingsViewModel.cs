@@ -5,13 +5,11 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Prism.Regions;
-using PrideZa.SettingsUI.Converters;
 using PrideZa.SettingsUI.Services;
 using PrideZa.SettingsUI.Views.HierarchicalItems;
 using GALVENO.Common.UnitConverters;
 using GALVENO.Units;
 using PrideZa.SettingsUI.Properties;
-using PrideZa.SettingsUI.Validations;
 using PrideZa.SettingsUI.ViewModels.ViewModelBase;
 using PrideZa.SettingsUI.Views.HierarchicalThree.LoadExtremes;
 

@@ -1,4 +1,3 @@
-using PrideZa.SettingsUI.Views.Tables;
 using MahApps.Metro.Controls;
 using System.Linq;
 using System.Windows;

@@ -24,7 +24,7 @@ namespace PrideZa.SettingsUI.Views
             Resources.MergedDictionaries.Add(
                 new ResourceDictionary
                 {
-                    Source = new Uri("pack://application:,,,/PrideZa.SettingsUI;component/Styles/SettingsStyle.xaml")
+                    Source = new Uri("pack://application:,,,/Parts;component/Styles/SettingsStyle.xaml")
                 });
 
             DataContext = settingsVM;

@@ -42,7 +42,7 @@ public interface IHierarchicalItem
 
     void SetTitle(string title, double conversionFactor = 1);
 
-    void SetTitleTooltip(string[] tooltip);
+    void SetTitleTooltip(params string[] tooltip);
 
     void SetSuperTitle(string title, double conversionFactor);
 

@@ -4,6 +4,7 @@ using PrideZa.Translation;
 using PrideZa.Mvvm.Command;
 using PrideZa.Mvvm.Vm;
 using PrideZa.SettingsUI.Properties;
+using Resources = PrideZa.SettingsUI.Properties.Resources;
 using PrideZa.SharedSettings;
 using System;
 using System.Collections.Generic;

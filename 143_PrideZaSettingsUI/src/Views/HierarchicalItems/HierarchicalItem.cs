@@ -97,7 +97,7 @@ namespace PrideZa.SettingsUI.Views.HierarchicalItems
             TitleConversionFactor = conversionFactor;
         }
 
-        public void SetTitleTooltip(string[] titleTooltip)
+        public void SetTitleTooltip(params string[] titleTooltip)
         {
             TitleTooltip = titleTooltip;
         }

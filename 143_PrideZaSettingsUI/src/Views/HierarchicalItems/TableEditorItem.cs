@@ -2,7 +2,6 @@ using PrideZa.Mvvm.Command;
 using PrideZa.SettingsUI.TemplateSelectors;
 using PrideZa.SettingsUI.ViewModels.Tables;
 using PrideZa.SettingsUI.Views.HierarchicalItems;
-using PrideZa.SettingsUI.Views.Table;
 using System;
 using System.Windows;
 

@@ -1,6 +1,5 @@
 using PrideZa.Mvvm.Command;
 using PrideZa.SettingsStore.BasicTypes;
-using PrideZa.SettingsUI.Converters;
 using PrideZa.SettingsUI.Services;
 using System;
 using System.Collections.ObjectModel;

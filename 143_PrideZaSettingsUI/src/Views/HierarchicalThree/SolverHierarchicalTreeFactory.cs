@@ -1,6 +1,5 @@
 using GALVENO.Common.UnitConverters;
 using GALVENO.Units;
-using SyneLin.Controls.BasicTypes;
 using PrideZa.SettingsStore.BasicTypes;
 using PrideZa.SettingsUI.Properties;
 using PrideZa.SettingsUI.Views.HierarchicalItems;
