@@ -27,5 +27,12 @@ namespace GALVENO.Common
 		/// the K2 solver and its results.
 		/// </summary>
 		public const string K2SolverRelativeResultLocation = "K2Solver";
+
+		/// <summary>
+		/// Sub-folder (of a connection's output root, or of the structural model's working
+		/// directory) holding the calculation results summaries, one &lt;id&gt;.xml each; the name is
+		/// chosen, no file shows it.
+		/// </summary>
+		public const string SummaryDirectory = "Summary";
 	}
 }
