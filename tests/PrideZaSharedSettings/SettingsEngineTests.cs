@@ -87,5 +87,52 @@ namespace Tests.PrideZaSharedSettings
 				}
 			}
 		}
+
+		[Fact]
+		public void The_code_defaults_follow_the_unit_system_of_the_general_settings()
+		{
+			var keyBuilder = new KeyBuilder(converters);
+			var treeConverter = new ValuesToObjectTreeConverter(converters);
+			var subscribers = new SubscribersManager(keyBuilder);
+			var user = new InMemoryProvider();
+			var general = new Settings<GeneralSettings>(keyBuilder, new IReadOnlyProvider[] { user, new GeneralSettingsMetricFactoryProvider(keyBuilder, treeConverter) }, treeConverter, subscribers);
+			var defaults = new SteelENFactoryProvider(new SteelENMetricFactoryProvider(keyBuilder, treeConverter), new SteelENImperialFactoryProvider(keyBuilder, treeConverter), general);
+			var steel = new Settings<SteelEN>(keyBuilder, new IReadOnlyProvider[] { defaults }, treeConverter, subscribers);
+
+			general.Write(root => root.Customization.Localization.DefaultUnitSystem, GALVENO.Units.EUnitSystem.Imperial, user);
+			double imperial = steel.Fetch(root => root.Design.Fire.FireProtection.UnitMassRhoP);
+			general.Write(root => root.Customization.Localization.DefaultUnitSystem, GALVENO.Units.EUnitSystem.Metric, user);
+			double metric = steel.Fetch(root => root.Design.Fire.FireProtection.UnitMassRhoP);
+
+			Assert.Equal(50.0 * 16.018463374, imperial, 6);
+			Assert.Equal(800.0, metric);
+		}
+
+		[Fact]
+		public void An_old_settings_file_is_migrated_into_the_store_and_read_back_through_the_settings()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "w21-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			string oldFile = Path.Combine(folder, "old.json");
+			File.WriteAllText(oldFile, Newtonsoft.Json.JsonConvert.SerializeObject(new AnalysisGeneralEN { PretensionForceFactorK = 0.7, ConcreteBreakoutResistance = ConeBreakoutCheckType.Basic }));
+			var file = new FileProvider(new JsonSerializerService(converters)) { Path = Path.Combine(folder, "settings.json") };
+			var keyBuilder = new KeyBuilder(converters);
+			var treeConverter = new ValuesToObjectTreeConverter(converters);
+			var migration = new MigrationService<SteelEN>(keyBuilder, treeConverter);
+			var settings = new Settings<SteelEN>(keyBuilder, new IReadOnlyProvider[] { file }, treeConverter, new SubscribersManager(keyBuilder));
+			try
+			{
+				migration.Migrate(root => root.Calculation.Analysis.AnalysisGeneral, file, () => Newtonsoft.Json.JsonConvert.DeserializeObject<AnalysisGeneralEN>(File.ReadAllText(oldFile)));
+
+				AnalysisGeneralEN migrated = settings.Fetch(root => root.Calculation.Analysis.AnalysisGeneral);
+				Assert.Equal(0.7, migrated.PretensionForceFactorK);
+				Assert.Equal(ConeBreakoutCheckType.Basic, migrated.ConcreteBreakoutResistance);
+				Assert.Equal(2, file.FetchAll().Count);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
 	}
 }
