@@ -200,3 +200,10 @@ namespace System.Windows
 		WidthAndHeight = 3
 	}
 }
+
+namespace System.Windows
+{
+	public sealed class TextDecorationCollection
+	{
+	}
+}

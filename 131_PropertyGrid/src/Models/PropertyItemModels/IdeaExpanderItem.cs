@@ -1,5 +1,4 @@
 using PrideZa.Mvvm.Command;
-using PropertyGrid.Extensions;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 
@@ -55,6 +54,13 @@ namespace PropertyGrid.Models.PropertyItemModels
         private PropertyItem CurrentlySelected { get; set; }
 
         public bool IsExpanded { get; set; } = true;
+
+        /// <summary>
+        /// The least width and height the expander takes in the grid (0: as its content needs).
+        /// </summary>
+        public double MinWidth { get; set; }
+
+        public double MinHeight { get; set; }
 
         public override ObservableCollection<PropertyItem> ItemSource { get; set; }
 
