@@ -15,10 +15,6 @@ namespace System.Windows.Controls
 	{
 	}
 
-	public class DataGrid : global::System.Windows.Controls.Primitives.MultiSelector
-	{
-	}
-
 	public enum DataGridHeadersVisibility
 	{
 		None = 0,
@@ -32,13 +28,6 @@ namespace System.Windows.Controls
 	}
 
 	public class ValidationResult
-	{
-	}
-}
-
-namespace System.Windows.Controls.Primitives
-{
-	public class MultiSelector : global::System.Windows.Controls.Primitives.Selector
 	{
 	}
 }

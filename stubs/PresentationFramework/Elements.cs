@@ -553,26 +553,3 @@ namespace System.Windows.Shapes
 	{
 	}
 }
-
-namespace System.Windows.Controls
-{
-	public abstract class ValidationRule
-	{
-		public abstract global::System.Windows.Controls.ValidationResult Validate(object value, global::System.Globalization.CultureInfo cultureInfo);
-	}
-
-	public class ValidationResult
-	{
-		public ValidationResult(bool isValid, object errorContent)
-		{
-			IsValid = isValid;
-			ErrorContent = errorContent;
-		}
-
-		public bool IsValid { get; }
-
-		public object ErrorContent { get; }
-
-		public static global::System.Windows.Controls.ValidationResult ValidResult { get; } = new global::System.Windows.Controls.ValidationResult(true, null);
-	}
-}

@@ -20,10 +20,6 @@ namespace Telerik.Windows.Controls
 	{
 	}
 
-	public class RadToggleButton : ToggleButton
-	{
-	}
-
 	/// <summary>Arguments of a closed window: the dialog result it closed with.</summary>
 	public class WindowClosedEventArgs : EventArgs
 	{
