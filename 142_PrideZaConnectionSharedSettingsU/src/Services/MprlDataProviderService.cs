@@ -6,6 +6,7 @@ using SyneLin.MprlModel;
 using SyneLin.MprlModel.Fasteners;
 using SyneLin.MprlModel.StorageManager;
 using SyneLin.WsLibCssService;
+using MaterialType = SyneLin.MprlModel.MaterialType;
 using PrideZa.ConnectionBasicTypes.SharedSettings.Models;
 using PrideZa.Diagnostics;
 
