@@ -1,6 +1,4 @@
-using PrideZa.ConnectionChecks.ConnectionPlugIn.Service;
 using System.Threading.Tasks;
-using GALVENO.StructModel.Load;
 using GALVENO.StructModel;
 using GALVENO.Common.CheckMember;
 
