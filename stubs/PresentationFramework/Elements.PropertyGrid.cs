@@ -1,6 +1,7 @@
 // More WPF types of PresentationFramework that types of Parts.dll (the property grids 080, 130, 131,
 // 151) derive from or declare fields and properties of, as in Elements.cs: without members, there so
-// that the types of Parts.dll load under Mono (enums keep their values).
+// that the types of Parts.dll load under Mono (enums keep their values). DataGrid and MultiSelector
+// are in Elements.cs.
 
 namespace System.Windows
 {

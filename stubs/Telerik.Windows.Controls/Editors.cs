@@ -1,22 +1,15 @@
-// Stands in for the Telerik WPF radio and toggle buttons (plain WPF buttons), the colour editor (a
-// control holding the selected colour) and the window interop helper (the allow-transparency flag
-// of a window), as the property grid's controls (151) use them; and the XAML namespace of the
-// Telerik controls.
+// Stands in for the Telerik WPF radio button (a plain WPF button), the colour editor (a control
+// holding the selected colour) and the window interop helper (the allow-transparency flag of a
+// window), as the property grid's controls (151) use them; the toggle button and the XAML namespace
+// of the Telerik controls are in Presentation.cs.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Markup;
 using System.Windows.Media;
-
-[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
 
 namespace Telerik.Windows.Controls
 {
 	public class RadRadioButton : RadioButton
-	{
-	}
-
-	public class RadToggleButton : ToggleButton
 	{
 	}
 
