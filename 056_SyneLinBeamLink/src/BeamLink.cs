@@ -35,6 +35,8 @@ using Unity;
 
 namespace SyneLin.BeamLink
 {
+    // the project class: SyneLin.IdeaProject is also the namespace of 219's project tools
+    using IdeaProject = SyneLin.IdeaProject.IdeaProject;
     /// <summary>
     /// This class provides a link between .Net client and IDEA Beams.
     /// </summary>

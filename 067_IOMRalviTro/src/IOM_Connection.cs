@@ -313,8 +313,8 @@ namespace IOM_RalviTro
                         linkIDEA.OpenAlnoRixInternal(connectionApiSettings, null, project, this.currentid, out OUTPUTFILE);
 
                         // NOTE: this releases the project without deleting the complete temp directory.
-                        (project as SyneLin.IdeaProject).DeleteTempDirOnClose = false;
-                        (project as SyneLin.IdeaProject).Close();
+                        (project as SyneLin.IdeaProject.IdeaProject).DeleteTempDirOnClose = false;
+                        (project as SyneLin.IdeaProject.IdeaProject).Close();
                     }
                 }
                 else
@@ -354,7 +354,7 @@ namespace IOM_RalviTro
         IIdeaProject GetIdeaProjekt()
         {
             var mgr = new SyneLin.MprlManager.MprlManager();
-            var ip = new SyneLin.IdeaProject(mgr);
+            var ip = new SyneLin.IdeaProject.IdeaProject(mgr);
             ILibEntityRepository repoUser = null;
             ProjectLocationInfo locInfo = new ProjectLocationInfo();
             ProjectsDirectoryStructureHelper.InitProjectDir(locInfo, this.PROJECTDIRECTORY, null);
@@ -382,8 +382,8 @@ namespace IOM_RalviTro
 
             var serviceInput = IdeaProjectTools.OpenProjectFromDir(this.PROJECTDIRECTORY, mgr, repoUser, null, false);
 
-            (ip as SyneLin.IdeaProject).ServiceInputParam = serviceInput;
-            (ip as SyneLin.IdeaProject).LibraryEntityRepository = repoUser;
+            (ip as SyneLin.IdeaProject.IdeaProject).ServiceInputParam = serviceInput;
+            (ip as SyneLin.IdeaProject.IdeaProject).LibraryEntityRepository = repoUser;
 
             return ip;
         }
@@ -419,7 +419,7 @@ namespace IOM_RalviTro
                     var currentsubstructureidindex = this.currentsubstructureid;
 
                     var mgr = new SyneLin.MprlManager.MprlManager();
-                    var openProject = new SyneLin.IdeaProject(mgr);
+                    var openProject = new SyneLin.IdeaProject.IdeaProject(mgr);
                     WsLibEntityReposFactory factory = new WsLibEntityReposFactory(mgr);
                     ILibEntityRepository repoUser = null;
                     if (!String.IsNullOrEmpty(this.PROJECTDIRECTORY))
@@ -431,16 +431,16 @@ namespace IOM_RalviTro
                     }
                     var serviceInput = SyneLin.IdeaProject.IdeaProjectTools.OpenProjectFromDir(this.PROJECTDIRECTORY, mgr, repoUser, null, false);
 
-                    (openProject as SyneLin.IdeaProject).LibraryEntityRepository = repoUser;
-                    (openProject as SyneLin.IdeaProject).ServiceInputParam = serviceInput;
+                    (openProject as SyneLin.IdeaProject.IdeaProject).LibraryEntityRepository = repoUser;
+                    (openProject as SyneLin.IdeaProject.IdeaProject).ServiceInputParam = serviceInput;
 
                     // The out argument replaces OUTPUTFILE with the path that comes back from this
                     // call.
                     bimlink.OpenIdeaSMemberInternal(connectionApiSettings, null, openProject, currentsubstructureidindex, out OUTPUTFILE);
 
                     // NOTE: this releases the project without deleting the complete temp directory.
-                    (openProject as SyneLin.IdeaProject).DeleteTempDirOnClose = false;
-                    (openProject as SyneLin.IdeaProject).Close();
+                    (openProject as SyneLin.IdeaProject.IdeaProject).DeleteTempDirOnClose = false;
+                    (openProject as SyneLin.IdeaProject.IdeaProject).Close();
                 }
             }
         }

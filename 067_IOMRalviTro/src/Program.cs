@@ -18,7 +18,7 @@ namespace IOM_RalviTro
                 Console.WriteLine("Syntax command:\n\t IOM_RalviTro.exe FileName.ini");
                 return;
             }
-            ideaLogger.LogInformation("IOM_RalviTro", null);
+            ideaLogger.LogInformation("IOM_RalviTro", (Exception)null);
             string IniFile = args[0];
             // Removes quotes that may be left around a path containing spaces.
             IniFile = IniFile.Replace("\"", "");

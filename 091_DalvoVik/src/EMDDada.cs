@@ -1,5 +1,4 @@
 using PrideZa.BIMLink;
-using IOMFactory;
 using System;
 using System.Collections.Generic;
 using System.Linq;

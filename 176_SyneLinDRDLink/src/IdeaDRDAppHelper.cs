@@ -38,6 +38,8 @@ using Unity;
 
 namespace SyneLin.DRDLink
 {
+    // the project class: SyneLin.IdeaProject is also the namespace of 219's project tools
+    using IdeaProject = SyneLin.IdeaProject.IdeaProject;
     /// <summary>
     /// Builds design projects from open-model data and starts the external design application on
     /// the result.
