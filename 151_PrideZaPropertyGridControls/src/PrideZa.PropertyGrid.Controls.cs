@@ -17,7 +17,7 @@ using PrideZa.PropertyGrid.Types;
 using PrideZa.PropertyGrid.Common;
 using PrideZa.PropertyGrid.DataAccess;
 using PrideZa.PropertyGrid.Toolkit.Units;
-using PrideZa.PropertyGrid.Presentation.Forms;
+using ValidationResult = PrideZa.PropertyGrid.DataAccess.ValidationResult;
 
 namespace PrideZa.PropertyGrid.Controls
 {

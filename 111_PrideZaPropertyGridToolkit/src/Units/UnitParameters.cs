@@ -1,0 +1,42 @@
+using PrideZa.PropertyGrid.Common;
+using SyneLin.Common;
+
+namespace PrideZa.PropertyGrid.Toolkit.Units
+{
+	/// <summary>
+	/// Shows values of a kind of quantity in the user's units.
+	/// </summary>
+	public interface IUnitConverter
+	{
+		/// <summary>
+		/// The symbol of the user's unit of the kind, e.g. "mm".
+		/// </summary>
+		string GetSymbol(TypeUnit unit);
+
+		/// <summary>
+		/// The value (in SI units) as text in the user's unit of the kind.
+		/// </summary>
+		string Convert(TypeUnit unit, double value);
+	}
+
+	/// <summary>
+	/// Property parameters of the units a property is shown in.
+	/// </summary>
+	public static class UnitParameters
+	{
+		/// <summary>
+		/// The kind of quantity of the property's value.
+		/// </summary>
+		public static readonly Parameter<TypeUnit> Unit = new Parameter<TypeUnit>("unit");
+
+		/// <summary>
+		/// The symbol shown after the property's name.
+		/// </summary>
+		public static readonly Parameter<string> UnitSymbol = new Parameter<string>("unit_symbol");
+
+		/// <summary>
+		/// The converter the property's editor shows its values with.
+		/// </summary>
+		public static readonly Parameter<IUnitConverter> UnitConverter = new Parameter<IUnitConverter>("unit_converter");
+	}
+}
