@@ -47,21 +47,45 @@ namespace Tests.PrideZaPropertyGrid
 			Assert.Equal(2, strength.Count);
 
 			var fy = (TestPresenter)grid.Controller.PresenterFactory.Create(strength[0]);
-			Assert.Equal("f_y", fy.Store.State.DisplayName);
-			Assert.Equal(235e6, fy.Store.State.PropertyValue.SingleValue);
+			Assert.Equal("f_y", fy.StoreOf<double>().State.DisplayName);
+			Assert.Equal(235e6, fy.StoreOf<double>().State.PropertyValue.SingleValue);
 
-			fy.Store.DispatchSet(275e6);
+			fy.StoreOf<double>().DispatchSet(275e6);
 			Pump();
 			Assert.Equal(275e6, steel.fy);
-			Assert.Equal(275e6, fy.Store.State.PropertyValue.SingleValue);
+			Assert.Equal(275e6, fy.StoreOf<double>().State.PropertyValue.SingleValue);
 			// the setter hands the instance back, so every property is read again
 			Assert.Equal(3, Assert.Single(changes).ModifiedProperties.Count);
 
-			fy.Store.DispatchSet(-1.0);
+			fy.StoreOf<double>().DispatchSet(-1.0);
 			Pump();
 			Assert.Equal(275e6, steel.fy);
 			Assert.Equal("The yield strength must not be negative.", Assert.Single(Assert.Single(failures).GetAllErrors()).Message);
 			Assert.Single(changes);
+		}
+
+		[Fact]
+		public void CollapsingAGroupHidesItsPropertiesOnly()
+		{
+			var creator = new PropertyGridCreator();
+			creator.Add(new SteelResource());
+			var grid = creator.Create();
+			grid.SetObjects(new MatSteelECEN { Name = "S 355", fy = 355e6, fu = 490e6 });
+			Pump();
+
+			var layout = grid.Controller.CurrentLayout;
+			var factory = grid.Controller.PresenterFactory;
+			var strength = (TestGroupPresenter)factory.Create(layout.Groups[1].Group);
+			var fy = (TestPresenter)factory.Create(((LayoutProperty)layout.Groups[1].Items[0]).Property);
+			var name = (TestPresenter)factory.Create(((LayoutProperty)layout.Groups[0].Items[0]).Property);
+			Assert.Equal("Strength", strength.Store.State.DisplayName);
+
+			strength.Store.Dispatch(new GroupToggleCollapsedAction());
+			Pump();
+
+			Assert.True(strength.Store.State.IsCollapsed);
+			Assert.False(fy.StoreOf<double>().State.IsVisible);
+			Assert.True(name.StoreOf<string>().State.IsVisible);
 		}
 
 		private static void Pump()
@@ -103,16 +127,35 @@ namespace Tests.PrideZaPropertyGrid
 		{
 			public IPropertyPresenter Create(Property property, PropertyDescriptor descriptor) => new TestPresenter();
 
-			public IGroupPresenter Create(Group group, GroupDescriptor descriptor) => null;
+			public IGroupPresenter Create(Group group, GroupDescriptor descriptor) => new TestGroupPresenter();
+		}
+
+		private sealed class TestGroupPresenter : IGroupPresenter
+		{
+			public GroupPresenterStore Store { get; private set; }
+
+			public PGContainerItem Control => null;
+
+			public void SetStore(GroupPresenterStore store) => Store = store;
+
+			public void SetChildren(IEnumerable<PGContainerItem> items)
+			{
+			}
+
+			public void Destroy()
+			{
+			}
 		}
 
 		private sealed class TestPresenter : IPropertyPresenter
 		{
-			public IPropertyPresenterStore<double> Store { get; private set; }
+			private object _store;
 
 			public PGContainerItem Control => null;
 
-			public void SetStore<T>(IPropertyPresenterStore<T> store) => Store = (IPropertyPresenterStore<double>)store;
+			public IPropertyPresenterStore<T> StoreOf<T>() => (IPropertyPresenterStore<T>)_store;
+
+			public void SetStore<T>(IPropertyPresenterStore<T> store) => _store = store;
 
 			public void Destroy()
 			{
