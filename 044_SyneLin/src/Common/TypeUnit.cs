@@ -62,5 +62,10 @@ namespace SyneLin.Common
 		TempExpans,
 		ThermalConductivity,
 		SpecificHeat,
+		Millimeter,
+
+		// other callers' names
+		Unspecified = Undefined,
+		DENSITY = Density,
 	}
 }
