@@ -33,7 +33,7 @@ public class LibItemDataType : PrideZa.PropertyGrid.Common.DataType
     /// <summary>
     /// Two types are equal only when Guid, DataId and InitData content all match.
     /// </summary>
-    public override bool Equals(PropertyGrid.Common.DataType? other)
+    public override bool Equals(DataType? other)
     {
         if (other is not LibItemDataType otherLibItem)
         {

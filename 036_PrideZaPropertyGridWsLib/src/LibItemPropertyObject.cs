@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using SyneLin.Common;
 using SyneLin.WsLib;

@@ -1,3 +1,4 @@
+using System;
 using SyneLin.WsLib;
 
 namespace PrideZa.PropertyGrid.WsLib;

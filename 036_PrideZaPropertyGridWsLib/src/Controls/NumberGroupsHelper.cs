@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
+using SyneLin.Connections.Model;
 using SyneLin.OpenModel.Parameters;
 
 namespace PrideZa.PropertyGrid.WsLib.Controls

@@ -5,6 +5,10 @@ namespace SyneLin.Connections.Model
 	/// </summary>
 	public class ValueCount
 	{
+		public ValueCount()
+		{
+		}
+
 		public ValueCount(double value, int count)
 		{
 			Value = value;
