@@ -14,14 +14,14 @@ using PrideZa.PropertyGrid.Presentation.Controls;
 using PrideZa.PropertyGrid.Presentation.Groups;
 using PrideZa.PropertyGrid.Presentation.Layout;
 using PrideZa.PropertyGrid.Presentation.Properties;
-using PrideZa.PropertyGrid.Validation;
+using PrideZa.PropertyGrid.Toolkit.Validators;
 using Xunit;
 
 namespace Tests.PrideZaPropertyGrid
 {
 	/// <summary>
 	/// A property grid made by the creator from a resource of EN steel: its groups and properties,
-	/// a value set through a property's store and a validator refusing a negative yield strength.
+	/// a value set through a property's store and the toolkit's positive-number validator refusing a negative yield strength.
 	/// </summary>
 	public class PropertyGridCreatorTests
 	{
@@ -60,7 +60,7 @@ namespace Tests.PrideZaPropertyGrid
 			fy.StoreOf<double>().DispatchSet(-1.0);
 			Pump();
 			Assert.Equal(275e6, steel.fy);
-			Assert.Equal("The yield strength must not be negative.", Assert.Single(Assert.Single(failures).GetAllErrors()).Message);
+			Assert.Equal("The value of 'f_y' must be positive.", Assert.Single(Assert.Single(failures).GetAllErrors()).Message);
 			Assert.Single(changes);
 		}
 
@@ -103,23 +103,11 @@ namespace Tests.PrideZaPropertyGrid
 				var strength = builder.AddGroup("strength").WithName("Strength").WithPosition(2);
 
 				builder.AddProperty(x => x.Name).WithGroup(general).WithName("Name");
-				builder.AddProperty(x => x.fy).WithGroup(strength).WithName("f_y");
+				builder.AddProperty(x => x.fy).WithGroup(strength).WithName("f_y").ShouldBePositive();
 				builder.AddProperty(x => x.fu).WithGroup(strength).WithName("f_u");
 
 				repository.Add(new TestPresenterBuilder());
-				repository.Add(new NonNegativeStrengthValidator());
-			}
-		}
-
-		private sealed class NonNegativeStrengthValidator : IPropertyValueValidator
-		{
-			public bool IsEnabled(IPropertyServiceContext context) => context.Objects.OfType<IMatSteelECEN>().Any();
-
-			public ValidationResult Validate(IPropertyServiceContext context, Property property, object value)
-			{
-				return value is double number && number < 0
-					? ValidationResult.Invalid("The yield strength must not be negative.")
-					: ValidationResult.Valid;
+				repository.Add(new PositiveNumberValidator(), int.MinValue);
 			}
 		}
 
