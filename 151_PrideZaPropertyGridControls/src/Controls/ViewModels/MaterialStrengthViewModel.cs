@@ -129,7 +129,7 @@ namespace PrideZa.PropertyGrid.Controls.Controls.ViewModels
             DisplayName = state.DisplayName;
             // Headers carry the unit symbol, e.g. "th [mm]" and "fy [MPa]" with millimetre and
             // megapascal units.
-            ThicknessHeader = Resources.MaterialStrengthTable_th + " [" + unitConverter.GetSymbol(TypeUnit.Length) + "]";
+            ThicknessHeader = PrideZa.Translation.Resources.MaterialStrengthTable_th + " [" + unitConverter.GetSymbol(TypeUnit.Length) + "]";
             string unitMPa = " [" + unitConverter.GetSymbol(TypeUnit.Stress) + "]";
             FyHeader = state.Parameters.Get(MaterialStrengthParameters.FyHeader, "fy") + unitMPa;
             FuHeader = state.Parameters.Get(MaterialStrengthParameters.FuHeader, "fu") + unitMPa;
