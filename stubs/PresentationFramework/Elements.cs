@@ -6,8 +6,18 @@
 
 namespace System.Windows
 {
-	public class Application
+	public class Application : global::System.Windows.Threading.DispatcherObject
 	{
+		// the application object of the thread that makes it, as in WPF: view models post their
+		// changes to Application.Current.Dispatcher (004's link status check)
+		public Application()
+		{
+			// Mono's DispatcherObject finds the dispatcher of its thread, which is made on first use
+			global::System.Windows.Threading.Dispatcher.CurrentDispatcher.VerifyAccess();
+			Current = this;
+		}
+
+		public static Application Current { get; private set; }
 	}
 }
 
