@@ -29,12 +29,3 @@ public enum Module
 	ImportSAP2000,
 	InstallLink,
 }
-
-public enum ProjectType
-{
-    Con,
-    Det,
-    RCS,
-    Beam,
-    BIM
-}

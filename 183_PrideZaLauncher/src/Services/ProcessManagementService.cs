@@ -8,7 +8,7 @@ namespace PrideZa.Launcher.Services
     /// <summary>
     /// Builds start information for module executables whose paths come from IProcessPathService.
     /// </summary>
-    public class ProcessManagementService : IProcessManagementService
+    public partial class ProcessManagementService : IProcessManagementService
     {
         #region Dll imports methods
 
@@ -36,9 +36,9 @@ namespace PrideZa.Launcher.Services
             this.logger = logger;
         }
 
-        private Diagnostics.ProcessStartInfo CreateProcessInfo(Module module, string arguments)
+        private System.Diagnostics.ProcessStartInfo CreateProcessInfo(Module module, string arguments)
         {
-            return new Diagnostics.ProcessStartInfo(processPathService.GetModulePath(module), arguments ?? string.Empty)
+            return new System.Diagnostics.ProcessStartInfo(processPathService.GetModulePath(module), arguments ?? string.Empty)
             {
                 UseShellExecute = string.IsNullOrEmpty(arguments)
             };

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Reflection;
 using PrideZa.Launcher.Models;
+using Module = PrideZa.Launcher.Models.Module;
 
 namespace PrideZa.Launcher.Services
 {

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.IO.Abstractions;
+using System.Net.Http;
+using System.Threading;
+using LauncherBackendServer;
+using PrideZa.Diagnostics;
+using PrideZa.Launcher.Models;
+using PrideZa.Launcher.Services;
+using Xunit;
+
+namespace Tests.PrideZaLauncher
+{
+	/// <summary>183's launcher services: its backend client against the stand-in backend, and a module started for a project file.</summary>
+	[Collection("processes")]
+	public class LauncherServicesTests
+	{
+		private static LauncherBackendService Client(string baseUrl)
+		{
+			return new LauncherBackendService(new HttpClient { BaseAddress = new Uri(baseUrl) }, new FileSystem(), IdeaDiagnostics.GetLogger("tests.launcher"), new ConnectivityService());
+		}
+
+		[Fact]
+		public void TheBackendGivesTheStartTilesTheirPagesAndTakesFeedback()
+		{
+			using (var backend = new LauncherBackendStandIn())
+			{
+				var client = Client(backend.BaseUrl);
+
+				Response start = client.FetchInitialDataAsync(new Version(25, 1, 3), CancellationToken.None).Result;
+				Assert.Equal("GET /1.0/start?version=25.1.3", backend.Requests[0]);
+				Tile tile = Assert.Single(start.Tiles);
+				Assert.Equal(new Layout(Row.Top, Column.Left, Size.Stretched, Size.Normal), tile.Layout);
+				Assert.Empty(start.BusinessMessages);
+
+				Assert.Contains("news.html", client.FetchHtmlAsync(tile.ContentUri, CancellationToken.None).Result);
+
+				client.SendFeedbackAsync(new FeedbackRequest("works"), CancellationToken.None).Wait();
+				Assert.Equal("{\"feedbackText\":\"works\"}", Assert.Single(backend.Feedbacks));
+			}
+		}
+
+		[Fact]
+		public void ABackendThatFailsGivesTheErrorTile()
+		{
+			string baseUrl;
+			using (var backend = new LauncherBackendStandIn())
+			{
+				baseUrl = backend.BaseUrl;
+			}
+
+			// nothing listens there any more: the start data gives the local error page, full size
+			Response start = Client(baseUrl).FetchInitialDataAsync(new Version(1, 0), CancellationToken.None).Result;
+			Tile tile = Assert.Single(start.Tiles);
+			Assert.EndsWith("/ErrorContent.html", tile.ContentUri.OriginalString);
+			Assert.Equal(new Layout(Row.Top, Column.Left, Size.Stretched, Size.Stretched), tile.Layout);
+			Assert.Null(start.Update);
+		}
+
+		[Fact]
+		public void AProjectFileStartsItsModulesExecutableWithThePath()
+		{
+			var paths = new ProcessPathService();
+			string folder = Path.Combine(Path.GetTempPath(), "launcher-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			try
+			{
+				string project = Path.Combine(folder, "my project.IDEACON");
+				File.WriteAllText(project, "");
+
+				Module? module = paths.GetModuleFromFileName(project);
+				Assert.Equal(Module.Connection, module);
+				Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(ProcessPathService).Assembly.Location), "AlnoRix.exe"), paths.GetModulePath(module.Value));
+				Assert.Equal(Module.Rcs, paths.GetModuleFromFileName("a.rcs"));
+				Assert.Equal("Idea.exe", Path.GetFileName(paths.GetModulePath(Module.ImportRobot)));
+				Assert.Null(paths.GetModuleFromFileName("notes.txt"));
+
+				// the stand-in app records its arguments beside the project it was handed
+				new ProcessManagementService(paths, IdeaDiagnostics.GetLogger("tests.launcher")).StartModule(Module.Connection, "\"" + project + "\"");
+				string record = Path.Combine(folder, "AlnoRix.started.txt");
+				for (int i = 0; i < 300 && !File.Exists(record); i++)
+				{
+					Thread.Sleep(100);
+				}
+				Assert.Equal(new[] { project, "project: " + project }, File.ReadAllLines(record));
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+	}
+}
