@@ -7,6 +7,8 @@ using LauncherBackendServer;
 using PrideZa.Diagnostics;
 using PrideZa.Launcher.Models;
 using PrideZa.Launcher.Services;
+using PrideZa.License.Auth;
+using PrideZa.License.Seat;
 using Xunit;
 
 namespace Tests.PrideZaLauncher
@@ -88,6 +90,21 @@ namespace Tests.PrideZaLauncher
 			{
 				Directory.Delete(folder, true);
 			}
+		}
+
+		[Fact]
+		public void WithoutLicenceNoModuleIsAllowed()
+		{
+			// the licence stand-in refuses (no user, no seat: the seat is released, none reserved) and
+			// the licence data store that 001's CheckModules loads is not there: the refresh fails,
+			// so no module is offered, though the connection app is installed beside the launcher
+			var paths = new ProcessPathService();
+			Assert.True(paths.ModuleExecutableExists(Module.Connection));
+			var seats = new SeatService(new SeatReservationService(), IdeaDiagnostics.GetLogger("tests.launcher"));
+			var provider = new AllowedModulesProvider(paths, new AuthenticationInformationProvider(), new SeatStatusProvider(), seats);
+
+			var error = Assert.Throws<AggregateException>(() => provider.RefreshAsync(true, CancellationToken.None).Result);
+			Assert.IsAssignableFrom<IOException>(error.InnerException);
 		}
 	}
 }

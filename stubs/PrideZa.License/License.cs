@@ -1,0 +1,77 @@
+// Stands in for the licence library PrideZa.License: the signed-in user, the seat status and the
+// seat reservation that the launcher (183) asks for. It grants nothing: no user is signed in, no
+// seat is held (null), and reserving a seat is refused.
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace PrideZa.License.Auth
+{
+	/// <summary>The signed-in user.</summary>
+	public class AuthenticatedUserInformation
+	{
+		public string UserName { get; set; }
+	}
+
+	public interface IAuthenticationInformationProvider
+	{
+		/// <summary>The signed-in user; null when nobody is signed in.</summary>
+		AuthenticatedUserInformation GetAuthenticatedUserInformation();
+	}
+
+	public class AuthenticationInformationProvider : IAuthenticationInformationProvider
+	{
+		public AuthenticatedUserInformation GetAuthenticatedUserInformation()
+		{
+			return null;
+		}
+	}
+}
+
+namespace PrideZa.License.Seat
+{
+	/// <summary>How the asking program runs the licence client.</summary>
+	public enum EmbeddedOperationMode
+	{
+		FullControl,
+		ReadOnly,
+	}
+
+	/// <summary>The seat held by this computer.</summary>
+	public class SeatStatus
+	{
+		public DateTime ValidUntil { get; set; }
+	}
+
+	public interface ISeatStatusProvider
+	{
+		/// <summary>The seat held; null when none is.</summary>
+		Task<SeatStatus> GetSeatStatusAsync(EmbeddedOperationMode mode, CancellationToken cancellationToken);
+	}
+
+	/// <summary>A reserved seat; disposing it gives it back.</summary>
+	public interface ISeatReservation : IDisposable
+	{
+	}
+
+	public interface ISeatReservationService
+	{
+		Task<ISeatReservation> ReserveSeatAsync(CancellationToken cancellationToken);
+	}
+
+	public class SeatStatusProvider : ISeatStatusProvider
+	{
+		public Task<SeatStatus> GetSeatStatusAsync(EmbeddedOperationMode mode, CancellationToken cancellationToken)
+		{
+			return Task.FromResult<SeatStatus>(null);
+		}
+	}
+
+	public class SeatReservationService : ISeatReservationService
+	{
+		public Task<ISeatReservation> ReserveSeatAsync(CancellationToken cancellationToken)
+		{
+			throw new UnauthorizedAccessException("No seat is available: not licensed.");
+		}
+	}
+}
