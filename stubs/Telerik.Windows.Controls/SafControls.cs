@@ -1,7 +1,7 @@
 // Stands in for the Telerik WPF controls that 097's SAF exchange views use: the grid view (its
 // selected items; SelectionChanged with the added and removed items), the layout control and its
 // tab group, the progress bar, and the Material theme's palette (fonts and colours kept as given;
-// nothing is drawn). The XAML namespace URI of the Telerik controls maps to this namespace.
+// nothing is drawn).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,10 +10,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 using System.Windows.Media;
-
-[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
 
 namespace Telerik.Windows.Controls
 {
