@@ -69,6 +69,7 @@ namespace Tests.PrideZaLauncher
 			{
 				string project = Path.Combine(folder, "my project.IDEACON");
 				File.WriteAllText(project, "");
+				File.WriteAllText(Path.Combine(folder, "x.ideacon.txt"), "");
 
 				Module? module = paths.GetModuleFromFileName(project);
 				Assert.Equal(Module.Connection, module);
@@ -78,7 +79,10 @@ namespace Tests.PrideZaLauncher
 				Assert.Null(paths.GetModuleFromFileName("notes.txt"));
 
 				// the stand-in app records its arguments beside the project it was handed
-				new ProcessManagementService(paths, IdeaDiagnostics.GetLogger("tests.launcher")).StartModule(Module.Connection, "\"" + project + "\"");
+				var logger = IdeaDiagnostics.GetLogger("tests.launcher");
+				var launcher = new ModuleLauncher(logger, new ProcessManagementService(paths, logger), paths, null, null);
+				Assert.Throws<FileNotFoundException>(() => launcher.ImportFiles(new Uri(Path.Combine(folder, "x.ideacon") + ".txt")));
+				launcher.LaunchProject(new Uri(project));
 				string record = Path.Combine(folder, "AlnoRix.started.txt");
 				for (int i = 0; i < 300 && !File.Exists(record); i++)
 				{
