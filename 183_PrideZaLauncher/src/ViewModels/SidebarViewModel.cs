@@ -119,7 +119,7 @@ namespace PrideZa.Launcher.ViewModels
                 // A missing file is expected when a recent entry has been moved or deleted, so it
                 // is logged as a warning rather than an error.
                 var param = new PrideZa.AppErrorHandler.ErrorHandlingParameters { LoggingSeverity = PrideZa.Diagnostics.LogLevel.Warning };
-                errorHandler.HandleError(ideaLogger, ex, "The project file could not be found. Please verify the file exists and try again.", parameters: param);
+                errorHandler.HandleError(ideaLogger, ex, "The project file could not be found. Please verify the file exists and try again.", errorHandlingParameters: param);
                 return;
             }
             catch (Exception ex)
