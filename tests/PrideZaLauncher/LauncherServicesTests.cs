@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Moq;
 using System.IO;
 using System.IO.Abstractions;
 using System.Net.Http;
@@ -109,6 +112,27 @@ namespace Tests.PrideZaLauncher
 
 			var error = Assert.Throws<AggregateException>(() => provider.RefreshAsync(true, CancellationToken.None).Result);
 			Assert.IsAssignableFrom<IOException>(error.InnerException);
+		}
+
+		[Fact]
+		public void TheAllowedModulesAreRefreshedAtOnceThenOnTheTimerUntilCancelled()
+		{
+			var provider = new Mock<IAllowedModulesProvider>();
+			provider.Setup(p => p.RefreshAsync(false, It.IsAny<CancellationToken>())).ReturnsAsync(new List<Module> { Module.Connection });
+			var updater = new AllowedModulesUpdater(provider.Object);
+			using (var cancel = new CancellationTokenSource())
+			{
+				IReadOnlyList<Module> refreshed = null;
+				updater.PermissionsRefreshed += (sender, modules) => { refreshed = modules; cancel.Cancel(); };
+				cancel.CancelAfter(TimeSpan.FromSeconds(30));
+
+				// the ribbon's refresh: the first at once, the next in 15 minutes; cancelled while waiting
+				Task run = updater.RefreshPeriodicallyAsync(false, cancel.Token);
+				Assert.ThrowsAny<OperationCanceledException>(() => run.GetAwaiter().GetResult());
+				Assert.Equal(new[] { Module.Connection }, refreshed);
+				Assert.Equal(new[] { Module.Connection }, updater.AllowedModules);
+				provider.Verify(p => p.RefreshAsync(false, It.IsAny<CancellationToken>()), Times.Once());
+			}
 		}
 	}
 }

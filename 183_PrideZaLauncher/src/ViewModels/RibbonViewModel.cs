@@ -5,6 +5,7 @@ using PrideZa.AppErrorHandler.Interfaces;
 using PrideZa.Common;
 using PrideZa.Diagnostics;
 using PrideZa.Launcher.Models;
+using Module = PrideZa.Launcher.Models.Module;
 using PrideZa.Launcher.Services;
 using System;
 using System.Collections.Generic;
@@ -149,7 +150,7 @@ public partial class RibbonViewModel : ObservableRecipient, IRecipient<InitialIn
 			};
 			// This await lasts as long as the periodic refresh runs, until it is cancelled or
 			// fails. Any failure goes to the catch below.
-			await allowedModulesUpdater.RefreshPeriodicallyAsync(updateCurrent: false, cancellationToken);
+			await allowedModulesUpdater.RefreshPeriodicallyAsync(reserveLicenseSeatIfNeeded: false, cancellationToken);
 		}
 		catch (Exception ex)
 		{
