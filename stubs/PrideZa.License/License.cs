@@ -13,6 +13,15 @@ namespace PrideZa.License.Auth
 		public string UserName { get; set; }
 	}
 
+	/// <summary>The user closed the sign-in dialog.</summary>
+	public class SignInCanceledException : OperationCanceledException
+	{
+		public SignInCanceledException()
+			: base("Sign-in was cancelled.")
+		{
+		}
+	}
+
 	public interface IAuthenticationInformationProvider
 	{
 		/// <summary>The signed-in user; null when nobody is signed in.</summary>
@@ -37,10 +46,32 @@ namespace PrideZa.License.Seat
 		ReadOnly,
 	}
 
-	/// <summary>The seat held by this computer.</summary>
+	/// <summary>How a feature of a seat is held.</summary>
+	public enum FeatureType
+	{
+		Trial,
+		Paid,
+	}
+
+	/// <summary>The features a seat can hold (those the launcher names).</summary>
+	public enum FeatureId
+	{
+		CloudStorage,
+	}
+
+	public class ReservedFeature
+	{
+		public FeatureType Type { get; set; }
+
+		public FeatureId Id { get; set; }
+	}
+
+	/// <summary>The seat held by this computer and its features.</summary>
 	public class SeatStatus
 	{
 		public DateTime ValidUntil { get; set; }
+
+		public System.Collections.Generic.List<ReservedFeature> ReservedFeatures { get; } = new System.Collections.Generic.List<ReservedFeature>();
 	}
 
 	public interface ISeatStatusProvider
