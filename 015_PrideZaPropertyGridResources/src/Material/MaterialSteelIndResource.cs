@@ -2,7 +2,6 @@ using PropertyGrid.DescriptionTemplates;
 using GALVENO.StructModel.Libraries.Material.HKG;
 using SyneLin.Common;
 using PrideZa.PropertyGrid.Builder;
-using PrideZa.PropertyGrid.Controls.Validators;
 using PrideZa.PropertyGrid.Creator;
 using PrideZa.PropertyGrid.Toolkit.ConditionalVisibility;
 using PrideZa.PropertyGrid.Toolkit.Units;

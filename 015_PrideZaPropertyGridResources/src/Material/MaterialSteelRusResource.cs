@@ -3,7 +3,6 @@ using GALVENO.StructModel.Libraries.Material.RUS;
 using SyneLin.Common;
 using PrideZa.PropertyGrid.Builder;
 using PrideZa.PropertyGrid.Controls.Parameters;
-using PrideZa.PropertyGrid.Controls.Validators;
 using PrideZa.PropertyGrid.Creator;
 using PrideZa.PropertyGrid.Toolkit.ConditionalVisibility;
 using PrideZa.PropertyGrid.Toolkit.Units;

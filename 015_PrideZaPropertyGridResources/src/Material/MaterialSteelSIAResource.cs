@@ -2,7 +2,6 @@ using PropertyGrid.DescriptionTemplates;
 using GALVENO.StructModel.Libraries.Material.SIA;
 using SyneLin.Common;
 using PrideZa.PropertyGrid.Builder;
-using PrideZa.PropertyGrid.Controls.Validators;
 using PrideZa.PropertyGrid.Creator;
 using PrideZa.PropertyGrid.Toolkit.Units;
 using PrideZa.PropertyGrid.Toolkit.Validators;

@@ -38,5 +38,7 @@ namespace PrideZa.PropertyGrid.Toolkit.Units
 		/// The converter the property's editor shows its values with.
 		/// </summary>
 		public static readonly Parameter<IUnitConverter> UnitConverter = new Parameter<IUnitConverter>("unit_converter");
+
+		public static readonly Parameter<string> UnitConverterParameter = new Parameter<string>("unit_converter_parameter");
 	}
 }
