@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using PrideZa.PropertyGrid.Builder;
 using PrideZa.PropertyGrid.Common;
 using PrideZa.PropertyGrid.DataAccess;
 using PrideZa.PropertyGrid.Validation;
@@ -6,7 +8,31 @@ using PrideZa.PropertyGrid.Validation;
 namespace PrideZa.PropertyGrid.Toolkit.Validators
 {
 	/// <summary>
-	/// Refuses a value that is not greater than zero for the properties marked ShouldBePositive.
+	/// Property parameters the toolkit's validators read.
+	/// </summary>
+	public static class ValidatorParameters
+	{
+		/// <summary>
+		/// The property's number must be greater than zero.
+		/// </summary>
+		public static readonly Parameter<bool> Positive = new Parameter<bool>("validator_positive");
+	}
+
+	public static class PropertyConfigurationValidatorExtension
+	{
+		/// <summary>
+		/// Marks the property's number to be greater than zero; the PositiveNumberValidator of the
+		/// grid refuses a value that is not.
+		/// </summary>
+		public static PropertyConfiguration<TType> ShouldBePositive<TType>(this PropertyConfiguration<TType> configuration)
+		{
+			return configuration.WithParameter(ValidatorParameters.Positive, true);
+		}
+	}
+
+	/// <summary>
+	/// Refuses a number that is zero or negative for a property marked ShouldBePositive; other
+	/// properties and values that are not numbers get no opinion (null).
 	/// </summary>
 	public class PositiveNumberValidator : IPropertyValueValidator
 	{
@@ -18,61 +44,20 @@ namespace PrideZa.PropertyGrid.Toolkit.Validators
 		public ValidationResult Validate(IPropertyServiceContext context, Property property, object value)
 		{
 			if (!context.Properties.TryGetValue(property, out PropertyState state)
-				|| !state.Parameters.Get(ValidatorParameters.Positive, false)
-				|| !ValidatorNumber.TryGet(value, out double number))
+				|| !state.Parameters.Get(ValidatorParameters.Positive, false))
 			{
-				return ValidationResult.Valid;
+				return null;
 			}
 
-			return number > 0.0 ? ValidationResult.Valid : ValidationResult.Invalid(PrideZa.Translation.Resources.MustBePositive);
-		}
-	}
-
-	/// <summary>
-	/// Refuses a value out of the range of the properties marked ShouldBeInRange.
-	/// </summary>
-	public class RangeValidator : IPropertyValueValidator
-	{
-		public bool IsEnabled(IPropertyServiceContext context)
-		{
-			return true;
-		}
-
-		public ValidationResult Validate(IPropertyServiceContext context, Property property, object value)
-		{
-			if (!context.Properties.TryGetValue(property, out PropertyState state)
-				|| !ValidatorNumber.TryGet(value, out double number))
+			if (value is not (double or float or decimal or int or long or short))
 			{
-				return ValidationResult.Valid;
+				return null;
 			}
 
-			NumberRange range = state.Parameters.Get(ValidatorParameters.Range, (NumberRange)null);
-			return range == null || range.Contains(number) ? ValidationResult.Valid : ValidationResult.Invalid(range.Message?.Invoke(value));
-		}
-	}
-
-	internal static class ValidatorNumber
-	{
-		/// <summary>
-		/// The value as a number, when it is one (a value of another type is not checked).
-		/// </summary>
-		public static bool TryGet(object value, out double number)
-		{
-			switch (value)
-			{
-				case double d:
-					number = d;
-					return true;
-				case float f:
-					number = f;
-					return true;
-				case int i:
-					number = i;
-					return true;
-				default:
-					number = 0.0;
-					return false;
-			}
+			double number = Convert.ToDouble(value, CultureInfo.InvariantCulture);
+			return number > 0
+				? ValidationResult.Valid
+				: ValidationResult.Invalid($"The value of '{state.Parameters.Get(PropertyParameter.DisplayName, property.Id)}' must be positive.");
 		}
 	}
 }

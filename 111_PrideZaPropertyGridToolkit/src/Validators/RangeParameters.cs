@@ -4,19 +4,10 @@ using PrideZa.PropertyGrid.Common;
 namespace PrideZa.PropertyGrid.Toolkit.Validators
 {
 	/// <summary>
-	/// The rules a property's value must keep, set by the builder extensions and checked by the
-	/// toolkit's validators.
+	/// The range a property's number must lie in (RangeValidator checks it).
 	/// </summary>
-	public static class ValidatorParameters
+	public static class RangeParameters
 	{
-		/// <summary>
-		/// The value must be greater than zero.
-		/// </summary>
-		public static readonly Parameter<bool> Positive = new Parameter<bool>("validator_positive");
-
-		/// <summary>
-		/// The value must lie in the range.
-		/// </summary>
 		public static readonly Parameter<NumberRange> Range = new Parameter<NumberRange>("validator_range");
 	}
 
