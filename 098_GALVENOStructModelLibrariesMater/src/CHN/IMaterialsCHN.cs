@@ -11,6 +11,11 @@ namespace GALVENO.StructModel.Libraries.Material.CHN
 		double PhiOMFy { get; set; }
 
 		/// <summary>
+		/// Design strength f of the steel (GB 50017).
+		/// </summary>
+		double f { get; set; }
+
+		/// <summary>
 		/// Overstrength factor of the ultimate strength.
 		/// </summary>
 		double PhiOMFu { get; set; }
