@@ -187,6 +187,11 @@ namespace GALVENO.StructModel.Libraries.Material
 		/// </summary>
 		double fyb { get; set; }
 
+		/// <summary>
+		/// Elongation of the bolt's material at fracture.
+		/// </summary>
+		double Elongation { get; set; }
+
 		// MPRL
 		Guid MprlElementID { get; set; }
 

@@ -198,6 +198,8 @@ namespace GALVENO.StructModel.Libraries.Material
 		/// </summary>
 		public double fyb { get; set; }
 
+		public double Elongation { get; set; }
+
 		public Guid MprlElementID { get; set; }
 
 		public Guid MprlTableID { get; set; }
