@@ -1,6 +1,5 @@
 using Autodesk.RevitAddIns;
 using GALVENO.UI.Common.Dialogs;
-using PrideZa.ConsoleAppTools;
 using PrideZa.Diagnostics;
 using PrideZa.NetSetupHelper.Tools;
 using PrideZa.Translation;
