@@ -68,9 +68,7 @@ namespace GALVENO.Services.Concrete.Ec2
       // other callers' names
       user_defined = UserDefined,
       ConstantMomentDistribution = ConstantCurvatureDistribution,
-      constant_distribution_moment = ConstantCurvatureDistribution,
-      ParabolicMomentDistribution = SinusoidalCurvatureDistribution,
-      parabolic_distribution_moment = SinusoidalCurvatureDistribution
+      constant_distribution_moment = ConstantCurvatureDistribution
    }
 
 
