@@ -7,7 +7,6 @@ using SyneLin.Common;
 using SyneLin.Common.PlugIn;
 using SyneLin.WsLib;
 using GALVENO.SceneDrw2D;
-using SyneLin.WsCommon;
 
 namespace SyneLin.BimToConnections.Client
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SyneLin.Common;
 using SyneLin.Common.PlugIn;
 using SyneLin.Common.PlugIn.AdapterUI;
-using SyneLin.WsCommon;
 using Unity;
 
 namespace SyneLin.BimToConnections.Client

@@ -3,7 +3,6 @@ using SyneLin.WsLib;
 using SyneLin.Common;
 
 namespace SyneLin.UserDefinedForces.Client {
-	using Main;
 	using Service.Data;
 
 	/// <summary>

@@ -1,4 +1,5 @@
 using SyneLin.Common;
+using Unity;
 using SyneLin.UserDefinedForces.Service.Service;
 
 namespace SyneLin.UserDefinedForces.Service
