@@ -1,6 +1,7 @@
 // Stands in for RadTreeView, RadTreeViewItem and RadContextMenu of the Telerik WPF controls: a tree
 // view keeping its selected items and raising SelectionChanged when they change, its items'
-// selected and expanded state, an opened/closed context menu.
+// selected and expanded state, an opened/closed context menu; the tree's selected item, editing and
+// drag-and-drop switches and an item's parent item.
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
@@ -11,6 +12,38 @@ namespace Telerik.Windows.Controls
 {
 	public class RadTreeView : ItemsControl
 	{
+		public static readonly DependencyProperty SelectedItemProperty =
+			DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(RadTreeView),
+				new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+		public static readonly DependencyProperty IsEditableProperty =
+			DependencyProperty.Register(nameof(IsEditable), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
+
+		public static readonly DependencyProperty IsDragDropEnabledProperty =
+			DependencyProperty.Register(nameof(IsDragDropEnabled), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
+
+		/// <summary>The item selected last (bound two-way by default, as the tree's own).</summary>
+		public object SelectedItem
+		{
+			get => GetValue(SelectedItemProperty);
+			set => SetValue(SelectedItemProperty, value);
+		}
+
+		/// <summary>The selected item (the tree view's selected value is its selected item).</summary>
+		public object SelectedValue => SelectedItem;
+
+		public bool IsEditable
+		{
+			get => (bool)GetValue(IsEditableProperty);
+			set => SetValue(IsEditableProperty, value);
+		}
+
+		public bool IsDragDropEnabled
+		{
+			get => (bool)GetValue(IsDragDropEnabledProperty);
+			set => SetValue(IsDragDropEnabledProperty, value);
+		}
+
 		public RadTreeView()
 		{
 			SelectedItems = new ObservableCollection<object>();
@@ -30,8 +63,11 @@ namespace Telerik.Windows.Controls
 		}
 	}
 
-	public class RadTreeViewItem : ItemsControl
+	public class RadTreeViewItem : HeaderedItemsControl
 	{
+		/// <summary>The item above this one in the tree (null for a top item).</summary>
+		public RadTreeViewItem ParentItem => ItemsControlFromItemContainer(this) as RadTreeViewItem;
+
 		public static readonly DependencyProperty IsSelectedProperty =
 			DependencyProperty.Register(nameof(IsSelected), typeof(bool), typeof(RadTreeViewItem), new PropertyMetadata(false));
 
@@ -53,6 +89,29 @@ namespace Telerik.Windows.Controls
 
 	public class RadContextMenu : ItemsControl
 	{
+		public static readonly DependencyProperty ContextMenuProperty =
+			DependencyProperty.RegisterAttached("ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu), new PropertyMetadata(null));
+
+		/// <summary>Raised when one of the menu's items is clicked (the item is the original source).</summary>
+		public event RadRoutedEventHandler ItemClick;
+
+		public static void SetContextMenu(UIElement element, RadContextMenu menu)
+		{
+			element.SetValue(ContextMenuProperty, menu);
+		}
+
+		public static RadContextMenu GetContextMenu(UIElement element)
+		{
+			return (RadContextMenu)element.GetValue(ContextMenuProperty);
+		}
+
+		/// <summary>Clicks the given item of the menu: raises ItemClick with it as the source.</summary>
+		public void OnItemClick(FrameworkElement item)
+		{
+			var args = new RadRoutedEventArgs(null, item);
+			ItemClick?.Invoke(this, args);
+		}
+
 		public static readonly DependencyProperty IsOpenProperty =
 			DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(RadContextMenu), new PropertyMetadata(false));
 
