@@ -8,7 +8,6 @@ using SyneLin.OpenModel.Result;
 using SyneLin.IdeaProject;
 using PrideZa.ConProjectManager.Properties;
 using PrideZa.Mvvm.Vm;
-using PrideZa.Mvvm.Commands;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -569,7 +568,7 @@ namespace PrideZa.ConProjectManager
 			}
 		}
 
-		private static void ExtraxtToDir(ref SyneLin.IdeaProject ideaProject, string projectFileName, string projectWorkingDir)
+		private static void ExtraxtToDir(ref SyneLin.IdeaProject.IdeaProject ideaProject, string projectFileName, string projectWorkingDir)
 		{
 		}
 

@@ -8,7 +8,7 @@ using SyneLin.Controls;
 using SyneLin.OpenModel.Connection;
 using SyneLin.WsBase;
 using PrideZa.Mvvm.Vm;
-using PrideZa.ProjectManager;
+using SyneLin.IdeaProject;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using GALVENO.DataModel;
 using SyneLin.Controls;
 
@@ -102,7 +104,7 @@ public class IdeaConController : IWizardController
         }
         else
         {
-            return WizardPageStatus.Second;
+            return WizardPageStatus.Middle;
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace PrideZa.ConProjectManager;
 
 public class IdeaExportCommons

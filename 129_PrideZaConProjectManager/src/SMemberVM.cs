@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Media;
-using PrideZa.ConnectionChecks;
 
 using GALVENO.DataModel;
 using GALVENO.StructModel;
@@ -334,7 +333,7 @@ namespace PrideZa.ConProjectManager
         }
 
 
-        private static void ExtraxtToDir(ref SyneLin.IdeaProject ideaProject, string projectFileName,
+        private static void ExtraxtToDir(ref SyneLin.IdeaProject.IdeaProject ideaProject, string projectFileName,
             string projectWorkingDir)
         {
         }
