@@ -1,5 +1,6 @@
 using GALVENO.Common;
 using PrideZa.ConDesignProposer.Common.Impl;
+using PrideZa.ConDesignProposer.Common;
 using System;
 
 namespace PrideZa.Connections.PresentationLogic.Helpers
