@@ -6,7 +6,7 @@ using System.Windows.Controls;
 
 namespace Telerik.Windows.Controls
 {
-	public class RadGridView : ItemsControl
+	public partial class RadGridView : ItemsControl
 	{
 		public static readonly DependencyProperty SelectedItemProperty =
 			DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(RadGridView),

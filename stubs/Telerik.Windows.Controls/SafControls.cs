@@ -27,7 +27,7 @@ namespace Telerik.Windows.Controls
 		public IList<object> RemovedItems { get; }
 	}
 
-	public class RadGridView : ItemsControl
+	public partial class RadGridView : ItemsControl
 	{
 		public RadGridView()
 		{
