@@ -34,7 +34,7 @@ namespace Zennefen.RFEM3 {
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfacesAttribute("Zennefen.RFEM3.IrfNotify\0\0")]
-    public class Structure2DClass : IrfStructure, Structure2D, IrfNotify_Event {
+    public partial class Structure2DClass : IrfStructure, Structure2D, IrfNotify_Event {
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -589,12 +589,7 @@ namespace Zennefen.RFEM3 {
         CONDITION_RIGID,
     }
     
-    public enum RF_TAPER_TYPE {
-        
-        TAPER_LINEAR,
-        
-        TAPER_QUADRATIC,
-    }
+    // RF_TAPER_TYPE stands once, in RF_MEMBER.cs, beside the RF_MEMBER record that holds it.
     
     /// <summary>
     /// The field order here, including BSTR placement, must match the native tendon record for the

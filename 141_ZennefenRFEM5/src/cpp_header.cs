@@ -15,7 +15,7 @@ namespace Zennefen.RFEM5
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces(typeof(INotify))]
 
-    public class Model2DClass : IModel, Model2D, INotify_Event
+    public partial class Model2DClass : IModel, Model2D, INotify_Event
     {
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Zennefen.RFEM5
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces(typeof(INotify))]
 
-    public class ModelClass : IModel, Model, INotify_Event
+    public partial class ModelClass : IModel, Model, INotify_Event
     {
 
         [MethodImpl(MethodImplOptions.InternalCall)]
