@@ -24,9 +24,9 @@ namespace GALVENO.Geometry3D
 		}
 
 		/// <summary>The 2D point in the global XY plane (Z = 0).</summary>
-		public static IPoint3D To3D_XY(WPoint point)
+		public static WM.Point3D To3D_XY(WPoint point)
 		{
-			return new Point3D(point.X, point.Y, 0);
+			return new WM.Point3D(point.X, point.Y, 0);
 		}
 
 		/// <summary>A new point whose coordinates are multiplied by the factor.</summary>

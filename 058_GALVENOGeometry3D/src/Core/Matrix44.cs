@@ -221,6 +221,18 @@ namespace GALVENO.Geometry3D
 				axisX.DirectionZ * vector.DirectionX + axisY.DirectionZ * vector.DirectionY + axisZ.DirectionZ * vector.DirectionZ);
 		}
 
+		public System.Windows.Media.Media3D.Point3D TransformToGCS(System.Windows.Media.Media3D.Point3D point)
+		{
+			var global = TransformToGCS(new Point3D(point.X, point.Y, point.Z));
+			return new System.Windows.Media.Media3D.Point3D(global.X, global.Y, global.Z);
+		}
+
+		public System.Windows.Media.Media3D.Point3D TransformToLCS(System.Windows.Media.Media3D.Point3D point)
+		{
+			var local = TransformToLCS(new Point3D(point.X, point.Y, point.Z));
+			return new System.Windows.Media.Media3D.Point3D(local.X, local.Y, local.Z);
+		}
+
 		public IPoint3D TransformToLCS(IPoint3D point)
 		{
 			return TransformToLCS(new Point3D(point));

@@ -1,5 +1,4 @@
 using GALVENO.Geometry3D;
-using GALVENO.Geometry3D.Group;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Autodesk.AdvanceSteel.ConnectionCore;
 using Autodesk.AdvanceSteel.CADAccess;
 using PrideZa.BIM.Common;
 using Autodesk.Revit.DB.Structure;

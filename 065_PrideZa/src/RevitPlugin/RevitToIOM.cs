@@ -33,6 +33,8 @@ using SyneLin.OpenModel.Parameters;
 using Autodesk.SteelConnectionsDB;
 using Autodesk.Revit.DB.ResultsBuilder;
 using GALVENO;
+using CountryCode = SyneLin.OpenModel.CountryCode;
+using DoubleExtension = GALVENO.Extension;
 
 /// <summary>
 /// The main plug-in namespace
@@ -773,11 +775,11 @@ namespace PrideZa.RevitPlugin
 
 			// Filter revit elements in connection
 			Autodesk.Revit.DB.Element revitElement = null;
-			foreach (var element in selection.SelectedRevitBeams)
+			foreach (var selected in selection.SelectedRevitBeams)
 			{
-				if (element.Item2 == beam.ASId)
+				if (selected.Item2 == beam.ASId)
 				{
-					revitElement = element.Item3;
+					revitElement = selected.Item3;
 				}
 			}
 

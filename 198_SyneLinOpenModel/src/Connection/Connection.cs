@@ -98,6 +98,35 @@ namespace SyneLin.OpenModel.Connection
 	/// </summary>
 	public class PlateData : OpenElementId
 	{
+		public string Name { get; set; }
+
+		/// <summary>
+		/// Thickness of the plate.
+		/// </summary>
+		public double Thickness { get; set; }
+
+		/// <summary>
+		/// Name of the plate's material.
+		/// </summary>
+		public string Material { get; set; }
+
+		/// <summary>
+		/// Origin of the plate's plane (in the middle of its thickness) and its axes; the outline
+		/// lies in the plane of AxisX and AxisY.
+		/// </summary>
+		public Geometry3D.Point3D Origin { get; set; }
+
+		public Geometry3D.Vector3D AxisX { get; set; }
+
+		public Geometry3D.Vector3D AxisY { get; set; }
+
+		public Geometry3D.Vector3D AxisZ { get; set; }
+
+		/// <summary>
+		/// True for a plate that only cuts other parts (an opening, a notch).
+		/// </summary>
+		public bool IsNegativeObject { get; set; }
+
 		public string OriginalModelId { get; set; }
 
 		/// <summary>
