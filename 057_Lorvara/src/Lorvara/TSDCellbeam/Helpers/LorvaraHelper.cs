@@ -48,7 +48,7 @@ namespace Lorvara.TSDCellbeam.Helpers
         /// <param name="obj">Object</param>
         /// <param name="expression">Expression</param>
         /// <param name="pType">process type</param>
-        public static void Process<TModel, TProperty>(this XElement xmlElement, WBeamObject obj, Expression<Func<TModel, TProperty>> expression, LorvaraProcessType pType)
+        public static void Process<TModel, TProperty>(this XElement xmlElement, TModel obj, Expression<Func<TModel, TProperty>> expression, LorvaraProcessType pType) where TModel : WBeamObject
         {
             if (pType == LorvaraProcessType.Deserialize)
             {

@@ -115,7 +115,7 @@ namespace Lorvara.TSDCellbeam.Helpers
             m_Items.Add(item);
         }
 
-        public WBeamCollection(int handle, string itemLabel, string lengthLabel, Type[] types)
+        public WBeamCollection(int handle, string itemLabel, string lengthLabel, params Type[] types)
         {
             m_Items = new List<WBeamObject>();
             this.Handle = handle;
