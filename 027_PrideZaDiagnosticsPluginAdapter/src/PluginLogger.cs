@@ -9,7 +9,7 @@ namespace PrideZa.Diagnostics.PluginAdapter
 	/// <summary>
 	/// The logger for the plugin. Just an adapter for IIdeaLogger.
 	/// </summary>
-	public class PluginLogger : global::Plugin.IPluginLogger
+	public class PluginLogger : PrideZa.Plugin.IPluginLogger
 	{
 		private IIdeaLogger ideaLogger;
 
@@ -93,7 +93,7 @@ namespace PrideZa.Diagnostics.PluginAdapter
 		/// Each call builds a new adapter around the shared logger with the given name and default
 		/// creation options.
 		/// </summary>
-		public static global::Plugin.IPluginLogger GetPluginLogger(string name)
+		public static PrideZa.Plugin.IPluginLogger GetPluginLogger(string name)
 		{
 			return new PluginLogger(IdeaDiagnostics.GetLogger(name, LoggerCreationOptions.Default));
 		}

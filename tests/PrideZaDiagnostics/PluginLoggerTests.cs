@@ -1,5 +1,5 @@
 using System;
-using Plugin;
+using PrideZa.Plugin;
 using PrideZa.Diagnostics.PluginAdapter;
 using Xunit;
 

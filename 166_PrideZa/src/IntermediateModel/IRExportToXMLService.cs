@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Xml;
-using Plugin;
+using PrideZa.Plugin;
 using PrideZa.IRModel;
 
 namespace PrideZa.IntermediateModel

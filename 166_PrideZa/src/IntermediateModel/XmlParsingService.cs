@@ -1,7 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Xml;
-using Plugin;
+using PrideZa.Plugin;
 using PrideZa.IRModel;
 
 namespace PrideZa.IntermediateModel

@@ -36,6 +36,7 @@ namespace SyneLin.OpenModel.Result
 	public enum LoadingType
 	{
 		LoadCase,
+		Combination,
 	}
 
 	/// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Plugin;
+using PrideZa.Plugin;
 using PrideZa.IRModel;
 
 namespace PrideZa.IOM.VersioningService.Configuration

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Plugin;
+using PrideZa.Plugin;
 using PrideZa.IOM.VersioningService.Configuration;
 using PrideZa.IRModel;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Plugin
+namespace PrideZa.Plugin
 {
 	/// <summary>
 	/// The logger a plugin writes to; the application hands it in.
