@@ -5,7 +5,6 @@ using System.Linq;
 using RFEM5;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Structure;
-using GALVENO.StructModel.Model;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
 using AnalysisModel;

@@ -10,7 +10,7 @@ namespace RFEM5Support
     /// <summary>
     /// Class represents structure model and IStructure3D of Rfem.
     /// </summary>
-    internal class ResultsFromRfem5 : ResultsFromRfemBase
+    internal partial class ResultsFromRfem5 : ResultsFromRfemBase
     {
         // fix to store id of nonlinear object in Rfem
         private static int shiftNonlinId = (int)Math.Pow(2, 30);

@@ -5,7 +5,7 @@ namespace RFEM5Support
     using GALVENO.StructModel;
     using GALVENO.StructModel.Structure;
     using GALVENO.Geometry3D;
-    using RFEM5;
+    using CoordinateSystemType = Zennefen.RFEM5.CoordinateSystemType;
     using System;
     using System.Collections.Generic;
 

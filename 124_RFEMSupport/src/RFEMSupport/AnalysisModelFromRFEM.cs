@@ -4,7 +4,6 @@ using System.Linq;
 using RFEM3;
 using GALVENO.StructModel;
 using GALVENO.StructModel.Structure;
-using GALVENO.StructModel.Model;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
 using AnalysisModel;

@@ -1,9 +1,6 @@
 namespace RFEMSupport
 {
     using GALVENO.Geometry3D;
-    using GALVENO.StructModel.Connections;
-    using GALVENO.StructModel.Extensions.Sections;
-    using GALVENO.StructModel.Extensions.Sections.AssemblyElements;
     using GALVENO.StructModel.Structure;
     using System.Collections.Generic;
 

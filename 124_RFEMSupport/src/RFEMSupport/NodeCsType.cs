@@ -1,6 +1,6 @@
 namespace RFEMSupport
 {
-    using RFEM3;
+    using RF_CS_TYPE = Zennefen.RFEM3.RF_CS_TYPE;
     using System;
 
     /// <summary>

@@ -15,7 +15,7 @@ namespace RFEMSupport {
     /// Methods for loading results (internal forces an deformations).
     /// These methods are common for RFEM and RSTAB.
     /// </summary>
-    abstract class ResultsFromRfemBase
+    abstract partial class ResultsFromRfemBase
     {
         protected IStructuralModel structuralModel;
         protected IAnalysisModel analysisModel;
