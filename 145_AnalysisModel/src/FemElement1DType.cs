@@ -12,5 +12,6 @@ namespace AnalysisModel
         Generic = CBAR,
         Rod = CROD,
         Truss = CROD,
+        Frame = CBAR,
     }
 }
