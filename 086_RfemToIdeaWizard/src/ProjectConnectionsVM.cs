@@ -167,7 +167,7 @@ namespace RfemToIdeaWizard
 					arrayOfIntNodes.Add((int)seltorSerializable.SelectionDescriptorSerializable.Nodes[0].Id);
 				}
 
-				rfem.SetSelectData(arrayOfIntNodes, arrayOfIntBeam);
+				rfem.SetSelectData(arrayOfIntBeam, arrayOfIntNodes);
 
 			}			
 		
