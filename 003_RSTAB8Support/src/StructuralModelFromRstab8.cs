@@ -10,15 +10,15 @@ using GALVENO.Geometry2D;
 using GALVENO.StructModel.Structure;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.CrossSection;
-using GALVENO.StructModel.Results;
 using System.Runtime.InteropServices;
 using System.Globalization;
 using StructuralModelTools;
 using System.ComponentModel;
 using SyneLin.WsLibCssService.Gcss;
 using CI.Mathematics;
-using CI.CrossSection;
 using RSTAB8;
+using DesignSituationType = RSTAB8.DesignSituationType;
+using DirectionType = RSTAB8.DirectionType;
 
 
 namespace RSTAB8Support
@@ -562,7 +562,7 @@ namespace RSTAB8Support
                 } else if (!isModify)
                     return point;
                 
-                point.Modify();
+                ((IModelItem)point).Modify();
             }
 
             else
@@ -571,8 +571,8 @@ namespace RSTAB8Support
                 // The transform is applied after creation.
                 point = geomFactory.CreatePoint(x, y, z, idecko);
                 this.globalCoordSysCoeff.UpdateValue(point);
-                point.Name = idecko.ToString();
-                point.Modify();
+                ((IModelItem)point).Name = idecko.ToString();
+                ((IModelItem)point).Modify();
             }
 
             // MaxIdPoint tracks the highest id used by both plain nodes and nodes on lines,
@@ -621,7 +621,7 @@ namespace RSTAB8Support
                 // The polyline is attached later, through mapNodeReferencies, when the line that
                 // owns the point is built.
                 pointline = geomFactory.CreatePointOnLine(null, position, idecko);
-                pointline.Name = idecko.ToString();
+                ((IModelItem)pointline).Name = idecko.ToString();
                 pointline.Modify();
             }
 
@@ -757,7 +757,7 @@ namespace RSTAB8Support
                     segment.EndPoint = toPoint;
                 } else if (!isModify)
                    continue;
-                segment.Modify();
+                ((IModelItem)segment).Modify();
             }
 
             int currPolyLineId = polyLine.Id;
@@ -927,7 +927,7 @@ namespace RSTAB8Support
 
             if (isModify)
             {
-                arcSegment.Modify();
+                ((IModelItem)arcSegment).Modify();
             }
 
             int currPolyLineId = polyLine.Id;
@@ -1011,7 +1011,7 @@ namespace RSTAB8Support
                             // items whose id is gone are collected and removed after the loop, so
                             // the collection is not changed while it is being enumerated.
                             if (!ReferenceEquals(loadCase, selectedModel))
-                                sel.LoadItem = (ILibraryItem)loadCase;
+                                sel.LoadItem = loadCase;
                         }
                         else
                         {
@@ -1024,7 +1024,7 @@ namespace RSTAB8Support
                         if (this.contLoadCombi.GetElements().TryGetValue(selectedModel.Id, out combiInput))
                         {
                             if (!ReferenceEquals(combiInput, selectedModel))
-                                sel.LoadItem = (ILibraryItem)combiInput;
+                                sel.LoadItem = combiInput;
                         }
                         else
                         {

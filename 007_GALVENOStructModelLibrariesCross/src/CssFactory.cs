@@ -1,4 +1,6 @@
 using GALVENO.DataModel;
+using GALVENO.Geometry2D;
+using GALVENO.Geometry2D.Shapes;
 using GALVENO.StructModel.Libraries.Material;
 
 namespace GALVENO.StructModel.Libraries.CrossSection
@@ -25,5 +27,27 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 		/// The storage the sections are kept in.
 		/// </summary>
 		public IContainerStorage ContainerStorage { get; }
+
+		/// <summary>
+		/// A general section of one component: the region of the given material moved by
+		/// (horizontalAlign, verticalAlign), the section turned by rotation (radians); with an id of
+		/// -1 the section keeps no id of its own.
+		/// </summary>
+		public ICrossSection CreateGeneralShape(IMaterial material, IRegion2D region, double horizontalAlign, double verticalAlign, double rotation, int id)
+		{
+			ShapeHelper.MoveRegion2D(region, new System.Windows.Vector(-horizontalAlign, -verticalAlign));
+			var css = new CrossSectionGeneral
+			{
+				CrossSectionType = CrossSectionType.General,
+				CrossSectionRotation = rotation,
+			};
+			if (id != -1)
+			{
+				css.Id = id;
+			}
+
+			css.Items.Add(new CssComponent(region, material));
+			return css;
+		}
 	}
 }

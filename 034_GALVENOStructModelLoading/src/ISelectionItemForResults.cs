@@ -7,6 +7,6 @@ namespace GALVENO.StructModel.Loading
 	/// </summary>
 	public interface ISelectionItemForResults
 	{
-		IModelItem LoadItem { get; }
+		IModelItem LoadItem { get; set; }
 	}
 }

@@ -14,5 +14,10 @@ namespace GALVENO.ProjectData
 		TypeBridge TypeBridge { get; set; }
 		object CodeDependentData { get; set; }
 		IInternalForceTranform GetIntForceTransformation();
+
+		/// <summary>
+		/// Copies the given convention and factors into the project's own transformation.
+		/// </summary>
+		void SetTransformation(IInternalForceTranform source);
 	}
 }

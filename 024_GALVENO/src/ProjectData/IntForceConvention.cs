@@ -22,5 +22,10 @@ namespace GALVENO.ProjectData
 		double Mx { get; set; }
 		double My { get; set; }
 		double Mz { get; set; }
+
+		/// <summary>
+		/// Sets the convention and loads its factors.
+		/// </summary>
+		void SetConvention(IntForceConvention convention);
 	}
 }

@@ -23,6 +23,12 @@ namespace GALVENO.Geometry3D
 
 		/// <summary>Other name of <see cref="Circle"/> (a circular arc).</summary>
 		Arc = Circle,
+
+		/// <summary>Other name of <see cref="Line"/>.</summary>
+		SegmentType_Line = Line,
+
+		/// <summary>Other name of <see cref="Circle"/>.</summary>
+		SegmentType_Arc = Circle,
 	}
 
 	/// <summary>
