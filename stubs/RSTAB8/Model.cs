@@ -108,6 +108,9 @@ namespace RSTAB8
 		public List<LoadCaseData> LoadCases { get; } = new List<LoadCaseData>();
 		public List<LoadCombinationData> LoadCombinations { get; } = new List<LoadCombinationData>();
 
+		/// <summary>Name of the model's file (as "Frame.rs8").</summary>
+		public string Name { get; set; }
+
 		/// <summary>The global Z axis points downward (the program's default orientation).</summary>
 		public bool GlobalZDownward { get; set; } = true;
 
@@ -178,6 +181,9 @@ namespace RSTAB8
 
 		private Rstab8Model Model => Rstab8Model.Get(handle);
 
+		/// <summary>Name of the model's file.</summary>
+		public string GetName() => Model.Name;
+
 		/// <summary>True when the global Z axis of the model points downward.</summary>
 		public bool IsGlobalZAxisDownward() => Model.GlobalZDownward;
 
@@ -198,5 +204,21 @@ namespace RSTAB8
 		/// loading has no results (not calculated).
 		/// </summary>
 		public MemberForces[] GetMemberInternalForces(int memberNo, LoadingType loadingType, int loadingNo) => Model.GetMemberForces(loadingType, loadingNo, memberNo);
+	}
+
+	/// <summary>
+	/// The running program as a link started by it reaches it: the model open in it (set by the
+	/// program, here by whoever plays the host in this process).
+	/// </summary>
+	public static class Rstab8Application
+	{
+		/// <summary>The model open in the running program; null when none runs.</summary>
+		public static Rstab8Model ActiveModel { get; set; }
+
+		/// <summary>The pointer to the IModel of the open model; null when the program does not run.</summary>
+		public static unsafe IModel* GetActiveModel()
+		{
+			return ActiveModel == null ? null : ActiveModel.Open();
+		}
 	}
 }
