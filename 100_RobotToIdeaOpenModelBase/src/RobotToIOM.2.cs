@@ -1,5 +1,3 @@
-using GALVENO.Geometry3D.GeometryDom.IntersectionResult;
-using PrideZa.RobotApplicationPlugin;
 using SyneLin.OpenModel;
 using SyneLin.OpenModel.Connection;
 using SyneLin.OpenModel.CrossSection;
@@ -9,7 +7,6 @@ using SyneLin.OpenModel.Model;
 using SyneLin.OpenModel.Projection;
 using PrideZa.Plugin;
 using RobotOM;
-using RobotToIdeaOpenModel;
 using System;
 using System.Linq;
 using System.Xml;
