@@ -75,12 +75,13 @@ namespace DesignData.SDS2.Database
 		public List<Model.Member> MemberList { get; set; } = new List<Model.Member>();
 
 		/// <summary>The user's selection: the connection point, the members and the objects picked.</summary>
-		public Point3D SelectedPoint { get; set; }
+		public JobConnection Selection { get; set; } = new JobConnection();
 
-		public List<int> SelectedMembers { get; set; } = new List<int>();
-
-		/// <summary>Connections of the model, each a point and the members meeting there (for the bulk selections).</summary>
+		/// <summary>The connections of the model, each a point, the members meeting there and the objects that make it.</summary>
 		public List<JobConnection> Connections { get; set; } = new List<JobConnection>();
+
+		/// <summary>The connections the user has picked (their numbers in Connections, from 0).</summary>
+		public List<int> SelectedConnections { get; set; } = new List<int>();
 
 		[XmlIgnore]
 		public IEnumerable<Model.MemberHandle> Members => MemberList.Select(m => m.Handle);
@@ -94,7 +95,7 @@ namespace DesignData.SDS2.Database
 			return member;
 		}
 
-		internal Model.Member Find(int index) => MemberList.FirstOrDefault(m => m.Index == index);
+		public Model.Member Find(int index) => MemberList.FirstOrDefault(m => m.Index == index);
 
 		public void Save()
 		{
@@ -131,7 +132,41 @@ namespace DesignData.SDS2.Database
 	{
 		public Point3D Point { get; set; }
 
+		/// <summary>Indexes of the members.</summary>
 		public List<int> Members { get; set; } = new List<int>();
+
+		public List<Pick> Objects { get; set; } = new List<Pick>();
+	}
+
+	public enum PickKind
+	{
+		Member,
+		Material,
+		Bolt,
+		Weld,
+	}
+
+	/// <summary>An object of the model as the user picks it: its kind, its member and (for a part) its guid.</summary>
+	public class Pick
+	{
+		public PickKind Kind { get; set; }
+
+		public int Member { get; set; }
+
+		public Guid Guid { get; set; }
+
+		/// <summary>The handle of the picked object in the job (MemberHandle, MaterialHandle, BoltHandle or WeldHandle).</summary>
+		public object GetHandle(Job job)
+		{
+			var member = job.Find(Member) ?? throw new ArgumentException("Unknown member " + Member);
+			switch (Kind)
+			{
+				case PickKind.Member: return member.Handle;
+				case PickKind.Material: return member.MaterialHandle(Guid);
+				case PickKind.Bolt: return member.BoltHandle(Guid);
+				default: return member.WeldHandle(Guid);
+			}
+		}
 	}
 
 	/// <summary>A read transaction over the job; members are read inside one.</summary>
