@@ -215,3 +215,19 @@ namespace Tests.PrideZa065
 		}
 	}
 }
+
+namespace Tests.PrideZa065
+{
+	public class AddInStartupTests
+	{
+		[Fact]
+		public void HostLoadsAndUnloadsTheAddIn()
+		{
+			var addIn = new PrideZa.Revit.ConnectionAddPanel();
+			var host = new Autodesk.Revit.UI.UIControlledApplication();
+
+			Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, addIn.OnStartup(host));
+			Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, addIn.OnShutdown(host));
+		}
+	}
+}
