@@ -12,11 +12,15 @@ namespace ElroLia
 	public abstract class ElroLiaItem
 	{
 		internal ElroLiaModel Owner { get; set; }
+
+		/// <summary>The item's unique id in the program (the COM API's UID); 0 gives the item its number.</summary>
+		public int Uid { get; set; }
 	}
 
 	/// <summary>A node: its coordinates in metres.</summary>
 	public class ElroLiaNode : ElroLiaItem
 	{
+		public string Name { get; set; }
 		public double X { get; set; }
 		public double Y { get; set; }
 		public double Z { get; set; }
@@ -29,16 +33,37 @@ namespace ElroLia
 		public int EndNode { get; set; }
 		public int Material { get; set; }
 		public int CrossSection { get; set; }
+		/// <summary>Number of the line's reference (local axes), 0 when it has none.</summary>
+		public int Reference { get; set; }
 	}
 
-	/// <summary>A member: a chain of lines.</summary>
+	/// <summary>
+	/// A member: a chain of lines, given along its local x. For the COM API, its kind, material and
+	/// cross-section (numbers), end release and the eccentricities at its start and end.
+	/// </summary>
 	public class ElroLiaMember : ElroLiaItem
 	{
-		public int Uid { get; set; }
 		public string Name { get; set; }
 		public List<int> Lines { get; } = new List<int>();
 		public bool Curved { get; set; }
 		public bool InclinedFrame { get; set; }
+		public ELineType Type { get; set; }
+		public int Material { get; set; }
+		public int CrossSection { get; set; }
+		public int Release { get; set; }
+		public RPoint3d EccentricityStart { get; set; }
+		public RPoint3d EccentricityEnd { get; set; }
+		public bool IsColumn { get; set; }
+	}
+
+	/// <summary>A reference of a line's local axes: a vector, a point or an angle.</summary>
+	public class ElroLiaReference : ElroLiaItem
+	{
+		public EReferenceType Type { get; set; }
+		public RPoint3d P1 { get; set; }
+		public RPoint3d P2 { get; set; }
+		public RPoint3d P { get; set; }
+		public double Beta { get; set; }
 	}
 
 	/// <summary>A material with its values (moduli and strengths in the program's stress unit, which the converter scales by 1000).</summary>
@@ -64,6 +89,8 @@ namespace ElroLia
 	{
 		public string Name { get; set; }
 		public ECrossSectionShape Shape { get; set; }
+		/// <summary>Shape kind as the COM API gives it.</summary>
+		public ECrossSectionShapeEx ShapeEx { get; set; }
 		public ECrossSectionProcess Process { get; set; }
 		public double H { get; set; }
 		public double B { get; set; }
@@ -126,6 +153,7 @@ namespace ElroLia
 		public List<ElroLiaLoadGroup> LoadGroups { get; } = new List<ElroLiaLoadGroup>();
 		public List<ElroLiaLoadCase> LoadCases { get; } = new List<ElroLiaLoadCase>();
 		public List<ElroLiaCombination> Combinations { get; } = new List<ElroLiaCombination>();
+		public List<ElroLiaReference> References { get; } = new List<ElroLiaReference>();
 
 		/// <summary>The model's interface pointer.</summary>
 		public IElroLiaModel* Open()
@@ -177,6 +205,26 @@ namespace ElroLia
 			}
 			*(char**)cell = chars;
 			return new _bstr_t(cell);
+		}
+
+		/// <summary>The unique id of the item numbered <paramref name="number"/>.</summary>
+		internal static int UidOf<TItem>(List<TItem> items, int number) where TItem : ElroLiaItem
+		{
+			TItem item = Item(items, number);
+			return item.Uid != 0 ? item.Uid : number;
+		}
+
+		/// <summary>Number (1-based) of the item of the unique id, or EUserError.UE_NOT_FOUND.</summary>
+		internal static int IndexOfUid<TItem>(List<TItem> items, int uid) where TItem : ElroLiaItem
+		{
+			for (int i = 1; i <= items.Count; i++)
+			{
+				if (UidOf(items, i) == uid)
+				{
+					return i;
+				}
+			}
+			return (int)EUserError.UE_NOT_FOUND;
 		}
 
 		internal static object Target(IntPtr handle)

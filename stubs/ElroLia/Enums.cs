@@ -8,6 +8,8 @@ namespace ElroLia
 	{
 		lbFalse = 0,
 		lbTrue = -1,
+		ELB_False = lbFalse,
+		ELB_True = lbTrue,
 	}
 
 	/// <summary>Kind of a material.</summary>
@@ -19,6 +21,8 @@ namespace ElroLia
 		EMT_Timber,
 		EMT_Aluminium,
 		EMT_Material,
+		mtSteel = EMT_Steel,
+		mtConcrete = EMT_Concrete,
 	}
 
 	/// <summary>How a steel cross-section is made.</summary>
@@ -66,6 +70,15 @@ namespace ElroLia
 		LCT_WIND,
 		LCT_SEISMIC,
 		LCT_ACCIDENTAL,
+		// the COM API's names (permanent, snow, wind: the kinds above; the others its own)
+		G = LCT_PERMANENT,
+		S = LCT_SNOW,
+		W = LCT_WIND,
+		S0 = 100,
+		SL,
+		Q,
+		CMT,
+		CQC,
 	}
 
 	/// <summary>Kind of a load group.</summary>
@@ -79,6 +92,15 @@ namespace ElroLia
 		GT_SEISMICSECONDARY,
 		GT_SNOW,
 		GT_WIND,
+		// the COM API's names (dead, live, wind: the kinds above; the others its own)
+		LOADGROUP_DEAD = GT_PERMANENT,
+		LOADGROUP_LIVE = GT_VARIABLE,
+		LOADGROUP_WIND = GT_WIND,
+		LOADGROUP_VIBRATION = 100,
+		LOADGROUP_TEMPERATUREICE,
+		LOADGROUP_GEO,
+		LOADGROUP_CRANES,
+		LOADGROUP_FIRE,
 	}
 
 	/// <summary>How the load cases of a group combine.</summary>
@@ -86,6 +108,8 @@ namespace ElroLia
 	{
 		GCT_OR,
 		GCT_AND,
+		/// <summary>The load cases of the group exclude each other (COM API).</summary>
+		MUTEX,
 	}
 
 	/// <summary>Kind of a load combination.</summary>
@@ -98,5 +122,53 @@ namespace ElroLia
 		CT_SLS_CHARACTERISTIC,
 		CT_SLS_FREQUENT,
 		CT_SLS_QUASIPERMANENT,
+		// the COM API's kinds
+		ULS = 100,
+		SLS,
+		ALS,
+		SeismicELF,
+		SeismicMRS,
+		EnvelopeZero,
+		EnvelopeULS,
+	}
+
+	/// <summary>Kind of a member's lines (COM API).</summary>
+	public enum ELineType
+	{
+		LT_Beam,
+		LT_Rib,
+		LT_Truss,
+		LT_CableLine,
+	}
+
+	/// <summary>Kind of a reference of local axes (COM API).</summary>
+	public enum EReferenceType
+	{
+		RT_None,
+		RT_VectorRotation,
+		RT_PointRotation,
+		RT_AngleRotation,
+	}
+
+	/// <summary>Shape kind of a cross-section as the COM API gives it.</summary>
+	public enum ECrossSectionShapeEx
+	{
+		cs_Other,
+		cs_IT_Tri,
+		cs_C_Round_hollow,
+		cs_R_Rect,
+		cs_Pipe,
+		cs_Parallelogram,
+		cs_Trapezium,
+		cs_Rhombus,
+		cs_MyPipe,
+	}
+
+	/// <summary>Error codes of the COM API (negative results).</summary>
+	public enum EUserError
+	{
+		/// <summary>No item of the given id or index.</summary>
+		UE_NOT_FOUND = -1,
+		UE_NODE_NOT_FOUND = UE_NOT_FOUND,
 	}
 }

@@ -16,7 +16,7 @@ namespace ElroLia
 
 	/// <summary>The model.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public unsafe struct IElroLiaModel
+	public unsafe partial struct IElroLiaModel
 	{
 		private System.IntPtr handle;
 
@@ -39,7 +39,7 @@ namespace ElroLia
 
 	/// <summary>The nodes of the model.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct IElroLiaNodes
+	public partial struct IElroLiaNodes
 	{
 		private System.IntPtr handle;
 
@@ -56,7 +56,7 @@ namespace ElroLia
 
 	/// <summary>The lines of the model.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public unsafe struct IElroLiaLines
+	public unsafe partial struct IElroLiaLines
 	{
 		private System.IntPtr handle;
 
@@ -69,7 +69,7 @@ namespace ElroLia
 
 	/// <summary>A line.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct IElroLiaLine
+	public partial struct IElroLiaLine
 	{
 		private System.IntPtr handle;
 
@@ -86,7 +86,7 @@ namespace ElroLia
 
 	/// <summary>The members of the model.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public unsafe struct IElroLiaMembers
+	public unsafe partial struct IElroLiaMembers
 	{
 		private System.IntPtr handle;
 
@@ -99,7 +99,7 @@ namespace ElroLia
 
 	/// <summary>A member.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct IElroLiaMember
+	public partial struct IElroLiaMember
 	{
 		private System.IntPtr handle;
 
@@ -121,7 +121,7 @@ namespace ElroLia
 
 	/// <summary>The materials of the model.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public unsafe struct IElroLiaMaterials
+	public unsafe partial struct IElroLiaMaterials
 	{
 		private System.IntPtr handle;
 
@@ -134,7 +134,7 @@ namespace ElroLia
 
 	/// <summary>A material.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct IElroLiaMaterial
+	public partial struct IElroLiaMaterial
 	{
 		private System.IntPtr handle;
 
@@ -169,7 +169,7 @@ namespace ElroLia
 
 	/// <summary>The cross-sections of the model.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public unsafe struct IElroLiaCrossSections
+	public unsafe partial struct IElroLiaCrossSections
 	{
 		private System.IntPtr handle;
 
@@ -182,7 +182,7 @@ namespace ElroLia
 
 	/// <summary>A cross-section.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct IElroLiaCrossSection
+	public partial struct IElroLiaCrossSection
 	{
 		private System.IntPtr handle;
 
@@ -221,7 +221,7 @@ namespace ElroLia
 
 	/// <summary>The load cases of the model, with the load groups they belong to.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public unsafe struct IElroLiaLoadCases
+	public unsafe partial struct IElroLiaLoadCases
 	{
 		private System.IntPtr handle;
 
@@ -243,7 +243,7 @@ namespace ElroLia
 
 	/// <summary>A load group.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct IElroLiaLoadGroup
+	public partial struct IElroLiaLoadGroup
 	{
 		private System.IntPtr handle;
 
@@ -269,7 +269,7 @@ namespace ElroLia
 
 	/// <summary>The load combinations of the model.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct IElroLiaLoadCombinations
+	public partial struct IElroLiaLoadCombinations
 	{
 		private System.IntPtr handle;
 
