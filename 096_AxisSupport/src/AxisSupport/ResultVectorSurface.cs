@@ -8,12 +8,8 @@ namespace AxisSupport {
  using Media = System.Windows.Media;
 
  using GALVENO.DataModel;
- using CI.Diagnostics;
  using GALVENO.Geometry3D;
  using GALVENO.StructModel;
- using CI.StructuralElements;
- using GALVENO.StructModel.CrossSectionTypes;
- using CrossSectionTypes = GALVENO.StructModel.CrossSectionTypes;
  using GALVENO.StructModel.Loading;
  using GALVENO.StructModel.Structure;
 
