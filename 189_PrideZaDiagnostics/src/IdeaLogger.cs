@@ -15,7 +15,7 @@ namespace PrideZa.Diagnostics
 	/// The logger handed out by <see cref="IdeaDiagnostics.GetLogger"/>: writes through
 	/// <see cref="LogWriter"/> and reports errors through the diagnostics' Sentry collector.
 	/// </summary>
-	public class IdeaLogger : IIdeaLogger
+	public partial class IdeaLogger : IIdeaLogger
 	{
 		/// <summary>Properties and operations pushed on the current flow, innermost last.</summary>
 		private static readonly AsyncLocal<KeyValuePair<string, object>[]> pushed = new AsyncLocal<KeyValuePair<string, object>[]>();
@@ -208,6 +208,7 @@ namespace PrideZa.Diagnostics
 			{
 				text += " {" + string.Join(", ", properties.Select(p => p.Key + "=" + p.Value)) + "}";
 			}
+			text += Enrichment();
 			LogWriter.Write(level, writtenName, text, exception);
 			if (level >= LogLevel.Information && level < LogLevel.Error)
 			{

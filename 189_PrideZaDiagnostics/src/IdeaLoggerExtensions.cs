@@ -15,5 +15,11 @@ namespace PrideZa.Diagnostics
 		{
 			return TraceLog.LogWriter.IsEnabled(LogLevel.Trace);
 		}
+
+		/// <summary>Logs the appender's named values as one information line, after the message if one is given.</summary>
+		public static void LogInformation(this IIdeaLogger logger, string message = null, IdeaAppender attachment = null)
+		{
+			logger.LogInformation(string.Join(" ", new[] { message, attachment?.ToString() }).Trim());
+		}
 	}
 }

@@ -52,6 +52,20 @@ namespace IdeaRcsRestApi
 			BackgroundLicenseJobs = checkLicense.BackgroundLicenseJobs;
 			ReservedSeat = checkLicense.ReservedSeat;
 
+			WebApplication app = CreateApp(args);
+
+			await app.RunAsync();
+
+			return 0;
+		}
+
+		/// <summary>
+		/// The program's web application with its services, controllers, progress hub and routes, as
+		/// Main runs it once the licence is checked.
+		/// </summary>
+		/// <param name="args">The input arguments ("-port &lt;port&gt;": the port on 127.0.0.1).</param>
+		public static WebApplication CreateApp(string[] args)
+		{
 			WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
 			string appTempDir = FolderCleaner.GetTempFolderToCleanUp();
 			builder.Services.AddSingleton<IAppSettings, AppSettings>(c => new AppSettings() { AppTempDir = appTempDir });
@@ -154,7 +168,7 @@ namespace IdeaRcsRestApi
 			});
 
 			builder.Services.AddSingleton<IRcsControllerFactory, RcsControllerFactory>();
-			builder.Services.AddSingleton<IRcsProjectCache, RcsProjectProjectCache>();
+			builder.Services.AddSingleton<IRcsProjectCache, RcsProjectCache>();
 
 			builder.Services.AddCors(options =>
 			{
@@ -172,6 +186,12 @@ namespace IdeaRcsRestApi
 				builder.WebHost.UseUrls(Resources.Prop.Url);
 				Console.WriteLine($"The port was taken from configuration: {Resources.Prop.Url}");
 			}
+			else
+			{
+				// "-port <port>": the port given, on 127.0.0.1 as the configured address
+				int portIndex = Array.FindIndex(args, arg => arg.ToLower().Contains("-port"));
+				builder.WebHost.UseUrls($"http://127.0.0.1:{int.Parse(args[portIndex + 1])}");
+			}
 
 			Console.WriteLine(@$"Contains SWAGGER files: {Directory.EnumerateFiles(AppContext.BaseDirectory, "*.html", SearchOption.AllDirectories).Any()}");
 
@@ -180,13 +200,16 @@ namespace IdeaRcsRestApi
 			// Register the services
 			InitLicense(builder.Services);
 
-			WebApplication app = builder.Build();
-
 			string loggingPath = Path.Combine(appTempDir, @"RestApiLogs/logfiles");
 
 			IIdeaLogger logger = new IdeaLogger(loggingPath)
 				.AddEnricher(new IdeaLogEnricherTimeToRunext())
 				.AddEnricher(new IdeaLogEnricherTimeToRunSpan());
+			// the logger of the controllers and the project cache
+			builder.Services.AddSingleton<IIdeaLogger>(logger);
+
+			WebApplication app = builder.Build();
+
 			IdeaAppender appBeg = new(null);
 			appBeg.Add("App", "Starting");
 			logger.LogInformation(attachment: appBeg);
@@ -251,9 +274,7 @@ namespace IdeaRcsRestApi
 			   .AllowAnyMethod()
 			   .AllowAnyHeader());
 
-			await app.RunAsync();
-
-			return 0;
+			return app;
 		}
 
 		private static void InitLicense(IServiceCollection serviceCollection)

@@ -50,7 +50,30 @@ namespace SyneLin.OpenModel.Concrete.CheckResult
 	/// </summary>
 	public class ConcreteCheckResults
 	{
+		/// <summary>
+		/// The governing value of each kind of check of the extreme.
+		/// </summary>
+		public ConcreteCheckResultOverall Overall { get; set; } = new ConcreteCheckResultOverall();
+
 		public List<ConcreteCheckResult> CheckResults { get; set; } = new List<ConcreteCheckResult>();
+	}
+
+	/// <summary>
+	/// The overall checks of an extreme.
+	/// </summary>
+	public class ConcreteCheckResultOverall
+	{
+		public List<ConcreteCheckResultOverallItem> Checks { get; set; } = new List<ConcreteCheckResultOverallItem>();
+	}
+
+	/// <summary>
+	/// The governing check value of one kind of check (1.0 is the limit).
+	/// </summary>
+	public class ConcreteCheckResultOverallItem
+	{
+		public CheckResultType ResultType { get; set; }
+
+		public double CheckValue { get; set; }
 	}
 
 	/// <summary>

@@ -156,3 +156,16 @@ namespace SyneLin.OpenModel.Message
 		public bool CreatedSuccessfully { get; set; }
 	}
 }
+
+namespace SyneLin.OpenModel.Message
+{
+	/// <summary>
+	/// An issue of the check engine's non-conformity catalogue, as a check result names it by its Guid.
+	/// </summary>
+	public class NonConformityIssue
+	{
+		public Guid Guid { get; set; }
+
+		public string Description { get; set; }
+	}
+}

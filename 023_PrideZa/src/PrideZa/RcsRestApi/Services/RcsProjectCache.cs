@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using PrideZa.IOM.VersionManager;
 using System.Xml.Serialization;
 using SyneLin.OpenModel;
-using GALVENO;
+using GALVENO.Common;
 using System;    
 
 namespace PrideZa.RcsRestApi.Services
