@@ -197,6 +197,9 @@ namespace IdeaRcsRestApi
 
 			builder.Services.AddSignalR();
 
+			// what UseExceptionHandler() answers an unhandled exception with (it needs a handler or this to start)
+			builder.Services.AddProblemDetails();
+
 			// Register the services
 			InitLicense(builder.Services);
 
