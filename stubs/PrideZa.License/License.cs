@@ -53,10 +53,11 @@ namespace PrideZa.License.Seat
 		Paid,
 	}
 
-	/// <summary>The features a seat can hold (those the launcher names).</summary>
+	/// <summary>The features a seat can hold (those the launcher and the design browser (107) name).</summary>
 	public enum FeatureId
 	{
 		CloudStorage,
+		NngSeatMltrainer,
 	}
 
 	public class ReservedFeature
@@ -78,6 +79,9 @@ namespace PrideZa.License.Seat
 	{
 		/// <summary>The seat held; null when none is.</summary>
 		Task<SeatStatus> GetSeatStatusAsync(EmbeddedOperationMode mode, CancellationToken cancellationToken);
+
+		/// <summary>True when the seat held has the feature reserved.</summary>
+		Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken);
 	}
 
 	/// <summary>A reserved seat; disposing it gives it back.</summary>
@@ -95,6 +99,11 @@ namespace PrideZa.License.Seat
 		public Task<SeatStatus> GetSeatStatusAsync(EmbeddedOperationMode mode, CancellationToken cancellationToken)
 		{
 			return Task.FromResult<SeatStatus>(null);
+		}
+
+		public Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken)
+		{
+			return Task.FromResult(false);
 		}
 	}
 
