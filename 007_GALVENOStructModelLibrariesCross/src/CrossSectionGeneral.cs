@@ -49,6 +49,10 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 			get { return cssJoints; }
 		}
 
+		public string MPRLName { get; set; }
+
+		public IList<Weld.ComponentWeld> Welds { get; set; } = new List<Weld.ComponentWeld>();
+
 		public CrossSectionType CrossSectionType
 		{
 			get { return crossSectionType; }

@@ -134,10 +134,9 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	}
 
 	/// <summary>
-	/// Bolt assembly of the library. (Only the type so far; its members come with the parts that use
-	/// it.)
+	/// Bolt assembly of the library, kept in the model's storage under its id like the sections.
 	/// </summary>
-	public interface IBoltAssembly
+	public interface IBoltAssembly : IModelItem
 	{
 	}
 

@@ -37,6 +37,8 @@ namespace SyneLin.IdeaProject
 
 		public ILibEntityRepository LibraryEntityRepository { get; set; }
 
+		public PrideZa.ConnectionDataStore.IConnectionDataStore ConnectionDataStore { get; set; }
+
 		public bool DeleteTempDirOnClose { get; set; } = true;
 
 		public ProjectLocationInfo ProjectLocation { get; } = new ProjectLocationInfo();
@@ -67,6 +69,14 @@ namespace SyneLin.IdeaProject
 				Directory.Delete(tempDir, true);
 				tempDir = null;
 			}
+		}
+
+		/// <summary>
+		/// Writes the project's structural model (its storage takes the changes made to it).
+		/// </summary>
+		public void Save()
+		{
+			ServiceInputParam?.StructuralModel?.Commit();
 		}
 
 		public void Dispose()

@@ -85,6 +85,18 @@ namespace Tests.PrideZaDRDBimService
 			public ProjectLocationInfo ProjectLocation { get; set; }
 
 			public ProjectInfo ProjectInfo { get; set; }
+
+			public ILibEntityRepository LibraryEntityRepository { get; set; }
+
+			public PrideZa.ConnectionDataStore.IConnectionDataStore ConnectionDataStore { get; set; }
+
+			public void Save()
+			{
+			}
+
+			public void Dispose()
+			{
+			}
 		}
 	}
 }

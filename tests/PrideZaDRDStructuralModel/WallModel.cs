@@ -57,7 +57,7 @@ namespace Tests.PrideZaDRDStructuralModel
 
 			public IProjectData Data { get; set; }
 
-			public IProjectData ProjectData => Data;
+			public IProjectData ProjectData { get => Data; set => Data = value; }
 
 			public global::AnalysisModel.IAnalysisModel AnalysisModel { get; set; }
 		}

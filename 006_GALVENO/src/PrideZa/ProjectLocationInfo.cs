@@ -5,6 +5,9 @@ namespace PrideZa;
 /// </summary>
 public class ProjectLocationInfo
 {
+	/// <summary>The project's file (or folder), as it was opened or made.</summary>
+	public string Root { get; set; }
+
 	/// <summary>Temp folder of the project, where its items are unpacked for editing.</summary>
 	public string TempDir { get; set; }
 
@@ -16,4 +19,13 @@ public class ProjectLocationInfo
 
 	/// <summary>Temp folder where the connection store works on its copy of that database.</summary>
 	public string ConnectionsTempDir { get; set; }
+
+	/// <summary>
+	/// File in the temp folder to which the project's library items are written for the check
+	/// applications to read (the shared library data); the name is chosen, no file shows it.
+	/// </summary>
+	public string TempLibEntReposFile()
+	{
+		return System.IO.Path.Combine(TempDir ?? string.Empty, "LibEntityRepository.dat");
+	}
 }

@@ -1,7 +1,7 @@
 using SyneLin;
 using SyneLin.OpenModel.Message;
 using PrideZa.Store.Helpers;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 using PrideZa.Store.Services;
 using PrideZa.Store.States;
 using System;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.DataModel;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 
 
 namespace PrideZa.Store.Actions

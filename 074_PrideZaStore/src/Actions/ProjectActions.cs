@@ -4,7 +4,6 @@ using System.Collections.Immutable;
 using System.Linq;
 using GALVENO.Common;
 using GALVENO.Common.BlobStorage;
-using GALVENO.Common.Interface.BlobStorage;
 using GALVENO.DataModel;
 using GALVENO.ProjectData;
 using GALVENO.StructModel;
@@ -17,7 +16,7 @@ using PrideZa.AppAutomation;
 using PrideZa.Common;
 using PrideZa.ConnectionDataStore;
 using PrideZa.ConnectionDataStore.Model;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 using PrideZa.Store.Services;
 using PrideZa.Store.States;
 using PrideZa.SettingsStore.BasicTypes;
@@ -134,10 +133,10 @@ public sealed class CreateProjectAction : ProjectAction
 		SharedAppSettings = sharedSettingsFactory.CreateApplicationSettings(
 			projectSettings.CountryCode.GetCodeType(),
 			unitSystem,
-			createParameters: true,
-			createMaterials: true,
-			blobStorage: new BlobStorageOnDisc(Project.ProjectLocation.Root, null),
-			generalSettingsProvider: generalSettings);
+			true,
+			true,
+			new BlobStorageOnDisc(Project.ProjectLocation.Root, null),
+			generalSettings);
 
 		ConnectionDataStore = connectionDataStoreFactory.GetStore(Project);
 		Project.ConnectionDataStore = ConnectionDataStore;
@@ -227,10 +226,10 @@ public sealed class OpenProjectAction : ProjectAction
 			SharedAppSettings = sharedSettingsFactory.CreateApplicationSettings(
 				Project.ProjectInfo.CountryCode.GetCodeType(),
 				unitSystem,
-				createParameters: containsConcrete,
-				createMaterials: true,
-				blobStorage: new BlobStorageOnDisc(Project.ProjectLocation.Root, null),
-				generalSettingsProvider: generalSettings
+				containsConcrete,
+				true,
+				new BlobStorageOnDisc(Project.ProjectLocation.Root, null),
+				generalSettings
 				);
 		}
 		finally

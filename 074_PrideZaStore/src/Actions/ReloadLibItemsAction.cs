@@ -3,7 +3,7 @@ using GALVENO.DataModel;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.CrossSection;
 using Redux;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 
 namespace PrideZa.Store.Actions;
 /// <summary>

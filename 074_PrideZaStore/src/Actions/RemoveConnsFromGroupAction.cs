@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using GALVENO.StructModel.Structure;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 using PrideZa.Store.Services;
 
 namespace PrideZa.Store.Actions

@@ -1,10 +1,8 @@
 using GALVENO.DataModel;
 using GALVENO.StructModel;
 using SyneLin;
-using PrideZa.AppAutomation.Connection;
 using PrideZa.Diagnostics;
 using PrideZa.Public;
-using PrideZa.Store.Projection;
 using PrideZa.Store.Services;
 using PrideZa.Store.States;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using Redux;
 using PrideZa.Store.Actions;
 using GALVENO.StructModel;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 using System.Collections.Immutable;
 using GALVENO.StructModel.Structure;
 

@@ -8,7 +8,7 @@ using PrideZa.Store.Helpers;
 using GALVENO.StructModel.Structure;
 using GALVENO.DataModel;
 using PrideZa.AppAutomation;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 
 namespace PrideZa.Store.Reducers
 {

@@ -1,8 +1,6 @@
 using SyneLin;
 using SyneLin.OpenModel;
 using SyneLin.OpenModel.Message;
-using SyneLin.WsBaseCore;
-using PrideZa.AppAutomation.Bim.BimObjects;
 using PrideZa.Public;
 using PrideZa.Store.States;
 using System.Collections.Generic;

@@ -3,10 +3,7 @@ using GALVENO.StructModel;
 using GALVENO.StructModel.Structure;
 using SyneLin;
 using PrideZa.Public;
-using PrideZa.Public.Results.RcsQuery;
-using PrideZa.Store.Model;
-using PrideZa.Store.Projection;
-using PrideZa.Store.Validation;
+using PrideZa.SMemberModel;
 
 namespace PrideZa.Store.Services
 {

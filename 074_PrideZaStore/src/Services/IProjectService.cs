@@ -4,7 +4,6 @@ using SyneLin;
 using SyneLin.OpenModel;
 using SyneLin.OpenModel.Message;
 using PrideZa.Public;
-using PrideZa.Store.Projection;
 using PrideZa.Store.States;
 using System.Collections.Generic;
 using System.Collections.Immutable;

@@ -1,7 +1,6 @@
 using SyneLin.IdeaProject;
 
 using GALVENO.ProjectData;
-using GALVENO.StructModel.Calculations;
 
 namespace PrideZa.Store.States
 {

@@ -8,7 +8,7 @@ namespace PrideZa.Store.States
 	/// </summary>
 	public class BimImportResult
 	{
-        public Model.ContainerStorageImmutable Storage { get; set; }
+        public PrideZa.SMemberModel.ContainerStorageImmutable Storage { get; set; }
 		public ImmutableList<SelectedItem> ImportedItems { get; set; }
 		public OpenMessages Messages { get; set; }
 		public string ValidateMessage { get; set; }

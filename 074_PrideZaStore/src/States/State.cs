@@ -4,10 +4,8 @@ using GALVENO.Services.NonConformity;
 using SyneLin;
 using SyneLin.OpenModel.Message;
 using SyneLin.WsLibCssService;
-using PrideZa.ConnectionChecks.Substructures;
-using PrideZa.Store.Model;
+using PrideZa.SMemberModel;
 using PrideZa.Store.Presentation;
-using PrideZa.Store.ProjectItems;
 using PrideZa.Store.ProjectItemsGrouping;
 using PrideZa.Store.Services;
 using PrideZa.Tools;
@@ -38,7 +36,7 @@ namespace PrideZa.Store.States
             LocalConnections = ImmutableList<NotContaineredItem>.Empty;
             ItemsChangeLog = ImmutableList<ChangedItemRecord>.Empty;
             SelectedItems = ImmutableList<SelectedItem>.Empty;
-            ConnectionsState = new ConnectionsState();
+            ConnectionsState = new ConnectionsState(null);
             Substructures = new SubStructureStates();
             ConcreteWalls = new ConcreteWallStates();
             // Starts with no sorted connection groups.

@@ -104,9 +104,9 @@ namespace PrideZa.Store.States
             {
                 type = typeof(IMember1D);
             }
-            else if (typeof(CheckMember.IDesignMember).IsAssignableFrom(item.Type))
+            else if (typeof(GALVENO.Common.CheckMember.IDesignMember).IsAssignableFrom(item.Type))
             {
-                type = typeof(CheckMember.IDesignMember);
+                type = typeof(GALVENO.Common.CheckMember.IDesignMember);
             }
             else if (typeof(IStructurePointSupportNode).IsAssignableFrom(item.Type))
             {

@@ -1,7 +1,4 @@
-using CI.Plugin.EventArgs;
 using GALVENO.Services.NonConformity;
-using PrideZa.Store.ProjectItems;
-using PrideZa.Stores.Abstractions.States;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;

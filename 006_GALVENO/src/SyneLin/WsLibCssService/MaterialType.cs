@@ -20,6 +20,11 @@ namespace SyneLin.WsLibCssService
 		WeldingMaterial = 128,
 		All = Steel | Concrete | Timber | Prestress | HeadedStudGrade | Reinforcement | BoltGrade | WeldingMaterial,
 
+		/// <summary>
+		/// No material kind: the application store's view profile while no project is open.
+		/// </summary>
+		Measure = 256,
+
 		// other callers' names
 		None = Nothing,
 		PreStress = Prestress,

@@ -133,6 +133,9 @@ namespace PrideZa.SMemberModel
 		private ImmutableDictionary<int, IMemberTapered> m_MemberTapereds;
 		private ImmutableDictionary<int, ISpan> m_Spans;
 		private ImmutableDictionary<int, ICheckMemberOld> m_CheckMembersOld;
+		private ImmutableDictionary<int, IConDesignGroup> m_ConDesignGroups;
+		private ImmutableDictionary<int, IConcreteWall> m_ConcreteWalls;
+		private ImmutableDictionary<int, IResultClass> m_ResultClasses;
 
 		/// <summary>
 		/// Default constructor.
@@ -668,6 +671,33 @@ namespace PrideZa.SMemberModel
 				containerHash[typeof (IMemberTapered).GUID] = Guid.NewGuid();
 			}
 		}
+		public ImmutableDictionary<int, IConDesignGroup> ConDesignGroups
+		{
+			get => m_ConDesignGroups;
+			set
+			{
+				m_ConDesignGroups = value;
+				containerHash[typeof (IConDesignGroup).GUID] = Guid.NewGuid();
+			}
+		}
+		public ImmutableDictionary<int, IConcreteWall> ConcreteWalls
+		{
+			get => m_ConcreteWalls;
+			set
+			{
+				m_ConcreteWalls = value;
+				containerHash[typeof (IConcreteWall).GUID] = Guid.NewGuid();
+			}
+		}
+		public ImmutableDictionary<int, IResultClass> ResultClasses
+		{
+			get => m_ResultClasses;
+			set
+			{
+				m_ResultClasses = value;
+				containerHash[typeof (IResultClass).GUID] = Guid.NewGuid();
+			}
+		}
 		public ImmutableDictionary<int, ISpan> Spans
 		{
 			get => m_Spans;
@@ -908,6 +938,12 @@ namespace PrideZa.SMemberModel
 				return RigidLinks;
 			else if (containerType == typeof (IMemberTapered).GUID)
 				return MemberTapereds;
+			else if (containerType == typeof (IConDesignGroup).GUID)
+				return ConDesignGroups;
+			else if (containerType == typeof (IConcreteWall).GUID)
+				return ConcreteWalls;
+			else if (containerType == typeof (IResultClass).GUID)
+				return ResultClasses;
 			else if (containerType == typeof (ISpan).GUID)
 				return Spans;
 			else if (containerType == typeof (ICheckMemberOld).GUID)
@@ -1028,6 +1064,12 @@ namespace PrideZa.SMemberModel
 				return new ImmutableContainer<IRigidLink>(this);
 			else if (containerType == typeof(IMemberTapered).GUID)
 				return new ImmutableContainer<IMemberTapered>(this);
+			else if (containerType == typeof(IConDesignGroup).GUID)
+				return new ImmutableContainer<IConDesignGroup>(this);
+			else if (containerType == typeof(IConcreteWall).GUID)
+				return new ImmutableContainer<IConcreteWall>(this);
+			else if (containerType == typeof(IResultClass).GUID)
+				return new ImmutableContainer<IResultClass>(this);
 			else if (containerType == typeof(ISpan).GUID)
 				return new ImmutableContainer<ISpan>(this);
 			else if (containerType == typeof(ICheckMemberOld).GUID)
@@ -1194,6 +1236,12 @@ namespace PrideZa.SMemberModel
 				RigidLinks = newVal as ImmutableDictionary<int, IRigidLink>;
 			else if (containerType == typeof (IMemberTapered).GUID)
 				MemberTapereds = newVal as ImmutableDictionary<int, IMemberTapered>;
+			else if (containerType == typeof (IConDesignGroup).GUID)
+				ConDesignGroups = newVal as ImmutableDictionary<int, IConDesignGroup>;
+			else if (containerType == typeof (IConcreteWall).GUID)
+				ConcreteWalls = newVal as ImmutableDictionary<int, IConcreteWall>;
+			else if (containerType == typeof (IResultClass).GUID)
+				ResultClasses = newVal as ImmutableDictionary<int, IResultClass>;
 			else if (containerType == typeof (ISpan).GUID)
 				Spans = newVal as ImmutableDictionary<int, ISpan>;
 			else if (containerType == typeof(ICheckMemberOld).GUID)
@@ -1264,6 +1312,9 @@ namespace PrideZa.SMemberModel
 			m_SubStructureFireDesign = src.m_SubStructureFireDesign;
 			m_RigidLinks = src.m_RigidLinks;
 			m_MemberTapereds = src.m_MemberTapereds;
+			m_ConDesignGroups = src.m_ConDesignGroups;
+			m_ConcreteWalls = src.m_ConcreteWalls;
+			m_ResultClasses = src.m_ResultClasses;
 			m_Spans = src.m_Spans;
 			m_CheckMembersOld = src.m_CheckMembersOld;
 			// The named map is shared like the dictionaries and is not part of the token
@@ -1331,6 +1382,9 @@ namespace PrideZa.SMemberModel
 					{typeof(ISubStructureFireDesign).GUID, SubStructureFireDesign},
 					{typeof(IRigidLink).GUID, RigidLinks},
 					{typeof(IMemberTapered).GUID, MemberTapereds},
+					{typeof(IConDesignGroup).GUID, ConDesignGroups},
+					{typeof(IConcreteWall).GUID, ConcreteWalls},
+					{typeof(IResultClass).GUID, ResultClasses},
 					{typeof(ISpan).GUID, Spans},
 					{typeof(ICheckMemberOld).GUID, CheckMembersOld}
 				};
@@ -1658,6 +1712,24 @@ namespace PrideZa.SMemberModel
 				_memberTapereds.AddRange(cMemberTapered.GetElements());
 				MemberTapereds = _memberTapereds.ToImmutable();
 			}
+			if (storage.TryGetContainer<IConDesignGroup>(out IContainer<IConDesignGroup> cConDesignGroups))
+			{
+				ImmutableDictionary<int, IConDesignGroup>.Builder _ConDesignGroups = ImmutableDictionary.CreateBuilder<int, IConDesignGroup>();
+				_ConDesignGroups.AddRange(cConDesignGroups.GetElements());
+				ConDesignGroups = _ConDesignGroups.ToImmutable();
+			}
+			if (storage.TryGetContainer<IConcreteWall>(out IContainer<IConcreteWall> cConcreteWalls))
+			{
+				ImmutableDictionary<int, IConcreteWall>.Builder _ConcreteWalls = ImmutableDictionary.CreateBuilder<int, IConcreteWall>();
+				_ConcreteWalls.AddRange(cConcreteWalls.GetElements());
+				ConcreteWalls = _ConcreteWalls.ToImmutable();
+			}
+			if (storage.TryGetContainer<IResultClass>(out IContainer<IResultClass> cResultClasses))
+			{
+				ImmutableDictionary<int, IResultClass>.Builder _ResultClasses = ImmutableDictionary.CreateBuilder<int, IResultClass>();
+				_ResultClasses.AddRange(cResultClasses.GetElements());
+				ResultClasses = _ResultClasses.ToImmutable();
+			}
 			if (storage.TryGetContainer<ISpan>(out IContainer<ISpan> cSpan))
 			{
 				ImmutableDictionary<int, ISpan>.Builder _spans = ImmutableDictionary.CreateBuilder<int, ISpan>();
@@ -1789,6 +1861,9 @@ namespace PrideZa.SMemberModel
 			MemberTapereds = tMemberTapereds.ToImmutable();
 			ImmutableDictionary<int, ISpan>.Builder tSpans = ImmutableDictionary.CreateBuilder<int, ISpan>();
 			Spans = tSpans.ToImmutable();
+			ConDesignGroups = ImmutableDictionary.Create<int, IConDesignGroup>();
+			ConcreteWalls = ImmutableDictionary.Create<int, IConcreteWall>();
+			ResultClasses = ImmutableDictionary.Create<int, IResultClass>();
 			ImmutableDictionary<int, ICheckMemberOld>.Builder tCheckMembersOld = ImmutableDictionary.CreateBuilder<int, ICheckMemberOld>();
 			CheckMembersOld = tCheckMembersOld.ToImmutable();
 

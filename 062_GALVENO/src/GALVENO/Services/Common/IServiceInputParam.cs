@@ -20,9 +20,9 @@ namespace GALVENO.Services.Common
 
 		/// <summary>
 		/// Project data of the structural model (design code, code dependent data); null when the
-		/// model keeps none.
+		/// model keeps none. A caller that read it from the model may set it.
 		/// </summary>
-		GALVENO.ProjectData.IProjectData ProjectData { get; }
+		GALVENO.ProjectData.IProjectData ProjectData { get; set; }
 
 		/// <summary>
 		/// The analysis model (K2) of the structural model, kept in its working directory; null until

@@ -18,11 +18,22 @@ namespace GALVENO.Services.Common
 
 		public global::AnalysisModel.IAnalysisModel AnalysisModel { get; set; }
 
-		/// <summary>The first project data record kept in the model's storage (null when none).</summary>
+		private IProjectData projectDataSet;
+
+		/// <summary>The project data set here, else the first record kept in the model's storage (null when none).</summary>
 		public IProjectData ProjectData
 		{
+			set
+			{
+				projectDataSet = value;
+			}
 			get
 			{
+				if (projectDataSet != null)
+				{
+					return projectDataSet;
+				}
+
 				IContainer<IProjectData> projectData;
 				if (StructuralModel != null && StructuralModel.ContainerStorage.TryGetContainer(out projectData) && projectData.Any())
 				{
