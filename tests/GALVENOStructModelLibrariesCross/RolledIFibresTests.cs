@@ -60,6 +60,8 @@ namespace Tests.GALVENOStructModelLibrariesCross
 
 			public System.Windows.Rect Bounds => Items[0].Geometry.Outline.Bounds;
 			public IList<ICssJoint> CssJoints => null;
+			public string MPRLName { get; set; }
+			public IList<GALVENO.StructModel.Libraries.CrossSection.Weld.ComponentWeld> Welds { get; set; }
 		}
 
 		private static IList<ICssFibre> StressPoints(ICrossSection css)
