@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
 using GALVENO.Common;
-using GALVENO.SceneDrw2D.Scene2D;
+using static GALVENO.SceneDrw2D.Scene2D;
 
 namespace GALVENO.UI.Common
 {
