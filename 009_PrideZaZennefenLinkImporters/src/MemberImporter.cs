@@ -14,6 +14,7 @@ using PrideZa.Plugin;
 
 using MathNet.Numerics;
 using MathNet.Spatial.Euclidean;
+using Vector3D = MathNet.Spatial.Euclidean.Vector3D;
 
 using System;
 using System.Collections.Generic;

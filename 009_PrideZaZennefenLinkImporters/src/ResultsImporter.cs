@@ -130,7 +130,7 @@ namespace PrideZa.ZennefenLink.Importers
                 foreach (LoadIdentifier load in loads)
                 {
                     InternalForcesBuilder<Member1D>.Sections sections = results.For(member, load);
-                    List<(double section, RFEMSectionResult res)> internalForces = sectionResults.Where(s => s.res.Loading == load).ToList();
+                    List<(double section, RFEMSectionResult res)> internalForces = sectionResults.Where(s => s.right.Loading == load).ToList();
                     GetResultsForMember(sections, internalForces);
                 }
                 

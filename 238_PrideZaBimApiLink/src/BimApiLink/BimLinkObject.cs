@@ -23,6 +23,11 @@ namespace PrideZa.BimApiLink
 		/// Country code of the present import.
 		/// </summary>
 		protected CountryCode CountryCode => BimLinkScope.Current.CountryCode;
+
+		/// <summary>
+		/// The link's user data of the present import (its settings chosen by the user).
+		/// </summary>
+		protected object UserData => BimLinkScope.Current.UserData;
 	}
 
 	/// <summary>
@@ -42,10 +47,16 @@ namespace PrideZa.BimApiLink
 			CountryCode = countryCode;
 			this.onExit = onExit;
 			previous = current.Value;
+			UserData = previous?.UserData;
 			current.Value = this;
 		}
 
 		public IBimApiImporter BimApiImporter { get; }
+
+		/// <summary>
+		/// The link's user data of the import (that of the enclosing scope unless set).
+		/// </summary>
+		public object UserData { get; set; }
 
 		public CountryCode CountryCode { get; }
 

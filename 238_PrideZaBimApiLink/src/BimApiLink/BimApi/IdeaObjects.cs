@@ -222,6 +222,11 @@ namespace PrideZa.BimApiLink.BimApi
 		public VariableType Variable { get; set; }
 
 		public IIdeaLoadGroup LoadGroup { get; set; }
+
+		/// <summary>
+		/// The description of the load case in the program it comes from.
+		/// </summary>
+		public string Description { get; set; }
 	}
 
 	public class IdeaCombiItem : AbstractIdeaObject<IIdeaCombiItem>, IIdeaCombiItem

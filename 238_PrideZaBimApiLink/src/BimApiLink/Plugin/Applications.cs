@@ -68,7 +68,7 @@ namespace PrideZa.BimApiLink.Plugin
 		{
 			BimApiImporter.Clear();
 			ScopeHook.Enter(countryCode);
-			return new BimLinkScope(BimApiImporter, countryCode, () => ScopeHook.Exit());
+			return new BimLinkScope(BimApiImporter, countryCode, () => ScopeHook.Exit()) { UserData = UserDataSource?.GetUserData() };
 		}
 
 		protected T RunOnScheduler<T>(Func<T> work)
