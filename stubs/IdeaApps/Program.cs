@@ -5,6 +5,7 @@
 // see what the app was handed. The record is "<app>.started.txt" beside the first argument that
 // names an existing file (the project the app was handed), else in the working directory: the
 // arguments one a line, then "project: <full path of that file>" when there is one. Exit code 0.
+// Built as IdeaCheckbot.exe it is also the connection app a BIM hosting starts (BimHostingClient.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +33,9 @@ namespace IdeaApps
 				lines.Add("project: " + project);
 			}
 			string folder = project != null ? Path.GetDirectoryName(project) : Directory.GetCurrentDirectory();
+#if BIMHOSTING
+			lines.AddRange(BimHostingClient.Run(args, app, folder));
+#endif
 			File.WriteAllLines(Path.Combine(folder, app + ".started.txt"), lines);
 			return 0;
 		}

@@ -97,7 +97,7 @@ namespace PrideZa.BimImporter
 			{
 				throw new ArgumentNullException(nameof(obj));
 			}
-			return GetEntry(KindOf(obj.GetType()), obj.Id, null).IomId;
+			return GetEntry(KindOf(obj.GetType()), obj.Id, bimApiImporter?.GetIdentifier(obj)).IomId;
 		}
 
 		public int GetIomId(IIdentifier identifier)

@@ -29,6 +29,11 @@ namespace PrideZa.BimApiLink.Importers
 		IIdeaObject Get(IIdentifier identifier);
 
 		/// <summary>
+		/// The identifier the item was made for in this scope, or null.
+		/// </summary>
+		IIdentifier GetIdentifier(IIdeaObject obj);
+
+		/// <summary>
 		/// Forgets the items made so far (a new import reads the model anew).
 		/// </summary>
 		void Clear();
@@ -211,6 +216,18 @@ namespace PrideZa.BimApiLink.Importers
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
 				throw;
 			}
+		}
+
+		public IIdentifier GetIdentifier(IIdeaObject obj)
+		{
+			foreach (var pair in made)
+			{
+				if (ReferenceEquals(pair.Value, obj))
+				{
+					return pair.Key;
+				}
+			}
+			return null;
 		}
 
 		public void Clear()

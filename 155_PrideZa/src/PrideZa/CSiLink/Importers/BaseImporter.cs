@@ -1,7 +1,6 @@
 using SyneLin.OpenModel.Message;
 using PrideZa.BimApi;
 using PrideZa.BimApiLink.Importers;
-using PrideZa.BimApiLink.Importers.Model;
 using PrideZa.CSiLink.Utils;
 using PrideZa.Diagnostics;
 using PrideZa.Plugin;

@@ -1,8 +1,9 @@
-using IOM = SyneLin.OpenModel.Geometry3D;
 using MathNet.Spatial.Euclidean;
 
 namespace PrideZa.CSiLink.Utils
 {
+    using IOM = SyneLin.OpenModel.Geometry3D;
+
     static class VectorExtension
     {
         /// <summary>
