@@ -277,11 +277,10 @@ namespace RobotToIdeaOpenModelBase
 		}
 
 		/// <summary>
-		/// Writes the conversion table into the folder (made when missing), replacing the earlier one.
+		/// Writes the conversion table into the folder, replacing the earlier one.
 		/// </summary>
 		public static void SaveConversiontTables(string folder, ConversionTable conversionTable)
 		{
-			Directory.CreateDirectory(folder);
 			var serializer = new XmlSerializer(typeof(ConversionTable));
 			using (var writer = new XmlTextWriter(new FileStream(Path.Combine(folder, ConversionTableFileName), FileMode.Create), Encoding.Unicode))
 			{

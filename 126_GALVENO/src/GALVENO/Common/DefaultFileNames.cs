@@ -34,5 +34,12 @@ namespace GALVENO.Common
 		/// chosen, no file shows it.
 		/// </summary>
 		public const string SummaryDirectory = "Summary";
+
+		/// <summary>
+		/// Prefix of the folder beside an outside program's model that holds a link's files for it
+		/// (the prefix followed by the model's name: the exported open model, the conversion table,
+		/// the connection projects); the name is chosen, no file shows it.
+		/// </summary>
+		public const string PrideZaDir = "PrideZa-";
 	}
 }
