@@ -8,7 +8,6 @@ using PrideZa.Diagnostics;
 using PrideZa.Diagnostics.Checks;
 using PrideZa.Diagnostics.UserEvents;
 using PrideZa.Plugin;
-using PrideZa.SDS2BIMApiLink;
 using PrideZa.SDS2BIMApiLinkPlugin;
 using SyneLin.OpenModel;
 

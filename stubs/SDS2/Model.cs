@@ -67,8 +67,26 @@ namespace DesignData.SDS2.Database
 	{
 		public static string JobsDirectory { get; set; } = Environment.GetEnvironmentVariable("SDS2_JOBS") ?? Path.Combine(Environment.CurrentDirectory, "jobs");
 
-		/// <summary>The job open in the running host.</summary>
-		public static Job Current { get; set; }
+		private static Job current;
+
+		/// <summary>
+		/// The job open in the running host; a plug-in process the host starts finds it by the name
+		/// the host puts in the environment variable SDS2_CURRENT_JOB (null when none is open).
+		/// </summary>
+		public static Job Current
+		{
+			get
+			{
+				string name = Environment.GetEnvironmentVariable("SDS2_CURRENT_JOB");
+				if (current == null && !string.IsNullOrEmpty(name))
+				{
+					current = Open(name);
+				}
+
+				return current;
+			}
+			set { current = value; }
+		}
 
 		public string Name { get; set; }
 
