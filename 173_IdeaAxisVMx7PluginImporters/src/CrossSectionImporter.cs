@@ -8,6 +8,7 @@ using ElroLia;
 using PrideZa.Diagnostics.PluginAdapter;
 using PrideZa.PluginsTools.CrossSectionConversions;
 using IdeaAxisVMx7Plugin.CssConverters;
+using SyneLin.OpenModel;
 using SyneLin.OpenModel.CrossSection;
 using System;
 using PrideZa.Diagnostics;

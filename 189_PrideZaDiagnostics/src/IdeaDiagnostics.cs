@@ -44,6 +44,15 @@ namespace PrideZa.Diagnostics
 		}
 
 		/// <summary>
+		/// Returns the logger of a class, named by its full name in lower case (as callers name
+		/// theirs by hand, e.g. "ideaaxisvmx7plugin.importers.loadcaseimporter").
+		/// </summary>
+		public static IIdeaLogger GetLogger<T>(LoggerCreationOptions loggerCreationOptions = default)
+		{
+			return GetLogger(typeof(T).FullName.ToLowerInvariant(), loggerCreationOptions);
+		}
+
+		/// <summary>
 		/// Sets up the diagnostics of a program: the log file (in the folder of the settings, else
 		/// in the per-user log folder), whether lines go to the console as well, and the Sentry
 		/// project errors are reported to. Disposing the result flushes and closes it all.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Plugin;
+using PrideZa.Plugin;
 
 namespace PrideZa.PluginsTools.CrossSectionConversions
 {
