@@ -57,6 +57,7 @@ namespace PrideZa.License.Seat
 	public enum FeatureId
 	{
 		CloudStorage,
+		NngSeatMltrainer,
 	}
 
 	public class ReservedFeature
@@ -78,6 +79,9 @@ namespace PrideZa.License.Seat
 	{
 		/// <summary>The seat held; null when none is.</summary>
 		Task<SeatStatus> GetSeatStatusAsync(EmbeddedOperationMode mode, CancellationToken cancellationToken);
+
+		/// <summary>True when the seat held reserves the feature.</summary>
+		Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken);
 	}
 
 	/// <summary>A reserved seat; disposing it gives it back.</summary>
@@ -96,6 +100,12 @@ namespace PrideZa.License.Seat
 		{
 			return Task.FromResult<SeatStatus>(null);
 		}
+
+		/// <summary>No seat is held, so no feature is reserved.</summary>
+		public Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken)
+		{
+			return Task.FromResult(false);
+		}
 	}
 
 	public class SeatReservationService : ISeatReservationService
@@ -103,6 +113,26 @@ namespace PrideZa.License.Seat
 		public Task<ISeatReservation> ReserveSeatAsync(CancellationToken cancellationToken)
 		{
 			throw new UnauthorizedAccessException("No seat is available: not licensed.");
+		}
+	}
+}
+
+namespace PrideZa.License.Tools
+{
+	/// <summary>
+	/// Makes the licence library's services by their interface: here the stand-in's seat status
+	/// provider, which holds no seat.
+	/// </summary>
+	public static class LicenseObjectFactory
+	{
+		public static T CreateInstance<T>() where T : class
+		{
+			if (typeof(T) == typeof(PrideZa.License.Seat.ISeatStatusProvider))
+			{
+				return new PrideZa.License.Seat.SeatStatusProvider() as T;
+			}
+
+			throw new NotSupportedException($"The licence stand-in makes no {typeof(T).Name}.");
 		}
 	}
 }

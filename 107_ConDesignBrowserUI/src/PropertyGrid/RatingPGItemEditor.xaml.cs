@@ -1,5 +1,4 @@
 using SyneLin.Controls.PropertyGrid.Editors;
-using SyneLin.Controls.Primitives;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -5,6 +5,7 @@ using GALVENO.UI.Common.Controls;
 using GALVENO.UI.Common.Converters;
 using SyneLin.Controls.PropertyGrid;
 using PrideZa.ConDesignProposer.Common;
+using LoadTransferType = SyneLin.OpenModel.Connection.LoadTransferType;
 
 namespace ConDesignBrowserUI.PropertyGrid
 {

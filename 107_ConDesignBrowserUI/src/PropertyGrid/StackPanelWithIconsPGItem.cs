@@ -5,6 +5,7 @@ using System.Windows;
 using SyneLin.Controls.PropertyGrid;
 using ConDesignBrowserUI.Properties;
 using PrideZa.ConDesignProposer.Common;
+using LoadTransferType = SyneLin.OpenModel.Connection.LoadTransferType;
 
 namespace ConDesignBrowserUI.PropertyGrid
 {
@@ -59,9 +60,9 @@ namespace ConDesignBrowserUI.PropertyGrid
 
 			string[] tooltips = new string[]
 				{
-					Resources.LoadTransferType_Moment_Tooltip,
-					Resources.LoadTransferType_Shear_Tooltip,
-					Resources.LoadTransferType_Truss_Tooltip
+					Properties.Resources.LoadTransferType_Moment_Tooltip,
+					Properties.Resources.LoadTransferType_Shear_Tooltip,
+					Properties.Resources.LoadTransferType_Truss_Tooltip
 				};
 
 			for (int i = 0; i < iconPaths.Length; i++)

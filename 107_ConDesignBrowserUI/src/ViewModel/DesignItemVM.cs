@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using GALVENO.Common;
 using PrideZa.ConDesignProposer.Common;
+using LoadTransferType = SyneLin.OpenModel.Connection.LoadTransferType;
 using SyneLin.Controls.PropertyGrid;
 using System.Collections.ObjectModel;
 using PrideZa.PropertyGrid;

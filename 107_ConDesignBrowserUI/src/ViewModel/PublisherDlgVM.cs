@@ -17,6 +17,7 @@ using SyneLin.Controls.PropertyGrid;
 using PrideZa.AppErrorHandler.Interfaces;
 using PrideZa.Common.Memento;
 using PrideZa.ConDesignProposer.Common;
+using LoadTransferType = SyneLin.OpenModel.Connection.LoadTransferType;
 using PrideZa.ConDesignProposer.Common.Exceptions;
 using PrideZa.Diagnostics;
 using PrideZa.Mvvm.Command;

@@ -1,4 +1,5 @@
 using PrideZa.ConDesignProposer.Common;
+using LoadTransferType = SyneLin.OpenModel.Connection.LoadTransferType;
 using PrideZa.PropertyGrid;
 using PrideZa.PropertyGrid.Presentation;
 using SyneLin.Controls.PropertyGrid;

@@ -13,6 +13,9 @@ namespace SyneLin.OpenModel.Connection
 		Moment = 1,
 		Shear = 2,
 		Truss = 4,
+
+		// other callers' names
+		BendingMoment = Moment,
 	}
 
 	/// <summary>
