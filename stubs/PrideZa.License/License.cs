@@ -53,7 +53,7 @@ namespace PrideZa.License.Seat
 		Paid,
 	}
 
-	/// <summary>The features a seat can hold (those the launcher and the design browser (107) name).</summary>
+	/// <summary>The features a seat can hold (those the launcher names).</summary>
 	public enum FeatureId
 	{
 		CloudStorage,
@@ -80,7 +80,7 @@ namespace PrideZa.License.Seat
 		/// <summary>The seat held; null when none is.</summary>
 		Task<SeatStatus> GetSeatStatusAsync(EmbeddedOperationMode mode, CancellationToken cancellationToken);
 
-		/// <summary>True when the seat held has the feature reserved.</summary>
+		/// <summary>True when the seat held reserves the feature.</summary>
 		Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken);
 	}
 
@@ -101,6 +101,7 @@ namespace PrideZa.License.Seat
 			return Task.FromResult<SeatStatus>(null);
 		}
 
+		/// <summary>No seat is held, so no feature is reserved.</summary>
 		public Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken)
 		{
 			return Task.FromResult(false);
@@ -112,6 +113,26 @@ namespace PrideZa.License.Seat
 		public Task<ISeatReservation> ReserveSeatAsync(CancellationToken cancellationToken)
 		{
 			throw new UnauthorizedAccessException("No seat is available: not licensed.");
+		}
+	}
+}
+
+namespace PrideZa.License.Tools
+{
+	/// <summary>
+	/// Makes the licence library's services by their interface: here the stand-in's seat status
+	/// provider, which holds no seat.
+	/// </summary>
+	public static class LicenseObjectFactory
+	{
+		public static T CreateInstance<T>() where T : class
+		{
+			if (typeof(T) == typeof(PrideZa.License.Seat.ISeatStatusProvider))
+			{
+				return new PrideZa.License.Seat.SeatStatusProvider() as T;
+			}
+
+			throw new NotSupportedException($"The licence stand-in makes no {typeof(T).Name}.");
 		}
 	}
 }
