@@ -53,7 +53,7 @@ namespace PrideZa.License.Seat
 		Paid,
 	}
 
-	/// <summary>The features a seat can hold (those the launcher names).</summary>
+	/// <summary>The features a seat can hold (those the launcher and the design browser (107) name).</summary>
 	public enum FeatureId
 	{
 		CloudStorage,
@@ -113,26 +113,6 @@ namespace PrideZa.License.Seat
 		public Task<ISeatReservation> ReserveSeatAsync(CancellationToken cancellationToken)
 		{
 			throw new UnauthorizedAccessException("No seat is available: not licensed.");
-		}
-	}
-}
-
-namespace PrideZa.License.Tools
-{
-	/// <summary>
-	/// Makes the licence library's services by their interface: here the stand-in's seat status
-	/// provider, which holds no seat.
-	/// </summary>
-	public static class LicenseObjectFactory
-	{
-		public static T CreateInstance<T>() where T : class
-		{
-			if (typeof(T) == typeof(PrideZa.License.Seat.ISeatStatusProvider))
-			{
-				return new PrideZa.License.Seat.SeatStatusProvider() as T;
-			}
-
-			throw new NotSupportedException($"The licence stand-in makes no {typeof(T).Name}.");
 		}
 	}
 }
