@@ -114,6 +114,13 @@ namespace System.Windows.Controls
 
 namespace System.Windows.Controls
 {
+	public class Label : global::System.Windows.Controls.ContentControl
+	{
+	}
+}
+
+namespace System.Windows.Controls
+{
 	public class Grid : global::System.Windows.Controls.Panel
 	{
 	}
