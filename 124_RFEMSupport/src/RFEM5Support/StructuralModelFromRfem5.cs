@@ -204,6 +204,8 @@ namespace RFEM5Support
             OpenMessages messages;
             new StructuralModelCreator().Create(structuralModel, openModel, out messages);
             Messages = messages;
+            // Dangerous combinations are cleared: they may refer to load cases just replaced.
+            structuralModel.GetDangerousCombiProvider().Clear();
 
             if (analysisModel != null)
             {
