@@ -28,7 +28,8 @@ namespace Tests.RFEMSupport
 
 		/// <summary>
 		/// Two members in the host (a beam IPE 300 from node 1 to 2, a column HE 200 B from node 2
-		/// up to 3, the host's Z pointing down), steel S 235, a permanent load case; plus a
+		/// up to 3, the host's Z pointing down), steel S 235, a permanent and an imposed load case
+		/// and a combination of them; plus a
 		/// member of a tube on its own, which the converter can't make.
 		/// </summary>
 		public Rfem5ImportTests()
@@ -45,6 +46,8 @@ namespace Tests.RFEMSupport
 			host.AddMember(2, 2, 2, 3);
 			host.AddMember(3, 3, 2, 4);
 			host.AddLoadCase(1, "LC1", H.ActionCategoryType.Permanent);
+			host.AddLoadCase(2, "LC2", H.ActionCategoryType.Imposed);
+			host.AddLoadCombination(1, "CO1", "1.35*LC1 + LC2 + 1.5*LC9");
 			application.Models.Add(host);
 			application.Active = host;
 			application.Start();
@@ -90,6 +93,10 @@ namespace Tests.RFEMSupport
 				Assert.Same(steel, column.CrossSectionBegin.Components.Items.Single().Material);
 				var loadCase = model.ContainerStorage.GetContainer<ILoadCase>().GetValue(1);
 				Assert.Equal(("LC1", LoadCaseType.Permanent), (loadCase.Name, loadCase.LoadType));
+				// The combination's terms of the model's load cases (LC9 is none), a factor 1 where none is written.
+				ICombiInput combi = model.ContainerStorage.GetContainer<ICombiInput>().GetValue(1);
+				Assert.Equal("CO1", combi.Name);
+				Assert.Equal(new[] { (1, 1.35), (2, 1.0) }, combi.Items.Select(i => (i.LoadCase.Id, i.Coeff)));
 
 				// The analysis model: a node per point, a frame element per member's element.
 				Assert.Equal(3, analysis.Nodes.Count);

@@ -16,8 +16,9 @@ namespace RFEM5Support
     /// <see cref="TypeOfSelectedObject"/>) with the nodes of their lines, one element per straight
     /// piece of a line, their cross-sections (rolled I sections from the host's section database)
     /// and steel materials (from its material database), and the host's load cases; then builds the
-    /// analysis model on them (<see cref="AnalysisModelFromRfem5"/>). Items keep the host's numbers
-    /// (members, nodes, load cases); cross-sections and materials get the project's ids of the
+    /// analysis model on them (<see cref="AnalysisModelFromRfem5"/>); the load combinations as
+    /// linear combinations of the load cases. Items keep the host's numbers
+    /// (members, nodes, load cases, combinations); cross-sections and materials get the project's ids of the
     /// conversion table. The global Z axis of the host points down unless the model says otherwise:
     /// Y and Z are turned (<see cref="GlobalCoordSysCoeff"/>).
     /// </summary>
@@ -204,6 +205,10 @@ namespace RFEM5Support
             OpenMessages messages;
             new StructuralModelCreator().Create(structuralModel, openModel, out messages);
             Messages = messages;
+            if (!tdOnly)
+            {
+                AddLoadCombinations(model.GetLoads().GetLoadCombinations(), structuralModel);
+            }
             // Dangerous combinations are cleared: they may refer to load cases just replaced.
             structuralModel.GetDangerousCombiProvider().Clear();
 
@@ -377,6 +382,64 @@ namespace RFEM5Support
                 default:
                     return Om.Loading.LoadCaseType.Variable;
             }
+        }
+
+        /// <summary>
+        /// The host's load combinations as linear combinations of the model's load cases, each its
+        /// host number: the terms of the definition ("1.35*LC1 + 1.5*LC2", a load case without a
+        /// factor counts once; terms of other combinations and of load cases the model lacks are
+        /// left out), the kind of combination by its design situation.
+        /// </summary>
+        private static void AddLoadCombinations(IEnumerable<H.LoadCombination> combinations, IStructuralModel structuralModel)
+        {
+            var loadCases = structuralModel.ContainerStorage.GetContainer<GALVENO.StructModel.Loading.ILoadCase>();
+            var combis = structuralModel.ContainerStorage.GetContainer<GALVENO.StructModel.Loading.ICombiInput>();
+            var term = new System.Text.RegularExpressions.Regex(@"^\s*(?:([0-9]+(?:\.[0-9]+)?)\s*\*\s*)?LC([0-9]+)\b");
+            foreach (H.LoadCombination combination in combinations)
+            {
+                var combi = new GALVENO.StructModel.Loading.CombiInputEC
+                {
+                    Name = string.IsNullOrEmpty(combination.ID) ? "CO" + combination.Loading.No.ToString(CultureInfo.InvariantCulture) : combination.ID,
+                    Description = combination.Description,
+                    TypeLinear_Envelope = GALVENO.StructModel.Loading.TypeLinEnv.Linear,
+                    TypeCombiEC = GetCombiType(combination.DesignSituation),
+                    TypeOfCombination = 1,
+                };
+                foreach (string part in (combination.Definition ?? string.Empty).Split('+'))
+                {
+                    var match = term.Match(part);
+                    GALVENO.StructModel.Loading.ILoadCase loadCase;
+                    if (match.Success && loadCases.GetElements().TryGetValue(int.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture), out loadCase))
+                    {
+                        double coeff = match.Groups[1].Success ? double.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture) : 1.0;
+                        combi.Items.Add(new GALVENO.StructModel.Loading.CombiItem(loadCase, coeff));
+                    }
+                }
+                combis.AddWithId(combi, combination.Loading.No);
+            }
+        }
+
+        private static GALVENO.StructModel.TypeOfCombi_EC GetCombiType(H.DesignSituationType designSituation)
+        {
+            switch (designSituation)
+            {
+                case H.DesignSituationType.SlsCharacteristic:
+                    return GALVENO.StructModel.TypeOfCombi_EC.SLS_Characteristic;
+                case H.DesignSituationType.SlsFrequent:
+                    return GALVENO.StructModel.TypeOfCombi_EC.SLS_Frequent;
+                case H.DesignSituationType.SlsQuasiPermanent:
+                    return GALVENO.StructModel.TypeOfCombi_EC.SLS_QuasiPermanent;
+            }
+            string name = designSituation.ToString();
+            if (name.Contains("Accidental"))
+            {
+                return GALVENO.StructModel.TypeOfCombi_EC.EC0_Accidental;
+            }
+            if (name.Contains("Seismic"))
+            {
+                return GALVENO.StructModel.TypeOfCombi_EC.EC0_Seismic;
+            }
+            return GALVENO.StructModel.TypeOfCombi_EC.EC0_STR_EQU;
         }
 
         private static Om.Loading.LoadCaseSubType GetLoadSubType(H.ActionCategoryType category)
