@@ -2,7 +2,6 @@ using SyneLin.OpenModel;
 using PrideZa.BimApiLink;
 using PrideZa.Diagnostics;
 using PrideZa.Plugin;
-using PrideZa.Plugin.Utilities;
 using PrideZa.Public.Tools;
 using Sentry;
 using System;
