@@ -143,9 +143,9 @@ namespace PrideZa.AdvanceSteelBIMApiLinkPlugin
 			}, default, TaskCreationOptions.None, _taskScheduler).WaitForAwaiterResultOnNonUiThread();
 		}
 
-		protected override PrideZa.Plugin.ModelBIM ImportSelection(CountryCode countryCode, RequestedItemsType requestedType)
+		protected override ModelBIM ImportSelection(CountryCode countryCode, RequestedItemsType requestedType)
 		{
-			PrideZa.Plugin.ModelBIM modelBim = null;
+			ModelBIM modelBim = null;
 			switch (requestedType)
 			{
 				// Substructure uses the same connection import as Connections.

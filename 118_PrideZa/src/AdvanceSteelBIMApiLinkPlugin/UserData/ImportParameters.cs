@@ -1,5 +1,4 @@
 using PrideZa.AdvanceSteelBIMApiLinkPlugin.utils;
-using PrideZa.PluginLogger;
 
 namespace PrideZa.AdvanceSteelBIMApiLinkPlugin.UserData
 {

@@ -2,7 +2,6 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Geometry;
 using GALVENO;
-using PrideZa.AdvanceSteelBIMApiLinkPlugin.Bimclient;
 using PrideZa.BimApi;
 using PrideZa.BimApiLink.Identifiers;
 using System;
