@@ -8,6 +8,15 @@ namespace PrideZa.ConDesignProposer.Common
     {
         Private,
         Company,
-        Local
+        Local,
+
+        // the other kinds the design browser (107) and the project's callers name
+        PrideZa,
+        Public,
+        IdeaLib,
+        Shared,
+        Personal,
+        Predefined,
+        Standard,
     }
 }

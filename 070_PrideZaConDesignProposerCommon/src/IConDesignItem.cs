@@ -25,5 +25,22 @@ namespace PrideZa.ConDesignProposer.Common
         LoadTransferType LoadTransferType { get; set; }
 
         bool IsParametric { get; set; }
+
+        /// <summary>
+        /// Version of the item's data (ConDesignItem.CDI_Data_CurrentVersion when written now).
+        /// </summary>
+        string Version { get; set; }
+
+        DateTime Created { get; set; }
+
+        /// <summary>
+        /// Id of the user who owns the item.
+        /// </summary>
+        string OwnerId { get; set; }
+
+        /// <summary>
+        /// Id of the item's picture.
+        /// </summary>
+        Guid PictureId { get; set; }
     }
 }

@@ -12,6 +12,11 @@ namespace PrideZa.ConDesignProposer.Common
         Welded = 2,
         Cleat = 4,
         Anchoring = 8,
-        Modification = 16
+        Modification = 16,
+
+        // other callers' names (the design browser's filters and labels)
+        Anchor = Anchoring,
+        FilterBolt = Bolted,
+        FilterWeld = Welded,
     }
 }

@@ -12,6 +12,10 @@ namespace PrideZa.ConDesignProposer.Common
 
         Must,
 
-        MustNot
+        MustNot,
+
+        // other callers' names
+        DoesNotMatter = Ignore,
+        Yes = Must,
     }
 }
