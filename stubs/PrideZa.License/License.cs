@@ -80,7 +80,7 @@ namespace PrideZa.License.Seat
 		/// <summary>The seat held; null when none is.</summary>
 		Task<SeatStatus> GetSeatStatusAsync(EmbeddedOperationMode mode, CancellationToken cancellationToken);
 
-		/// <summary>True when the seat held has the feature reserved.</summary>
+		/// <summary>True when the seat held reserves the feature.</summary>
 		Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken);
 	}
 
@@ -101,6 +101,7 @@ namespace PrideZa.License.Seat
 			return Task.FromResult<SeatStatus>(null);
 		}
 
+		/// <summary>No seat is held, so no feature is reserved.</summary>
 		public Task<bool> IsFeatureReservedAsync(FeatureId feature, CancellationToken cancellationToken)
 		{
 			return Task.FromResult(false);
