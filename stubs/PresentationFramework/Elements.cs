@@ -114,13 +114,6 @@ namespace System.Windows.Controls
 
 namespace System.Windows.Controls
 {
-	public class Label : global::System.Windows.Controls.ContentControl
-	{
-	}
-}
-
-namespace System.Windows.Controls
-{
 	public class Grid : global::System.Windows.Controls.Panel
 	{
 	}
