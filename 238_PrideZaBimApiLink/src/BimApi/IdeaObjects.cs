@@ -204,6 +204,17 @@ namespace PrideZa.BimApi
 	}
 
 	/// <summary>
+	/// How a member meets a connection.
+	/// </summary>
+	public enum IdeaConnectedMemberType
+	{
+		/// <summary>
+		/// Connected to the connection's parts directly.
+		/// </summary>
+		DIRECT,
+	}
+
+	/// <summary>
 	/// A member as it meets a connection point.
 	/// </summary>
 	public interface IIdeaConnectedMember : IIdeaObject

@@ -20,6 +20,21 @@ namespace PrideZa.BimApiLink
 		}
 
 		/// <summary>
+		/// The item, or null when it can't be made (its importer fails or is missing).
+		/// </summary>
+		protected T GetMaybe<T>(Identifier<T> identifier) where T : IIdeaObject
+		{
+			try
+			{
+				return Get(identifier);
+			}
+			catch (Exception)
+			{
+				return default;
+			}
+		}
+
+		/// <summary>
 		/// Country code of the present import.
 		/// </summary>
 		protected CountryCode CountryCode => BimLinkScope.Current.CountryCode;

@@ -22,6 +22,7 @@ namespace PrideZa.BimApiLink.Identifiers
 	/// </summary>
 	public abstract class Identifier<T> : IIdentifier, IEquatable<Identifier<T>> where T : IIdeaObject
 	{
+		[Newtonsoft.Json.JsonIgnore]
 		public Type ObjectType => typeof(T);
 
 		public abstract object GetId();
@@ -49,9 +50,19 @@ namespace PrideZa.BimApiLink.Identifiers
 	}
 
 	/// <summary>
+	/// An identifier by a key that does not change (a number, a name, a handle): the kinds a link
+	/// keeps in its lists; Case is the identifier as the kind it is.
+	/// </summary>
+	public abstract class ImmutableIdentifier<T> : Identifier<T> where T : IIdeaObject
+	{
+		[Newtonsoft.Json.JsonIgnore]
+		public Identifier<T> Case => this;
+	}
+
+	/// <summary>
 	/// Item keyed by its number in the other program.
 	/// </summary>
-	public class IntIdentifier<T> : Identifier<T> where T : IIdeaObject
+	public class IntIdentifier<T> : ImmutableIdentifier<T> where T : IIdeaObject
 	{
 		public IntIdentifier(int id)
 		{
@@ -66,7 +77,7 @@ namespace PrideZa.BimApiLink.Identifiers
 	/// <summary>
 	/// Item keyed by its name (label, handle) in the other program.
 	/// </summary>
-	public class StringIdentifier<T> : Identifier<T> where T : IIdeaObject
+	public class StringIdentifier<T> : ImmutableIdentifier<T> where T : IIdeaObject
 	{
 		public StringIdentifier(string id)
 		{
@@ -79,25 +90,15 @@ namespace PrideZa.BimApiLink.Identifiers
 	}
 
 	/// <summary>
-	/// An item already made: the importer gives it back as it is. Keyed by the item's Id.
-	/// </summary>
-	public class ImmutableIdentifier<T> : Identifier<T> where T : IIdeaObject
-	{
-		public ImmutableIdentifier(T obj)
-		{
-			Object = obj;
-		}
-
-		public T Object { get; }
-
-		public override object GetId() => Object.Id;
-	}
-
-	/// <summary>
 	/// A member as it meets a connection point, keyed by the member's key.
 	/// </summary>
-	public class ConnectedMemberIdentifier<T> : Identifier<T> where T : IIdeaConnectedMember
+	public class ConnectedMemberIdentifier<T> : ImmutableIdentifier<T> where T : IIdeaConnectedMember
 	{
+		/// <summary>
+		/// How the member meets the connection.
+		/// </summary>
+		public IdeaConnectedMemberType ConnectedMemberType { get; set; } = IdeaConnectedMemberType.DIRECT;
+
 		private readonly object id;
 
 		public ConnectedMemberIdentifier(string id)
@@ -139,19 +140,19 @@ namespace PrideZa.BimApiLink.Identifiers
 
 		public Identifier<IIdeaNode> Node { get; set; }
 
-		public List<Identifier<IIdeaConnectedMember>> ConnectedMembers { get; } = new List<Identifier<IIdeaConnectedMember>>();
+		public List<ImmutableIdentifier<IIdeaConnectedMember>> ConnectedMembers { get; } = new List<ImmutableIdentifier<IIdeaConnectedMember>>();
 
-		public List<Identifier<IIdeaPlate>> Plates { get; } = new List<Identifier<IIdeaPlate>>();
+		public List<ImmutableIdentifier<IIdeaPlate>> Plates { get; } = new List<ImmutableIdentifier<IIdeaPlate>>();
 
-		public List<Identifier<IIdeaFoldedPlate>> FoldedPlates { get; } = new List<Identifier<IIdeaFoldedPlate>>();
+		public List<ImmutableIdentifier<IIdeaFoldedPlate>> FoldedPlates { get; } = new List<ImmutableIdentifier<IIdeaFoldedPlate>>();
 
-		public List<Identifier<IIdeaWeld>> Welds { get; } = new List<Identifier<IIdeaWeld>>();
+		public List<ImmutableIdentifier<IIdeaWeld>> Welds { get; } = new List<ImmutableIdentifier<IIdeaWeld>>();
 
-		public List<Identifier<IIdeaBoltGrid>> BoltGrids { get; } = new List<Identifier<IIdeaBoltGrid>>();
+		public List<ImmutableIdentifier<IIdeaBoltGrid>> BoltGrids { get; } = new List<ImmutableIdentifier<IIdeaBoltGrid>>();
 
-		public List<Identifier<IIdeaAnchorGrid>> AnchorGrids { get; } = new List<Identifier<IIdeaAnchorGrid>>();
+		public List<ImmutableIdentifier<IIdeaAnchorGrid>> AnchorGrids { get; } = new List<ImmutableIdentifier<IIdeaAnchorGrid>>();
 
-		public List<Identifier<IIdeaCut>> Cuts { get; } = new List<Identifier<IIdeaCut>>();
+		public List<ImmutableIdentifier<IIdeaCut>> Cuts { get; } = new List<ImmutableIdentifier<IIdeaCut>>();
 
 		/// <summary>
 		/// The node's key when the point has a node, else its position "x;y;z".

@@ -176,10 +176,6 @@ namespace PrideZa.BimApiLink.Importers
 			{
 				throw new ArgumentNullException(nameof(identifier));
 			}
-			if (identifier is ImmutableIdentifier<T> immutable)
-			{
-				return immutable.Object;
-			}
 			if (made.TryGetValue(identifier, out IIdeaObject obj))
 			{
 				return (T)obj;

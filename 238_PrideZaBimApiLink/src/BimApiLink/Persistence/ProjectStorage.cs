@@ -22,7 +22,7 @@ namespace PrideZa.BimApiLink.Persistence
 
 	/// <summary>
 	/// The project as a JSON file: the entries with their identifiers (the identifier's class
-	/// named, so that it is made again). Identifiers of given objects are not kept.
+	/// named, so that it is made again).
 	/// </summary>
 	public class JsonProjectStorage : IProjectStorage
 	{
@@ -61,15 +61,9 @@ namespace PrideZa.BimApiLink.Persistence
 				IomId = e.IomId,
 				Kind = e.Kind,
 				Key = e.Key,
-				Identifier = IsKept(e.Identifier) ? e.Identifier : null,
+				Identifier = e.Identifier,
 			}).ToList();
 			File.WriteAllText(FileName, JsonConvert.SerializeObject(entries, settings));
-		}
-
-		private static bool IsKept(IIdentifier identifier)
-		{
-			return identifier != null
-				&& !(identifier.GetType().IsGenericType && identifier.GetType().GetGenericTypeDefinition() == typeof(ImmutableIdentifier<>));
 		}
 	}
 }
