@@ -33,7 +33,8 @@ namespace RFEM5Support
         private readonly IDictionary<int, double> mapMemberLength = new Dictionary<int, double>();
 
         /// <summary>
-        /// Set for an import into the connection project (its connection points keep all members).
+        /// Set by the import into the connection project (086); no step of this conversion depends
+        /// on it.
         /// </summary>
         public bool PrideZaBIM_CCM;
 
@@ -65,6 +66,9 @@ namespace RFEM5Support
             set { myConversionTableData = value; }
         }
 
+        /// <summary>
+        /// The language the caller works in (kept; the names the conversion gives are the host's).
+        /// </summary>
         public void SetCurrentLang(string currLang)
         {
             currentLang = currLang;
