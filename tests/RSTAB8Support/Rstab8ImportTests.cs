@@ -44,6 +44,8 @@ namespace Tests.RSTAB8Support
 				Assert.True(AddResults(null, null, rstab, sm, am, true, false));
 			}
 
+			public static string Ids(params int[] ids) => UnParseID(ids);
+
 			public unsafe IPoint3D Node(IModel* rstab, IStructuralModel sm, double x, double y, double z, int id)
 			{
 				InitCoordinateSystem(rstab);
@@ -146,7 +148,10 @@ namespace Tests.RSTAB8Support
 			Assert.Equal(new[] { 1.0, 2, 4 }, new[] { node.X, node.Y, node.Z });
 		}
 
-		/// <summary>The host's id lists: ranges, spaces around dashes, non-numbers and ids below 1 left out.</summary>
+		/// <summary>
+		/// The host's id lists: ranges, spaces around dashes, non-numbers and ids below 1 left out;
+		/// written back, three or more in a row become a range, a pair stays a pair.
+		/// </summary>
 		[Fact]
 		public void IdListsOfTheHostAreParsed()
 		{
@@ -154,6 +159,7 @@ namespace Tests.RSTAB8Support
 			Assert.Equal(new[] { 1, 3, 4, 5, 9 }, import.ParseID("1, 3 - 5,x,0 9"));
 			Assert.Equal(new[] { 1, 2 }, import.ParseID("-1-2"));
 			Assert.Empty(import.ParseID("  "));
+			Assert.Equal("1-3,5,7,8", HostImport.Ids(1, 2, 3, 5, 7, 8));
 		}
 
 		private static long[] Longs(string path)
