@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
-using mprl_belt;
+using PrideZa.ConProjectManager;
 using System.Xml.Serialization;
 using System.Text;
 using PrideZa.Diagnostics;
-using PrideZa.ConnectionLink;
 
 namespace RfemToIdeaWizard
 {
