@@ -53,6 +53,14 @@ namespace SyneLin.OpenModel
 	public class BIMItemsGroup : BIMItemId
 	{
 		public List<BIMItemId> Items { get; set; } = new List<BIMItemId>();
+
+		/// <summary>
+		/// What the group is to be imported as (a connection, a structural member ...): the links
+		/// read a group's Type as this (125's Robot link); written as RequestedType beside the
+		/// item's Type.
+		/// </summary>
+		[XmlElement("RequestedType")]
+		public new RequestedItemsType Type { get; set; }
 	}
 
 	/// <summary>

@@ -50,6 +50,20 @@ namespace PrideZa.Plugin
 	/// </summary>
 	public abstract class ApplicationBIM : IApplicationBIM
 	{
+		protected ApplicationBIM()
+		{
+		}
+
+		/// <summary>
+		/// A link application that writes to the plugin logger (the Robot and RFEM links).
+		/// </summary>
+		protected ApplicationBIM(IPluginLogger logger)
+		{
+			Logger = logger;
+		}
+
+		protected IPluginLogger Logger { get; }
+
 		protected abstract string ApplicationName { get; }
 
 		public string GetApplicationName() => ApplicationName;

@@ -1,0 +1,68 @@
+using System.IO;
+using System.Linq;
+using System.Threading;
+using PrideZa.Plugin;
+using RobotConnectionLink;
+using RobotOM;
+using SyneLin.OpenModel;
+using SyneLin.OpenModel.Connection;
+using SyneLin.OpenModel.CrossSection;
+using SyneLin.OpenModel.Model;
+using SyneLin.OpenModel.Result;
+using Xunit;
+
+namespace Tests.RobotConnectionLink
+{
+	[Collection("processes")]
+	public class RobotLinkTests
+	{
+		/// <summary>
+		/// The link application of the analysis program (made by its plug-in factory) exports the
+		/// selected node as a connection: its point, the two bars meeting there as members with
+		/// their nodes, cross-sections and steel, the load cases in their groups and the beam's end
+		/// forces; the model is written beside the program's model with the conversion table, which
+		/// the highlight reads back to select the bars and the node in the program.
+		/// </summary>
+		[Fact]
+		public void TheSelectedNodeIsExportedAsAConnectionAndHighlightedBack()
+		{
+			using (var robot = new RobotModel())
+			{
+				Directory.CreateDirectory(robot.LinkFolder);
+				robot.Structure.Selections.Get(IRobotObjectType.I_OT_NODE).AddOne(2);
+				IApplicationBIM link = new Robot_PrideZa(robot.Application);
+
+				ModelBIM bim = link.ImportActive(CountryCode.ECEN, RequestedItemsType.Connection).Single();
+
+				OpenModel model = bim.Model;
+				Assert.Equal("frame.rtd", bim.Project);
+				ConnectionPoint point = Assert.Single(model.ConnectionPoint);
+				Assert.Equal(2, model.Point3D.Single(p => p.Id == point.Node.Id).Id);
+				Assert.Equal(new[] { "B1", "B2" }, model.Member1D.Select(m => m.Name).OrderBy(n => n));
+				Assert.Equal(Member1DType.Column, model.Member1D.Single(m => m.Name == "B1").Member1DType);
+				Assert.Equal(model.Member1D.Select(m => m.Id).OrderBy(i => i), point.ConnectedMembers.Select(m => m.MemberId.Id).OrderBy(i => i));
+				Assert.Equal(new[] { 1, 2, 3 }, model.Point3D.Select(p => p.Id).OrderBy(i => i));
+				Assert.Equal(new[] { "HEB 200", "IPE 300" }, model.CrossSection.Select(c => c.Name).OrderBy(n => n));
+				Assert.All(model.CrossSection.Cast<CrossSectionParameter>(), c => Assert.Equal(CrossSectionType.RolledI, c.CrossSectionType));
+				Assert.Equal(235e6, Assert.Single(model.MatSteel).fy);
+				Assert.Equal(new[] { "DL", "LL" }, model.LoadCase.Select(c => c.Name));
+				Assert.Equal(2, model.LoadGroup.Count);
+
+				ResultOnMember beam = bim.Results.ResultOnMembers.Single().Members.Single(m => m.Member.Id == 2);
+				var end = (ResultOfInternalForces)((ResultOnSection)beam.Results[1]).Results.First(r => ((ResultOfInternalForces)r).Loading.Id == 1);
+				Assert.Equal(-25e3, end.My, 6);
+				Assert.Equal(BIMItemType.Connection, Assert.Single(bim.Items).Type);
+
+				Assert.True(File.Exists(Path.Combine(robot.LinkFolder, "frame2.xml")));
+				Assert.True(File.Exists(Path.Combine(robot.LinkFolder, "frame2.xmlR")));
+
+				robot.Structure.Selections.Get(IRobotObjectType.I_OT_NODE).Clear();
+				link.ActivateInBIM(model.Member1D.Select(m => new BIMItemId { Type = BIMItemType.Member, Id = m.Id }).Concat(bim.Items).ToList());
+				RobotSelection bars = robot.Structure.Selections.Get(IRobotObjectType.I_OT_OBJECT);
+				Assert.Equal(new[] { 1, 2 }, Enumerable.Range(1, bars.Count).Select(bars.Get).OrderBy(n => n));
+				Assert.True(robot.Structure.Selections.Get(IRobotObjectType.I_OT_NODE).Contains(2));
+				Assert.Equal(1, robot.Application.Project.ViewMngr.RefreshCount);
+			}
+		}
+	}
+}
