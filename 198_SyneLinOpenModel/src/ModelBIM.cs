@@ -55,12 +55,10 @@ namespace SyneLin.OpenModel
 		public List<BIMItemId> Items { get; set; } = new List<BIMItemId>();
 
 		/// <summary>
-		/// What the group is to be imported as (a connection, a structural member ...): the links
-		/// read a group's Type as this (125's Robot link); written as RequestedType beside the
-		/// item's Type.
+		/// What the group is to be imported as (a connection, a structural member ...; 125's Robot
+		/// link imports each group as this).
 		/// </summary>
-		[XmlElement("RequestedType")]
-		public new RequestedItemsType Type { get; set; }
+		public RequestedItemsType RequestedType { get; set; }
 	}
 
 	/// <summary>

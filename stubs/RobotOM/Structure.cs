@@ -99,13 +99,20 @@ namespace RobotOM
 		}
 	}
 
-	/// <summary>The program's current selections, one per object type.</summary>
+	/// <summary>
+	/// The program's current selections, one per object type; the objects' selection is the bars'
+	/// (the model's objects are its bars).
+	/// </summary>
 	public class RobotSelectionFactory
 	{
 		private readonly Dictionary<IRobotObjectType, RobotSelection> selections = new Dictionary<IRobotObjectType, RobotSelection>();
 
 		public RobotSelection Get(IRobotObjectType type)
 		{
+			if (type == IRobotObjectType.I_OT_OBJECT)
+			{
+				type = IRobotObjectType.I_OT_BAR;
+			}
 			if (!selections.TryGetValue(type, out RobotSelection selection))
 			{
 				selection = new RobotSelection(type);

@@ -64,5 +64,29 @@ namespace Tests.RobotConnectionLink
 				Assert.Equal(1, robot.Application.Project.ViewMngr.RefreshCount);
 			}
 		}
+	
+
+		/// <summary>
+		/// A group asked as a structural member is selected in the program and exported alone:
+		/// the bar as a member, named in the model's items.
+		/// </summary>
+		[Fact]
+		public void AGroupIsImportedAsTheKindItAsks()
+		{
+			using (var robot = new RobotModel())
+			{
+				Directory.CreateDirectory(robot.LinkFolder);
+				IApplicationBIM link = new Robot_PrideZa(robot.Application);
+				var group = new BIMItemsGroup { RequestedType = RequestedItemsType.StructuralMember, Items = { new BIMItemId { Type = BIMItemType.Member, Id = 2 } } };
+
+				ModelBIM bim = link.ImportSelection(CountryCode.ECEN, new[] { group }.ToList()).Single();
+
+				Assert.Equal(RequestedItemsType.StructuralMember, bim.RequestedItems);
+				Member1D member = Assert.Single(bim.Model.Member1D);
+				Assert.Equal("B2", member.Name);
+				Assert.Empty(bim.Model.ConnectionPoint);
+				Assert.Equal(member.Id, Assert.Single(bim.Items).Id);
+			}
+		}
 	}
 }

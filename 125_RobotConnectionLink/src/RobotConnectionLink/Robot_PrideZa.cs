@@ -468,8 +468,8 @@ namespace RobotConnectionLink
                 // moment.
                 ActivateInBIM(group.Items);
                 var selectedItems = this.GetSelection(this.robot_app);
-                GetModelFEAForSelection(ref model, group.Type, selectedItems, settings, this.iDEAProgress);
-                model.RequestedItems = group.Type;
+                GetModelFEAForSelection(ref model, group.RequestedType, selectedItems, settings, this.iDEAProgress);
+                model.RequestedItems = group.RequestedType;
                 res.Add(model);
             }
 
