@@ -17,6 +17,34 @@ namespace Tests.RobotConnectionLink
 	public class RobotLinkTests
 	{
 		/// <summary>
+		/// The add-in's first command (and the WPF app's start) runs GetClient: the BIM link's
+		/// hosting starts the connection app (the stand-in IdeaCheckbot.exe beside the library) in
+		/// the link folder beside the model and serves it the program's link application over
+		/// gRPC; the app asks its name and the model of the selection, which the link also writes
+		/// into that folder. GetClient hands back no client (its static field is never set).
+		/// </summary>
+		[Fact]
+		public void GetClientServesTheModelToTheConnectionApp()
+		{
+			using (var robot = new RobotModel())
+			{
+				Assert.Null(RobotPrideZaClient.GetClient(robot.Application));
+
+				string record = Path.Combine(robot.LinkFolder, "IdeaCheckbot.started.txt");
+				for (int i = 0; i < 600 && !(File.Exists(record) && File.ReadAllLines(record).Any(l => l.StartsWith("bim messages:"))); i++)
+				{
+					Thread.Sleep(100);
+				}
+				string[] lines = File.ReadAllLines(record);
+				Assert.Contains("bim application: Autodesk Robot Structural Analysis", lines);
+				string model = File.ReadAllText(lines.Single(l => l.StartsWith("bim model: ")).Substring("bim model: ".Length));
+				Assert.Contains("<Name>DL</Name>", model);
+				Assert.True(File.Exists(Path.Combine(robot.LinkFolder, "frame.xml")));
+				Thread.Sleep(500);
+			}
+		}
+
+		/// <summary>
 		/// The link application of the analysis program (made by its plug-in factory) exports the
 		/// selected node as a connection: its point, the two bars meeting there as members with
 		/// their nodes, cross-sections and steel, the load cases in their groups and the beam's end
@@ -30,7 +58,7 @@ namespace Tests.RobotConnectionLink
 			{
 				Directory.CreateDirectory(robot.LinkFolder);
 				robot.Structure.Selections.Get(IRobotObjectType.I_OT_NODE).AddOne(2);
-				IApplicationBIM link = new Robot_PrideZa(robot.Application);
+				IApplicationBIM link = new RobotPrideZaClient.PluginFactory(robot.Application).Create();
 
 				ModelBIM bim = link.ImportActive(CountryCode.ECEN, RequestedItemsType.Connection).Single();
 
