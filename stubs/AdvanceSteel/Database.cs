@@ -74,6 +74,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
 			kBeamShortening,
 			kBeamNotchEx,
 			kBeamNotch2Ex,
+			kAutoConstructionObject,
 			kUserAutoConstructionObject,
 			kPassiveConstructionObject,
 			kConstructionHelper,
@@ -269,10 +270,24 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 
 		public List<FilerObject> CreatedObjects { get; } = new List<FilerObject>();
 
-		public override eObjectType Type() => eObjectType.kUserAutoConstructionObject;
+		/// <summary>Makes the object part of this connection: it is created by it and driven by it.</summary>
+		public T Create<T>(T obj) where T : FilerObject
+		{
+			CreatedObjects.Add(obj);
+			if (obj is ConstructionElement element)
+			{
+				element.DrivingPassiveConstructionObject = this;
+			}
+
+			return obj;
+		}
+
+		public override eObjectType Type() => eObjectType.kAutoConstructionObject;
 	}
 
+	/// <summary>A connection made by a connection tool the user runs.</summary>
 	public class UserAutoConstructionObject : AutoConstructionObject
 	{
+		public override eObjectType Type() => eObjectType.kUserAutoConstructionObject;
 	}
 }

@@ -40,7 +40,5 @@ namespace PrideZa.Plugin
 		/// Progress of the present stage, 0 to 1.
 		/// </summary>
 		void SetStageProgress(double progress);
-
-		void HideProgressDialog();
 	}
 }
