@@ -288,6 +288,12 @@ namespace Autodesk.AdvanceSteel.Modelling
 		public override eObjectType Type() => eObjectType.kCircleScrewBoltPattern;
 	}
 
+	/// <summary>A bolt grid of the newer connection tools.</summary>
+	public class BoltGridPattern : BoltPattern
+	{
+		public override eObjectType Type() => eObjectType.kBoltGridPattern;
+	}
+
 	public class AnchorPattern : BoltPattern
 	{
 		public override eObjectType Type() => eObjectType.kAnchorPattern;
@@ -336,6 +342,14 @@ namespace Autodesk.AdvanceSteel.Modelling
 	public class WeldPoint : WeldPattern
 	{
 		public override eObjectType Type() => eObjectType.kWeldPoint;
+
+		protected override eObjectType[] Kinds => new[] { eObjectType.kWeld };
+	}
+
+	/// <summary>A weld seam along the parts it joins.</summary>
+	public class WeldSeam : WeldPattern
+	{
+		public override eObjectType Type() => eObjectType.kWeldSeam;
 
 		protected override eObjectType[] Kinds => new[] { eObjectType.kWeld };
 	}
