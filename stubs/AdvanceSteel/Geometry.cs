@@ -179,7 +179,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			return true;
 		}
 
-		/// <summary>Every vertex of the other polyline lies inside this one or on it (in this polyline's plane, the xy projection).</summary>
+		/// <summary>Every vertex of the other polyline lies in this one's plane, inside it or on it.</summary>
 		public bool IsInside(Polyline3d other)
 		{
 			if (other == null || Vertices.Length < 3)
@@ -187,16 +187,54 @@ namespace Autodesk.AdvanceSteel.Geometry
 				return false;
 			}
 
-			return other.Vertices.All(p => Contains(p));
-		}
-
-		private bool Contains(Point3d p)
-		{
-			bool inside = false;
-			for (int i = 0, j = Vertices.Length - 1; i < Vertices.Length; j = i++)
+			// The plane's normal (Newell); the test is made in the plane's projection that keeps most of it.
+			double nx = 0, ny = 0, nz = 0;
+			for (int i = 0; i < Vertices.Length; i++)
 			{
 				var a = Vertices[i];
-				var b = Vertices[j];
+				var b = Vertices[(i + 1) % Vertices.Length];
+				nx += (a.y - b.y) * (a.z + b.z);
+				ny += (a.z - b.z) * (a.x + b.x);
+				nz += (a.x - b.x) * (a.y + b.y);
+			}
+
+			var normal = new Vector3d(nx, ny, nz);
+			if (normal.GetLength() == 0)
+			{
+				return false;
+			}
+
+			normal.Normalize();
+			if (other.Vertices.Any(p => Math.Abs((p - Vertices[0]).DotProduct(normal)) > Tol.Default))
+			{
+				return false;
+			}
+
+			Func<Point3d, Point3d> project;
+			if (Math.Abs(normal.z) >= Math.Abs(normal.x) && Math.Abs(normal.z) >= Math.Abs(normal.y))
+			{
+				project = p => new Point3d(p.x, p.y, 0);
+			}
+			else if (Math.Abs(normal.y) >= Math.Abs(normal.x))
+			{
+				project = p => new Point3d(p.x, p.z, 0);
+			}
+			else
+			{
+				project = p => new Point3d(p.y, p.z, 0);
+			}
+
+			var polygon = Vertices.Select(project).ToArray();
+			return other.Vertices.All(p => Contains(polygon, project(p)));
+		}
+
+		private static bool Contains(Point3d[] vertices, Point3d p)
+		{
+			bool inside = false;
+			for (int i = 0, j = vertices.Length - 1; i < vertices.Length; j = i++)
+			{
+				var a = vertices[i];
+				var b = vertices[j];
 				if (OnSegment(p, a, b))
 				{
 					return true;

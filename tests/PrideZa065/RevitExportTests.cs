@@ -231,3 +231,59 @@ namespace Tests.PrideZa065
 		}
 	}
 }
+
+namespace Tests.PrideZa065
+{
+	public class BeamCutTests
+	{
+		/// <summary>
+		/// The beam's features at the connection's end: its shortening becomes a cut of the beam (the one
+		/// at the far end does not); a contour notch that no plate of the connection makes becomes a
+		/// negative plate as thick as the notch is deep, cutting the beam.
+		/// </summary>
+		[Fact]
+		public void FeaturesAtTheConnectionEndCutTheBeam()
+		{
+			DatabaseManager.Clear();
+			ProfilesManager.Register(new ProfileType("IPE#@§@IPE300", "IPE300", 300, 150));
+			var beam = DatabaseManager.Add(new StraightBeam("IPE#@§@IPE300", new Point3d(0, 0, 0), new Point3d(3000, 0, 0), new Vector3d(0, 0, 1)) { Material = "S235" });
+			beam.AddFeature(new BeamShortening { End = Beam.eEnd.kEnd, CS = new Matrix3d(new Point3d(2990, 0, 0), new Vector3d(0, 1, 0), new Vector3d(0, 0, 1), new Vector3d(1, 0, 0)) });
+			beam.AddFeature(new BeamShortening { End = Beam.eEnd.kStart, CS = new Matrix3d(new Point3d(10, 0, 0), new Vector3d(0, 1, 0), new Vector3d(0, 0, 1), new Vector3d(1, 0, 0)) });
+			beam.AddFeature(new BeamMultiContourNotch
+			{
+				CS = new Matrix3d(new Point3d(2950, 0, 100), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0), new Vector3d(0, 0, 1)),
+				Polygon = new Polyline3d(new[] { new Point3d(2900, -100, 100), new Point3d(3000, -100, 100), new Point3d(3000, 100, 100), new Point3d(2900, 100, 100) }),
+				LowerClip = 0,
+				UpperClip = 50,
+			});
+
+			var doc = new Document();
+			var element = doc.Add(new FamilyInstance { FabricationUniqueId = beam.GetUniqueId() });
+			var handler = doc.Add(new StructuralConnectionHandler { BoundingBox = new BoundingBoxXYZ { Min = new XYZ(9.5, -1, -1), Max = new XYZ(10.5, 1, 1) } });
+			var selection = new SelectionDescriptorRevit
+			{
+				ConnectionPoint = new Point3d(3000, 0, 0),
+				Beams = new List<ObjectId> { beam.GetObjectId() },
+				SelectedBeams = new List<Beam> { beam },
+				ConectedObjects = new List<ObjectId>(),
+				SelectedRevitBeams = new List<Tuple<ElementId, long, Element>> { Tuple.Create(element.Id, beam.ASId, (Element)element) },
+				ConnectionElements = new List<Element> { handler },
+			};
+			var tool = new RevitToIOM(CountryCode.ECEN) { Revit = new UIApplication(doc), ConversionPointIdTable = new ConversionIdTable(), ConversionSelectionIdTable = new ConversionIdTable(), ConversionMemberIdTable = new ConversionIdTable() };
+			OpenModel om = tool.CreateIDEAOpenModel(CountryCode.ECEN);
+
+			tool.AddConnectionToOpenModel(om, selection, selection.SelectedRevitBeams);
+
+			ConnectionData connection = Assert.Single(om.Connections);
+			BeamData beamData = Assert.Single(connection.Beams);
+			CutData cut = Assert.Single(beamData.Cuts);
+			Assert.Equal(2.99, cut.PlanePoint.X, 9);
+			PlateData negative = Assert.Single(connection.Plates);
+			Assert.True(negative.IsNegativeObject);
+			Assert.Equal(0.05, negative.Thickness, 9);
+			CutBeamByBeamData byPlate = Assert.Single(connection.CutBeamByBeams);
+			Assert.Equal(negative.Id, byPlate.CuttingObject.Id);
+			Assert.Equal(beamData.Id, byPlate.ModifiedObject.Id);
+		}
+	}
+}
