@@ -24,7 +24,9 @@ namespace Tests.PrideZaSDS2Plugin
 		}
 
 		/// <summary>Saves the job in the jobs folder and runs the plug-in as the host starts it.</summary>
-		private (int exitCode, string output) Run(Job job, params string[] args)
+		private (int exitCode, string output) Run(Job job, params string[] args) => Start(job, null, args);
+
+		private (int exitCode, string output) Start(Job job, string currentJob, params string[] args)
 		{
 			Job.JobsDirectory = Path.Combine(dir, "jobs");
 			job.Save();
@@ -38,6 +40,11 @@ namespace Tests.PrideZaSDS2Plugin
 			start.EnvironmentVariables["SDS2_JOBS"] = Job.JobsDirectory;
 			start.EnvironmentVariables["TMPDIR"] = dir;
 			start.EnvironmentVariables["DisableIdeaTracking"] = "1";
+			if (currentJob != null)
+			{
+				start.EnvironmentVariables["SDS2_CURRENT_JOB"] = currentJob;
+			}
+
 			using (Process process = Process.Start(start))
 			{
 				process.StandardInput.Close();
@@ -80,6 +87,22 @@ namespace Tests.PrideZaSDS2Plugin
 			(exitCode, output) = Run(job, "-OutFile", Path.Combine(dir, "frame.xml"));
 			Assert.Equal(1, exitCode);
 			Assert.Contains("Missing name of project", output);
+		}
+
+		/// <summary>
+		/// Started without arguments by the host with a job open, the plug-in serves the job to the
+		/// connection app through the BIM hosting (the app, stubs/IdeaApps/IdeaCheckbot beside it,
+		/// asks for the connections and records what it got in the link's project folder).
+		/// </summary>
+		[Fact]
+		public void LinkModeServesTheOpenJobToTheConnectionApp()
+		{
+			var (exitCode, _) = Start(new Job { Name = "open" }, "open");
+
+			Assert.Equal(0, exitCode);
+			string[] record = File.ReadAllLines(Path.Combine(dir, "jobs", "open", "PrideZa", "IdeaCheckbot.started.txt"));
+			Assert.Contains("bim application: SDS2", record);
+			Assert.True(File.Exists(Path.Combine(dir, "jobs", "open", "PrideZa", "IdeaCheckbot.model.xml")));
 		}
 	}
 }
