@@ -53,6 +53,12 @@ namespace SyneLin.OpenModel
 	public class BIMItemsGroup : BIMItemId
 	{
 		public List<BIMItemId> Items { get; set; } = new List<BIMItemId>();
+
+		/// <summary>
+		/// What the group is to be imported as (a connection, a structural member ...; 125's Robot
+		/// link imports each group as this).
+		/// </summary>
+		public RequestedItemsType RequestedType { get; set; }
 	}
 
 	/// <summary>
