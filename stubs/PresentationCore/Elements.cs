@@ -207,19 +207,3 @@ namespace System.Windows
 	{
 	}
 }
-
-namespace System.Windows.Resources
-{
-	// The WPF build marks an application's loose content files (here the native libraries of Grpc.Core
-	// copied beside 004's exe) with it; reading the exe's attributes (its ResourceManager) loads it.
-	[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-	public sealed class AssemblyAssociatedContentFileAttribute : Attribute
-	{
-		public AssemblyAssociatedContentFileAttribute(string relativeContentFilePath)
-		{
-			RelativeContentFilePath = relativeContentFilePath;
-		}
-
-		public string RelativeContentFilePath { get; }
-	}
-}
