@@ -1,4 +1,3 @@
-using SyneLin.WsLibCssClient;
 
 namespace PrideZa.LibItemsInProjectEditor.ViewModels
 {

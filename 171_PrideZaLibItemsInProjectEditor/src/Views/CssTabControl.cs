@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using SyneLin.WsLibCssClient;
 using PrideZa.LibItemsInProjectEditor.ViewModels;
 
 namespace PrideZa.LibItemsInProjectEditor.Views
