@@ -1,3 +1,4 @@
+using PrideZa.LibItemsInProjectEditor.ViewModels;
 using System;
 
 namespace SyneLin.MprlClient.ViewModel;

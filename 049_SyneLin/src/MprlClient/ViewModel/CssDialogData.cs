@@ -1,3 +1,4 @@
+using PrideZa.LibItemsInProjectEditor.ViewModels;
 using System;
 using System.Windows;
 using PrideZa.Translation;

@@ -1,3 +1,4 @@
+using PrideZa.LibItemsInProjectEditor.ViewModels;
 using PrideZa.BimApi;
 using System.Data.Common;
 

@@ -1,3 +1,4 @@
+using PrideZa.LibItemsInProjectEditor.ViewModels;
 using GALVENO.DataModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using SyneLin.MprlClient.View.StringMap;
