@@ -43,16 +43,31 @@ namespace PrideZa.PropertyGrid.Common
     }
 
     /// <summary>
-    /// Steps a numeric value by the increments of the current unit.
+    /// Gives the value one step above or below a value (a small or a large step); false when there
+    /// is no such step.
     /// </summary>
-    public interface IUnitBasedPGNumberStepsProvider<T> where T : struct
+    public interface IPGNumberStepsProvider<T> where T : struct
+    {
+        bool TryGetNextValue(T currentValue, out T newValue, bool largeStep = false);
+
+        bool TryGetPreviousValue(T currentValue, out T newValue, bool largeStep = false);
+    }
+
+    /// <summary>
+    /// The unit a steps provider steps in: the number editors tell it the property's unit type and
+    /// symbol, whatever its value type.
+    /// </summary>
+    public interface IUnitBasedPGNumberStepsProviderBase
     {
         void UpdateUnitType(TypeUnit typeUnit, string unitSymbol);
 
         void UpdateUnitSymbol(string unitSymbol);
+    }
 
-        bool TryGetNextValue(T currentValue, out T newValue, bool largeStep = false);
-
-        bool TryGetPreviousValue(T currentValue, out T newValue, bool largeStep = false);
+    /// <summary>
+    /// Steps a numeric value by the increments of the current unit.
+    /// </summary>
+    public interface IUnitBasedPGNumberStepsProvider<T> : IPGNumberStepsProvider<T>, IUnitBasedPGNumberStepsProviderBase where T : struct
+    {
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using PrideZa.PropertyGrid.Common;
 using SyneLin.Common;
 
@@ -40,5 +41,25 @@ namespace PrideZa.PropertyGrid.Toolkit.Units
 		public static readonly Parameter<IUnitConverter> UnitConverter = new Parameter<IUnitConverter>("unit_converter");
 
 		public static readonly Parameter<string> UnitConverterParameter = new Parameter<string>("unit_converter_parameter");
+
+		/// <summary>
+		/// Turns the property's value into the text its number editor shows (the value, the converter's parameter).
+		/// </summary>
+		public static readonly Parameter<Func<double, object, string>> UnitConvert = new Parameter<Func<double, object, string>>("unit_convert");
+
+		/// <summary>
+		/// Reads the typed text back into the property's value; null when the text is no value.
+		/// </summary>
+		public static readonly Parameter<Func<string, object, double?>> UnitConvertBack = new Parameter<Func<string, object, double?>>("unit_convert_back");
+
+		/// <summary>
+		/// As UnitConvert, for the kind of quantity given by the property's Unit parameter.
+		/// </summary>
+		public static readonly Parameter<Func<TypeUnit, double, object, string>> ExplicitUnitConvert = new Parameter<Func<TypeUnit, double, object, string>>("explicit_unit_convert");
+
+		/// <summary>
+		/// As UnitConvertBack, for the kind of quantity given by the property's Unit parameter.
+		/// </summary>
+		public static readonly Parameter<Func<TypeUnit, string, object, double?>> ExplicitUnitConvertBack = new Parameter<Func<TypeUnit, string, object, double?>>("explicit_unit_convert_back");
 	}
 }

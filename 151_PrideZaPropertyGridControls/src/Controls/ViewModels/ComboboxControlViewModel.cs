@@ -64,7 +64,7 @@ public class ComboboxInnerViewModel<TValueType, TDisplayValue> : InnerPGControlV
 			if (!EqualityComparer<ComboboxPropertyOption<TValueType, TDisplayValue>>.Default.Equals(selectedOption, value))
 			{
 				// With no prior value the copy is null, so the set carries null.
-				RaiseSetValue(_lastValue?.CreateCopyWithSelectedOption(value), readyClose: true, forcedClose: true);
+				RaiseSetValue(_lastValue?.CreateCopyWithSelectedOption(value), forceAnnounce: true, updateValue: true);
 			}
 		}
 	}
@@ -174,7 +174,7 @@ public class ComboboxInnerViewModel<TValueType> : InnerPGControlViewModelBase<Co
 			// Unlike the two-type version, a set is raised when no value has been held yet.
 			if (!_isEdited && value != null && (_lastValue == null || !EqualityComparer<TValueType>.Default.Equals(_lastValue.SelectedOption, value)))
 			{
-				RaiseSetValue(_lastValue?.CreateCopyWithSelectedOption(value), readyClose: true, forcedClose: true);
+				RaiseSetValue(_lastValue?.CreateCopyWithSelectedOption(value), forceAnnounce: true, updateValue: true);
 			}
 		}
 	}
@@ -208,7 +208,7 @@ public class ComboboxInnerViewModel<TValueType> : InnerPGControlViewModelBase<Co
 		}
 	}
 }
-public class ComboboxViewModel<TValueType, TDisplayValue> : StandardPropertyPresenterViewModel<ComboboxPropertyValue<TValueType, TDisplayValue>>
+public partial class ComboboxViewModel<TValueType, TDisplayValue> : StandardPropertyPresenterViewModel<ComboboxPropertyValue<TValueType, TDisplayValue>>
 {
 	public ComboboxInnerViewModel<TValueType, TDisplayValue> InnerControl { get; }
 

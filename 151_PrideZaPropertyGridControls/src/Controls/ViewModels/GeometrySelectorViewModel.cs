@@ -6,6 +6,8 @@ using System.Linq;
 
 namespace PrideZa.PropertyGrid.Controls.Controls.ViewModels;
 
+using Resources = PrideZa.PropertyGrid.Controls.Properties.Resources;
+
 public class GeometrySelectorViewModel : PropertyPresenterViewModel<string>
 {
     private string _displayName;

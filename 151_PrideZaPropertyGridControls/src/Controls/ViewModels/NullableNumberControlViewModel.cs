@@ -11,7 +11,9 @@ using System.Windows;
 
 namespace PrideZa.PropertyGrid.Controls.Controls.ViewModels;
 
-public class NullableNumberControlViewModel<T> : StandardPropertyPresenterViewModel<T?> where T : struct
+using Resources = PrideZa.PropertyGrid.Controls.Properties.Resources;
+
+public partial class NullableNumberControlViewModel<T> : StandardPropertyPresenterViewModel<T?> where T : struct
 {
     public NullableNumberControlInnerViewModel<T> InnerControl { get; }
 

@@ -1,4 +1,5 @@
 using CI.Extension;
+using GALVENO;
 using SyneLin.Common;
 using PrideZa.Mvvm.Command;
 using PrideZa.Mvvm.Vm;
@@ -16,6 +17,8 @@ using System.Threading;
 
 namespace PrideZa.PropertyGrid.Controls.Controls.ViewModels
 {
+	using Resources = PrideZa.PropertyGrid.Controls.Properties.Resources;
+
 	public abstract partial class NumberControlInnerViewModelBase<T, T2> : InnerPGControlViewModelBase<T>
 	{
 		private string _automationId = "";
@@ -360,8 +363,9 @@ namespace PrideZa.PropertyGrid.Controls.Controls.ViewModels
 		/// While focused, the longer of the formatted and "NoFormat" texts is shown, so editing
 		/// starts from the fuller value. Equal lengths prefer "NoFormat".
 		/// </summary>
-		private string GetTextInternal(double value)
+		protected string GetTextInternal(T2 preview)
 		{
+			var value = Convert.ToDouble(preview);
 			var text = GetTextInternal(_propertyParameters, value, DefaultTypeUnit);
 			if (_isKeyboardFocused)
 			{

@@ -16,7 +16,7 @@ namespace PrideZa.PropertyGrid.Controls.Controls.ViewModels
 	/// Outer presenter that appends the unit symbol to the display name and then forwards the state
 	/// to the inner number box.
 	/// </summary>
-	public class NumberControlViewModel<T> : StandardPropertyPresenterViewModel<T> where T : struct
+	public partial class NumberControlViewModel<T> : StandardPropertyPresenterViewModel<T> where T : struct
 	{
 		public NumberControlInnerViewModelWSteps<T> InnerControl { get; }
 
