@@ -138,6 +138,39 @@ namespace GALVENO.StructModel.Libraries.CrossSection
 	/// </summary>
 	public interface IBoltAssembly : IModelItem
 	{
+		/// <summary>The grade of the bolt (its material).</summary>
+		IMaterial BoltGrade { get; set; }
+
+		/// <summary>Nominal diameter of the bolt [m].</summary>
+		double Diameter { get; set; }
+
+		/// <summary>Diameter of the hole for the bolt [m].</summary>
+		double Borehole { get; set; }
+
+		double HeadDiameter { get; set; }
+
+		double DiagonalHeadDiameter { get; set; }
+
+		double HeadHeight { get; set; }
+
+		/// <summary>Gross cross-section area of the shank [m^2].</summary>
+		double GrossArea { get; set; }
+
+		/// <summary>Tensile stress area of the threaded part [m^2].</summary>
+		double TensileStressArea { get; set; }
+
+		double NutThickness { get; set; }
+
+		double WasherThickness { get; set; }
+
+		/// <summary>Whether a washer is under the head.</summary>
+		bool WasherAtHead { get; set; }
+
+		/// <summary>Whether a washer is under the nut.</summary>
+		bool WasherAtNut { get; set; }
+
+		/// <summary>One of the default assemblies: shown read-only.</summary>
+		bool IsDefaultBoltAssembly { get; }
 	}
 
 	/// <summary>

@@ -6,6 +6,7 @@ using PrideZa.PropertyGrid.Creator;
 using PrideZa.PropertyGrid.Mutators;
 using PrideZa.PropertyGrid.Toolkit.Units;
 using GALVENO.StructModel.Libraries.Material;
+using GALVENO.StructModel.Libraries.CrossSection;
 using System.Linq;
 
 namespace PrideZa.PropertyGrid.Resources
