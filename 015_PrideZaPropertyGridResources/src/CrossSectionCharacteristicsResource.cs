@@ -1,12 +1,9 @@
 using SyneLin.Common;
 using PrideZa.PropertyGrid.Builder;
-using PrideZa.PropertyGrid.Controls.Attributes;
-using PrideZa.PropertyGrid.Controls.Units;
 using PrideZa.PropertyGrid.Creator;
 using PrideZa.PropertyGrid.Resources.Properties;
 using PrideZa.PropertyGrid.Toolkit.ConditionalVisibility;
 using PrideZa.PropertyGrid.Toolkit.Units;
-using PrideZa.PropertyGrid.Toolkit.Validation;
 using PropertyGrid.DescriptionTemplates;
 using System;
 using System.Collections.Generic;
@@ -44,7 +41,7 @@ namespace PrideZa.PropertyGrid.Resources
             // created first.
             GroupConfiguration characteristics = builder
                 .AddGroup(characteristicsGroupId)
-                .WithName(Resources.Characteristics);
+                .WithName(Properties.Resources.Characteristics);
 
             builder.AddProperty(x => x.A)
                 .WithGroup(characteristics)
