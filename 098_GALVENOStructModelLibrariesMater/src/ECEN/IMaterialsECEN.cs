@@ -49,6 +49,12 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 
 		SteelDiagramType DiagramType { get; set; }
 
+		/// <summary>
+		/// The strengths by plate thickness from the product library; null when the grade gives
+		/// fy/fu and fy40/fu40 (015's and 029's EN steel panels then show those).
+		/// </summary>
+		SyneLin.MprlModel.Material.MaterialStrengthProperty MaterialStrength { get; set; }
+
 		IPolygon2D UserDiagram { get; set; }
 	}
 

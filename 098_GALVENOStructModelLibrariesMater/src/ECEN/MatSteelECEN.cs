@@ -23,6 +23,11 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 		private double gammaOVfu = 1.25;
 		private SteelDiagramType diagramType = SteelDiagramType.Bilinear;
 
+		/// <summary>
+		/// The product library's strengths by plate thickness, if the grade has a table.
+		/// </summary>
+		public SyneLin.MprlModel.Material.MaterialStrengthProperty MaterialStrength { get; set; }
+
 		public MatSteelECEN()
 		{
 			SetDefaultPropertiesFromCode(0);
