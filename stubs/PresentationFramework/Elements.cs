@@ -18,6 +18,12 @@ namespace System.Windows
 		}
 
 		public static Application Current { get; private set; }
+
+		// what a XAML class's InitializeComponent calls; there is no compiled XAML to load here (the
+		// launcher's App.xaml declares only its class)
+		public static void LoadComponent(object component, global::System.Uri resourceLocator)
+		{
+		}
 	}
 }
 
