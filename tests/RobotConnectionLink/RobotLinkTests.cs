@@ -116,5 +116,41 @@ namespace Tests.RobotConnectionLink
 				Assert.Equal(member.Id, Assert.Single(bim.Items).Id);
 			}
 		}
+	
+
+		/// <summary>
+		/// A bar divided into two calculated elements keeps its inner node (two elements); with one
+		/// element left out of the calculation it is one element between its end nodes. A section
+		/// of a shape the converter does not know still gives the member a section, marked "not
+		/// recognized", with the steel and a message.
+		/// </summary>
+		[Fact]
+		public void InnerNodesFollowTheCalculatedElementsAndUnknownSectionsAreMarked()
+		{
+			using (var robot = new RobotModel())
+			{
+				Directory.CreateDirectory(robot.LinkFolder);
+				robot.Structure.Nodes.Create(5, 2.5, 0, 3);
+				robot.Structure.Bars.Divide(2, new[] { 5 }, new[] { 21, 22 });
+				robot.Structure.Labels.Create(IRobotLabelType.I_LT_BAR_SECTION, "Z 1", new RobotBarSectionData { Name = "Z 1", ShapeType = IRobotBarSectionShapeType.I_BSST_UNKNOWN });
+				((RobotBar)robot.Structure.Bars.Get(3)).SetLabel(IRobotLabelType.I_LT_BAR_SECTION, "Z 1");
+				robot.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).AddOne(2);
+				robot.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).AddOne(3);
+				IApplicationBIM link = new RobotPrideZaClient.PluginFactory(robot.Application).Create();
+
+				ModelBIM bim = link.ImportActive(CountryCode.ECEN, RequestedItemsType.StructuralMember).Single();
+				Assert.Equal(new[] { 21, 22 }, bim.Model.Member1D.Single(m => m.Name == "B2").Elements1D.Select(e => e.Id));
+				Assert.Contains(bim.Model.Point3D, p => p.Id == 5);
+				var unknown = (CrossSectionParameter)bim.Model.CrossSection.Single(c => c.Name == "Z 1 not recognized");
+				Assert.Equal(CrossSectionType.CS_H_T, unknown.CrossSectionType);
+				Assert.Equal(bim.Model.MatSteel.Single().Id, unknown.Material.Id);
+				Assert.Contains(bim.Messages.Messages, m => m.Number == SyneLin.OpenModel.Message.MessageNumber.E040_crosssection_not_read_from_general_section);
+
+				((RobotBarElement)((RobotBar)robot.Structure.Bars.Get(2)).Elements.Get(2)).IsCalc = false;
+				bim = link.ImportActive(CountryCode.ECEN, RequestedItemsType.StructuralMember).Single();
+				Assert.Equal(new[] { 21 }, bim.Model.Member1D.Single(m => m.Name == "B2").Elements1D.Select(e => e.Id));
+				Assert.DoesNotContain(bim.Model.Point3D, p => p.Id == 5);
+			}
+		}
 	}
 }
