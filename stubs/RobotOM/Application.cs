@@ -134,9 +134,5 @@ namespace RobotOM
 			commands.Add(new KeyValuePair<int, string>(cmd_id, cmd_name));
 			return true;
 		}
-
-		public int GetId(int idx) => commands[idx - 1].Key;
-
-		public string GetName(int idx) => commands[idx - 1].Value;
 	}
 }
