@@ -1,7 +1,5 @@
 namespace SyneLin.Wizard
 {
-    using GALVENO.StructModel.DefaultMaterialsComponent;
-    using GALVENO.StructModel.Properties;
 
     /// <summary>
     /// Common base for items shown in the BIM property grid; it adds no properties itself.

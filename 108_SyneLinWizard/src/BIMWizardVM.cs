@@ -1,3 +1,4 @@
+using PrideZa.Configurator.ViewModels;
 using System;
 using System.Linq;
 using System.Collections;

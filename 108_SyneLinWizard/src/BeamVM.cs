@@ -1,3 +1,4 @@
+using PrideZa.Configurator.ViewModels;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
@@ -12,7 +13,6 @@ using SyneLin.OpenModel.CrossSection;
 using GALVENO.StructModel.Libraries.CrossSection;
 using GALVENO.DataModel;
 using SyneLin.Wizard.Properties;
-using SyneLin.Common.Data;
 
 namespace SyneLin.Wizard
 {

@@ -1,7 +1,5 @@
 namespace SyneLin.Wizard
 {
-    using GALVENO.StructModel.DefaultMaterialsComponent;
-    using GALVENO.StructModel.Properties;
     using System.Collections.Generic;
 
     /// <summary>

@@ -2,7 +2,6 @@ using SyneLin.Common;
 using SyneLin.Controls.PropertyGrid;
 using System.Collections.Generic;
 using SyneLin.Wizard;
-using static SyneLin.Wizard.ModelBIM;
 using GALVENO.Geometry3D;
 
 namespace SyneLin.Wizard
