@@ -94,5 +94,21 @@ namespace Tests.PrideZa118
 			var noImporter = Assert.Throws<InvalidOperationException>(() => link.GetActiveSelectionModelXML(CountryCode.ECEN, RequestedItemsType.WholeModel));
 			Assert.Contains("IIdeaMember1D", noImporter.Message);
 		}
+
+		/// <summary>
+		/// What the ConUI command starts after its environment: the link of the open drawing runs the
+		/// connection app (stubs/IdeaApps/IdeaCheckbot, beside the add-in) through the BIM hosting on the
+		/// drawing's project folder; the app asks for the connections (none selected: an empty model)
+		/// and records the application's name.
+		/// </summary>
+		[Fact]
+		public void LinkServesTheDrawingToTheConnectionApp()
+		{
+			Assert.True(new PrideZaClient().Run().Wait(120000), "the link did not end");
+
+			string[] record = File.ReadAllLines(Path.Combine(dir, "frame", "IdeaCheckbot.started.txt"));
+			Assert.Contains("bim application: Autodesk Advance Steel 2024", record);
+			Assert.True(File.Exists(Path.Combine(dir, "frame", "IdeaCheckbot.model.xml")));
+		}
 	}
 }
