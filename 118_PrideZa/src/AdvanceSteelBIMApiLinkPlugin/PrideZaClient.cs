@@ -1,6 +1,8 @@
 using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
+using PrideZa.AdvanceSteelBIMApiLinkPlugin.Importers;
+using PrideZa.BimApi;
 using PrideZa.BimApiLink;
 using PrideZa.NetSetupHelper.Tools;
 using PrideZa.Plugin;
@@ -9,7 +11,8 @@ namespace PrideZa.AdvanceSteelBIMApiLinkPlugin
 {
 	/// <summary>
 	/// Starts the link of the open drawing: the link's project lies beside the drawing (its path
-	/// without the extension), the connection app is found in the installation beside the add-in.
+	/// without the extension), the connection app is found in the installation beside the add-in;
+	/// the link imports the connections with the connection importer.
 	/// </summary>
 	public class PrideZaClient
 	{
@@ -34,10 +37,12 @@ namespace PrideZa.AdvanceSteelBIMApiLinkPlugin
 
 		private IApplicationBimRunnable CreateRunnable(string appPath)
 		{
+			var modelClient = new ModelClient();
 			return AsCadBimLink.Create(ApplicationName, GetProjectPath())
 				.WithLogger(PrideZa.Diagnostics.PluginAdapter.PluginLogger.GetPluginLogger("as.bimapilink"))
 				.WithPrideZa(appPath)
-				.Create(new Model(new ModelClient()));
+				.WithImporters(importers => importers.RegisterImporter<IAlnoRixPoint>(new ConnectionImporter(modelClient)))
+				.Create(new Model(modelClient));
 		}
 	}
 }

@@ -3,6 +3,7 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using System.Collections.Generic;
 using System.Linq;
 using GALVENO;
+using MoreLinq;
 using PrideZa.AdvanceSteelBIMApiLinkPlugin.BimApi;
 using PrideZa.AdvanceSteelBIMApiLinkPlugin.Utils;
 using PrideZa.BimApi;
