@@ -51,7 +51,7 @@ namespace RcsRestApi.Tests
 			var (status, body) = await host.SendAsync(HttpMethod.Post, $"projects/{id}/calculate", new RcsCalculationParameters());
 			Assert.Equal(200, status);
 			Assert.Equal(1, Assert.Single(RcsApiHost.Read<List<RcsSectionResultOverview>>(body)).SectionId);
-			for (int i = 0; i < 50 && !progress.Any(p => p.Percent == 100); i++)
+			for (int i = 0; i < 50 && !Completed(); i++)
 			{
 				await Task.Delay(100);
 			}
@@ -60,6 +60,14 @@ namespace RcsRestApi.Tests
 			{
 				Assert.Contains(("Progress: 1/1 sections calculated.", 100), progress);
 				Assert.Equal(("Process complete.", 100), progress.Last());
+			}
+
+			bool Completed()
+			{
+				lock (progress)
+				{
+					return progress.Any(p => p.Message == "Process complete.");
+				}
 			}
 
 			await hub.DisposeAsync();
