@@ -1,11 +1,18 @@
-// Stand-in for the model object of the outside analysis program's COM API (SAP2000v19: cSapModel with its
+// Stand-in for the model object of the outside analysis program's COM API (SAP2000v19, and SAP2000v1 and
+// SAP2000v20, whose stand-in projects compile this file under their own namespace: cSapModel with its
 // selection, frame, point and view objects), over a small model in memory: the model file's name,
 // its frames and points by name, and which of them are selected. Only the members the link calls.
 // As in the API, the calls return 0 when done and another number when not.
 using System.Collections.Generic;
 using System.IO;
 
+#if SAP2000V1
+namespace SAP2000v1
+#elif SAP2000V20
+namespace SAP2000v20
+#else
 namespace SAP2000v19
+#endif
 {
 	public enum eItemType
 	{
