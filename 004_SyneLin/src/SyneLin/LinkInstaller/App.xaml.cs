@@ -40,11 +40,11 @@ namespace SyneLin.LinkInstaller
             // added last can override keys from these two.
             Application.Current.Resources.MergedDictionaries.Add(new ResourceDictionary
             {
-                Source = new Uri("CI.CommonUI;component/CommonUIDictionary.xaml", UriKind.Relative)
+                Source = new Uri("Parts;component/236_CICommonUI/src/CommonUIDictionary.xaml", UriKind.Relative)
             });
             Application.Current.Resources.MergedDictionaries.Add(new ResourceDictionary
             {
-                Source = new Uri("SyneLin.WsBase;component/Controls/Ws/StyleCommon.xaml", UriKind.Relative)
+                Source = new Uri("Parts;component/044_SyneLin/src/WsBase/Controls/Ws/StyleCommon.xaml", UriKind.Relative)
             });
 
 
@@ -149,7 +149,7 @@ namespace SyneLin.LinkInstaller
                     {
                         Brand = string.Empty,
                         WindowTitle = SyneLin.LinkInstaller.Properties.Resources.WindowTitle,
-                        WindowStyle = "/CI.CommonUI;component/UI/Styles/StyleWPF.xaml",
+                        WindowStyle = "/Parts;component/236_CICommonUI/src/UI/Styles/StyleWPF.xaml",
                         WindowIcon = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/sen.ico")),
                     };
                     break;
