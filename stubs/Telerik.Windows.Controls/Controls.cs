@@ -10,7 +10,7 @@ using System.Windows.Controls;
 
 namespace Telerik.Windows.Controls
 {
-	public class RadTreeView : ItemsControl
+	public partial class RadTreeView : ItemsControl
 	{
 		public static readonly DependencyProperty SelectedItemProperty =
 			DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(RadTreeView),
@@ -63,7 +63,7 @@ namespace Telerik.Windows.Controls
 		}
 	}
 
-	public class RadTreeViewItem : HeaderedItemsControl
+	public partial class RadTreeViewItem : HeaderedItemsControl
 	{
 		/// <summary>The item above this one in the tree (null for a top item).</summary>
 		public RadTreeViewItem ParentItem => ItemsControlFromItemContainer(this) as RadTreeViewItem;

@@ -39,7 +39,7 @@ namespace Telerik.Windows.DragDrop
 	}
 
 	/// <summary>The drag handlers per element.</summary>
-	public static class DragDropManager
+	public static partial class DragDropManager
 	{
 		private static readonly Dictionary<UIElement, List<DragEventHandler>> dragOver = new Dictionary<UIElement, List<DragEventHandler>>();
 		private static readonly Dictionary<UIElement, List<DragDropCompletedEventHandler>> completed = new Dictionary<UIElement, List<DragDropCompletedEventHandler>>();
@@ -131,7 +131,7 @@ namespace Telerik.Windows.Controls.TreeView
 	}
 
 	/// <summary>What the tree's drag carries: the dragged items, the source and target items.</summary>
-	public class TreeViewDragDropOptions
+	public partial class TreeViewDragDropOptions
 	{
 		public const string Key = "TreeViewDragDropOptions";
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GALVENO.Common
 {
@@ -17,6 +18,14 @@ namespace GALVENO.Common
 			{
 				action(item);
 			}
+		}
+
+		/// <summary>
+		/// Whether the sequence is null or has no item.
+		/// </summary>
+		public static bool IsNullOrEmpty<T>(this IEnumerable<T> source)
+		{
+			return source == null || !source.Any();
 		}
 	}
 }
