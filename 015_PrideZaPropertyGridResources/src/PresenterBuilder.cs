@@ -13,7 +13,6 @@ using PrideZa.PropertyGrid.Toolkit.Mvvm;
 using PrideZa.PropertyGrid.Types;
 using SyneLin.MprlModel.Material;
 using System;
-using GALVENO.UI.Common.Services;
 
 namespace PrideZa.PropertyGrid.Resources
 {

@@ -1,4 +1,4 @@
-using GALVENO.UI.Common.Controls.ItemsTree.Helpers;
+using GALVENO.UI.Common.Controls.Tree.Helpers;
 using PrideZa.PropertyGrid.Presentation.Properties;
 using System.Windows.Media;
 
@@ -11,7 +11,7 @@ namespace PrideZa.PropertyGrid.Controls.Controls
 		/// source.
 		/// </summary>
 		public ImageSourceDescriptionPair(string imagePath, string description, string tooltip = null)
-			: this(ImageSourceHelper.GetImageSourceFromURI(imagePath, IconSize.Small), description, tooltip)
+			: this(ImageSourceHelper.GetImageSourceFromURI(imagePath, IconSize.S16x16), description, tooltip)
 		{
 		}
 

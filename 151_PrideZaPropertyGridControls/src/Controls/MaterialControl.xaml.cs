@@ -1,7 +1,6 @@
 using GALVENO.DataModel;
 using PrideZa.PropertyGrid.Common;
 using GALVENO.StructModel.Libraries.Material;
-using GALVENO.StructModel.SectionsLib;
 using PrideZa.PropertyGrid.Controls.Properties;
 using PrideZa.PropertyGrid.Presentation.Properties;
 
