@@ -4,6 +4,7 @@ using PrideZa.Common.Proxy;
 using PrideZa.Diagnostics;
 using PrideZa.Diagnostics.Internal;
 using PrideZa.Common.Tools;
+using PrideZa.WindowsTools;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Http;
@@ -17,6 +18,22 @@ namespace PrideZa.Common
     public static class ServiceCollectionExtensions
     {
         private readonly static IIdeaLogger ideaLogger = IdeaDiagnostics.GetLogger("common.servicecollection");
+
+        /// <summary>
+        /// Registers the services a desktop program resolves at its start: the diagnostics, the
+        /// common HTTP pieces and the Windows helpers (as ErrorHandlerFactory composes them), and
+        /// the user's environment values and the environment type.
+        /// </summary>
+        public static IServiceCollection AddCommonIdeaServices(this IServiceCollection serviceCollection)
+        {
+            serviceCollection
+                .AddDiagnosticsServices()
+                .AddCommonServices()
+                .AddWindowsToolsServices();
+            serviceCollection.TryAddSingleton<IIdeaCurrentUserInformationGetter, IdeaCurrentUserInformationGetter>();
+            serviceCollection.TryAddSingleton<IIdeaEnvironmentTypeProvider, IdeaEnvironmentTypeProvider>();
+            return serviceCollection;
+        }
 
         /// <summary>
         /// Registers the shared HTTP pieces and the typed client for the version service. Handlers

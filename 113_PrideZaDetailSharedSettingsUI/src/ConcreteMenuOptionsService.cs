@@ -8,7 +8,6 @@ using PrideZa.SharedSettings.Providers;
 using PrideZa.SharedSettings.Services;
 using PrideZa.SharedSettings.UI.Extensions;
 using PrideZa.SharedSettings.UI.Models;
-using PrideZa.SharedSettings.UI.Providers;
 using PrideZa.SharedSettings.UI.Services;
 using PrideZa.Translation;
 using GALVENO.UI.Common.Dialogs;

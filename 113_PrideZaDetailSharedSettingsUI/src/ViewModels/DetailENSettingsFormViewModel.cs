@@ -3,7 +3,6 @@ using PrideZa.PropertyGrid;
 using PrideZa.SharedSettings;
 using PrideZa.SharedSettings.Attributes;
 using PrideZa.SharedSettings.Providers;
-using PrideZa.SharedSettings.UI.Providers;
 using PrideZa.SharedSettings.Services;
 using PrideZa.SharedSettings.UI.Extensions;
 using PrideZa.SharedSettings.UI.Models;

@@ -17,6 +17,18 @@ namespace PrideZa.SharedSettings.Models
 		India,
 		HongKong,
 		Sia,
-		Gfrp
+		Gfrp,
+
+		// other names of the codes, as the project settings menus (142, 113) name them
+		EN1993 = EuSteel,
+		AISC = UsSteel,
+		CAN = Canada,
+		AS = Australia,
+		SNIP = Russia,
+		GB = China,
+		IS = India,
+		HKG = HongKong,
+		DetailEN = EuConcrete,
+		DetailACI = UsConcrete
 	}
 }

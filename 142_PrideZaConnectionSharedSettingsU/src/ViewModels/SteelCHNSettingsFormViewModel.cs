@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PrideZa.ConnectionBasicTypes.SharedSettings.Models;
+// the settings' Materials subtree (PrideZa.SharedSettings.Models names the codes' material kind alike)
+using Materials = PrideZa.ConnectionBasicTypes.SharedSettings.Models.Materials;
 using PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings;
 using PrideZa.ConnectionSharedSettings.UI.Helpers;
 using PrideZa.PropertyGrid;

@@ -1,4 +1,6 @@
 using PrideZa.ConnectionBasicTypes.SharedSettings.Models;
+// the settings' Materials subtree (PrideZa.SharedSettings.Models names the codes' material kind alike)
+using Materials = PrideZa.ConnectionBasicTypes.SharedSettings.Models.Materials;
 using PrideZa.ConnectionBasicTypes.SharedSettings.Models.FactorySettings;
 using PrideZa.ConnectionSharedSettings.UI.Helpers;
 using PrideZa.PropertyGrid;
