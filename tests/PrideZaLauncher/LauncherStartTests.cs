@@ -1,51 +1,48 @@
 using System;
 using System.Globalization;
+using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
+using LauncherBackendServer;
 using Microsoft.Extensions.DependencyInjection;
-using PrideZa.AppErrorHandler.Extensions;
-using PrideZa.Common;
 using PrideZa.Diagnostics;
 using PrideZa.Launcher;
 using PrideZa.Launcher.Services;
 using PrideZa.License;
 using PrideZa.License.Tools;
-using PrideZa.WindowsTools;
 using Xunit;
 
 namespace Tests.PrideZaLauncher
 {
-	/// <summary>183's start past its services: the app its factory makes stops at the refused licence.</summary>
+	/// <summary>183's start over the services its Main registers: the app its factory makes stops at the refused licence.</summary>
 	[Collection("processes")]
 	public class LauncherStartTests
 	{
-		private class UserInformation : IIdeaCurrentUserInformationGetter
+		/// <summary>The start (Program) as Main makes it, with its dependencies read from the container.</summary>
+		private sealed class Start : Program
 		{
-			public string GetVersionUrlEnvironmentValue() => null;
-			public string GetLauncherBackendUrlEnvironmentValue() => null;
+			public void ReadDependencies(IServiceProvider provider)
+			{
+				InitializeDependencies(provider);
+			}
 		}
 
-		private class Environment : IIdeaEnvironmentTypeProvider
+		private static ServiceProvider ProgramsContainer()
 		{
-			public bool RunningInProductionEnvironment() => true;
-			public bool RunningInDevOrTestingEnvironment() => false;
+			var services = new ServiceCollection();
+			typeof(Program).GetMethod("ConfigureServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { services });
+			return services.BuildServiceProvider();
 		}
 
 		[Fact]
 		public async Task TheAppsStartStopsAtTheRefusedSeatAndTheLicenceManagerIsRefused()
 		{
-			// the registrations Program.ConfigureServices makes for the app's start (the settings
-			// screens aside); the user and environment getters stand for AddCommonIdeaServices
-			var services = new ServiceCollection();
-			services.AddDiagnosticsServices().AddCommonServices().AddWindowsToolsServices().AddErrorHandleServices();
-			services.AddSingleton<IIdeaCurrentUserInformationGetter, UserInformation>();
-			services.AddSingleton<IIdeaEnvironmentTypeProvider, Environment>();
-			services.AddSingleton<IIdeaLogger>(_ => IdeaDiagnostics.GetLogger("launcher.app"));
-			services.AddLicenseServices();
-			services.AddSingleton<ILicenseFactory, LicenseFactory>();
-			services.AddSingleton<ISeatService, SeatService>();
-
-			using (ServiceProvider provider = services.BuildServiceProvider())
+			using (ServiceProvider provider = ProgramsContainer())
+			using (var start = new Start())
 			{
+				// what the start reads before the app (general settings, Windows and environment
+				// information, first start dialog), then the app its factory makes
+				start.ReadDependencies(provider);
 				var app = (App)new LauncherAppFactory(provider).CreateApp();
 				try
 				{
@@ -60,6 +57,29 @@ namespace Tests.PrideZaLauncher
 				// the licence manager the settings' "License" command runs is refused as well
 				ILicenseAppRunner runner = provider.GetRequiredService<ILicenseFactory>().CreateLicenseRunner();
 				await Assert.ThrowsAsync<UnauthorizedAccessException>(() => runner.RunLicenseProcessAsync(LicenseRunMode.SilentIfCheckinNotImpossible));
+			}
+		}
+
+		[Fact]
+		public void TheUsersLauncherBackendUrlPointsTheBackendClientThere()
+		{
+			string old = Environment.GetEnvironmentVariable(IdeaCurrentUserInformationGetter.LauncherBackendUrlVariable);
+			using (var backend = new LauncherBackendStandIn())
+			{
+				Environment.SetEnvironmentVariable(IdeaCurrentUserInformationGetter.LauncherBackendUrlVariable, backend.BaseUrl);
+				try
+				{
+					using (ServiceProvider provider = ProgramsContainer())
+					{
+						var client = provider.GetRequiredService<ILauncherBackendService>();
+						Assert.Single(client.FetchInitialDataAsync(new Version(25, 1), CancellationToken.None).Result.Tiles);
+						Assert.Equal("GET /1.0/start?version=25.1", Assert.Single(backend.Requests));
+					}
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable(IdeaCurrentUserInformationGetter.LauncherBackendUrlVariable, old);
+				}
 			}
 		}
 	}
