@@ -25,7 +25,9 @@ namespace RFEM5Support
 
         protected override bool LoadDeformation1D(BackgroundWorker worker, DoWorkEventArgs e, int from, int to, bool local, bool global)
         {
-            return WriteMemberResults(worker, e, from, to, ".r03", ".s03", local, ".r08", ".s08", global, ReadDeformations, MemberLength);
+            // The deformation files stay as FillAllResFiles left them, empty, as the RSTAB 8 link
+            // writes them: no line shows their layout.
+            return true;
         }
 
         private double MemberLength(IMember1D member)
@@ -75,29 +77,6 @@ namespace RFEM5Support
                         Location = row.Location,
                         Side = (int)row.Flag,
                         Values = new[] { (float)row.Forces.X, (float)row.Forces.Y, (float)row.Forces.Z, (float)row.Moments.X, (float)row.Moments.Y, (float)row.Moments.Z },
-                    });
-                }
-            }
-            return sections;
-        }
-
-        private IList<HostSection> ReadDeformations(IMember1D member, ILoadCase loadCase, bool global)
-        {
-            IResults results = GetResults(loadCase);
-            if (results == null)
-            {
-                return null;
-            }
-            var sections = new List<HostSection>();
-            foreach (MemberDeformations row in results.GetMemberDeformations(member.Id, ItemAt.AtNo, global ? MemberAxesType.GlobalAxes : MemberAxesType.LocalMemberAxes))
-            {
-                if (row.Type == ResultsValueType.StandardValueType)
-                {
-                    sections.Add(new HostSection
-                    {
-                        Location = row.Location,
-                        Side = (int)row.Flag,
-                        Values = new[] { (float)row.Displacements.X, (float)row.Displacements.Y, (float)row.Displacements.Z, (float)row.Rotations.X, (float)row.Rotations.Y, (float)row.Rotations.Z },
                     });
                 }
             }

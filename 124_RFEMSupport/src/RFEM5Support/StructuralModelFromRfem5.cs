@@ -16,7 +16,8 @@ namespace RFEM5Support
     /// <see cref="TypeOfSelectedObject"/>) with the nodes of their lines, one element per straight
     /// piece of a line, their cross-sections (rolled I sections from the host's section database)
     /// and steel materials (from its material database), and the host's load cases; then builds the
-    /// analysis model on them (<see cref="AnalysisModelFromRfem5"/>); the load combinations as
+    /// analysis model on them (<see cref="AnalysisModelFromRfem5"/>) and, when results are asked
+    /// for, writes the host's member results into its result files (<see cref="ResultsFromRfem5"/>); the load combinations as
     /// linear combinations of the load cases. Items keep the host's numbers
     /// (members, nodes, load cases, combinations); cross-sections and materials get the project's ids of the
     /// conversion table. The global Z axis of the host points down unless the model says otherwise:
@@ -89,7 +90,7 @@ namespace RFEM5Support
             IList<int> selectedObjects, IList<int> extraNodes, bool internalForces, bool deformations, ref IntPtr ownerWindow)
         {
             H.IModel model = rfemModel != null ? RFEM5.IModel.GetObject(rfemModel) : GetActiveModel();
-            Convert(model, structuralModel, analysisModel, typeOfSelectedObject, selectedObjects, extraNodes);
+            Convert(model, structuralModel, analysisModel, typeOfSelectedObject, selectedObjects, extraNodes, internalForces, deformations);
         }
 
         /// <summary>
@@ -103,7 +104,7 @@ namespace RFEM5Support
             {
                 throw new InvalidOperationException("RFEM is not running.");
             }
-            Convert(application.OpenModel(fileName), structuralModel, analysisModel, typeOfSelectedObject, selectedObjects, extraNodes);
+            Convert(application.OpenModel(fileName), structuralModel, analysisModel, typeOfSelectedObject, selectedObjects, extraNodes, internalForces, deformations);
         }
 
         private static H.IModel GetActiveModel()
@@ -117,7 +118,7 @@ namespace RFEM5Support
         }
 
         private unsafe void Convert(H.IModel model, IStructuralModel structuralModel, IAnalysisModel analysisModel, TypeOfSelectedObject typeOfSelectedObject,
-            IList<int> selectedObjects, IList<int> extraNodes)
+            IList<int> selectedObjects, IList<int> extraNodes, bool internalForces, bool deformations)
         {
             globalCoordSysCoeff = new GlobalCoordSysCoeff();
             if (model.GetGlobalZAxisOrientation() == H.OrientationType.Downward)
@@ -150,6 +151,21 @@ namespace RFEM5Support
                 {
                     continue;
                 }
+                // A tapered member: its element runs from the start section to the end section.
+                Om.CrossSection.CrossSection cssEnd = css;
+                if (member.EndCrossSectionNo != 0 && member.EndCrossSectionNo != member.StartCrossSectionNo)
+                {
+                    cssEnd = GetCrossSection(data, member.EndCrossSectionNo, openModel, crossSections, materials);
+                    if (cssEnd == null)
+                    {
+                        continue;
+                    }
+                    if (ParseID(line.NodeList).Count != 2)
+                    {
+                        ReportLeftOut("Member " + member.No.ToString(CultureInfo.InvariantCulture) + " is tapered on a line of more than one piece: it is left out");
+                        continue;
+                    }
+                }
 
                 var member1D = new Om.Model.Member1D
                 {
@@ -175,6 +191,7 @@ namespace RFEM5Support
                         Segment = new Om.ReferenceElement(segment),
                         RotationRx = member.Rotation.Angle,
                         CrossSectionBegin = new Om.ReferenceElement(css),
+                        CrossSectionEnd = new Om.ReferenceElement(cssEnd),
                     };
                     openModel.Element1D.Add(element);
                     member1D.Elements1D.Add(new Om.ReferenceElement(element));
@@ -224,6 +241,10 @@ namespace RFEM5Support
                     using (var analysisModelFromRfem = new AnalysisModelFromRfem5(pointer, structuralModel, analysisModel))
                     {
                         analysisModelFromRfem.LoadAnalysisModel();
+                    }
+                    if (internalForces || deformations)
+                    {
+                        new ResultsFromRfem5(pointer, structuralModel, analysisModel, mapMemberLength).LoadResults(null, null, internalForces, deformations);
                     }
                 }
                 finally

@@ -9,8 +9,8 @@ namespace RFEMSupport {
     /// <summary>
     /// Member results of the older host version: read through the structure's results
     /// (rfGetResults, rfGetLoadResults of a load case) by member number (the member's Id). The
-    /// host gives one kind of each (internal forces and deformations in member axes), written
-    /// for both files of a pair, as the solver itself does for its own results.
+    /// host gives the internal forces in member axes only, written for both files of the pair, as
+    /// the solver itself does for its own results.
     /// </summary>
     partial class ResultsFromRfem
     {
@@ -21,7 +21,9 @@ namespace RFEMSupport {
 
         protected override bool LoadDeformation1D(BackgroundWorker worker, DoWorkEventArgs e, int from, int to, bool local, bool global)
         {
-            return WriteMemberResults(worker, e, from, to, ".r03", ".s03", local, ".r08", ".s08", global, ReadDeformations, MemberLength);
+            // The deformation files stay as FillAllResFiles left them, empty, as the RSTAB 8 link
+            // writes them: no line shows their layout.
+            return true;
         }
 
         private static double MemberLength(IMember1D member)
@@ -56,27 +58,6 @@ namespace RFEMSupport {
             foreach (RF_RESULTS_MIF row in rows)
             {
                 if (row.type == RF_RESULTS_VALUES_EXTREME_TYPE.MVT_VALUE)
-                {
-                    sections.Add(new HostSection { Location = row.x, Side = (int)row.flag, Values = (float[])row.values.Clone() });
-                }
-            }
-            return sections;
-        }
-
-        private IList<HostSection> ReadDeformations(IMember1D member, ILoadCase loadCase, bool secondKind)
-        {
-            IrfLoadResults results = GetLoadResults(loadCase);
-            if (results == null)
-            {
-                return null;
-            }
-            int count = results.rfGetMDCount(member.Id, ITEM_AT.AT_NO);
-            var rows = new RF_RESULTS_MD[count];
-            results.rfGetMDArr(member.Id, ITEM_AT.AT_NO, count, rows);
-            var sections = new List<HostSection>();
-            foreach (RF_RESULTS_MD row in rows)
-            {
-                if (row.type == RF_RESULTS_VALUES_TYPE.VT_VALUE)
                 {
                     sections.Add(new HostSection { Location = row.x, Side = (int)row.flag, Values = (float[])row.values.Clone() });
                 }

@@ -11,8 +11,9 @@ namespace RFEMSupport {
 
     /// <summary>
     /// Writing of the member results read from the host into the solver's result files, common for
-    /// the host versions: per 1D element an index entry in the ".s" file (its FEM element, number of
-    /// sections, byte offset in the ".r" file; after the count of elements and of load cases) and
+    /// the host versions: per 1D element that has a FEM element an index entry in the ".s" file (the
+    /// element's id, as 087's FemResultsProvider reads it, number of sections, byte offset in the
+    /// ".r" file; after the count of elements and of load cases) and
     /// per section in the ".r" file its relative position on the element and six values for each
     /// load case of the structural model (in the order of ".s99").
     /// </summary>
@@ -31,8 +32,8 @@ namespace RFEMSupport {
 
         /// <summary>
         /// Reads the results of a member for a load case from the host: the first or the second
-        /// kind of the pair written (local or principal internal forces, local or global
-        /// deformations); null when the host has no results for that load case.
+        /// kind of the pair written (local or principal internal forces); null when the host has
+        /// no results for that load case.
         /// </summary>
         protected delegate IList<HostSection> ReadMemberResults(IMember1D member, ILoadCase loadCase, bool secondKind);
 
@@ -162,7 +163,7 @@ namespace RFEMSupport {
                     }
                     sections.Add(line);
                 }
-                entries.Add(Tuple.Create(femId, sections));
+                entries.Add(Tuple.Create(element.Id, sections));
             }
         }
 
