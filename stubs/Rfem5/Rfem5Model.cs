@@ -1,6 +1,7 @@
 // Stands in for the outside FEM host "RFEM" 5 and its COM server: the application with its open
 // models, each a model in memory (nodes, lines, members on the lines, cross-sections and materials
-// with the values of the host's databases, load cases, load combinations, the selection). Started,
+// with the values of the host's databases, load cases, load combinations, the selection, the
+// calculated member forces of load cases). Started,
 // the application is the running object of the host's application class, where the link looks for
 // it; disposed, it is gone. Numbers of items are the host's numbers (from 1).
 using System;
@@ -29,6 +30,9 @@ namespace Rfem5StandIn
 		public List<H.LoadCombination> LoadCombinations { get; } = new List<H.LoadCombination>();
 		public HashSet<int> SelectedMembers { get; } = new HashSet<int>();
 		public HashSet<int> SelectedNodes { get; } = new HashSet<int>();
+
+		/// <summary>The calculated member forces, by loading (type, number) and member number; a loading not here has no results.</summary>
+		public Dictionary<(H.LoadingType, int), Dictionary<int, H.MemberForces[]>> MemberForces { get; } = new Dictionary<(H.LoadingType, int), Dictionary<int, H.MemberForces[]>>();
 
 		public void AddNode(int no, double x, double y, double z)
 		{
@@ -73,6 +77,34 @@ namespace Rfem5StandIn
 			}
 			Lines.Add(new H.Line { No = no, NodeCount = nodes.Length, NodeList = string.Join(",", nodes.Select(n => n.ToString(CultureInfo.InvariantCulture))), Length = length, IsValid = true });
 			Members.Add(new H.Member { No = no, LineNo = no, Type = H.MemberType.Beam, StartCrossSectionNo = sectionNo, EndCrossSectionNo = sectionNo, IsValid = true });
+		}
+
+		/// <summary>A member with another section at its end (tapered).</summary>
+		public void AddTaperedMember(int no, int startSectionNo, int endSectionNo, params int[] nodes)
+		{
+			AddMember(no, startSectionNo, nodes);
+			H.Member member = Members[Members.Count - 1];
+			member.EndCrossSectionNo = endSectionNo;
+			Members[Members.Count - 1] = member;
+		}
+
+		/// <summary>The member forces of a load case on a member: per station its location and N, Vy, Vz, Mt, My, Mz.</summary>
+		public void SetMemberForces(int loadCaseNo, int memberNo, params double[][] stations)
+		{
+			var key = (H.LoadingType.LoadCaseType, loadCaseNo);
+			if (!MemberForces.ContainsKey(key))
+			{
+				MemberForces[key] = new Dictionary<int, H.MemberForces[]>();
+			}
+			MemberForces[key][memberNo] = stations.Select(v => new H.MemberForces
+			{
+				MemberNo = memberNo,
+				Flag = H.ResultsFlag.StandardValueFlag,
+				Type = H.ResultsValueType.StandardValueType,
+				Location = v[0],
+				Forces = new H.Point3D { X = v[1], Y = v[2], Z = v[3] },
+				Moments = new H.Point3D { X = v[4], Y = v[5], Z = v[6] },
+			}).ToArray();
 		}
 
 		public void AddLoadCase(int no, string name, H.ActionCategoryType category)
@@ -150,6 +182,45 @@ namespace Rfem5StandIn
 		public H.OrientationType GetGlobalZAxisOrientation() => model.GlobalZAxis;
 		public H.IModelData GetModelData() => Servant.For<H.IModelData>(new ModelDataItem(model));
 		public H.ILoads GetLoads() => Servant.For<H.ILoads>(new LoadsItem(model));
+		public H.ICalculation GetCalculation() => Servant.For<H.ICalculation>(new CalculationItem(model));
+	}
+
+	public class CalculationItem
+	{
+		private readonly Rfem5Model model;
+
+		public CalculationItem(Rfem5Model model)
+		{
+			this.model = model;
+		}
+
+		/// <summary>The results of a calculated loading; another loading is refused, as the host refuses it.</summary>
+		public H.IResults GetResultsInFeNodes(H.LoadingType type, int no)
+		{
+			Dictionary<int, H.MemberForces[]> forces;
+			if (!model.MemberForces.TryGetValue((type, no), out forces))
+			{
+				throw new InvalidOperationException("Loading " + no.ToString(CultureInfo.InvariantCulture) + " has no results");
+			}
+			return Servant.For<H.IResults>(new ResultsItem(forces));
+		}
+	}
+
+	public class ResultsItem
+	{
+		private readonly Dictionary<int, H.MemberForces[]> forces;
+
+		public ResultsItem(Dictionary<int, H.MemberForces[]> forces)
+		{
+			this.forces = forces;
+		}
+
+		/// <summary>The member's forces (the same rows in member and principal axes); none for a member without them.</summary>
+		public H.MemberForces[] GetMemberInternalForces(int memberNo, H.ItemAt at, bool memberAxes)
+		{
+			H.MemberForces[] rows;
+			return forces.TryGetValue(memberNo, out rows) ? rows : new H.MemberForces[0];
+		}
 	}
 
 	public class ModelDataItem
