@@ -19,9 +19,10 @@ namespace RSTAB8Support
     /// structural members (".s04" index: element count and load case count, then per element its
     /// id, number of sections and the byte offset of its values; ".r04": per section its relative
     /// position on the element, then N, Vy, Vz, Mt, My, Mz for each load case in the order of
-    /// ".s99", the ids of the model's load cases). The other result files are written empty.
+    /// ".s99", the ids of the model's load cases). The other result files are written empty; the
+    /// empty files and ".s99" by the common base of the RFEM and RSTAB readers.
     /// </summary>
-    internal class ResultsFromRstab8
+    internal class ResultsFromRstab8 : RFEMSupport.ResultsFromRfemBase
     {
         /// <summary>
         /// Load cases with an id from this value on stand for the host's load combinations (id
@@ -33,50 +34,30 @@ namespace RSTAB8Support
         private const int ValuesPerLoadCase = 6;
 
         unsafe private RSTAB8.IModel* rstabStructure;
-        private IStructuralModel structuralModel;
-        private IAnalysisModel analysisModel;
 
         /// <summary>The host's lengths of the members (by member id), which the host's locations refer to.</summary>
         private IDictionary<int, double> mapMemberLength;
 
         unsafe public ResultsFromRstab8(RSTAB8.IModel* rstabStructure, IStructuralModel structuralModel, IAnalysisModel analysisModel, IDictionary<int, double> mapMemberLength)
+            : base(structuralModel, analysisModel)
         {
             this.rstabStructure = rstabStructure;
-            this.structuralModel = structuralModel;
-            this.analysisModel = analysisModel;
             this.mapMemberLength = mapMemberLength;
         }
 
         /// <summary>
-        /// Writes the result files; false when the worker was cancelled. The host hands no
-        /// deformations of members here, so their files stay empty.
+        /// The internal forces in member axes (".s04/.r04"); the principal pair stays empty.
         /// </summary>
-        public bool LoadResults(BackgroundWorker worker, DoWorkEventArgs e, bool internalForces, bool deformations)
+        protected override bool LoadInternalForces1D(BackgroundWorker worker, DoWorkEventArgs e, int from, int to, bool local, bool principle)
         {
-            foreach (string ext in new[] { ".r01", ".s01", ".r02", ".s02", ".r03", ".s03", ".r04", ".s04", ".r05", ".s05", ".r07", ".s07", ".r08", ".s08" })
-            {
-                using (var writer = new BinaryWriter(File.Open(analysisModel.NameSolverInputFileNoExt + ext, FileMode.Create)))
-                {
-                    writer.Write(0L);
-                    writer.Write(0L);
-                }
-            }
+            return LoadInternalForces1D(worker, from, to);
+        }
 
-            if (internalForces && !LoadInternalForces1D(worker, 70, deformations ? 85 : 100))
-            {
-                return false;
-            }
-
-            var loadCases = structuralModel.ContainerStorage.GetContainer<ILoadCase>().GetElements().Values.ToList();
-            using (var writer = new BinaryWriter(File.Open(analysisModel.NameSolverInputFileNoExt + ".s99", FileMode.Create)))
-            {
-                writer.Write((long)loadCases.Count);
-                foreach (ILoadCase loadCase in loadCases)
-                {
-                    writer.Write((long)loadCase.Id);
-                }
-            }
-
+        /// <summary>
+        /// The host hands no deformations of members here, so their files stay empty.
+        /// </summary>
+        protected override bool LoadDeformation1D(BackgroundWorker worker, DoWorkEventArgs e, int from, int to, bool local, bool global)
+        {
             return true;
         }
 
@@ -146,8 +127,7 @@ namespace RSTAB8Support
             using (var index = new BinaryWriter(File.Open(analysisModel.NameSolverInputFileNoExt + ".s04", FileMode.Create)))
             using (var data = new BinaryWriter(File.Open(analysisModel.NameSolverInputFileNoExt + ".r04", FileMode.Create)))
             {
-                index.Write((long)results.Count);
-                index.Write((long)loadCases.Count);
+                InitIndexElement(results.Count, loadCases.Count, index);
                 foreach (var element in results)
                 {
                     index.Write((long)element.Key);
