@@ -153,7 +153,7 @@ namespace RFEM5Support
                 }
                 // A tapered member: its element runs from the start section to the end section.
                 Om.CrossSection.CrossSection cssEnd = css;
-                if (member.EndCrossSectionNo != 0 && member.EndCrossSectionNo != member.StartCrossSectionNo)
+                if (member.EndCrossSectionNo != member.StartCrossSectionNo)
                 {
                     cssEnd = GetCrossSection(data, member.EndCrossSectionNo, openModel, crossSections, materials);
                     if (cssEnd == null)
