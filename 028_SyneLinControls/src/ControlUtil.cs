@@ -52,7 +52,7 @@ namespace SyneLin.Controls
         /// </summary>
         /// <param name="column">The column.</param>
         /// <param name="toolTip">Tooltip</param>
-        public static void UpdateToolTip(GridViewColumn column, string toolTip)
+        public static void UpdateToolTip(Telerik.Windows.Controls.GridViewColumn column, string toolTip)
         {            
             // A new header-cell style replaces any style already set on the column, not only its
             // template.

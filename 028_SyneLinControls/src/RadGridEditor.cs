@@ -22,14 +22,14 @@ namespace SyneLin.Controls
 	/// </summary>
 	public class RadGridEditor : RadGridView
 	{
-		public static readonly DependencyProperty SelectionUnitProperty;
+		public static readonly DependencyProperty SelectionUnitProperty = DependencyProperty.Register("SelectionUnit", typeof(GridViewSelectionUnit), typeof(RadGridEditor), new PropertyMetadata(GridViewSelectionUnit.Cell, OnSelectionUnitChanged));
 		private static IEnumerable<FilterOperator> defaultOperatorsToRemove;
 		private Type itemType;
 		/// <summary>
 		/// Columns taken out for a paste, recorded with the index they held in Columns so the
 		/// Pasted handler can put them back.
 		/// </summary>
-		private readonly List<(int Index, GridViewColumn Column)> excludedColumns = new List<(int, GridViewColumn)>();
+		private readonly List<(int Index, Telerik.Windows.Controls.GridViewColumn Column)> excludedColumns = new List<(int, Telerik.Windows.Controls.GridViewColumn)>();
 
 		public RadGridEditor()
 		{

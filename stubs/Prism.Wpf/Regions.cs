@@ -1,7 +1,9 @@
 // Stands in for Prism.Regions.IRegionManager of Prism.Wpf: the named regions of a shell and the
-// views registered into them (a view type per region name, made when the region is shown).
+// views registered into them (a view type per region name, made when the region is shown); a
+// region's views and the behaviour attached to a region (RegionBehavior: OnAttach on Attach).
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 
 namespace Prism.Regions
 {
@@ -31,5 +33,55 @@ namespace Prism.Regions
 		{
 			return views.TryGetValue(regionName, out List<Type> list) ? list.ToArray() : new Type[0];
 		}
+	}
+
+	/// <summary>The views of a region, telling when views are added or removed.</summary>
+	public interface IViewsCollection : IEnumerable<object>, INotifyCollectionChanged
+	{
+	}
+
+	public interface IRegion
+	{
+		IViewsCollection Views { get; }
+	}
+
+	public interface IRegionBehavior
+	{
+		IRegion Region { get; set; }
+
+		void Attach();
+	}
+
+	/// <summary>A behaviour of one region: set its Region, then Attach (once).</summary>
+	public abstract class RegionBehavior : IRegionBehavior
+	{
+		private IRegion region;
+
+		public IRegion Region
+		{
+			get => region;
+			set
+			{
+				if (IsAttached)
+				{
+					throw new InvalidOperationException("The behavior is attached already.");
+				}
+				region = value;
+			}
+		}
+
+		public bool IsAttached { get; private set; }
+
+		public void Attach()
+		{
+			if (region == null)
+			{
+				throw new InvalidOperationException("The behavior has no region.");
+			}
+			IsAttached = true;
+			OnAttach();
+		}
+
+		protected abstract void OnAttach();
 	}
 }

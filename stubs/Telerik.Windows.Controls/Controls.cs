@@ -1,12 +1,14 @@
 // Stands in for RadTreeView, RadTreeViewItem and RadContextMenu of the Telerik WPF controls: a tree
-// view keeping its selected items and raising SelectionChanged when they change, its items'
-// selected and expanded state, an opened/closed context menu; the tree's selected item, editing and
+// view keeping its selected items and raising SelectionChanged when they change (and Selected when
+// items are added), its items' selected and expanded state, an opened/closed context menu (Opened
+// raised on opening, the element it was opened on); the tree's selected item, editing and
 // drag-and-drop switches and an item's parent item.
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 
 namespace Telerik.Windows.Controls
 {
@@ -53,6 +55,9 @@ namespace Telerik.Windows.Controls
 		/// <summary>Raised when items are added to or removed from <see cref="SelectedItems"/>.</summary>
 		public event SelectionChangedEventHandler SelectionChanged;
 
+		/// <summary>Raised when items are added to <see cref="SelectedItems"/>.</summary>
+		public event RadRoutedEventHandler Selected;
+
 		public ObservableCollection<object> SelectedItems { get; }
 
 		private void OnSelectedItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -60,6 +65,10 @@ namespace Telerik.Windows.Controls
 			var removed = e.OldItems?.Cast<object>().ToList() ?? new System.Collections.Generic.List<object>();
 			var added = e.NewItems?.Cast<object>().ToList() ?? new System.Collections.Generic.List<object>();
 			SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(System.Windows.Controls.Primitives.Selector.SelectionChangedEvent, removed, added));
+			if (added.Count > 0)
+			{
+				Selected?.Invoke(this, new RadRoutedEventArgs(null, this));
+			}
 		}
 	}
 
@@ -113,7 +122,41 @@ namespace Telerik.Windows.Controls
 		}
 
 		public static readonly DependencyProperty IsOpenProperty =
-			DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(RadContextMenu), new PropertyMetadata(false));
+			DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(RadContextMenu), new PropertyMetadata(false, OnIsOpenChanged));
+
+		private UIElement clickedElement;
+
+		/// <summary>Raised when the menu opens.</summary>
+		public event RoutedEventHandler Opened;
+
+		/// <summary>Opens the menu on the given element (the one right-clicked).</summary>
+		public void Open(UIElement element)
+		{
+			clickedElement = element;
+			IsOpen = true;
+		}
+
+		/// <summary>The element of the given type at or above the element the menu was opened on.</summary>
+		public T GetClickedElement<T>()
+			where T : FrameworkElement
+		{
+			DependencyObject element = clickedElement;
+			while (element != null && !(element is T))
+			{
+				element = (element is Visual ? VisualTreeHelper.GetParent(element) : null) ?? LogicalTreeHelper.GetParent(element);
+			}
+
+			return (T)element;
+		}
+
+		private static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+		{
+			var menu = (RadContextMenu)d;
+			if ((bool)e.NewValue)
+			{
+				menu.Opened?.Invoke(menu, new RoutedEventArgs(null, menu));
+			}
+		}
 
 		public bool IsOpen
 		{

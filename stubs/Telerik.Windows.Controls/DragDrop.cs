@@ -128,6 +128,7 @@ namespace Telerik.Windows.Controls.TreeView
 		Move,
 		Copy,
 		Delete,
+		Cancel,
 	}
 
 	/// <summary>What the tree's drag carries: the dragged items, the source and target items.</summary>

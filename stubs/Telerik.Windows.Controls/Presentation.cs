@@ -1,5 +1,5 @@
 // Stands in for the Telerik WPF XAML schema and its plain controls: the buttons, the window, the
-// tree view's drag-and-drop switch. Plain WPF controls that keep their properties and raise their
+// tree view's drag-and-drop switch, an element's descendants and ancestor of a type. Plain WPF controls that keep their properties and raise their
 // events; they draw nothing of their own.
 using System;
 using System.Collections.Generic;
@@ -93,6 +93,22 @@ namespace Telerik.Windows.Controls
 	public static class StyleManager
 	{
 		public static Theme ApplicationTheme { get; set; }
+	}
+
+	public static class ParentOfTypeExtensions
+	{
+		/// <summary>The nearest ancestor of the element (visual, else logical) that is of the given type.</summary>
+		public static T ParentOfType<T>(this DependencyObject element)
+			where T : DependencyObject
+		{
+			var parent = (element is Visual ? VisualTreeHelper.GetParent(element) : null) ?? LogicalTreeHelper.GetParent(element);
+			while (parent != null && !(parent is T))
+			{
+				parent = (parent is Visual ? VisualTreeHelper.GetParent(parent) : null) ?? LogicalTreeHelper.GetParent(parent);
+			}
+
+			return (T)parent;
+		}
 	}
 
 	public static class ChildrenOfTypeExtensions

@@ -1,12 +1,12 @@
 // Stands in for RadGridView of the Telerik WPF controls: a list control keeping its items, its
-// (two-way bindable) selected item and its columns; it draws nothing of its own.
-using System.Collections.ObjectModel;
+// (two-way bindable) selected item and its columns (GridViewDataControl, GridView.cs); it draws
+// nothing of its own.
 using System.Windows;
-using System.Windows.Controls;
+using Telerik.Windows.Controls.GridView;
 
 namespace Telerik.Windows.Controls
 {
-	public partial class RadGridView : ItemsControl
+	public partial class RadGridView : GridViewDataControl
 	{
 		public static readonly DependencyProperty SelectedItemProperty =
 			DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(RadGridView),
@@ -17,7 +17,5 @@ namespace Telerik.Windows.Controls
 			get => GetValue(SelectedItemProperty);
 			set => SetValue(SelectedItemProperty, value);
 		}
-
-		public ObservableCollection<GridViewColumn> Columns { get; } = new ObservableCollection<GridViewColumn>();
 	}
 }

@@ -27,7 +27,7 @@ namespace Telerik.Windows.Controls
 		public IList<object> RemovedItems { get; }
 	}
 
-	public partial class RadGridView : ItemsControl
+	public partial class RadGridView : Telerik.Windows.Controls.GridView.GridViewDataControl
 	{
 		public RadGridView()
 		{
@@ -38,6 +38,13 @@ namespace Telerik.Windows.Controls
 		public event EventHandler<SelectionChangeEventArgs> SelectionChanged;
 
 		public ObservableCollection<object> SelectedItems { get; }
+
+		/// <summary>Clears the selection.</summary>
+		public void UnselectAll()
+		{
+			SelectedItems.Clear();
+			SelectedItem = null;
+		}
 
 		private void OnSelectedItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{

@@ -4,7 +4,7 @@ namespace SyneLin.Controls.Behaviors
     using System.Diagnostics;
     using System.Windows;
     using System.Windows.Documents;
-    using System.Windows.Interactivity;
+    using Microsoft.Xaml.Behaviors;
     using PrideZa.Diagnostics;
 
     /// <summary>
