@@ -1,11 +1,7 @@
-using GALVENO.UI.Common.Dialogs;
 using PrideZa.DetailSharedSettings.UI.Codes;
 using PrideZa.DetailSharedSettings.UI.Providers;
 using PrideZa.DetailSharedSettings.UI.ViewModels;
-using PrideZa.SharedSettings.Extensions;
-using PrideZa.SharedSettings.Models;
-using PrideZa.SharedSettings.Providers;
-using PrideZa.SharedSettings.Services;
+using PrideZa.SharedSettings.UI.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace PrideZa.DetailSharedSettings.UI.Extensions
@@ -16,37 +12,16 @@ namespace PrideZa.DetailSharedSettings.UI.Extensions
 	public static class ServiceCollectionExtensions
 	{
 		/// <summary>
-		/// Per concrete code its settings (the window's, the in-memory, user and factory layers, the
-		/// metric and imperial defaults) and its form, and the concrete menu. The forms' property
-		/// grids (keyed by the code's root name) are left out with their resources, so a form
-		/// resolves only where a grid is registered.
+		/// Per concrete code its settings and its form (182's RegisterProjectSettingsForm), and the
+		/// concrete menu.
 		/// </summary>
 		public static IServiceCollection RegisterAllConcreteFormViewModelsForBlackApp(this IServiceCollection services)
 		{
 			return services
-				.RegisterConcreteForm<DetailEN, DetailENMetricFactoryProvider, DetailENImperialFactoryProvider, DetailENFactoryProvider, DetailENSettingsFormViewModel>()
-				.RegisterConcreteForm<DetailACI, DetailACIMetricFactoryProvider, DetailACIImperialFactoryProvider, DetailACIFactoryProvider, DetailACISettingsFormViewModel>()
-				.AddTransient<IFileFolderDialogService, FileFolderDialogService>()
-				.AddJsonProvider()
-				.AddTransient<IDataCopyService, DataCopyService>()
+				.RegisterProjectSettingsForm<DetailEN, DetailENMetricFactoryProvider, DetailENImperialFactoryProvider, DetailENFactoryProvider, DetailENSettingsFormViewModel>()
+				.RegisterProjectSettingsForm<DetailACI, DetailACIMetricFactoryProvider, DetailACIImperialFactoryProvider, DetailACIFactoryProvider, DetailACISettingsFormViewModel>()
+				.AddSettingsMenuServices()
 				.AddTransient<ConcreteMenuOptionsService>();
-		}
-
-		private static IServiceCollection RegisterConcreteForm<TRoot, TMetricFactoryProvider, TImperialFactoryProvider, TFactoryProvider, TViewModel>(this IServiceCollection services)
-			where TRoot : IRoot, new()
-			where TMetricFactoryProvider : UnitSystemFactoryProvider<TRoot>
-			where TImperialFactoryProvider : UnitSystemFactoryProvider<TRoot>
-			where TFactoryProvider : FactoryProvider<TRoot>
-			where TViewModel : class
-		{
-			return services
-				.AddSingleton<InMemoryProvider>()
-				.AddSingleton<WindowUnsavedChangesProvider>()
-				.AddFactoryProvider<TRoot, TMetricFactoryProvider, TImperialFactoryProvider, TFactoryProvider>()
-				.AddSharedSettingsAccessor<TRoot, TMetricFactoryProvider>()
-				.AddSharedSettingsAccessor<TRoot, TImperialFactoryProvider>()
-				.AddSharedSettingsAccessor<TRoot, WindowUnsavedChangesProvider, InMemoryProvider, WindowsUserProvider, TFactoryProvider>()
-				.AddTransient<TViewModel>();
 		}
 	}
 }

@@ -33,15 +33,45 @@ namespace PrideZa.SharedSettings.UI.Extensions
 						   .AddSharedSettingsAccessor<GeneralSettings, GeneralSettingsImperialFactoryProvider>()
 						   .AddSharedSettingsAccessor<GeneralSettings, WindowsUserProvider, GeneralSettingsFactoryProvider>()
 						   .AddSharedSettingsAccessor<GeneralSettings, WindowUnsavedChangesProvider, WindowsUserProvider, GeneralSettingsFactoryProvider>()
-						   .AddJsonProvider()
-						   .AddTransient<IFileFolderDialogService, FileFolderDialogService>()
+						   .AddSettingsMenuServices()
 						   .AddTransient<FirstStartDialogViewModel>()
 						   .AddTransient<IFirstStartDialogPresenter, FirstStartDialogPresenter>()
 						   .AddTransient<BaseMenuOptionsService, GeneralSettingsMenuOptionsService>()
 						   .AddTransient<GeneralSettingsMenuOptionsService>()
-						   .AddTransient<IDataCopyService, DataCopyService>()
 						   .AddTransient<GeneralSettingsWindowViewModel>()
 						   .AddTransient<ISettingsActionsService, SettingsActionsService>();
+		}
+
+		/// <summary>
+		/// What the settings menus work with: the file dialogs, the copy service and the JSON provider.
+		/// </summary>
+		public static IServiceCollection AddSettingsMenuServices(this IServiceCollection services)
+		{
+			return services.AddTransient<IFileFolderDialogService, FileFolderDialogService>()
+						   .AddJsonProvider()
+						   .AddTransient<IDataCopyService, DataCopyService>();
+		}
+
+		/// <summary>
+		/// One settings tree of the project settings window: its layers (the metric and imperial
+		/// defaults, and the window's unsaved changes over the in-memory, user and factory
+		/// providers) and its form. The forms' property grids (keyed by the tree's root name) are
+		/// left out with their resources, so a form resolves only where a grid is registered.
+		/// </summary>
+		public static IServiceCollection RegisterProjectSettingsForm<TRoot, TMetricFactoryProvider, TImperialFactoryProvider, TFactoryProvider, TViewModel>(this IServiceCollection services)
+			where TRoot : IRoot, new()
+			where TMetricFactoryProvider : UnitSystemFactoryProvider<TRoot>
+			where TImperialFactoryProvider : UnitSystemFactoryProvider<TRoot>
+			where TFactoryProvider : FactoryProvider<TRoot>
+			where TViewModel : class
+		{
+			return services.AddSingleton<InMemoryProvider>()
+						   .AddSingleton<WindowUnsavedChangesProvider>()
+						   .AddFactoryProvider<TRoot, TMetricFactoryProvider, TImperialFactoryProvider, TFactoryProvider>()
+						   .AddSharedSettingsAccessor<TRoot, TMetricFactoryProvider>()
+						   .AddSharedSettingsAccessor<TRoot, TImperialFactoryProvider>()
+						   .AddSharedSettingsAccessor<TRoot, WindowUnsavedChangesProvider, InMemoryProvider, WindowsUserProvider, TFactoryProvider>()
+						   .AddTransient<TViewModel>();
 		}
 	}
 }
