@@ -39,7 +39,7 @@ namespace PrideZa.AppErrorHandler
         protected virtual void Dispose(bool disposing)
         {
             // The null check makes repeated Dispose calls close the window only once.
-            if (this.wpfWindow != null)
+            if (disposing && this.wpfWindow != null)
             {
                 this.wpfWindow.Close();
                 this.wpfWindow = null;
