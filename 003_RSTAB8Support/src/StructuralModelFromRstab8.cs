@@ -1064,10 +1064,13 @@ namespace RSTAB8Support
 
                 foreach (var element in member.Elements1D)
                 {
-                    // Elements without a cross-section create no load, but they also do not
-                    // advance relative, so the spans of later loads are shifted.
+                    // Elements without a cross-section create no load, but they still advance
+                    // relative, so the spans of later loads stay in place.
                     if (element.CrossSectionBegin == null)
+                    {
+                        relative += GeomOperation.GetLength(element.LineSegment);
                         continue;
+                    }
 
                     double weight = GALVENO.Mathematics.Conversions.UnitWeightToWeightDensity(StructuralModelOperations.GetCssWeight(element.CrossSectionBegin));
                     double weightEnd = weight;
@@ -1079,7 +1082,7 @@ namespace RSTAB8Support
 
                     ILoadOnLine loadOnLine = structuralModel.LoadingFactory.CreateLoadOnLine();
                     loadOnLine.GeometryPolyLine = polyLine;
-                    loadOnLine.Direction = GALVENO.StructModel.Loading.LoadDirection.LoadDirection_Local;
+                    loadOnLine.Direction = GALVENO.StructModel.Loading.LoadDirection.LoadDirection_Global;
                     loadOnLine.Type = GALVENO.StructModel.Loading.LoadType.LoadType_Force;
 
                     LoadImpulse bimp = loadOnLine.Bimp;
