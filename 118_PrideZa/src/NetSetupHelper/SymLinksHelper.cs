@@ -111,7 +111,11 @@ namespace PrideZa.NetSetupHelper
             ideaLogger.LogTrace($"Real path of '{path}' is '{sb}'.");
             string realPath;
             // Strips the extended-length prefix, e.g. "\\?\C:\build\app" becomes "C:\build\app".
-            if (sb.Length >= 4 && sb[0] == '\\' && sb[1] == '\\' && sb[2] == '?' && sb[3] == '\\')
+            if (sb.ToString().StartsWith(@"\\?\UNC\", StringComparison.Ordinal))
+            {
+                realPath = @"\\" + sb.ToString().Substring(8);
+            }
+            else if (sb.Length >= 4 && sb[0] == '\\' && sb[1] == '\\' && sb[2] == '?' && sb[3] == '\\')
             {
                 realPath = sb.ToString().Substring(4);
             }else

@@ -83,7 +83,12 @@ namespace PrideZa.NetSetupHelper
 
             // Flags 0 returns the normalized DOS form with a \\?\ prefix, which is cut off here.
             // For example, \\?\D:\Tools\App becomes D:\Tools\App.
-            if (builder.Length >= 4 && builder[0] == '\\' && builder[1] == '\\' && builder[2] == '?' && builder[3] == '\\')
+            // A network target comes back as \\?\UNC\server\share and becomes \\server\share.
+            if (builder.ToString().StartsWith(@"\\?\UNC\", StringComparison.Ordinal))
+            {
+                output = @"\\" + builder.ToString().Substring(8);
+            }
+            else if (builder.Length >= 4 && builder[0] == '\\' && builder[1] == '\\' && builder[2] == '?' && builder[3] == '\\')
             {
                 output = builder.ToString().Substring(4);
             }

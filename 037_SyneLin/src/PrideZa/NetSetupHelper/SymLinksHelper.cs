@@ -74,8 +74,11 @@ namespace PrideZa.NetSetupHelper
             string returnPath;
             // The final path comes back in the extended form, for example \\?\C:\Tools\x, and
             // dropping the first four characters gives C:\Tools\x. A UNC target comes back as
-            // \\?\UNC\server\share, which this turns into UNC\server\share.
-            if (result.Length >= 4 && result [0] == '\\' && result [1] == '\\' && result [2] == '?' && result [3] == '\\') {
+            // \\?\UNC\server\share, which this turns into \\server\share.
+            if (result.ToString ().StartsWith (@"\\?\UNC\", StringComparison.Ordinal)) {
+                returnPath = @"\\" + result.ToString ().Substring (8);
+            }
+            else if (result.Length >= 4 && result [0] == '\\' && result [1] == '\\' && result [2] == '?' && result [3] == '\\') {
                 returnPath = result.ToString ().Substring (4);
             }
             else {

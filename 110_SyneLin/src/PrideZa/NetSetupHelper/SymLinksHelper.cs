@@ -102,8 +102,12 @@ namespace PrideZa.NetSetupHelper
 			//Remove special directory prefix, for example "\\?\C:\sample\file.txt".
 			string returnPath;
 			// Only the four characters "\\?\" are removed. "\\?\C:\a" becomes "C:\a". A
-			// "\\?\UNC\..." path would keep its "UNC\" part.
-			if (result.Length >= 4 && result[0] == '\\' && result[1] == '\\' && result[2] == '?' && result[3] == '\\')
+			// "\\?\UNC\..." path becomes "\\...".
+			if (result.ToString().StartsWith(@"\\?\UNC\", StringComparison.Ordinal))
+			{
+				returnPath = @"\\" + result.ToString().Substring(8);
+			}
+			else if (result.Length >= 4 && result[0] == '\\' && result[1] == '\\' && result[2] == '?' && result[3] == '\\')
 			{
 				returnPath = result.ToString().Substring(4);
 			}

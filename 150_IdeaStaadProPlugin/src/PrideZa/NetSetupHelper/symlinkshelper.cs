@@ -92,7 +92,11 @@ namespace PrideZa.NetSetupHelper
 
             string result;
             // The result carries the "\\?\" prefix; for example "\\?\C:\Data" becomes "C:\Data".
-            if (sb.Length >= 4 && sb[0] == '\\' && sb[1] == '\\' && sb[2] == '?' && sb[3] == '\\')
+            if (sb.ToString().StartsWith(@"\\?\UNC\", StringComparison.Ordinal))
+            {
+                result = @"\\" + sb.ToString().Substring(8);
+            }
+            else if (sb.Length >= 4 && sb[0] == '\\' && sb[1] == '\\' && sb[2] == '?' && sb[3] == '\\')
             {
                 result = sb.ToString().Substring(4);
             }

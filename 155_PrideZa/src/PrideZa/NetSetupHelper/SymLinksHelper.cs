@@ -83,7 +83,9 @@ public static class SymLinksHelper
 
         string retVal;
         // Strip the "\\?\" prefix if present:
-        if (result.Length >= 4 && result[0] == '\\' && result[1] == '\\' && result[2] == '?' && result[3] == '\\') {
+        if (result.ToString().StartsWith(@"\\?\UNC\", StringComparison.Ordinal)) {
+            retVal = @"\\" + result.ToString().Substring(8);
+        } else if (result.Length >= 4 && result[0] == '\\' && result[1] == '\\' && result[2] == '?' && result[3] == '\\') {
             retVal = result.ToString().Substring(4);
         } else {
             retVal = result.ToString();
