@@ -129,7 +129,7 @@ namespace SyneLin.LinkInstaller
                 case BrandWelvidex:
                     // The brand assembly is loaded so its resource strings can be read. The pack
                     // URIs below point into the same assembly.
-                    var brandModule = GetModule("PrideZa.Welvidex");
+                    var brandModule = GetModule("PrideZa.Welvidex.dll");
                     ResourceManager resMan = new ResourceManager("PrideZa.Welvidex.Properties.Resources", brandModule);
 
                     CurrentSettings = new MyAppSettings
