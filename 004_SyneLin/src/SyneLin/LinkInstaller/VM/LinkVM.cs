@@ -167,7 +167,7 @@ namespace SyneLin.LinkInstaller.VM
     public string ErrorMsg
     {
       get { return errMsg; }
-      set { errMsg = value; RaisePropertyChanged(nameof(ErrorMsg)); }
+      set { errMsg = value; RaisePropertyChanged(nameof(ErrorMsg)); RaisePropertyChanged(nameof(ShowError)); }
     }
 
     /// <summary>
