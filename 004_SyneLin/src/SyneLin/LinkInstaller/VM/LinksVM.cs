@@ -209,6 +209,10 @@ namespace SyneLin.LinkInstaller.VM
                 // with no message.
                 if (data != null)
                 {
+                    Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
+                    {
+                        link.ErrorMsg = null;
+                    }));
                     bool anyRecognized = false;
                     foreach (var item in data)
                     {
