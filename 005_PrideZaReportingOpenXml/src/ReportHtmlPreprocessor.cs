@@ -145,7 +145,7 @@ internal static class ReportHtmlPreprocessor
         }
     }
 
-    private static readonly Regex StyleWidthPx = new Regex(@"width\s*:\s*(\d+(?:\.\d+)?)\s*px", RegexOptions.IgnoreCase);
+    private static readonly Regex StyleWidthPx = new Regex(@"(?<![\w-])width\s*:\s*(\d+(?:\.\d+)?)\s*px", RegexOptions.IgnoreCase);
 
     // Where adjacent inline element/text siblings are separated by whitespace, drop the
     // whitespace-only text between them, trim the facing edges and put a single nbsp in its place.
