@@ -139,13 +139,13 @@ namespace PrideZa.Reporting.OpenXml
 					replacement.Add(new Text(value.Substring(cursor)) { Space = SpaceProcessingModeValues.Preserve });
 				}
 
-				// The pieces are appended at the end of the run, so anything after the original
-				// Text in the same run ends up before them.
-				text.Remove();
+				// The pieces are inserted where the original Text stood, so anything after it
+				// in the same run stays after them.
 				foreach (OpenXmlElement element in replacement)
 				{
-					run.AppendChild(element);
+					run.InsertBefore(element, text);
 				}
+				text.Remove();
 			}
 		}
 
