@@ -84,9 +84,9 @@ internal static class WordHeaderStyler
 
         // Fixed layout, no explicit table width.
         tblPr.TableWidth = null;
-        // Old layout entries are cleared first, so appending never leaves two tblLayout elements.
+        // Old layout entries are cleared first, so setting it never leaves two tblLayout elements.
         tblPr.RemoveAllChildren<TableLayout>();
-        tblPr.Append(new TableLayout { Type = TableLayoutValues.Fixed });
+        tblPr.TableLayout = new TableLayout { Type = TableLayoutValues.Fixed };
         tblPr.TableCellSpacing = new TableCellSpacing { Width = "14", Type = TableWidthUnitValues.Dxa };
 
         // Explicit grid widths — Word needs these for fixed layout
@@ -169,7 +169,7 @@ internal static class WordHeaderStyler
 
         var sn = inline.Extent;
         long cx = sn?.Cx?.Value ?? 0L, cy = sn?.Cy?.Value ?? 0L;
-        (long w, long h) = WordImageClamp.Clamp(cx / 9525L * 12700L, cy / 9525L * 12700L, UniformCxEmu, UniformCyEmu);
+        (long w, long h) = WordImageClamp.Clamp(cx, cy, UniformCxEmu, UniformCyEmu);
         WordImageClamp.SetShapeExtents(drawing, w, h);
 
         // These are clones taken before the inline is removed, so the anchor gets its own copies
