@@ -25,8 +25,12 @@ namespace GALVENO
 					XElement source)
 		{
 			// The element must hold an array of key-value helper items in XmlSerializer array
-			// form.
-			var ser = new XmlSerializer(typeof(DictionaryXmlSerializerHelper<TKey, TValue>[]));
+			// form. A complex key can't be an attribute: WriteXElement writes it as an element.
+			var overrides = new XmlAttributeOverrides();
+			overrides.Add(typeof(DictionaryXmlSerializerHelper<TKey, TValue>), "Key", new XmlAttributes());
+			var ser = typeof(IXmlSerializable).IsAssignableFrom(typeof(TKey))
+				? new XmlSerializer(typeof(DictionaryXmlSerializerHelper<TKey, TValue>[]), overrides)
+				: new XmlSerializer(typeof(DictionaryXmlSerializerHelper<TKey, TValue>[]));
 			using (var reader = source.CreateReader())
 			{
 				var arrayObj = ser.Deserialize(reader) as DictionaryXmlSerializerHelper<TKey, TValue>[];
@@ -151,7 +155,9 @@ namespace GALVENO
 			// An empty dictionary gives an empty array, which still serializes to one root
 			// element.
 			var serArray = DictionaryXmlSerializerHelper<TKey, TValue>.ConvertFromDictionary(collection);
-			var ser = new XmlSerializer(serArray.GetType());
+			var overrides = new XmlAttributeOverrides();
+			overrides.Add(typeof(DictionaryXmlSerializerHelper<TKey, TValue>), "Key", new XmlAttributes());
+			var ser = new XmlSerializer(serArray.GetType(), overrides);
 
 			using (var ms = new MemoryStream())
 			{
