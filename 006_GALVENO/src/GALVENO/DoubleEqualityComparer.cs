@@ -40,9 +40,9 @@ namespace GALVENO
 
 		public int GetHashCode(double obj)
 		{
-			// Values landing near a rounding boundary can hash differently while counting as
-			// equal; a tolerance of zero divides by zero.
-			return (int)(Math.Round(obj / tolerance));
+			// Values within tolerance of each other must hash alike, and tolerance equality
+			// is not transitive, so every value shares one hash code.
+			return 0;
 		}
 	}
 }
