@@ -96,15 +96,16 @@ namespace GALVENO.StructModel.Loading
             // exactly on a breakpoint is not read at its edge.
             double pp = 0.00001;
             List<ILoadOnLine> moments = new List<ILoadOnLine>();
+            List<ILoadOnLine> moments2 = new List<ILoadOnLine>();
             // Eccentric line loads add extra moment loads to the pool. Their original force loads
             // are kept as well.
             ConvertEccentricityToMoment(loads1, lf, moments);
-            ConvertEccentricityToMoment(loads2, lf, moments);
+            ConvertEccentricityToMoment(loads2, lf, moments2);
 
             List<ILoadOnLine> mergedLoads = new List<ILoadOnLine>();
             // Loads are merged only with loads on the same polyline reference and of the same
             // Type.
-            var groups = loads1.Concat(loads2).Concat(moments).GroupBy(l => new { l.GeometryPolyLine, l.Type });
+            var groups = loads1.Concat(loads2).Concat(moments).Concat(moments2).GroupBy(l => new { l.GeometryPolyLine, l.Type });
             DoubleEqualityComparer dblComparer = new DoubleEqualityComparer() { Tolerance = 1E-4 };
             foreach (var lineGroup in groups)
             {
@@ -151,14 +152,14 @@ namespace GALVENO.StructModel.Loading
                         LoadImpulse imp = opp.GetImpulseOnPosition(loadOnLine.RelativeBeginPosition + pp);
                         LoadImpulse impE = opp.GetImpulseOnPosition(loadOnLine.RelativeEndPosition - pp);
                         // Membership uses Contains. A load found in loads1 takes mult1 even if it
-                        // is also in loads2. Generated moments match neither list and stay
-                        // unscaled.
-                        if (mult1 != 1 && loads1.Contains(opp))
+                        // is also in loads2. Generated moments take the multiplier of the list
+                        // they came from.
+                        if (mult1 != 1 && (loads1.Contains(opp) || moments.Contains(opp)))
                         {
                             imp *= mult1;
                             impE *= mult1;
                         }
-                        else if (mult2 != 1 && loads2.Contains(opp))
+                        else if (mult2 != 1 && (loads2.Contains(opp) || moments2.Contains(opp)))
                         {
                             imp *= mult2;
                             impE *= mult2;
