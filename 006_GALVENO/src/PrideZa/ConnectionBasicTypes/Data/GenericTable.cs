@@ -46,8 +46,13 @@ namespace PrideZa.ConnectionBasicTypes.Data
 			}
 			set
 			{
-				// This appends without replacing. Setting the same row and column twice keeps both
-				// cells, and the getter returns the one set first.
+				// Setting the same row and column again replaces the stored value of that cell.
+				var existing = cells.FirstOrDefault(c => c.RowName == rowName && c.ColumnName == columnName);
+				if (existing != null)
+				{
+					existing.Value = value;
+					return;
+				}
 				cells.Add(new GenericCell(rowName, columnName, value));
 			}
 		}
