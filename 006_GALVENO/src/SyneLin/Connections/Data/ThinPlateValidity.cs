@@ -62,6 +62,9 @@ namespace SyneLin.Connections.Data
         /// overrides in derived types give a real result.
         /// </summary>
         public virtual bool IsValid { get; private set; }
+
+        [DataMember(Name = "IsValid")]
+        private bool IsValidMember { get { return IsValid; } set { } }
     }
 
     /// <summary>
@@ -83,7 +86,6 @@ namespace SyneLin.Connections.Data
         /// The result is computed from Value and Limit on every read, so it always follows those
         /// two.
         /// </summary>
-        [DataMember]
         public override bool IsValid => Extension.IsGreaterOrEqual(Value, Limit, 1e-10);
     }
 
@@ -95,7 +97,6 @@ namespace SyneLin.Connections.Data
         }
 
 
-        [DataMember]
         public override bool IsValid => Extension.IsGreaterOrEqual(Value, Limit, 1e-10);
     }
 
@@ -110,7 +111,6 @@ namespace SyneLin.Connections.Data
         /// Strength is checked in the opposite direction to distance and thickness. It uses
         /// IsLesserOrEqual with the same 1e-10 argument.
         /// </summary>
-        [DataMember]
         public override bool IsValid => Extension.IsLesserOrEqual(Value, Limit, 1e-10);
     }
 }
