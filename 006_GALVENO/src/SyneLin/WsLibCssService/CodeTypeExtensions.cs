@@ -226,7 +226,7 @@ namespace SyneLin.WsLibCssService
 		public static bool IsGeneralAnchorEnabled(this CodeType codeType, bool isDeveloperModeActive)
 		{
 			// Developer mode enables this for every code, including Unknown.
-			return (codeType == CodeType.EN1993) || (codeType == CodeType.SANS) || isDeveloperModeActive;
+			return (codeType == CodeType.EN1993) || (codeType == CodeType.AISC360) || (codeType == CodeType.SANS) || isDeveloperModeActive;
 		}
 
 		/// <summary>
