@@ -130,13 +130,13 @@ namespace SyneLin.WsLibCssService
 				case CodeType.CAN:
 					return ConnectionDesignCode.CAN;
 				case CodeType.RUS_SNIP:
-					return ConnectionDesignCode.AUS;
+					return ConnectionDesignCode.RUS;
 				case CodeType.RUS_SP:
 					return ConnectionDesignCode.RUS;
 				case CodeType.CHN_GB50017:
 					return ConnectionDesignCode.CHN;
 				case CodeType.AUS:
-					return ConnectionDesignCode.IND;
+					return ConnectionDesignCode.AUS;
 				case CodeType.CM66:
 					return ConnectionDesignCode.HKG;
 				default:
