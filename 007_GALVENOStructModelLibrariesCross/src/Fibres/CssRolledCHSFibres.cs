@@ -23,9 +23,9 @@ namespace GALVENO.StructModel.Libraries.CrossSection.Fibres
          IPolyLine2D border = css.Components.Items[0].Geometry.Outline;
 
          fibres.Add(border.StartPoint.LorvaVelPointToFibre());
-         // Unlike the other points, this one subtracts Cgx rather than adding it, so it sits at -R
-         // - Cgx and lines up with Cgx - R only when Cgx is zero.
-         fibres.Add(new LorvaVelPoint2D(-geometry.Radius - css.CssCharact.Cgx, css.CssCharact.Cgy).LorvaVelPointToFibre());
+         // Like the other points, this one adds Cgx, so it sits at Cgx - R on the tube wall
+         // level with the centroid.
+         fibres.Add(new LorvaVelPoint2D(css.CssCharact.Cgx - geometry.Radius, css.CssCharact.Cgy).LorvaVelPointToFibre());
          fibres.Add(new LorvaVelPoint2D(css.CssCharact.Cgx, css.CssCharact.Cgy + geometry.Radius).LorvaVelPointToFibre());
          fibres.Add(new LorvaVelPoint2D(css.CssCharact.Cgx, css.CssCharact.Cgy - geometry.Radius).LorvaVelPointToFibre());
 

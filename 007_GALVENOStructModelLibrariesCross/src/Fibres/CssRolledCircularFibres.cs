@@ -20,9 +20,9 @@ namespace GALVENO.StructModel.Libraries.CrossSection.Fibres
          IPolyLine2D border = css.Components.Items[0].Geometry.Outline;
 
          fibres.Add(border.StartPoint.LorvaVelPointToFibre());
-         // Same -R - Cgx form as the hollow round, so this point lies at Cgx - R only when Cgx is
-         // zero.
-         fibres.Add(new LorvaVelPoint2D(-geometry.Radius - css.CssCharact.Cgx, css.CssCharact.Cgy).LorvaVelPointToFibre());
+         // Same Cgx - R form as the hollow round, so this point lies on the edge level with the
+         // centroid.
+         fibres.Add(new LorvaVelPoint2D(css.CssCharact.Cgx - geometry.Radius, css.CssCharact.Cgy).LorvaVelPointToFibre());
          fibres.Add(new LorvaVelPoint2D(css.CssCharact.Cgx, css.CssCharact.Cgy + geometry.Radius).LorvaVelPointToFibre());
          fibres.Add(new LorvaVelPoint2D(css.CssCharact.Cgx, css.CssCharact.Cgy - geometry.Radius).LorvaVelPointToFibre());
 
