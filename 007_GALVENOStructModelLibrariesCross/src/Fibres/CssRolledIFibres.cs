@@ -68,7 +68,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection.Fibres
             fibres[2].TauYCoeff = 0;
             fibres[2].SetStressCoeff(geometry.FlangeThickness, css.CssCharact);
 
-            fibres[3].SetStressCoeff(geometry.FlangeThickness * 2, polygon, css.CssCharact, StressPointCalculator.Direction.X);
+            fibres[3].SetStressCoeff(geometry.FlangeThickness, polygon, css.CssCharact, StressPointCalculator.Direction.X);
             // At fibres next to the root arcs, the cut width includes both arc radii plus the web
             // or flange thickness.
             fibres[3].SetStressCoeff((geometry.Arc * 2 + geometry.WebThickness), polygon, css.CssCharact, StressPointCalculator.Direction.Y);
@@ -84,8 +84,7 @@ namespace GALVENO.StructModel.Libraries.CrossSection.Fibres
             fibres[5].SetStressCoeff(geometry.WebThickness, polygon, css.CssCharact, StressPointCalculator.Direction.Y);
             fibres[5].SetStressCoeff(geometry.WebThickness, css.CssCharact);
 
-            // Fibres 6, 13 and 16 cut X with a single flange thickness, where fibre 3 uses a
-            // double one.
+            // Fibres 6, 13 and 16 cut X with a single flange thickness, as fibre 3 does.
             fibres[6].SetStressCoeff(geometry.FlangeThickness, polygon, css.CssCharact, StressPointCalculator.Direction.X);
             fibres[6].SetStressCoeff((geometry.Arc * 2 + geometry.WebThickness), polygon, css.CssCharact, StressPointCalculator.Direction.Y);
             fibres[6].SetStressCoeff(geometry.FlangeThickness, css.CssCharact);
