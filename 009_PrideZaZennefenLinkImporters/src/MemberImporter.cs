@@ -120,14 +120,15 @@ namespace PrideZa.ZennefenLink.Importers
 			int rotation_help_node = member.rotation_help_node;
 			Vector3D helpVec = IdeaNodeExtension.GetVector(GetNode(rotation_help_node));
 			UnitVector3D dirVector = GetDirVector(startNodeNo, endNodeNo);
-			// A help node whose position vector is parallel to the member direction makes the
-			// plane undefined; null here makes the caller fall back to the default axes plus
-			// rotation angle. Only the +1 case is caught, not -1.
-			if (dirVector.DotProduct(helpVec).AlmostEqual(1.0, 1e-06))
+			IIdeaNode node = GetNode(startNodeNo);
+			Vector3D relVec = helpVec - IdeaNodeExtension.GetVector(node);
+			// A help node whose offset from the start node is zero or parallel to the member
+			// direction makes the plane undefined; null here makes the caller fall back to the
+			// default axes plus rotation angle. Both the +1 and -1 cases are caught.
+			if (relVec.Length.AlmostEqual(0.0, 1e-06) || Math.Abs(dirVector.DotProduct(relVec.Normalize())).AlmostEqual(1.0, 1e-06))
 			{
 				return null;
 			}
-			IIdeaNode node = GetNode(startNodeNo);
 			UnitVector3D axisY;
 			UnitVector3D axisZ;
 			if (rotation_plane_type == member_rotation_plane_type.ROTATION_PLANE_XY)
