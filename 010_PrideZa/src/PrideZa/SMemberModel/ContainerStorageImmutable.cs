@@ -846,6 +846,8 @@ namespace PrideZa.SMemberModel
 				return LineSegments3D;
 			else if (containerType == typeof (IPolyLine3D).GUID)
 				return Polylines3D;
+			else if (containerType == typeof (ICoordSystem).GUID)
+				return CoordSystems;
 			else if (containerType == typeof (IElement1D).GUID)
 				return Elements1D;
 			else if (containerType == typeof (IMember1D).GUID)
@@ -972,6 +974,8 @@ namespace PrideZa.SMemberModel
 				return new ImmutableContainer<ILineSegment3D>(this);
 			else if (containerType == typeof(IPolyLine3D).GUID)
 				return new ImmutableContainer<IPolyLine3D>(this);
+			else if (containerType == typeof(ICoordSystem).GUID)
+				return new ImmutableContainer<ICoordSystem>(this);
 			else if (containerType == typeof(IElement1D).GUID)
 				return new ImmutableContainer<IElement1D>(this);
 			else if (containerType == typeof(IMember1D).GUID)
@@ -1144,6 +1148,8 @@ namespace PrideZa.SMemberModel
 				LineSegments3D = newVal as ImmutableDictionary<int, ILineSegment3D>;
 			else if (containerType == typeof (IPolyLine3D).GUID)
 				Polylines3D = newVal as ImmutableDictionary<int, IPolyLine3D>;
+			else if (containerType == typeof (ICoordSystem).GUID)
+				CoordSystems = newVal as ImmutableDictionary<int, ICoordSystem>;
 			else if (containerType == typeof (IElement1D).GUID)
 				Elements1D = newVal as ImmutableDictionary<int, IElement1D>;
 			else if (containerType == typeof (IMember1D).GUID)
