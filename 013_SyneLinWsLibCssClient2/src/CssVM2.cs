@@ -30,19 +30,19 @@ namespace SyneLin.WsLibCssClient2
         }
 
         /// <summary>
-        /// The order matters: cached characteristics are cleared before the grid re-reads them.
-        /// During undo or redo processing the library item is refreshed, or closed if its data
-        /// object was replaced, before it is lazily recreated.
+        /// The order matters: during undo or redo processing the library item is first refreshed,
+        /// or closed if its data object was replaced; then cached characteristics are cleared
+        /// before the grid re-reads them.
         /// </summary>
         public override void AfterModify()
         {
             RaisePropertyChanged("Name");
-            cssChars = null;
-            myCharsPG.SetObjects(CssChars);
             if (Container.Resolve<IUrService>()?.IsProcessed ?? false)
             {
                 Refresh();
             }
+            cssChars = null;
+            myCharsPG.SetObjects(CssChars);
             InitializeLibItem();
             AllPropertyRefresh();
 
@@ -147,8 +147,8 @@ namespace SyneLin.WsLibCssClient2
         }
 
         /// <summary>
-        /// A library item built from an older data instance is closed instead of refreshed, so it
-        /// is recreated from Wrapper.Data on its next use.
+        /// A library item built from an older data instance is closed instead of refreshed, and
+        /// it is recreated from Wrapper.Data once the close completes.
         /// </summary>
         public void Refresh()
         {
@@ -156,7 +156,12 @@ namespace SyneLin.WsLibCssClient2
             {
                 if (!ReferenceEquals(myLibItem.ActualData, Wrapper.Data))
                 {
-                    CloseLibItem(() => { DiNotifyPropertyChanged(nameof(LibraryId)); });
+                    CloseLibItem(() =>
+                    {
+                        cssChars = null;
+                        InitializeLibItem();
+                        DiNotifyPropertyChanged(nameof(LibraryId));
+                    });
                 }
                 else
                 {

@@ -312,22 +312,23 @@ public class CssVM3 : DiViewModel<CssDiWrapper2>, IElementWithName, IRefreshable
     }
 
     /// <summary>
-    /// Runs after the section changes. It resets the dialog cache and cached characteristics before
-    /// the grids are rebound, so they read fresh data.
+    /// Runs after the section changes. A refresh during undo or redo comes first; then the dialog
+    /// cache and cached characteristics are reset before the grids are rebound, so they read fresh data.
     /// </summary>
     public override void AfterModify()
     {
         this.cssDialogShapesLibrary.SetUninitialized();
         this.RaisePropertyChanged("Name");
-        cssChars = null;
-
-        PropertyGridExtension.SetObjects(myCharsPG, CssChars);
 
         var urService = Container.Resolve<IUrService>();
 
         // A refresh is forced only while an undo or redo is being processed.
         if (urService?.IsProcessed == true)
             Refresh();
+
+        cssChars = null;
+
+        PropertyGridExtension.SetObjects(myCharsPG, CssChars);
 
         InitializeLibItem();
         AllPropertyRefresh();
@@ -451,11 +452,16 @@ public class CssVM3 : DiViewModel<CssDiWrapper2>, IElementWithName, IRefreshable
         if (myLibItem == null)
             return;
 
-        // If the stored data object was replaced, the item is closed and rebuilt on next access;
-        // otherwise it refreshes in place.
+        // If the stored data object was replaced, the item is closed and rebuilt once the close
+        // completes; otherwise it refreshes in place.
         if (myLibItem.ActualData != this.Wrapper.Data)
         {
-            CloseLibItem(() => this.DiNotifyPropertyChanged(nameof(LibraryId)));
+            CloseLibItem(() =>
+            {
+                cssChars = null;
+                InitializeLibItem();
+                this.DiNotifyPropertyChanged(nameof(LibraryId));
+            });
         }
         else
         {
