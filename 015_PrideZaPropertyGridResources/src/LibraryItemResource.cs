@@ -29,8 +29,8 @@ namespace PrideZa.PropertyGrid.Resources
 
             var libraryItems = context.GetObjects<ILibraryItem>();
 
-            //if any of the selected library items is master, lock all properties
-            if (libraryItems.Any(x => x.Flags == LibraryItemFlags.Master))
+            //if any of the selected library items is master (other flags may be set too), lock all properties
+            if (libraryItems.Any(x => x.Flags.HasFlag(LibraryItemFlags.Master)))
             {
                 output.ModifyAll(PropertyParameter.IsReadOnly, true);
             }
