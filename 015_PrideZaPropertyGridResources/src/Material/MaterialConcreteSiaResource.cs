@@ -44,7 +44,7 @@ namespace PrideZa.PropertyGrid.Resources.Material
             PGBuilderProperties.AddProperty(builder, x => x.Nfc, string.Empty).WithGroup(group)
                 .WithName("η_(fc)").WithTooltip(() => global::PropertyGrid.DescriptionTemplates.Localization.ConcreteDescription_ExpEpsc3_Conversion_factor_to_account_for_higher_danger_of_brittle_failure_of_high_strength_concrete).ShouldBePositive().WithUnit(TypeUnit.Epsilon);
             PGBuilderProperties.AddProperty(builder, x => x.Tck, string.Empty).WithGroup(group)
-                .WithName("τ_(ck)").WithTooltip(() => global::PropertyGrid.DescriptionTemplates.Localization.ConcreteDescription_ExpEpscu3_Characteristic_value_of_shear_stress_limit).ShouldBePositive().WithUnit(TypeUnit.Epsilon);
+                .WithName("τ_(ck)").WithTooltip(() => global::PropertyGrid.DescriptionTemplates.Localization.ConcreteDescription_ExpEpscu3_Characteristic_value_of_shear_stress_limit).ShouldBePositive().WithUnit(TypeUnit.Stress);
             // Aggregate size is a length, so it uses the Length unit. Unlike the entries above,
             // its display name is localized rather than a symbol string.
             PGBuilderProperties.AddProperty(builder, x => x.StoneDiameter, string.Empty).WithGroup(group)
