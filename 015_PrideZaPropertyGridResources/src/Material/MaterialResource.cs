@@ -112,7 +112,8 @@ namespace PrideZa.PropertyGrid.Resources.Material
 			var output = new PropertyMutatorOutput();
 			// ModifyAll applies to every property, including those added by the steel-standard
 			// resources on the same grid, so default materials stay fully locked.
-			output.ModifyAll(PropertyParameter.IsReadOnly, hasDefaultMaterial);
+			if (hasDefaultMaterial)
+				output.ModifyAll(PropertyParameter.IsReadOnly, true);
 			return output;
 		}
 	}
