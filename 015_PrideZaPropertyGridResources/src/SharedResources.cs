@@ -108,7 +108,7 @@ namespace PrideZa.PropertyGrid.Resources
             creator.Add<GALVENO.StructModel.Libraries.Material.CHN.IMatSteelCHN>(new MaterialSteelChnResource());
             creator.Add<GALVENO.StructModel.Libraries.Material.ECEN.IMatSteelECEN>(new MaterialSteelEcenResource());
             creator.Add<GALVENO.StructModel.Libraries.Material.HKG.IMatSteelHKG>(new MaterialSteelHkgResource());
-            creator.Add<GALVENO.StructModel.Libraries.Material.HKG.IMatSteelHKG>(new MaterialSteelIndResource());
+            creator.Add<GALVENO.StructModel.Libraries.Material.IND.IMatSteelIND>(new MaterialSteelIndResource());
             creator.Add<GALVENO.StructModel.Libraries.Material.RUS.IMatSteelRUS>(new MaterialSteelRusResource());
             creator.Add<GALVENO.StructModel.Libraries.Material.SIA.IMatSteelSIA>(new MaterialSteelSiaResource());
         }

@@ -1,5 +1,5 @@
 using PropertyGrid.DescriptionTemplates;
-using GALVENO.StructModel.Libraries.Material.HKG;
+using GALVENO.StructModel.Libraries.Material.IND;
 using SyneLin.Common;
 using PrideZa.PropertyGrid.Builder;
 using PrideZa.PropertyGrid.Creator;
@@ -10,9 +10,9 @@ using PrideZa.PropertyGrid.Toolkit.Validators;
 namespace PrideZa.PropertyGrid.Resources.Material
 {
     /// <summary>
-    /// Resource for HKG steel material properties.
+    /// Resource for IND steel material properties.
     /// </summary>
-    internal class MaterialSteelIndResource : IPropertyGridResource<IMatSteelHKG>
+    internal class MaterialSteelIndResource : IPropertyGridResource<IMatSteelIND>
     {
         /// <summary>
         /// Group identifier for the panel section; each steel resource uses its own id, so changing
@@ -20,7 +20,7 @@ namespace PrideZa.PropertyGrid.Resources.Material
         /// </summary>
         private static readonly string PropertiesGroupId = "material_steel_ind";
 
-        public void Setup(PGBuilder<IMatSteelHKG> builder, IPropertyGridRepository repository)
+        public void Setup(PGBuilder<IMatSteelIND> builder, IPropertyGridRepository repository)
         {
             var uiGroup = builder.AddGroup(PropertiesGroupId)
                 .WithName(() => Localization.MaterialBaseDescription_propertiesSpecific_Properties_specific_to_IND_standard);

@@ -5,6 +5,21 @@ namespace GALVENO.StructModel.Libraries.Material.IND
 	/// </summary>
 	public interface IMatSteelIND : IMatSteel
 	{
+		/// <summary>
+		/// Overstrength factor of the yield strength.
+		/// </summary>
+		double GammaOVfy { get; set; }
+
+		/// <summary>
+		/// Overstrength factor of the ultimate strength.
+		/// </summary>
+		double GammaOVfu { get; set; }
+
+		/// <summary>
+		/// Yield and ultimate strengths by plate thickness, thinnest band first; null when the steel
+		/// has one fy and fu for every thickness.
+		/// </summary>
+		SyneLin.MprlModel.Material.MaterialStrengthProperty MaterialStrength { get; set; }
 	}
 
 	/// <summary>
