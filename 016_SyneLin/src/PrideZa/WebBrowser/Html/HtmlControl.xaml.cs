@@ -64,6 +64,8 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 
 	private ChromiumWebBrowser browser;
 
+	private string wordExportPath;
+
 	private bool disposed;
 
 	public static bool AllVisible
@@ -254,8 +256,15 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 
 	public void NavigateToString(string source)
 	{
-		// The content is written only once the browser reports it is initialized; when the browser
-		// is already initialized at the time of this call, this handler never fires.
+		// The content is written at once when the browser is already initialized; otherwise it is
+		// written once the browser reports it is initialized.
+		if (webBrowserHost.IsBrowserInitialized)
+		{
+			string fileName = GetFileName(Guid.NewGuid().ToString() + ".html");
+			File.WriteAllText(fileName, source);
+			webBrowserHost.Load(fileName);
+			return;
+		}
 		webBrowserHost.IsBrowserInitializedChanged += delegate
 		{
 			if (webBrowserHost.IsBrowserInitialized)
@@ -303,7 +312,7 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 			if (!t.IsFaulted)
 			{
 				bool success = t.GetResultOnNonUiThread().Success;
-				string arg = t.GetResultOnNonUiThread().Result.ToString();
+				string arg = t.GetResultOnNonUiThread().Result?.ToString();
 				action(success, arg);
 			}
 		});
@@ -333,8 +342,9 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 			Mouse.OverrideCursor = result;
 			return result;
 		});
-		// The offscreen browser is created once and then reused; later calls only reload it with
-		// the non-header report.
+		// The offscreen browser is created once and then reused; later calls re-bind the callback
+		// object and reload it with the non-header report.
+		wordExportPath = cmdPath;
 		if (browser == null)
 		{
 			ideaLogger.LogDebug("ChromiumWebBrowser is null, creating new...");
@@ -352,7 +362,7 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 					options = BindingOptions.DefaultBinder;
 					objectRepository.NameConverter = null;
 					objectRepository.NameConverter = new CamelCaseJavascriptNameConverter();
-					objectRepository.Register("callbackObj", new CallbackObjectForJs(browser, cmdPath), options);
+					objectRepository.Register("callbackObj", new CallbackObjectForJs(browser, wordExportPath), options);
 				}
 			};
 			browser.FrameLoadEnd += delegate(object sender, FrameLoadEndEventArgs args)
@@ -369,6 +379,7 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 		else
 		{
 			ideaLogger.LogDebug("ChromiumWebBrowser.Load start");
+			browser.JavascriptObjectRepository.UnRegister("callbackObj");
 			// The export always uses the report without the header page, by swapping the file name
 			// in the displayed address.
 			browser.Load(webBrowserHost.Address.Replace("CombinedReportHeader.html", "CombinedReport.html"));
