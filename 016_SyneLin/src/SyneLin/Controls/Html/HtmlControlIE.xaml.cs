@@ -175,6 +175,10 @@ namespace SyneLin.Controls.Html
 			if (ReportWithHeaderUrl != ReportUrl)
 			{
 				Url = new Uri(ReportUrl);
+				while (myWebBrowser.ReadyState != System.Windows.Forms.WebBrowserReadyState.Complete)
+				{
+					System.Windows.Forms.Application.DoEvents();
+				}
 			}
             // Marks are removed from the report file on disk for every sub-application except beam
             // and base.
