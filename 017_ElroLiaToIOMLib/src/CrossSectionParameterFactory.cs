@@ -24,7 +24,7 @@ namespace ElroLiaToIOMLib
 
             if (Math.Abs(theCrossSectionAngle) > 0.01)
             {
-                return null;
+                cssParameter.CrossSectionRotation = theCrossSectionAngle;
             }
 
             // The radius is clamped to at least 0.0001 so a zero radius from the source still
