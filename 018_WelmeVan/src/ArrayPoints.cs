@@ -60,12 +60,17 @@ using GALVENO.BasicTypes;
     /// </summary>
     public int GetPointIdExt(double x, double y)
     {
-      // Uses pointMatrix, which only InitializePointMatrix fills; that method is never called from
-      // Initialize.
+      // pointMatrix is filled from the points on the first call; with no points the plain lookup
+      // is used, and a position outside the matrix is searched by the boundaries.
+      if (this.pointMatrix == null)
+        this.InitializePointMatrix(this.points);
+      if (this.pointMatrix == null)
+        return this.GetPointId(x, y);
+
       int index = (int)Helper.round(this.scaleFactor * (x - this.deltaX));
       int index2 = (int)Helper.round(this.scaleFactor * (y - this.deltaY));
 
-      int inx = this.pointMatrix[index, index2];
+      int inx = index >= 0 && index2 >= 0 && index < this.pointMatrix.GetLength(0) && index2 < this.pointMatrix.GetLength(1) ? this.pointMatrix[index, index2] : 0;
       // Stored values are index plus zeroIndexGuard, so 0 means an empty cell and the guard is
       // subtracted back.
       if (inx > 0)
@@ -320,7 +325,13 @@ using GALVENO.BasicTypes;
 
           // Rows are prepended below the lowest row or appended above the highest until the point
           // is covered; the last created row is returned.
-          if (y < minY) // size of point is smaller then found interval
+          if (t.Item3.Count == 0)
+          {
+            newTuple2 =
+              new Tuple<double, double, List<int>>(y, y + yStep, new List<int>());
+            t.Item3.Add(newTuple2);
+          }
+          else if (y < minY) // size of point is smaller then found interval
           {
             double yIter = minY;
             while (!this.Equal(yIter, y))
@@ -354,7 +365,7 @@ using GALVENO.BasicTypes;
             }
           }
 
-          // A column with no rows makes minY MaxValue, so the downward branch runs from MaxValue.
+          // A column with no rows gets a single row starting at y.
           return newTuple2.Item3;
         }
 
@@ -375,7 +386,17 @@ using GALVENO.BasicTypes;
       double dy = this.elemY * eAx;
 
       // New columns get a single row starting at y, so rows in different columns need not line up.
-      if (x < minX)
+      if (this.map.Count == 0)
+      {
+        Tuple<double, double, List<Tuple<double, double, List<int>>>> firstTuple =
+          new Tuple<double, double, List<Tuple<double, double, List<int>>>>(x, x + dx, new List<Tuple<double, double, List<int>>>());
+        Tuple<double, double, List<int>> firstTuple2 =
+          new Tuple<double, double, List<int>>(y, dy + y, new List<int>());
+        firstTuple.Item3.Add(firstTuple2);
+        this.map.Add(firstTuple);
+        return firstTuple2.Item3;
+      }
+      else if (x < minX)
       {
         double xIter = minX;
         Tuple<double, double, List<Tuple<double, double, List<int>>>> newTuple = null;
