@@ -42,13 +42,13 @@ namespace PrideZa.Common.Proxy
             // apply without rebuilding the client.
             ReconfigureProxy();
 
-            // After disposal, an empty default response is returned instead of sending.
+            // After disposal, sending is refused with an exception.
             if (!disposed)
             {
                 return await base.SendAsync(request, cancellationToken);
             }
 
-            return new HttpResponseMessage();
+            throw new System.ObjectDisposedException(GetType().FullName);
         }
 
         /// <summary>
