@@ -104,6 +104,9 @@ namespace ElroLiaToIOMLib
 					return LoadGroupType.Accidental;
 				}
 				case ELoadGroupType.SC_Variable:
+				{
+					break;
+				}
 				case ELoadGroupType.SC_CombinedResponseSpectra:
 				{
 					return LoadGroupType.Seismic;
