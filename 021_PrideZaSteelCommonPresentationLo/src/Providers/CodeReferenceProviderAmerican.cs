@@ -54,9 +54,9 @@ namespace PrideZa.SteelCommon.PresentationLogic.CodeReferences.Providers
             this.common = loader.CodeReferencesCommon
                 .ToDictionary(x => x.Key, x => x.American);
 
-            // The concrete edition field is never assigned here, so it keeps its default value
-            // when GetConcrete switches on it.
+            // Both editions come from the configured code edition data.
             this.steelCodeEdition = codeEditionData.SteelCodeEdition;
+            if (codeEditionData.ConcreteCodeEdition is ConcreteCodeEdition concrete) this.concreteCodeEdition = concrete;
         }
 
         public string GetSteel(ReferenceSteel key)
