@@ -71,7 +71,9 @@ namespace GALVENO.DataModel
         Type type = Type.GetType(attrType);
         if (type == null)
         {
-          break;
+          reader.Skip();
+          reader.ReadEndElement();
+          continue;
         }
 
         XmlSerializer ser = new XmlSerializer(type);
