@@ -51,6 +51,7 @@ namespace GALVENO.DataModel
     {
       elements = new Dictionary<int, ValueT>();
       source.ForEach(item => { elements.Add(item.Key, item.Value); });
+      FindAndUpdateNextId();
       newElements = new List<ValueT>();
       deletedElements = new List<ValueT>();
     }
@@ -60,6 +61,7 @@ namespace GALVENO.DataModel
       this.nextId = 1;
       this.storageProvider = provider;
       this.elements = persitentMap;
+      FindAndUpdateNextId();
       newElements = new List<ValueT>();
       deletedElements = new List<ValueT>();
     }
