@@ -149,7 +149,7 @@ namespace GALVENO.DataModel
     {
       if (LibraryEntities != null && IsLibraryEntity(containerType.GUID))
       {
-        return LibraryEntities.GetContainer(containerType);
+        return LibraryEntities.GetContainer(containerType, create);
       }
 
       if (!containers.TryGetValue(containerType.GUID, out var objContainer))
