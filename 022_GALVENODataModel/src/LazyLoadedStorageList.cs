@@ -80,9 +80,13 @@ namespace GALVENO.DataModel
                 ElementBase newElementBase = value as ElementBase;
                 if (newElementBase != null)
                 {
-                    // A value that is not an ElementBase leaves the old identifier at this index.
+                    // A value that is not an ElementBase gets a null identifier at this index.
                     // For an ElementBase, its own identifier object is stored, not a new one.
                     modelIdentifierList[index] = newElementBase.StorageIdentifier;
+                }
+                else
+                {
+                    modelIdentifierList[index] = null;
                 }
 
                 values[index] = value;
@@ -334,7 +338,8 @@ namespace GALVENO.DataModel
 
 		void ICollection.CopyTo(Array array, int index)
 		{
-			this.CopyTo(array as T[], index);
+			List<T> buffer = this.CopyToList(0);
+			Array.Copy(buffer.ToArray(), 0, array, index, buffer.Count);
 		}
 
         #endregion
