@@ -21,10 +21,12 @@ namespace PrideZa.RcsRestApi.Services
     private readonly IRcsControllerFactory rcsFactory;
 
     /// <summary>
-    /// Plain dictionary with no locking; every open, lookup and release reads or writes it
-    /// directly.
+    /// Plain dictionary guarded by cacheLock; every open, lookup and release reads or writes it
+    /// under that lock.
     /// </summary>
     private Dictionary<Guid, IRcsController> cache;
+
+    private readonly object cacheLock = new();
 
     private readonly IIOMVersionManager upgradeModelService;
 
@@ -104,14 +106,17 @@ namespace PrideZa.RcsRestApi.Services
     {
       // Unknown ids are logged and rethrown as KeyNotFoundException, so callers see an exception
       // rather than null.
-      if (cache.ContainsKey(projectId))
+      lock (cacheLock)
       {
-        return cache[projectId];
-      } 
-      else
-      {
-        logger.LogDebug("Project id '{ProjectId}' is not stored in cache", projectId);
-        throw new KeyNotFoundException($"Project Id '{projectId}' is not stored in cache.");
+        if (cache.ContainsKey(projectId))
+        {
+          return cache[projectId];
+        } 
+        else
+        {
+          logger.LogDebug("Project id '{ProjectId}' is not stored in cache", projectId);
+          throw new KeyNotFoundException($"Project Id '{projectId}' is not stored in cache.");
+        }
       }
     }
 
@@ -309,10 +314,13 @@ namespace PrideZa.RcsRestApi.Services
 
       var projectId = Guid.NewGuid();
       // Ids are new GUIDs, so Add does not collide with an existing key.
-      cache.Add(projectId, controller);
+      lock (cacheLock)
+      {
+        cache.Add(projectId, controller);
 
-      // set active project
-      ActiveProjectId = projectId;
+        // set active project
+        ActiveProjectId = projectId;
+      }
 
       return projectId;            
     }
@@ -325,20 +333,23 @@ namespace PrideZa.RcsRestApi.Services
         {
             // Releasing any project clears the active id, even when a different project was
             // active.
-            if (cache.TryGetValue(projectId, out var controller))
-            {                
-                // reset active project
-                ActiveProjectId = Guid.Empty;
-
-                cache.Remove(projectId);
-                // Removed before disposal so the cache never hands out a disposed controller.
-                controller.Dispose();
-            }
-            else
+            lock (cacheLock)
             {
-                // An unknown id throws a plain Exception here, not the KeyNotFoundException
-                // GetController uses.
-                throw new Exception($"ReleaseProject failed. Project '{projectId}' is not in a cache");
+                if (cache.TryGetValue(projectId, out var controller))
+                {                
+                    // reset active project
+                    ActiveProjectId = Guid.Empty;
+
+                    cache.Remove(projectId);
+                    // Removed before disposal so the cache never hands out a disposed controller.
+                    controller.Dispose();
+                }
+                else
+                {
+                    // An unknown id throws a plain Exception here, not the KeyNotFoundException
+                    // GetController uses.
+                    throw new Exception($"ReleaseProject failed. Project '{projectId}' is not in a cache");
+                }
             }
         }
 
@@ -353,8 +364,11 @@ namespace PrideZa.RcsRestApi.Services
     private void DisposeCache()
     {
       // Disposes every cached controller before clearing, so no project outlives the cache.
-      cache.Values.ForEach(x => x.Dispose());
-      cache.Clear();
+      lock (cacheLock)
+      {
+        cache.Values.ForEach(x => x.Dispose());
+        cache.Clear();
+      }
     }
 
     protected virtual void Dispose(bool disposing)
