@@ -91,7 +91,7 @@ namespace GALVENO.ProjectData
 
         /// <summary>
         /// Same as the parameterless overload but sets the internal force transformation from the
-        /// given convention; the project code is not assigned here.
+        /// given convention; the project code is assigned from the factory's design code.
         /// </summary>
         public IProjectData CreateProjectData(IntForceConvention intForceConvention)
         {
@@ -109,6 +109,7 @@ namespace GALVENO.ProjectData
             IProjectData projectData;
             projectData = CreatePersistentObj<ProjectData, IProjectData>(ref lastId);
             ((ProjectData)projectData).SetTransformation(ConversionMatrix.CreateTransformation(intForceConvention));
+            projectData.Code = this.designCode;
 
             projectData.CodeDependentData = this.CreateCodeDependentData();
             (projectData as IModelItem).Id = lastId;
