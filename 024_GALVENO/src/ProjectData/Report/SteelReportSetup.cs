@@ -209,6 +209,7 @@ namespace GALVENO.ProjectData.Report
                 this.printTemperatureTable = true;
                 this.fdCheckPicture = true;
             }
+            this.version = (int)CurrentVersion.CurrentVersion;
             // The upgrade steps run before base.OnLoad, so any load handling in the base class
             // sees the upgraded flags.
             base.OnLoad();
