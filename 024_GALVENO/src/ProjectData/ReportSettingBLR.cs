@@ -13,8 +13,7 @@ namespace GALVENO.ProjectData
         /// </summary>
         private bool disableAll;
         /// <summary>
-        /// Default false. The copy constructor leaves it out, so a copy or clone always has it
-        /// false.
+        /// Default false. The copy constructor copies it, so a copy or clone keeps it.
         /// </summary>
         private bool noFirstUsed;
         private bool blrLoadCases;
@@ -63,6 +62,7 @@ namespace GALVENO.ProjectData
             this.concreteSetup = source.concreteSetup;
             this.onlyCalculated = source.onlyCalculated;
             this.disableAll = source.disableAll;
+            this.noFirstUsed = source.noFirstUsed;
         }
 
         public bool BLRLoadCases
@@ -155,8 +155,7 @@ namespace GALVENO.ProjectData
         }
         public override object Clone()
         {
-            // The clone is a new, separate persistent object built by the copy constructor, so
-            // noFirstUsed is reset to false.
+            // The clone is a new, separate persistent object built by the copy constructor.
             return new ReportSettingBLR(this);
         }
 

@@ -134,6 +134,7 @@ namespace GALVENO.ProjectData
             this.taperedZonesData = source.taperedZonesData;
             this.concreteSetup = source.concreteSetup;
             this.disableAll = source.disableAll;
+            this.noFirstUsed = source.noFirstUsed;
             this.allZonesResults = source.allZonesResults;
             this.allCombinationForDeflection = source.allCombinationForDeflection;
             this.lateralStabilityCheck = source.lateralStabilityCheck;
