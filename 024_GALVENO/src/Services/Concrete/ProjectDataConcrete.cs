@@ -294,6 +294,9 @@ namespace GALVENO.Services.Concrete
             DefaultConcreteMaterial = source.DefaultConcreteMaterial;
             DefaultReinforcementMaterial = source.DefaultReinforcementMaterial;
             DefaultTendonMaterial = source.DefaultTendonMaterial;
+            DefaultConcreteMaterialId = source.DefaultConcreteMaterialId;
+            DefaultReinforcementMaterialId = source.DefaultReinforcementMaterialId;
+            DefaultTendonMaterialId = source.DefaultTendonMaterialId;
             DefaultMemberType = source.DefaultMemberType;
             DefaultStagedSection = source.DefaultStagedSection;
             DefaultTwoWaySlabType = source.DefaultTwoWaySlabType;
