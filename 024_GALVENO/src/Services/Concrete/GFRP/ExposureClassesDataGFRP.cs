@@ -49,8 +49,7 @@ namespace GALVENO.Services.Concrete.GFRP
 		/// </summary>
 		public ExposureClassesDataGFRP(ExposureClassesDataGFRP source)
 		{
-			// NoCorrosionCheck is copied first; if a later check flag is true it clears it again,
-			// so an inconsistent source comes out with NoCorrosionCheck false.
+			// A later check flag may clear NoCorrosionCheck, so it is copied again at the end.
 			NoCorrosionCheck = source.NoCorrosionCheck;
 			CarbonationCheck = source.CarbonationCheck;
 			Carbonation = source.Carbonation;
@@ -62,6 +61,7 @@ namespace GALVENO.Services.Concrete.GFRP
 			FreezeAttack = source.FreezeAttack;
 			ChemicalAttackCheck = source.ChemicalAttackCheck;
 			ChemicalAttack = source.ChemicalAttack;
+			NoCorrosionCheck = source.NoCorrosionCheck;
 		}
 
 		#region NoCorrosionCheck

@@ -446,6 +446,7 @@ namespace GALVENO.Services.Concrete.SIA
             FreezeAttack = source.FreezeAttack;
             ChemicalAttackCheck = source.ChemicalAttackCheck;
             ChemicalAttack = source.ChemicalAttack;
+            NoCorrosionCheck = source.NoCorrosionCheck;
         }
         private void NoCorrosionCheckSet(bool newValue)
         {
