@@ -205,8 +205,8 @@ namespace SolverM
           }
 
           SolverMc.Functions.teziste(coordinate_elem);
-          // If no point matched, this is 0.0 / 0 and gives NaN.
-          teziste[no] = result.Sum() / result.Count();
+          // If no point matched, the element centroid gives the out-of-plane coordinate.
+          teziste[no] = result.Count() > 0 ? result.Sum() / result.Count() : SolverMc.Functions.teziste(coordinate_elem)[no];
         }
       }
     }
