@@ -19,6 +19,10 @@ namespace SolverM
                 string old = Path.Combine(path_file, oldfilename);
                 if (File.Exists(old))
                 {
+                    if (File.Exists(old + "666"))
+                    {
+                        File.Delete(old + "666");
+                    }
                     File.Move(old, old + "666");
                 }
                 else
@@ -37,6 +41,10 @@ namespace SolverM
                 string old = Path.Combine(path_file, oldfilename);
                 if (File.Exists(old))
                 {
+                    if (File.Exists(old + AddText))
+                    {
+                        File.Delete(old + AddText);
+                    }
                     File.Move(old, old + AddText);
                 }
             }
@@ -66,6 +74,10 @@ namespace SolverM
             string old = Path.Combine(path_file, oldfilename);
             if (File.Exists(old))
             {
+                if (File.Exists(old + AddText))
+                {
+                    File.Delete(old + AddText);
+                }
                 File.Move(old, old + AddText);
             }
             else
