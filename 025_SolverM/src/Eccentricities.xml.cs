@@ -85,9 +85,8 @@ namespace SolverM
         // Unless a local eccentricity is transformed below, this is the stored array itself, so
         // writing into the result changes this instance.
         double[] ret = ecc;
-        // Only OnEccentricity and None convert a local eccentricity. With Original, the local
-        // values are returned as stored.
-        if (hingeLocation == HingeLocation.OnEccentricity || hingeLocation == HingeLocation.None)
+        // Original, OnEccentricity and None all convert a local eccentricity.
+        if (hingeLocation == HingeLocation.OnEccentricity || hingeLocation == HingeLocation.None || hingeLocation == HingeLocation.Original)
         {
           if (coordinateSystem == CoordinateSystem.Local)
           {
