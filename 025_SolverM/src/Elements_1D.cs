@@ -155,7 +155,7 @@ namespace SolverM
                 public static void WriteTable(BinaryWriter br, ref int[] header_array, List<FilePKON.Contact0D.Contact0dData> release_table)
                 {
                     long b = br.BaseStream.Position;
-                    Int32 c = release_table.Count;
+                    Int32 c = release_table != null ? release_table.Count : 0;
                     if (release_table != null && c > 0)
                     {
                         for (int i = 0; i < c; i++)
@@ -555,6 +555,7 @@ namespace SolverM
                         case model_type.XYZ: // 5
                             {
                                 type_int = BitConverter.ToInt32(array, a); a += 8;
+                                type = (rotation_type)type_int;
                                 alfa = BitConverter.ToDouble(array, a); a += 8;
                                 coordinate_point[0] = BitConverter.ToDouble(array, a); a += 8;
                                 coordinate_point[1] = BitConverter.ToDouble(array, a); a += 8;
