@@ -124,7 +124,7 @@ namespace SolverM
                                     break;
 
                                 case VelkaData.model_type.WALL_XY:
-                                    bytes = 272;
+                                    bytes = 152;
                                     // int 16
                                     br.Write((int)stiffness[i].NONSTIFF);
                                     br.Write((int)stiffness[i].NCSS);
@@ -538,7 +538,7 @@ namespace SolverM
                         DS22 = ms.Ey * thickness / (1.0d - ms.poisson_xy * ms.poisson_xy);
                         // Sqrt(t · t) equals |t|.
                         DS33 = ms.Gxy * Math.Sqrt(thickness * thickness);
-                        DS12 = ms.poisson_xy * ms.Ey * Math.Sqrt(Math.Pow(thickness, 3) * Math.Pow(thickness, 3)) / (1.0d - ms.poisson_xy * ms.poisson_xy);
+                        DS12 = ms.poisson_xy * ms.Ey * thickness / (1.0d - ms.poisson_xy * ms.poisson_xy);
 
                         AlfaT = Math.Max(ms.thermal_coef_x, ms.thermal_coef_y);
 
@@ -559,7 +559,7 @@ namespace SolverM
                         DS11 = mr.Ex * thickness / (1.0d - mr.poisson_xy * mr.poisson_xy);
                         DS22 = mr.Ey * thickness / (1.0d - mr.poisson_xy * mr.poisson_xy);
                         DS33 = mr.Gxy * Math.Sqrt(thickness * thickness);
-                        DS12 = mr.poisson_xy * mr.Ey * Math.Sqrt(Math.Pow(thickness, 3) * Math.Pow(thickness, 3)) / (1.0d - mr.poisson_xy * mr.poisson_xy);
+                        DS12 = mr.poisson_xy * mr.Ey * thickness / (1.0d - mr.poisson_xy * mr.poisson_xy);
 
                         AlfaT = Math.Max(mr.thermal_coef_x, mr.thermal_coef_y);
 
