@@ -267,7 +267,7 @@ namespace SolverM
                             D33 = plastic_Tsai_Wu_Solid.Ez * (1 - plastic_Tsai_Wu_Solid.poisson_xy * plastic_Tsai_Wu_Solid.poisson_xy) / mmmm;
                             D12 = plastic_Tsai_Wu_Solid.Ey * (plastic_Tsai_Wu_Solid.poisson_xy + plastic_Tsai_Wu_Solid.poisson_yz * plastic_Tsai_Wu_Solid.poisson_xz) / mmmm;
                             D23 = plastic_Tsai_Wu_Solid.Ez * (plastic_Tsai_Wu_Solid.poisson_yz + plastic_Tsai_Wu_Solid.poisson_xz * plastic_Tsai_Wu_Solid.poisson_xy) / mmmm;
-                            D13 = plastic_Tsai_Wu_Solid.Ez * (plastic_Tsai_Wu_Solid.poisson_xy + plastic_Tsai_Wu_Solid.poisson_yz * plastic_Tsai_Wu_Solid.poisson_xz) / mmmm;
+                            D13 = plastic_Tsai_Wu_Solid.Ez * (plastic_Tsai_Wu_Solid.poisson_xz + plastic_Tsai_Wu_Solid.poisson_yz * plastic_Tsai_Wu_Solid.poisson_xy) / mmmm;
                             D44 = plastic_Tsai_Wu_Solid.Gyz;
                             D55 = plastic_Tsai_Wu_Solid.Gxz;
                             D66 = plastic_Tsai_Wu_Solid.Gxy;
