@@ -40,9 +40,9 @@ namespace SolverM
                                 // every override in the entry is ignored.
                                 if (elForc1D.member_type != (int)VelkaData.Member_line_list.truss) { 
                                     
-                                    // If the section lookup below fails, st stays 0 and the
-                                    // element is still reassigned to stiffness number 0.
-                                    int st = 0;                                 
+                                    // If the section lookup below fails, st keeps the
+                                    // element's current stiffness number.
+                                    int st = stiff_type;                                 
 
                                     switch (fed.type) // zjistit vlastnost prutu (typ 1=matice, typ2= contrukcni materialy)
                                     {
