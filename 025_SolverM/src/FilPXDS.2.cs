@@ -578,30 +578,32 @@ namespace SolverM
                 }
 
                 /// <summary>
-                /// The corners are read as four consecutive blocks of Si.double_3 bytes each, in
-                /// corner order 1 to 4.
+                /// The corners are read from start_index as four consecutive blocks, in corner
+                /// order 1 to 4. Plates and grillages store PLANE_2D components per corner, the
+                /// other types Si.double_3 bytes.
                 /// </summary>
                 public Eccentricity(model_type model_type, byte[] array, int start_index)
                 {
-                    int space = Const.Si.double_3;
-                    coordinate_1 = Functions
-                        .ConvertByteToArrayDouble(array
-                        .Skip(0)
+                    int space = (model_type == model_type.PLATE || model_type == model_type.GRILLAGE)
+                        ? Const.PLANE_2D * Const.Si.db
+                        : Const.Si.double_3;
+                    coordinate_1 = ReadCorner(array, start_index, space);
+                    coordinate_2 = ReadCorner(array, start_index + space, space);
+                    coordinate_3 = ReadCorner(array, start_index + 2 * space, space);
+                    coordinate_4 = ReadCorner(array, start_index + 3 * space, space);
+                }
+
+                private static double[] ReadCorner(byte[] array, int offset, int space)
+                {
+                    double[] corner = Functions.ConvertByteToArrayDouble(array
+                        .Skip(offset)
                         .Take(space)
                         .ToArray());
-                    coordinate_2 = Functions
-                        .ConvertByteToArrayDouble(array
-                        .Skip(space)
-                        .Take(space)
-                        .ToArray());
-                    coordinate_3 = Functions.ConvertByteToArrayDouble(array
-                        .Skip(2 * space)
-                        .Take(space)
-                        .ToArray());
-                    coordinate_4 = Functions.ConvertByteToArrayDouble(array
-                        .Skip(3 * space)
-                        .Take(space)
-                        .ToArray());
+                    if (corner.Length < 3)
+                    {
+                        Array.Resize(ref corner, 3);
+                    }
+                    return corner;
                 }
 
                 /// <summary>
