@@ -254,6 +254,7 @@ namespace SolverM
                                 FilPXDS.TryRead(Path.Combine(taskInfo.WorkingFolder, pxds), out var filePXDS_in);
                                 int mark = 1;
                                 int count = 1;
+                                var scaled_subsoil_ids = new HashSet<int>();
                                 // count is the 1-based position of the entry in sma.macro_2d and
                                 // is used as the macro id in this mesh, so the loop relies on both
                                 // listing the surface macros in the same order starting at 1.
@@ -309,18 +310,20 @@ namespace SolverM
                                                     : 1;
                                                 element_2d.subsoil_type_id.Add(id_prv, new_subsoil_id);
                                                 Subsoil subsoil = null;
+                                                bool scale = true;
                                                 if (filePXDS_in.element_2D.subsoil_type_id.TryGetValue(id_prv, out var ste))
                                                 {
                                                     if (!filePXDS_in.element_2D.subsoil.TryGetValue(ste, out subsoil))
                                                         throw new Exception($"Missing subsoil type: {ste} \".");
+                                                    // A spring shared by several elements is scaled once.
+                                                    scale = scaled_subsoil_ids.Add(ste);
                                                 }
                                                 else
                                                 {
                                                     // mark walks through fileSP.stiffness_soil in the
-                                                    // same order in which elements without both an
-                                                    // existing and an earlier subsoil are met, so it is
-                                                    // advanced only in this branch and the sequence of
-                                                    // elements decides which spring each one gets.
+                                                    // order in which elements without an existing
+                                                    // subsoil are met; it advances below for each of
+                                                    // them, also for one that takes the earlier subsoil.
                                                     subsoil = new Subsoil(
                                                         2,
                                                         fileSP.stiffness_soil[mark].C1,
@@ -335,7 +338,7 @@ namespace SolverM
                                                 // before it is stored. This applies both to a spring
                                                 // copied from the earlier result and to one built
                                                 // from stiffness_soil.
-                                                if (geo_stiffness.surface_coeficients != null)
+                                                if (geo_stiffness.surface_coeficients != null && scale)
                                                 {
                                                     subsoil.ModifyWithCoef(geo_stiffness.surface_coeficients);
                                                 }
