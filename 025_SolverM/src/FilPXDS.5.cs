@@ -303,6 +303,7 @@ namespace SolverM
                         for (int j = mto3.first1dElem; j < mto3.last1dElem + 1; j++)
                         {
                             VelkaData.Mesh.E1dc.E1dcData contact_3d = mesh.elem0d.elements_0d_solid[j];
+                            ix = Math.Min(ix, mto3.lastElem);
                             element_3d.stiffness_type_id.TryGetValue(ix, out var stiffness);
                             int pointer_eccentricity = 0;
 
@@ -350,6 +351,7 @@ namespace SolverM
                                     0,
                                     contact_3d.from, contact_3d.to, stiffness,
                                     pointer_eccentricity));
+                            ix++;
                         }
                     }
 
@@ -478,15 +480,16 @@ namespace SolverM
                                 }
                                 element_2d.stiffness_type_id.TryGetValue(ix, out var stiff_typ);
 
+                                int seg_type_id = contact_type_id;
                                 if (it2.IsRigid())
                                 {
-                                    contact_type_id = -1;
+                                    seg_type_id = -1;
                                 }
 
                                 data.contact_1d.contact1d.Add(
                                     new FilePKON.Contact1D.Contact1DData(mto2_id, ix,
                                         it2.id, it2.sberna, 0,
-                                        contact_type_id,
+                                        seg_type_id,
                                         my_ecc_ix + 1,
                                         it2.from, it2.to, stiff_typ,
                                         data.contact_1d.transformation_matrix.Count - 1, modif));
