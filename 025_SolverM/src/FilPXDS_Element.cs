@@ -38,7 +38,7 @@ namespace SolverM
       /// <param name="new_id">nové id</param>
       public void ChangeStiffnessTypeId(int original_id, int new_id)
       {
-        foreach (int key in stiffness_type_id.Keys)
+        foreach (int key in stiffness_type_id.Keys.ToList())
           if (stiffness_type_id[key] == original_id)
             stiffness_type_id[key] = new_id;
       }
