@@ -89,7 +89,10 @@ namespace SolverM
                                         // effect through ref ET, and the lookup below reads the
                                         // entry keyed by the first layer's material id and this
                                         // element's temperature and water.
-                                        _ = Material.TryGetInterpolateThermalMaterial(2, elem, ref ET, (Material_thermal)afsp_laminated.layers[j].physical_properties.GetMaterial(mats), ET.surface_temperature_water, mats, out var new_material);
+                                        if (afsp_laminated.layers[j].physical_properties.GetMaterial(mats) is Material_thermal layer_thermal)
+                                        {
+                                            _ = Material.TryGetInterpolateThermalMaterial(2, elem, ref ET, layer_thermal, ET.surface_temperature_water, mats, out var new_material);
+                                        }
                                     }
 
                                     _ = ET.material_temperature_water_data.TryGetValue(Tuple.Create(afsp_laminated.layers.First().physical_properties.GetMaterialId(), ElementsSpecialChar.GetTemperature(elem, ET.reference_temperature, ET.surface_temperature_water), ElementsSpecialChar.GetWater(elem, ET.surface_temperature_water)), out var new_new_material);
