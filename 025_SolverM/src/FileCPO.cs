@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using static SolverM.VelkaData;
@@ -48,8 +49,8 @@ namespace SolverM
                 // The EIGIRS card puts height and radius in 10-character fields after padding.
                 // Field widths must match the $ ruler.
                 row += "EIGIRS                                                      " +
-                    String.Format("{0,10}{1,10} ", filedata.global_height_floor.ToString("G8"),
-                    filedata.global_maximum_radius.ToString("G8")) + Environment.NewLine;
+                    String.Format("{0,10}{1,10} ", filedata.global_height_floor.ToString("G8", CultureInfo.InvariantCulture),
+                    filedata.global_maximum_radius.ToString("G8", CultureInfo.InvariantCulture)) + Environment.NewLine;
                 line.Add(row);
 
 
@@ -91,12 +92,14 @@ namespace SolverM
                     for (int j = 0; j < data[i].coordinate.Length; j++)
                     {
                       
-                        org = data[i].coordinate[j].ToString("G8");
+                        org = data[i].coordinate[j].ToString("G8", CultureInfo.InvariantCulture);
                         cut = String.Empty;
                         // Values longer than 10 characters are cut rather than rounded. For
-                        // example, -123.45678912 becomes -123.45678, and an exponent such as
-                        // 1.2345678E-05 loses its tail.
-                        if (org.Count() > 10)
+                        // example, -123.45678912 becomes -123.45678, while a value with an
+                        // exponent such as 1.2345678E-05 keeps its exponent with fewer digits.
+                        if (org.Count() > 10 && org.Contains("E"))
+                        { cut = FitField(data[i].coordinate[j]); }
+                        else if (org.Count() > 10)
                         {
                             for (int l = 0; l < 10; l++)
                             { cut += org[l]; }
@@ -116,7 +119,7 @@ namespace SolverM
                             }
                             else
                             {
-                                text += String.Format("{0,10}", fd.height_floor.ToString("G8"));
+                                text += String.Format("{0,10}", fd.height_floor.ToString("G8", CultureInfo.InvariantCulture));
                             }
                             if (double.IsNaN(fd.maximum_radius))
                             {
@@ -124,15 +127,15 @@ namespace SolverM
                             }
                             else
                             {
-                                text += String.Format("{0,10}", fd.maximum_radius.ToString("G8"));
+                                text += String.Format("{0,10}", fd.maximum_radius.ToString("G8", CultureInfo.InvariantCulture));
                             }
                             break;
-                        // Delta values are not cut to 10 characters, so a long value widens the
-                        // card.
+                        // Delta values are rounded to fit 10 characters, so the card keeps its
+                        // width.
                         case VelkaData.ImprovedReducedSystem.Floor_delta tad:
                             for (int j = 0; j < tad.delta.Length; j++)
                             {
-                                text += String.Format("{0,10}", tad.delta[j].ToString("G8"));
+                                text += String.Format("{0,10}", FitField(tad.delta[j]));
                             }
                             break;
                     }
@@ -140,6 +143,14 @@ namespace SolverM
                     line.Add(text);
                 }
                 line.Add("ENDDATA" + Environment.NewLine);
+            }
+
+            private static string FitField(double value)
+            {
+                string s = value.ToString("G8", CultureInfo.InvariantCulture);
+                for (int p = 7; p > 0 && s.Length > 10; p--)
+                { s = value.ToString("G" + p, CultureInfo.InvariantCulture); }
+                return s;
             }
 
 
