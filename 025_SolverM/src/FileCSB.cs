@@ -387,7 +387,7 @@ namespace SolverM
 
                         // *** PHYSICAL_LINE ***
                         offset_physical_lines = memory_stream.Position;
-                        writer.Write(entry.Value.physical_lines.Count());
+                        writer.Write(entry.Value.physical_lines.Sum(x => x.lines.Count()));
                         // 1-based running index of lines across all physical lines of this
                         // section. The integrated_lines of surfaces refer to it. Dictionary.Add
                         // throws if the same line id appears twice in the section.
