@@ -106,6 +106,7 @@ namespace SolverM
                 {
                     filedata.material.Add(new Material_data(item.material));
                 }
+                ok = true;
 
                 filedata.header_array[Header.e_ix.SIX_VERZIA.GetHashCode()] = header.version;
                 filedata.header_array[Header.e_ix.SIX_SUBVERZIA.GetHashCode()] = header.sub_version;
@@ -318,6 +319,7 @@ namespace SolverM
                 // order only while nothing is removed; the 1-based ids handed out in GetDataFor
                 // assume that order.
                 filedata.material = filedata.material_data.Keys.ToList();
+                ok = true;
 
                 //saveing header to array
                 filedata.header_array[Header.e_ix.SIX_VERZIA.GetHashCode()] = header.version;
@@ -635,10 +637,10 @@ namespace SolverM
                     int material = BitConverter.ToInt32(array, start_index + 4);
                     double Z = BitConverter.ToSingle(array, start_index);
                     start_index += 8;
-                    last_z += Z;
-                    // This depth calculation is not the exact reverse of FillData, so H read back
-                    // from the file may differ from H at write time.
+                    // This depth calculation reverses FillData, though float rounding may make H
+                    // read back from the file differ slightly from H at write time.
                     geotechnical_data.Add(new Data_Geotechnical_layer(material, Z, Math.Abs(Z - last_z)));
+                    last_z = Z;
                 }
             }
             #region Filedata write - solder
