@@ -74,7 +74,7 @@ namespace SolverM
                                 break;
                             case load_type.MassLoad:
                                 NodalLoad.WriteNodalLoad(bw, ref lx.header_array, Header.e_ix.ZX_0S_TAB.GetHashCode(), Header.e_ix.ZX_0S_POC.GetHashCode(), lx.nodal_load_mass, true, lx.model_type);
-                                NodalLoad.WriteNodalLoad(bw, ref lx.header_array, Header.e_ix.CX_0_TAB.GetHashCode(), Header.e_ix.CX_0_TAB.GetHashCode(), lx.nodal_load_damper, true, lx.model_type);
+                                NodalLoad.WriteNodalLoad(bw, ref lx.header_array, Header.e_ix.CX_0_TAB.GetHashCode(), Header.e_ix.CX_0_POC.GetHashCode(), lx.nodal_load_damper, true, lx.model_type);
 
                                 MassLoad.LoadMassBase.WriteMass(bw, ref lx.header_array, Header.e_ix.ZX_1_TAB.GetHashCode(), Header.e_ix.ZX_1_POC.GetHashCode(), lx.member_mass);
                                 MassLoad.LoadMassCompoment.WriteMass(bw, ref lx.header_array, Header.e_ix.ZX_1L_TAB.GetHashCode(), Header.e_ix.ZX_0HEAT_POC.GetHashCode(), lx.member_mass_component);
