@@ -318,6 +318,7 @@ namespace SolverM
                     // loop processes one value or segment over the elements.
                     while (load_case_int < length_val)
                     {
+                        length_done = 0;
                         double length_cumulative = 0;
                         bool flag_point_done = false;
                         bool flag_first = true;
@@ -342,11 +343,11 @@ namespace SolverM
                         // projected length of each element in the increment, so it always holds
                         // the projected distance from the member start to the start of the current
                         // element. The decrement of elem when a segment ends inside an element
-                        // makes this increment run without moving forward, so length_done is then
-                        // added twice for that element.
+                        // makes this increment run without moving forward, so length_done is first
+                        // reduced by that element's length.
                         for (int elem = first_elem; elem < last_elem + 1; length_done += l_proj_org[elem_ix], elem++)
                         {
-                            elem_ix = elem - first_elem;
+                            elem_ix = elem - mto.firstElem;
                             int fpdr_c = elem;
                             double alfa12 = 0;
 
@@ -522,11 +523,11 @@ namespace SolverM
 
                                             if (rotation == null)
                                             {
-                                                // The element's loaded range ends at length_done and
-                                                // starts one full projected element length before
+                                                // The element's loaded range starts at length_done and
+                                                // ends one full projected element length after
                                                 // it.
                                                 AddMemberLoadToListVar(elem, load_type, force_type, direction, load_degree, value_start, value_end, pos_start, pos_end, coordinete_system_ecc, ecc_start, ratio_x, alfa12,
-                                                    length_done - half_length * 2, length_done, flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
+                                                    length_done, length_done + half_length * 2, flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
                                                 continue;
                                             }
 
@@ -548,7 +549,7 @@ namespace SolverM
                                             for (int iv = 0; iv < start_vector.Length; iv++)
                                             {
                                                 AddMemberLoadToListVar(elem, load_type, force_type, (iv + 1) * sign, load_degree, start_vector[iv], end_vector[iv], pos_start, pos_end, coordinete_system_ecc, ecc_start, ratio_x, alfa12,
-                                                    length_done - half_length * 2, length_done, flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
+                                                    length_done, length_done + half_length * 2, flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
                                             }
                                             continue;
                                         }
@@ -620,8 +621,6 @@ namespace SolverM
                                         flag_next_segment = true;
                                     }
 
-                                    double half_loaded_length = (pos_end - pos_start) * l_proj_org[elem_ix] / 2;
-
                                     // Loaded parts shorter than 1e-08 in relative length are
                                     // skipped, so zero-length slices at segment boundaries add no
                                     // load.
@@ -643,7 +642,7 @@ namespace SolverM
                                         if (rotation == null)
                                         {
                                             AddMemberLoadToListVar(elem, load_type, force_type, direction, load_degree, value_start * l_pod_vlivu_tlaku[elem_ix], value_end * l_pod_vlivu_tlaku[elem_ix], pos_start, pos_end, coordinete_system_ecc, ecc_start, ratio_x, alfa12,
-                                                length_done - half_loaded_length * 2, length_done, flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
+                                                length_done + pos_start * l_proj_org[elem_ix], length_done + pos_end * l_proj_org[elem_ix], flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
                                         }
                                         else
                                         {
@@ -664,7 +663,7 @@ namespace SolverM
                                             for (int iv = 0; iv < start_vector.Length; iv++)
                                             {
                                                 AddMemberLoadToListVar(elem, load_type, force_type, (iv + 1) * sign, load_degree, start_vector[iv] * l_pod_vlivu_tlaku[elem_ix], end_vector[iv] * l_pod_vlivu_tlaku[elem_ix], pos_start, pos_end, coordinete_system_ecc, ecc_start, ratio_x, alfa12,
-                                                    length_done - half_loaded_length * 2, length_done, flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
+                                                    length_done + pos_start * l_proj_org[elem_ix], length_done + pos_end * l_proj_org[elem_ix], flag_help_load_custom, tr_matrix, lx, fileTR, flag_line1_support, mesh, l[elem_ix], varying_load, var_mag_difference_in_dir_local);
                                             }
                                         }
                                         flag_first = false;
@@ -677,6 +676,7 @@ namespace SolverM
                                         load_case_int++;
                                         elem--;
                                         length_cumulative -= l_proj_org[elem_ix];
+                                        length_done -= l_proj_org[elem_ix];
                                         length_loaded = 0;
                                         if (load_case_int == length_val)
                                         {
@@ -730,8 +730,12 @@ namespace SolverM
                             
 
                 //Pro urceny prvek
+                var distances_org = distances;
+                var distance_type_org = distance_type;
                 for (int ix = 0; ix < member.Count; ix++)
                 {
+                    distances = distances_org;
+                    distance_type = distance_type_org;
                     VelkaData.Material material = null;
 
                     double b_h_0 = 0;
@@ -1058,14 +1062,14 @@ namespace SolverM
                                     {
                                         start_moment[0] -= start_force[i] * (respo.Item1[2]); //z
                                         start_moment[1] += start_force[i] * 0;
-                                        start_moment[2] -= start_force[i] * (respo.Item1[0]); //x
+                                        start_moment[2] += start_force[i] * (respo.Item1[0]); //x
                                     }
 
                                     if (respo.Item2 != null && end_force[i] != 0)
                                     {
                                         end_moment[0] -= end_force[i] * (respo.Item2[2]); //z
                                         end_moment[1] += end_force[i] * 0;
-                                        end_moment[2] -= end_force[i] * (respo.Item2[0]); //x                            
+                                        end_moment[2] += end_force[i] * (respo.Item2[0]); //x                            
                                     }
                                     break;
                                 case 2:
