@@ -165,9 +165,9 @@ namespace SolverM
                     else load.Add(elem_id, new SurfaceLoadBase(elem_id, elem_id, force, deformation));
                 }
                 /// <summary>
-                /// Nonlinear counterpart of AddLoad. info and reserve are summed element by element
-                /// just like the forces, so two nonlinear loads on one element add their type and
-                /// function numbers too. info and reserve must not be null.
+                /// Nonlinear counterpart of AddLoad. The load value and reserve are summed element
+                /// by element, while info and the load parameter are taken from the latest load,
+                /// so type and function numbers stay valid. info and reserve must not be null.
                 /// </summary>
                 public static void AddNonlinearLoad(int elem_id, int[] size, short[] info, double[] force, byte[] reserve, SortedDictionary<int, SurfaceLoadBase> load)
                 {
@@ -177,11 +177,11 @@ namespace SolverM
                     {
                         for (int i = 0; i < info.Length; i++)
                         {
-                            load[elem_id].values_info[i] += info[i];
+                            load[elem_id].values_info[i] = info[i];
                         }
                         for (int i = 0; i < force.Length; i++)
                         {
-                            load[elem_id].values_force[i] += force[i];
+                            load[elem_id].values_force[i] = i == 0 ? load[elem_id].values_force[i] + force[i] : force[i];
                         }
                         for (int i = 0; i < reserve.Length; i++)
                         {
