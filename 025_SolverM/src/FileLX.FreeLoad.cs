@@ -285,7 +285,7 @@ namespace SolverM
                                     double area_surface = area_surface_par;
 
                                     #region Free artibrary polygon load 
-                                    if (area_surface_par / surface_original_area > minimal_area_surface)
+                                    if (area_surface_par > minimal_area_surface)
                                     {//Free artibrary polygon load 
                                         int type_intersect = -1;
                                         double direction_load = 0;
@@ -598,7 +598,7 @@ namespace SolverM
                                                     arbitrary_direction_polygon[1][plane_id_2_p] = intersection_max[plane_id_1_o];
                                                     arbitrary_direction_polygon[2][plane_id_2_p] = intersection_max[plane_id_1_o];
                                                     arbitrary_direction_polygon[3][plane_id_2_p] = intersection_min[plane_id_1_o];
-                                                    controll_plane = 1;
+                                                    controll_plane = 0;
                                                     coordinate_min_1 = original_surface_for_arbitrary_direction_coordinate[0][controll_plane];
                                                     coordinate_max_1 = original_surface_for_arbitrary_direction_coordinate[0][controll_plane];
                                                     for (int j = 1; j < original_surface_for_arbitrary_direction_coordinate.Count; j++)
