@@ -159,7 +159,7 @@ namespace SolverM
                                                         // 5000 give a force value of 5 on axis j. The other
                                                         // five entries of the array stay zero.
                                                         tempDataArray[j] = loadFactor * fileSUPX.support[patternIndex].CSPRING;
-                                                        FileLX.NodalLoad.NodalLoadBase.FillOrAddNodalLoadFMD(FileLX.LoadType.Force, fileSUPX, tempFileLX.nodal_load_force, null, null, loads[i].lc[patternIndex].nodal_load[j].node, tempDataArray, VD.mesh);
+                                                        FileLX.NodalLoad.NodalLoadBase.FillOrAddNodalLoadFMD(FileLX.LoadType.Force, fileSUPX, tempFileLX.nodal_load_force, null, null, new List<int>() { fileSUPX.support[patternIndex].node_id}, tempDataArray, VD.mesh);
                                                     break;
                                                     default:
                                                     break;
