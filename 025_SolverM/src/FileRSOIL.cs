@@ -95,7 +95,7 @@ namespace SolverM
                             // Equal subdivision no thicker than heigth_layer_max. A span of 1.0
                             // with 0.4 gives Ceiling(2.5) = 3 parts of 0.333.
                             int pocet_segmentu = (int)Math.Ceiling(rozdil / heigth_layer_max);
-                            double novy_rozdil = rozdil / pocet_segmentu;
+                            double novy_rozdil = (body_vrstva_z[i + 1] - body_vrstva_z[i]) / pocet_segmentu;
 
                             // Only interior points are added, since the span ends are already in
                             // the list. A zero-length span gives 0 parts, so this loop adds
@@ -183,7 +183,7 @@ namespace SolverM
                         double gammaa = global_axis_z_down ? (z_elem < sondy.Value.Z1Vody ? mat_old.Gama : mat_old.GamaV) : (z_elem > sondy.Value.Z1Vody ? mat_old.Gama : mat_old.GamaV);
                         // Closes the previous geotechnical layer at its Z, using the previous
                         // material for gamma.
-                        double vyska = gl_data_old.Z - z_elem;
+                        double vyska = gl_data_old.Z - Delka - z_elem;
                         Sigma_or_s += (vyska - layers.Last().H) * gammaa;
                         // At this boundary Sigma_nad uses the previous material's MSouc and
                         // Sigma_pod uses the current one's.
@@ -454,8 +454,9 @@ namespace SolverM
                 Edef = mat.Edef;
                 Pois = mat.Mi;
                 Gamma = (pod_hladinou == true) ? mat.GamaV : mat.Gama;
-                Sigma_or = H_vykopu * mat.Edef;
-                Sigma_nad = Sigma_or * mat.Mi;
+                m = mat.MSouc;
+                Sigma_or = H_vykopu * Gamma;
+                Sigma_nad = Sigma_or * mat.MSouc;
                 Sigma_pod = Sigma_or * M_pod;
             }
 
