@@ -25,8 +25,10 @@ namespace SolverM
                int elem_first = macro_2d.Value.firstElem;
                if (pxds.element_2D.subsoil_type_id.TryGetValue(elem_first, out int subsoil))
                {
-                    pxds.element_2D.subsoil.TryGetValue(subsoil, out var subsoil2);
-                    sma.macro_2d.Add(macro_2d.Key, subsoil2.subsoil_type);
+                    if (pxds.element_2D.subsoil.TryGetValue(subsoil, out var subsoil2))
+                        sma.macro_2d.Add(macro_2d.Key, subsoil2.subsoil_type);
+                    else
+                        sma.macro_2d.Add(macro_2d.Key, 0);
                }
                else
                {
