@@ -289,7 +289,7 @@ namespace SolverM
                         {
                             z_ulozeno.Add(element_data.geotechnical_data[d].Z);
                         }
-                        else if (sum > H)
+                        else if (sum - element_data.geotechnical_data[d].Z < H)
                         {
                             z_ulozeno.Add(element_data.geotechnical_data[d].Z - (sum - H));
                         }
@@ -479,7 +479,7 @@ namespace SolverM
             for (int i = 0; i < angels.Count; i++)
             {
                 // Nodes on straight runs (angle 0) are left out.
-                if (angels[i] != 0) node_angle.Add((segment_nodes[i], angels[i]));
+                if (angels[i] != 0) node_angle.Add((segment_nodes[i + 1], angels[i]));
             }
 
         }
