@@ -1009,7 +1009,7 @@ namespace SolverM
                         if (nodes.First() == nodes.Last())
                         {
                             closed = true;
-                            nodes.Remove(nodes.Last());
+                            nodes.RemoveAt(nodes.Count - 1);
                         }
                         int position = 0;
                         // POSNODE 1 marks the start of the first line and 2 the end of the last
@@ -1624,7 +1624,8 @@ namespace SolverM
                         // its support.
                         foreach (var support_one in supports)
                         {
-                            if (support_one.type != type_add.None)
+                            if (support_one.type != type_add.None && (model_type != VelkaData.model_type.MEMBRANE || support_one.NPAR <= 3 ||
+                                (support_one.NPAR == 7 && model_type == VelkaData.model_type.WARPING)))
                             {
                                 // Each additional record is 28 bytes: five ints (20) plus one
                                 // double (8). FillReadDataSUP steps by the same fixed 28.
