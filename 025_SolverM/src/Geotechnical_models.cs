@@ -353,8 +353,7 @@ namespace SolverM
 				}
 
 				/// <summary>
-				/// Water is read here but never passed to the constructor, so undergroundWater
-				/// stays null on the returned group.
+				/// Water is read here and set on the returned group after the constructor runs.
 				/// </summary>
 				public static SurfaceGroup CreateSurfaceGroup(XML.geotechnical_surfaces sg, VelkaData VD, int ix)
 				{
@@ -364,6 +363,7 @@ namespace SolverM
 						sg,
 						VD.materials,
 						ConvertUintArrayToList(sg.manual_subsoil_surfaces_selection));
+					surfaceGroup.undergroundWater = uw;
 					int id = ConvertUint(sg.id);
 					return surfaceGroup;
 				}
