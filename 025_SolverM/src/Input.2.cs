@@ -721,7 +721,7 @@ namespace SolverM
 
 								if (aTask.analysis.settings is NonlinearStabilityAnalysis analysisNonlinearStability)
 								{
-									IN[pocet_volby].Replace(volby, "VOLBY = FFTFFFFFTF");
+									IN[pocet_volby] = IN[pocet_volby].Replace(volby, "VOLBY = FFTFFFFFTF");
 									IN.Add("COLLAPSE = " + analysisNonlinearStability.load_factor_increment + ", " + analysisNonlinearStability.initial_load_factor + ", " + analysisNonlinearStability.refinement_of_last_increment + Environment.NewLine);
 								}
 
@@ -846,7 +846,7 @@ namespace SolverM
 							case ModalAnalysis settings:
 								IN.Add("SOLVER = " + EnumToPro.GetProString(settings.method) + Environment.NewLine);
 
-								IN[pocet_volby].Replace(volby, "VOLBY = FFFFTFFFFF");
+								IN[pocet_volby] = IN[pocet_volby].Replace(volby, "VOLBY = FFFFTFFFFF");
 
 								IN.Add(calculation + "EIGEN" + Environment.NewLine);
 								IN.Add("DCOMB = " + aTask.analysis.id + Environment.NewLine);
@@ -950,7 +950,7 @@ namespace SolverM
 							case LinearStabilityAnalysis settings:
 								IN.Add("SOLVER = " + EnumToPro.GetProString(settings.method) + Environment.NewLine);
 
-								IN[pocet_volby].Replace(volby, "VOLBY = FFTFFFFFFF");
+								IN[pocet_volby] = IN[pocet_volby].Replace(volby, "VOLBY = FFTFFFFFFF");
 
 								IN.Add(calculation + "LIN_STABILITY" + Environment.NewLine);
 								IN.Add("SCOMB = " + aTask.analysis.id + Environment.NewLine);
@@ -1204,16 +1204,16 @@ namespace SolverM
 
 						if (aTask.analysis.finiteElementData != null && aTask.analysis.finiteElementData.finite_element_data_2d_center.Count > 0)
 						{
-							// These two lines carry no line ending, unlike the others, so the next
-							// line written continues on the same line.
-							IN.Add("STIFFNESS_GIVEN = YES");
+							// These two lines carry a line ending, like the others, so the next
+							// line written starts on its own line.
+							IN.Add("STIFFNESS_GIVEN = YES" + Environment.NewLine);
 						}
 
 						if (neprHack)
 						{
 							if (!IN.Any(x => x.StartsWith("START")))
 							{
-								IN.Add("START = OS_type_hack");
+								IN.Add("START = OS_type_hack" + Environment.NewLine);
 							}
 						}
 					}
