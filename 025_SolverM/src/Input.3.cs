@@ -121,13 +121,13 @@ namespace SolverM
                             {
                                 IrFile.Add("FD_DAMP_KSI = " + sa.Method.Cqc_damping + Environment.NewLine);
                             }
-                            int n = sa.Damping_of_shapes.Count;
+                            int n = Math.Min(sa.Damping_of_shapes.Count, sa.Mode_shapes.Count);
                             if (n > 0)
                             {
                                 IrFile.Add("FD_DAMP_TAB_NLINES = " + n + Environment.NewLine);
                                 // Damping rows pair Damping_of_shapes[i] with Mode_shapes[i] by
-                                // index, so Mode_shapes must hold at least as many entries as
-                                // Damping_of_shapes or the indexer throws.
+                                // index; rows without a listed mode are not written (the global
+                                // CQC damping covers them).
                                 for (int i = 0; i < n; i++)
                                     IrFile.Add("FD_DAMP_TAB = " + sa.Mode_shapes[i] + ", " + sa.Damping_of_shapes[i] + Environment.NewLine);
                             }
