@@ -269,8 +269,8 @@ namespace SolverM
 
 
                 lines.Add($"{item.method}{Environment.NewLine}");
-                lines.Add($"{item.gap}{Environment.NewLine}");
-                lines.Add($"{item.penaltyStiffness}{Environment.NewLine}");
+                lines.Add(FormattableString.Invariant($"{item.gap}{Environment.NewLine}"));
+                lines.Add(FormattableString.Invariant($"{item.penaltyStiffness}{Environment.NewLine}"));
                 int a;
                 switch (item.direction)
                 {
