@@ -509,6 +509,20 @@ namespace SolverM
                                 List<(int, int, int, double, double, double)> lgh
                                     = GH.Select(x => (x.Key.Item1, x.Key.Item2, x.Value.Item1, x.Value.Item2, x.Value.Item3, x.Value.Item4)).ToList();
 
+                                // Rows whose (NEL1, NEL2) already exist in the interpolation table
+                                // are not appended again.
+                                if (headerForRw[16] > 0 && headerForRw[17] == 36)
+                                {
+                                    bw.Seek(headerForRw[15], SeekOrigin.Begin);
+                                    HashSet<(int, int)> existing = new HashSet<(int, int)>();
+                                    for (int i = 0; i < headerForRw[16]; i++)
+                                    {
+                                        existing.Add((br.ReadInt32(), br.ReadInt32()));
+                                        br.ReadBytes(28);
+                                    }
+                                    lgh.RemoveAll(x => existing.Contains((x.Item1, x.Item2)));
+                                }
+
                                 if (lgh.Count > 0)
                                 {
                                     byte[] bbb = null;
