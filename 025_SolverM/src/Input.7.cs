@@ -108,11 +108,14 @@ namespace SolverM
                                 for (var hh = ix; hh < size + 1; hh++)
                                 {
                                     used[hh] = used1[hh];
-                                    // After copying the best tail out, it is cleared to −1, a
-                                    // value no node has. This way its nodes do not count as placed
-                                    // for the next candidate.
-                                    used1[hh] = -1;
                                 }
+                            }
+                            for (var hh = ix; hh < size + 1; hh++)
+                            {
+                                // After each candidate, its tail is cleared to −1, a
+                                // value no node has. This way its nodes do not count as placed
+                                // for the next candidate.
+                                used1[hh] = -1;
                             }
                         }
                     }
@@ -122,7 +125,7 @@ namespace SolverM
                 }
                 else
                 {
-                    GetValueMem(source, 0, sym);
+                    minimum = GetValueMem(source, 0, sym);
                     p.node = 0;
                 }
 
@@ -154,6 +157,11 @@ namespace SolverM
                         path1.node = 0;
 
                         TSP_Dyn2(cost, size, 0, hashSet, ref used, sym, path1);
+
+                        for (Path? link = path1; link != null; link = link.path)
+                        {
+                            used.Add(link.node);
+                        }
 
                         indexes = used;
                         if (noReturn)
@@ -192,11 +200,13 @@ namespace SolverM
                         var usedL = new List<int>(used);
                         var toUse1 = new HashSet<int>(toUse);
                         toUse1.Remove(num1);
-                        var val = GetValue(cost, size, source, num1, sym) + TSP_Dyn2(cost, size, num1, toUse1, ref usedL, sym, p.path);
+                        var p1 = new Path();
+                        var val = GetValue(cost, size, source, num1, sym) + TSP_Dyn2(cost, size, num1, toUse1, ref usedL, sym, p1);
                         if (val < sum)
                         {
                             sum = val;
                             min_num = num1;
+                            p.path = p1;
                         }
                     }
 
