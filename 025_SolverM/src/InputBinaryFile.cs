@@ -168,7 +168,7 @@ namespace SolverM
                             // Special element characteristics are built only when there are loads,
                             // a temperature load for temperature materials or soil depth.
                             // Otherwise specChar stays null for every later step that takes it.
-                            if (at.analysis.loads.First() != null || at.analysis.specialTemperatureLoadForTemperatureMaterials != null || VD.mesh.soilDepth != null)
+                            if (at.analysis.loads.FirstOrDefault() != null || at.analysis.specialTemperatureLoadForTemperatureMaterials != null || VD.mesh.soilDepth != null)
                             {
                                 binaryFile.specChar = new ElementsSpecialChar();
 
