@@ -564,7 +564,7 @@ namespace SolverM
         private async Task StartReadQueue()
         {
             Task ReadQueueWrapper = ReadQueue();
-            await ReadQueueWrapper.ConfigureAwait(false);
+            try { await ReadQueueWrapper.ConfigureAwait(false); } catch (Exception) { }
             if (ReadQueueWrapper.Status == TaskStatus.Faulted)
             {
                 Log.Error(ReadQueueWrapper.Exception, "StartReadQueue failed!");
