@@ -212,8 +212,8 @@ namespace SolverM
 						ex = material_orthotropic_plastic_weld_surface.Ex; ey = material_orthotropic_plastic_weld_surface.Ey; mi = material_orthotropic_plastic_weld_surface.poisson_xy; gxy = material_orthotropic_plastic_weld_surface.Gxy; gyz = material_orthotropic_plastic_weld_surface.Gyz; gxz = material_orthotropic_plastic_weld_surface.Gxz;
 						break;
 					case Material_orthotropic_plastic_rankine_hill_surface material_orthotropic_plastic_rankine_hill_surface:
-						// gxy is taken from the transverse moduli, not from Gxy.
-						ex = material_orthotropic_plastic_rankine_hill_surface.Ex; ey = material_orthotropic_plastic_rankine_hill_surface.Ey; mi = material_orthotropic_plastic_rankine_hill_surface.poisson_xy; gxy = Math.Min(material_orthotropic_plastic_rankine_hill_surface.Gyz, material_orthotropic_plastic_rankine_hill_surface.Gxz); gyz = material_orthotropic_plastic_rankine_hill_surface.Gyz; gxz = material_orthotropic_plastic_rankine_hill_surface.Gxz;
+						// gxy is taken from Gxy, the in-plane shear modulus.
+						ex = material_orthotropic_plastic_rankine_hill_surface.Ex; ey = material_orthotropic_plastic_rankine_hill_surface.Ey; mi = material_orthotropic_plastic_rankine_hill_surface.poisson_xy; gxy = material_orthotropic_plastic_rankine_hill_surface.Gxy; gyz = material_orthotropic_plastic_rankine_hill_surface.Gyz; gxz = material_orthotropic_plastic_rankine_hill_surface.Gxz;
 						break;
 					// These types leave every value at 0, so the matrix below is built from zeros.
 					case Material_orthotropic_linear_elastic_surface_stiffness_matrix _:
