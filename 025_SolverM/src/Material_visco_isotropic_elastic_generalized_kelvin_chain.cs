@@ -59,8 +59,8 @@ namespace SolverM
                         }
                         else
                         {
-                            // This throws if vd is null, because vd.@set is accessed.
-                            Function.FittingFunction.CalculateParameters(f, vd.@set.BitIsSet(12));
+                            // Without problem data (vd is null) bit 12 is taken as not set.
+                            Function.FittingFunction.CalculateParameters(f, (vd != null) && vd.@set.BitIsSet(12));
                             fittingFunction = f;
                         }
                         break;
