@@ -51,14 +51,14 @@ namespace SolverM
                         string name = "material_isotropic_visco_elastic_generalized_maxwell_chain";
                         Function.FittingFunction f = new Function.FittingFunction(cp.curve_relaxation1, name, 2, chain_size);
                         // The fit is shared through vd.functions when available. Otherwise it is
-                        // computed here, which throws if vd is null.
+                        // computed here, with the default setting if vd is null.
                         if ((vd != null) && (vd.functions != null))
                         {
                             fittingFunction = vd.functions.AddFittingFunction(f);
                         }
                         else
                         {
-                            Function.FittingFunction.CalculateParameters(f, vd.@set.BitIsSet(12));
+                            Function.FittingFunction.CalculateParameters(f, (vd != null) && vd.@set.BitIsSet(12));
                             fittingFunction = f;
                         }
                         break;
