@@ -1554,9 +1554,9 @@ namespace SolverM
                     VelkaData.Solid solid = VD.solids.GetSolidById(solid_id);
                     if (solid.rotation != null)
                     {
-                        // The direction record is written under the contact id, not the solid id,
-                        // so it belongs to the CONT/CONS entry just written.
-                        List_line.Add(specific_direction_3D(solid.rotation, contact.id));
+                        // The direction record is written under the solid id named in the
+                        // CONT/CONS entry just written.
+                        List_line.Add(specific_direction_3D(solid.rotation, solid_id));
                     }
 
                 }
@@ -1693,8 +1693,8 @@ namespace SolverM
                                 line += "    0.0";
                                 break;
                             case VelkaData.RotationByAngle angle:
-                                // The angle is written exactly as stored, without conversion.
-                                line += "    " + angle.angle;
+                                // The angle is stored in radians and written in degrees.
+                                line += " ZPLUS    " + ((angle.angle * 180) / System.Math.PI);
                                 break;
                             default:
                                 throw new Exception("Unknown Rotation on linerelease \"" + lines_contact[i].id + "\"!");
