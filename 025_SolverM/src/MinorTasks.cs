@@ -754,6 +754,11 @@ namespace SolverM
                             Log.Error(ee, MinorTask.TaskInfo.LogLineStart(tt) + " internal exception!");
                         }
                     }
+                    lock (taskSets_lock)
+                    {
+                        if (procesTasks.Remove(tt.guid))
+                            errorTasks.Add(tt.guid);
+                    }
                     actions.EnqueueMy(new EditTaskStatusGuid(t.task[index].guid, e_task_public_status.Error, errString, NewCommunication.EditTaskStatusGuid.e_error_type.General));
                     if (tt.id > 0)
                     {
