@@ -174,6 +174,7 @@ namespace SolverM
                     // Enumerating a ConcurrentQueue walks a snapshot and removes nothing. Pending
                     // UI actions are copied into the new queue before the swap so none are lost.
                     // The old queue keeps its copies.
+                    if (toUi != null)
                     foreach(Action act in toUi)
                     {
                         command.queue.EnqueueMy(act);
@@ -245,8 +246,11 @@ namespace SolverM
                     break;
                 case Message command:
                     // Conversion is skipped when there is nobody to deliver to, because it may
-                    // block on id lookups from the manager.
-                    if (toUi == null && toServer == null) break;
+                    // block on id lookups from the manager. Messages that change local state are
+                    // still converted.
+                    if (toUi == null && toServer == null
+                        && !(command.message is RfemFileInputPath || command.message is RfemAbort
+                             || command.message is RfemFileInput || command.message is SolverNewProBatLine)) break;
                     List<ComMessage> coms = await ConvertMessage(command).ConfigureAwait(false);
                     if (coms.Count > 0)
                     {
@@ -886,7 +890,7 @@ namespace SolverM
 
         public void AddServer(MyQueue<Action> fromManager, MyQueue<Action> toServer)
         {
-            this.toManager = this.toManager;
+            this.toServer = toServer;
         }
     }
 }
