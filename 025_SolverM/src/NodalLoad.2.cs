@@ -289,9 +289,9 @@ namespace SolverM
 
                                                             // This is the trapezoid centroid measured along the
                                                             // line. For 2 and 4 over 3 from 0 it is 3/3*(2+8)/6
-                                                            // ≈ 1.667. If both intensities are zero the division
-                                                            // gives NaN.
-                                                            double centroid = force_start[k] + (((force_start[k + 1] - force_start[k]) / 3) * (force_end[k] + 2 * force_end[k + 1]) / (force_end[k] + force_end[k + 1]));
+                                                            // ≈ 1.667. If the two intensities sum to zero the
+                                                            // segment midpoint is used.
+                                                            double centroid = (force_end[k] + force_end[k + 1]) == 0 ? (force_start[k] + force_start[k + 1]) / 2 : force_start[k] + (((force_start[k + 1] - force_start[k]) / 3) * (force_end[k] + 2 * force_end[k + 1]) / (force_end[k] + force_end[k + 1]));
 
                                                             // The resultant is split by lever rule onto the
                                                             // part's end nodes. The start node takes the share
@@ -563,7 +563,7 @@ namespace SolverM
                                             values_m[2] -= values_i[0] * ecc_values_i[1];
                                             values_m[1] += values_i[0] * ecc_values_i[2];
                                             values_m[2] += values_i[1] * ecc_values_i[0];
-                                            values_m[0] += values_i[1] * ecc_values_i[2];
+                                            values_m[0] -= values_i[1] * ecc_values_i[2];
                                             values_m[1] -= values_i[2] * ecc_values_i[0];
                                             values_m[0] += values_i[2] * ecc_values_i[1];
                                         }
@@ -572,7 +572,7 @@ namespace SolverM
                                             values_n[2] -= values_j[0] * ecc_values_j[1];
                                             values_n[1] += values_j[0] * ecc_values_j[2];
                                             values_n[2] += values_j[1] * ecc_values_j[0];
-                                            values_n[0] += values_j[1] * ecc_values_j[2];
+                                            values_n[0] -= values_j[1] * ecc_values_j[2];
                                             values_n[1] -= values_j[2] * ecc_values_j[0];
                                             values_n[0] += values_j[2] * ecc_values_j[1];
                                         }
@@ -676,6 +676,7 @@ namespace SolverM
                                 case direction.phi_z: moment_rotation = false; break;
                             }
 
+                        projection? proj_org = proj;
                         for (int i = 0; i < line.Count; i++)
                         {
                             bool add_x = true;
@@ -683,6 +684,7 @@ namespace SolverM
                             bool add_z = true;
                             double rate = 1;
                             double[] distances = CopyArray(distances_org);
+                            proj = proj_org;
 
                             if (proj != null && proj.HasValue)
                             {
@@ -731,10 +733,9 @@ namespace SolverM
                                 // this rate. A zero-length line gives NaN.
                                 rate = length_new / length;
 
-                                // This change stays for later lines in the loop. After the first
-                                // projected line, proj is Element and is no longer Projection, so
-                                // later lines do not remove a direction from their lengths. Rates
-                                // after the first line are therefore always 1.
+                                // proj is set to Element only for this line's recursive calls, so
+                                // they do not remove the direction again. It is restored at the
+                                // start of each line.
                                 if (proj != null && proj.HasValue && proj.GetValueOrDefault() == projection.Projection)
                                     proj = projection.Element;
                             }
@@ -742,19 +743,19 @@ namespace SolverM
                             // Each component recurses with a null rotation on a single line. The
                             // rotated components are then handled as plain global-direction loads.
                             if (moment_rotation)
-                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, x, distances, null, rate, load_type, direction.x, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down);
+                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, x, distances, null, rate, load_type, direction.x, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down, add_moment);
                             else
-                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, x, distances, null, rate, load_type, direction.phi_x, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down);
+                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, x, distances, null, rate, load_type, direction.phi_x, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down, add_moment);
 
                             if (moment_rotation)
-                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, y, distances, null, rate, load_type, direction.y, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down);
+                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, y, distances, null, rate, load_type, direction.y, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down, add_moment);
                             else
-                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, y, distances, null, rate, load_type, direction.phi_y, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down);
+                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, y, distances, null, rate, load_type, direction.phi_y, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down, add_moment);
 
                             if (moment_rotation)
-                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, z, distances, null, rate, load_type, direction.z, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down);
+                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, z, distances, null, rate, load_type, direction.z, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down, add_moment);
                             else
-                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, z, distances, null, rate, load_type, direction.phi_z, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down);
+                                FillLineLoadBase(ecc_s, ecc_e, coordinete_system, z, distances, null, rate, load_type, direction.phi_z, distance_type, proj, nodal_load, new List<Line> { line[i] }, mesh, info, mass_conversion, global_axis_down, add_moment);
                         }
                     }
                 }
