@@ -206,8 +206,8 @@ namespace SolverM
             public static void ReadNodalEccLoad(byte[] array, int adress, int n, SortedDictionary<Tuple<int, int, int>, (double[] ecc, double value)> load, int NDIM)
             {
                 // The key is rebuilt from a hash of the first three eccentricities, the same way
-                // AddValueWithEcc builds it. Because of that, ecc[2] is read even when NDIM is
-                // below 3, which needs NDIM >= 3. Read values are float-rounded, so their hash can
+                // AddValueWithEcc builds it. When NDIM is below 3, the missing eccentricities
+                // are taken as zero, as AddValueWithEcc pads them. Read values are float-rounded, so their hash can
                 // differ from the one built from the written doubles.
                 int k = adress;
                 for (int i = 0; i < n; i++)
@@ -226,7 +226,7 @@ namespace SolverM
                     }
 
                     Tuple<int, int, int> key = Tuple.Create(node_key, dir_key, Functions.CombineHashes(new List<object>()
-                        { ecc[0], ecc[1], ecc[2] }, 17, 31));
+                        { ecc[0], ecc.Length > 1 ? ecc[1] : 0.0, ecc.Length > 2 ? ecc[2] : 0.0 }, 17, 31));
 
                     load.Add(key, (ecc, nodal_load_value));
                 }
@@ -451,10 +451,11 @@ namespace SolverM
 
                         for (int j = 0; j < values.Length; j++)
                         {
-                            if (values[j] != 0)
+                            double component = j < 3 ? translation[j] : (j < 6 ? rotation_values[j - 3] : values[j]);
+                            if (component != 0)
                             {
                                 int node_force = 0;
-                                double value = values[j] * coef;
+                                double value = component * coef;
 
                                 // Deformations are keyed by the index supx gives for the node and
                                 // direction, while forces are keyed by the node id.
