@@ -554,11 +554,11 @@ namespace SolverM
                 if (mt != null)
                 {
                     // With a valid element and special characteristics, the element-specific
-                    // material is taken first. The specific weight is still read from mt
-                    // afterwards.
+                    // material is taken first. The specific weight is then read from that
+                    // material.
                     if (elem_id > 0 && ESC != null)
                     {
-                        Material.TakeMaterial(1, elem_id, mt, materials, ref ESC, ESC.member_temperature_water);
+                        mt = Material.TakeMaterial(1, elem_id, mt, materials, ref ESC, ESC.member_temperature_water);
                         specific_weight = mt.GetSpecificWeight(mass, false);
                     }
                     else
