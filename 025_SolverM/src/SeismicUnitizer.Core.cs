@@ -236,10 +236,9 @@ namespace SolverM
                                     lenSum += d5_L[stif_index] / 2;
                                     stif_index++;
                                 }
-                                // This runs even when the element was not assigned in this pass.
-                                // The stiffness_type_id lookup then needs an entry from an earlier
-                                // part.
-                                if (usePlasticHinges)
+                                // This runs only when the element was assigned in this pass, so
+                                // the stiffness_type_id lookup finds the entry just written.
+                                if (usePlasticHinges && stif2 != null)
                                 {
                                     if ((parts[i].start_section.plastic_hinges == null) && (parts[i].end_section.plastic_hinges == null))
                                         continue;
@@ -368,11 +367,10 @@ namespace SolverM
                     contact_0d.transformation_matrix.Add(new TransformationMatrix(TmatEcc));
 
                     int ixeccentricity = 0;
-                    // The end hinge also reads its eccentricity from the first part, not from the
-                    // last one.
-                    if (parts.First().end_ecc != null && parts.First().end_ecc.hingeLocation == MemberEccentricity.HingeLocation.OnEccentricity)
+                    // The end hinge reads its eccentricity from the last part.
+                    if (parts.Last().end_ecc != null && parts.Last().end_ecc.hingeLocation == MemberEccentricity.HingeLocation.OnEccentricity)
                     {
-                        double[] TmatEccLocal = parts.First().end_ecc.GetGlobalEcc(TmatEcc);
+                        double[] TmatEccLocal = parts.Last().end_ecc.GetGlobalEcc(TmatEcc);
 
                         double[] _gap = new double[2 * TmatEccLocal.Length];
                         for (int k = 0; k < TmatEccLocal.Length; k++)
