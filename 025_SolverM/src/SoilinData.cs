@@ -31,7 +31,10 @@ namespace SolverM
             int comb_id = 1;
 
             data.list_macro_2d = new List<VelkaData.Mesh.Mto.Macro2d>();
-            FileSMA.TryRead(path_sma, out FileSMA fileSMA);
+            if (FileSMA.TryRead(path_sma, out FileSMA fileSMA) == false)
+            {
+                return false;
+            }
 
             string path_00001 = Path.Combine(working_folder, name + ".PRO");
 
@@ -136,7 +139,7 @@ namespace SolverM
             data.margin_elem = dict;
 
             // Reports success only when the mesh, supports, regions and boundary elements are all
-            // present; data is filled in either way.
+            // present; once the SMA file is read, data is filled in either way.
             return (data.mesh != null) && (data.supx != null) && (data.list_macro_2d != null) && (data.margin_elem != null);
         }
 
