@@ -69,6 +69,7 @@ namespace SolverM
         {
             this.InitializeComponent();
             this.args = args;
+            this.ct_localSource = new CancellationTokenSource();
         }
 
         public SolutionProgress(CancellationToken ct, NewCommunication.MyQueue<NewCommunication.Action> actions, NewCommunication.MyQueue<NewCommunication.Action> toUi)
@@ -87,7 +88,8 @@ namespace SolverM
         {
             this.InitializeComponent();
 
-            System.Threading.Tasks.Task.Factory.StartNew(() => ReadQueue(), this.ct_localSource.Token, TaskCreationOptions.LongRunning, null).ConfigureAwait(false);
+            this.ct_localSource = new CancellationTokenSource();
+            System.Threading.Tasks.Task.Factory.StartNew(() => ReadQueue(), this.ct_localSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Current).ConfigureAwait(false);
         }
 
         protected override void OnClosing(CancelEventArgs e)
@@ -309,8 +311,7 @@ namespace SolverM
 
         private void EditTaskProgressInListByGUID(Guid guid, double value)
         {
-            this.tasksListIds.TryGetValue(guid, out int index);
-            if (index >= 0)
+            if (this.tasksListIds.TryGetValue(guid, out int index) && index >= 0)
             {
                 this.tasksList[index].ProgressIsIndeterminate = false;
                 // The value is floored before conversion, so 42.9 shows as 42. Setting it also
@@ -483,8 +484,7 @@ namespace SolverM
 
         private void EditTaskStatusInListByGUID(Guid guid, e_task_public_status status)
         {
-            this.tasksListIds.TryGetValue(guid, out int index);
-            if (index >= 0)
+            if (this.tasksListIds.TryGetValue(guid, out int index) && index >= 0)
             {
                 switch (status)
                 {
@@ -721,6 +721,7 @@ namespace SolverM
                     // maxDim. For example, with maxDim 100 and smallest left 30, the margin is -30
                     // + 10 = -20. Shapes other than Ellipse and Line report double.MaxValue, so
                     // they never win the Min.
+                    if (actual.shapes.Count > 0)
                     this.debug_canvas.Margin = new Thickness(-actual.shapes.Min(x => GetLeftOrXMin(x)) + actual.maxDim * 0.1,
                         -actual.shapes.Min(x => GetTopOrYMin(x)) + actual.maxDim * 0.1,
                         0,
