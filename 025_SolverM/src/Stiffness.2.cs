@@ -142,7 +142,7 @@ namespace SolverM
 
 
 
-                    if ((modification != null) && (sf != null))
+                    if ((modification != null) && (sf != null) && (section is SurfaceSection_laminated))
                     {
                         sf.Modify(modification);
                     }
@@ -295,7 +295,7 @@ namespace SolverM
 
                             // Layer angles are stored in radians and converted to degrees for the
                             // solver.
-                            direction_angles[counter] = (surface_Laminated.layers[iu].direction_angle * 180 / Math.PI);
+                            direction_angles[iu] = (surface_Laminated.layers[iu].direction_angle * 180 / Math.PI);
 
 
                             var ttt_ = surface_Laminated.layers[iu].thickness;
