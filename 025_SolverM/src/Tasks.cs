@@ -531,7 +531,7 @@ namespace SolverM
                             }
                         }
                         else if (t is TransMatricesTask
-                            || t is SectionTask)
+                            || t is SectionTask || t is CuttingPatternTask)
                         {
                             continue;
                         }
@@ -578,7 +578,7 @@ namespace SolverM
                                 task[j].postList.Add(analysisTask1.guid);
                             }
                         }
-                        else if (t is TransMatricesTask || t is SectionTask || t is NodalConstraintsTask)
+                        else if (t is TransMatricesTask || t is SectionTask || t is NodalConstraintsTask || t is CuttingPatternTask)
                         {
                             continue;
                         }
@@ -654,7 +654,7 @@ namespace SolverM
                                 GetTask(value).postList.Add(analysisTask1.guid);
                             }
                         }
-                        else if (t is TransMatricesTask || t is SectionTask || t is NodalConstraintsTask || t is CurveFittingTask || t is MinCurvatureTask)
+                        else if (t is TransMatricesTask || t is SectionTask || t is NodalConstraintsTask || t is CurveFittingTask || t is MinCurvatureTask || t is CuttingPatternTask)
                         {
                             continue;
                         }
@@ -707,7 +707,7 @@ namespace SolverM
                                 task[j].postList.Add(analysisTask1.guid);
                             }
                         }
-                        else if (t is TransMatricesTask || t is SectionTask || t is NodalConstraintsTask || t is CurveFittingTask || t is MinCurvatureTask)
+                        else if (t is TransMatricesTask || t is SectionTask || t is NodalConstraintsTask || t is CurveFittingTask || t is MinCurvatureTask || t is CuttingPatternTask)
                         {
                             continue;
                         }
