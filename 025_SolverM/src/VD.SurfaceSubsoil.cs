@@ -87,7 +87,7 @@ namespace SolverM {
                     // change is applied in place and no copy is needed.
                     if(surfaces.Except(intersect).Count() == 0) {
                         Modify(m);
-                    } else {
+                    } else if(intersect.Count > 0) {
                         //v upravovanom zozname existuje prienik s uplnym zoznamom plosin
                         //-> treba urobit duplikat objektu SurfaceSubsoil a priradit mu spolocne plosiny z oboch zoznamov
                         //-> objekt SurfaceSubsoil s modifikaciou sa priradi novej kopii plosin
