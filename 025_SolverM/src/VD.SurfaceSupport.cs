@@ -23,19 +23,19 @@ namespace SolverM {
                 if (RS.translation_x != null) {
                     // Compares the exact runtime type of the input object, so a subclass of
                     // spring_linear is rejected too.
-                    if (RS.GetType() != typeof(spring_linear)) {
+                    if (RS.translation_x.GetType() != typeof(spring_linear)) {
                         throw new Exception("Wrong Surfaces Support id: " + id + " type: \"" + RS.GetType().ToString() + "\"!");
                     }
                     components.Add(CreateSpringComponent(RS.translation_x, direction.x, VD, true, false));
                 }
                 if (RS.translation_y != null) {
-                    if (RS.GetType() != typeof(spring_linear)) {
+                    if (RS.translation_y.GetType() != typeof(spring_linear)) {
                         throw new Exception("Wrong Surfaces Support id: " + id + " type: \"" + RS.GetType().ToString() + "\"!");
                     }
                     components.Add(CreateSpringComponent(RS.translation_y, direction.y, VD, true, false));
                 }
                 if (RS.translation_z != null) {
-                    if (RS.GetType() != typeof(spring_linear)) {
+                    if (RS.translation_z.GetType() != typeof(spring_linear)) {
                         throw new Exception("Wrong Surfaces Support id: " + id + " type: \"" + RS.GetType().ToString() + "\"!");
                     }
                     components.Add(CreateSpringComponent(RS.translation_z, direction.z, VD, true, false));
