@@ -105,10 +105,10 @@ namespace SolverM
                     string proString = string.Empty;
                     if (this != null)
                     {
-                        // The line has the form "LIMIT_VAL = NOD, UX, 12, 0.05". value.ToString()
-                        // uses the current culture, so the decimal separator depends on the
-                        // machine's culture setting.
-                        proString = $"LIMIT_VAL = NOD, {DirectionToPro()}, {nodeId.ToString()}, {value.ToString()}";
+                        // The line has the form "LIMIT_VAL = NOD, UX, 12, 0.05". value is written
+                        // with the invariant culture, so the decimal separator is always a point
+                        // whatever the machine's culture setting.
+                        proString = $"LIMIT_VAL = NOD, {DirectionToPro()}, {nodeId.ToString()}, {value.ToString(System.Globalization.CultureInfo.InvariantCulture)}";
                     }
                     return proString;
                 }
