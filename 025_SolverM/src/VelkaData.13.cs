@@ -44,12 +44,8 @@ namespace SolverM
                     if (DL.node_on_line.Count() > 0)
                     {
                         returnedString += "    INS";
-                        // A duplicated line writes addnodes a second time, after INS. The other
-                        // line types write addnodes only after the first node.
-                        for (int j = 0; j < DL.addnodes.Count(); j++)
-                        {
-                            returnedString += "    " + DL.addnodes[j].ToString();
-                        }
+                        // A duplicated line, like the other line types, writes addnodes only
+                        // after the first node.
                         for (int j = 0; j < DL.node_on_line.Count(); j++)
                         {
                             returnedString += "    " + DL.node_on_line[j].GetId().ToString();
@@ -176,10 +172,9 @@ namespace SolverM
                     returnedString += "    " + CoL.node.First().GetId().ToString() + "    ";
                     // Closed-conic test: a sweep of exactly 2π, for example parameters {0,
                     // 6.283185307179586}, writes the first node as both start and end and moves
-                    // the other nodes into an INS list. Exact equality means a sweep that differs
-                    // from 2π only by rounding is written as an open curve ending at the last
-                    // node.
-                    if (Math.Abs(CoL.parameters.Last() - CoL.parameters.First()) == 2 * Math.PI)
+                    // the other nodes into an INS list. A sweep that differs from 2π only by
+                    // rounding is also written as a closed curve.
+                    if (Math.Abs(Math.Abs(CoL.parameters.Last() - CoL.parameters.First()) - 2 * Math.PI) < 1e-9)
                     {
                         returnedString += CoL.node.First().GetId().ToString();
                         strBuilder = "    INS";
@@ -468,13 +463,13 @@ namespace SolverM
             }
 
             /// <summary>
-            /// For every conic, whatever its subtype, the end is reported as the start node, so the
-            /// result treats each conic as closed at its first node.
+            /// For an ellipse the end is reported as the start node, so the result treats each
+            /// ellipse as closed at its first node.
             /// </summary>
             public (Node Start, Node End) GetStartAndEndNodes()
             {
                 var returnTuple = (Start: node.First(), End: node.Last());
-                if (this is Conical_line)
+                if (this is Conical_line CoL && CoL.type == Conical_line.conicalLineType.Ellipse)
                 {
                     returnTuple.End = returnTuple.Start;
                 }
@@ -486,7 +481,7 @@ namespace SolverM
                 // collection.
                 var returnTuple = (Start: node.First().id, End: node.Last().id);
 
-                // Unlike GetStartAndEndNodes, this maps the end back to the start only for
+                // Like GetStartAndEndNodes, this maps the end back to the start only for
                 // ellipses. Other conic subtypes report the last node's id.
                 if (this is Conical_line CoL)
                 {
