@@ -271,9 +271,9 @@ namespace SolverM {
 					}
 					memberIds.Add( mem_id, ix );
 				}
-				// This keeps reductions only for ids in membersIds, not for the members that
+				// This keeps reductions only for the members that
 				// remain.
-				member_reduction = member_reduction.Where( x => membersIds.Contains( x.Key ) ).ToDictionary( x => x.Key, x => x.Value );
+				member_reduction = member_reduction.Where( x => memberIds.ContainsKey( x.Key ) ).ToDictionary( x => x.Key, x => x.Value );
 			}
 
 			/// <summary>
