@@ -335,7 +335,7 @@ namespace SolverM
 			/// Makes each spring section's function linear at the component's stiffness value c;
 			/// sections without a function are skipped.
 			/// </summary>
-			public void DeactivateNonlinearity()
+			public override void DeactivateNonlinearity()
 			{
 				foreach (MemberPart p in parts)
 				{
