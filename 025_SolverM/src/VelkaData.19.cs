@@ -637,7 +637,7 @@ namespace SolverM
                             if (!TryInterpolate(val1, val2, out object _interpolated, coef))
                                 throw new Exception("It was not possible to interpolate material.");
                             else
-                                itemMat.DeclaringType.GetProperty(itemMat.Name).SetValue(mat, null);
+                                itemMat.DeclaringType.GetProperty(itemMat.Name).SetValue(mat, _interpolated);
                         }
                         else
                             throw new Exception("Complex types in all interpolated materials needs to be null or defined.");
