@@ -629,10 +629,10 @@ namespace SolverM {
                         for (int tt = 0; tt < elem2d.count; tt++) {
                             SatisfiedDegrees[elem2d.plane[tt, 0]]++;
                             SatisfiedDegrees[elem2d.plane[tt, 1]]++;
-                            SatisfiedDegrees[elem2d.plane[tt, 3]]++;
+                            SatisfiedDegrees[elem2d.plane[tt, 2]]++;
                             SolutionMatrixNonzeros += 3;
-                            if (elem2d.plane[tt, 3] != elem2d.plane[tt, 4]) {
-                                SatisfiedDegrees[elem2d.plane[tt, 4]]++;
+                            if (elem2d.plane[tt, 2] != elem2d.plane[tt, 3]) {
+                                SatisfiedDegrees[elem2d.plane[tt, 3]]++;
                                 SolutionMatrixNonzeros += 4;
                             }
                         }
