@@ -463,14 +463,13 @@ namespace SolverM
 
 				public void AddLinesToListDIV(List<string> list)
 				{
-					// ToString() follows the current culture, so the decimal separator in these
-					// lines can change with locale. For example, 0.5 is written as "0,5" under a
-					// comma-decimal culture.
-					list.Add("GLOB    0      " + globalElementLength.ToString() + System.Environment.NewLine);
+					// Doubles in these lines are written with the invariant culture, so the
+					// decimal separator is always a point regardless of locale.
+					list.Add("GLOB    0      " + globalElementLength.ToString(System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine);
 					list.Add("CF_LIM    " + limitOfElements[0].ToString() + "    " + limitOfElements[1].ToString() + "    " + limitOfElements[2].ToString() + "    " + limitOfElements[3].ToString() + System.Environment.NewLine);
-					list.Add("CF_MIN    " + maxNodeLineIntegrationDistance.ToString() + System.Environment.NewLine);
-					list.Add("CF_DIAG    " + maxDiagonalsRatio.ToString() + System.Environment.NewLine);
-					list.Add("CF_PLAN    " + maxQuadrilateralPlaneDeviation.ToString() + System.Environment.NewLine);
+					list.Add("CF_MIN    " + maxNodeLineIntegrationDistance.ToString(System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine);
+					list.Add("CF_DIAG    " + maxDiagonalsRatio.ToString(System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine);
+					list.Add("CF_PLAN    " + maxQuadrilateralPlaneDeviation.ToString(System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine);
 					list.Add("CF_T3D    " + solidMeshGenerator.ToString() + System.Environment.NewLine);
 					list.Add("CF_ELA    " + generateElasticMesh.ToString() + System.Environment.NewLine);
 					list.Add("CF_AREF    " + maxSolidRefinement.ToString() + System.Environment.NewLine);
