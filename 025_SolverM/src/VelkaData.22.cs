@@ -349,6 +349,7 @@ namespace SolverM {
                     // node groups are not included, and duplicates are kept.
                     case Section_geometry M1: ret.AddRange(M1.physical_surfaces.Select(x => x.physical_properties.GetMaterialId())); break;
                     case Section_stiffness M2: ret.Add(M2.physical_properties.GetMaterialId()); break;
+                    case Section_spring M4: if (M4.physical_properties != null) { ret.Add(M4.physical_properties.GetMaterialId()); } break;
                     case Section_matrix M3: ret.Add(M3.physical_properties.GetMaterialId()); break;
                     default: throw new Exception("Unknown MemberSection type \"" + this.GetType().ToString() + "\".");
                 }
@@ -523,7 +524,7 @@ namespace SolverM {
                 A_weight *= m.factor_weight;
                 A_mass *= m.factor_mass;
                 if (material_id != null) {
-                    physical_properties.SetMaterial(material_id.Value);
+                    physical_properties?.SetMaterial(material_id.Value);
                 }
                 // The spring diagram is scaled by the same factor as matrix[0], so the axial
                 // stiffness and its function stay in step. For example, factor_Ax 2 with creep 0.5
