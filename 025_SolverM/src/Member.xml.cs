@@ -166,6 +166,7 @@ namespace SolverM
           int c = parts.Count;
           for (int j = 0; j < c; j++)
           {
+            MemberSection org_start = parts[j].start_section;
             // With preCalc set, only geometry sections go to ModifySection and its result is
             // discarded. The call is made for its effect inside sections, and parts keep their
             // sections.
@@ -177,7 +178,8 @@ namespace SolverM
             }
             if ((!preCalcOfGeometrySectionsModification) || (parts[j].end_section is Section_geometry))
             {
-              MemberSection s = sections.ModifySection(m, parts[j].end_section, preCalcOfGeometrySectionsModification, materials);
+              // An end holding the start's section (a spring, modified in place) is modified once.
+              MemberSection s = ReferenceEquals(parts[j].end_section, org_start) ? parts[j].start_section : sections.ModifySection(m, parts[j].end_section, preCalcOfGeometrySectionsModification, materials);
               if(!preCalcOfGeometrySectionsModification)
                 parts[j].SetEndSection(s);
             }

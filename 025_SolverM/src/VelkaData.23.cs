@@ -161,9 +161,8 @@ namespace SolverM
 									VelkaData.Section_stiffness section_ = new_section.section_stiffness;
 									section_.SetIdIx(new_section.id_org.Value, new_section.id, new_section.ix, new_section.modified);
 									int matId = GetMaterialId(section_geom.section_stiffness.physical_properties.GetMaterialId(), materials, mod_without_swap);
-									// This call passes the unmodified material id, not matId
-									// computed on the line before.
-									section_.Modify(VelkaData.StructureModification.MemberModification.MergeMemberModificationsWithoutSwap(m.mod), section_geom.section_stiffness.physical_properties.GetMaterialId());
+									// This call passes matId computed on the line before.
+									section_.Modify(VelkaData.StructureModification.MemberModification.MergeMemberModificationsWithoutSwap(m.mod), matId);
 									new_section.SetSectionStiffness(section_);
 								}
 								new_section.Modify(mod_without_swap, materials);
@@ -230,10 +229,11 @@ namespace SolverM
 							}
 							else if (retSection is VelkaData.Section_spring section_spring)
 							{
-								// Spring sections are modified in place and returned before the
-								// cache insert, so they are never cached and each call applies the
-								// modifications again to the same object.
-								section_spring.Modify(VelkaData.StructureModification.MemberModification.MergeMemberModificationsWithoutSwap(m.mod), section_spring.physical_properties.GetMaterialId());
+								// A spring section belongs to its member alone (id 0, not registered) and
+								// its function is the one written to the functions file, so it is
+								// modified in place and not cached; Member.ApplyModification takes it
+								// once for both ends. A spring has no physical properties.
+								section_spring.Modify(VelkaData.StructureModification.MemberModification.MergeMemberModificationsWithoutSwap(m.mod), section_spring.physical_properties?.GetMaterialId());
 								retSection = section_spring;
 								return retSection;
 							} 
@@ -242,7 +242,7 @@ namespace SolverM
 								VelkaData.Section_matrix new_section = VelkaData.DeepClone(section_matrix);
 								new_section.SetIdIx(section_matrix.id, member_sections_table.sections.Keys.Max() + 1, member_sections.Count, true);
 								int matId = GetMaterialId(section_matrix.physical_properties.GetMaterialId(), materials, mod_without_swap);
-								new_section.Modify(VelkaData.StructureModification.MemberModification.MergeMemberModificationsWithoutSwap(m.mod), section_matrix.physical_properties.GetMaterialId());
+								new_section.Modify(VelkaData.StructureModification.MemberModification.MergeMemberModificationsWithoutSwap(m.mod), matId);
 								retSection = new_section;
 								AddMemberSection(retSection);
 							}
