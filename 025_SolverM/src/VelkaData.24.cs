@@ -115,6 +115,10 @@ namespace SolverM
                 {
                     if (mod != null)
                     {
+                        if (mod is StructureModification.MemberModificationSectionSwap)
+                        {
+                            this.swap_ix = this.mod.Count;
+                        }
                         this.mod.Add(mod);
                     }
                     if (deact != null)
