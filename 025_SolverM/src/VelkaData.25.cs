@@ -276,6 +276,7 @@ namespace SolverM
                 // is needed.
                 if (mod.line_hinges && mod.line_releases)
                 {
+                    nl = nl || line_releases.Count > 0;
                     //Není potřeba nic filtrovat
                     for (var ix = 0; ix < line_release_type.Count; ix++)
                     {
