@@ -869,6 +869,7 @@ namespace SolverM
 			{
 				this.ix = ix;
 				this.id = id;
+				this.id_org = id_org;
 				if (components != null)
 				{
 					this.components = components;
