@@ -756,6 +756,20 @@ namespace SolverM
                     // empty default list.
                     this.slave_surfaces = slave_surfaces;
                 }
+                if (slave_lines != null)
+                {
+                    foreach (var lineId in slave_lines)
+                    {
+                        this.slave_lines.Add((lineId, new List<int>()));
+                    }
+                }
+                if (slave_nodes != null)
+                {
+                    foreach (var nodeId in slave_nodes)
+                    {
+                        this.slave_nodes.Add((nodeId, new List<int>()));
+                    }
+                }
             }
 
             /// <summary>
@@ -888,6 +902,7 @@ namespace SolverM
                                                     SolverMc.Functions.CopyArray(possible_master.xp));
 
                                             one_slave_element.Add(new_position);
+                                            atLeastOneHanging = true;
                                             continue;
                                             #endregion
                                         }
