@@ -299,24 +299,25 @@ namespace SolverM
                         if (ls.Value.rotation != null)
                         {
                             dir = ConvertToGlobalDir(ls.Value.rotation, dir);
-                            foreach (var item in ls.Value.line)
-                            {
-                                // Each line is expanded into its mesh nodes, so every node on the
-                                // line receives the same global directions.
-                                List<int> nodes_on_line = mesh.lin.GetNodesOnLine(item.Item1);
+                        }
 
-                                if (dir.Count > 0)
+                        foreach (var item in ls.Value.line)
+                        {
+                            // Each line is expanded into its mesh nodes, so every node on the
+                            // line receives the same global directions.
+                            List<int> nodes_on_line = mesh.lin.GetNodesOnLine(item.Item1);
+
+                            if (dir.Count > 0)
+                            {
+                                foreach (int node_id in nodes_on_line)
                                 {
-                                    foreach (int node_id in nodes_on_line)
+                                    if (nodes_id_in_global_coo.TryGetValue(node_id, out HashSet<direction> directions))
                                     {
-                                        if (nodes_id_in_global_coo.TryGetValue(node_id, out HashSet<direction> directions))
-                                        {
-                                            directions.UnionWith(dir);
-                                        }
-                                        else
-                                        {
-                                            nodes_id_in_global_coo.Add(node_id, new HashSet<direction>(dir));
-                                        }
+                                        directions.UnionWith(dir);
+                                    }
+                                    else
+                                    {
+                                        nodes_id_in_global_coo.Add(node_id, new HashSet<direction>(dir));
                                     }
                                 }
                             }
@@ -347,24 +348,24 @@ namespace SolverM
                         if (ss.Value.rotation != null)
                         {
                             dir = ConvertToGlobalDir(ss.Value.rotation, dir);
+                        }
 
-                            foreach (int id in ss.Value.surfaces.Select(x => x.Item1))
+                        foreach (int id in ss.Value.surfaces.Select(x => x.Item1))
+                        {
+                            // Each surface is expanded into the nodes of its 2D macro element.
+                            HashSet<int> nodes_on_surface = mesh.GetMacro2dNodes(id);
+
+                            if (dir.Count > 0)
                             {
-                                // Each surface is expanded into the nodes of its 2D macro element.
-                                HashSet<int> nodes_on_surface = mesh.GetMacro2dNodes(id);
-
-                                if (dir.Count > 0)
+                                foreach (int node_id in nodes_on_surface)
                                 {
-                                    foreach (int node_id in nodes_on_surface)
+                                    if (nodes_id_in_global_coo.TryGetValue(node_id, out HashSet<direction> directions))
                                     {
-                                        if (nodes_id_in_global_coo.TryGetValue(node_id, out HashSet<direction> directions))
-                                        {
-                                            directions.UnionWith(dir);
-                                        }
-                                        else
-                                        {
-                                            nodes_id_in_global_coo.Add(node_id, new HashSet<direction>(dir));
-                                        }
+                                        directions.UnionWith(dir);
+                                    }
+                                    else
+                                    {
+                                        nodes_id_in_global_coo.Add(node_id, new HashSet<direction>(dir));
                                     }
                                 }
                             }
@@ -947,6 +948,10 @@ namespace SolverM
                             {
                                 ms.Modify(m[j], this, members, ref list_of_members);
                             }
+                            else
+                            {
+                                list_of_members.RemoveAt(0);
+                            }
                         }
                     }
                 }
@@ -970,6 +975,10 @@ namespace SolverM
                             if (ss != null)
                             {
                                 ss.Modify(m[j], this, surfaces, ref list_of_surfaces);
+                            }
+                            else
+                            {
+                                list_of_surfaces.RemoveAt(0);
                             }
                         }
                     }
