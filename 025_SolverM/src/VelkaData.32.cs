@@ -232,7 +232,7 @@ namespace SolverM
                         // only STAB is written.
                         if (previousNonlinStabNumber is double n) {
                             l.Add("STAB = " + ext + Environment.NewLine);
-                            l.Add("STAB_SCALE = " + n.ToString() + Environment.NewLine);
+                            l.Add("STAB_SCALE = " + n.ToString(System.Globalization.CultureInfo.InvariantCulture) + Environment.NewLine);
                             l.Add("START = " + ext + Environment.NewLine);
                         }
                         else {
