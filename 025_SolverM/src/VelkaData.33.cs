@@ -168,7 +168,8 @@ namespace SolverM
                             lc.Add(copyoflc);
                             lc_factor.Add(l.lc_factor[i] * multiplicator);
                             //copy ids
-                            lcIds.Add(l.lc[i].id, l.lc[i].ix);
+                            if (!lcIds.ContainsKey(l.lc[i].id))
+                                lcIds.Add(l.lc[i].id, lc.Count - 1);
                         }
                     }
                 }
@@ -329,13 +330,17 @@ namespace SolverM
             // private methods of deleting lc or imperfect (only for temperature loading settings - delete all but temp.)
             private void DeleteLc(int lc_id)
             {
-                // Entries in lcIds are not reindexed after RemoveAt, so the stored position of
-                // later cases is only still correct because removal runs from the last index down.
+                // Entries in lcIds after the removed position are shifted down by one to follow
+                // RemoveAt.
                 if (lcIds.TryGetValue(lc_id, out int ix))
                 {
                     this.lc.RemoveAt(ix);
                     this.lc_factor.RemoveAt(ix);
                     lcIds.Remove(lc_id);
+                    foreach (int key in lcIds.Keys.ToList())
+                    {
+                        if (lcIds[key] > ix) lcIds[key]--;
+                    }
                 }
             }
 
