@@ -58,6 +58,7 @@ namespace SolverM {
                     if (SolverMc.Functions.NodeIn(nodeIds, nodeCoord, 0, TrMat, out double[] pom, out double dist, out bool self) && Math.Abs(dist) < distanceMin && !self) {
                         eId = pocElm;
                         distanceMin = Math.Abs(dist);
+                        xyz_p = pom;
                     }
                 }
                 return eId;
@@ -132,7 +133,7 @@ namespace SolverM {
                 int eId = -1;
                 selfNode = false;
                 foreach (int eID in mto.GetMacro3d(marco).GetElements()) {
-                    if (NodeInElem3D(node, eID, out bool selfNode2, true)) {
+                    if (NodeInElem3D(node, eID, out bool selfNode2, useOrigMesh)) {
                         selfNode = selfNode2;
                         eId = eID;
                         break;
