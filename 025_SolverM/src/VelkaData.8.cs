@@ -567,6 +567,7 @@ namespace SolverM
                     }
                 }
 
+                j = 0;
                 for (int i = 0; i < count2 - 1; i++)
                 {
                     for (int z = j; z < count1; z++)
