@@ -352,8 +352,8 @@ namespace SolverM
             switch (function_ends?.Item2.Value)
             {
               case interval_type.Zero:
-                // Holds the first node's y, not the last one's, beyond the final node.
-                d = "INTFCE = " + id.ToString() + ", NEW, " + count++ + ", " + nodes.Last().x + ", " + float.MaxValue + ", LIN, " + nodes[0].y + ", " + nodes[0].y + Environment.NewLine;
+                // Holds the last node's y beyond the final node.
+                d = "INTFCE = " + id.ToString() + ", NEW, " + count++ + ", " + nodes.Last().x + ", " + float.MaxValue + ", LIN, " + nodes.Last().y + ", " + nodes.Last().y + Environment.NewLine;
                 break;
 
               case interval_type.Tearing:
