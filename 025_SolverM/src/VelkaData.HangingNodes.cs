@@ -150,7 +150,8 @@ namespace SolverM
                     // node order.
                     VelkaData.HangingNodes.Data.OneLine noItem = new VelkaData.HangingNodes.Data.OneLine(0, 0, 0, 0);
                     // Hanging 3d na 3d
-                    foreach (var solid in vd.solids.solid)
+                    // With no solids a single null pass still runs the region filter below.
+                    foreach (var solid in vd.solids.solid.DefaultIfEmpty())
                     {
                         // Spherical approximation region
                         if (fileTr.integrated_nodes.sphregion && dataGroup == 2)
@@ -205,6 +206,7 @@ namespace SolverM
                             }
                         }
 
+                        if (solid == null) continue;
                         var elems3d = mesh.GetMacro3dElementsContainingNodes(solid.id, slaveNodesKeys);
                         var elemIdsCount = elems3d.Count();
                         if (elemIdsCount > 0)
