@@ -308,19 +308,19 @@ namespace SolverM
 
                 foreach (var pn in this.physical_nodes)
                 {
-                    if (deactivation == null || deactivation.nodes.Any(i => this.physical_nodes.Any(j => j.nodes.Select(k => k.GetId()).Contains(i))))
+                    if (deactivation == null || pn.nodes.Any(k => !deactivation.nodes.Contains(k.GetId())))
                         res.Add(pn.physical_properties.GetMaterialId());
                 }
 
                 foreach (var pl in this.physical_lines)
                 {
-                    if (deactivation == null || deactivation.lines.Any(i => this.physical_lines.Any(j => j.lines.Select(k => k.GetId()).Contains(i))))
+                    if (deactivation == null || pl.lines.Any(k => !deactivation.lines.Contains(k.GetId())))
                         res.Add(pl.physical_properties.GetMaterialId());
                 }
 
                 foreach (var ps in this.physical_surfaces)
                 {
-                    if (deactivation == null || deactivation.surfaces.Any(i => this.physical_surfaces.Any(j => j.surfaces.Select(k => k.id).Contains(i))))
+                    if (deactivation == null || ps.surfaces.Any(k => !deactivation.surfaces.Contains(k.id)))
                         res.Add(ps.physical_properties.GetMaterialId());
                 }
 
