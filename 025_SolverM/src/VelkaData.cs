@@ -618,7 +618,7 @@ namespace SolverM
                 {
                     //chceck
                     var allowed_partial_deactivation = Dependency.GetAllowedPartialDeactivationList();
-                    if(a.dependency.Any(x => allowed_partial_deactivation.Contains(x.typ)))
+                    if(a.dependency.Any(x => !allowed_partial_deactivation.Contains(x.typ)))
                     {
                         throw new Exception("SurfaceSectionPartialDeactivation is not allowed for calculation id:"
                         + a.id + " " + (!string.IsNullOrWhiteSpace(a.tag) ? a.tag : string.Empty)
