@@ -576,10 +576,10 @@ namespace SolverM
                                     sign2 = member2.last0dElem != 0 ? n0d2.start : n0d2.end;
                                 }
                                 //4th try
-                                else if (d2.start == n0d1.end)
+                                else if (d2.start == n0d1.start)
                                 {
                                     sign1 = member1.first0dElem != 0 ? n0d1.end : n0d1.start;
-                                    sign2 = member2.first0dElem != 0 ? d2.start : d2.end;
+                                    sign2 = member2.first0dElem != 0 ? d2.end : d2.start;
                                 }
 
                                 // No constraint is added when the two signs are equal, which
