@@ -758,8 +758,8 @@ namespace SolverM
             }
 
             /// <summary>
-            /// Only the normal-coupling terms d11 to d33 (indices 0 to 5) are scaled; the shear
-            /// terms at 6 to 8 keep their input values.
+            /// All nine terms, the normal-coupling terms d11 to d33 (indices 0 to 5) and the shear
+            /// terms at 6 to 8, are scaled by the same factor.
             /// </summary>
             public override void Modify(StructureModification.MaterialModification.MaterialModificationFactor m)
             {
@@ -769,6 +769,9 @@ namespace SolverM
                 matrix[3] *= m.factor_E_G;
                 matrix[4] *= m.factor_E_G;
                 matrix[5] *= m.factor_E_G;
+                matrix[6] *= m.factor_E_G;
+                matrix[7] *= m.factor_E_G;
+                matrix[8] *= m.factor_E_G;
             }
         }
 
