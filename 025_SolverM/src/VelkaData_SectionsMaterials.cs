@@ -348,7 +348,7 @@ namespace SolverM
                 physical_properties = new(material_id, null, null);
                 // If PrurezInfo is null, every stiffness value keeps its default of zero or NaN,
                 // and EG and section_diffs stay null.
-                if (!(PrurezInfo is null) && PrurezInfo.Length >= 71)
+                if (!(PrurezInfo is null) && PrurezInfo.Length >= 85)
                 {
                     // Moments of inertia:
                     It = PrurezInfo[71];
