@@ -123,7 +123,7 @@ namespace SolverM {
 
 
                 //Mesh
-                if(SI.mesh_settings?.refinement_settings.surface_reverse_local_axis != null) {
+                if(SI.mesh_settings?.refinement_settings?.surface_reverse_local_axis != null) {
                     for (int a = 0, b = SI.mesh_settings.refinement_settings.surface_reverse_local_axis.surfaces.Count(); a < b; a++) {
                         this.reverse_local_axis_on_surfaces.Add(ConvertUint(SI.mesh_settings.refinement_settings.surface_reverse_local_axis.surfaces[a]));
                     }
@@ -320,6 +320,8 @@ namespace SolverM {
                         case VelkaData.SurfaceSection_variable _:
                             break;
                         case VelkaData.SurfaceSection_circle _:
+                            break;
+                        case VelkaData.SurfaceSection_rigid _:
                             break;
                         case VelkaData.SurfaceSection_matrix surfaceSectionMatrix:
                             ret = true;
