@@ -232,14 +232,14 @@ namespace SolverM {
             /// <summary>
             /// The modification counts as non-empty as soon as any collection has an entry, the
             /// imperfection flag is set, a temperature load exists, or a non-empty deactivation is
-            /// present. Surfaces are not part of this check.
+            /// present.
             /// </summary>
             public bool IsEmpty() {
                 bool result = true;
                 if (imperfectionSupportModification) { result = false; } else if (materials.Count > 0) { result = false; } else if (memberSections.Count > 0) { result = false; }
                 else if (nodes.Count > 0) { result = false; } else if (members.Count > 0) { result = false; } else if (memberHinges.Count > 0) { result = false; }
                 else if (nodalSupports.Count > 0) { result = false; } else if (lineSupports.Count > 0) { result = false; } else if (memberSubsoil.Count > 0) { result = false; }
-                else if (surfaceSubsoil.Count > 0) { result = false; } else if (temperatureLoad != null) { result = false; 
+                else if (surfaceSubsoil.Count > 0) { result = false; } else if (surfaces.Count > 0) { result = false; } else if (temperatureLoad != null) { result = false; 
                 } else if (deactivation != null && !deactivation.IsEmpty()) { result = false; }
                 return result;
             }
