@@ -635,6 +635,7 @@ namespace SolverM
             public void DeleteSolids(List<int> solidsIds)
             {
                 solid = this.solid.Where(x => !solidsIds.Contains(x.id)).ToList();
+                contactSolidIds = contactSolidIds.Where(x => !solidsIds.Contains(x.Key)).ToDictionary(x => x.Key, x => x.Value);
                 solidIds = new Dictionary<int, int>();
                 int count = this.solid.Count, i = 0;
                 while (i < count)
