@@ -265,7 +265,7 @@ namespace SolverM
                             }
                             else if ((Enumerable.Last(_eccs).end_distance < mpeNew.start_distance))
                             {
-                                MemberPartEccentricity mpeNewZ = new MemberPartEccentricity(Enumerable.Last(_eccs).end_distance, mpeNew.start_distance, Enumerable.Last(_parts).end_ecc, mpeNew.start_ecc);
+                                MemberPartEccentricity mpeNewZ = new MemberPartEccentricity(Enumerable.Last(_eccs).end_distance, mpeNew.start_distance, Enumerable.Last(_eccs).end_ecc, mpeNew.start_ecc);
                                 _eccs.Add(mpeNewZ);
                             }
                             else
@@ -320,7 +320,7 @@ namespace SolverM
                         }
                         if (index_start_start_ecc_not_null < i)
                         {
-                            if (_parts[i].end_ecc != null)
+                            if (_eccs[i].end_ecc != null)
                             {
                                 MemberPartEccentricity mpeNew = new MemberPartEccentricity(_eccs[index_start_start_ecc_not_null].start_distance, _eccs[i].end_distance, _eccs[index_start_start_ecc_not_null].start_ecc, _eccs[i].end_ecc);
                                 // The loop steps by two. Each step writes one interpolated value
