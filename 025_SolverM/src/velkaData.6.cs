@@ -751,7 +751,7 @@ namespace SolverM
                                     {
                                         if (nodesOnLine[ii + 1] != 0)
                                         {
-                                            lenghtLineParts[i] = mesh.CalcDistanceXYZ(nodesOnLine[last], nodesOnLine[ii + 1], x, y, z, useOrigMesh);
+                                            lenghtLineParts[i] = mesh.CalcDistanceXYZ(nodesOnLine[i], nodesOnLine[ii + 1], x, y, z, useOrigMesh);
                                             break;
                                         }
                                     }
