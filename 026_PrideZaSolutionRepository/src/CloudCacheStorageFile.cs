@@ -83,6 +83,7 @@ namespace PrideZa.SolutionRepository
 		public async Task StoreDataAsync(byte[] data)
 		{
 			ideaLogger.LogDebug($"Storing {data.Length} bytes of data into cache file storage '{cacheFilePath}'.");
+			exclusiveFileStream.Seek(0, SeekOrigin.Begin);
 			await exclusiveFileStream.WriteAsync(data, 0, data.Length);
 			// Truncation after the write removes the tail of older, longer content. For example,
 			// 60 new bytes over 100 old ones leave a 60-byte file.
@@ -97,7 +98,7 @@ namespace PrideZa.SolutionRepository
 				// Rewinds so the whole file is parsed even after earlier reads or writes moved the
 				// position.
 				exclusiveFileStream.Seek(0, SeekOrigin.Begin);
-				using (StreamReader sr = new StreamReader(exclusiveFileStream, Encoding.UTF8))
+				using (StreamReader sr = new StreamReader(exclusiveFileStream, Encoding.UTF8, true, 1024, true))
 				{
 					var result = JsonConvert.DeserializeObject<List<ConDesignSet>>(sr.ReadToEnd());
 					ideaLogger.LogDebug($"Loaded {result.Count} design sets from cache file storage '{cacheFilePath}'.");
