@@ -98,9 +98,9 @@ namespace PrideZa.SolutionRepository
             List<ConDesignSet> cachedDesignSets = await GetCachedDesignSetsAsync(cancellationToken, false);
             List<ConDesignSet> cloudDesignSets = await GetUpdatedDesignSetsAsync(cancellationToken);
             IList<ConDesignSet> outdatedSets = GetOutdatedDesignSets(cloudDesignSets, cachedDesignSets);
-            // Sets that are cached but no longer in the cloud list are still loaded from the
-            // cache, while the snapshot's set list is the cloud one.
-            IEnumerable<ConDesignSet> upToDateSets = cachedDesignSets.Where(cachedSet => !outdatedSets.Any(outdatedSet => outdatedSet.Id == cachedSet.Id));
+            // Only cached sets that are still in the cloud list are loaded from the cache, since
+            // the snapshot's set list is the cloud one.
+            IEnumerable<ConDesignSet> upToDateSets = cachedDesignSets.Where(cachedSet => cloudDesignSets.Any(cloudSet => cloudSet.Id == cachedSet.Id) && !outdatedSets.Any(outdatedSet => outdatedSet.Id == cachedSet.Id));
 
             object designItemsLock = new object();
             List<ConDesignItem> designItems = new List<ConDesignItem>();
