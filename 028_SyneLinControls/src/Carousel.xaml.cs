@@ -95,8 +95,7 @@ namespace SyneLin.Controls
         }
 
         /// <summary>
-        /// Runs for any change, including bindings, so the new index must be within Items or the
-        /// indexer throws.
+        /// Runs for any change, including bindings; an index outside Items is ignored.
         /// </summary>
         private static void OnMySelectedIndexChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -199,6 +198,11 @@ namespace SyneLin.Controls
 
         private void ChangeSelectedItem(int index)
         {
+            if (index < 0 || index >= this.Items.Count)
+            {
+                return;
+            }
+
             var selectedIndex = this.SelectedIndex;
             // Guards the old index, which is -1 before the first selection, so the first item just
             // fades in.
@@ -237,8 +241,7 @@ namespace SyneLin.Controls
             {
                 if (this.AllowLoop)
                 {
-                    // Wraps to the last item; with an empty list this yields -1 and the indexer
-                    // throws.
+                    // Wraps to the last item; with an empty list this yields -1, which is ignored.
                     selectedIndex = this.Items.Count - 1;
                 }
                 else
