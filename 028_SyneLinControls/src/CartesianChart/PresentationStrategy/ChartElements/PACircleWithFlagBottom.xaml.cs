@@ -77,17 +77,21 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy.ChartElements
             if (this.HorizontalAlignment == HorizontalAlignment.Center)
             {
                 this.centerArrow.Visibility = Visibility.Visible;
+                this.leftArrow.Visibility = Visibility.Hidden;
+                this.rightArrow.Visibility = Visibility.Hidden;
             }
 
             if (this.HorizontalAlignment == HorizontalAlignment.Right)
             {
                 this.rightArrow.Visibility = Visibility.Visible;
+                this.leftArrow.Visibility = Visibility.Hidden;
                 this.centerArrow.Visibility = Visibility.Hidden;
             }
 
             if (this.HorizontalAlignment == HorizontalAlignment.Left)
             {
                 this.leftArrow.Visibility = Visibility.Visible;
+                this.rightArrow.Visibility = Visibility.Hidden;
                 this.centerArrow.Visibility = Visibility.Hidden;
             }
 
