@@ -280,13 +280,13 @@ namespace SyneLin.Controls.CartesianChart.PresentationStrategy
         {
             var lm = new LegendControlModel();
             // The legend is built from all series in the model, not from the legend element
-            // itself; each series here must have a style, as its brush is read.
+            // itself; a series without a style shows the default dark green.
             foreach (var e in chartModel.Elements)
             {
                 if (e is CartesianChartModel.Series)
                 {
                     var s = e as CartesianChartModel.Series;
-                    lm.LegendItems.Add(new Tuple<string, System.Windows.Media.Brush>(s.LegendCaption, s.Style.StrokeBrush));
+                    lm.LegendItems.Add(new Tuple<string, System.Windows.Media.Brush>(s.LegendCaption, s.Style != null ? s.Style.StrokeBrush : new SolidColorBrush(Colors.DarkGreen)));
                 }
             }
 
