@@ -81,6 +81,7 @@ namespace SyneLin.Controls
         public DoubleValueInputControl()
         {
             InitializeComponent();
+            UpdateEditor();
             this.LostFocus += TextInputControl_LostFocus;
 
             this.myTextbox.MouseDoubleClick += myTextbox_MouseDoubleClick;
