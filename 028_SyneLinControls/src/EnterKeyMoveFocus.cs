@@ -58,7 +58,7 @@ namespace SyneLin.Controls
         private bool IsKnownType(Type type, Type[] types)
         {
             foreach (Type t in types)
-                if (type.IsAssignableFrom(t))
+                if (t.IsAssignableFrom(type))
                     return true;
             return false;
         }
