@@ -19,9 +19,10 @@ namespace SyneLin.Controls
     /// </summary>
     public GridViewDetailHtmlControl()
     {
-      // The browser is disposed on Unloaded, so this instance cannot be reloaded afterwards; a
-      // virtualized row that reattaches it would then hold a null browser.
+      // The browser is disposed on Unloaded and recreated on Loaded, so a virtualized row that
+      // reattaches this instance gets a fresh browser.
       this.Unloaded += GridViewDetailHtmlControl_Unloaded;
+      this.Loaded += GridViewDetailHtmlControl_Loaded;
       // Gives the details row a usable height, since the hosted browser reports no natural size.
       this.MinHeight = 200;
       this.Children.Add(myWebBrowser);
@@ -29,8 +30,27 @@ namespace SyneLin.Controls
 
     private void GridViewDetailHtmlControl_Unloaded(object sender, RoutedEventArgs e)
     {
+      if (myWebBrowser == null)
+      {
+        return;
+      }
+      this.Children.Remove(myWebBrowser);
       myWebBrowser.Dispose();
       myWebBrowser = null;
+    }
+
+    private void GridViewDetailHtmlControl_Loaded(object sender, RoutedEventArgs e)
+    {
+      if (myWebBrowser != null)
+      {
+        return;
+      }
+      myWebBrowser = new HtmlControl();
+      this.Children.Add(myWebBrowser);
+      if (DocumentText != null)
+      {
+        myWebBrowser.NavigateToString(DocumentText);
+      }
     }
 
     /// <summary>
@@ -63,7 +83,11 @@ namespace SyneLin.Controls
     /// </param>
     private static void OnDocumentTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      (d as GridViewDetailHtmlControl).myWebBrowser.NavigateToString((string)e.NewValue);
+      var browser = (d as GridViewDetailHtmlControl).myWebBrowser;
+      if (browser != null)
+      {
+        browser.NavigateToString((string)e.NewValue);
+      }
     }
   }
 }
