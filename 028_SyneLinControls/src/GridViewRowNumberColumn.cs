@@ -109,6 +109,7 @@ namespace SyneLin.Controls
       {
         this.ParentControl = parentControl;
         this.SetText(dataItem);
+        this.DataContextChanged += (sender, e) => this.SetText(e.NewValue);
       }
 
       /// <summary>
@@ -151,14 +152,15 @@ namespace SyneLin.Controls
 
       private void SetText(object dataItem)
       {
-        // When grouping, the number is the 1-based position inside the group, but the overall
-        // index below then overwrites it.
+        // When grouping, the number is the 1-based position inside the group; otherwise the
+        // overall index below is used.
         if (this.ParentControl.IsGrouping)
         {
           var group = ParentControl.FindGroupByItem(dataItem);
           if (group != null && group.Items is System.Collections.ObjectModel.ReadOnlyObservableCollection<object> items)
           {
             SetText((items.IndexOf(dataItem) + 1).ToString());
+            return;
           }
         }
 
