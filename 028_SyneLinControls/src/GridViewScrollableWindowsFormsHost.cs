@@ -190,15 +190,15 @@ namespace SyneLin.Controls
       var TopLeftY = 0;
       var BottomRightX = 0;
       var BottomRightY = 0;
-      // Coordinates are relative to the host's own top-left, since SetWindowRgn takes window
-      // coordinates. Example: a host at y=100 with the viewport starting at y=130 gives
-      // TopLeftY=30.
+      // Coordinates are relative to the host's own top-left, in device pixels, since SetWindowRgn
+      // takes window coordinates. Example: at 100 percent scaling, a host at y=100 with the
+      // viewport starting at y=130 gives TopLeftY=30.
       if (intersection != Rect.Empty)
       {
-        TopLeftX = (int)(intersection.TopLeft.X - thisBounds.TopLeft.X);
-        TopLeftY = (int)(intersection.TopLeft.Y - thisBounds.TopLeft.Y);
-        BottomRightX = (int)(intersection.BottomRight.X - thisBounds.TopLeft.X);
-        BottomRightY = (int)(intersection.BottomRight.Y - thisBounds.TopLeft.Y);
+        TopLeftX = (int)((intersection.TopLeft.X - thisBounds.TopLeft.X) * scalingFactor);
+        TopLeftY = (int)((intersection.TopLeft.Y - thisBounds.TopLeft.Y) * scalingFactor);
+        BottomRightX = (int)((intersection.BottomRight.X - thisBounds.TopLeft.X) * scalingFactor);
+        BottomRightY = (int)((intersection.BottomRight.Y - thisBounds.TopLeft.Y) * scalingFactor);
       }
 
 
@@ -246,9 +246,9 @@ namespace SyneLin.Controls
           return gridViewScrollViewer;
         }
 
-        // Walks logical parents, not visual ones, so the viewer is found only if it is a logical
-        // ancestor; the result is null otherwise.
-        parent = LogicalTreeHelper.GetParent(parent);
+        // Walks visual parents, falling back to logical parents for non-visual nodes, so a
+        // templated viewer is found too; the result is null if none is an ancestor.
+        parent = parent is Visual ? VisualTreeHelper.GetParent(parent) : LogicalTreeHelper.GetParent(parent);
       }
 
       return null;
