@@ -24,7 +24,10 @@ namespace SyneLin.Controls.Helpers
                     SetProperty(ref _items, value);
                     // Replacing the list always resets the selection to its first item, or to
                     // default when the new list is empty.
-                    SelectedItem = Items.Any() ? Items[0] : default(T);
+                    if (Items.Any())
+                        SelectedItem = Items[0];
+                    else if (SetProperty(ref _selectedItem, default(T), nameof(SelectedItem)))
+                        SelectedItemChanged?.Invoke(this, EventArgs.Empty);
                 }
                 
             }
