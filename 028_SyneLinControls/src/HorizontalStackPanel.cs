@@ -40,15 +40,19 @@ namespace SyneLin.Controls
         }
 
         /// <summary>
-        /// Reports the whole available width and the height of the tallest child. The panel
-        /// therefore never asks for extra width to fit its children.
+        /// Reports the whole available width (or the summed child widths when the width is
+        /// unbounded) and the height of the tallest child. The panel therefore never asks for
+        /// extra width beyond what its children need.
         /// </summary>
         protected override Size MeasureOverride(Size availableSize)
         {
-            Size currentSize = new Size(availableSize.Width, 0);
+            bool unboundedWidth = double.IsInfinity(availableSize.Width);
+            Size currentSize = new Size(unboundedWidth ? 0 : availableSize.Width, 0);
             foreach (UIElement child in InternalChildren)
             {
                 child.Measure(new Size(availableSize.Width, double.PositiveInfinity));
+                if (unboundedWidth)
+                    currentSize.Width += child.DesiredSize.Width;
                 currentSize.Height = System.Math.Max(currentSize.Height, child.DesiredSize.Height);
             }
             return currentSize;
