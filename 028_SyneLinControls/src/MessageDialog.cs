@@ -161,14 +161,20 @@ namespace SyneLin.Controls
             // An owner chosen in ConfigureWindow is kept; only a missing one is filled in here.
             if (myWindow.Owner == null)
             {
-                // Casting DefaultOwner throws when it is a ContentControl that is not a Window.
-                myWindow.Owner = ((System.Windows.Window)DefaultOwner) ?? TryToFindOwnerWindow();
+                // A DefaultOwner that is not a Window is ignored in favour of the owner search.
+                myWindow.Owner = (DefaultOwner as System.Windows.Window) ?? TryToFindOwnerWindow();
             }
 
-            myWindow.ShowDialog();
-            // Reached only after the modal loop ends, which releases the shared guard for the next
-            // dialog.
-            DialogDisplayed = false;
+            try
+            {
+                myWindow.ShowDialog();
+            }
+            finally
+            {
+                // Runs once the modal loop ends or fails, which releases the shared guard for the
+                // next dialog.
+                DialogDisplayed = false;
+            }
         }
 
         /// <summary>
