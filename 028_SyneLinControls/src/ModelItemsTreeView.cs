@@ -94,12 +94,12 @@ namespace SyneLin.Controls
 			var ctx = item?.DataContext;
 			// An item without a header whose type was collapsed is kept closed; expanding a headed
 			// item of that type clears the block.
-			if (header == null && this.collapsedItems.Contains(ctx.GetType()))
+			if (header == null && ctx != null && this.collapsedItems.Contains(ctx.GetType()))
 			{
 				e.Handled = true;
 				return;
 			}
-			if (header != null && this.collapsedItems.Contains(ctx.GetType()))
+			if (header != null && ctx != null && this.collapsedItems.Contains(ctx.GetType()))
 			{
 				this.collapsedItems.Remove(ctx.GetType());
 			}
