@@ -51,6 +51,8 @@ namespace SyneLin.Controls
             if (parent is Expander)
             {
                 parent = ((Expander)parent).Content as DependencyObject;
+                if (parent == null)
+                    return;
             }
             int childrenCount = VisualTreeHelper.GetChildrenCount(parent);
             for (int i = 0; i < childrenCount; ++i)
