@@ -87,8 +87,8 @@ namespace SyneLin.Controls
                             BaseUri = baseUri,
                             Id = item.Id,
                             PublishDate = item.PublishDate.Date,
-                            Title = WebUtility.HtmlDecode(item.Title.Text),
-                            Summary = WebUtility.HtmlDecode(item.Summary.Text),
+                            Title = WebUtility.HtmlDecode(item.Title?.Text ?? String.Empty),
+                            Summary = WebUtility.HtmlDecode(item.Summary?.Text ?? String.Empty),
                         };
 
                         // Titles longer than the limit keep the full text as a tooltip and are cut
