@@ -21,7 +21,7 @@ namespace SyneLin.Controls.Other
 
         /// <summary>
         /// Each click selects the next item in ItemsSource and wraps to the first after the last.
-        /// Example: with A,B,C and C selected, A becomes selected. Items are compared by reference,
+        /// Example: with A,B,C and C selected, A becomes selected. Items are compared with Equals,
         /// and if none matches the selection, nothing changes.
         /// </summary>
         private void myTxt_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -38,7 +38,7 @@ namespace SyneLin.Controls.Other
                         nextItemSelected = true;
                         break;
                     }
-                    if (item == base.SelectedItem)
+                    if (object.Equals(item, base.SelectedItem))
                     {
                         found = true;
                     }
@@ -47,9 +47,8 @@ namespace SyneLin.Controls.Other
                 if (found && !nextItemSelected)
                 {
                     // Getting here means the selection was found, so the source is not empty and
-                    // MoveNext lands on the first item.
+                    // MoveNext on a fresh enumerator lands on the first item.
                     IEnumerator enumerator = base.ItemsSource.GetEnumerator();
-                    enumerator.Reset();
                     enumerator.MoveNext();
                     base.SelectedItem = enumerator.Current;
                 }
