@@ -25,6 +25,7 @@ namespace SyneLin.Controls
 		public static readonly DependencyProperty SelectionUnitProperty = DependencyProperty.Register("SelectionUnit", typeof(GridViewSelectionUnit), typeof(RadGridEditor), new PropertyMetadata(GridViewSelectionUnit.Cell, OnSelectionUnitChanged));
 		private static IEnumerable<FilterOperator> defaultOperatorsToRemove;
 		private Type itemType;
+		private object itemTypeSource;
 		/// <summary>
 		/// Columns taken out for a paste, recorded with the index they held in Columns so the
 		/// Pasted handler can put them back.
@@ -62,8 +63,8 @@ namespace SyneLin.Controls
 		/// </summary>
 		private void RadGridEditor_Pasting(object sender, GridViewClipboardEventArgs e)
 		{
-			// Reads the current cell's column, so a paste with no current cell fails here.
-			var index = this.CurrentCellInfo.Column.DisplayIndex;
+			// Reads the current cell's column; with no current cell the paste starts at the first column.
+			var index = this.CurrentCellInfo?.Column?.DisplayIndex ?? 0;
 			this.excludedColumns.Clear();
 			for (var i = 0; i < this.Columns.Count; i++)
 			{
@@ -74,10 +75,9 @@ namespace SyneLin.Controls
 				}
 			}
 
-			// Each RemoveAt shifts later columns left, while the recorded indexes are the original
-			// ones. With two excluded columns at 0 and 1, the second removal hits the column that
-			// was at 2.
-			foreach (var t in this.excludedColumns)
+			// Each RemoveAt shifts later columns left, so removal runs from the highest recorded
+			// index down, keeping the lower recorded indexes valid.
+			foreach (var t in Enumerable.Reverse(this.excludedColumns))
 			{
 				var i = t.Index;
 				this.Columns.RemoveAt(i);
@@ -134,7 +134,7 @@ namespace SyneLin.Controls
 				// Shift+Space selects the whole row of the current cell instead of passing the key
 				// to the grid.
 				case Key.Space:
-					if (shiftPressed)
+					if (shiftPressed && this.CurrentCell != null)
 					{
 						var currentCell = (RadRowItem)this.CurrentCell.ParentRow;
 						currentCell.IsSelected = true;
@@ -155,7 +155,7 @@ namespace SyneLin.Controls
 				// Ctrl+Plus on the numeric keypad inserts a new item above the current row. At
 				// index 0 this needs CanUserInsertBeforeFirst.
 				case Key.Add:
-					if (ctrlPressed)
+					if (ctrlPressed && this.CurrentCell != null)
 					{
 						var index = this.GetCurrentRowIndex();
 						if (index != 0 || this.CanUserInsertBeforeFirst)
@@ -169,7 +169,7 @@ namespace SyneLin.Controls
 				// Ctrl+Minus on the numeric keypad removes the current row's item. The event stays
 				// unhandled, so the base grid also receives the key.
 				case Key.Subtract:
-					if (ctrlPressed)
+					if (ctrlPressed && this.CurrentCell != null)
 					{
 						Items.Remove(((RadRowItem)this.CurrentCell.ParentRow).Item);
 					}
@@ -238,8 +238,10 @@ namespace SyneLin.Controls
 		/// </summary>
 		private Type GetItemType()
 		{
-			if (itemType == null)
+			if (itemType == null || !ReferenceEquals(this.itemTypeSource, this.ItemsSource))
 			{
+				this.itemType = null;
+				this.itemTypeSource = this.ItemsSource;
 				foreach (var itemInterface in this.ItemsSource.GetType().GetInterfaces())
 				{
 					if (itemInterface.IsGenericType && itemInterface.GetGenericTypeDefinition() == typeof(IList<>))
