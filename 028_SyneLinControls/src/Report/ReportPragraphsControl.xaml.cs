@@ -37,12 +37,12 @@ namespace SyneLin.Controls.Report
         }
 
         /// <summary>
-        /// There is no change callback, so setting the factory last does not rebuild the tree. The
+        /// A change rebuilds the tree, so the factory may be set last. The
         /// list is built only once DataContext, Paragraphs and the factory are all non-null.
         /// </summary>
         public static readonly DependencyProperty ParagraphVMFactoryProperty =
             DependencyProperty.Register("ParagraphVMFactory", typeof(IReportParagraphVMFactory), typeof(ReportPragraphsControl),
-                new PropertyMetadata(null, null));
+                new PropertyMetadata(null, OnParagraphsChanged));
         public IReportParagraphVMFactory ParagraphVMFactory
         {
             get { return (IReportParagraphVMFactory)GetValue(ParagraphVMFactoryProperty); }
@@ -183,7 +183,7 @@ namespace SyneLin.Controls.Report
         private void UpdateSource()
         {
             System.Windows.Data.BindingExpression be = BindingOperations.GetBindingExpression(this, ReportPragraphsControl.ParagraphsProperty);
-            be.UpdateSource();
+            be?.UpdateSource();
         }
         #endregion
 
