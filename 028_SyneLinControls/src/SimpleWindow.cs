@@ -29,6 +29,7 @@ namespace SyneLin.Controls
 		/// back to its owner on close.
 		/// </summary>
 		private bool bRestoreDefaultOwner = false;
+		private bool bResultClicked = false;
 
 		public SimpleWindow()
 		{
@@ -104,7 +105,7 @@ namespace SyneLin.Controls
 		{
 			// Closing without OK or Cancel, for example with the title bar button, reports a null
 			// result to ResultClick listeners.
-			if (!this.DialogResult.HasValue)
+			if (!this.DialogResult.HasValue && !this.bResultClicked)
 			{
 				this.NotifyResultClick(null);
 			}
@@ -160,6 +161,11 @@ namespace SyneLin.Controls
 					this.CancelButtonVisibility = Visibility.Visible;
 					break;
 			}
+
+			if (this.okButton != null)
+			{
+				this.SetBinding();
+			}
 		}
 
 		/// <summary>
@@ -169,7 +175,12 @@ namespace SyneLin.Controls
 		{
 			if (NotifyResultClick(true))
 			{
-				this.DialogResult = true;
+				this.bResultClicked = true;
+				if (bRestoreDefaultOwner)
+				{
+					this.DialogResult = true;
+				}
+
 				this.Close();
 			}
 
@@ -180,7 +191,12 @@ namespace SyneLin.Controls
 		{
 			if (NotifyResultClick(false))
 			{
-				this.DialogResult = false;
+				this.bResultClicked = true;
+				if (bRestoreDefaultOwner)
+				{
+					this.DialogResult = false;
+				}
+
 				this.Close();
 			}
 
@@ -259,7 +275,7 @@ namespace SyneLin.Controls
 
 		/// <summary>
 		/// The bindings are one-way to plain CLR properties without change notification, so later
-		/// property changes do not update the buttons.
+		/// property changes reach the buttons only when SetButtons binds them again.
 		/// </summary>
 		private void SetBinding()
 		{
