@@ -48,10 +48,10 @@ namespace SyneLin.Controls
                 // layouts renames it.
                 left.Name = "twoColLeftContentControl";
                 right.Name = "twoColRightContentControl";
-                this.leftRow.Content = left;
-                this.rightRow.Content = right;
                 if (Content != this.LayoutRoot)
                     Content = this.LayoutRoot;
+                this.leftRow.Content = left;
+                this.rightRow.Content = right;
                 IsTwo = true;
             }
             else
@@ -59,6 +59,7 @@ namespace SyneLin.Controls
                 if (this.Content == left)
                     return;
                 left.Name = "oneColContentControl";
+                this.leftRow.Content = null;
                 this.Content = left;
                 IsTwo = false;
             }

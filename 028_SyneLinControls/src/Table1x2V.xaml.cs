@@ -56,10 +56,10 @@ namespace SyneLin.Controls
                 // each time.
                 top.Name = "twoRowTopContentControl";
                 bottom.Name = "twoRowBottomContentControl";
-                this.topRow.Content = top;
-                this.bottomRow.Content = bottom;
                 if (Content != this.LayoutRoot)
                     Content = this.LayoutRoot;
+                this.topRow.Content = top;
+                this.bottomRow.Content = bottom;
                 IsTwo = true;
             }
             else
@@ -67,6 +67,7 @@ namespace SyneLin.Controls
                 if (this.Content == bottom)
                     return;
                 bottom.Name = "oneRowContentControl";
+                this.bottomRow.Content = null;
                 this.Content = bottom;
                 IsTwo = false;
             }
