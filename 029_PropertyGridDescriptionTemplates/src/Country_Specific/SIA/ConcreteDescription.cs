@@ -86,7 +86,7 @@ public class ConcreteDescription : MaterialBaseDescription
     [InDataModel("Tck")]
 	[Validate(typeof(PredefinedPositiveValidator))]
     [Parent(nameof(propertiesSpecific))]
-    public IdeaUnitTextBoxItem ExpEpscu3 = new ("τ_(ck)", Localization.ConcreteDescription_ExpEpscu3_Characteristic_value_of_shear_stress_limit, SyneLin.Common.TypeUnit.Strain);
+    public IdeaUnitTextBoxItem ExpEpscu3 = new ("τ_(ck)", Localization.ConcreteDescription_ExpEpscu3_Characteristic_value_of_shear_stress_limit, SyneLin.Common.TypeUnit.Stress);
 
 
     [InDataModel("StoneDiameter")]
