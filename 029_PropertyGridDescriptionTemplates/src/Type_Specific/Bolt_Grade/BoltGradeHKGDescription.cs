@@ -64,5 +64,5 @@ public class BoltGradeHKGDescription : MaterialBaseDescription
 	[InDataModel("Elongation")]
 	[Validate(typeof(PredefinedPositiveValidator))]
 	[Parent("propertiesSpecific")]
-	public IdeaUnitTextBoxItem Elongation = new IdeaUnitTextBoxItem(Localization.BoltGradeDescription_Elongation_Elongation, Localization.BoltGradeDescription_Elongation_Minimum_elongation_after_fracture, TypeUnit.Force);
+	public IdeaUnitTextBoxItem Elongation = new IdeaUnitTextBoxItem(Localization.BoltGradeDescription_Elongation_Elongation, Localization.BoltGradeDescription_Elongation_Minimum_elongation_after_fracture, TypeUnit.Percentage);
 }
