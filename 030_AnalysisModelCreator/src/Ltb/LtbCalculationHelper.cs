@@ -709,10 +709,9 @@ namespace AnalysisModelCreator.Ltb
                                 }
                                 else
                                 {
-                                    // A single result uses the transfer value instead, divided by
-                                    // E and negated, so the sign convention matches the averaged
-                                    // branch.
-                                    strain = -allCalcDatas[0].EpsilonTransfer / tendon.Material.E;
+                                    // A single result uses the transfer strain instead, negated so
+                                    // the sign convention matches the averaged branch.
+                                    strain = -allCalcDatas[0].EpsilonTransfer;
                                 }
                                 
                             }
