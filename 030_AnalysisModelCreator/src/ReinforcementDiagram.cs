@@ -33,9 +33,9 @@ namespace AnalysisModelCreator
         }
 
         /// <summary>
-        /// Indices are matched by stress (Y) only, within 0.1, taking the first such point from the
-        /// start; -1 is kept when no point matches, and the yield properties then compute it on
-        /// first use.
+        /// Indices are matched by stress (Y) within 0.1; tension takes the first such point from the
+        /// start, compression the matching point nearest in strain to the given one; -1 is kept when
+        /// no point matches, and the yield properties then compute it on first use.
         /// </summary>
         public static ReinforcementDiagram CreateReinforcementDiagram(IPolygon2D diagram, Point yieldPointTension, Point yieldPointCompression)
         {
@@ -52,9 +52,9 @@ namespace AnalysisModelCreator
                     }
                 }
 
-                if (yppCompressionInx < 0)
+                if (yieldPointCompression.Y.IsEqual(diagram[i].Y, 0.1))
                 {
-                    if (yieldPointCompression.Y.IsEqual(diagram[i].Y, 0.1))
+                    if (yppCompressionInx < 0 || Math.Abs(diagram[i].X - yieldPointCompression.X) < Math.Abs(diagram[yppCompressionInx].X - yieldPointCompression.X))
                     {
                         yppCompressionInx = i;
                     }
@@ -90,13 +90,19 @@ namespace AnalysisModelCreator
             get
             {
                 // The lazy search finds both indices at once; only the one still unset is taken,
-                // so an index given at construction is never replaced.
+                // and an index given at construction is found again at its point, which the
+                // search may have moved.
                 if (this.yieldPointTensionInx < 0)
                 {
+                    Point cmpPt = this.yieldPointCompressionInx >= 0 ? this.diagram[this.yieldPointCompressionInx] : new Point();
                     GetYieldStressStrainInxs(out this.yieldPointTensionInx, out int cmp);
                     if (this.yieldPointCompressionInx < 0)
                     {
                         this.yieldPointCompressionInx = cmp;
+                    }
+                    else
+                    {
+                        this.yieldPointCompressionInx = this.diagram.IndexOf(cmpPt);
                     }
                 }
 
@@ -120,10 +126,15 @@ namespace AnalysisModelCreator
             {
                 if (this.yieldPointCompressionInx < 0)
                 {
+                    Point tensPt = this.yieldPointTensionInx >= 0 ? this.diagram[this.yieldPointTensionInx] : new Point();
                     GetYieldStressStrainInxs(out int tens, out this.yieldPointCompressionInx);
                     if (this.yieldPointTensionInx < 0)
                     {
                         this.yieldPointTensionInx = tens;
+                    }
+                    else
+                    {
+                        this.yieldPointTensionInx = this.diagram.IndexOf(tensPt);
                     }
                 }
 
@@ -390,6 +401,11 @@ namespace AnalysisModelCreator
                         // The insert is before the origin, so tension indices found earlier in
                         // this call shift up by one.
                         this.diagram.Insert(i + 1, pt);
+                        if (tensionInx >= 0)
+                        {
+                            tensionInx++;
+                        }
+
                         compressionInx = i + 1;
                         break;
                     }
