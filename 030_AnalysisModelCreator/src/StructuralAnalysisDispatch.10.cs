@@ -75,17 +75,17 @@ namespace AnalysisModelCreator
                                 // to AddLineLoad. A false result (both ends zero within 1e-3, or
                                 // the segment not located on the line) adds nothing for that
                                 // direction.
-                                if (CalcInterpolatedImpuls(0, impulsGlob, plineDevided, segment, out begVal, out endVal))
+                                if (CalcInterpolatedImpuls(0, impulsGlob, geomPline, segment, out begVal, out endVal))
                                 {
                                     regLoadX.AddLineLoad(begPoint, endPoint, begVal, endVal, 0);
                                 }
 
-                                if (CalcInterpolatedImpuls(1, impulsGlob, plineDevided, segment, out begVal, out endVal))
+                                if (CalcInterpolatedImpuls(1, impulsGlob, geomPline, segment, out begVal, out endVal))
                                 {
                                     regLoadX.AddLineLoad(begPoint, endPoint, begVal, endVal, 1);
                                 }
 
-                                if (CalcInterpolatedImpuls(2, impulsGlob, plineDevided, segment, out begVal, out endVal))
+                                if (CalcInterpolatedImpuls(2, impulsGlob, geomPline, segment, out begVal, out endVal))
                                 {
                                     regLoadX.AddLineLoad(begPoint, endPoint, begVal, endVal, 2);
                                 }

@@ -349,15 +349,15 @@ namespace AnalysisModelCreator
 								var localEnd = matrix.TransformToLCS(segment.EndPoint);
 							    // Each axis is added only when the interpolation reports a value
 							    // for this segment.
-							    if (CalcInterpolatedImpuls(0, newLoadOnLine, newPolyline, segment, out intImpulse, out intImpulseEnd))
+							    if (CalcInterpolatedImpuls(0, newLoadOnLine, loadOnLine.GeometryPolyLine, segment, out intImpulse, out intImpulseEnd))
 								{
 									analysisFreeLoad.AddLineLoad( localStart, localEnd, intImpulse, intImpulseEnd, 0);
 								}
-								if (CalcInterpolatedImpuls(1, newLoadOnLine, newPolyline, segment, out intImpulse, out intImpulseEnd))
+								if (CalcInterpolatedImpuls(1, newLoadOnLine, loadOnLine.GeometryPolyLine, segment, out intImpulse, out intImpulseEnd))
 								{
 									analysisFreeLoad.AddLineLoad(localStart, localEnd, intImpulse, intImpulseEnd, 1);
 								}
-								if (CalcInterpolatedImpuls(2, newLoadOnLine, newPolyline, segment, out intImpulse, out intImpulseEnd))
+								if (CalcInterpolatedImpuls(2, newLoadOnLine, loadOnLine.GeometryPolyLine, segment, out intImpulse, out intImpulseEnd))
 								{
 									analysisFreeLoad.AddLineLoad(localStart, localEnd, intImpulse, intImpulseEnd, 2);
 								}
@@ -522,15 +522,15 @@ namespace AnalysisModelCreator
                                 double intImpulseEnd = 0;
                                 var localStart = lcsRegion.TransformToLCS(segment.StartPoint);
                                 var localEnd = lcsRegion.TransformToLCS(segment.EndPoint);
-                                if (CalcInterpolatedImpuls(0, newLoadOnLine, newPolyline, segment, out intImpulse, out intImpulseEnd))
+                                if (CalcInterpolatedImpuls(0, newLoadOnLine, loadOnLine.GeometryPolyLine, segment, out intImpulse, out intImpulseEnd))
                                 {
                                     analysisFreeLoad.AddLineLoad(localStart, localEnd, intImpulse, intImpulseEnd, 0);
                                 }
-                                if (CalcInterpolatedImpuls(1, newLoadOnLine, newPolyline, segment, out intImpulse, out intImpulseEnd))
+                                if (CalcInterpolatedImpuls(1, newLoadOnLine, loadOnLine.GeometryPolyLine, segment, out intImpulse, out intImpulseEnd))
                                 {
                                     analysisFreeLoad.AddLineLoad(localStart, localEnd, intImpulse, intImpulseEnd, 1);
                                 }
-                                if (CalcInterpolatedImpuls(2, newLoadOnLine, newPolyline, segment, out intImpulse, out intImpulseEnd))
+                                if (CalcInterpolatedImpuls(2, newLoadOnLine, loadOnLine.GeometryPolyLine, segment, out intImpulse, out intImpulseEnd))
                                 {
                                     analysisFreeLoad.AddLineLoad(localStart, localEnd, intImpulse, intImpulseEnd, 2);
                                 }
