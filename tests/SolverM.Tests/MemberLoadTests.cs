@@ -42,6 +42,41 @@ namespace SolverM.Tests
             Assert.Contains(Record(2, -1, 3, 0, 0, 628, 1), lx);
         }
 
+        /// <summary>
+        /// A nodal force given in a rotated system (a 90 degree turn about y, which takes local z
+        /// to global x) is written in global directions: the 10 kN force of frame2's node 3 is
+        /// the record node 3, direction 1 (x), 10000 (int32, int16, float32), none in z.
+        /// </summary>
+        [Fact]
+        public void Rotated_nodal_force_is_written_in_global_directions()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "smnl" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string input = Path.Combine(dir, "frame2.xml");
+            string xml = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Models", "frame2.xml"))
+                .Replace("<force value=\"10000\" direction=\"Z\" />", "<force value=\"10000\" direction=\"Z\" />"
+                    + "<rotation xsi:type=\"rotation_matrix\" r11=\"0\" r12=\"0\" r13=\"1\" r21=\"0\" r22=\"1\" r23=\"0\" r31=\"-1\" r32=\"0\" r33=\"0\" />");
+            File.WriteAllText(input, xml);
+            var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
+            foreach (string a in new[] { ProgramStartTests.SolverMDll(), "-input_file", input, "-caller", "RFEM" }) psi.ArgumentList.Add(a);
+            using var p = Process.Start(psi);
+            var err = p.StandardError.ReadToEndAsync();
+            p.StandardOutput.ReadToEnd();
+            Assert.True(p.WaitForExit(120000));
+            Assert.Equal(0, p.ExitCode);
+            string lx = Convert.ToHexString(File.ReadAllBytes(Path.Combine(dir, "RO_1", "frame2.LX000001")));
+            Assert.Contains(NodalRecord(3, 1, 10000), lx);
+            Assert.DoesNotContain(NodalRecord(3, 3, 10000), lx);
+        }
+
+        private static string NodalRecord(int node, short direction, float value)
+        {
+            var b = new List<byte>(BitConverter.GetBytes(node));
+            b.AddRange(BitConverter.GetBytes(direction));
+            b.AddRange(BitConverter.GetBytes(value));
+            return Convert.ToHexString(b.ToArray());
+        }
+
         private static string Record(int element, sbyte direction, sbyte degree, float v1, float d1, float v2, float d2)
         {
             var b = new List<byte>(BitConverter.GetBytes(element)) { 0, 0, (byte)direction, (byte)degree };
