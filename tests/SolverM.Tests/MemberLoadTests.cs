@@ -42,6 +42,18 @@ namespace SolverM.Tests
             Assert.Contains(Record(2, -1, 3, 0, 0, 628, 1), lx);
         }
 
+        [Fact]
+        public void Uniform_load_with_varying_eccentricity_takes_the_mean_eccentricity_of_its_element()
+        {
+            string lx = LoadFile(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Models", "frame2.xml"))
+                .Replace("</nodal_load>", "</nodal_load><member_load xsi:type=\"member_force_moment\" id=\"2\" members=\"2\">"
+                    + "<eccentricity_start y=\"0\" z=\"0\" /><eccentricity_end y=\"0.2\" z=\"0\" /><uniform_local_force value=\"5000\" direction=\"Z\" />"
+                    + "</member_load>"));
+            // local z (+3), uniform (2) over the one element of beam 2 (0 to 4 m), eccentricity y
+            // going from 0 at the start to 0.2 at the end: the element's mean, 0.1
+            Assert.Contains(Record(2, 3, 2, 5000, 0, 5000, 1) + Convert.ToHexString(BitConverter.GetBytes(0.1f)) + Convert.ToHexString(BitConverter.GetBytes(0f)), lx);
+        }
+
         /// <summary>
         /// A nodal force given in a rotated system (a 90 degree turn about y, which takes local z
         /// to global x) is written in global directions: the 10 kN force of frame2's node 3 is
@@ -50,23 +62,28 @@ namespace SolverM.Tests
         [Fact]
         public void Rotated_nodal_force_is_written_in_global_directions()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "smnl" + Guid.NewGuid().ToString("N"));
+            string lx = LoadFile(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Models", "frame2.xml"))
+                .Replace("<force value=\"10000\" direction=\"Z\" />", "<force value=\"10000\" direction=\"Z\" />"
+                    + "<rotation xsi:type=\"rotation_matrix\" r11=\"0\" r12=\"0\" r13=\"1\" r21=\"0\" r22=\"1\" r23=\"0\" r31=\"-1\" r32=\"0\" r33=\"0\" />"));
+            Assert.Contains(NodalRecord(3, 1, 10000), lx);
+            Assert.DoesNotContain(NodalRecord(3, 3, 10000), lx);
+        }
+
+        /// <summary>Runs frame2 edited to <paramref name="xml"/> headless; the analysis' load file in hex.</summary>
+        private static string LoadFile(string xml)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "smml" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string input = Path.Combine(dir, "frame2.xml");
-            string xml = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Models", "frame2.xml"))
-                .Replace("<force value=\"10000\" direction=\"Z\" />", "<force value=\"10000\" direction=\"Z\" />"
-                    + "<rotation xsi:type=\"rotation_matrix\" r11=\"0\" r12=\"0\" r13=\"1\" r21=\"0\" r22=\"1\" r23=\"0\" r31=\"-1\" r32=\"0\" r33=\"0\" />");
             File.WriteAllText(input, xml);
             var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
             foreach (string a in new[] { ProgramStartTests.SolverMDll(), "-input_file", input, "-caller", "RFEM" }) psi.ArgumentList.Add(a);
             using var p = Process.Start(psi);
-            var err = p.StandardError.ReadToEndAsync();
+            _ = p.StandardError.ReadToEndAsync();
             p.StandardOutput.ReadToEnd();
             Assert.True(p.WaitForExit(120000));
             Assert.Equal(0, p.ExitCode);
-            string lx = Convert.ToHexString(File.ReadAllBytes(Path.Combine(dir, "RO_1", "frame2.LX000001")));
-            Assert.Contains(NodalRecord(3, 1, 10000), lx);
-            Assert.DoesNotContain(NodalRecord(3, 3, 10000), lx);
+            return Convert.ToHexString(File.ReadAllBytes(Path.Combine(dir, "RO_1", "frame2.LX000001")));
         }
 
         private static string NodalRecord(int node, short direction, float value)
