@@ -6,6 +6,8 @@ using GALVENO.Common;
 using GALVENO.DataModel;
 using GALVENO.Geometry3D;
 using GALVENO.StructModel;
+using GALVENO.StructModel.Loading;
+using GALVENO.StructModel.Structure;
 using RSTAB8;
 using RSTAB8Support;
 using StructuralModelTools.Creator;
@@ -52,6 +54,12 @@ namespace Tests.RSTAB8Support
 				InitializeStructuralModelMaps(sm);
 				return AddNode(sm.GeomItemFactory, x, y, z, id);
 			}
+
+			public unsafe void SelfWeight(IModel* rstab, ILoadCase loadCase, double x, double y, double z, IStructuralModel sm)
+			{
+				InitCoordinateSystem(rstab);
+				GenerateSelfWeight(loadCase, x, y, z, sm);
+			}
 		}
 
 		private StructModelFED Open()
@@ -89,6 +97,31 @@ namespace Tests.RSTAB8Support
 			om.LoadCase.Add(new Om.Loading.LoadCase { Id = 60, Name = "LC1", LoadType = Om.Loading.LoadCaseType.Permanent, LoadGroup = Ref(group) });
 			om.LoadCase.Add(new Om.Loading.LoadCase { Id = Combination, Name = "CO1", LoadType = Om.Loading.LoadCaseType.Permanent, LoadGroup = Ref(group) });
 			return om;
+		}
+
+		/// <summary>
+		/// Self-weight of a 6 m column of two elements (E0 0-3 m, E1 3-6 m) with gravity along the
+		/// host's downward Z: a global load, and the element without a section still takes its
+		/// span, so E1's load stays on the upper half.
+		/// </summary>
+		[Fact]
+		public unsafe void SelfWeightIsGlobalAndKeepsTheSpansOfTheElements()
+		{
+			Om.OpenModel om = Frame();
+			om.Member1D.Clear();
+			om.Member1D.Add(new Om.Model.Member1D { Id = 40, Name = "M0", Member1DType = Om.Model.Member1DType.Column, Elements1D = { Ref(om.Element1D[0]), Ref(om.Element1D[1]) } });
+			new StructuralModelCreator().Create(Open(), om, out _);
+			IMember1D member = model.ContainerStorage.GetContainer<IMember1D>().GetElements().Values.Single();
+			member.Elements1D[0].CrossSectionBegin = null;
+			ILoadCase loadCase = model.ContainerStorage.GetContainer<ILoadCase>().GetElements().Values.First();
+			loadCase.LoadsOnLine.Clear();
+
+			new HostImport().SelfWeight(host.Open(), loadCase, 0, 0, 1, model);
+
+			ILoadOnLine load = loadCase.LoadsOnLine.Single();
+			Assert.Equal(GALVENO.StructModel.Loading.LoadDirection.LoadDirection_Global, load.Direction);
+			Assert.Equal(0.5, load.RelativeBeginPosition, 9);
+			Assert.Equal(1.0, load.RelativeEndPosition, 9);
 		}
 
 		private static MemberForces At(double x, double n, double my = 0) => new MemberForces { Location = x, N = n, My = my };
