@@ -28,6 +28,26 @@ namespace Tests.GALVENO006
 			Assert.Equal(4.0, Assert.Single(merged.LoadsInPoint).Fz, 9);
 		}
 
+		[Fact]
+		public void MomentOfAnEccentricLineLoadIsScaledWithItsCase()
+		{
+			var lf = new LoadingItemFactoryEC(null);
+			var line = new PolyLine3D();
+			var lc1 = lf.CreateLoadCase();
+			var lc2 = lf.CreateLoadCase();
+			var load = LineLoad(lf, line, 0.0, 1.0, -4);
+			load.ExY = 0.5;
+			lc2.LoadsOnLine.Add(load);
+
+			var merged = lc1.Merge(1.0, lc2, 1.5, lf);
+
+			// the force -4 and its moment -4 * 0.5 = -2, both times 1.5
+			Assert.Equal(-6.0, merged.LoadsOnLine.Single(l => l.Type != LoadType.LoadMoment).Bimp.Z, 9);
+			var moment = merged.LoadsOnLine.Single(l => l.Type == LoadType.LoadMoment);
+			Assert.Equal(-3.0, moment.Bimp.X, 9);
+			Assert.Equal(-3.0, moment.Eimp.X, 9);
+		}
+
 		private static ILoadOnLine LineLoad(ILoadingItemFactory lf, IPolyLine3D line, double begin, double end, double z)
 		{
 			var load = lf.CreateLoadOnLine();
