@@ -43,6 +43,13 @@ namespace Tests.GALVENO006
 			Assert.Equal(NationalAnnexCode.Poland, NationalAnnexCode.Poland.GetAnnexType().GetNationalAnnexCode());
 			Assert.Throws<NotImplementedException>(() => NationalAnnexCode.French.GetAnnexType());
 		}
+
+		[Fact]
+		public void Design_codes_convert_to_the_connection_analysis_code_of_their_country()
+		{
+			Assert.Equal(global::AnalysisModel.ConnectionDesignCode.RUS, CodeType.RUS_SNIP.ToConnectionAnalysisDesignCode());
+			Assert.Equal(global::AnalysisModel.ConnectionDesignCode.AUS, CodeType.AUS.ToConnectionAnalysisDesignCode());
+		}
 	}
 
 #pragma warning disable CS0618 // the old edition classes are read to migrate old projects
