@@ -119,5 +119,19 @@ namespace Tests.GALVENOStructModelLibrariesCross
 			// no normal stress from Mx on the neutral axis
 			Assert.Equal(0, right.SigmaMxCoeff, 12);
 		}
+
+		[Fact]
+		public void LateralShearIsAlikeAtTheFourRootArcsOfTheFlanges()
+		{
+			var css = new Section(new CssSteelShapeIrec(H, B, Tw, Tf, R));
+			IList<ICssFibre> fibres = StressPoints(css);
+
+			// fibres 3, 6, 13 and 16 lie where the root arcs meet the flanges
+			double tau = Math.Abs(fibres[6].TauXCoeff);
+			Assert.True(tau > 0);
+			Assert.Equal(tau, Math.Abs(fibres[3].TauXCoeff), tau * 1e-6);
+			Assert.Equal(tau, Math.Abs(fibres[13].TauXCoeff), tau * 1e-6);
+			Assert.Equal(tau, Math.Abs(fibres[16].TauXCoeff), tau * 1e-6);
+		}
 	}
 }
