@@ -90,5 +90,31 @@ namespace SolverM.Tests
             Assert.True(Results.TryLoadResults1DINTERNAL_FORCE_1D(new List<string> { Path.Combine(dir, "RO_1", "frame2.RO000001") }, new List<int> { 1, 2 }, out var forces));
             Assert.Equal(2, forces.Count);
         }
+
+        /// <summary>
+        /// frame2 whose analysis takes a structure modification with a member subsoil factor on
+        /// beam 2, which has no subsoil: the modification passes over the member and the run ends.
+        /// </summary>
+        [Fact]
+        public void Headless_run_with_a_subsoil_modification_of_a_member_without_subsoil_ends_with_0()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "smmod" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string input = Path.Combine(dir, "frame2.xml");
+            string xml = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Models", "frame2.xml"))
+                .Replace("<analyses xsi:type=\"analysis_static\" id=\"1\" settings=\"1\">", "<analyses xsi:type=\"analysis_static\" id=\"1\" settings=\"1\" structure_modification=\"1\">")
+                .Replace("<settings ", "<structure_modifications id=\"1\"><member_subsoils xsi:type=\"member_subsoil_modification_factor\" refs=\"2\" translation_x_factor=\"0.5\" /></structure_modifications><settings ");
+            File.WriteAllText(input, xml);
+            var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
+            foreach (string a in new[] { SolverMDll(), "-input_file", input, "-caller", "RFEM" }) psi.ArgumentList.Add(a);
+            using var p = Process.Start(psi);
+            p.StandardError.ReadToEndAsync();
+            p.StandardOutput.ReadToEndAsync();
+            bool ended = p.WaitForExit(120000);
+            if (!ended) p.Kill(true);
+            Assert.True(ended);
+            Assert.Equal(0, p.ExitCode);
+            Assert.True(SolverResultFile.TryRead(Path.Combine(dir, "RO_1", "frame2.RO000001"), out _));
+        }
     }
 }
