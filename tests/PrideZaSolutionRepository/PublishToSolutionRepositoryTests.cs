@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -144,6 +145,22 @@ namespace Tests.PrideZaSolutionRepository
 				Assert.Equal("[]", Encoding.UTF8.GetString(await client.GetDesignSetsAsync(CancellationToken.None)));
 			}
 			Assert.False(await client.IsAvailable());
+		}
+
+		[Fact]
+		public async Task CacheFileReadAndStoredAgainHoldsOnlyTheNewSets()
+		{
+			string path = Path.Combine(folder, "cache", "data-sets.json");
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			File.WriteAllText(path, "[{\"Name\":\"A set with a longer name\"}]");
+			using (var file = new CloudCacheStorageFile(path))
+			{
+				Assert.Equal("A set with a longer name", Assert.Single(await file.ReadDesignSetsAsync()).Name);
+				await file.StoreDesignSetsAsync(new List<ConDesignSet> { new ConDesignSet { Name = "New" } });
+			}
+
+			List<ConDesignSet> stored = Newtonsoft.Json.JsonConvert.DeserializeObject<List<ConDesignSet>>(File.ReadAllText(path));
+			Assert.Equal("New", Assert.Single(stored).Name);
 		}
 
 		public void Dispose()
