@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -127,6 +128,16 @@ namespace Tests.GALVENODataModel
 			Assert.Equal(new[] { 1, 7 }, read.GetElements().Keys.OrderBy(k => k));
 			Assert.Equal(5, read.GetValue(7).X);
 			Assert.Equal(8, read.Add(new TestNode()));
+		}
+
+		[Fact]
+		public void ContainerMadeFromADictionaryAddsUnderTheNextFreeKey()
+		{
+			var source = new Dictionary<int, ITestNode> { { 1, new TestNode { X = 1 } }, { 2, new TestNode { X = 2 } } };
+			var container = new Container<ITestNode>(source);
+
+			Assert.Equal(3, container.Add(new TestNode { X = 3 }));
+			Assert.Equal(3, container.Count);
 		}
 	}
 }
