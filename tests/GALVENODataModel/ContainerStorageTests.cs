@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -138,6 +139,25 @@ namespace Tests.GALVENODataModel
 
 			Assert.Equal(3, container.Add(new TestNode { X = 3 }));
 			Assert.Equal(3, container.Count);
+		}
+
+		[Fact]
+		public void StoredItemReplacedByNullInALazyListReadsBackAsNull()
+		{
+			var cs = Open(out var db);
+			var node = new TestNode { X = 1 };
+			cs.GetContainer<ITestNode>().Add(node);
+			var beam = new TestBeam();
+			cs.GetContainer<ITestBeam>().Add(beam);
+			var list = new LazyLoadedStorageList<ITestNode>(beam, new List<ItemInContainerId> { node.StorageIdentifier }, new List<ITestNode> { node });
+			Assert.Same(node, list[0]);
+
+			list[0] = null;
+
+			Assert.Null(list[0]);
+			// an ArrayList is filled through the non-generic CopyTo
+			Assert.Equal(new object[] { null }, new ArrayList(list).ToArray());
+			db.Close();
 		}
 	}
 }
