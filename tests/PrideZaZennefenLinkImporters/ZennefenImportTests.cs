@@ -121,6 +121,43 @@ namespace Tests.PrideZaZennefenLinkImporters
 		}
 	
 		/// <summary>
+		/// A member away from the origin rotated by a help node: the plane of the member and the
+		/// help node gives its axes (local z towards the help node), no extra rotation is added.
+		/// </summary>
+		[Fact]
+		public void HelpNodeAwayFromTheOriginGivesTheMemberAxes()
+		{
+			var model = new Rstab9Model();
+			model.Settings.global_axes_orientation = model_settings_and_options_global_axes_orientation.E_GLOBAL_AXES_ORIENTATION_ZUP;
+			model.Nodes.Add(new node { no = 1, coordinate_1 = 2 });
+			model.Nodes.Add(new node { no = 2, coordinate_1 = 4 });
+			model.Nodes.Add(new node { no = 3, coordinate_1 = 1, coordinate_3 = 3 });
+			model.Members.Add(new member
+			{
+				no = 1, type = member_type.TYPE_BEAM, node_start = 1, node_end = 2, section_start = 1, length = 2,
+				rotation_specification_type = member_rotation_specification_type.COORDINATE_SYSTEM_ROTATION_VIA_HELP_NODE,
+				rotation_plane_type = member_rotation_plane_type.ROTATION_PLANE_XZ, rotation_help_node = 3, rotation_angle = 0.5
+			});
+			var connector = new ApiConnector(new RstabModelClient(model));
+			var messaging = new NoMessaging();
+			var members = new MemberImporter(connector, new MembersGeometry(connector), messaging);
+			var importers = new ImportersConfiguration()
+				.RegisterImporter(new NodeImporter(connector, messaging))
+				.RegisterImporter(members);
+			var bimApiImporter = new BimApiImporter(importers, null, null);
+
+			IIdeaElement1D element;
+			using (new BimLinkScope(bimApiImporter, CountryCode.ECEN) { UserData = new ImportParameters { LocalAxesOrientation = AppLocalAxesOrientation.YLeftZTop } })
+			{
+				element = Assert.Single(members.Create(1).Elements);
+			}
+
+			Assert.Equal(0, element.RotationRx);
+			var lcs = Assert.IsType<Om.Geometry3D.CoordSystemByVector>(element.Segment.LocalCoordinateSystem);
+			Assert.Equal(1, lcs.VecZ.Z, 9);
+		}
+
+		/// <summary>
 		/// The host's action categories become the load case kinds and groups (first match wins:
 		/// a traffic group is cyclic, ground is not); couplings and members without a section are
 		/// not imported.
