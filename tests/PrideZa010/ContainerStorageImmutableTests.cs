@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Xml.Linq;
 using GALVENO.DataModel;
+using GALVENO.Geometry3D;
 using GALVENO.StructModel.Loading;
 using PrideZa.SMemberModel;
 using Xunit;
@@ -30,6 +31,19 @@ namespace Tests.PrideZa010
 			Assert.Same(lc1, copy.GetContainer<ILoadCase>().GetValue(1));
 			// Items resolve their storage through the shared provider, which points at the copy.
 			Assert.Same(copy, ((ElementBase)lc1).StorageProvider.GetStorage());
+		}
+
+		[Fact]
+		public void CoordinateSystemsAreKeptAndCopied()
+		{
+			var storage = new ContainerStorageImmutable();
+			var lcs = new CoordSystemByZup();
+			Assert.Equal(1, storage.GetContainer<ICoordSystem>().Add(lcs));
+			Assert.Same(lcs, storage.GetContainer<ICoordSystem>().GetValue(1));
+
+			var copy = new ContainerStorageImmutable((IContainerStorage)storage);
+			Assert.True(copy.TryGetContainer(out IContainer<ICoordSystem> copied));
+			Assert.Same(lcs, copied.GetValue(1));
 		}
 
 		[Fact]
