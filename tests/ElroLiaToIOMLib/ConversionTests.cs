@@ -102,6 +102,39 @@ namespace Tests.ElroLiaToIOMLib
 		}
 
 		[Fact]
+		public void RotatedISectionIsConvertedWithItsRotation()
+		{
+			using (ElroLiaModel frame = Frame())
+			{
+				ElroLiaCrossSection section = frame.CrossSections[0];
+				section.Name = "IPE 300";
+				section.Shape = ECrossSectionShape.ECSS_I;
+				section.Process = ECrossSectionProcess.ECSRolled;
+				section.B = 0.15;
+				section.FlangeThickness = 0.0107;
+				section.WebThickness = 0.0071;
+				section.R = 0.015;
+				section.Alpha = 0.5;
+				IElroLiaModel* model = frame.Open();
+				var bim = new ModelBIM { Model = new OpenModel(), Messages = new OpenMessages() };
+
+				using (var memberFactory = new MemberAxisFactory(model, new ConversionTable(), CountryCode.ECEN, RequestedItemsType.WholeModel))
+				{
+					IElroLiaMembers* members = model->GetMembers();
+					for (int i = 1; i <= members->GetCount(); i++)
+					{
+						memberFactory.Create(members->GetItem(i), bim, new List<ConnectionPointData>());
+					}
+				}
+
+				CrossSectionParameter css = Assert.IsType<CrossSectionParameter>(Assert.Single(bim.Model.CrossSection));
+				Assert.Equal(CrossSectionType.RolledI, css.CrossSectionType);
+				Assert.Equal(0.5, css.CrossSectionRotation);
+				Assert.Equal(css.Id, bim.Model.Element1D[0].CrossSectionBegin.Id);
+			}
+		}
+
+		[Fact]
 		public void UnnamedCombinationGetsNameFromItsType()
 		{
 			using (ElroLiaModel frame = Frame())
