@@ -37,5 +37,25 @@ namespace Tests.WelmeVan
 			Assert.Equal(far, points.GetIdNode(-0.5, 0.3, 0));
 			Assert.Equal(-1, points.FindBoundaryPointInx(0.115, 0.04, 0));
 		}
+
+		[Fact]
+		public void PointMapper_FindsPointsThatLieOnOneLine()
+		{
+			// all on one y (columns without rows), then all on one x (no column at all)
+			foreach (bool horizontal in new[] { true, false })
+			{
+				var points = new ArrayPoints { AnalysisNodes = new System.Collections.Generic.List<IPoint3D>() };
+				points.TransTo(new Matrix44());
+				for (int i = 0; i < 5; i++)
+				{
+					points.GetIdNode(horizontal ? i * 0.01 : 0.2, horizontal ? 0.2 : i * 0.01, 0);
+				}
+
+				points.InitializePointMapper();
+				Assert.Equal(3, points.FindBoundaryPointInx(horizontal ? 0.02 : 0.2, horizontal ? 0.2 : 0.02, 0));
+				Assert.Equal(6, points.GetIdNode(0.1, 0.1, 0));
+				Assert.Equal(6, points.GetIdNode(0.1, 0.1, 0));
+			}
+		}
 	}
 }
