@@ -39,5 +39,17 @@ namespace Tests.PrideZaSteelCommonPresentationLo
 			Assert.Equal("CSA S16-19 – 22.3.1, 22.3.2", Factory.GetCodeReferenceProvider(Header(CodeType.CSA, new CodeEditionDataCanada { SteelCodeEdition = CanadianCodeEdition.CSA19 })).GetSteel(ReferenceSteel.CodeReferenceID_495));
 			Assert.Null(Factory.GetCodeReferenceProvider(Header(CodeType.AUS, null)));
 		}
+
+		// The concrete clauses follow the connection's ACI 318 edition.
+		[Fact]
+		public void ConcreteClauseFollowsTheConcreteEdition()
+		{
+			foreach (var (edition, clause) in new[] { (ConcreteCodeEdition.ACI_318_19, "ACI 318-19 – 17.6.1"), (ConcreteCodeEdition.ACI_318_14, "ACI 318-14 – 17.4.1") })
+			{
+				ConnectionHeaderData header = Header(CodeType.AISC, new CodeEditionDataAmerica { SteelCodeEdition = AmericanSubcode.LRFD16 });
+				header.GetAISCData().CodeEditionData.ConcreteCodeEdition = edition;
+				Assert.Equal(clause, Factory.GetCodeReferenceProvider(header).GetConcrete(ReferenceConcrete.AnchorTensionResistance));
+			}
+		}
 	}
 }
