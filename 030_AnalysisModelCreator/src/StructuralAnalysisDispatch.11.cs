@@ -214,8 +214,8 @@ namespace AnalysisModelCreator
             // OrderBeg and OrderEnd choose which node slots get the begin and end values; the
             // other slots keep their defaults. For example, OrderBeg 1 and OrderEnd 2 fill LoadP2
             // and LoadP3.
-            SetFem2DNodeImpuls(femElem.OrderBeg, analysisLoadSurface, Bimp);
-            SetFem2DNodeImpuls(femElem.OrderEnd, analysisLoadSurface, Eimp);
+            SetFem2DNodeImpuls(femElem.OrderBeg, analysisLoadSurface, Bimp + deltaImp * relbeg);
+            SetFem2DNodeImpuls(femElem.OrderEnd, analysisLoadSurface, Bimp + deltaImp * relend);
 
             analysisLoadCase.LoadsSurface.Add(analysisLoadSurface);
         }
