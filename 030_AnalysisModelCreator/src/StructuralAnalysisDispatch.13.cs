@@ -188,13 +188,13 @@ namespace AnalysisModelCreator
                     element.CrossSectionEnd = CrossSectionInterpolation.InterpolateCrossSection(csLeftUndef, csOld, true, right.ElementLeftRelPosition);
                 }
 
-                element.EccentricityBeginX = oldElement.GetEccentricityX(left.ElementLeftRelPosition);
-                element.EccentricityBeginY = oldElement.GetEccentricityY(left.ElementLeftRelPosition);
-                element.EccentricityBeginZ = oldElement.GetEccentricityZ(left.ElementLeftRelPosition);
+                element.EccentricityBeginX = oldElement.GetEccentricityX(left.ElementRightRelPosition);
+                element.EccentricityBeginY = oldElement.GetEccentricityY(left.ElementRightRelPosition);
+                element.EccentricityBeginZ = oldElement.GetEccentricityZ(left.ElementRightRelPosition);
 
-                element.EccentricityEndX = oldElement.GetEccentricityX(right.ElementRightRelPosition);
-                element.EccentricityEndY = oldElement.GetEccentricityY(right.ElementRightRelPosition);
-                element.EccentricityEndZ = oldElement.GetEccentricityZ(right.ElementRightRelPosition);
+                element.EccentricityEndX = oldElement.GetEccentricityX(right.ElementLeftRelPosition);
+                element.EccentricityEndY = oldElement.GetEccentricityY(right.ElementLeftRelPosition);
+                element.EccentricityEndZ = oldElement.GetEccentricityZ(right.ElementLeftRelPosition);
 
                 ICoordSystem coordSystem = null;
                 // The old local coordinate system is copied before the segment is replaced, so the
