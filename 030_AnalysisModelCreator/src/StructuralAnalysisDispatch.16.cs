@@ -318,7 +318,7 @@ namespace AnalysisModelCreator
                     // one. If the assembly or the method cannot be found, torsion data is skipped
                     // and the moment formulation is kept.
                     string concalcpath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "CI.ConcCalculationsEc2.dll");
-                    Type helper = Assembly.LoadFrom(concalcpath).GetType("CI.Services.Concrete.ServicePoint.Calculations.Ec2.TorsionHelper");
+                    Type helper = File.Exists(concalcpath) ? Assembly.LoadFrom(concalcpath).GetType("CI.Services.Concrete.ServicePoint.Calculations.Ec2.TorsionHelper") : null;
                     var getCompTorsion = helper?.GetMethod("GetTorsionData", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
                     if (getCompTorsion != null)
                     {
@@ -593,10 +593,9 @@ namespace AnalysisModelCreator
             // reduced components for protruding to zero area
             while (true)
             {
-                // The tolerance passed here is large, so this selects any component whose area is
-                // effectively below zero. The loop repeats because moving a negative area onto
-                // neighbours can drive one of them below zero in turn.
-                var toMove = phyComps.Where(c => c.Area.IsLesser(0, 1e10)).ToList();
+                // This selects any component whose area is below zero. The loop repeats because
+                // moving a negative area onto neighbours can drive one of them below zero in turn.
+                var toMove = phyComps.Where(c => c.Area < 0).ToList();
                 if (toMove.Count == 0) break;
 
                 foreach (var comp in toMove)
