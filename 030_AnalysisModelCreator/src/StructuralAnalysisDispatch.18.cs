@@ -53,11 +53,11 @@ namespace AnalysisModelCreator
                         allANodes.Add(node);
                     }
                     IPoint3D sNode;
-                    // The lookup uses the node as created, before replacement. Dictionary.Add
-                    // throws if two created nodes map to the same structural point.
+                    // The lookup uses the node as created, before replacement. If two created
+                    // nodes map to the same structural point, the later entry overwrites the earlier.
                     if (mapTempBindedPointsAmSm != null && mapTempBindedPointsAmSm.TryGetValue(node, out sNode) && sNode != null)
                     {
-                        mapBindedPointSmAm.Add(sNode, thisNode);
+                        mapBindedPointSmAm[sNode] = thisNode;
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace AnalysisModelCreator
                     IPoint3D sNode;
                     if (mapTempBindedPointsAmSm != null && mapTempBindedPointsAmSm.TryGetValue(node, out sNode) && sNode != null)
                     {
-                        mapBindedPointSmAm.Add(sNode, thisNode);
+                        mapBindedPointSmAm[sNode] = thisNode;
                     }
                 }
             }
