@@ -282,7 +282,7 @@ namespace AnalysisModelCreator
                     // if it is first elemenent in beam -  not defined prestress loads
                     if (analysisModel.MapLineNodes.ContainsKey(structElem.LineSegment))
                     {
-                        nodes = analysisModel.MapLineNodes[structElem.LineSegment];
+                        nodes = new List<IPoint3D>(analysisModel.MapLineNodes[structElem.LineSegment]);
                     }
                     else
                     {
