@@ -467,8 +467,8 @@ namespace AnalysisModelCreator
 					}
 				}
 			}
-			// The compression search runs only when at least two points lie before the origin.
-			if (num <= 1)
+			// The compression search runs only when at least one point lies before the origin.
+			if (num < 1)
 			{
 				return;
 			}
