@@ -606,7 +606,7 @@ namespace AnalysisModelCreator
                         List<Physical1DComp> newFC = compForNode[nodeId].ToList();
                         if (fc == null)
                         {
-                            fc = newFC;
+                            fc = newFC.Where(c => c != comp && phyComps.Contains(c)).ToList();
                         }
                         else
                         {
@@ -621,8 +621,7 @@ namespace AnalysisModelCreator
                     }
                     // Components appear in fc only once each, so count is the number of distinct
                     // receivers. The area of comp is then spread equally over them and comp is
-                    // removed. The first node's list is taken as it stands, so it can still
-                    // contain comp itself and components that were already removed.
+                    // removed. Neither comp itself nor components already removed are among them.
                     int count = fc.Count;
                     foreach (var c in fc.ToList())
                     {

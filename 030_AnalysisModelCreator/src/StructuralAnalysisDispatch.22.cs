@@ -63,9 +63,9 @@ namespace AnalysisModelCreator
             ICrossSection css = cssObj as ICrossSection;
             // When no master section is given the section itself is used as master for material
             // lookups.
-            if (css != null && masterCss == null)
+            if (css != null)
             {
-                masterCss = css;
+                masterCss = masterCss ?? css;
             }
             else if(cssObj is IReinforcedSection)
             {
@@ -206,10 +206,10 @@ namespace AnalysisModelCreator
 
                             foreach (var pair in pairNodeMapCompIdMatIdElem.Value)
                             {
-                                // Each element spreads a third of its area to each of its nodes.
+                                // Each element spreads its area equally over its nodes.
                                 // Example: a 0.03 element with 3 nodes gives 0.01 to each node's
                                 // piece.
-                                var totalArea = pair.Value.Item4.Sum(it => it.Item2/3.0);
+                                var totalArea = pair.Value.Item4.Sum(it => it.Item2/it.Item1.Nodes.Count());
                                 // One concrete piece per node and component, centred on the node,
                                 // so pieces of different components at a shared node stay
                                 // separate.
@@ -724,10 +724,9 @@ namespace AnalysisModelCreator
             //Redistribute area of pieces with negative area to adjacent pieces
             while (true)
             {
-                // The tolerance argument 1e+10 is passed to IsLesser as it stands; the loop ends
-                // only when no remaining piece is selected by that test, and each selected piece
-                // is removed from pieces, so every pass shrinks the set.
-                List<Physical1DComp> marked = pieces.Where(c => c.Area.IsLesser(0, 1e+10)).ToList();
+                // The loop ends only when no remaining piece has a negative area, and each
+                // selected piece is removed from pieces, so every pass shrinks the set.
+                List<Physical1DComp> marked = pieces.Where(c => c.Area < 0).ToList();
                 if (marked.Count == 0)
                     break;
 
@@ -737,13 +736,12 @@ namespace AnalysisModelCreator
                     int adjacentCount = 0;
                     foreach (int i in piece.NodeIds)
                     {
-                        // The first node's list is used as the starting set, so unlike later nodes
-                        // it is not filtered and can contain the piece itself or pieces already
-                        // removed from pieces.
+                        // The first node's list, without the piece itself and pieces already
+                        // removed from pieces, is used as the starting set.
                         var currentList = mapNodePieces1d[i].ToList();
                         if (commonPieces == null)
                         {
-                            commonPieces = currentList;
+                            commonPieces = currentList.Where(p => p != piece && pieces.Contains(p)).ToList();
                         }
                         else
                         {
