@@ -447,7 +447,7 @@ namespace AnalysisModelCreator
 				double Emod = matRf.E * 0.00001;
 				// k is the elastic limit stress. Both branches run elastically to (k/E, k), then
 				// follow a slightly rising line to Epsuk at fyd, with no drop to zero afterward.
-				double k = (matRf.Epsuk * Emod) / ((Emod - matRf.E) * fyd);
+				double k = (matRf.Epsuk * matRf.E * Emod - fyd * matRf.E) / (Emod - matRf.E);
 				points.Add(new System.Windows.Point(-matRf.Epsuk, -fyd));
 				points.Add(new System.Windows.Point(-k / matRf.E, -k));
 				points.Add(new System.Windows.Point(0, 0));
@@ -478,9 +478,9 @@ namespace AnalysisModelCreator
 
 			points.Add(new System.Windows.Point(-epsilonu - 0.00002, 0));
 			points.Add(new System.Windows.Point(-epsilonu - 0.00001, 0));
-			// The compressive endpoint uses +k while the yield point beside it uses -fy40, so a
-			// sign change in k flips this point to the tensile side.
-			points.Add(new System.Windows.Point(-epsilonu, k));
+			// The compressive endpoint uses -k, mirroring the tensile endpoint, so the compression
+			// branch hardens on from the yield point at -fy40.
+			points.Add(new System.Windows.Point(-epsilonu, -k));
 			points.Add(new System.Windows.Point(-matSt.fy40 / matSt.E, -matSt.fy40));
 			points.Add(new System.Windows.Point(0, 0));
 			points.Add(new System.Windows.Point(matSt.fy40 / matSt.E, matSt.fy40));
@@ -498,7 +498,7 @@ namespace AnalysisModelCreator
 			double k = ((epsilonu - limit) * Ku + matSt.fy40);
 
 
-			points.Add(new System.Windows.Point(-epsilonu, k));
+			points.Add(new System.Windows.Point(-epsilonu, -k));
 			points.Add(new System.Windows.Point(-matSt.fy40 / matSt.E, -matSt.fy40));
 			points.Add(new System.Windows.Point(0, 0));
 			points.Add(new System.Windows.Point(matSt.fy40 / matSt.E, matSt.fy40));
