@@ -552,9 +552,11 @@ namespace AnalysisModelCreator
                 // This is reset for each material so that each material is mapped once, to the
                 // diagram of its first map entry.
                 firstUseOfM2C = true;
+                IPolygon2D baseDiag = diag;
 
                 foreach (IMaterialMap matMap in mwList)
                 {
+                    diag = baseDiag;
                     MaterialDiagram materialDia = new MaterialDiagram();
                     materialDia.ID = ++materialDiaID;
 
@@ -565,8 +567,8 @@ namespace AnalysisModelCreator
                         if (!double.IsNaN(creepMap.Age) || !double.IsNaN(creepMap.Fck) || !double.IsNaN(creepMap.E))
                         {
                             // A creep entry that has its own age, fck or E gets a concrete diagram
-                            // regenerated for those values. It replaces diag, and later entries of
-                            // the same material then reuse it.
+                            // regenerated for those values. It replaces diag for this entry only,
+                            // and later entries start again from the material's base diagram.
                             if (userDiag == null && mat is IMatConcreteECEN)
                             {
                                 IMatConcreteECEN crtMat = mat as IMatConcreteECEN;
@@ -693,6 +695,10 @@ namespace AnalysisModelCreator
 
                 MaterialTemperatureDependentDiagram matTD = null;
                 MaterialDiagram matDia = null;
+                // These start at the opposite extremes so that the first point sets both
+                // of them.
+                double maxX = double.MinValue;
+                double minX = double.MaxValue;
 
                 foreach (ThermalMaterial thermMat in tmList)
                 {
@@ -790,7 +796,8 @@ namespace AnalysisModelCreator
                                 }
                             }
                             analysisModel.MaterialsDiagram.Add(matDia);
-                            analysisModel.MapMaterialDiagrams.Add(mat, matDia.ID);
+                            if (!analysisModel.MapMaterialDiagrams.ContainsKey(mat))
+                                analysisModel.MapMaterialDiagrams.Add(mat, matDia.ID);
                         }
 
                         IMaterialNonlinearity materialNel = new MaterialNonlinearity();
@@ -803,14 +810,8 @@ namespace AnalysisModelCreator
                     }
                     else
                     {
-                        // These start at the opposite extremes so that the first point sets both
-                        // of them.
-                        double maxX = double.MinValue;
-                        double minX = double.MaxValue;
-
                         // The temperature table is built only for the first thermal entry of a
-                        // map. Later entries reuse its TID, and for them maxX and minX stay at
-                        // their starting values until the clamp below.
+                        // map. Later entries reuse its TID and the strain range gathered for it.
                         if (matTD == null)
                         {
                             matTD = new MaterialTemperatureDependentDiagram();
@@ -836,9 +837,9 @@ namespace AnalysisModelCreator
                                         Point p0 = el[i - 1];
                                         Point p1 = el[i];
                                         // Only decreasing segments are checked. A zero-stress
-                                        // point on a decreasing segment is dropped, and the last
-                                        // point is removed itself, while otherwise the earlier
-                                        // point goes and i steps back so the new neighbour is
+                                        // point on a decreasing segment is dropped: the later
+                                        // point when it is zero or last, otherwise the earlier
+                                        // point, and i steps back so the new neighbour is
                                         // checked.
                                         if ((p1.Y - p0.Y).IsLesser(0.0, 1e-7))
                                         {
@@ -846,14 +847,15 @@ namespace AnalysisModelCreator
                                             if (p0.Y.IsZero(1e-7) || p1.Y.IsZero(1e-7))
                                             {
                                                 // remove point
-                                                if (i == el.Count - 1)
+                                                if (i == el.Count - 1 || p1.Y.IsZero(1e-7))
                                                 {
                                                     el.RemoveAt(i);
+                                                    i--;
                                                 }
                                                 else
                                                 {
                                                     el.RemoveAt(i - 1);
-                                                    i--;
+                                                    i = Math.Max(0, i - 2);
                                                 }
                                             }
                                         }
