@@ -227,6 +227,10 @@ namespace AnalysisModelCreator
                                 creepCoeff = dataItem.UserCreepCoeeficient[i].Y;
                                 break;
                             }
+                            else if (i == dataItem.UserCreepCoeeficient.Count - 1)
+                            {
+                                creepCoeff = dataItem.UserCreepCoeeficient[i].Y;
+                            }
                         }                        
                         else if ((dataItem.UserCreepCoeeficient[i-1].X.IsLesser(deltaTime)) && dataItem.UserCreepCoeeficient[i].X.IsGreater(deltaTime))
                         {
@@ -282,9 +286,9 @@ namespace AnalysisModelCreator
                         {
                             int globalElementIndex = lcIt.Key;
                             long elementIndexOffsetSR = loadIndexMap[globalElementIndex];
-                            // The map value is a float-pair index, so multiplying by float size
-                            // and the six values per block gives the byte offset of the load case
-                            // block.
+                            // The map value is the load case's position in ".s99", so multiplying
+                            // by float size and the six values per block gives the byte offset of
+                            // the load case block.
                             long elementIndexOffsetSRBytes = elementIndexOffsetSR * floatSize * nValLinesCount;
 
                             foreach (var elemIt in lcIt.Value)
@@ -380,9 +384,9 @@ namespace AnalysisModelCreator
         {
             var bytes = File.ReadAllBytes(filePath);
             int seek = 0;
-            // The header count is doubled because each entry is a pair of longs (key, value slot);
-            // only the even positions are used as keys.
-            long elemCount = BitConverter.ToInt64(bytes, seek) * 2;
+            // The header holds the load case count; the load case ids follow, one long each, in
+            // the order of the load case blocks of ".r04".
+            long elemCount = BitConverter.ToInt64(bytes, seek);
             seek += sizeof(long);
 
             var ar = new long[elemCount];
@@ -394,10 +398,10 @@ namespace AnalysisModelCreator
 
             var map = new Dictionary<long, long>((int)elemCount);
 
-            for (int i = 0; i < elemCount; i += 2)
+            for (int i = 0; i < elemCount; i++)
             {
-                // The stored value is the pair position i, not the second long of the pair, and a
-                // duplicate key keeps the last position.
+                // The stored value is the id's position, and a duplicate id keeps the last
+                // position.
                 map[ar[i]] = i;
             }
 
