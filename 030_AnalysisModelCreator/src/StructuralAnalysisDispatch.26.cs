@@ -384,10 +384,16 @@ namespace AnalysisModelCreator
 						foreach (var compEdges in temperatureLoad.Item2.DirectionEdges)
 						{
 							//not to use ICssComponent directly from load, because it refers to comp in model, not mesh
-							var comp = amInfo.Css.Components.Items[compEdges.ComponentIndex];
-							foreach (var edgeIdx in compEdges.EdgeIndexes)
+							if (compEdges.ComponentIndex >= 0 && amInfo.Css.Components.Items.Count > compEdges.ComponentIndex)
 							{
-								segmentsComTlo.Add(comp.Geometry.Outline.Segments[edgeIdx]);
+								var comp = amInfo.Css.Components.Items[compEdges.ComponentIndex];
+								foreach (var edgeIdx in compEdges.EdgeIndexes)
+								{
+									if (edgeIdx >= 0 && comp.Geometry.Outline.Segments.Count > edgeIdx)
+									{
+										segmentsComTlo.Add(comp.Geometry.Outline.Segments[edgeIdx]);
+									}
+								}
 							}
 						}
 						break;
