@@ -261,7 +261,7 @@ namespace AnalysisModelCreator
                 double minT = 0;
                 while (i < sorted.Count - 1)
                 {
-                    double smallt = Math.Abs(sorted[i].Y - sorted[i + 1].Y);
+                    double smallt = Math.Abs(sorted[i].X - sorted[i + 1].X);
                     if (i == 0)
                         minT = smallt;
                     else
@@ -552,11 +552,11 @@ namespace AnalysisModelCreator
             minTemp = 0;
             deltaTime = 0;
 
-            // If no case has this ID a new one is added; its ID is not set here.
+            // If no case has this ID a new one with that ID is added.
             ISolverLoadCase loadCase = analysisModel.LoadCases.FirstOrDefault(lcx => lcx.ID == loadCaseID);
             if (loadCase is null)
             {
-                loadCase = new SolverLoadCase();
+                loadCase = new SolverLoadCase() { ID = loadCaseID };
                 analysisModel.LoadCases.Add(loadCase);
             }
 
@@ -580,9 +580,9 @@ namespace AnalysisModelCreator
         {
             var tstepn5 = new TsTepn5();
             tstepn5.Tend = deltaTime;
-            // The step is the total time split into NumberOfStep steps, but never less than
-            // MaxIntervalTime; 3600 over 60 steps with 30 gives 60.
-            tstepn5.Tso = Math.Max(deltaTime / setupTA.NumberOfStep, setupTA.MaxIntervalTime);
+            // The step is the total time split into NumberOfStep steps, but never more than
+            // MaxIntervalTime; 3600 over 60 steps with 30 gives 30.
+            tstepn5.Tso = Math.Min(deltaTime / setupTA.NumberOfStep, setupTA.MaxIntervalTime);
             analysisModel.TsTepn5 = tstepn5;
         }
     }

@@ -21,7 +21,7 @@ namespace GALVENO.StructModel
 		/// <summary>Number of time steps the duration of the thermal load is split into.</summary>
 		int NumberOfStep { get; }
 
-		/// <summary>Shortest time step.</summary>
+		/// <summary>Longest time step.</summary>
 		double MaxIntervalTime { get; }
 	}
 }
