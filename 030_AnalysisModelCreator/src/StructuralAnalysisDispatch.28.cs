@@ -210,7 +210,7 @@ namespace AnalysisModelCreator
                     var tendon = tendonKeyValue.Value as ITendonSolverData;
 
                     // Only for the analysis on the finel member
-                    if (tendon.Allocation.Count > 0 && tendon.Allocation[0] is IMember2D)
+                    if (tendon?.Allocation != null && tendon.Allocation.Count > 0 && tendon.Allocation[0] is IMember2D)
                     {
                         return true;
                     }
