@@ -523,9 +523,10 @@ namespace AnalysisModelCreator
                               var rbe0 = AddHinge1D((p1 as IModelItem).Id, femElem1D.IdBeginNode, member.HingeBegin, analysisModel);
                               AddHingeSystem(rbe0, el.GetPrincipalLcsOnPosition(0), analysisModel);
                            }
-                           else if (begLinSpring is not null && begLinSpring.InitialStiffnessRY > 100)
+                           else if (begLinSpring is not null)
                            {
-                              AddSpring(analysisModel, (p1 as IModelItem).Id, node.Id, begLinSpring.InitialStiffnessRY, (int)SinglePointConstraintComponent.Ry);
+                              if (begLinSpring.InitialStiffnessRY > 100)
+                                 AddSpring(analysisModel, (p1 as IModelItem).Id, node.Id, begLinSpring.InitialStiffnessRY, (int)SinglePointConstraintComponent.Ry);
                               // The RBE2 ties every component except 5, so only that rotation
                               // passes through the Ry spring.
                               AddRbe2(analysisModel, (p1 as IModelItem).Id, node.Id, "12346");
@@ -544,9 +545,10 @@ namespace AnalysisModelCreator
                               var rbe0 = AddHinge1D((p2 as IModelItem).Id, femElem1D.IdEndNode, member.HingeEnd, analysisModel);
                               AddHingeSystem(rbe0, el.GetPrincipalLcsOnPosition(0), analysisModel);
                            }
-                           else if (endLinSpring is not null && endLinSpring.InitialStiffnessRY > 100)
+                           else if (endLinSpring is not null)
                            {
-                              AddSpring(analysisModel, (p2 as IModelItem).Id, node.Id, endLinSpring.InitialStiffnessRY, (int)SinglePointConstraintComponent.Ry);
+                              if (endLinSpring.InitialStiffnessRY > 100)
+                                 AddSpring(analysisModel, (p2 as IModelItem).Id, node.Id, endLinSpring.InitialStiffnessRY, (int)SinglePointConstraintComponent.Ry);
                               AddRbe2(analysisModel, (p2 as IModelItem).Id, node.Id, "12346");
                            }
                         }
@@ -597,7 +599,7 @@ namespace AnalysisModelCreator
                }
                var key = el.Id;
                analysisModel.MapStructuralElem1D.Add(key, aModelFemElements1D);
-               lineNodes.Clear();
+               lineNodes = new List<IPoint3D>();
 
             }
          }
@@ -627,6 +629,7 @@ namespace AnalysisModelCreator
             var node = GetAnalysisNode(rigidLink.MasterNode, analysisModel);
             if (node is not null)
             {
+               rbe.GridNode = node.Id;
                var geoPntId = (rigidLink.MasterNode as IModelItem).Id;
                if (!analysisModel.MapPointOnLine.ContainsKey(geoPntId))
                {
