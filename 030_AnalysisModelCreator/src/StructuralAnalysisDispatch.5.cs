@@ -140,14 +140,14 @@ namespace AnalysisModelCreator
                         var reg2d = regions2d[r];
                         bool found = false;
                         var reg3d = regions3d[r];
-                        for (int s = 0; s < reg3d.Outline.Count; s++)
+                        for (int s = 0; s < reg2d.Outline.Segments.Count; s++)
                         {
-                            // This relies on outline and opening segment s in the 3D region
-                            // matching segment s in the 2D region at the same index. Segments are
-                            // compared by reference.
-                            if (reg3d.Outline[s] == seg3d)
+                            // Outline segments are matched through the 2D-to-3D mapping, and opening
+                            // segment s in the 3D region matches segment s in the 2D region at the
+                            // same index. Segments are compared by reference.
+                            var seg2d = reg2d.Outline.Segments[s];
+                            if (mapSegments.TryGetValue(seg2d, out var mapped3d) && mapped3d == seg3d)
                             {
-                                var seg2d = reg2d.Outline.Segments[s];
                                 // A 2D segment shared by several regions keeps the node list it
                                 // was given first.
                                 if (!mapSegmentNodes.ContainsKey(seg2d)) mapSegmentNodes.Add(seg2d, item.Value);
