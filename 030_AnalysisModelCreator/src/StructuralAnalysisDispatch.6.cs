@@ -535,8 +535,8 @@ namespace AnalysisModelCreator
 	  bool usedInStructure = false;
 	  foreach (var f1d in femsStartEnd)
 	  {
-		// Elements with no entry in the absent map are treated as not in use.
-		if (analysisModel.FemsElement1DAbsented.TryGetValue(f1d.ID, out bool absented) && !absented)
+		// Elements with no entry in the absent map are treated as in use.
+		if (!analysisModel.FemsElement1DAbsented.TryGetValue(f1d.ID, out bool absented) || !absented)
 		{
 		  usedInStructure = true;
 		}
