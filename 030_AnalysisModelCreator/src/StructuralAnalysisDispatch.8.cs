@@ -163,7 +163,7 @@ public partial class StructuralAnalysisDispatch
 				int elementId = ((IModelItem)linElem).Id;
 				// Every structural element gets an entry, even an empty list when no zone matched.
 				analysisModel.MapStructuralElem1D.Add(elementId, femElements);
-				nodes.Clear();
+				nodes = new List<IPoint3D>();
 			}
 		}
 	}
