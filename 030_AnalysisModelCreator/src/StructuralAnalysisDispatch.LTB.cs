@@ -316,10 +316,9 @@ namespace AnalysisModelCreator
 								var momentValue = eccBeginValue + eccEndValue;
                                 if (!GALVENO.Extension.IsZero(momentValue.Magnitude))
 								{
-									// This moment is scaled by the raw coefficient and the dynamic
-									// factor, not by gCoefficient, so it is the same in both
-									// cases.
-									momentValue = momentValue * combiDesc.LcCoeff * dynamicFactor * 9.81;
+									// This moment is scaled by gCoefficient, like the weight
+									// force, so the two cases together apply it once.
+									momentValue = momentValue * gCoefficient * 9.81;
 									var moment = new LoadImpulse(){X = momentValue.DirectionX, Y = momentValue.DirectionY, Z = momentValue.DirectionZ};
                                     moments.Add(Tuple.Create(weight.Key, moment));
 								}
@@ -437,10 +436,9 @@ namespace AnalysisModelCreator
                                         {
                                             var key = new RbeKey() { NodeId = d.Key, Ecc = value.Item2 };
                                             var nodeLoadId = GetLoadNodeIdRbe(copyAnalysisModel, key, rigidLinksCopy, nodeIdByPointsCopy, nodeIdByRbeCopy);
-                                            // Line-load impulses are scaled by coefficient times
-                                            // dynamic factor directly. gCoefficient only decides
-                                            // whether they apply at all.
-                                            var imp = value.Item1 * (combiDesc.LcCoeff * dynamicFactor);
+                                            // Line-load impulses are scaled by gCoefficient, like
+                                            // the other loads of this case.
+                                            var imp = value.Item1 * gCoefficient;
 
                                             if (rotation)
                                             {
