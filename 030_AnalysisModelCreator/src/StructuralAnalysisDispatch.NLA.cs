@@ -475,7 +475,10 @@ namespace AnalysisModelCreator
                                 for (int cmpInx = 0; cmpInx < el.CrossSectionBegin.Components.Items.Count; cmpInx++)
                                 {
                                     CrossSectionComponent component = cssComponents.FirstOrDefault(it => it.ComponentIndex == cmpInx);
-                                    defaultMaterials.Add(component.Material, GetOrAddThermalMaterial(component.Material, defaultTemperature));
+                                    if (!defaultMaterials.ContainsKey(component.Material))
+                                    {
+                                        defaultMaterials.Add(component.Material, GetOrAddThermalMaterial(component.Material, defaultTemperature));
+                                    }
                                 }
 
                                 ThermalCss defaultCss = new ThermalCss(el.CrossSectionBegin, defaultMaterials);
