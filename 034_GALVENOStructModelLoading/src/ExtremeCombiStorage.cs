@@ -65,8 +65,8 @@ namespace GALVENO.StructModel.Loading
 		[NonSerialized]
 		private IDictionary<ExtremeCombiStorageType, Perst.Index<ulong, ExtremeCombiDescriptionValue>> indexMap;
 		/// <summary>
-		/// Cache built from the first structural model passed in; it is never rebuilt, so a later
-		/// model with other load cases still gets the first mapping.
+		/// Cache of load case positions; rebuilt when the load cases of the model passed in no
+		/// longer match it.
 		/// </summary>
 		[NonSerialized]
 		private IDictionary<int, Tuple<int, ILoadCase>> loadCaseMap;
@@ -496,14 +496,15 @@ namespace GALVENO.StructModel.Loading
 		#region ExtremeCombiDescriptionValue operations...
 
 		/// <summary>
-		/// Assigns through ref so the new index lands in the persistent field; the root is not
-		/// marked with Modify here.
+		/// Assigns through ref so the new index lands in the persistent field; Modify marks the
+		/// root so the new reference is saved.
 		/// </summary>
 		private Perst.Index<ulong, ExtremeCombiDescriptionValue> ExtremeCombiDescriptionBase(ref Perst.Index<ulong, ExtremeCombiDescriptionValue> index)
 		{
 			if (index == null)
 			{
 				index = Storage.CreateIndex<ulong, ExtremeCombiDescriptionValue>(unique: false);
+				this.Modify();
 			}
 
 			return index;
@@ -674,9 +675,9 @@ namespace GALVENO.StructModel.Loading
 				{
 					ci = (combiDescription.CombinationInput as ICombiResult).CombiInput;
 				}
-				// The sign marks the source: positive for an ICombiInput, negative otherwise.
-				// GetLoadId does the opposite, giving negative for load cases.
-				ecdCollection.Add(new ExtremeCombiDescriptionValue(rcId, modelItemId, modelItemGuidId, typeExtreme, foundCD, ci is ICombiInput ? ci.Id : -ci.Id));
+				// The sign marks the source: negative for a load case, positive otherwise, 0 with no
+				// input; GetLoadId gives this value.
+				ecdCollection.Add(new ExtremeCombiDescriptionValue(rcId, modelItemId, modelItemGuidId, typeExtreme, foundCD, GetLoadId(combiDescription)));
 			}
 
 			if (ecdCollectionForAdd.Count > 0)
@@ -829,13 +830,27 @@ namespace GALVENO.StructModel.Loading
 
 		private IDictionary<int, Tuple<int, ILoadCase>> GetLoadCaseMap(IStructuralModel structuralModel)
 		{
+			var loadCaseContainer = structuralModel.ContainerStorage.GetContainer<ILoadCase>();
 			if (loadCaseMap != null)
 			{
-				return loadCaseMap;
+				// The cache is kept only while it still matches the load cases and their order.
+				var isCurrent = loadCaseMap.Count == loadCaseContainer.GetElements().Count();
+				var position = 0;
+				foreach (var lcById in loadCaseContainer.GetElements())
+				{
+					if (!isCurrent)
+					{
+						break;
+					}
+					isCurrent = loadCaseMap.TryGetValue(lcById.Value.Id, out var cached) && cached.Item1 == position++ && cached.Item2 == lcById.Value;
+				}
+				if (isCurrent)
+				{
+					return loadCaseMap;
+				}
 			}
 
 			loadCaseMap = new Dictionary<int, Tuple<int, ILoadCase>>();
-			var loadCaseContainer = structuralModel.ContainerStorage.GetContainer<ILoadCase>();
 			var order = 0;
 			foreach (var lcById in loadCaseContainer.GetElements())
 			{
@@ -848,8 +863,8 @@ namespace GALVENO.StructModel.Loading
         }
 
 		/// <summary>
-		/// Unknown GUIDs get the highest id plus one, starting at 1. The guids change is not marked
-		/// with Modify here.
+		/// Unknown GUIDs get the highest id plus one, starting at 1. Modify marks the guids change
+		/// for saving.
 		/// </summary>
 		private int Guid2Id(Guid guid)
 		{
@@ -862,6 +877,7 @@ namespace GALVENO.StructModel.Loading
                 }
 				guids.Add(id, guid);
 				guidMap.Add(guid, id);
+				this.Modify();
             }
 
 			return id;
