@@ -80,8 +80,8 @@ namespace GALVENO.StructModel.Loading
 						return;
 					}
 
-					// Changes smaller than 0.1 are ignored and do not mark the object modified.
-					if (!itemValues[item].IsEqual(value, 0.1))
+					// Changes smaller than 0.01 are ignored and do not mark the object modified.
+					if (!itemValues[item].IsEqual(value, 0.01))
 					{
 						itemValues[item] = value;
 						Modify();
