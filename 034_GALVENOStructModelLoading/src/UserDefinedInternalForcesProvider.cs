@@ -43,6 +43,7 @@ namespace GALVENO.StructModel.Loading
 			// storage is never opened.
 			isUserDefinedInternalForcesDbExisting = GetIsUserDefinedInternalForcesDbExisting();
 			CreateLazyUserDefinedInternalForcesStorage();
+			BindObservers();
 		}
 
 		internal UserDefinedInternalForcesStorage Storage
@@ -258,6 +259,7 @@ namespace GALVENO.StructModel.Loading
 						lazyUserDefinedInternalForcesStorage = null;
 					}
 
+					UnBindObservers();
 					structModel = null;
 				}
 				this.disposed = true;
