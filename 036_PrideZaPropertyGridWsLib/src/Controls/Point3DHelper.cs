@@ -14,20 +14,20 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 		public static Point3D FromString(string value, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
 		{
 			string[] array = value.Split(new char[1] { valueSeparator }, StringSplitOptions.RemoveEmptyEntries);
-			// Reading ignores the converterParameter and culture arguments and always passes
-			// "default" and null, while writing uses them.
-			double x = (double)converter.ConvertBack(array[0], typeof(double), "default", null);
+			// Reading passes the converterParameter and culture arguments on,
+			// as writing does.
+			double x = (double)converter.ConvertBack(array[0], typeof(double), converterParameter, culture);
 			// Missing Y and Z default to zero, so "4" reads as (4, 0, 0); empty text leaves no
 			// first part to read.
 			double y = 0.0;
 			if (array.Length >= 2)
 			{
-				y = (double)converter.ConvertBack(array[1], typeof(double), "default", null);
+				y = (double)converter.ConvertBack(array[1], typeof(double), converterParameter, culture);
 			}
 			double z = 0.0;
 			if (array.Length >= 3)
 			{
-				z = (double)converter.ConvertBack(array[2], typeof(double), "default", null);
+				z = (double)converter.ConvertBack(array[2], typeof(double), converterParameter, culture);
 			}
 			return new Point3D
 			{
