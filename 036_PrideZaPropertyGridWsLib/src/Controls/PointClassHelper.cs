@@ -19,14 +19,14 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 		public static GALVENO.UI.Common.PointClass FromString(string value, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
 		{
 			string[] array = value.Split(new char[1] { valueSeparator }, StringSplitOptions.RemoveEmptyEntries);
-			// Reading always passes "default" and null to the converter, whatever the caller
-			// gives.
-			double x = (double)converter.ConvertBack(array[0], typeof(double), "default", null);
+			// Reading passes the caller's converter parameter and culture to the converter,
+			// as writing does.
+			double x = (double)converter.ConvertBack(array[0], typeof(double), converterParameter, culture);
 			// A missing Y reads as zero; parts after the second are ignored.
 			double y = 0.0;
 			if (array.Length >= 2)
 			{
-				y = (double)converter.ConvertBack(array[1], typeof(double), "default", null);
+				y = (double)converter.ConvertBack(array[1], typeof(double), converterParameter, culture);
 			}
 			return new GALVENO.UI.Common.PointClass(x, y);
 		}
