@@ -23,7 +23,7 @@ namespace PrideZa.PropertyGrid.WsLib.Controls.WeldControl
 			{
 				// The field is not stored here. It follows the presenter state through
 				// SetPropertyValue, so the shown selection reflects the value the grid accepted.
-				if (!EqualityComparer<ListItemImageData>.Default.Equals(_selectedOption, value))
+				if (value != null && !EqualityComparer<ListItemImageData>.Default.Equals(_selectedOption, value))
 				{
 					RaiseValueSet((WeldTypeCode)value.Value, true, false);
 				}
