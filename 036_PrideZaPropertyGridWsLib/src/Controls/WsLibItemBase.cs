@@ -401,9 +401,9 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 
 		private void OnValidationFailed(ValidationFailedArgs obj)
 		{
-			// All error messages are joined one per line. The stored callback gets true once the
+			// All error messages are joined one per line. The stored callback gets false once the
 			// dialog is closed.
-			MessageDialog.Error(string.Join("\n", obj.GetAllErrors().Select(error => error.Message)), () => this._callback.Invoke(true));
+			MessageDialog.Error(string.Join("\n", obj.GetAllErrors().Select(error => error.Message)), () => this._callback.Invoke(false));
 		}
 
 		private void OnInstanceChanged(InstanceChangedArgs obj)
@@ -547,6 +547,7 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 			// becomes the new actual data.
 			this._define.Synchronize(newData);
 			this.SetActualData(this._define.InitData);
+			calback?.Invoke(true);
 		}
 
 		private LibItemDefine GetItemDefine()
