@@ -169,7 +169,7 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 
 			// A record without a material name has never been assigned, so the first listed match
 			// is written back without the extra SetValue flags.
-			if (mprl.Value.Name == null)
+			if (mprl.Value.Name == null && _value != null)
 			{
 				mprl.Value = _value.IdMprl;
 				mprl.UpdateData();
