@@ -158,6 +158,10 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 		private void ThicknessViewModel_ValueSet(double newValue, bool forceAnnounce = false, bool updateValue = false)
 		{
 			var plateMprl = new DataWrapper<PlateMprlData>(_data);
+			if (plateMprl.Value == null)
+			{
+				return;
+			}
 			// Check whether the values are different first
 			if (_isMixedValues || !plateMprl.Value.Thickness.IsEqual(newValue))
 			{
