@@ -615,7 +615,7 @@ public partial class WsWeldControl : StandardPGControl<DataRec>, IObserver<objec
         SetValues(this._data, true, true);
         // Sync the box without re-running preview validation, since the records were already
         // written above.
-        this.SizeViewModel.SetValueWithoutPreviewIfChanged(newSize);
+        this.SizeViewModel.SetValueWithoutPreviewIfChanged((double)this.WeldSizeConverter.Convert(newSize, typeof(double), null, System.Globalization.CultureInfo.InvariantCulture));
     }
 
     private void ValidateCurrentValues()
