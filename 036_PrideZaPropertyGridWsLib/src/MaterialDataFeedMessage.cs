@@ -39,13 +39,13 @@ namespace PrideZa.PropertyGrid.WsLib
         }
 
         /// <summary>
-        /// Materials without an mprl are dropped; the rest are kept when their type includes every
-        /// flag of materialType, so All matches only types carrying all of its flags.
+        /// Materials without an mprl are dropped; the rest are kept when their type shares any
+        /// flag with materialType, so All matches every typed material.
         /// </summary>
         public IEnumerable<MaterialData> GetMaterialDataList(MaterialType materialType)
         {
             return _materialDataList.Where(e => e.IdMprl != null)
-                                .Where(e => ((MaterialType)e.IdMprl.Type).HasFlag(materialType))
+                                .Where(e => (((MaterialType)e.IdMprl.Type) & materialType) != 0)
                                 .ToList();
         }
 
