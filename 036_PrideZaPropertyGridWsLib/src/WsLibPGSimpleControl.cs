@@ -83,9 +83,10 @@ namespace PrideZa.PropertyGrid.WsLib
 
         private void ResetToCurrentValidData()
         {
-            // The field is set without a change event, so the editor shows the rejected text until
-            // something refreshes it.
+            // The field is set directly and a change event is then raised, so the editor shows the
+            // last valid text again.
             _editValue = GetEditValue();
+            NotifyPropertyChanged(nameof(EditValue));
         }
     }
 }
