@@ -239,10 +239,10 @@ namespace SyneLin.TestLinkRobot
                     }
 
                     var res1 = string.Compare(strSetupPath, strValue, StringComparison.InvariantCultureIgnoreCase);
-                    // Both the setup folder and its parent are accepted. Note that the parent from
-                    // Directory.GetParent has no trailing backslash, while strValue always has
-                    // one.
-                    var parent = Directory.GetParent(strSetupPath).FullName;
+                    // Both the setup folder and its parent are accepted. The parent from
+                    // Directory.GetParent has no trailing backslash, so one is appended to match
+                    // strValue.
+                    var parent = Directory.GetParent(strSetupPath.TrimEnd('\\')).FullName + "\\";
                     var res2 = string.Compare(parent, strValue, StringComparison.InvariantCultureIgnoreCase);
                     if (res1 != 0 && res2 != 0)
                     {
