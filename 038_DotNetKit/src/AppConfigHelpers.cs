@@ -20,15 +20,22 @@ namespace DotNetKit
             }
 
             // Each exe owns its own config file, so the parallel workers never write the same
-            // file. Each call with no master list re-reads the master config in binDir.
-            Parallel.ForEach(Directory.GetFiles(binFolder, "*.exe", SearchOption.TopDirectoryOnly), (string fileExe) =>
+            // file. Each call with no master list re-reads the master config in binDir, so the
+            // master exe is normalized on its own before the other exes.
+            string[] binExes = Directory.GetFiles(binFolder, "*.exe", SearchOption.TopDirectoryOnly);
+            foreach (string masterExe in binExes.Where(x => Path.GetFileName(x).Equals("TsepFileDispatcher.exe", StringComparison.OrdinalIgnoreCase)))
+            {
+                NormalizeAppConfigForApplicationExe(masterExe, binFolder);
+            }
+
+            Parallel.ForEach(binExes.Where(x => !Path.GetFileName(x).Equals("TsepFileDispatcher.exe", StringComparison.OrdinalIgnoreCase)), (string fileExe) =>
             {
                 NormalizeAppConfigForApplicationExe(fileExe, binFolder);
             });
 
 
             // RPC is excluded from this loop
-            foreach (string foldersInApplicationsFolder in Directory.GetDirectories(Path.Combine(binFolder, "applications")))
+            foreach (string foldersInApplicationsFolder in Directory.Exists(Path.Combine(binFolder, "applications")) ? Directory.GetDirectories(Path.Combine(binFolder, "applications")) : new string[0])
             {
                 // EndsWith is case sensitive and matches any folder name ending in "rpc", not only
                 // one named exactly rpc.
@@ -500,9 +507,13 @@ namespace DotNetKit
                 string[] separator = new string[] { @"/plugins/", @"\plugins\" };
 
                 // the part after the separator is the sub path
-                var subPath = localPath.Split(separator, StringSplitOptions.RemoveEmptyEntries)[1];
-                var newPath = $@"file:///{Path.Combine(binDir, "plugins", subPath).Replace(@"\", @"/")}";
-                return newPath;
+                string[] parts = localPath.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length > 1)
+                {
+                    var subPath = parts[1];
+                    var newPath = $@"file:///{Path.Combine(binDir, "plugins", subPath).Replace(@"\", @"/")}";
+                    return newPath;
+                }
             }
 
             return $@"file:///{Path.Combine(binDir, fileName).Replace(@"\", @"/")}";
