@@ -293,7 +293,7 @@ namespace DotNetKit
             }
             else
             {
-                key.SetAttribute(XmlValue, value.ToString());
+                key.SetAttribute(XmlValue, ToXmlValue(value));
             }
 
             key.SetAttribute(XmlType, convertedType);
@@ -352,6 +352,11 @@ namespace DotNetKit
                     "Invalid input value. Your type should have .ToString() supported.",
                     nameof(value));
             }
+        }
+
+        private static string ToXmlValue<T>(T value)
+        {
+            return value is byte[] bytes ? Convert.ToBase64String(bytes) : value.ToString();
         }
 
         private static bool CheckXmlElement(string expected, string actual)
@@ -539,7 +544,7 @@ namespace DotNetKit
                         // value.
                         element.RemoveAll();
                         element.SetAttribute(XmlName, valueName);
-                        element.SetAttribute(XmlValue, value.ToString());
+                        element.SetAttribute(XmlValue, ToXmlValue(value));
                         element.SetAttribute(XmlType, convertedType);
                     }
                 }
@@ -563,7 +568,7 @@ namespace DotNetKit
                     }
                     else
                     {
-                        element.SetAttribute(XmlValue, value.ToString());
+                        element.SetAttribute(XmlValue, ToXmlValue(value));
                         element.SetAttribute(XmlType, convertedType);
                     }
                 }
@@ -694,8 +699,8 @@ namespace DotNetKit
 
         /// <summary>
         /// Returns a List&lt;string&gt; for string-array keys with blanks and duplicates skipped,
-        /// otherwise the raw value text. A missing node or key, or an error, gives null rather than
-        /// defaultValue.
+        /// the bytes for binary keys, otherwise the raw value text. A missing node or key, or an
+        /// error, gives null rather than defaultValue.
         /// </summary>
         internal override object GetValueFromUserSettings(string valueName, object defaultValue)
         {
@@ -734,6 +739,12 @@ namespace DotNetKit
                 }
 
                 var attr = element.Attributes[XmlValue];
+                if (attr != null && CheckXmlElement(XmlBinary, element.Attributes[XmlType]?.InnerText))
+                {
+                    // Binary values are stored as Base64 text.
+                    return Convert.FromBase64String(attr.InnerText);
+                }
+
                 // defaultValue is used only when the key exists but has no value attribute.
                 return attr == null ? defaultValue : attr.InnerText;
             }
