@@ -54,7 +54,10 @@ namespace DotNetKit
             {
                 // Registry.SetValue creates the key if needed and chooses the registry value kind
                 // from the runtime type of the value.
-                Registry.SetValue(string.IsNullOrWhiteSpace(node) ? root : root + "\\" + node, valueName, value);
+                // String collections are stored as a string array so they are written as a multi-string value.
+                var items = value as IEnumerable<string>;
+                object data = items != null ? new List<string>(items).ToArray() : (object)value;
+                Registry.SetValue(string.IsNullOrWhiteSpace(node) ? root : root + "\\" + node, valueName, data);
                 return true;
             }
             catch (Exception ex)
