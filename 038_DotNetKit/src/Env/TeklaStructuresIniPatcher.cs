@@ -50,9 +50,9 @@ namespace DotNetKit.Env
 			}
 
 			// This runs only after both files exist on disk, because it reads the written ini and
-			// the bypass file back. It appends to the bypass file, so an empty bypassIniFile would
-			// fail here.
-			if (!string.IsNullOrEmpty(roleIni) && !isALegacyEnv)
+			// the bypass file back. It appends to the bypass file, so it is skipped when
+			// bypassIniFile is empty.
+			if (!string.IsNullOrEmpty(roleIni) && !isALegacyEnv && !string.IsNullOrEmpty(bypassIniFile))
 				AddToDefinitionsToBypassIni(iniFileToWrite, roleIni, bypassIniFile);
 		}
 
