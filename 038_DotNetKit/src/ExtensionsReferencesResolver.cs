@@ -376,7 +376,7 @@ namespace DotNetKit
                     // leaves it loaded in the domain.
                     Assembly assembly = Assembly.LoadFile(file);
                     Version version = assembly.GetName().Version;
-                    if (requestedAssembly.Version.Equals(version))
+                    if (requestedAssembly.Version == null || requestedAssembly.Version.Equals(version))
                     {
                         return assembly;
                     }
