@@ -18,13 +18,13 @@ namespace DotNetKit
 
             this.lines = reader.Lines().ToList();
 
-            // The first line mentioning XS_DEFAULT_ROLE is replaced in place by the lines of the
-            // file it names; an empty or missing file leaves the line.
-            int rolesIndex = this.lines.FindIndex(x => x.Contains("XS_DEFAULT_ROLE"));
+            // The first uncommented line with '=' mentioning XS_DEFAULT_ROLE is replaced in place by
+            // the lines of the file it names; an empty or missing file leaves the line.
+            int rolesIndex = this.lines.FindIndex(x => x.Contains("XS_DEFAULT_ROLE") && x.Contains("=") && !x.Contains("/*") && !x.Contains("//"));
             if (rolesIndex > -1)
             {
                 string roleLine = this.lines.ElementAt(rolesIndex);
-                // Throws IndexOutOfRangeException if the line has no '='.
+                // The line is known to contain '='.
                 string rolesFilePath = roleLine.Split('=')[1].Trim();
                 string[] rolesLines = reader.Lines(rolesFilePath);
                 if (rolesLines.Any())
@@ -34,9 +34,9 @@ namespace DotNetKit
                 }
             }
 
-            // Searched after role expansion, so an environment reference inside the roles file is
-            // also expanded.
-            int environmentsIndex = this.lines.FindIndex(x => x.Contains("XS_DEFAULT_ENVIRONMENT"));
+            // The first uncommented line with '=' is searched after role expansion, so an
+            // environment reference inside the roles file is also expanded.
+            int environmentsIndex = this.lines.FindIndex(x => x.Contains("XS_DEFAULT_ENVIRONMENT") && x.Contains("=") && !x.Contains("/*") && !x.Contains("//"));
             if (environmentsIndex > -1)
             {
                 string environmentLine = this.lines.ElementAt(environmentsIndex);
