@@ -163,9 +163,9 @@ namespace DotNetKit.Model
 		{
 			try
 			{
-				// The null provider means the current culture is used to parse, while the dates
-				// are written with the invariant culture.
-				return DateTime.ParseExact(dateToParse, "yyyy-MM-dd HH:mm", null);
+				// The invariant culture is used to parse, matching the culture the dates are
+				// written with.
+				return DateTime.ParseExact(dateToParse, "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
 			}
 			catch (Exception exp)
 			{
