@@ -533,14 +533,14 @@ namespace PrideZa.ConnectionCheckAISC.Calculators_Refactored.Anchor
                     ctx.Abrg = (Math.PI * (Math.Pow(ctx.AnchorTypeSize, 2) - Math.Pow(connector.Properties.Diameter, 2))) / 4;
 
                     ctx.OffsetValueAnc0 =
-                        Math.Min(ctx.AnchorTypeSize / 2, (int)(connector.Properties.Diameter + 2 * connector.Properties.WasherThickness));
+                        Math.Min(ctx.AnchorTypeSize / 2, (connector.Properties.Diameter + 2 * connector.Properties.WasherThickness));
                     break;
 
                 case AnchorType.SquareWasher:
                     ctx.Abrg = Math.Pow(ctx.AnchorTypeSize, 2) - (Math.PI * Math.Pow(connector.Properties.Diameter, 2)) / 4;
 
                     ctx.OffsetValueAnc0 =
-                        Math.Min(ctx.AnchorTypeSize / 2, (int)(connector.Properties.Diameter + 2 * connector.Properties.WasherThickness));
+                        Math.Min(ctx.AnchorTypeSize / 2, (connector.Properties.Diameter + 2 * connector.Properties.WasherThickness));
                     break;
 
                 default:
