@@ -29,7 +29,7 @@ namespace PrideZa.ConnectionCheckAISC.Calculators_Refactored.SlipResistantBolt
         {
             // In this formula the service tension is scaled by 1.5. For example, T = 50, Du = 1.13
             // and Tb = 200 give 1 - 75 / 226 = 0.668.
-            ctx.CoeffKsc = 1 - ((1.5 * ctx.BoltTensionForce) / ctx.ConstDu / ctx.Tb);
+            ctx.CoeffKsc = System.Math.Max(0.0, 1 - ((1.5 * ctx.BoltTensionForce) / ctx.ConstDu / ctx.Tb));
         }
 
 
