@@ -159,7 +159,9 @@ namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Write
 
 		private bool HandleTortetraEngineerResponse()
 		{
-			switch (runningCommandStatus)
+			var status = runningCommandStatus;
+			runningCommandStatus = default;
+			switch (status)
 			{
 				case ApiResponseStatus.Success:
 					eventService.Publish(LogEvent.Info("Data has been successfully sent to Tortetra Engineer"));
@@ -167,7 +169,7 @@ namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Write
 				default:
 					// Any status other than Success, including the default value when no finished
 					// event arrived, counts as failure.
-					eventService.Publish(LogEvent.Error($"Data has been successfully sent to Tortetra Engineer, but Tortetra Engineer responded with status {runningCommandStatus}"));
+					eventService.Publish(LogEvent.Error($"Data has been successfully sent to Tortetra Engineer, but Tortetra Engineer responded with status {status}"));
 					return false;
 			}
 		}
