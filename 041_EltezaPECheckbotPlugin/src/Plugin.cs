@@ -183,7 +183,15 @@ namespace Elteza.PE.Checkbot.Plugin
                 {
                     // Shows the error body's Message when present. Otherwise it shows a generic
                     // prompt to sign in again.
-                    dynamic responseContent = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
+                    string responseBody = await response.Content.ReadAsStringAsync();
+                    dynamic responseContent = null;
+                    try
+                    {
+                        responseContent = JsonConvert.DeserializeObject(responseBody);
+                    }
+                    catch (JsonException)
+                    {
+                    }
                     MessageBox.Show((string)(responseContent?.Message ?? "An unexpected error has occurred. Please close the window and login again to proceed."), "Error");
                     Log("Checkbot design post request failed");
                 }
