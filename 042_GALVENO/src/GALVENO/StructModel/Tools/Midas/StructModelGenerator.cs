@@ -353,7 +353,12 @@ namespace GALVENO.StructModel.Tools.Midas
             if (updateResult.Status == ImportStatus.OK)
                 serviceInputParam = this.serviceInputData;
             else
+            {
                 serviceInputParam = currentServiceInputData;    // Restore old serviceInputParam
+                res.Status = updateResult.Status;
+                res.Error = updateResult.Error;
+                res.ErrorMessage = updateResult.ErrorMessage;
+            }
 
             return res;
         }
