@@ -15,7 +15,7 @@ namespace SyneLin.Common
 			if (!File.Exists(fileName))
 				return null;
 
-			using (FileStream fs = new FileStream(fileName, FileMode.Open))
+			using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
 				var obj = ReadXML(fs, t);
 				fs.Close();
@@ -128,7 +128,7 @@ namespace SyneLin.Common
 			if (!File.Exists(fileName))
 				return null;
 
-			using (FileStream fs = new FileStream(fileName, FileMode.Open))
+			using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
 				var obj = ReadBIN(fs, t);
 				fs.Close();

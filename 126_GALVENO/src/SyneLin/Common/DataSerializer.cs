@@ -20,7 +20,7 @@ namespace SyneLin.Common
             if (!File.Exists(fileName))
                 return null;
             object It;
-            using (FileStream stream = new FileStream(fileName, FileMode.Open))
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                  It = ReadXML(stream, t);
                  stream.Close();
@@ -165,7 +165,7 @@ namespace SyneLin.Common
                 return null;
             object It;
             // FileMode.Open fails if the file is removed between the existence check and here.
-            using (FileStream stream = new FileStream(fileName, FileMode.Open))
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 It = ReadBIN(stream, t);
                 stream.Close();
