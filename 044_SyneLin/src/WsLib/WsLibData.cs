@@ -350,9 +350,14 @@ namespace SyneLin.WsLib
 
 		public override int GetHashCode()
 		{
-			// The array is hashed by reference, so two records that compare equal byte for byte
-			// can still hash differently.
-			return HashCode.Combine(Id, Type, Data);
+			// The array is hashed by content, so records that compare equal byte for byte hash alike.
+			var hash = new HashCode();
+			hash.Add(Id);
+			hash.Add(Type);
+			if (Data != null)
+				foreach (var b in Data)
+					hash.Add(b);
+			return hash.ToHashCode();
 		}
 	}
 
