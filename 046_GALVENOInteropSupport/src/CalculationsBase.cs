@@ -21,8 +21,7 @@ namespace GALVENO.InteropSupport
     public abstract class CalculationsBase
     {
         /// <summary>
-        /// This is protected so derived classes can set it. The base constructor reads it when it
-        /// builds cssFactory.
+        /// This is protected so derived classes can set it. It is read when cssFactory is built.
         /// </summary>
         protected IMaterialFactory matFactory;
         private ContainerStorage contStorage;
@@ -48,10 +47,9 @@ namespace GALVENO.InteropSupport
             this.concreteSetup = concreteSetup;
             this.memberData = memberData;
 
-            // The factory is handed whatever matFactory holds at this moment. Nothing shown
-            // assigns matFactory before this line, and assigning it later does not reach the
-            // factory built here.
-            this.cssFactory = new CssFactory(this.matFactory, contStorage);
+            // Derived classes set matFactory after this constructor has run, so the factory is
+            // built on first use unless matFactory is already set here.
+            this.cssFactory = this.matFactory != null ? new CssFactory(this.matFactory, contStorage) : null;
             // These creators get no container storage, unlike cssFactory. They do not share the
             // storage passed to this constructor.
             this.longReinfCreator = new LongReinfLayerCreator((IContainerStorage)null);
@@ -68,6 +66,8 @@ namespace GALVENO.InteropSupport
         {
             get
             {
+                if (this.cssFactory == null)
+                    this.cssFactory = new CssFactory(this.matFactory, this.contStorage);
                 return this.cssFactory;
             }
         }
