@@ -420,6 +420,7 @@ public  class StagedSectionCalculationECEN : CalculationsBase
         {
             inpLoad.LoadImpulse = inten;
             inpLoad.Time = timeInstallation;
+            return;
         }
 
         IList<ElementBase> list = new List<ElementBase>();
@@ -453,16 +454,18 @@ public  class StagedSectionCalculationECEN : CalculationsBase
             inpLoad.LoadImpulse = losses;
             inpLoad.Time = timeInstallation;
         }
-
-        IList<ElementBase> list = new List<ElementBase>();
-        list.Add(tendon as ElementBase);
-        inpLoad = new InputLoadInComponent();
-        inpLoad.Components = list.ToArray();
-        inpLoad.LoadImpulse = losses;
-        inpLoad.Time = timeInstallation;
-        inpLoad.LoadType = LoadType.TendonStress;
-        inpLoad.CombiType = CombinationType.WithNonExceedProbabilityS;
-        inputLoadsActionStages.TendonStress.Add(inpLoad);
+        else
+        {
+            IList<ElementBase> list = new List<ElementBase>();
+            list.Add(tendon as ElementBase);
+            inpLoad = new InputLoadInComponent();
+            inpLoad.Components = list.ToArray();
+            inpLoad.LoadImpulse = losses;
+            inpLoad.Time = timeInstallation;
+            inpLoad.LoadType = LoadType.TendonStress;
+            inpLoad.CombiType = CombinationType.WithNonExceedProbabilityS;
+            inputLoadsActionStages.TendonStress.Add(inpLoad);
+        }
 
         // Each call adds this tendon's primary force to the single PrestressOthers load for the
         // installation time, creating that load with zero forces if none exists. Nothing is ever
@@ -495,16 +498,18 @@ public  class StagedSectionCalculationECEN : CalculationsBase
             inpLoad.LoadImpulse = losses;
             inpLoad.Time = timeInstallation;
         }
-
-        IList<ElementBase> list = new List<ElementBase>();
-        list.Add(tendon as ElementBase);
-        inpLoad = new InputLoadInComponent();
-        inpLoad.Components = list.ToArray();
-        inpLoad.LoadImpulse = losses;
-        inpLoad.Time = timeInstallation;
-        inpLoad.LoadType = LoadType.TendonStress;
-        inpLoad.CombiType = CombinationType.WithNonExceedProbabilityS;
-        inputLoadsActionStages.TendonStress.Add(inpLoad);
+        else
+        {
+            IList<ElementBase> list = new List<ElementBase>();
+            list.Add(tendon as ElementBase);
+            inpLoad = new InputLoadInComponent();
+            inpLoad.Components = list.ToArray();
+            inpLoad.LoadImpulse = losses;
+            inpLoad.Time = timeInstallation;
+            inpLoad.LoadType = LoadType.TendonStress;
+            inpLoad.CombiType = CombinationType.WithNonExceedProbabilityS;
+            inputLoadsActionStages.TendonStress.Add(inpLoad);
+        }
 
         // Same accumulation as the losses overload. The primary force comes from the stress passed
         // here, which is the stress after transfer.
@@ -538,6 +543,7 @@ public  class StagedSectionCalculationECEN : CalculationsBase
         {
             inpLoad.LoadImpulse = inten;
             inpLoad.Time = timeInstallation;
+            return;
         }
 
         IList<ElementBase> list = new List<ElementBase>();
