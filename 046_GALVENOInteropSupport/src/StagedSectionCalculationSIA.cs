@@ -381,6 +381,7 @@ namespace GALVENO.InteropSupport
 			{
 				impulse.LoadImpulse = force;
 				impulse.Time = timeInstallation;
+				return;
 			}
 			IList<GALVENO.DataModel.ElementBase> reinforcements = new List<GALVENO.DataModel.ElementBase>();
 			reinforcements.Add(reinforcement as GALVENO.DataModel.ElementBase);
@@ -406,6 +407,7 @@ namespace GALVENO.InteropSupport
 			{
 				impulse.LoadImpulse = force;
 				impulse.Time = timeInstallation;
+				return;
 			}
 			IList<GALVENO.DataModel.ElementBase> tendons = new List<GALVENO.DataModel.ElementBase>();
 			tendons.Add(tendon as GALVENO.DataModel.ElementBase);
@@ -440,6 +442,7 @@ namespace GALVENO.InteropSupport
 			{
 				impulse.LoadImpulse = force;
 				impulse.Time = timeInstallation;
+				return;
 			}
 			IList<GALVENO.DataModel.ElementBase> tendons = new List<GALVENO.DataModel.ElementBase>();
 			tendons.Add(tendon as GALVENO.DataModel.ElementBase);
@@ -473,6 +476,7 @@ namespace GALVENO.InteropSupport
 			{
 				impulse.LoadImpulse = force;
 				impulse.Time = timeInstallation;
+				return;
 			}
 			IList<GALVENO.DataModel.ElementBase> tendons = new List<GALVENO.DataModel.ElementBase>();
 			tendons.Add(tendon as GALVENO.DataModel.ElementBase);
