@@ -298,7 +298,7 @@ namespace GALVENO.InteropSupport
             var modelFactory = new ModelCreatorFactorySIA(setup as ICalculationSetup);
             var rectModelFactory = new Services.Concrete.SectionModel.ReinforcedSectModelFactory(modelFactory);
             var checkCreepShrinkage = new GALVENO.Services.Concrete.ServicePoint.Calculations.SIA.CalculateCreepAndShrinkageSIA(ConcreteSetup as IConcSetupSIA, ProjectDataConcrete as IProjectDataConcreteSIA, ProjectData, rectModelFactory);
-            var calcInput = new CalculationInputParam(section as IReinforcedSection, inputLoads.LoadsInSection, MemberData, 0, 0, 2.4192E+06);
+            var calcInput = new CalculationInputParam(section as IReinforcedSection, inputLoads.LoadsInSection, MemberData, 0, 0, checkTime);
             return checkCreepShrinkage.Calculate(calcInput);
         }
         
