@@ -153,9 +153,8 @@ namespace PrideZa.ConnectionCheck
                     // The force is negated so it is stored as the action on the concrete rather
                     // than on the rod; Add throws if a load case id is set twice.
                     this.InternalForcesGCS.Add(item.Key, -vectorGCS);
-                    // Shear components come from the negated GCS vector while N stays in the
-                    // bolt's own sense.
-                    this.InternalForces.Add(item.Key, new InternalForce(boltInternalForces.FirstOrDefault().N, -vectorGCS.DirectionY, -vectorGCS.DirectionZ));
+                    // N and the shear components all stay in the bolt's local axes and own sense.
+                    this.InternalForces.Add(item.Key, new InternalForce(boltInternalForces.FirstOrDefault().N, qy, qz));
                 }
             }
         }
