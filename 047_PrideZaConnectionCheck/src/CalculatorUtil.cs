@@ -767,7 +767,7 @@ namespace PrideZa.ConnectionCheck
 		{
 			if(IsCrossSectionCircular(crossSection))
 			{
-				return (crossSection.Components.Items.FirstOrDefault().Geometry as CssSteelCircularHollow).Radius;
+				return (crossSection.Components.Items.First(c => c.Geometry is CssSteelCircularHollow).Geometry as CssSteelCircularHollow).Radius;
 			}
 			return null;
 		}
