@@ -71,10 +71,10 @@ public class DetailingConstraintsAISC : IDetailingConstraints
 		{
 			return thickness;
 		}
-		// Between 3/16 and 1/4 in the leg is capped at 3/16 in.
-		if (thickness <= 0.25 * 0.0254)
+		// Below 1/4 in the leg may also equal the plate thickness.
+		if (thickness < 0.25 * 0.0254)
 		{
-			return 3.0 / 16 * 0.0254;
+			return thickness;
 		}
 		// Thicker edges lose 1/16 in. Example: a 1/2 in plate gives 7/16 in, about 11.1 mm.
 		return thickness - 1.0 / 16 * 0.0254;
