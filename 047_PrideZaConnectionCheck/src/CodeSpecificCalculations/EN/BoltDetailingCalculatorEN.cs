@@ -70,7 +70,7 @@ namespace PrideZa.ConnectionCheck.CodeSpecificCalculations.EN
                 {
                     maximumThicknesses.Add((connectorGridPart, BoltDetailingConstraints.GetMaximumPlateThicknessConsideringDuctility(connectorGridPart, CurrentConnector)));
                 }
-                (IOpenConnectorGridPart gridPart, double thickness) maxThicknessData = maximumThicknesses.MinByCustom(x => x.gridPart.Plate.Thickness / x.endDistance);
+                (IOpenConnectorGridPart gridPart, double thickness) maxThicknessData = maximumThicknesses.MinByCustom(x => -(x.gridPart.Plate.Thickness / x.endDistance));
                 if (maxThicknessData.gridPart.Plate.Thickness.IsGreater(maxThicknessData.thickness, 1e-06))
                 {
                     BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckMaximumPlateThicknessForBoltsConsideringDuctility(maxThicknessData.gridPart.Plate, maxThicknessData.thickness));
