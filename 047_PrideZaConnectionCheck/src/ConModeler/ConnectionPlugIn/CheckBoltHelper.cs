@@ -95,15 +95,15 @@ namespace ConModeler.ConnectionPlugIn
                             //stage 1.1) edge distances in bearing direction ei1
                             //consider bolt shear system with X by v (shear force)
                             //e1 for connected object
-                            var boltShear1 = BoltShearSystem(bearingForce, boltLCS[boltId]);
+                            var boltShear1 = posF > 0.0001 ? BoltShearSystem(bearingForce, boltLCS[boltId]) : null;
                             double e1;
                             ISegment3D contributingSegment;
                             //select closest edge in X direction
                             IList<ISegment3D> allSegments;
-                            // If no edge crossing is found, e1 still counts and is added as 0.
-                            // edgeDists can therefore hold fewer entries than intDist only if the
-                            // method returns false.
-                            if (GetEdgeInBearingDirectionX(actualPlate.Geometry.Outline, boltShear1, out e1, out contributingSegment, out allSegments))
+                            // Nothing is added when the part carries no shear or when no edge
+                            // crossing is found, so edgeDists can hold fewer entries than the
+                            // number of parts.
+                            if (posF > 0.0001 && GetEdgeInBearingDirectionX(actualPlate.Geometry.Outline, boltShear1, out e1, out contributingSegment, out allSegments))
                             {
                                 edgeDists.Add(e1);
                             };
@@ -369,7 +369,7 @@ namespace ConModeler.ConnectionPlugIn
                     }
                 }
             }
-            return e1 >= 0;
+            return e1 > 0;
         }
         /// <summary>
         /// get distance between bolt center a neighbour bolts
@@ -421,8 +421,7 @@ namespace ConModeler.ConnectionPlugIn
         public static IMatrix44 BoltShearSystem(Vector3D forceVector, IMatrix44 bushLCS)
         {
             var bearingForceShearAction = new Vector3D(0, forceVector.DirectionY, forceVector.DirectionZ);// forces are supposed to be in grid LCS 
-            // Normalize fails or is degenerate for zero shear. Callers guard with posF > 0.0001,
-            // except stage 1, which does not.
+            // Normalize fails or is degenerate for zero shear. Callers guard with posF > 0.0001.
             var aXShear = bushLCS.TransformToGCS(bearingForceShearAction.Normalize);
             // The second axis is the cross product of the bolt's local X with the shear direction.
             var oy = bushLCS.AxisX * aXShear;
