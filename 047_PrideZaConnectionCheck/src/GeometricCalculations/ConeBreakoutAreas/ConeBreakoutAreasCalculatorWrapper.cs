@@ -39,8 +39,8 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
         private IList<AnchorBatch> PryoutBatchesOfGridAnchors { get; set; }
 
         /// <summary>
-        /// Shared across calls: each Get*Values method writes into this single instance, so a
-        /// returned object reflects whatever the last query filled in.
+        /// Replaced by a new instance at the start of each query; each Get*Values method writes
+        /// into the instance of the current query.
         /// </summary>
         private AnchorGeometryData currentAnchorGeometryData = new AnchorGeometryData();
 
@@ -368,6 +368,7 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
         {
             this.currentAnchor = currentAnchor;
             this.currentLoadCaseId = currentLoadCaseId;
+            this.currentAnchorGeometryData = new AnchorGeometryData();
 
             // The code-specific check chooses which Get* methods fill the result for this anchor
             // and load case.
