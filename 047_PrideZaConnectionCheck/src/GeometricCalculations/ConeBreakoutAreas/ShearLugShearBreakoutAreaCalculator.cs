@@ -47,6 +47,7 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
         {
             // The four corners are the lug cross-section bounds, rotated by the lug rotation in
             // the grid plane and then moved to global coordinates.
+            pointGeoms.Clear();
             foreach (var vertexInIronLCS in ConvertRectToVertices(shearIron))
             {
                 var vertexInGCS = anchorGrid.LCS.TransformToGCS(vertexInIronLCS);
