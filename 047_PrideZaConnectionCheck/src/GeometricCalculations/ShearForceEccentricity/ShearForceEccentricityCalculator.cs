@@ -91,7 +91,7 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ShearForceEccentricity
                         {
                             // Torsion share grows with distance from the centre: M_X x R_j /
                             // sum(R^2), acting perpendicular to the radius.
-                            M = (M_X * R_j / totalSum * rJ);
+                            M = (M_X / totalSum * rJ);
                         }
 
                         var V_h = M;
