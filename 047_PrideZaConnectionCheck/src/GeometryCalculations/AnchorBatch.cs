@@ -392,7 +392,7 @@ namespace PrideZa.ConnectionCheck.GeometryCalculations
         /// </summary>
         public void CalculateTensionForceEccentricity(int loadCaseId)
         {
-            IList<AnchorGeometry> tensionAnchors = GetTensionedAnchorGeoms();
+            IList<AnchorGeometry> tensionAnchors = GetTensionedAnchorGeoms(loadCaseId);
             IMatrix44 crtBlockLCS = GetConcreteBlock().LCS;
             double averageX = tensionAnchors.Average(a => crtBlockLCS.TransformToLCS(a.PositionInGCS).X);
             double averageY = tensionAnchors.Average(a => crtBlockLCS.TransformToLCS(a.PositionInGCS).Y);
