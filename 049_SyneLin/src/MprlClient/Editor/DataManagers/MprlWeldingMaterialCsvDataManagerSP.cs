@@ -75,10 +75,10 @@ namespace SyneLin.MprlClient.Editor.DataManagers
                     var record = new List<string>
                     {
                         //Value
+                        (materialBase.UnitMass / 1).ToString("G",formatter),
                         (materialBase.E / 1e6).ToString("G",formatter),
                         (materialBase.G / 1e6).ToString("G",formatter),
                         (materialBase.Poisson / 1).ToString("G",formatter),
-                        (materialBase.UnitMass / 1).ToString("G",formatter),
                         (weldMaterialBase.Fu / 1e6).ToString("G",formatter),
                         mprlMaterial.FlatPosition.ToString(),
                         mprlMaterial.WeldingType.ToString()
