@@ -196,8 +196,8 @@ namespace SyneLin.MprlClient.Editor.Util
 						((Number)ReadProperty(csData.Data, nameof(ICssDimensionISection) + "." + nameof(ICssDimensionISection.tf)) / 0.001).ToString("G", format),
 						((Number)ReadProperty(csData.Data, nameof(ICssDimensionISection) + "." + nameof(ICssDimensionISection.tw)) / 0.001).ToString("G", format),
 						((Number)ReadProperty(csData.Data, nameof(ICssDimensionISection) + "." + nameof(ICssDimensionISection.rw)) / 0.001).ToString("G", format),
-						((Number)ReadProperty(csData.Data, "ICssDimensionISection.rf") / 0.001).ToString("G", format),
-						((Number)ReadProperty(csData.Data, "ICssDimensionISection.taperF") / 1d).ToString("G", format)
+						((Number)ReadProperty(csData.Data, nameof(ICssDimensionISection) + "." + nameof(ICssDimensionISection.r1)) / 0.001).ToString("G", format),
+						((Number)ReadProperty(csData.Data, nameof(ICssDimensionISection) + "." + nameof(ICssDimensionISection.tapperF)) / 1d).ToString("G", format)
 					};
 					list.Add(row2);
 				}
@@ -330,7 +330,7 @@ namespace SyneLin.MprlClient.Editor.Util
 						((Number)ReadProperty(csData.Data, nameof(ICssDimensionAngle) + "." + nameof(ICssDimensionAngle.D)) / 0.001).ToString("G", format),
 						((Number)ReadProperty(csData.Data, nameof(ICssDimensionAngle) + "." + nameof(ICssDimensionAngle.t)) / 0.001).ToString("G", format),
 						((Number)ReadProperty(csData.Data, nameof(ICssDimensionAngle) + "." + nameof(ICssDimensionAngle.rw)) / 0.001).ToString("G", format),
-						((Number)ReadProperty(csData.Data, "ICssDimensionAngle.rf") / 0.001).ToString("G", format)
+						((Number)ReadProperty(csData.Data, nameof(ICssDimensionAngle) + "." + nameof(ICssDimensionAngle.r2)) / 0.001).ToString("G", format)
 
 					};
 					list.Add(row2);
