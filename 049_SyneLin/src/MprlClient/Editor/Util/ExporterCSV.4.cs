@@ -591,7 +591,7 @@ namespace SyneLin.MprlClient.Editor.Util
                         ((double)ReadProperty(data.Data, "IMprlMaterial.ThermalExpansion") / 1.0).ToString("G", usCulture),
                         ((double)ReadProperty(data.Data, "IMprlMaterial.ThermalConductivity") / 1e-6).ToString("G", usCulture),
                         ((double)ReadProperty(data.Data, "IMprlMatConcreteACI.Fc") / 1e+6).ToString("G", usCulture),
-                        ((double)ReadProperty(data.Data, "IMprlMatConcreteACI.Epsc3") / 1e-4).ToString("G", usCulture)
+                        ((double)ReadProperty(data.Data, "IMprlMatConcreteACI.Eps_0")).ToString("G", usCulture)
                     };
                         list.Add(row);
                     }
@@ -649,10 +649,10 @@ namespace SyneLin.MprlClient.Editor.Util
                         ((double)ReadProperty(data.Data, "IMprlMaterial.SpecificHeat") / 1.0).ToString("G", usCulture),
                         ((double)ReadProperty(data.Data, "IMprlMaterial.ThermalExpansion") / 1.0).ToString("G", usCulture),
                         ((double)ReadProperty(data.Data, "IMprlMaterial.ThermalConductivity") / 1e-6).ToString("G", usCulture),
-                        ((double)ReadProperty(data.Data, "IMprlMaterialConcreteIND.Fck") / 1e+6).ToString("G", usCulture),
                         ((double)ReadProperty(data.Data, "IMprlMatConcreteGFRP.Ecm") / 1e+6).ToString("G", usCulture),
-                        ((double)ReadProperty(data.Data, "IMprlMatConcreteGFRP.Epsc2") / 1e-4).ToString("G", usCulture),
-                        ((double)ReadProperty(data.Data, "IMprlMatConcreteGFRP.Epscu2") / 1e-4).ToString("G", usCulture)
+                        ((double)ReadProperty(data.Data, "IMprlMaterialConcreteIND.Fck") / 1e+6).ToString("G", usCulture),
+                        ((double)ReadProperty(data.Data, "IMprlMatConcreteGFRP.Epsc2") / 1.0).ToString("G", usCulture),
+                        ((double)ReadProperty(data.Data, "IMprlMatConcreteGFRP.Epscu2") / 1.0).ToString("G", usCulture)
                     };
                         list.Add(row);
                     }
