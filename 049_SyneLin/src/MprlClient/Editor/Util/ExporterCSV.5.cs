@@ -206,9 +206,8 @@ namespace SyneLin.MprlClient.Editor.Util
                     "\"enum\"", // RelaxationTableType
                     "\"-\"" // NumberOfWires
                 });
-                // These coefficients are fixed literals rather than values formatted with
-                // numberFormat, so they appear exactly as written whatever decimal separator is
-                // configured.
+                // As in the ECEN block, the fractional coefficients pass through Double so they
+                // follow the configured number format.
                 ret.Add(new System.Collections.Generic.List<System.String>() {
                     "\"UnitCoeff\"",
                     String.Empty,
@@ -218,12 +217,12 @@ namespace SyneLin.MprlClient.Editor.Util
                     "1", // unit mass
                     "1", // specific heat
                     "1", // ThermalExpansion
-                    "1,00E-006", // ThermalConductivity
-                    "0,001", // Diameter
-                    "0,000001", // Area
+                    Double(0.000001), // ThermalConductivity
+                    Double(0.001), // Diameter
+                    Double(0.000001), // Area
                     "1000000", // Fpy 
                     "1000000", // Fpu
-                    "0,0001", // Epspu
+                    Double(0.0001), // Epspu
                     String.Empty, // Type
                     String.Empty, // SurfaceCharacteristic
                     String.Empty, // Production
@@ -508,8 +507,8 @@ namespace SyneLin.MprlClient.Editor.Util
                             ((double)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Area") / 0.000001).ToString("G", numberFormat), // Area
                             // zaklad
                             ((double)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Fpy") / 1000000).ToString("G", numberFormat), // Fpy
-                            ((double)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Fpt") / 1000000).ToString("G", numberFormat), // Fpt
-                            ((double)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Epspt") / 0.0001).ToString("G", numberFormat), // Epspt
+                            ((double)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Fpu") / 1000000).ToString("G", numberFormat), // Fpu
+                            ((double)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Epspu") / 0.0001).ToString("G", numberFormat), // Epspu
                             ((int)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Type")).ToString(), // Type
                             ((int)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.SurfaceCharacteristic")).ToString(), // SurfaceCharacteristic
                             ((int)ReadProperty(elementData.Data, "IMprlSteelStrandsACI.Production")).ToString(), // Production
