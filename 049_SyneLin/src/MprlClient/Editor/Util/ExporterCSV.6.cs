@@ -159,7 +159,7 @@ namespace SyneLin.MprlClient.Editor.Util {
 						List<string> rowACI = new List<string> { Quotation(el.Name), Quotation(el.UniqueElementId.ToString("B")), ((double)ReadProperty(dataEl.Data, "IMprlMaterial.E") / 1E6).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterial.G") / 1E6).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterial.Poisson") / 1d).ToString("G", numberFormat),
 							((double)ReadProperty(dataEl.Data, "IMprlMaterial.UnitMass") / 1d).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterial.SpecificHeat") / 1d).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterial.ThermalExpansion") / 1d).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterial.ThermalConductivity") / 1E-6).ToString("G", numberFormat),
 
-							((double)ReadProperty(dataEl.Data, "IMprlMaterialReinforcementACI.Fy") / 1E6).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterialReinforcementACI.Ft") / 1E6).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterialReinforcementACI.Epssu") / 1E-4).ToString("G", numberFormat)
+							((double)ReadProperty(dataEl.Data, "IMprlMaterialReinforcementACI.Fy") / 1E6).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterialReinforcementACI.Fu") / 1E6).ToString("G", numberFormat), ((double)ReadProperty(dataEl.Data, "IMprlMaterialReinforcementACI.Epssu") / 1E-4).ToString("G", numberFormat)
 							};
 						rows.Add(rowACI);
 					} else if (countryCode == CountryCode.GFRP) {
