@@ -77,7 +77,7 @@ namespace SyneLin.MprlClient.Editor.Util
             // The directory part of the path is created if it does not exist. A bare file name
             // with no directory gives a null or empty path here.
             string path = Path.GetDirectoryName(fileName);
-            if (!Directory.Exists(path))
+            if (!String.IsNullOrEmpty(path) && !Directory.Exists(path))
                 Directory.CreateDirectory(path);
 
             // but we will export name of the table (non translated name) !!!
@@ -125,8 +125,8 @@ namespace SyneLin.MprlClient.Editor.Util
         }
 
         /// <summary>
-        /// Fills tblData from the storage. Returns false when the table has no properties or no
-        /// first element.
+        /// Fills tblData from the storage. Returns false when the table has no properties, no
+        /// first element, or no rows can be built for it.
         /// </summary>
         static bool GetTableData(Guid uniqueTableID, IStorage storage, out TableData tblData )
         {
@@ -157,8 +157,8 @@ namespace SyneLin.MprlClient.Editor.Util
             if (elementForTableType == null) // We can not read table meta specific data for such a systems where you can add empty ("EMPTY") table.
                 return false;
 
-            // A table whose first element matches none of these kinds leaves Rows null while still
-            // returning true, and the caller then fails when it walks the rows.
+            // A table whose first element matches none of these kinds leaves Rows null, and it is
+            // then treated as not exportable.
             if (elementForTableType is IMprlMaterial material)
                 tblData.Rows  = CreateMaterialTableData(storage, items, material.MaterialType);
             else if (elementForTableType is IMprlCrossSection crossSection)
@@ -167,6 +167,9 @@ namespace SyneLin.MprlClient.Editor.Util
                 tblData.Rows = CreateFastenerTableData(storage, items, fastener.TypeOfFastener);
             else if (elementForTableType is ISteelPlateThickness)
                 tblData.Rows = CreatePlateThicknessTableData(storage, items);
+
+            if (tblData.Rows == null)
+                return false;
 
             return true;
         }
