@@ -40,6 +40,7 @@ namespace SyneLin.MprlClient.Editor.ViewModel
     /// </summary>
     public void PerformAdd(AddMprlElementDataToUserDbArg addMprlElementDataArguments)
     {
+      myResult = null;
       _filter = CreateFilter(addMprlElementDataArguments);
 
       _storage = StorageManager.Instance.GetStorageByType(StorageType.Database);
@@ -256,6 +257,11 @@ namespace SyneLin.MprlClient.Editor.ViewModel
           if (pinData != null)
           {
             return "PIN";
+          }
+
+          if (data_countryCode == null)
+          {
+            break;
           }
 
           // Eurocode maps to "EC"; any other country code is used as the table name as it stands.
