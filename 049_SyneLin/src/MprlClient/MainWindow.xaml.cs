@@ -215,6 +215,11 @@ namespace SyneLin.MprlClient
                     this.tab1.Visibility = Visibility.Visible;
                     this.tab2.Visibility = Visibility.Collapsed;
                     this.tab1.Header = Properties.Resources.StressStrainDiagram;
+                    if (this.tab2.IsSelected)
+                    {
+                        this.tab2.IsSelected = false;
+                        this.tab1.IsSelected = true;
+                    }
                     this.graphicTab.Visibility = Visibility.Visible;
                     this.strandPresenterSIA.CreateScene(eNew.Element as IMprlSteelStrandsSIA);
 
