@@ -75,24 +75,25 @@ namespace SyneLin.MprlClient.ViewModel
 			// at each of the first levels of the tree that exist.
 			if (TreeViewModel.TreeRoot.Count > 0)
 			{
-				SelectedTableHeader = TreeViewModel.TreeRoot.First();
+				TreeItemVM rootItem = TreeViewModel.TreeRoot.First();
 
 
-				SelectedTableHeader.IsExpanded = true;
+				rootItem.IsExpanded = true;
 
-				if (SelectedTableHeader.Children.Count > 0)
+				if (rootItem.Children.Count > 0)
 				{
-					SelectedTableHeader.Children[0].IsExpanded = true;
-					SelectedTableHeader.Children[0].IsSelected = true;
+					rootItem.Children[0].IsExpanded = true;
+					rootItem.Children[0].IsSelected = true;
 
-					if (SelectedTableHeader.Children[0].Children.Count > 0)
+					if (rootItem.Children[0].Children.Count > 0)
 					{
-						SelectedTableHeader.Children[0].Children[0].IsSelected = true;
-						SelectedTableHeader.Children[0].Children[0].IsExpanded= true;
+						rootItem.Children[0].Children[0].IsSelected = true;
+						rootItem.Children[0].Children[0].IsExpanded= true;
 
-						if (SelectedTableHeader.Children[0].Children[0].Children.Count > 0)
+						if (rootItem.Children[0].Children[0].Children.Count > 0)
 						{
-							SelectedTableHeader.Children[0].Children[0].Children[0].IsSelected = true;
+							rootItem.Children[0].Children[0].Children[0].IsSelected = true;
+							SelectedTableHeader = rootItem.Children[0].Children[0].Children[0];
 						}
 					}
 				}
