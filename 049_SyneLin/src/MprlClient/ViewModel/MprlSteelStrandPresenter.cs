@@ -288,10 +288,10 @@ public class MprlSteelStrandPresenter
         if (ratio.IsZero())
             return 0;
 
-        // Loss fraction for a stress ratio: k1 * ro1000 * e^(k2*ratio) * 500^(0.75*(1-ratio)) *
-        // 1e-5. With class 2 values (ro1000 0.025, k1 0.66, k2 9.1) at ratio 1 the last power is
-        // 1, giving 0.66 * 0.025 * e^9.1 * 1e-5, about 0.0015.
-        return k1 * ro1000 * Math.Exp(k2 * ratio) * Math.Pow(500, 0.75 * (1 - ratio)) * 0.00001;
+        // Loss fraction for a stress ratio: k1 * (ro1000 * 100) * e^(k2*ratio) * 500^(0.75*(1-ratio)) *
+        // 1e-5, with ro1000 given as a fraction and used in percent. With class 2 values (ro1000 0.025,
+        // k1 0.66, k2 9.1) at ratio 1 the last power is 1, giving 0.66 * 2.5 * e^9.1 * 1e-5, about 0.15.
+        return k1 * (ro1000 * 100) * Math.Exp(k2 * ratio) * Math.Pow(500, 0.75 * (1 - ratio)) * 0.00001;
     }
 
     private void DrawTextStressStrain(GraphSetting graphSetting, Scene2D scene)
@@ -531,7 +531,7 @@ public class MprlSteelStrandPresenter
                 // RelaxationUser is dereferenced without a null check here, unlike
                 // GetRelaxationClass and GetRo1000, so a missing user entry throws.
                 GetRelaxationParams(mat, mat.RelaxationUser.RelaxationClass, out _, out double k1_, out double k2_);
-				// Unlike the universal branch, this one multiplies the user ro1000 by 100, and the
+				// Like the universal branch, this one multiplies the user ro1000 by 100; unlike it, the
 				// result is capped at 0.5. Math.Pow(500, 0) is 1, the ratio-1 case of the general
 				// formula.
 				return Math.Min(k1_ * (mat.RelaxationUser.Ro1000 * 100) * Math.Exp(k2_ * 1) * Math.Pow(500, 0) * 0.00001, 0.5);
