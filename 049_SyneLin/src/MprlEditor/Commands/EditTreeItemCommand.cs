@@ -44,11 +44,14 @@ namespace SyneLin.MprlEditor.Commands
                     var xmlStorage = storage as XamlStorage;
                     var data = xmlStorage.StorageData;
 
-                    // The name is applied even when the dialog is cancelled, because the dialog
-                    // result is never checked.
+                    // The name is applied only when the dialog is confirmed.
                     var errorMessage = new PropEditDialog2(null, _propertyPresenterFactory, null, item, true);
 
                     var dr = errorMessage.ShowDialog();
+                    if (dr != true)
+                    {
+                        return;
+                    }
 
                     if (item.Level == Level.Group)
                     {
