@@ -51,7 +51,7 @@ namespace SyneLin.MprlEditor.Util
             // file.
             for (int i = 6; i < tableGroupNameHeaders.Count(); i++)
             {
-                if (!ImportTableFromFile(storage, tableGroupDataFileName + "." + tableGroupNameHeaders[i] + ".txt", tableGroupDataFileName + "." + tableGroupNameHeaders[i] + ".bin", tblContainerVersion ))
+                if (!ImportTableFromFile(storage, tableGroupDataFileName + "." + tableGroupNameHeaders[i] + ".txt", tableGroupDataFileName + "." + tableGroupNameHeaders[i] + ".bin", tblContainerName ))
                     return false;
             }
             return true;
