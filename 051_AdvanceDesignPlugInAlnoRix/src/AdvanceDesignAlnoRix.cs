@@ -61,7 +61,7 @@ namespace AdvanceDesignPlugIn_AlnoRix
             driver.StartInfo.WorkingDirectory = Path.GetDirectoryName(CurrentAssemblyFolder);
 
             // Arguments for the driver process
-            driver.StartInfo.Arguments = $"{WindowsPorcessId} {fileName} \"{RemoveTrailingSlash(folderPath)}\" \"{projectName}\" {MainWindowHandle}";
+            driver.StartInfo.Arguments = $"{WindowsPorcessId} \"{fileName}\" \"{RemoveTrailingSlash(folderPath)}\" \"{projectName}\" {MainWindowHandle}";
 
             // Starting and waiting run on a pool thread so the host is never blocked. Start
             // failures are only logged, never rethrown to the caller.
