@@ -186,8 +186,8 @@ namespace PrideZa.ConnectionCheckIS.Calculators
 			if (GetPackingPlateThickness() &&
 				ctx.FillerPlatesPackTh > 0.006)
 			{
-				// (βpacking) = 1 – 0.0125·L_pack/d
-				ctx.BetaPacking = 1 - 0.0125 * ctx.ConnectorGripLength;
+				// (βpacking) = 1 – 0.0125·t_pack, with t_pack in mm
+				ctx.BetaPacking = 1 - 0.0125 * ctx.FillerPlatesPackTh * 1000;
 				return true;
 			}
 			return false;
