@@ -55,10 +55,9 @@ namespace PrideZa.ConnectionCheckIS.Calculators
 			ctx.Aeff = crtStressData.SupportingArea;
 			ctx.Aeff2 = crtStressData.StressArea;
 			ctx.Fck = crtBlock.Material.Fc;
-			// A null base plate gives thickness 0, but the next line's cast then makes the fy
-			// access throw.
+			// A null base plate gives thickness 0, and a missing or non-steel material gives fy 0.
 			ctx.BasePlateThickness = basePlate?.Thickness ?? 0;
-			ctx.BasePlateFy = (basePlate?.Material as GALVENO.StructModel.Libraries.Material.IMatSteel).fy;
+			ctx.BasePlateFy = (basePlate?.Material as GALVENO.StructModel.Libraries.Material.IMatSteel)?.fy ?? 0;
 			ctx.CrtCompCheckIS = crtCompCheckIS;
 		}
 
