@@ -286,6 +286,10 @@ namespace PrideZa.RemoteFemClient
 				ideaLogger.LogError($"Remote solver task failed : {e.GetDescription(10)}");
 				return false;
 			}
+			finally
+			{
+				await messagingService.DisconnectAsync();
+			}
 		}
 		
 	   #region IDisposable
