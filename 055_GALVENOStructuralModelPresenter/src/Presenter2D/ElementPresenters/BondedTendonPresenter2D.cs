@@ -385,9 +385,10 @@ namespace GALVENO.StructuralModelPresenter.Presenter2D.ElementPresenters
             // The curve is drawn as straight chords in steps of 0.05 in t, about 20 of them.
             double step = 0.05;
             System.Windows.Point pointLocal = Matrix.Transform(curve.GetPoint(0.0));
-            // Repeated floating-point addition can leave t just above 1.0 on the final step, so
-            // the end of the curve may not be drawn.
-            for(double t = step; t <= 1.0; t += step) {
+            // t is computed from an integer step count so the final step lands exactly on 1.0.
+            int stepCount = (int)Math.Round(1.0 / step);
+            for(int i = 1; i <= stepCount; i++) {
+                double t = (double)i / stepCount;
                 System.Windows.Point pointLocaltransformed = Matrix.Transform(curve.GetPoint(t));
                 dc.DrawLine(pointLocal, pointLocaltransformed, pen);
                 pointLocal = pointLocaltransformed;
