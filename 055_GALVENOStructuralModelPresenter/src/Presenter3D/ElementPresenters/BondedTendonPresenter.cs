@@ -38,7 +38,7 @@ namespace GALVENO.StructuralModelPresenter.Presenter3D.ElementPresenters
         private StructuralModelPresenterSetup setup;
 
         /// <summary>
-        /// This constructor leaves setup null, and both Color and TypeStrategy dereference it.
+        /// This constructor leaves setup null, so Color and TypeStrategy use their defaults.
         /// </summary>
         internal BondedTendonPresenter(IBondedTendon tendon)
         {
@@ -59,7 +59,7 @@ namespace GALVENO.StructuralModelPresenter.Presenter3D.ElementPresenters
             {
                 // Falls back to opaque blue when there are no palette settings or no
                 // PostTensionMainBar item.
-                if (setup.PaletteSettings != null)
+                if (setup != null && setup.PaletteSettings != null)
                 {
                     var paletteItem = setup.PaletteSettings.PaletteItems.Find(it => it.PaletteSettingItem == Services.Setup.PaletteSettingItem.PostTensionMainBar);
                     if (paletteItem != null)
@@ -132,9 +132,8 @@ namespace GALVENO.StructuralModelPresenter.Presenter3D.ElementPresenters
         {
             get
             {
-                // Identifies this presenter instance, not the tendon. Because the instance is
-                // reused, tendons of the same type get the same value.
-                return this.GetHashCode();
+                // Identifies the tendon currently bound, not this reused presenter instance.
+                return this.Tendon.GetHashCode();
             }
         }
 
@@ -403,7 +402,7 @@ namespace GALVENO.StructuralModelPresenter.Presenter3D.ElementPresenters
         /// </summary>
         private Enum GetPolylineStrategy()
         {
-            if (setup.ViewSettings != null)
+            if (setup != null && setup.ViewSettings != null)
             {
                 switch (setup.ViewSettings.ViewMember1D)
                 {
