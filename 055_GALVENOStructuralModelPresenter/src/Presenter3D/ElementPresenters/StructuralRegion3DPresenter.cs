@@ -135,11 +135,11 @@ namespace GALVENO.StructuralModelPresenter.Presenter3D.ElementPresenters {
 		}
 
 		/// <summary>
-		/// The cast yields whatever PolylineStrategyTypes member has value 1, and
+		/// The cast yields whatever RegionStrategyTypes member has value 1, and
 		/// StrategyFactory.GetRegionStrategy receives that value.
 		/// </summary>
 		private System.Enum RegionStrategy() {
-			return (PolylineStrategyTypes)1;
+			return (RegionStrategyTypes)1;
 		}
 		#endregion
 
