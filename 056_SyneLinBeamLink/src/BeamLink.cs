@@ -77,8 +77,8 @@ namespace SyneLin.BeamLink
             try
             {
                 // The shared container is built only once per AppDomain. If something else has
-                // already set it, the registrations and the working folder below are skipped and
-                // the existing container is used as it is.
+                // already set it, the registrations below are skipped and the existing container
+                // is used as it is. The working folder is set in either case.
                 if (SharedAppData.Container == null)
                 {
                     var container = new UnityContainer().AddIdeaDiagnostics();
@@ -97,14 +97,14 @@ namespace SyneLin.BeamLink
                     container.RegisterInstance(mprlManager);
 
                     MprlSimpleService.InitializeDataStorage(StorageManager.DefaultStorageType);
+                }
 
-                    // Project files and their temp folders live in a fixed "BeamLink" folder under
-                    // the main temp directory. StartIdeaBeam watches and opens projects there.
-                    ConnectionLinkWorkingDir = Path.Combine(IdeaProject.MainTempDirectory, "BeamLink");
-                    if (!Directory.Exists(ConnectionLinkWorkingDir))
-                    {
-                        Directory.CreateDirectory(ConnectionLinkWorkingDir);
-                    }
+                // Project files and their temp folders live in a fixed "BeamLink" folder under
+                // the main temp directory. StartIdeaBeam watches and opens projects there.
+                ConnectionLinkWorkingDir = Path.Combine(IdeaProject.MainTempDirectory, "BeamLink");
+                if (!Directory.Exists(ConnectionLinkWorkingDir))
+                {
+                    Directory.CreateDirectory(ConnectionLinkWorkingDir);
                 }
             }
             catch (Exception)
@@ -692,8 +692,8 @@ namespace SyneLin.BeamLink
             // An empty brand means the brand comes from the config file alone.
             LoadResources("");
 
-            // The path has no ".dll" extension here, unlike the other overload.
-            IStructModelGenerator generator = (IStructModelGenerator)(Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "SyneLin.StucturalModelFromOpenModel")).CreateInstance("SyneLin.StucturalModelFromOpenModel.IDEAOpenFormatModelGenerator", true));
+            // The generator is loaded from the install folder, as in the other overload.
+            IStructModelGenerator generator = (IStructModelGenerator)(Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "SyneLin.StucturalModelFromOpenModel.dll")).CreateInstance("SyneLin.StucturalModelFromOpenModel.IDEAOpenFormatModelGenerator", true));
 
             string fullprojFullName = null;
             // As above, names of two characters or fewer are ignored.
