@@ -162,7 +162,12 @@ namespace Lorvara.TSDCellbeam
             MemoryStream result;
             using (var cryptoStream = new CryptoStream(fsIn, rjmgd.CreateDecryptor(bKey, bKey), CryptoStreamMode.Read))
             {
-                int num = cryptoStream.Read(buffer, 0, buffer.Length);
+                int num = 0;
+                int read;
+                while ((read = cryptoStream.Read(buffer, num, buffer.Length - num)) > 0)
+                {
+                    num += read;
+                }
                 result = new MemoryStream(buffer, 0, num);
             }
             return result;
