@@ -47,14 +47,19 @@ namespace GALVENO.Geometry3D.GeometryModel
         }
 
         /// <summary>
-        /// Initialize is not called here, so Height1 to Height3, Radius and Scale stay 0 rather
-        /// than being copied from the source.
+        /// Initialize is not called here; Height1 to Height3, Radius and Scale are copied
+        /// from the source.
         /// </summary>
         public Slider(Slider slider)
         {
             this.basePointOnLine = new PointOnLine(slider.basePointOnLine);
             // The draw setup is shared with the source slider, not copied.
             this.drawSetup = slider.drawSetup;
+            this.Height1 = slider.Height1;
+            this.Height2 = slider.Height2;
+            this.Height3 = slider.Height3;
+            this.Radius = slider.Radius;
+            this.Scale = slider.Scale;
             this.SubscribeGeometryEvents();
         }
 
