@@ -357,6 +357,11 @@ namespace GALVENO.Geometry3D
                 // If no relative position is found, the stored position is left unchanged.
                 if (GeomOperation.GetRelativePosition(this.polyLine, pnt, ref relative, 0.0001))
                 {
+                    if (!this.isFromStart)
+                    {
+                        relative = 1.0 - relative;
+                    }
+
                     if (this.isRelative)
                     {
                         this.position = relative;
