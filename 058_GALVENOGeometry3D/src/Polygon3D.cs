@@ -203,7 +203,7 @@ namespace GALVENO.Geometry3D
 
         public object Clone()
         {
-            return this.MemberwiseClone();
+            return new Polygon3D(this);
         }
     }
 }
