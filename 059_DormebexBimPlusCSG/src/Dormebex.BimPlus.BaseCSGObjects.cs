@@ -420,7 +420,12 @@ namespace Dormebex.BimPlus.CSG
                         using (GZipStream zip = new GZipStream(source, CompressionMode.Decompress, true))
                         {
                             buffer = new byte[count];
-                            zip.Read(buffer, 0, count);
+                            int offset = 0;
+                            int read;
+                            while ((offset < count) && ((read = zip.Read(buffer, offset, count - offset)) > 0))
+                            {
+                                offset += read;
+                            }
                         }
                     }
                     serializationStream = new MemoryStream(buffer);
@@ -608,7 +613,7 @@ namespace Dormebex.BimPlus.CSG
                 {
                     m_Minor = this.m_Minor,
                     m_Major = this.m_Major,
-                    m_CSG_Hierarchy = (CSGComposit) this.m_CSG_Hierarchy.Clone()
+                    m_CSG_Hierarchy = (this.m_CSG_Hierarchy != null) ? (CSGComposit) this.m_CSG_Hierarchy.Clone() : null
                 };
                 foreach (KeyValuePair<Guid, CSGObjectElement> pair in this.m_CSG_Objects)
                 {
@@ -673,6 +678,7 @@ namespace Dormebex.BimPlus.CSG
                     {
                         this.m_CSG_Objects_Keys = new List<Guid>();
                     }
+                    this.m_CSG_Objects_Keys.Clear();
                     foreach (Guid guid in this.m_CSG_Objects.Keys)
                     {
                         this.m_CSG_Objects_Keys.Add(guid);
@@ -696,6 +702,7 @@ namespace Dormebex.BimPlus.CSG
                     {
                         this.m_CSG_Objects_Values = new List<CSGObjectElement>();
                     }
+                    this.m_CSG_Objects_Values.Clear();
                     foreach (CSGObjectElement element in this.m_CSG_Objects.Values)
                     {
                         CSGObjectElement item = (CSGObjectElement) element.Clone();
@@ -757,6 +764,7 @@ namespace Dormebex.BimPlus.CSG
                     {
                         this.m_Polyeder_Objects_Keys = new List<Guid>();
                     }
+                    this.m_Polyeder_Objects_Keys.Clear();
                     foreach (Guid guid in this.m_Polyeder_Objects.Keys)
                     {
                         this.m_Polyeder_Objects_Keys.Add(guid);
@@ -780,6 +788,7 @@ namespace Dormebex.BimPlus.CSG
                     {
                         this.m_Polyeder_Objects_Values = new List<CBaseElementPolyeder>();
                     }
+                    this.m_Polyeder_Objects_Values.Clear();
                     foreach (CBaseElementPolyeder element in this.m_Polyeder_Objects.Values)
                     {
                         CBaseElementPolyeder item = (CBaseElementPolyeder) element.Clone();
@@ -999,7 +1008,12 @@ namespace Dormebex.BimPlus.CSG
                             using (GZipStream zip = new GZipStream(source, CompressionMode.Decompress, true))
                             {
                                 buffer = new byte[count];
-                                zip.Read(buffer, 0, count);
+                                int offset = 0;
+                                int read;
+                                while ((offset < count) && ((read = zip.Read(buffer, offset, count - offset)) > 0))
+                                {
+                                    offset += read;
+                                }
                             }
                         }
                         serializationStream = new MemoryStream(buffer);
