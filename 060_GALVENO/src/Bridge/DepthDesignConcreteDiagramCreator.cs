@@ -56,12 +56,12 @@ namespace Bridge
             pts.Add(new StressStrainPoint(0.5, 0.5 * E, StressStrainPointType.ULSCrossSection));
             str.AddPoints(pts.GetEnumerator());
 
-            // The strain bounds are the strengths divided by E. MinStress flips designBranch back
-            // to the opposite sign.
+            // The strain bounds are the strengths divided by E. MinStress keeps the negative sign
+            // of designBranch.
             str.MaxStrain = tensionBranch / E;
             str.MaxStress = tensionBranch;
-            str.MinStrain = -designBranch / E;
-            str.MinStress = -designBranch;
+            str.MinStrain = designBranch / E;
+            str.MinStress = designBranch;
 
             return str;
         }
