@@ -41,7 +41,7 @@ namespace Bridge
             // gives 1.
             double depthFactor = 1.0 / (1.0 + 0.5 * (depth / 3.0));
             double gammaC = Setup.GammaC;
-            double designBranch = -mat.Fcd_t(gammaC, age, Setup.CoeffConcreteStrength(CombinationType.ULS, memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days);
+            double designBranch = -mat.Fcd_t(gammaC, age, Setup.CoeffConcreteStrength(CombinationType.ULS, memberData != null && memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days);
             // The sign of this value follows from negating the result of Fctd_t.
             double tensionBranch = -mat.Fctd_t(depthFactor, age);
             double E = mat.Ecd_t(age);

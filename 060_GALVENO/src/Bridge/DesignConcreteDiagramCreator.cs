@@ -37,7 +37,7 @@ namespace Bridge
             str.Material = material;
 
             double gammaC = Setup.GammaC;
-            double designBranch = -mat.Fcd_t(gammaC, age, Setup.CoeffConcreteStrength(CombinationType.ULS, memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days);
+            double designBranch = -mat.Fcd_t(gammaC, age, Setup.CoeffConcreteStrength(CombinationType.ULS, memberData != null && memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days);
             // The negated modulus is used only for the zero test; the points do not depend on it.
             double E = -mat.Ecd_t(age);
             double strainC1 = -mat.Epsc1d;

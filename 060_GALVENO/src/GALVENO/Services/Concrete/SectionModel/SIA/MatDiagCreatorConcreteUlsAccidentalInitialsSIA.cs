@@ -43,7 +43,7 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
 
             double gammaC = this.Setup.GammaC;
             // Compression is stored as negative stress, so the design strength is negated.
-            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.Accidental, memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
+            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.Accidental, memberData != null && memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
             double strain = 0;
             switch (mat.DiagramType)
 	        {

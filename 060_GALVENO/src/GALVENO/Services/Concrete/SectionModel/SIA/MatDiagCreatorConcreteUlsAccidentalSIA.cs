@@ -40,7 +40,7 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
             double gammaC = this.Setup.GammaC;
             // The combination type passed here selects the accidental strength coefficient; the
             // rest matches the plain ULS creator.
-            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.Accidental, memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
+            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.Accidental, memberData != null && memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
             double strain = -mat.Ecd_t(age);
             // The peak compressive strain is marked as decisive for the section checks.
             str.DecisiveStrain = -mat.Epsc1d;

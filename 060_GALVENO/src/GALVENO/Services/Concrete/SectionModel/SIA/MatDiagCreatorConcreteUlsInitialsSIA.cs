@@ -39,7 +39,7 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
             str.Material = material;
 
             double gammaC = this.Setup.GammaC;
-            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.ULS, memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
+            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.ULS, memberData != null && memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
             double strain = 0;
             switch (mat.DiagramType)
             {

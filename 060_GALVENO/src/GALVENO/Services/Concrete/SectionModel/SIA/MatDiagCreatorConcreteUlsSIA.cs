@@ -39,7 +39,7 @@ namespace GALVENO.Services.Concrete.SectionModel.SIA
 
             double gammaC = this.Setup.GammaC;
             // Stress is negative in compression, which every shape creator below expects.
-            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.ULS, memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
+            double designBranch = -mat.Fcd_t(gammaC, age, this.Setup.CoeffConcreteStrength(CombinationType.ULS, memberData != null && memberData.GetTimeAxis(timeAxisIndex).IsAnyPermanentLoadBefore28Days()), isLoadedInAgeLess3Days); ;
             // The negated design modulus is passed only to the parabolic creator, as its initial
             // slope.
             double strain = -mat.Ecd_t(age);
