@@ -153,6 +153,8 @@ namespace Dormebex.BimPlus.CSG
             {
                if (m_CSG_Objects_Keys == null)
                   m_CSG_Objects_Keys = new List<Guid>();
+               else
+                  m_CSG_Objects_Keys.Clear();
                foreach (Guid key in m_CSG_Objects.Keys)
                   m_CSG_Objects_Keys.Add(key);
             }
@@ -169,6 +171,8 @@ namespace Dormebex.BimPlus.CSG
             {
                if (m_CSG_Objects_Values == null)
                   m_CSG_Objects_Values = new List<CSGObjectElement>();
+               else
+                  m_CSG_Objects_Values.Clear();
                foreach (CSGObjectElement obj in m_CSG_Objects.Values)
                {
                   CSGObjectElement val = (CSGObjectElement)obj.Clone();
@@ -191,6 +195,8 @@ namespace Dormebex.BimPlus.CSG
             {
                if (m_Polyeder_Objects_Keys == null)
                   m_Polyeder_Objects_Keys = new List<Guid>();
+               else
+                  m_Polyeder_Objects_Keys.Clear();
                foreach (Guid key in m_Polyeder_Objects.Keys)
                   m_Polyeder_Objects_Keys.Add(key);
             }
@@ -207,6 +213,8 @@ namespace Dormebex.BimPlus.CSG
             {
                if (m_Polyeder_Objects_Values == null)
                   m_Polyeder_Objects_Values = new List<CBaseElementPolyeder>();
+               else
+                  m_Polyeder_Objects_Values.Clear();
                foreach (CBaseElementPolyeder value in m_Polyeder_Objects.Values)
                {
                   CBaseElementPolyeder val = (CBaseElementPolyeder)value.Clone();
@@ -559,7 +567,10 @@ namespace Dormebex.BimPlus.CSG
                      using (System.IO.Compression.GZipStream gzcompressed = new System.IO.Compression.GZipStream(mscompressed, System.IO.Compression.CompressionMode.Decompress, true))
                      {
                         buffer = new byte[length];
-                        gzcompressed.Read(buffer, 0, length);
+                        int offset = 0;
+                        int readBytes;
+                        while (offset < length && (readBytes = gzcompressed.Read(buffer, offset, length - offset)) > 0)
+                           offset += readBytes;
                      }
                   }
                   stream = new MemoryStream(buffer);
