@@ -148,11 +148,12 @@ namespace AnalysisModelCreator
       double anyWeldFactor = analysisModel.MeshSetupData.SafeFactorFireGammaMfi;
       IDictionary<int, IList<IPlate>> connectedPlates1 = new Dictionary<int, IList<IPlate>>();
       Dictionary<int, int> keyValuePairs = this.mapMaterialsWld.ToDictionary<KeyValuePair<int, MaterialIso>, int, int>(x => x.Key, x => x.Value.ID);
+      double callerTemperature = temperature;
       foreach (IWeld weld in connectionModel.Welds.Values)
       {
-        // A weld side that is not a plate is left out. With no plates left, the temperature from
-        // the previous weld or the caller is carried over, because `temperature` is overwritten in
-        // the loop rather than reset.
+        // A weld side that is not a plate is left out. With no plates left, the caller's
+        // temperature is used, because `temperature` is reset for each weld.
+        temperature = callerTemperature;
         IList<IPlate> plateAndPlate = new List<IPlate>();
         IPlate connectedPlate1 = weld.ConnectedParts[0] as IPlate;
         IPlate connectedPlate2 = weld.ConnectedParts[1] as IPlate;
