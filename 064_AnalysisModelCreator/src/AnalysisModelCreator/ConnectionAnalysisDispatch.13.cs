@@ -339,7 +339,7 @@ namespace AnalysisModelCreator
 			// The radial band between ri and re is split into rings about maxSize thick. It never
 			// drops below one region, so at least two circles, and one ring of elements, are
 			// always built.
-			int regions = (int)Math.Round(diff / maxSize);
+			int regions = maxSize > 0 ? (int)Math.Round(diff / maxSize) : 1;
 			regions = Math.Max(regions, 1);
 
 			double sizeStep = diff / regions;
