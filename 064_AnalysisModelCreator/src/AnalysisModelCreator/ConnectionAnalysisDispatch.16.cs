@@ -526,7 +526,7 @@ namespace AnalysisModelCreator
                 if (item.Plate.Material is IMatTimber)
                 {
                     npl++;
-                    woodSum = item.Plate.Thickness;
+                    woodSum += item.Plate.Thickness;
                 }
                 else
                 {
