@@ -530,6 +530,7 @@ namespace AnalysisModelCreator
                             // constraint is made.
                             if (GALVENO.Extension.IsEqual(sumForce, 0))
                             {
+                              analysisFreeLoad.ResetAll(2);
                               continue;
                             }
 
@@ -587,6 +588,7 @@ namespace AnalysisModelCreator
 
                               if (GALVENO.Extension.IsEqual(sumForce, 0))
                               {
+                                analysisFreeLoad.ResetAll(2);
                                 continue;
                               }
 

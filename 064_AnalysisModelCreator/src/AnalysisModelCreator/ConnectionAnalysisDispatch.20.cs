@@ -183,6 +183,7 @@ namespace AnalysisModelCreator
 							// left unlinked.
 							if (sumw.IsEqual(0, 0.0001))
 							{
+								freeLoadCalculator.ResetAll(2);
 								continue;
 							}
 
