@@ -153,7 +153,7 @@ namespace AnalysisModelCreator
 			double areaComp = connector.Properties.ConnectorGrossArea / numberComp;
 			double fu = connector.Properties.fu;
 			double r = connector.Properties.Diameter * 0.5 * 2 / 3;
-			double fiComp = Math.PI / numberComp;
+			double fiComp = 2 * Math.PI / numberComp;
 			IMatrix44 matLcs = new Matrix44();
 			matLcs.SetToIdentity();
 			PhysicalType1DComp propPin = new PhysicalType1DComp();
@@ -161,12 +161,12 @@ namespace AnalysisModelCreator
 			propPin.ID = lastPropertyId;
 			propPin.IdMaterial = mat.ID;
 			List<int> lstBranches = new List<int>();
-			for (int i = 0; i <= numberComp; i++)
+			for (int i = 0; i < numberComp; i++)
 			{
 				IPoint3D ptComp = matLcs.TransformToGCS(new Point3D(r, 0, 0));
 				Physical1DComp comp = new Physical1DComp(new Point(ptComp.X, ptComp.Y), areaComp, mat.ID, Physical1DCompType.BoltComp, i + 1, lstBranches, 0, 0);
 				propPin.Components.Add(comp);
-				matLcs.Rotate(fiComp * i, matLcs.AxisZ);
+				matLcs.Rotate(fiComp, matLcs.AxisZ);
 			}
 
 			return propPin;
