@@ -225,6 +225,7 @@ namespace AnalysisModelCreator
         // Retrieving the input of forces from ForcesOnSegments
         InternalForceOnSegmentData ifosd_help = new InternalForceOnSegmentData
         {
+          Position = ifosd.Position,
           N = ifosd.N,
           Qy = ifosd.Qy,
           Qz = ifosd.Qz,
