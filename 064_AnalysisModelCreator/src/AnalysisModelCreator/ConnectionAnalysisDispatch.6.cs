@@ -414,15 +414,16 @@ namespace AnalysisModelCreator
             {
                 if (internalContactPoints.TryGetValue(connectorId, out IDictionary<IPlate, IList<IList<IPoint3D>>> keyValues))
                 {
-                    // If the plate has no entry, points is null and the loop below throws.
-                    keyValues.TryGetValue(plate, out IList<IList<IPoint3D>> points);
-
-                    foreach (IList<IPoint3D> plateHoleRegionNodes in points)
+                    // If the plate has no entry, no nodes are added.
+                    if (keyValues.TryGetValue(plate, out IList<IList<IPoint3D>> points))
                     {
-                        for (int i = 0; i < plateHoleRegionNodes.Count; i++)
+                        foreach (IList<IPoint3D> plateHoleRegionNodes in points)
                         {
-                            // Points that are not AnalysisModel.Node are added as null.
-                            analysisSupportModels.Add(plateHoleRegionNodes[i] as AnalysisModel.Node);
+                            for (int i = 0; i < plateHoleRegionNodes.Count; i++)
+                            {
+                                // Points that are not AnalysisModel.Node are added as null.
+                                analysisSupportModels.Add(plateHoleRegionNodes[i] as AnalysisModel.Node);
+                            }
                         }
                     }
                 }
