@@ -659,7 +659,7 @@ namespace AnalysisModelCreator
 
 
                     IList<IFemElement2D> femElements = null;
-                    if (analysisModel.MapStructuralElem2D.TryGetValue(pl0.UniqueId, out femElements))
+                    if (pl0 != null && analysisModel.MapStructuralElem2D.TryGetValue(pl0.UniqueId, out femElements))
                     {
                         var regionElemNodes = GetRegionNodes(analysisModel,femElements);
                         AnalysisFreeLoad free = new AnalysisFreeLoad(CreateTransformedNodesForRegion(regionElemNodes, pl0.Geometry),
