@@ -166,9 +166,9 @@ namespace AnalysisModelCreator
                         }
                         else
                         {
-                            // The index is set to 0 without reading, so the next pass increments
-                            // it to 1. Index 0 is not examined on the wrap.
-                            arcInd = 0;
+                            // The index is set to -1 without reading, so the next pass increments
+                            // it to 0. Index 0 is examined on the wrap.
+                            arcInd = -1;
                         }
                     }
                 }
