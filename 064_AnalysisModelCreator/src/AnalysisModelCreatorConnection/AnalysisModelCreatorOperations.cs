@@ -329,7 +329,7 @@ namespace AnalysisModelCreatorConnection
 					if (weld.Value.ConnectedParts.Count() == 2)
 					{
 						IPlate baseplate = weld.Value.ConnectedParts[0] as IPlate;
-						if ((weld.Value.ConnectedParts[1] as IPlate).UniqueId == plate.Value.UniqueId)
+						if ((weld.Value.ConnectedParts[1] as IPlate)?.UniqueId == plate.Value.UniqueId)
 						{
 							return baseplate;
 						}
