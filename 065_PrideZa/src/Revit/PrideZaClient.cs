@@ -132,6 +132,7 @@ namespace PrideZa.Revit
             catch (Exception ex)
             {
                 logger.LogError("Revit link crashed", ex, null);
+                client = null;
             }
             finally
             {
