@@ -251,14 +251,20 @@ namespace PrideZa.Revit
             }
             // The argument is not cleared after it is read, so a repeated Execute with no new
             // Raise reuses it.
-            result = Execute(app, args);
-
-            lock (@lock)
+            result = default;
+            try
             {
-                savedResult = result;
-                // The permit is released inside the lock, so a waiting GetResuls cannot read
-                // savedResult before it is written.
-                resutSemapfore.Release(1);
+                result = Execute(app, args);
+            }
+            finally
+            {
+                lock (@lock)
+                {
+                    savedResult = result;
+                    // The permit is released inside the lock, so a waiting GetResuls cannot read
+                    // savedResult before it is written.
+                    resutSemapfore.Release(1);
+                }
             }
         }
 
