@@ -76,7 +76,10 @@ namespace PrideZa.Revit
 
                     // Add throws on a duplicate id, which ends the worker loop and leaves the
                     // remaining saved selections unloaded.
-                    this.selectionDescriptorDictionary.Add(res.Id, res);
+                    lock (this.selectionDescriptorDictionary)
+                    {
+                        this.selectionDescriptorDictionary.Add(res.Id, res);
+                    }
                 }
             });
             this.InitConversiontTables();
@@ -110,7 +113,14 @@ namespace PrideZa.Revit
                 // Only the first BIMItemsGroup entry is used; ids of other item types are ignored.
                 var connectionItem = items.Find(x => x.Type == BIMItemType.BIMItemsGroup);
 
-                if (connectionItem != null && this.selectionDescriptorDictionary.TryGetValue(connectionItem.Id, out var found))
+                SelectionDescriptorRevit found = null;
+                bool isFound;
+                lock (this.selectionDescriptorDictionary)
+                {
+                    isFound = connectionItem != null && this.selectionDescriptorDictionary.TryGetValue(connectionItem.Id, out found);
+                }
+
+                if (isFound)
                 {
                     this.ideaLogger.LogInformation($"Found Item id {connectionItem.Id}");
                     this.highLightEvent.Raise(found);
@@ -303,7 +313,10 @@ namespace PrideZa.Revit
             // The save path is created on demand so the first store in a project does not fail.
             selection.Save(path, serialize);
 
-            this.selectionDescriptorDictionary[selection.Id] = selection;
+            lock (this.selectionDescriptorDictionary)
+            {
+                this.selectionDescriptorDictionary[selection.Id] = selection;
+            }
             this.ideaLogger.LogInformation($"Store selection id {selection.Id} path {path}");
         }
 
@@ -321,7 +334,13 @@ namespace PrideZa.Revit
             try
             {
                 this.ideaLogger.LogInformation($"selection id {bIMItemsGroup.Id}");
-                if (!this.selectionDescriptorDictionary.TryGetValue(bIMItemsGroup.Id, out var selection))
+                SelectionDescriptorRevit selection;
+                bool isStored;
+                lock (this.selectionDescriptorDictionary)
+                {
+                    isStored = this.selectionDescriptorDictionary.TryGetValue(bIMItemsGroup.Id, out selection);
+                }
+                if (!isStored)
                 {
                     if (bIMItemsGroup.Type == RequestedItemsType.Members && bIMItemsGroup.Id == -1)
                     {
