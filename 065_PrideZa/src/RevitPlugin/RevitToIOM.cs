@@ -730,7 +730,7 @@ namespace PrideZa.RevitPlugin
 
                 anchorModel.ConcreteBlock = new ConcreteBlock
                 {
-                    Material = materialSyneLin.Name,
+                    Material = materialSyneLin?.Name ?? foundation.Material,
                     Height = foundation.Thickness * 0.001,
                     Lenght = foundation.Length * 0.001,
                     Width = foundation.Width * 0.001
@@ -1477,6 +1477,11 @@ namespace PrideZa.RevitPlugin
 		protected Op.Material.Material GetConceteMaterial(OpenModel openStructModel, string concreteMaterial)
 		{
 			AaDataObjects.AstorBase.Material matAS = GetRevitMaterial2(concreteMaterial);
+			if (matAS == null)
+			{
+				return openStructModel.MatConcrete.Find(c => c.Name == concreteMaterial);
+			}
+
 			if (!dictMaterial.TryGetValue(matAS.RunName, out Op.Material.Material material))
 			{
 				material = openStructModel.MatConcrete.Find(c => c.Name == matAS.RunName) ?? AddConcreteMaterialToIOM(openStructModel, matAS);
@@ -1561,9 +1566,8 @@ namespace PrideZa.RevitPlugin
 			double fy = 0;
 			double unitMass = 0;
 
-			// These values are in Pa apart from E, which is 2.1e8. That figure is not zero, so the
-			// 2.1e11 fallback in FillMatSteel is not applied to it.
-			youngsMod = 2.1e8;
+			// These values are in Pa.
+			youngsMod = 2.1e11;
 			fu = 4.3e8;
 			fy = 2.75e8;
 			unitMass = 7850;
@@ -2399,6 +2403,7 @@ namespace PrideZa.RevitPlugin
 
 
 				long plateAsKey = 0;
+				string plateHandle = null;
 
 				foreach (Plate plate in connectionDescriptor.Plates)
 				{
@@ -2409,12 +2414,14 @@ namespace PrideZa.RevitPlugin
 					if (beamFeatorPolygon2D.IsEqualTo(contur, new Autodesk.AdvanceSteel.Geometry.Tol()))
 					{
 						plateAsKey = plate.ASId;
+						plateHandle = plate.Handle;
 						break;
 					}
 
 					if (contur.IsInside(beamFeatorPolygon2D))
 					{
 						plateAsKey = plate.ASId;
+						plateHandle = plate.Handle;
 					}
 				}
 
@@ -2425,7 +2432,7 @@ namespace PrideZa.RevitPlugin
 				{
 					foreach (PlateData plateData in openModel.Connections[openModel.Connections.Count - 1].Plates)
 					{
-						if (plateData.OriginalModelId == plateAsKey.ToString())
+						if (plateData.OriginalModelId == plateAsKey.ToString() + plateHandle)
 						{
 							openModel.Connections[openModel.Connections.Count - 1].CutBeamByBeams.Add(
 								new CutBeamByBeamData()
