@@ -172,7 +172,7 @@ namespace GALVENO.SceneDrw2D
                     } else {
                         // An open upper bound uses the replaced max, so the last cell gets a
                         // finite height.
-                        var ratio = double.IsPositiveInfinity(colors[i].Item3) ? max - colors[i].Item2 : colors[i].Item3 - colors[i].Item2;
+                        var ratio = (double.IsPositiveInfinity(colors[i].Item3) ? max : colors[i].Item3) - (double.IsNegativeInfinity(colors[i].Item2) ? min : colors[i].Item2);
                         ratio /= w2;
                         rect.Height = size * ratio;
                     }
@@ -198,7 +198,7 @@ namespace GALVENO.SceneDrw2D
                 var current_w = size;
                 if (proportional && (w2.IsZero(1E-9) == false))
                 {
-                    var ratio = double.IsPositiveInfinity(colors[i].Item3) ? max - colors[i].Item2 : colors[i].Item3 - colors[i].Item2;
+                    var ratio = (double.IsPositiveInfinity(colors[i].Item3) ? max : colors[i].Item3) - (double.IsNegativeInfinity(colors[i].Item2) ? min : colors[i].Item2);
                     ratio /= w2;
                     current_w = size * ratio;
                 }
