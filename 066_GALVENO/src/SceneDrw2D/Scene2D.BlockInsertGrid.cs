@@ -55,9 +55,10 @@ namespace GALVENO.SceneDrw2D
                     {
                         for (int j = arr2D.GetLowerBound(1); j <= hiRow; j++)
                         {
-                            // Grid cells that were empty are null here, and the setter does not
-                            // check for them.
-                            arr2D[i, j].Selectable = value;
+                            // Grid cells that were empty are null here, and the setter skips
+                            // them.
+                            if (arr2D[i, j] != null)
+                                arr2D[i, j].Selectable = value;
                         }
                     }
                 }
