@@ -83,9 +83,9 @@ namespace GALVENO.SceneDrw2D
                     {
                         var ctx1 = blok.OpenSceneBlockDC(item);
                         var bd1 = ctx1.ActualBoundary();
-                        // Only the X translation is removed, so the horizontal position is
-                        // measured fresh. The old vertical shift stays inside bd1.
-                        bd1.Move(-item.Transform.OffsetX, 0.0);
+                        // Both translations are removed, so the horizontal and vertical
+                        // positions are measured fresh.
+                        bd1.Move(-item.Transform.OffsetX, -item.Transform.OffsetY);
                         if (start)
                         {
                             last = bd1.Right;
@@ -130,7 +130,7 @@ namespace GALVENO.SceneDrw2D
                         var bd1 = ctx1.ActualBoundary();
                         // In a vertical stack Top gives the running position, and Left or Right
                         // aligns the blocks horizontally.
-                        bd1.Move(0.0, -item.Transform.OffsetY);
+                        bd1.Move(-item.Transform.OffsetX, -item.Transform.OffsetY);
                         if (start)
                         {
                             if ((myOrientation & Orientation.Top) == Orientation.Top)
