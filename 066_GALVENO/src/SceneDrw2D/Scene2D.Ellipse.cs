@@ -61,8 +61,9 @@ namespace GALVENO.SceneDrw2D
                             if (Rotation != 0.0)
                             {
                                 Matrix transform = new Matrix();
-                                transform.Translate(-ret.Width / 2.0, -ret.Height / 2.0);
+                                transform.Translate(-Position.X, -Position.Y);
                                 transform.Rotate(Rotation);
+                                transform.Translate(Position.X, Position.Y);
                                 ret.Transform(transform);
                             }
 
