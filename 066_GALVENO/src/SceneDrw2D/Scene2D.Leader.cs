@@ -247,7 +247,7 @@ namespace GALVENO.SceneDrw2D
                         align |= TextAlign.Center;
                         beginline.X -= (sze.Width + txth) / 2.0;
                         textline = new Point(beginline.X + sze.Width + txth, beginline.Y);
-                        c.Center = new Point(textline.X - c.Radius, textline.Y);
+                        c.Center = new Point(textline.X + c.Radius, textline.Y);
                         break;
                 }
 
