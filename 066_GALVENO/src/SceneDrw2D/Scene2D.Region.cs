@@ -59,10 +59,13 @@ namespace GALVENO.SceneDrw2D
                 // Atomized regions draw only their outline.
                 if (Atomized)
                     brush = null;
-                // When both pen and brush are null, the method returns without closing the context
-                // it opened.
+                // When both pen and brush are null, the method closes the context it opened and
+                // returns.
                 if (pen == null && brush == null)
+                {
+                    context.CloseSceneItemDC(idc);
                     return false;
+                }
                 idc.DrawRegion(Path2D, pen, brush);
                 context.CloseSceneItemDC(idc);
                 return true;
