@@ -75,7 +75,7 @@ namespace GALVENO.SceneDrw2D
                             res.Move(0.0, -res.Height / 2.0);
                         else if ((Align & TextAlign.Baseline) != 0)
                             res.Move(0.0, -res.Height / 4.0);
-                        else if ((Align & TextAlign.Baseline) != 0)
+                        else if ((Align & TextAlign.Top) != 0)
                             res.Move(0.0, -res.Height);
 
                         if (Rotation != 0.0)
@@ -144,14 +144,14 @@ namespace GALVENO.SceneDrw2D
                 if(value == null || value == "")
                     value = context.FindDefaultText("");
 
-                // With empty text the context that was opened is not closed.
+                // Empty text draws nothing, but the context that was opened is still closed.
                 if(string.IsNullOrEmpty(value) == false)
                     if(value.Length > 0)
                     {
                         idc.DrawText(value, height, Position, Rotation, align_offset, Align, font);
-                        context.CloseSceneItemDC(idc);
                     }
 
+                context.CloseSceneItemDC(idc);
                 return true;
             }
 
