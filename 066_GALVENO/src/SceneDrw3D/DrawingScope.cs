@@ -99,7 +99,7 @@ namespace GALVENO.SceneDrw3D
             if (len > 0)
                 return len;  // абсолютные единицы не меняем
             // depend-единицы в абсолютные отображать
-            return Context2D.DependLength(len) * OutScale;
+            return Context2D.DependLength(len) / OutScale;
         }
 
         /// <summary>
