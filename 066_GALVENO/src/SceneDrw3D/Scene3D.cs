@@ -662,9 +662,12 @@ namespace GALVENO.SceneDrw3D
 				// Atomized regions draw the outline only and drop the fill.
 				if (Atomized)
 					br = null;
-				// Returns without closing the opened item DC.
+				// Closes the opened item DC and returns when there is nothing to draw.
 				if (pen == null && br == null)
+				{
+					context.CloseSceneItemDC(item);
 					return false;
+				}
 
 				item.DrawRegion(Plane, Path2D, pen, br);
 
