@@ -263,10 +263,11 @@ namespace IOM_RalviTro
                 connectionApplicationParam += "<UseWizard>" + this.USEWIZARD.ToString().ToLower() + "</UseWizard>";
                 connectionApplicationParam += "<OnePageWizard>" + this.OnePageWizard.ToString().ToLower() + "</OnePageWizard>";
                 connectionApplicationParam += "<DefaultBoltAssembly>M12 4.6</DefaultBoltAssembly>";
-                // When both the template and the output file exist, the remaining elements and the
-                // closing tag are not written. The XML is then left without its closing element.
+                // When both the template and the output file exist, the remaining elements are not
+                // written and only the closing element is added.
                 if (System.IO.File.Exists(this.TEMPLATE) && System.IO.File.Exists(this.OUTPUTFILE))
                 {
+                    connectionApplicationParam += "</IdeaConImportSettings>";
                 }
                 else
                 {
