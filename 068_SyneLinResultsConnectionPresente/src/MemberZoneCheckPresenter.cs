@@ -64,10 +64,9 @@ namespace SyneLin.ResultsConnectionPresenter
                 var elementStartAbsPos = designMember.GetPosition(element.LineSegment.StartPoint, false);
                 var elementEndAbsPos = designMember.GetPosition(element.LineSegment.EndPoint, false);
 
-                // Only an element that contains the zone start passes this test. The zone start is
-                // the same for every iteration, so later elements never reach the middle and end
-                // branches.
-                if (zonePos_Begin + startAbsPos < elementEndAbsPos && zonePos_Begin + startAbsPos >= elementStartAbsPos)
+                // Every element that overlaps the zone passes this test. The first one holds the
+                // zone start; later ones reach the middle and end branches.
+                if (zonePos_Begin + startAbsPos < elementEndAbsPos && zonePos_End + startAbsPos > elementStartAbsPos)
                 {
                     // The whole zone fits inside this element, so one span clipped at both ends is
                     // built and the constructor returns at once.
@@ -126,7 +125,7 @@ namespace SyneLin.ResultsConnectionPresenter
                     else if (zonePos_End + startAbsPos <= elementEndAbsPos)
                     {
                         // we have found the end of the zone
-                        var newElementPos = (zonePos_End - elementStartAbsPos) / elementLength;
+                        var newElementPos = (zonePos_End + startAbsPos - elementStartAbsPos) / elementLength;
                         var newElementCross = element.CrossSectionEnd == null ? element.CrossSectionBegin : CrossSectionInterpolation.InterpolateCrossSection(element.CrossSectionBegin, element.CrossSectionEnd, false, newElementPos);
 
 
