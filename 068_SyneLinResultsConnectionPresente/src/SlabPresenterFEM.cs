@@ -170,22 +170,33 @@ namespace SyneLin.ResultsConnectionPresenter
 				UpdateFemMesh();
 				if (myIsolines == null)
 				{
-					// The isolines are always generated undeformed. This also overwrites the
-					// global MeshDeformed setting with false, which affects every later reader,
-					// the isobands included.
+					// The isolines are always generated undeformed. The global MeshDeformed
+					// setting is set to false only while they are generated, then restored.
 					var deformedMesh = true;
 					var deformation = false;
 					var deformationValue = 0.0;
+					bool? savedMeshDeformed = null;
 					if (this.myResultsSettings != null)
 					{
+						savedMeshDeformed = this.myResultsSettings.ResultsSettingsGlobal.MeshDeformed;
 						this.myResultsSettings.ResultsSettingsGlobal.MeshDeformed = deformation;
 					}
-					myIsolines = new Isolines()
+					try
 					{
-						AddZeroIsoline = true,
-						StepCount = 20
-					};
-					myIsolines.GenerateIsolines(this.myElement2D, myAnalysisModel, this.myResultsData, this.myResultsSettings, deformedMesh, myGeometryFemMesh, deformation, deformationValue);
+						myIsolines = new Isolines()
+						{
+							AddZeroIsoline = true,
+							StepCount = 20
+						};
+						myIsolines.GenerateIsolines(this.myElement2D, myAnalysisModel, this.myResultsData, this.myResultsSettings, deformedMesh, myGeometryFemMesh, deformation, deformationValue);
+					}
+					finally
+					{
+						if (savedMeshDeformed.HasValue)
+						{
+							this.myResultsSettings.ResultsSettingsGlobal.MeshDeformed = savedMeshDeformed.Value;
+						}
+					}
 				}
 				return myIsolines.BaseIsolines;
 			}
@@ -666,8 +677,8 @@ namespace SyneLin.ResultsConnectionPresenter
 					{
 						var items = connector.Value.Fasteners;
 						// Only grids whose presentation plate is this element are drawn.
-						// Plate2DPresentation can return null, and then this comparison throws.
-						if (structElem.Id == Plate2DPresentation(connector.Value).UniqueId)
+						// Plate2DPresentation can return null, and then the grid is skipped.
+						if (structElem.Id == Plate2DPresentation(connector.Value)?.UniqueId)
 						{
 							var diam = 0.02;
 							// The arrow length is twice the diameter of the first fastener, so all
