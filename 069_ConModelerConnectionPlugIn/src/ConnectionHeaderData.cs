@@ -303,10 +303,9 @@ namespace ConModeler.ConnectionPlugIn
                 return false;
             }
 
-            // This compares references, not contents. A header filled by Copy gets a cloned
-            // instance here, so after a copy this check reports the two as different whenever the
-            // data is not null, and as equal only when both sides are null.
-            if (!ReferenceEquals(dt1.CodeDependentData, dt2.CodeDependentData))
+            // This compares contents through the data's own Equals. Two nulls are equal, and a
+            // null against a non-null value is different.
+            if (!Equals(dt1.CodeDependentData, dt2.CodeDependentData))
             {
                 return false;
             }
