@@ -23,6 +23,12 @@ public class LoadEffectData
         this.IsActive = true;
     }
 
+    [OnDeserializing]
+    private void OnDeserializing(StreamingContext context)
+    {
+        this.IsActive = true;
+    }
+
     [DataMember]
     public int Id { get; set; }
 
