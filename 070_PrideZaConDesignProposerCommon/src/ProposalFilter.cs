@@ -172,10 +172,9 @@ namespace PrideZa.ConDesignProposer.Common
             }
 
             // Outside the American design code, items with a pin grid are dropped without a logged
-            // reason. This line dereferences DesignData.Manufacture.OperationsInfo without the
-            // null guard used above.
+            // reason. Items without DesignData.Manufacture.OperationsInfo have no pin grid here.
             if (filteringOptions.CurrentDesignCode != CountryCode.American &&
-                item.DesignData.Manufacture.OperationsInfo.PinGrid != null)
+                item.DesignData?.Manufacture?.OperationsInfo?.PinGrid != null)
             {
                 return false;
             }
