@@ -1143,6 +1143,16 @@ namespace SolverMi {
                     this.factor_for_mesh_crack_from_global_meshField = value;
                 }
             }
+            
+            [System.Xml.Serialization.XmlIgnoreAttribute()]
+            public bool factor_for_mesh_crack_from_global_meshSpecified {
+                get {
+                    return this.factor_for_mesh_crack_from_global_meshFieldSpecified;
+                }
+                set {
+                    this.factor_for_mesh_crack_from_global_meshFieldSpecified = value;
+                }
+            }
         }
     }
 }
