@@ -145,8 +145,11 @@ namespace PrideZa.Store.Actions
     {
         public SetImmutableStorageAction(IContainerStorage container)
         {
-            // A container that is not a ContainerStorageImmutable is passed on as null.
-            Storage = new ContainerStorageImmutable(container as ContainerStorageImmutable);
+            // An immutable storage is copied shallowly, any other container storage is copied
+            // into a new immutable storage.
+            Storage = container is ContainerStorageImmutable immutable
+                ? new ContainerStorageImmutable(immutable)
+                : new ContainerStorageImmutable(container);
         }
     }
 
