@@ -420,9 +420,9 @@ namespace PrideZa.Store.Model
         #region IEnumerable implementation
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // Unlike the generic GetEnumerator, this does not guard against a type with no stored
-            // dictionary.
-            return containerStorage.GetImmutableDict<InterfaceT>().Values.GetEnumerator();
+            // Like the generic GetEnumerator, a type with no stored dictionary gives an empty
+            // sequence.
+            return this.GetEnumerator();
         }
         #endregion IEnumerable implementation
 
