@@ -695,7 +695,7 @@ namespace PrideZa.Store.Reducers
                     }
                     
                     // reset status to old values
-                    var tmp = newState.ConnectionDataStore.GetConnection(cp.Id);
+                    var tmp = newState.ConnectionDataStore.GetConnection(conn_state.Key);
                     // HasResults and HasThumbnail are reset, and the stored results are deleted,
                     // before the record is written back, so the store does not report stale
                     // results.
@@ -718,7 +718,7 @@ namespace PrideZa.Store.Reducers
                     cs.ProjItemConnectionData.InvalidateResults();
                     newState.States[conn_state.Key] = cs;
 
-                    changedConnectionSb.Append($"{cp.Id} {cp.Name}; ");
+                    changedConnectionSb.Append($"{conn_state.Key} {cp?.Name}; ");
                 }
                 else if (cp != null)
                 {
