@@ -516,15 +516,15 @@ namespace GALVENO.StructModel.Structure
 			AnchorBegin = anchorBegin;
 			AnchorEnd = anchorEnd;
 			Jack = jack;
-			// The existing couplers list is reused and refilled, not replaced. Passing null leaves
+			// A new couplers list is created and filled from the given one. Passing null leaves
 			// it empty.
-			if (Couplers == null) Couplers = new List<ITendonCoupler>();
-			Couplers.Clear();
+			var newCouplers = new List<ITendonCoupler>();
 			if (couplers != null)
 			{
 				foreach (ITendonCoupler coupler in couplers)
-					Couplers.Add(coupler);
+					newCouplers.Add(coupler);
 			}
+			Couplers = newCouplers;
 		}
 
 		#endregion // Public properties
