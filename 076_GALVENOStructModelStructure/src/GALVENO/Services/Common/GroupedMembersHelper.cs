@@ -34,10 +34,10 @@ namespace GALVENO.Services.Common
                 //beginning of member
                 while (true)
                 {
-                    // Walks outward from the start point until no other member touches it; a
-                    // closed loop of members would keep this walk going.
+                    // Walks outward from the start point until no other member touches it or the
+                    // walk reaches a member already in the chain.
                     beginMember = FindConnectedMember(beginMember, beginMember.Geometry.Segments.FirstOrDefault().StartPoint);
-                    if (beginMember == null)
+                    if (beginMember == null || tempMembers.Contains(beginMember))
                         break;
 
                     tempMembers.Add(beginMember);
@@ -47,7 +47,7 @@ namespace GALVENO.Services.Common
                 while (true)
                 {
                     endMember = FindConnectedMember(endMember, endMember.Geometry.Segments.LastOrDefault().EndPoint);
-                    if (endMember == null)
+                    if (endMember == null || tempMembers.Contains(endMember))
                         break;
 
                     tempMembers.Add(endMember);
