@@ -86,6 +86,7 @@ namespace GALVENO.StructModel
             // Materialized first so the link is not modified while being enumerated.
             analysisModelDescriptors.Where(d => AnalysisTypeHelper.IsSubset(d.AnalysisType, type)).ToList()
                 .ForEach(d => ((ICollection<AnalysisModelDescriptor>)analysisModelDescriptors).Remove(d));
+            this.Modify();
         }
 
 		/// <summary>
