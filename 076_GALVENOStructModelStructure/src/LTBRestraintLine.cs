@@ -44,18 +44,22 @@ namespace GALVENO.StructModel.Structure
             // other ILTBRestraintLine they stay null.
             if (ltbRestraintline is LTBRestraintLine original)
             {
-                this.basePolyLine = new PolyLine3D(original.basePolyLine);
+                this.basePolyLine = original.basePolyLine == null ? null : new PolyLine3D(original.basePolyLine);
                 // Update creates the begin and end points on the copied polyline, and it must run
                 // before the positions below are written into them.
                 this.Update();
-                this.beginPoint.IsFromStart = ltbRestraintline.BeginPoint.IsFromStart;
-                this.beginPoint.IsRelative = ltbRestraintline.BeginPoint.IsRelative;
-                this.beginPoint.Position = ltbRestraintline.BeginPoint.Position;
-                this.endPoint.IsFromStart = ltbRestraintline.EndPoint.IsFromStart;
-                this.endPoint.IsRelative = ltbRestraintline.EndPoint.IsRelative;
-                this.endPoint.Position = ltbRestraintline.EndPoint.Position;
-                // This resets the spacing to 0.2, so the spacing of the source is not copied.
+                if (this.beginPoint != null && this.endPoint != null && ltbRestraintline.BeginPoint != null && ltbRestraintline.EndPoint != null)
+                {
+                    this.beginPoint.IsFromStart = ltbRestraintline.BeginPoint.IsFromStart;
+                    this.beginPoint.IsRelative = ltbRestraintline.BeginPoint.IsRelative;
+                    this.beginPoint.Position = ltbRestraintline.BeginPoint.Position;
+                    this.endPoint.IsFromStart = ltbRestraintline.EndPoint.IsFromStart;
+                    this.endPoint.IsRelative = ltbRestraintline.EndPoint.IsRelative;
+                    this.endPoint.Position = ltbRestraintline.EndPoint.Position;
+                }
+                // The spacing of the source is copied after the defaults are set.
                 this.InitializeDefaultValue();
+                this.spacing = original.spacing;
                 this.SubscribeGeometryEvents();
             }
         }
