@@ -178,7 +178,7 @@ namespace GALVENO.StructModel.Structure
                 return;
             }
 
-            this.Point = new PointOnLine(ltbRestraintPoint.Point);
+            this.Point = ltbRestraintPoint.Point == null ? null : new PointOnLine(ltbRestraintPoint.Point);
             // repeatN is written before IsRepeated, so the source count is kept and no check is
             // made against repetition.
             this.repeatN = ltbRestraintPoint.RepeatN;
@@ -220,7 +220,7 @@ namespace GALVENO.StructModel.Structure
         {
             LTBRestraintPoint ltbRestraintPoint = this.MemberwiseClone() as LTBRestraintPoint;
             // Setting Point on the copy also subscribes the copy to geometry change events.
-            ltbRestraintPoint.Point = ((ICopyable)this.Point).GetShallowCopy() as IPointOnLine;
+            ltbRestraintPoint.Point = this.Point == null ? null : ((ICopyable)this.Point).GetShallowCopy() as IPointOnLine;
             return ltbRestraintPoint;
         }
         #endregion
