@@ -106,7 +106,7 @@ namespace GALVENO.StructModel.Structure
 			// The point instance is shared with the source support. Flexible stiffnesses, the
 			// local coordinate system and Placement are not copied, and Placement is reset to
 			// Unknown.
-			geoPoint = pointSupport.geoPoint;
+			geoPoint = pointSupport.GeoPoint;
 
 			SupportTypeX = pointSupport.SupportTypeX;
 			SupportTypeY = pointSupport.SupportTypeY;
@@ -453,7 +453,7 @@ namespace GALVENO.StructModel.Structure
 		/// </summary>
 		public IMatrix44 GetCoordinateSystemMatrix()
 		{
-			Point3D p = new Point3D(geoPoint.X + EccentricityX, geoPoint.Y + EccentricityY, geoPoint.Z + EccentricityZ);
+			Point3D p = new Point3D(GeoPoint.X + EccentricityX, GeoPoint.Y + EccentricityY, GeoPoint.Z + EccentricityZ);
 			if (tmpTransformation == null)
 			{
 				if (localCoordinateSystem != null)
