@@ -184,7 +184,7 @@ namespace GALVENO.StructModel.Structure
 		  // of the last member.
 		  if (GALVENO.Extension.IsGreater(relativePositionAlongPath, 1.0, 0.000_000_000_01) && GALVENO.Extension.IsZero((relativePositionAlongPath - 1.0) * totalMemberLength, 0.0001))
 		  {
-			  relativePositionOnCurrent = 0.0;
+			  relativePositionOnCurrent = 1.0;
 			  inxOfCurrent = rebarParent.Count - 1;
 			  current = rebarParent.GetMember1D(inxOfCurrent);
 			  return;
