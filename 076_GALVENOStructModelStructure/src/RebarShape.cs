@@ -142,7 +142,7 @@ namespace GALVENO.StructModel.Structure
         /// <param name="source">Provides the properties</param>
         public void SetPropertiesByReference(IRebarShape source)
         {
-            sourceGeometry = source.SourceGeometry;
+            SourceGeometry = source.SourceGeometry;
             StartHook = source.StartHook;
             EndHook = source.EndHook;
             StartExtension = source.StartExtension;
