@@ -18,8 +18,8 @@ namespace GALVENO.StructModel.Structure
         private IDesignMemberReinforcedSectionBase reinforcedSection = null;
 
         /// <summary>
-        /// Stays null until assigned; the pattern methods below call FirstIndexOf on it before the
-        /// null check, so the list has to be set before they are used.
+        /// Stays null until assigned; AddRebarPattern calls FirstIndexOf on it before the
+        /// null check, so the list has to be set before it is used.
         /// </summary>
         private IList<ISpanPattern> spanPatterns = null; // multiple patterns in one member
 
@@ -99,6 +99,7 @@ namespace GALVENO.StructModel.Structure
         /// <returns>Is update succesfull</returns>
         public bool UpdateRebarPattern(IRebarSingleGroupPattern pattern)
         {
+            if (spanPatterns == null) return false;
             int index = spanPatterns.FirstIndexOf((span) => span.ExistingPartsPattern != null && span.ExistingPartsPattern.Any((item) => (item as RebarPatternBase).Id == (pattern as RebarPatternBase).Id));
             if (index < 0 || index >= spanPatterns.Count) return false;  //pattern = load on multiple members
 
@@ -148,6 +149,7 @@ namespace GALVENO.StructModel.Structure
         /// <returns>Is remove succesfull</returns>
         public bool RemoverRebarPattern(IRebarSingleGroupPattern pattern)
         {
+            if (spanPatterns == null) return false;
             int index = spanPatterns.FirstIndexOf((span) => span.ExistingPartsPattern != null && span.ExistingPartsPattern.Any((item) => (item as RebarPatternBase).Id == (pattern as RebarPatternBase).Id));
             if (index < 0 || index >= spanPatterns.Count) return false;  //pattern = load on multiple members
 
@@ -163,8 +165,9 @@ namespace GALVENO.StructModel.Structure
             // for two remove pattern fill hole and return
             if(existingPartsPattern.Count == 2)
             {
-                existingPartsPattern[0].EndPosition = existingPartsPattern[1].EndPosition;
-                existingPartsPattern.RemoveAt(existingPartsPattern.Count - 1);
+                if (updateIndex == 0) existingPartsPattern[1].StartPosition = existingPartsPattern[0].StartPosition;
+                else existingPartsPattern[0].EndPosition = existingPartsPattern[1].EndPosition;
+                existingPartsPattern.RemoveAt(updateIndex);
                 return true;
             }
 
