@@ -58,7 +58,9 @@ namespace GALVENO.StructModel.Structure
             this.use633IfNecessary = false;
             this.ignoreMzFor634 = false;
             // New objects are marked Current, so VersionUpdate changes nothing for them; the
-            // slenderness values keep their field defaults of false and 0.
+            // slenderness check stays off and the limit is set to 200 here.
+            this.exSlendernessCheck = false;
+            this.slendernessLimit = 200;
             this.version = (int)History.Current;
         }
 
