@@ -611,11 +611,12 @@ namespace GALVENO.StructModel.Structure
 		public ISubStructure CreateSubstructure()
 		{
             var substructure = CreatePersistentObj<SubStructure, ISubStructure>(ref subStructureId) as SubStructure;
+            int ownId = subStructureId;
             substructure.Geometry = CreateSubStructureGeometry();
             substructure.Loading = CreateSubStructureLoading();
             substructure.FireDesign = CreateSubStructureFireDesign();
             // By now subStructureId has been moved on by the three child objects created above.
-            substructure.Id = subStructureId;
+            substructure.Id = ownId;
             return substructure;
 		}
 
@@ -639,8 +640,8 @@ namespace GALVENO.StructModel.Structure
 		public ISubStructureGeometry CreateSubStructureGeometry() {
 			// Geometry, loading and fire design objects draw their ids from subStructureId, the
 			// same counter the substructure uses. When CreateSubstructure runs, these three calls
-			// advance the counter after the substructure was created, so the id copied onto the
-			// substructure below is the last one handed out, not the one the substructure got.
+			// advance the counter after the substructure was created, so CreateSubstructure keeps
+			// the substructure's own id before making them.
 			return CreatePersistentObj<SubStructureGeometry,ISubStructureGeometry>(ref subStructureId);
 		}
 
