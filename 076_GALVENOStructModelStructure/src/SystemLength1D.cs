@@ -217,8 +217,8 @@ namespace GALVENO.StructModel.Structure
             // Runs after the ver1 step, so data at ver0 goes through both upgrades in order.
             if (version < (int)Version.ver2)
             {
-                // Throws if parts is empty.
-                int memberId = parts[0].Member.Id;
+                // Starts at -1 when parts is empty or the first part has no member.
+                int memberId = parts.Count > 0 && parts[0].Member != null ? parts[0].Member.Id : -1;
                 int position = -1; // incremented at the beginning of the cycle so it begins by 0
                 for (int index = 0; index < parts.Count; ++index)
                 {
@@ -227,8 +227,8 @@ namespace GALVENO.StructModel.Structure
                     // member. For example, with members A, A, B the positions are 0, 1, 0.
                     position++;
                     ISystemLengthPart part = parts[index];
-                    // part.Member is dereferenced here before the null check below.
-                    if (memberId != part.Member.Id)
+                    // A part without a member keeps the current member id.
+                    if (part.Member != null && memberId != part.Member.Id)
                     {
                         memberId = part.Member.Id;
                         // every new member starts the position count again
