@@ -86,7 +86,7 @@ namespace GALVENO.StructModel.Structure
         public bool IsValid
         {
             // Reading FinalGeometry throws when there is no source geometry.
-            get { return referenceGeometry != null && this.FinalGeometry.Count > 0; }
+            get { return referenceGeometry != null && sourceGeometry != null && this.FinalGeometry.Count > 0; }
         }
         #endregion
 
