@@ -126,7 +126,7 @@ namespace GALVENO.StructModel.Structure
       {
         return;
       }
-      (to as TendonReferenceGeometryPointVector).point = (point as ICloneable).Clone() as IPoint3D;
+      (to as TendonReferenceGeometryPointVector).Point = (point as ICloneable).Clone() as IPoint3D;
       (to as TendonReferenceGeometryPointVector).vector = vector;
     }
     #endregion
