@@ -87,7 +87,7 @@ namespace GALVENO.StructModel.Structure
     public bool IsValid
     {
       // Reading SourceCurve here builds the curve, so this check costs a full merge on first use.
-      get { return SourceCurve != null; }
+      get { return curveXY != null && curveXZ != null && SourceCurve != null; }
     }
 
     #endregion
@@ -131,8 +131,9 @@ namespace GALVENO.StructModel.Structure
       get { return curveXY; }
       set
       {
-        // The setter does not clear sourceCurve; only change events raised by the curves do that.
+        // The setter clears sourceCurve; change events raised by the curves clear it as well.
         ObservableItemsTools.SetNewObservedValue(value, ref curveXY, OnPropertyChangedHandler);
+        sourceCurve = null;
         Modify();
       }
     }
@@ -146,6 +147,7 @@ namespace GALVENO.StructModel.Structure
       set
       {
         ObservableItemsTools.SetNewObservedValue(value, ref curveXZ, OnPropertyChangedHandler);
+        sourceCurve = null;
         Modify();
       }
     }
