@@ -381,7 +381,7 @@ namespace GALVENO.StructModel.Structure
                 geomTo.inxCompEdge = this.inxCompEdge;
                 geomTo.positionOfCss = this.positionOfCss;
                 geomTo.relativePositionOfCss = this.relativePositionOfCss;
-                geomTo.referenceGeometry = referenceGeometry;
+                geomTo.ReferenceGeometry = referenceGeometry;
                 geomTo.ResetGeometries();
 
             }
@@ -851,7 +851,7 @@ namespace GALVENO.StructModel.Structure
                 }
                 else if (EndBarPosition == EndBarPositionType.Middle)
                 {
-                    pos.Add(polyPoints.GetPoint(1 / 3.0 * 1));
+                    pos.Add(polyPoints.GetPoint(1 / 2.0 * 1));
                 }
                 else if (EndBarPosition == EndBarPositionType.End)
                 {
