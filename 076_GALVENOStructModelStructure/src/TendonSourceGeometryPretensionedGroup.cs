@@ -534,11 +534,13 @@ namespace GALVENO.StructModel.Structure
         /// <summary>
         /// Caches the cross-section found at positionOfCss; a relative position is clamped to 0..1
         /// and scaled by the reference curve length, e.g. 0.5 on a 20 m curve gives 10 m. Only the
-        /// first section found is used. Needs ReferenceGeometry set.
+        /// first section found is used. Without a reference curve nothing is found.
         /// </summary>
         private void SetActualCss()
         {
             if (actualCrossSection != null)
+                return;
+            if (ReferenceGeometry == null || ReferenceGeometry.ReferenceCurve == null)
                 return;
 
             List<TendonGeometryOperation.CssInfo> cols;

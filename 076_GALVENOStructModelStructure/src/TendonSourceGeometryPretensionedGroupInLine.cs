@@ -410,6 +410,8 @@ namespace GALVENO.StructModel.Structure
                 geo.endOffset = endOffset;
                 geo.positionOfCss = positionOfCss;
                 geo.relativePositionOfCss = relativePositionOfCss;
+                geo.blanketedLengthBegin = blanketedLengthBegin;
+                geo.blanketedLengthEnd = blanketedLengthEnd;
 				geo.referenceGeometry = referenceGeometry;
                 geo.ResetGeometries();
 			}
@@ -508,6 +510,7 @@ namespace GALVENO.StructModel.Structure
 			// The found section is cached until ResetGeometries clears it. Any setter that moves
 			// the position must reset, or the old section is reused.
 			if (actualCrossSection != null) { return; }
+			if (ReferenceGeometry == null || ReferenceGeometry.ReferenceCurve == null) { return; }
 
             List<TendonGeometryOperation.CssInfo> css;
             double pos = positionOfCss;
