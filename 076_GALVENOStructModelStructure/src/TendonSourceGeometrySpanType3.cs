@@ -252,7 +252,7 @@ namespace GALVENO.StructModel.Structure
                 angle = Vector.AngleBetween(tan1, tan2);
                 // Vector.AngleBetween returns degrees, so any angle of 4e-6 degrees or more counts
                 // as a kink and makes the span invalid.
-                if (!angle.IsZero(1e-06) && !(angle * 1e+06).IsLesser(4.0, 1e-10))
+                if (!angle.IsZero(1e-06) && !(Math.Abs(angle) * 1e+06).IsLesser(4.0, 1e-10))
                 {
                     return false;
                 }
@@ -264,7 +264,7 @@ namespace GALVENO.StructModel.Structure
             // to arrive there at its vertex.
             tan2 = new Vector(1.0, 0.0);
             angle = Vector.AngleBetween(tan1, tan2);
-            if (!angle.IsZero(1e-06) && !(angle * 1e+06).IsLesser(4.0, 1e-10))
+            if (!angle.IsZero(1e-06) && !(Math.Abs(angle) * 1e+06).IsLesser(4.0, 1e-10))
             {
                 return false;
             }
@@ -291,14 +291,19 @@ namespace GALVENO.StructModel.Structure
             spanR.Projection = Projection;
 
             // The joint of the split is a clone of the end point shared by both halves, so the
-            // halves stay connected through one point object. Its minimum radius is set to 2. The
+            // halves stay connected through one point object. If it is a radius point, its minimum
+            // radius is set to 2. The
             // left half keeps the original middle point, and the right half gets its own clone of
             // it.
             TendonSourceGeometrySpanPointBase mergedPoint = 
                 (EndPoint as TendonSourceGeometrySpanPointBase).Clone() as TendonSourceGeometrySpanPointBase;
             spanL.EndPoint = mergedPoint;
             spanR.StartPoint = mergedPoint;
-            (mergedPoint as TendonSourceGeometrySpanPointRadius).MinRadius = 2.0;
+            TendonSourceGeometrySpanPointRadius mergedRadiusPoint = mergedPoint as TendonSourceGeometrySpanPointRadius;
+            if (mergedRadiusPoint != null)
+            {
+                mergedRadiusPoint.MinRadius = 2.0;
+            }
 
             (spanL as TendonSourceGeometrySpanType3).MidPoint = MidPoint;
             (spanR as TendonSourceGeometrySpanType5).MidPoint =

@@ -177,8 +177,8 @@ namespace GALVENO.StructModel.Structure
             Vector vect_prev = curve.Segments[0].GetTangentOnSegment(ref p, 0.0);
             Vector vect_current = new Vector(1, 0);
             double angle = Vector.AngleBetween(vect_prev, vect_current);
-            // The first tangent must be horizontal: the angle must be zero or below 4e-6 degrees.
-            if (!Extension.IsZero(angle, 0.000001) && !Extension.IsLesser(angle * 1000000, 4, 0.0000000001))
+            // The first tangent must be horizontal: the angle must be below 4e-6 degrees either way.
+            if (!Extension.IsZero(angle, 0.000001) && !Extension.IsLesser(Math.Abs(angle) * 1000000, 4, 0.0000000001))
             {
                 return false;
             }
@@ -200,7 +200,7 @@ namespace GALVENO.StructModel.Structure
                 p = (Point)curve.Segments[s - 1].EndPoint;
                 vect_current = curve.Segments[s].GetTangentOnSegment(ref p, 0.0);
                 angle = Vector.AngleBetween(vect_prev, vect_current);
-                if (!Extension.IsZero(angle, 0.000001) && !Extension.IsLesser(angle * 1000000, 4, 0.0000000001))
+                if (!Extension.IsZero(angle, 0.000001) && !Extension.IsLesser(Math.Abs(angle) * 1000000, 4, 0.0000000001))
                 {
                     return false;
                 }

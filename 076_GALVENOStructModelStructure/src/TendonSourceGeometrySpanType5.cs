@@ -157,8 +157,8 @@ namespace GALVENO.StructModel.Structure
 			Vector tangentXAxis = new Vector(1d, 0d);
 			double angleBetweenTangentLAndXAxis = Vector.AngleBetween(tangentL1, tangentXAxis);
 			// The tangent at the start must be horizontal. Vector.AngleBetween returns degrees, so
-			// anything below 4e-6 degrees is accepted.
-			if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(angleBetweenTangentLAndXAxis * 1000000).IsLesser(4))
+			// anything below 4e-6 degrees either way is accepted.
+			if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(Math.Abs(angleBetweenTangentLAndXAxis) * 1000000).IsLesser(4))
 			{
 				return false;
 			}
@@ -168,7 +168,7 @@ namespace GALVENO.StructModel.Structure
 			previousEndPoint = (Point)curve.Segments[0].EndPoint;
 			Vector tangentL2 = curve.Segments[1].GetTangentOnSegment(ref previousEndPoint, 0d);
 			angleBetweenTangentLAndXAxis = Vector.AngleBetween(tangentL1, tangentL2);
-			if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(angleBetweenTangentLAndXAxis * 1000000).IsLesser(4))
+			if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(Math.Abs(angleBetweenTangentLAndXAxis) * 1000000).IsLesser(4))
 			{
 				return false;
 			}
@@ -190,7 +190,7 @@ namespace GALVENO.StructModel.Structure
 				previousEndPoint = (Point)curve.Segments[i - 1].EndPoint;
 				tangentL2 = curve.Segments[i].GetTangentOnSegment(ref previousEndPoint, 0d);
 				angleBetweenTangentLAndXAxis = Vector.AngleBetween(tangentL1, tangentL2);
-				if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(angleBetweenTangentLAndXAxis * 1000000).IsLesser(4))
+				if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(Math.Abs(angleBetweenTangentLAndXAxis) * 1000000).IsLesser(4))
 				{
 					return false;
 				}
@@ -202,7 +202,7 @@ namespace GALVENO.StructModel.Structure
 			tangentL1 = curve.Segments[segmentCount - 1].GetTangentOnSegment(ref previousEndPoint, 1d);
 			tangentXAxis = new Vector(1d, 0d);
 			angleBetweenTangentLAndXAxis = Vector.AngleBetween(tangentL1, tangentXAxis);
-			if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(angleBetweenTangentLAndXAxis * 1000000).IsLesser(4))
+			if (!angleBetweenTangentLAndXAxis.IsZero(1e-06) && !(Math.Abs(angleBetweenTangentLAndXAxis) * 1000000).IsLesser(4))
 			{
 				return false;
 			}
