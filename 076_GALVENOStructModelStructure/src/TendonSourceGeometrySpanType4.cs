@@ -618,8 +618,8 @@ namespace GALVENO.StructModel.Structure
             }
             else if (GALVENO.Extension.IsZero(p3.X - prev_pt.X, 0.000001))
             {
-                // This adds a segment back to p2, not to p3, when prev_pt and p3 share an X.
-                end_segment = new LineSegment2D(p2);
+                // When prev_pt and p3 share an X, a straight line goes to p3.
+                end_segment = new LineSegment2D(p3);
             }
             else if (!GALVENO.Extension.IsZero(len, 0.000001) && Math.Sign(len) > 0)
             {
