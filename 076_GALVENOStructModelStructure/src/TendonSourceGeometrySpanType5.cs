@@ -234,10 +234,15 @@ namespace GALVENO.StructModel.Structure
 		protected override bool GetMergedSpan(ITendonSourceGeometrySpan spanWith, out ITendonSourceGeometrySpan mergedSpan)
 		{
 			mergedSpan = null;
-			// A merge with Type1 returns a new empty span with no points set.
+			// A merge with Type1 returns a new Type5 span from this start and middle point to the other span's end.
 			if (spanWith is TendonSourceGeometrySpanType1)
 			{
 				mergedSpan = new TendonSourceGeometrySpanType5();
+				mergedSpan.ReferenceGeometry = this.ReferenceGeometry;
+				mergedSpan.StartPoint = this.StartPoint;
+				(mergedSpan as TendonSourceGeometrySpanType5).MidPoint = this.MidPoint;
+				mergedSpan.EndPoint = spanWith.EndPoint;
+				mergedSpan.Projection = Projection;
 			}
 			else if (spanWith is TendonSourceGeometrySpanType2)
 			{
