@@ -221,12 +221,16 @@ namespace GALVENO.StructModel.Structure
             spanR.EndPoint = this.EndPoint;
             spanL.Projection = this.Projection;
             spanR.Projection = this.Projection;
-            // The new joint point is a copy of the start point; it is cast to the radius type and
-            // given minimum radius 2.
+            // The new joint point is a copy of the start point; a radius point is given minimum
+            // radius 2.
             ITendonSourceGeometrySpanPointBase point = (this.StartPoint as TendonSourceGeometrySpanPointBase).Clone() as TendonSourceGeometrySpanPointBase;
             spanL.EndPoint = point;
             spanR.StartPoint = point;
-            (point as TendonSourceGeometrySpanPointRadius).MinRadius = 2;
+            TendonSourceGeometrySpanPointRadius radiusPoint = point as TendonSourceGeometrySpanPointRadius;
+            if (radiusPoint != null)
+            {
+                radiusPoint.MinRadius = 2;
+            }
             (spanL as ITendonSourceGeometrySpanType5).MidPoint = this.MidPoint;
             (spanR as ITendonSourceGeometrySpanType4).MidPoint = (this.MidPoint as TendonSourceGeometrySpanPointBase).Clone() as TendonSourceGeometrySpanPointBase;
             return true;

@@ -221,11 +221,15 @@ namespace GALVENO.StructModel.Structure
 			spanL.Projection = this.Projection;
 			spanR.Projection = this.Projection;
 			// The new joint is a copy of the end point, so the two spans do not share one point
-			// object. It is given a minimum radius of 2.
+			// object. A radius point is given a minimum radius of 2.
 			TendonSourceGeometrySpanPointBase splitPoint = ((Persistent)(this.EndPoint as TendonSourceGeometrySpanPointBase)).Clone() as TendonSourceGeometrySpanPointBase;
 			spanL.EndPoint = splitPoint;
 			spanR.StartPoint = splitPoint;
-			(splitPoint as TendonSourceGeometrySpanPointRadius).MinRadius = 2d;
+			TendonSourceGeometrySpanPointRadius radiusPoint = splitPoint as TendonSourceGeometrySpanPointRadius;
+			if (radiusPoint != null)
+			{
+				radiusPoint.MinRadius = 2d;
+			}
 			(spanL as TendonSourceGeometrySpanType5).MidPoint = this.MidPoint;
 			(spanR as TendonSourceGeometrySpanType5).MidPoint = ((Persistent)(this.MidPoint as TendonSourceGeometrySpanPointBase)).Clone() as TendonSourceGeometrySpanPointBase;
 			return true;

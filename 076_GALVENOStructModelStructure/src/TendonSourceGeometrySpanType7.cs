@@ -144,7 +144,11 @@ namespace GALVENO.StructModel.Structure
             spanR.StartPoint = newPoint;
 
             // change radius value for LShape
-            (newPoint as TendonSourceGeometrySpanPointRadius).MinRadius = 2;
+            TendonSourceGeometrySpanPointRadius radiusPoint = newPoint as TendonSourceGeometrySpanPointRadius;
+            if (radiusPoint != null)
+            {
+                radiusPoint.MinRadius = 2;
+            }
 
             // change midpoint for LShape
             TendonSourceGeometrySpanPointHorizontalLength midPoint =
