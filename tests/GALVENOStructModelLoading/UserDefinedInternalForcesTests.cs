@@ -96,5 +96,38 @@ namespace Tests.GALVENOStructModelLoading
 			Assert.False(File.Exists(Path.Combine(dir, UserDefinedInternalForcesProvider.UserDefinedInternalForcesDbName)));
 			provider.Dispose();
 		}
+
+		[Fact]
+		public void ForcesChangedOnALoadCaseAreReadAgain()
+		{
+			Directory.CreateDirectory(dir);
+			model = new StructModelFED(new Repository(Path.Combine(dir, "model.dbs"))) { WorkingDirectory = dir };
+			model.SetDesignCode(CountryCode.Europe, null);
+			var member = new Member1D();
+			model.ContainerStorage.GetContainer<IMember1D>().AddWithId(member, 5);
+			member.Geometry = model.GeomItemFactory.CreatePolyline();
+			member.Geometry.Segments.Add(model.GeomItemFactory.CreateLineSegment(model.GeomItemFactory.CreatePoint(0, 0, 0), model.GeomItemFactory.CreatePoint(4, 0, 0)));
+			var factory = new UserDefinedInternalForcesFactory(model.ContainerStorage);
+			var lc = new LoadCase();
+			model.ContainerStorage.GetContainer<ILoadCase>().AddWithId(lc, 1);
+			var graph = (UserDefinedInternalForcesDataGraphItem)factory.CreateUserDefinedInternalForcesDataGraphItem();
+			var normalForce = (IUserDefinedInternalForcesDataOneConstantGraphItem)factory.CreateUserDefinedInternalForcesDataOneConstantGraphItem(0, 1, true, -5);
+			graph[ItemName.N] = normalForce;
+			var data = factory.CreateUserDefinedInternalForcesData(new IModelItem[] { member }, new IModelItem[] { member }, UserDefinedInternalForcesDataAction.Replace, "");
+			data.AddItem(graph);
+			var forces = factory.CreateUserDefinedInternalForces();
+			forces.AddData(data);
+			lc.AddAttribute(forces);
+			model.Commit();
+
+			var provider = new UserDefinedInternalForcesProvider(model);
+			Assert.Equal(-5.0, provider.GetInternalForcesOnItem(member, lc, new[] { 0.5 }, out _)[0]);
+
+			// The user edits the force of the load case: the cache is built again.
+			normalForce.Force = -8;
+			model.ModelChanges.NotifyItemChange(lc);
+			Assert.Equal(-8.0, provider.GetInternalForcesOnItem(member, lc, new[] { 0.5 }, out _)[0]);
+			provider.Dispose();
+		}
 	}
 }
