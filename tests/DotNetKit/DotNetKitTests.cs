@@ -75,6 +75,42 @@ namespace Tests.DotNetKit
 		}
 
 		/// <summary>
+		/// Without a bypass ini the environment and the role (the role's file) go into the host's ini.
+		/// </summary>
+		[Fact]
+		public void IniPatcherWithoutBypassFileWritesTheRoleIntoTheIni()
+		{
+			string bin = Path.Combine(dir, "bin");
+			string deployed = Path.Combine(dir, "env");
+			string run = Path.Combine(dir, "run");
+			string user = Path.Combine(dir, "user");
+			foreach (string folder in new[] { bin, deployed, run, user })
+			{
+				Directory.CreateDirectory(folder);
+			}
+			string defaultIni = Path.Combine(bin, "TeklaStructures.ini");
+			File.WriteAllLines(defaultIni, new[] { "set XSDATADIR=C:\\old\\" });
+			File.WriteAllText(Path.Combine(deployed, "steel.ini"), "set XS_ROLE_OPTION=steel");
+			var environment = new TeklaDeployedEnvironment("Default", "env-1", "2024.0")
+			{
+				Type = VersionedBlobType.Environment,
+				DeploymentPath = deployed,
+				EnvIniFilePath = Path.Combine(deployed, "env.ini"),
+			};
+			environment.Roles.Add(new TeklaRole { RoleName = "Steel", RoleFile = "steel.ini" });
+			var licence = new TeklaLicense { OrganizationId = "org", OrganizationName = "Org", LicenseId = "lic-1", DisplayName = "Full" };
+			string ini = Path.Combine(run, "teklastructures.ini");
+
+			TeklaStructuresIniPatcher.PatchTsIniFileXsDataDirWithEnvRoleAndLic(defaultIni, ini, "D:\\data", run, bin, user,
+				TeklaLanguage.CreateLanguage("enu"), environment, licence, environment.Roles[0]);
+
+			string[] lines = File.ReadAllText(ini).Split(new[] { "\r\n" }, StringSplitOptions.None);
+			Assert.Contains("set XS_DEFAULT_ENVIRONMENT=" + environment.EnvIniFilePath, lines);
+			string roleIni = lines.Single(l => l.StartsWith("set XS_DEFAULT_ROLE=")).Substring("set XS_DEFAULT_ROLE=".Length);
+			Assert.Equal(new[] { "set XS_ROLE_OPTION=steel" }, File.ReadAllLines(roleIni));
+		}
+
+		/// <summary>
 		/// An application's config is pointed at the host's bin folder: code bases elsewhere are moved
 		/// there with the master's version (binding redirect too), missing entries are added.
 		/// </summary>
