@@ -109,6 +109,21 @@ namespace Tests.PrideZaConnectionCheck
 		}
 
 		[Fact]
+		public void Each_anchor_keeps_its_own_geometry_data_after_the_next_query()
+		{
+			// Two anchors with cones of their own: the data of the first anchor must still list
+			// only that anchor after the second anchor has been queried.
+			var (wrapper, anchors) = Setup(CodeType.AISC, (0.15, 0.5), (0.85, 0.5));
+			wrapper.ExecuteCalculations();
+
+			var first = wrapper.GetAnchorGeometryData(anchors[0], 1);
+			var second = wrapper.GetAnchorGeometryData(anchors[1], 1);
+
+			Assert.Equal(new[] { 10 }, first.ListOfAncAnchorIDs);
+			Assert.Equal(new[] { 11 }, second.ListOfAncAnchorIDs);
+		}
+
+		[Fact]
 		public void Anchor_near_three_edges_takes_the_reduced_hef()
 		{
 			// A 0.3 m wide block, the anchor 0.1 m from its end: edges at 0.1, 0.15, 0.15 (and 0.9) m,
