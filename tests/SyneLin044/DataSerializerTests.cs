@@ -21,6 +21,25 @@ namespace Tests.SyneLin044
 		}
 
 		[Fact]
+		public void File_open_for_reading_elsewhere_can_still_be_read()
+		{
+			var rec = new DataRec { Id = 7, TypeValue = TypeValue.Object, Data = new byte[] { 1, 2, 3 } };
+			string path = Path.Combine(Path.GetTempPath(), "datarec-" + System.Guid.NewGuid() + ".xml");
+			try
+			{
+				DataSerializer.WriteXML(path, rec, typeof(DataRec));
+				using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+				{
+					Assert.True(rec.Equals(DataSerializer.ReadXML(path, typeof(DataRec))));
+				}
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
 		public void Missing_file_reads_as_null()
 		{
 			Assert.Null(DataSerializer.ReadXML(Path.Combine(Path.GetTempPath(), "no-such-file.xml"), typeof(DataRec)));
