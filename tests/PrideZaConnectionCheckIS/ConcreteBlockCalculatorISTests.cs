@@ -28,5 +28,19 @@ namespace Tests.PrideZaConnectionCheckIS
 			Assert.True(ctx.CheckStatus);
 			Assert.Equal(1.1, ctx.GammaM0_IS);
 		}
+
+		// Without a base plate fy is 0 and the bearing check still runs.
+		[Fact]
+		public void Bearing_checked_without_a_base_plate()
+		{
+			var ctx = new ConcreteBlockCheckResDataExt();
+			var calculator = new ConcreteBlockCalculatorIS(ctx);
+			var stress = new ConcreteBlockStressData { NormalForceResultant = 600e3, StressArea = 0.1, SupportingArea = 0.225 };
+			calculator.Initialize(new FakeConcreteBlock(5, 25e6), stress, new KeyValuePair<int, string>(1, "LC1"), new FakeSteelSetup { GammaM0 = 1.1 }, null, CrtCompCheckIS.IS800_Cl_7_4);
+			calculator.ExecuteChecks();
+
+			Assert.Equal(0, ctx.BasePlateFy);
+			Assert.Equal(0.4, ctx.MaxUnityCheck, 5);
+		}
 	}
 }
