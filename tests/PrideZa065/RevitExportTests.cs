@@ -213,6 +213,17 @@ namespace Tests.PrideZa065
 			var unknown = om.MatSteel.Single(s => s.Name == "X999");
 			Assert.Equal(2.75e8, ((MatSteelEc2)unknown).fy, 3);
 		}
+
+		[Fact]
+		public void UnknownMaterialGetsTheSteelModulusInPascal()
+		{
+			Model m = Build();
+			m.Beam.Material = "X999";
+
+			OpenModel om = Export(m).Item1;
+
+			Assert.Equal(2.1e11, om.MatSteel.Single(s => s.Name == "X999").E, 3);
+		}
 	}
 }
 
