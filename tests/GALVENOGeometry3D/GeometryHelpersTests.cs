@@ -33,6 +33,19 @@ namespace Tests.GALVENOGeometry3D
 		}
 
 		[Fact]
+		public void PointMeasuredFromTheEndFollowsItsCoordinates()
+		{
+			// Straight polyline (0,0,0)-(7,0,0); the point sits 5 from the end.
+			var polyline = new PolyLine3D(new ISegment3D[] { new LineSegment3D(new Point3D(0, 0, 0), new Point3D(7, 0, 0)) });
+			var fromEnd = new PointOnLine(polyline, 5, false, false);
+
+			// Moved to x = 3, it is 4 from the end.
+			fromEnd.X = 3;
+			Assert.Equal(4, fromEnd.Position, 9);
+			Assert.Equal(3.0 / 7, fromEnd.RelativePositionFromStart, 9);
+		}
+
+		[Fact]
 		public void PointInsideClosedMesh()
 		{
 			var cube = new Mesh();
