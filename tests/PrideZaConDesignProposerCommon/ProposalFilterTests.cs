@@ -62,6 +62,17 @@ namespace Tests.PrideZaConDesignProposerCommon
 		}
 
 		[Fact]
+		public void ItemWithoutOperationsInfoIsKeptOutsideTheAmericanCode()
+		{
+			var options = ProposalFilteringOptions.FromRequiredTypology(Item("required", ContinuityType.Left, 1, 0).DesignData.Typology, CountryCode.ECEN);
+			ConDesignItem item = Item("no operations", ContinuityType.Left, 1, ManufacturingTypes.Bolted);
+			item.DesignData.Manufacture.OperationsInfo = null;
+
+			IEnumerable<IConDesignItem> filtered = new ProposalFilter().FilterItems(new IConDesignItem[] { item }, options, id => ConDesignSetType.Company, (m, a) => { }, (m, a) => { });
+			Assert.Equal(new[] { "no operations" }, filtered.Select(i => i.Name).ToArray());
+		}
+
+		[Fact]
 		public void ItemsAreOrderedByTheInclinationOfTheirBearingMember()
 		{
 			var options = ProposalFilteringOptions.FromRequiredTypology(Item("required", ContinuityType.Left, 1, 0, 0.5).DesignData.Typology, CountryCode.ECEN);
