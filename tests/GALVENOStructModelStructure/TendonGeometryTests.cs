@@ -144,6 +144,24 @@ namespace Tests.GALVENOStructModelStructure
 			Assert.Equal(new[] { (0.0, 0.0, -0.1), (2.5, 0.0, -0.4), (5.0, 0.0, -0.5), (7.5, 0.0, -0.4), (10.0, 0.0, -0.1) }, Points(tendon.Geometry.FinalGeometry.Single()));
 		}
 
+		/// <summary>
+		/// A tendon given its reference geometry (a member) but no source geometry yet is not valid.
+		/// </summary>
+		[Fact]
+		public void ATendonWithoutSourceGeometryIsNotValid()
+		{
+			model = new StructModelFED(new Repository(file));
+			model.SetDesignCode(CountryCode.Europe, null);
+			IMember1D member = Member(model.GeomItemFactory.CreatePoint(0, 0, 0), model.GeomItemFactory.CreatePoint(10, 0, 0));
+			var factory = (StructureItemFactory)model.StructureItemFactory;
+			IBondedTendon tendon = factory.CreateBondedTendon(model.PrestressFactory);
+			var reference = (ITendonReferenceGeometryMember1D)((TendonGeometryItemFactory)factory.CreateTendonGeometryItemFactory()).CreateReferenceGeometry();
+			reference.Members.Add(member);
+			tendon.Geometry.ReferenceGeometry = reference;
+
+			Assert.False(tendon.Geometry.IsValid);
+		}
+
 		private static (double, double, double)[] Points(IPolyLine3D polyline)
 		{
 			return new[] { polyline[0].StartPoint }.Concat(polyline.Segments.Select(s => s.EndPoint))
