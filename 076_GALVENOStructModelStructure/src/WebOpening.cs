@@ -70,11 +70,16 @@ public class WebOpening : ElementBase, IWebOpening, IPropertyBuild, IDesignData
 		{
 			basePosition = new PointOnLine(wo.basePosition);
 			SubscribeGeometryEvents();
+			StiffenerType = wo.StiffenerType;
+			StiffenerThickness = wo.StiffenerThickness;
+			StiffenerWidth = wo.StiffenerWidth;
+			StiffenerDistance = wo.StiffenerDistance;
 		}
 
 		// This constructor skips InitializeDefaultValue, so every field comes from the source;
-		// stiffener values and IsCircle are not copied.
+		// IsCircle follows the copied shape, and stiffener values come from a concrete WebOpening.
 		shape = webopening.Shape;
+		iSCircle = shape == WebOpeningShape.Circle;
 		excentricityZ = webopening.ExcentricityZ;
 		width = webopening.Width;
 		height = webopening.Height;
