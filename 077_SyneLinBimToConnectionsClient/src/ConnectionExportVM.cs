@@ -179,7 +179,7 @@ namespace SyneLin.BimToConnections.Client
 					myPluginOwner.RaiseCommandUIAdaper("CreateJoint", ControlType.WindowInEnvironment, new List<ModelItemIdentifier>(), (ret) =>
 					{
 						// The result is cast with "as", so a reply of another type reaches
-						// AddNewJoints as null and fails on Items.
+						// AddNewJoints as null and is treated like an empty reply.
 						AddNewJoints(ret as ConnectionDescriptonDictMessenger);
 					});
 					break;
@@ -206,7 +206,7 @@ namespace SyneLin.BimToConnections.Client
 		{
 			// An empty reply still refreshes the displayed nodes and selection, but opens no
 			// transaction.
-			if (!jointsCollectionMessenger.Items.Any())
+			if (jointsCollectionMessenger == null || !jointsCollectionMessenger.Items.Any())
 			{
 				PresentNodes();
 				NotifyAboutSelection();
@@ -257,13 +257,14 @@ namespace SyneLin.BimToConnections.Client
 
 			List<ModelItemIdentifier> lt = new List<ModelItemIdentifier>();
 			// The scene removal is requested first; the data is removed only in its callback,
-			// using ActualId as it stands at that moment.
-			lt.Add(new ModelItemIdentifier() { ContainerType = "IConnectionPoint", Id = ConnectionDescriptors.ActualId });
+			// using the ActualId taken when the removal was requested.
+			int removedId = ConnectionDescriptors.ActualId;
+			lt.Add(new ModelItemIdentifier() { ContainerType = "IConnectionPoint", Id = removedId });
 			myPluginOwner.RaiseCommandUIAdaper("RemoveJointsFrom3DScene", ControlType.WindowInEnvironment, lt, (ret) =>
 			{
 				Recorder.Open(TaskTable.TransactionID(TaskIdent.Main, "DeleteConnection"));
 
-				(Wrapper as IConnectionExportWrapper).RemoveConnectionPoint(ConnectionDescriptors.ActualId);
+				(Wrapper as IConnectionExportWrapper).RemoveConnectionPoint(removedId);
 
 				this.Recorder.Save(false, (b) =>
 				{
@@ -322,11 +323,12 @@ namespace SyneLin.BimToConnections.Client
 		#endregion
 
 		/// <summary>
-		/// The callback is not invoked.
+		/// The callback is invoked after the data is cleaned.
 		/// </summary>
 		public override void CloseData(Action callback)
 		{
 			Wrapper.CleanData();
+			callback?.Invoke();
 		}
 
 		
