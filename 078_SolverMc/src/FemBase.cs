@@ -1209,9 +1209,9 @@ namespace SolverMc
 
             List<ElemInPoly> results = new List<ElemInPoly>();
 
-            // The CFemBaseNetW made inline here is never disposed, and fbR is never disposed
-            // either.
-            CFemBaseResW fbR = new CFemBaseResW(new CFemBaseNetW(Path.Combine(folder, name), Const.FBW_PLANE_XY()).GetPointer(), false);
+            // The CFemBaseNetW and fbR made here are disposed once the projection has been read.
+            CFemBaseNetW fbN = new CFemBaseNetW(Path.Combine(folder, name), Const.FBW_PLANE_XY());
+            CFemBaseResW fbR = new CFemBaseResW(fbN.GetPointer(), false);
             fbR.SetLocation(Const.FBW_2D(), 1);
             fbR.SetSelectionSingleMacro(Const.FBW_2D(), (uint)surface_id, true);
 
@@ -1224,6 +1224,9 @@ namespace SolverMc
                     results.AddRange(fbR.GetResultPolygonProjection(projId));
                 }
             }
+
+            fbR.Dispose();
+            fbN.Dispose();
 
             foreach (var el in results)
             {
