@@ -76,8 +76,9 @@ public static class PGBuilderProperties
     {
       configuration.WithSetter((instance, value) =>
       {
-        property.SetValue(instance, value);
-        return instance;
+        object boxed = instance;
+        property.SetValue(boxed, value);
+        return (TType)boxed;
       });
     }
 
@@ -121,9 +122,9 @@ public static class PGBuilderProperties
     {
       isWritable = pi.CanWrite;
     }
-    else if (memberExpression.Member is FieldInfo)
+    else if (memberExpression.Member is FieldInfo fi)
     {
-      isWritable = true;
+      isWritable = !fi.IsInitOnly;
     }
     else
     {
@@ -152,11 +153,10 @@ public static class PGBuilderProperties
       var binaryBody = Expression.Assign(expression.Body, parameterLambda);
       // The compiled assign lambda shares the original parameter, so the same instance reaches
       // both the path and the assignment.
-      var assign = Expression.Lambda<Action<TType, TProperty>>(binaryBody, parameter, parameterLambda).Compile();
+      var assign = Expression.Lambda<Func<TType, TProperty, TType>>(Expression.Block(binaryBody, parameter), parameter, parameterLambda).Compile();
       return AddProperty(builder, uniquePropertyId, getter, (TType instance, TProperty value) =>
       {
-        assign(instance, value);
-        return instance;
+        return assign(instance, value);
       });
     }
     else
