@@ -45,13 +45,14 @@ internal class PGBuilderScopedDataAccessAdapter<TFrom, TTo> : AbstractDataAccess
     {
       // The inner setter works on the scoped object obtained through the set path, not on the
       // parent.
-      var resultScoped = setter(context, _scopeForwardsSet(instance), value);
+      var scopedInstance = _scopeForwardsSet(instance);
+      var resultScoped = setter(context, scopedInstance, value);
 
       if (_scopeBackwards != null)
       {
-        // If the inner setter reports no instance, the parent instance is passed back in its place
-        // and cast to the scoped type.
-        var backwardInstance = resultScoped.Instance ?? instance;
+        // If the inner setter reports no instance, the scoped object it worked on is passed back in
+        // its place.
+        var backwardInstance = resultScoped.Instance ?? (object)scopedInstance;
         // The backward converter folds the changed scoped object into the parent and returns the
         // parent to keep.
         var notedInstance = _scopeBackwards(instance, (TTo)backwardInstance);
