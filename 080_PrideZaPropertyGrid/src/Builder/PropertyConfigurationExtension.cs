@@ -106,9 +106,8 @@ public static class PropertyConfigurationExtension
   {
     return configuration.WithSetter((instance, value) =>
     {
-      // A null value fails this check even when TProperty is nullable or a reference type, so null
-      // cannot be set through these overloads.
-      if (value is not TProperty)
+      // A null value passes this check only when TProperty is nullable or a reference type.
+      if (value is not TProperty && !(value is null && default(TProperty) is null))
         throw new ArgumentException("Invalid argument type. Expected type 'TType'");
 
       setter(instance, (TProperty)value);
@@ -128,7 +127,7 @@ public static class PropertyConfigurationExtension
   {
     return configuration.WithSetter((instance, value) =>
     {
-      if (value is not TProperty)
+      if (value is not TProperty && !(value is null && default(TProperty) is null))
         throw new ArgumentException("Invalid argument type. Expected type 'TType'");
 
       // The returned instance becomes the one kept, so immutable types can hand back a new copy.
@@ -148,7 +147,7 @@ public static class PropertyConfigurationExtension
   {
     return configuration.WithSetter((instance, value) =>
     {
-      if (value is not TProperty)
+      if (value is not TProperty && !(value is null && default(TProperty) is null))
         throw new ArgumentException("Invalid argument type. Expected type 'TType'");
 
       // The setter's own result is passed through, letting it report side effects or ask for a
