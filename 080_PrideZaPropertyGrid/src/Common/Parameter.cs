@@ -178,4 +178,22 @@ public sealed class ParameterList<T> : Parameter<List<T>>
     public ParameterList(string name) : base(name + "_list")
     {
     }
+
+    /// <summary>
+    /// Merge the previous and new lists into a new list.
+    /// </summary>
+    /// <param name="a">Previous parameter value</param>
+    /// <param name="b">New parameter value</param>
+    /// <returns>Merged list</returns>
+    public override object Fold(object? a, object b)
+    {
+        if (a is List<T> pre && b is List<T> later)
+        {
+            var merged = new List<T>(pre);
+            merged.AddRange(later);
+            return merged;
+        }
+
+        return base.Fold(a, b);
+    }
 }
