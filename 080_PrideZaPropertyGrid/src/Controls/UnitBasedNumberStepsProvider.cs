@@ -31,6 +31,8 @@ namespace PrideZa.PropertyGrid.Controls
       {
         _unitType = typeUnit;
         _currentBundle = _numberStepsService.GetStepsBundle<T>(typeUnit);
+        _unitSymbol = unitSymbol;
+        _currentSteps = _currentBundle?.GetSteps(unitSymbol);
       }
 
       UpdateUnitSymbol(unitSymbol);
@@ -44,8 +46,8 @@ namespace PrideZa.PropertyGrid.Controls
       }
 
       _unitSymbol = unitSymbol;
-      // A new bundle does not refresh steps when the symbol is unchanged, so steps may belong to
-      // the previous bundle.
+      // Steps for a new bundle are refreshed in UpdateUnitType; here only a symbol change refreshes
+      // them.
       _currentSteps = _currentBundle?.GetSteps(unitSymbol);
     }
 
