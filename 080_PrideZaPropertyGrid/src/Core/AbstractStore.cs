@@ -38,16 +38,21 @@ internal abstract class AbstractStore<TState>
             // enumerating.
             var oldSubscriptions = _subscriptions;
             _subscriptions = new List<Subscription>();
-            foreach (var obj in oldSubscriptions)
+            try
             {
-                obj.OnNext(state);
+                foreach (var obj in oldSubscriptions)
+                {
+                    obj.OnNext(state);
+                }
             }
-
-            // Subscriptions disposed during notification are removed here, and ones added during
-            // it are appended after the existing ones.
-            oldSubscriptions.RemoveAll(x => !x.IsActive());
-            oldSubscriptions.AddRange(_subscriptions);
-            _subscriptions = oldSubscriptions;
+            finally
+            {
+                // Subscriptions disposed during notification are removed here, and ones added during
+                // it are appended after the existing ones.
+                oldSubscriptions.RemoveAll(x => !x.IsActive());
+                oldSubscriptions.AddRange(_subscriptions);
+                _subscriptions = oldSubscriptions;
+            }
         }
         finally
         {
