@@ -483,11 +483,10 @@ internal partial class Reducer
 		var properties = state.Properties;
 		foreach (var changedProperty in changedProperties)
 		{
-			// If any changed property, including a side effect, is not in the grid, the whole edit
-			// returns the prior state. Writes already made to the objects are not reflected in it.
+			// A changed property, including a side effect, that is not in the grid is skipped.
 			if (!TryGetProperty(state, changedProperty, out var propertyState))
 			{
-				return state;
+				continue;
 			}
 
 			var descriptor = _metainfoManager.GetDescriptor(changedProperty);
