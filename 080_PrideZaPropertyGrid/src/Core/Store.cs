@@ -19,11 +19,11 @@ namespace PrideZa.PropertyGrid.Core
             // because the value of the property has to be set to the object first
             if (action is PropertyValueChangedAction || action is PropertyValuesChangedAction)
             {
-                // The reducer runs synchronously against the current State; only publishing the
-                // result is queued, so another queued action may apply in between and overwrite
-                // it.
-                var newState = _reducer.Invoke(State, action);
-                DispatcherInvoke(() => UpdateState(newState));
+                // The reducer runs synchronously against the current State, which takes its result
+                // at once, so an action still queued applies on top of it; the queued publish sends
+                // whatever State is current when it runs.
+                State = _reducer.Invoke(State, action);
+                DispatcherInvoke(() => UpdateState(State));
             }
             else
             {
