@@ -29,9 +29,8 @@ namespace PrideZa.PropertyGrid.Presentation.Properties
 		{
 			Ensure.NotNull(action, nameof(action));
 
-			// The reducer's returned state is discarded, so the local state is only refreshed by
-			// later broadcasts.
-			_reducer.Invoke(this.State, action);
+			// The reducer's returned state becomes the local state; later broadcasts refresh it again.
+			this.State = _reducer.Invoke(this.State, action);
 		}
 
 		protected override void OnReceived(PropertyState state)
