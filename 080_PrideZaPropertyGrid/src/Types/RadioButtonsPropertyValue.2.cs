@@ -43,17 +43,24 @@ namespace PrideZa.PropertyGrid.Types
 		/// <inheritdoc cref="object" />
 		public override int GetHashCode()
 		{
-			// The hash uses the option list reference, matching how Equals compares that list.
-			return HashCode.Combine(this.SelectedOption, this.Options);
+			// The hash uses the option values in order, matching how Equals compares that list.
+			var hash = new HashCode();
+			hash.Add(this.SelectedOption);
+			foreach (var option in this.Options)
+			{
+				hash.Add(option);
+			}
+
+			return hash.ToHashCode();
 		}
 
 		/// <inheritdoc />
 		public bool Equals(RadioButtonsPropertyValue<TValueType> other)
 		{
-			// Options is compared with list Equals, which checks references, so separately built
-			// but identical lists differ.
+			// Options is compared element by element, so separately built but identical lists
+			// are equal.
 			return EqualityComparer<TValueType>.Default.Equals(this.SelectedOption, other.SelectedOption)
-				   && this.Options.Equals(other.Options);
+				   && this.Options.SequenceEqual(other.Options);
 		}
 	}
 }
