@@ -66,8 +66,8 @@ namespace PrideZa.PropertyGrid.Types
 		/// <inheritdoc cref="object" />
 		public override int GetHashCode()
 		{
-			// Options is a list, so its hash comes from the reference and not from the items.
-			return HashCode.Combine(this.SelectedOption, this.Options);
+			// Options is hashed by its count, since equality compares its items and not the list reference.
+			return HashCode.Combine(this.SelectedOption, this.Options.Count);
 		}
 
 		/// <inheritdoc />
@@ -85,7 +85,7 @@ namespace PrideZa.PropertyGrid.Types
 				var opt1 = this.Options[i];
 				var opt2 = other.Options[i];
 
-				if (!(opt1.DisplayValue.Equals(opt2.DisplayValue) && opt1.Value.Equals(opt2.Value)))
+				if (!(EqualityComparer<TDisplayValue>.Default.Equals(opt1.DisplayValue, opt2.DisplayValue) && EqualityComparer<TValueType>.Default.Equals(opt1.Value, opt2.Value)))
 				{
 					return false;
 				}
