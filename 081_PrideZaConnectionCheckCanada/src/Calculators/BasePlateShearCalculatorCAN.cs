@@ -70,13 +70,13 @@ namespace PrideZa.ConnectionCheckCanada.Calculators
         public void BasePlateShearResistanceCheck()
         {
             // Example: friction 0.45, compression 200 kN, phi 0.65 gives Vr = 58.5 kN. Zero
-            // compression gives Vr = 0, and the ratio below becomes infinity or NaN.
+            // compression gives Vr = 0, and the ratio below becomes infinity unless there is no shear.
             ctx.Vr = ctx.FrictionCoefficient * concreteStressData.NormalForceResultant * ctx.PhiC;
         }
 
         public virtual void UnityCheckExt()
         {
-            ctx.UnityCheck = ctx.V / ctx.Vr;
+            ctx.UnityCheck = ctx.V == 0 ? 0 : ctx.V / ctx.Vr;
         }
 
         public virtual void MaxUnityCheckExt()
