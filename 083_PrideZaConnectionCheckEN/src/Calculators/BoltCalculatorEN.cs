@@ -328,7 +328,7 @@ public class BoltCalculatorEN
         // 1000 MPa) and every plate criterion to hold.
         ctx.CheckStatus = ctx.MaxUnityCheck <= 1.0;
 
-        if (AllConnectedPlates.Exists(x => IsThinPlate(x.Plate.Thickness)))
+        if (AllConnectedPlates.Any(x => IsThinPlate(x.Plate.Thickness)))
         {
             ctx.IsAnyThinPlateInConnectedPlates = true;
 
