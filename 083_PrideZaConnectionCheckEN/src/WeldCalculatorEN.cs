@@ -198,10 +198,12 @@ namespace PrideZa.ConnectionCheckEN
 
         public static (double, double, double) CalcUnityCheckWeldStressGeneral(double maxEquivalentStress, double equivalentStressResistance, double sigmaPerpendicularMax, double sigmaPerpendicularResistance)
         {
-            // One ratio governs all three results; for example 400/435.6 ≈ 0.92 against 300/352.8
-            // ≈ 0.85 gives 0.92 for each.
-            double maxUnityCheck = Math.Max((maxEquivalentStress/equivalentStressResistance), Math.Abs(sigmaPerpendicularMax)/sigmaPerpendicularResistance);
-            return (maxUnityCheck, maxUnityCheck, maxUnityCheck);
+            // The larger ratio governs the overall result; for example 400/435.6 ≈ 0.92 against
+            // 300/352.8 ≈ 0.85 gives 0.92 overall, 0.92 for the weld and 0.85 for the stress.
+            double unityCheckWeld = maxEquivalentStress / equivalentStressResistance;
+            double unityCheckStress = Math.Abs(sigmaPerpendicularMax) / sigmaPerpendicularResistance;
+            double maxUnityCheck = Math.Max(unityCheckWeld, unityCheckStress);
+            return (maxUnityCheck, unityCheckWeld, unityCheckStress);
         }
 
         public void CheckStatusExt()
