@@ -142,7 +142,7 @@ namespace PrideZa.DRDStructuralModel
             {
                 var mainData = MainData.Default;
                 wallData.ShapeCode = 1;
-                wallData.OperationId = element2D.Id;
+                wallData.OperationId = id + 1;
                 wallData.Thickness = element2D.Thickness;
 
                 IRegion2D region2D = GeomOperation.ConvertTo2D(element2D.GeometricRegion);
@@ -200,8 +200,8 @@ namespace PrideZa.DRDStructuralModel
 
             wallData.OperationId = ++id;
             wallData.ShapeCode = 1;
-            // The wall's OperationId is the element id, while masterWallID is the running geometry
-            // id; the path only resolves if these match.
+            // The wall's OperationId is the running geometry id, the same value as masterWallID,
+            // so the path resolves to the parent wall.
             wallData.MasterComponentPath = $"WallByOperationId({masterWallID})";
             wallData.GeneralShape = Geometry2DConvertor.Convert(opening);
 

@@ -44,7 +44,7 @@ namespace Tests.PrideZaDRDStructuralModel
 			Assert.Equal(DRDesignCmdTypes.CreateWallCommandGuid, wallGeom.CommandId);
 			Assert.Equal(1, SyneLin.Common.DataSerializer<IntParam>.ReadBIN(wallGeom.Data.AddData).Value);
 			var wall = wallGeom.Data.ReadObject<WallData>(1);
-			Assert.Equal(7, wall.OperationId);
+			Assert.Equal(1, wall.OperationId);
 			Assert.Equal(0.2, wall.Thickness);
 			Assert.Equal("#1", wall.MaterialName);
 			// the 4 x 3 m outline in the wall's plane: start point and four sides
