@@ -61,12 +61,21 @@ namespace PrideZa.DRDStructuralModel
             GeomOperation.GetAreaVector(region3D.Outline, ref normalVector);
             Matrix44 LCSMatrix = GeomOperation.GetLCSMatrix(normalVector);
 
-            // Taking absolute values makes every axis point into positive global directions, so
-            // walls facing opposite ways map the same way; the axes may then no longer be
-            // perpendicular.
-            LCSMatrix.AxisX = GetPositiveVector(LCSMatrix.AxisX);
-            LCSMatrix.AxisY = GetPositiveVector(LCSMatrix.AxisY);
-            LCSMatrix.AxisZ = GetPositiveVector(LCSMatrix.AxisZ);
+            // Half turns about the local Y axis (when AxisX points mostly into negative global
+            // directions) and about the local X axis (when AxisY does) make both in-plane axes point
+            // into positive global directions, so walls facing opposite ways map the same way; the
+            // axes stay perpendicular.
+            if (Vector3D.DotProduct(LCSMatrix.AxisX, GetPositiveVector(LCSMatrix.AxisX)) < 0)
+            {
+                LCSMatrix.AxisX = -LCSMatrix.AxisX;
+                LCSMatrix.AxisZ = -LCSMatrix.AxisZ;
+            }
+
+            if (Vector3D.DotProduct(LCSMatrix.AxisY, GetPositiveVector(LCSMatrix.AxisY)) < 0)
+            {
+                LCSMatrix.AxisY = -LCSMatrix.AxisY;
+                LCSMatrix.AxisZ = -LCSMatrix.AxisZ;
+            }
 
             // Tolerance passed to GetLinearSegments when it splits curved edges into straight
             // segments.
