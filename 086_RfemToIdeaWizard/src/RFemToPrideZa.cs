@@ -156,10 +156,19 @@ namespace RfemToIdeaWizard
             GetRfem5Link().SetSelectData(selectedMb, selectedNd);
             GetRfem5Link().FillSelectionForSynchronize(selectedMb, selectedNd);
 
-            // No selection is passed, so GetModelFEAForSelection passes null member and node lists
-            // and the whole current selection set by SetSelectData above is used by the
-            // conversion.
-            GetModelFEAForSelection(ref res, null, RequestedItemsType.Connections, null, null, iDEAProgress);
+            // The collected members and nodes are passed as the selection, so the conversion and
+            // the connection points use exactly the requested items.
+            foreach (var id in selectedNd)
+            {
+                selection.SelNodes.Add(id);
+                selection_import.SelNodes.Add(id);
+            }
+            foreach (var id in selectedMb)
+            {
+                selection.SelBeams.Add(id);
+                selection_import.SelBeams.Add(id);
+            }
+            GetModelFEAForSelection(ref res, null, RequestedItemsType.Connections, selection, selection_import, iDEAProgress);
 
             return new List<ModelBIM> { res };
         }
@@ -501,11 +510,9 @@ namespace RfemToIdeaWizard
 			finally
 			{
 
-				// Runs before the null check below and before any other cleanup, so when
-				// workingDirectory is empty (no library repository opened) it throws inside
-				// finally, replaces any exception rethrown from the try block, and skips closing
-				// the project.
-				currentLibraryRepos.EndImport(true);
+				// Runs before any other cleanup; skipped when workingDirectory is empty and no
+				// library repository was opened.
+				currentLibraryRepos?.EndImport(true);
 				IdeaProjectTools.CloseOpenedProject(serviceInputParam, false);
 
 				if (currentLibraryRepos != null)
