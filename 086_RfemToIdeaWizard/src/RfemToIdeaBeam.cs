@@ -35,7 +35,10 @@ namespace RfemToIdeaWizard
 			// A WPF Application object is created so the WPF wizard window has an application
 			// instance and can reach application-level resources when it is hosted inside a
 			// non-WPF process.
-			new System.Windows.Application();
+			if (System.Windows.Application.Current == null)
+			{
+				new System.Windows.Application();
+			}
 			RfemToIdeaBase.LoadResources();
 			char[] charsToTrim = new char[3] { ',', '.', ' ' };
 			// Trailing commas, dots and spaces are trimmed from the file name. For example,
