@@ -154,9 +154,7 @@ namespace GALVENO.Results
 					objR.Beam = "M" + member1D.Id.ToString();
 					objR.SetBeam(member1D);
 					objR.Dx = item.dx.GetDx();
-					// CombinationInput is not checked here, so it must be set for every member
-					// item.
-					objR.Lc = item.CombiDescription.CombinationInput.Name;
+					objR.Lc = item.CombiDescription.CombinationInput != null ? item.CombiDescription.CombinationInput.Name : "CombinationInput == null";
 
 					objR.Result = new DeformationOnBeam();
 					(objR.Result as DeformationOnBeam).x = vRes[0];

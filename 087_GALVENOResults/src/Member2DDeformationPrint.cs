@@ -115,9 +115,16 @@ namespace GALVENO.Results
                 femElementResults.SetElement2D(item2D);
                 femElementResults.Elem = (item.dx as FemIdent).Elem;
                 femElementResults.Node = (item.dx as FemIdent).Node;
-                // CombinationInput is read here without a null check, unlike the header-table
-                // variant.
-                femElementResults.Lc = item.CombiDescription.CombinationInput.Name;
+                // When there is no combination input, the load case column shows a fixed text,
+                // as in the header-table variant.
+                if (item.CombiDescription.CombinationInput != null)
+                {
+                    femElementResults.Lc = item.CombiDescription.CombinationInput.Name;
+                }
+                else
+                {
+                    femElementResults.Lc = "CombinationInput == null";
+                }
 
                 femElementResults.Result = new Member2DDeformation();
 
