@@ -245,9 +245,7 @@ namespace GALVENO.Results
 					objR.Beam = "M" + member1D.Id.ToString();
 					objR.SetBeam(member1D);
 					objR.Dx = item.dx.GetDx();
-					// CombinationInput is dereferenced without a check here, unlike the other
-					// variants.
-					objR.Lc = item.CombiDescription.CombinationInput.Name;
+					objR.Lc = item.CombiDescription.CombinationInput != null ? item.CombiDescription.CombinationInput.Name : "CombinationInput == null";
 
 					objR.Result = new InternalForces();
 					(objR.Result as InternalForces).N = vRes[0];

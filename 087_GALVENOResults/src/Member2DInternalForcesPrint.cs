@@ -134,8 +134,7 @@ namespace GALVENO.Results
         }
 
         /// <summary>
-        /// Same rows as the shared routine under a result-table header, but CombinationInput must
-        /// be non-null here and IdKey is never set.
+        /// Same rows as the shared routine under a result-table header, but IdKey is never set.
         /// </summary>
         public static void PreparePrintObjectForDocumentPD(List<ExtremeItem> extremeSelectionList,
             IServiceInputParam serviceInputParam, BlockCollection document, IResultsSettings resultsSettings, GALVENO.StructModel.Loading.IResultClass resultClassSA)
@@ -167,7 +166,7 @@ namespace GALVENO.Results
                     femElementResults.SetElement2D(item2D);
                     femElementResults.Elem = (item.dx as FemIdent).Elem;
                     femElementResults.Node = (item.dx as FemIdent).Node;
-                    femElementResults.Lc = item.CombiDescription.CombinationInput.Name;
+                    femElementResults.Lc = item.CombiDescription.CombinationInput != null ? item.CombiDescription.CombinationInput.Name : "CombinationInput == null";
 
                     femElementResults.Result = new Macro2DInternalForces();
 
