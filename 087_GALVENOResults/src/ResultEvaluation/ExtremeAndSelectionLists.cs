@@ -75,7 +75,7 @@ namespace GALVENO.Results.ResultEvaluation
         {
             // Fields are copied by reference; only the property list is a new list.
             var newExtremeItem = new ExtremeItem(this.resultObject, this.combiDescription, this.structuralItem,
-                this.resultProperties.First(), this.resultClass);
+                this.structuralItemParent, this.onDg, this.resultProperties.First(), this.resultClass);
 
             // Except also removes duplicates, so repeated properties in the source appear once in
             // the clone.
