@@ -230,24 +230,25 @@ namespace GALVENO.Results
                     return;
                 }
 
-                // Only the extremes of the first rdi decide, after conversion, whether any scales
+                // The extremes over all rdi decide, after conversion, whether any scales
                 // are set.
                 if (min1.Any() && max1.Any())
                 {
-                    var minCol = Convert.ToDouble(resultsSettings.ActResultsProp.Unit.Convert(min1[0], typeof(string), resultsSettings.ActResultsProp.IdentString, null));
-                    var maxCol = Convert.ToDouble(resultsSettings.ActResultsProp.Unit.Convert(max1[0], typeof(string), resultsSettings.ActResultsProp.IdentString, null));
+                    var minCol = Convert.ToDouble(resultsSettings.ActResultsProp.Unit.Convert(min1.Min(), typeof(string), resultsSettings.ActResultsProp.IdentString, null));
+                    var maxCol = Convert.ToDouble(resultsSettings.ActResultsProp.Unit.Convert(max1.Max(), typeof(string), resultsSettings.ActResultsProp.IdentString, null));
 
                     if (!minCol.IsEqual(0, 1e-10) || !maxCol.IsEqual(0, 1e-10))
                     {
+                        int idx = 0;
                         foreach (var mes in listCol)
                         {
                             for (int i = 0; i < mes.Count; i++)
                             {
-                                // min1 and max1 hold one entry per rdi across all collections, but
-                                // they are indexed here by the position within the current
-                                // collection.
-                                double min = min1[i];
-                                double max = max1[i];
+                                // min1 and max1 hold one entry per rdi across all collections and
+                                // are indexed here by a running position across the collections.
+                                int n = idx++;
+                                double min = min1[n];
+                                double max = max1[n];
 
                                 // For the stress converter all rdi share the overall minimum and
                                 // maximum, so stress curves are drawn on one common scale; other
@@ -262,7 +263,7 @@ namespace GALVENO.Results
                                 // The zero test uses the rdi's own extreme while the divisor may
                                 // be the common extreme, so an rdi whose own extreme is zero gets
                                 // a zero scale.
-                                if (!min1[i].IsZero(1E-9))
+                                if (!min1[n].IsZero(1E-9))
                                 {
                                     minScale = (midlelength10) / Math.Abs(min);
                                 }
@@ -272,7 +273,7 @@ namespace GALVENO.Results
                                 }
 
                                 double maxScale = 0;
-                                if (!max1[i].IsZero(1E-9))
+                                if (!max1[n].IsZero(1E-9))
                                 {
                                     maxScale = (midlelength10) / Math.Abs(max);
                                 }
@@ -554,9 +555,9 @@ namespace GALVENO.Results
                 {
                     foreach (GALVENO.Results.IResultsBeamDrawData3D rdi in listCol[0])
                     {
-                        // In this branch every rdi of the first collection is treated as an
-                        // IMember1D without a type check.
-                        var member = rdi.Item as StructModel.Structure.IMember1D;
+                        // In this branch only rdi of the first collection whose item is an
+                        // IMember1D contribute member axes.
+                        if (!(rdi.Item is StructModel.Structure.IMember1D member)) continue;
                         double length = 0;
                         foreach (StructModel.Structure.IElement1D elem in member.Elements1D)
                         {
