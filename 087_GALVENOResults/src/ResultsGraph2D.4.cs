@@ -308,9 +308,11 @@ namespace GALVENO.Results
                         txtloc.minimum = minimum;
                    
 
-                        // The key takes the current list count, so each direct label gets its own
-                        // entry instead of replacing an earlier one.
-                        GALVENO.Graph2D.ComparePair cp = new ComparePair(listTextLocation.Count, 0);
+                        // The key starts at the current list count and skips any key already taken,
+                        // so each direct label gets its own entry instead of replacing an earlier one.
+                        int keyIndex = listTextLocation.Count;
+                        while (listTextLocation.ContainsKey(new ComparePair(keyIndex, 0))) keyIndex++;
+                        GALVENO.Graph2D.ComparePair cp = new ComparePair(keyIndex, 0);
                         listTextLocation.Add(cp, txtloc);
                     }
                 }
