@@ -157,7 +157,7 @@ namespace GALVENO.Results
       ICheckMember checkMember = member.Item as ICheckMember;
       CheckMember.IDesignMember designMember = member.Item as CheckMember.IDesignMember;
 
-      // Only members, check members and design members are drawn.
+      // Only members, check members and design members are admitted.
       if (mb1 == null && checkMember == null && designMember == null)
         return;
 
@@ -395,6 +395,9 @@ namespace GALVENO.Results
       IdentSection identSection = new IdentSection();
 
       IMember1D mb1 = member.Item as IMember1D;
+      // Without a member LCS no section is added for this position.
+      if (mb1 == null)
+        return;
       // The position is clamped at the member end only; values below zero pass through.
       if (dx > 1)
         dx = 1;
