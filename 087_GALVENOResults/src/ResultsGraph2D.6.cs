@@ -773,7 +773,6 @@ namespace GALVENO.Results
                                 DrawMember.AddPoint(0, datad);
                             }
                         }
-                        continue;
                     }
                 }
                 if(DrawMember != null)
