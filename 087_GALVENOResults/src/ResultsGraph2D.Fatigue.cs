@@ -270,11 +270,11 @@ namespace GALVENO.Results
                             }
                             else
                             {
-                                if (val > tmpMinVal[0])
+                                if (val < tmpMinVal[0])
                                 {
                                     tmpMinVal[0] = val;
                                 }
-                                if (val < tmpMaxVal[0])
+                                if (val > tmpMaxVal[0])
                                 {
                                     tmpMaxVal[0] = val;
                                 }
@@ -799,9 +799,9 @@ namespace GALVENO.Results
                 }
                 else
                 {
-                    if (tminV > minV[0])
+                    if (tminV < minV[0])
                         minV[0] = tminV;
-                    if (tmaxV < maxV[0])
+                    if (tmaxV > maxV[0])
                         maxV[0] = tmaxV;
                 }
             }
