@@ -247,12 +247,11 @@ namespace GALVENO.Results
                 {
 
                     var saveCLCC = resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation;
-                    if (listMultipleResultsItem != null)
+                    if (listMultipleResultsItem != null && i2 < listMultipleResultsItem.Count)
                     {
-                        // Analysis models and multiple results items are paired by index, so
-                        // listMultipleResultsItem needs at least as many items as
-                        // listAnalysisModel. The null check always passes, since a default list is
-                        // built above.
+                        // Analysis models and multiple results items are paired by index. Models
+                        // without a matching item keep the settings of the last item applied.
+                        // The null check always passes, since a default list is built above.
                         if (listMultipleResultsItem[i2].SelectedCLCCForCalculation != null)
                         {
                             resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation =
@@ -432,6 +431,14 @@ namespace GALVENO.Results
                                     FirstOrDefault();
                             if (mrCombi != null)
                             {
+                                var saveCLCC =
+                                                    resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.
+                                                        SelectedCLCCForCalculation;
+                                if (mrCombi.SelectedCLCCForCalculation != null)
+                                {
+                                    resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation =
+                                    mrCombi.SelectedCLCCForCalculation;
+                                }
                                 resultsSettings.MultipleResultsItem = mrCombi;
                                 reader.ResultsSettings.MultipleResultsItem = mrCombi;
                                 foreach (var uI in resultsSettings.SelectionItemList.ListUI)
@@ -452,6 +459,8 @@ namespace GALVENO.Results
                                     listCollAll.Add(collCombi);
                                     coll.Add(collCombi);
                                 }
+                                resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation =
+                                    saveCLCC;
                             }
                         }
 
@@ -460,6 +469,12 @@ namespace GALVENO.Results
                     if (itemOfListMultipleResultsItem.TypeMupltiple != TypeMupltiple.CombinationTimes)
                     {
                         var analysisModel = temp.AnalysisModel;
+                        var saveCLCC = resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation;
+                        if (itemOfListMultipleResultsItem.SelectedCLCCForCalculation != null)
+                        {
+                            resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation =
+                            itemOfListMultipleResultsItem.SelectedCLCCForCalculation;
+                        }
                         resultsSettings.MultipleResultsItem = itemOfListMultipleResultsItem;
                         reader.ResultsSettings.MultipleResultsItem = itemOfListMultipleResultsItem;
                         var inx = 0;
@@ -531,6 +546,7 @@ namespace GALVENO.Results
                                 }
                             }
                         }
+                        resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation = saveCLCC;
                     }
                 }
                 #endregion
@@ -651,13 +667,20 @@ namespace GALVENO.Results
                     foreach (var analysisModel in listAnalysisModel)
                     {
                         {
-                            if (listMultipleResultsItem != null)
+                            var saveCLCC = resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation;
+                            if (listMultipleResultsItem != null && i2 < listMultipleResultsItem.Count)
                             {
+                                if (listMultipleResultsItem[i2].SelectedCLCCForCalculation != null)
+                                {
+                                    resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation =
+                                    listMultipleResultsItem[i2].SelectedCLCCForCalculation;
+                                }
                                 resultsSettings.MultipleResultsItem = listMultipleResultsItem[i2];
                                 reader.ResultsSettings.MultipleResultsItem = listMultipleResultsItem[i2];
                             }
 
                             var collection = FillBeamDrawData3D(myStructModel, analysisModel, reader, resultsSettings, resultsSettings.SelectionItemList.List, resultsSettings.SelectionItemList.ListNoResults, false);
+                            resultsSettings.ResultsSettingsGlobal.TypeLoadEvaluation.SelectedCLCCForCalculation = saveCLCC;
                             if (collection == null)
                             {
                                 // A null fill returns the scene with nothing drawn, even if
