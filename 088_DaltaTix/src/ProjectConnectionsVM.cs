@@ -140,9 +140,9 @@ namespace DaltaTix
             {
                 try
                 {
-                    // When a connection is given, design code 0 is passed and myDesignCode is not
-                    // used.
-                    sapConnection.StartFromPM(ref this.cSapModel, 0, false, IdeaProjExt, CallerManager, null);
+                    // When a connection is given, myDesignCode is passed; its parts come from the
+                    // host's selection, which selecting the connection highlights.
+                    sapConnection.StartFromPM(ref this.cSapModel, myDesignCode, false, IdeaProjExt, CallerManager, null);
                 }
                 catch (Exception exc)
                 {
