@@ -257,8 +257,8 @@ namespace RfemToIdeaWizard
 
 		/// <summary>
 		/// With no connection this starts a new export with an empty selection; otherwise it reuses
-		/// the stored selection and design code, ignoring myDesignCode. It always returns true,
-		/// even when the selection file is missing or the export fails.
+		/// the stored selection and design code, ignoring myDesignCode. It returns false when the
+		/// export fails, and true otherwise, even when the selection file is missing.
 		/// </summary>
 		public bool GetIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager)
 		{
@@ -292,6 +292,7 @@ namespace RfemToIdeaWizard
 				catch (Exception ex)
 				{
 					ideaLogger.LogError("GetIdeaData failed with error ", ex);
+					return false;
 				}
 			}
 

@@ -106,9 +106,8 @@ namespace DaltaTix
         public override void GenerateIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager, Action<bool> callback)
         {
             CallerManager.TypeOfPrecedure = TypeOfPrecedure.CreateNew;
-            GetIdeaData(myDesignCode, conn, CallerManager);
-            // The callback always receives true, because GetIdeaData never returns false.
-            callback(true);
+            // The callback receives the result of GetIdeaData.
+            callback(GetIdeaData(myDesignCode, conn, CallerManager));
         }
 
         public override bool UpdateIdeaData(IConnectionVM conn, CallerManager CallerManager)
@@ -119,7 +118,7 @@ namespace DaltaTix
         }
 
         /// <summary>
-        /// Returns true even when export fails. Failures appear only in the log. Both branches pass
+        /// Returns false when the export fails, after logging the error. Both branches pass
         /// null as the selected connection.
         /// </summary>
         public bool GetIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager)
@@ -133,6 +132,7 @@ namespace DaltaTix
                 catch (Exception exc)
                 {
                     ideaLogger.LogError("Start from PM failed", exc);
+                    return false;
                 }
                 return true;
             }
@@ -147,6 +147,7 @@ namespace DaltaTix
                 catch (Exception exc)
                 {
                     ideaLogger.LogError("Start from PM failed", exc);
+                    return false;
                 }
                 return true;
             }

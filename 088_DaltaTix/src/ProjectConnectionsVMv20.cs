@@ -105,9 +105,9 @@ namespace DaltaTix
         public override void GenerateIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager, Action<bool> callback)
         {
             CallerManager.TypeOfPrecedure = TypeOfPrecedure.CreateNew;
-            GetIdeaData(myDesignCode, conn, CallerManager);
-            // The callback is always given true, because GetIdeaData cannot return false.
-            callback(true);
+            bool result = GetIdeaData(myDesignCode, conn, CallerManager);
+            // The callback is given the result of GetIdeaData.
+            callback(result);
         }
 
         public override bool UpdateIdeaData(IConnectionVM conn, CallerManager CallerManager)
@@ -118,7 +118,7 @@ namespace DaltaTix
         }
 
         /// <summary>
-        /// Always returns true. Export failures are only logged. Both branches call StartFromPM
+        /// Returns false when the export fails, after logging the error. Both branches call StartFromPM
         /// with the same arguments, including a null selection.
         /// </summary>
         public bool GetIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager)
@@ -132,6 +132,7 @@ namespace DaltaTix
                 catch (Exception exc)
                 {
                     ideaLogger.LogError("Start from PM failed", exc);
+                    return false;
                 }
                 return true;
             }
@@ -144,6 +145,7 @@ namespace DaltaTix
                 catch (Exception exc)
                 {
                     ideaLogger.LogError("Start from PM failed", exc);
+                    return false;
                 }
                 return true;
             }

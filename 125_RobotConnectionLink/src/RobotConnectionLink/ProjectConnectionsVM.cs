@@ -112,13 +112,12 @@ namespace RobotConnectionLink
 		}
 
 		/// <summary>
-		/// The callback always receives true, even when the start failed and was only logged.
+		/// The callback receives the result of GetIdeaData.
 		/// </summary>
 		public override void GenerateIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager, Action<bool> callback)
 		{
 			CallerManager.TypeOfPrecedure = TypeOfPrecedure.NewFromCheckBot;
-			GetIdeaData(myDesignCode, conn, CallerManager);
-			callback(obj: true);
+			callback(GetIdeaData(myDesignCode, conn, CallerManager));
 		}
 
 		public override bool UpdateIdeaData(IConnectionVM conn, CallerManager CallerManager)
@@ -128,7 +127,7 @@ namespace RobotConnectionLink
 		}
 
 		/// <summary>
-		/// Always returns true. A null connection starts from the given design code, otherwise the
+		/// False when the start failed. A null connection starts from the given design code, otherwise the
 		/// connection's own design code is used. In both cases no selected item is passed, so the
 		/// member list comes from the host's current bar selection.
 		/// </summary>
@@ -143,6 +142,7 @@ namespace RobotConnectionLink
 				catch (Exception e)
 				{
 					ideaLogger.LogError("Start from PM failed", e);
+					return false;
 				}
 				return true;
 			}
@@ -153,6 +153,7 @@ namespace RobotConnectionLink
 			catch (Exception e2)
 			{
 				ideaLogger.LogError("Start from PM failed", e2);
+				return false;
 			}
 			return true;
 		}
