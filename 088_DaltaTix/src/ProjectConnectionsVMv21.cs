@@ -106,9 +106,8 @@ namespace DaltaTix
         public override void GenerateIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager, Action<bool> callback)
         {
             CallerManager.TypeOfPrecedure = TypeOfPrecedure.CreateNew;
-            GetIdeaData(myDesignCode, conn, CallerManager);
-            // The callback always gets true, since GetIdeaData never reports failure.
-            callback(true);
+            // The callback gets the result reported by GetIdeaData.
+            callback(GetIdeaData(myDesignCode, conn, CallerManager));
         }
 
         public override bool UpdateIdeaData(IConnectionVM conn, CallerManager CallerManager)
@@ -120,7 +119,7 @@ namespace DaltaTix
         }
 
         /// <summary>
-        /// Always returns true, and failures are visible only in the log. Both branches pass the
+        /// Returns false when the export fails, after logging the error. Both branches pass the
         /// same arguments with a null selection.
         /// </summary>
         public bool GetIdeaData(int myDesignCode, IConnectionVM conn, CallerManager CallerManager)
@@ -134,6 +133,7 @@ namespace DaltaTix
                 catch (Exception exc)
                 {
                     ideaLogger.LogError("Start from PM failed", exc);
+                    return false;
                 }
                 return true;
             }
@@ -146,6 +146,7 @@ namespace DaltaTix
                 catch (Exception exc)
                 {
                     ideaLogger.LogError("Start from PM failed", exc);
+                    return false;
                 }
                 return true;
             }
