@@ -1057,7 +1057,7 @@ namespace PrideZa.ReportTools
         }
         /// <summary>
         /// Each issue takes one row for its description. When a name exists, a second row with the
-        /// same stripe holds the name. The icon cell spans two rows even when there is no name row.
+        /// same stripe holds the name. The icon cell spans the name row only when there is one.
         /// </summary>
         public static string WriteNonconformityTableInclAddColumnNamesTwoLines(IDictionary<int, INonConformityIssue> noncConfIssues, IDictionary<int, string> addNames,  bool displayIcons)
         {
@@ -1083,8 +1083,9 @@ namespace PrideZa.ReportTools
                     }
                     INonConformityIssue noncConfIssue = noncConfIssueKvp.Value;
                     sb.AppendLine(">");
+                    string iconAddName;
                     if(displayIcons)
-                        sb.AppendFormat("\t\t\t<td rowspan=\"2\">{0}</td>\r\n", GetNonconformityImage(noncConfIssue.Severity));
+                        sb.AppendFormat("\t\t\t<td rowspan=\"{1}\">{0}</td>\r\n", GetNonconformityImage(noncConfIssue.Severity), addNames.TryGetValue(noncConfIssueKvp.Key, out iconAddName) && !string.IsNullOrEmpty(iconAddName) ? 2 : 1);
                     sb.AppendFormat("\t\t\t<td>{0}</td>\r\n\t\t</tr>\r\n", WebUtility.HtmlEncode(noncConfIssue.Description));
                     string addName = string.Empty;
                     if (!addNames.TryGetValue(noncConfIssueKvp.Key, out addName))
@@ -1507,9 +1508,9 @@ namespace PrideZa.ReportTools
                         }
                         catch
                         {
-                            // The continue skips rowIndex++ as well, so after a failing row the
-                            // found indexes are shifted against the real row positions.
-                            // WriteSimpleTableBodyMinMax counts every row.
+                            // A failing row is still counted, as WriteSimpleTableBodyMinMax
+                            // counts every row.
+                            rowIndex++;
                             continue;
                         }
 
@@ -1828,10 +1829,9 @@ namespace PrideZa.ReportTools
                     sb.Append(" class=\"altRow\"");
                 }
                 sb.Append(">\r\n\t\t\t");
-                // The cells come from the min/max results, which include every column. ColumnAsRow
-                // and OnlyForExplanations are not filtered out here, unlike in
-                // WriteSimpleTableBody.
-                foreach (TableColumnMinMax column2MinMaxRow in column2MinMaxRows)
+                // The cells come from the min/max results. ColumnAsRow and OnlyForExplanations
+                // columns are filtered out, as in WriteSimpleTableBody.
+                foreach (TableColumnMinMax column2MinMaxRow in column2MinMaxRows.Where(c => !c.Column.ColumnAsRow && !c.Column.OnlyForExplanations))
                 {
                     TableColumnDefinition column = column2MinMaxRow.Column;
                     object value;
@@ -1947,7 +1947,7 @@ namespace PrideZa.ReportTools
                 if (columnGroup == null) // groups are not defined in cloumn, add row just one time before group
                 {
                     // colspan counts all column definitions, including ColumnAsRow and
-                    // OnlyForExplanations columns, which this method writes as ordinary cells.
+                    // OnlyForExplanations columns.
                     sb.Append($"\t\t<tr><td colspan='{columnsDefinition.Length}'>{group.Key}</td></tr>");
                 }
                 int rowCounter = 0;
@@ -1967,7 +1967,7 @@ namespace PrideZa.ReportTools
 
                     sb.AppendLine(">");
 
-                    foreach (TableColumnDefinition column in columnsDefinition)
+                    foreach (TableColumnDefinition column in columnsDefinition.Where(c => !c.ColumnAsRow && !c.OnlyForExplanations))
                     {
                         // The group cell is written only for the first row of a group. On later
                         // rows it is skipped, because the rowspan already covers them.
