@@ -137,9 +137,9 @@ namespace DalvoVik
             KeyEnd++;
             string[] txs = tx.Substring(KeyEnd, tx.Length - KeyEnd).Split(sep, StringSplitOptions.RemoveEmptyEntries);
 
-            // With fewer than two pieces there is no name and value pair, so the node keeps no
+            // With no pieces there is no name and value pair, so the node keeps no
             // local data.
-            if (txs.Length < 2) return;
+            if (txs.Length < 1) return;
 
             for (int i = 0; i < txs.Length; i++)
             {
