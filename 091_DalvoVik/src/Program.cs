@@ -52,9 +52,10 @@ namespace DalvoVik
                 // file doesnt exists
                 if (!File.Exists(iniFileName))
                 {
-                    // Only logged: the run still goes on and tries to import the missing file.
+                    // Logged and the run stops here.
                     ideaLogger.LogInformation($"The filename {iniFileName}is ivalid!");
                     Console.WriteLine($"The filename {iniFileName}is ivalid!");
+                    return;
                 }
 
                 // Create data connection manager
