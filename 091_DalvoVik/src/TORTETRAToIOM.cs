@@ -94,8 +94,8 @@ CrossSectionParameter>();
         switch (m_inp[0].ToUpper())
         {
           case "SETTINGS":
-            // Any SETTINGS line sets UPDATEPROJECT, whatever value follows it.
-            SETTINGS = "UPDATEPROJECT";
+            // The value after SETTINGS is kept, for example TEST or NEWPROJECT.
+            SETTINGS = m_inp[1];
             break;
           case "USEWIZARD":
             USEWIZARD = Convert.ToBoolean(m_inp[1]);
@@ -238,11 +238,8 @@ DateTime.ParseExact(DATE, pattern, CultureInfo.InvariantCulture);
         openStructModel.OriginSettings.DateOfCreate = DateTime.Now;
       }
       openMessages = new OpenMessages();
-      openStructModel.OriginSettings = new OriginSettings()
-      {
-        CrossSectionConversionTable =
-CrossSectionConversionTable.TORTETRA
-      };
+      openStructModel.OriginSettings.CrossSectionConversionTable =
+CrossSectionConversionTable.TORTETRA;
       // These caches are cleared for each model, and node merging relies on myPoint3D being fresh.
       myPoint3D.Clear();
       dictNotRecognizedCSS.Clear();
@@ -657,7 +654,7 @@ Item2), members[i].Item1, connection);
         msg += " Line: ";
         msg += e.StackTrace;
         ideaLogger.LogError(msg);
-
+        throw;
       }
     }
     private void AddOneBeam(OpenModel openStructModel, OpenMessages openMessages, string
@@ -884,6 +881,7 @@ SearchElement(filter, des, typeDepartment);
         if (donedCss)
         {
           cssO = new CrossSectionParameter();
+          cssO.CrossSectionRotation = alpha;
           cssO.Parameters.Add(new ParameterString() { Name = "UniqueName", Value = des });
           cssO.Id = openStructModel.GetMaxId(cssO) + 1;
           cssO.CrossSectionType = CrossSectionType.UniqueName;
@@ -902,7 +900,10 @@ SearchElement(filter, des, typeDepartment);
           // is used and a message records it.
           if (GetCSSByFormCode(openStructModel, ref cssO, mdTxt, cssName, des,
 mat))
+          {
+            cssO.CrossSectionRotation = alpha;
             return;
+          }
           openMessages.Add(OpenMessage.Create(MessageNumber.CSS_NOT_RECOGNIZED, cssO,
 "dodo", "fofo"));
           cssO.Name = cssName;
@@ -923,7 +924,7 @@ mat))
         msg += " Line: ";
         msg += e.StackTrace;
         ideaLogger.LogError(msg);
-
+        throw;
       }
     }
     private bool GetCSSByFormCode(OpenModel openStructModel, ref
@@ -1354,6 +1355,8 @@ openStructModel.GetMaxId(cssO) + 1 };
                     double HW = 0; double A = 0;
                     double THA = 0; double THB = 0; double THC = 0;
                     double R = 0;
+                    // An empty token ends the list, so the read after the last value stays in range.
+                    items = items.Concat(new[] { string.Empty }).ToArray();
                     // The layout is chosen by whether the token list holds the lowercase key
                     // "tha". Without it, the other key names are mapped onto the same fields: AW
                     // to HW, BB to BC, BT to BB, H to BA, S to THA, TB to THC and TT to THB.
