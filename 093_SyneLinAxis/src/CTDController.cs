@@ -118,7 +118,7 @@ namespace SyneLin.Axis {
 
 		/// <summary>
 		/// Re-entrant calls return false at once with an empty error list; the flag is cleared on
-		/// both exits, but an exception thrown by UpdateAxis would leave it set.
+		/// both exits and when UpdateAxis throws.
 		/// </summary>
 		public virtual bool CalculateAll(bool asynchronous, Window mainWindow, ref IList<GALVENO.Services.Common.IFemCalculationError> errors) {
 			errors = new List<GALVENO.Services.Common.IFemCalculationError>();
@@ -129,7 +129,14 @@ namespace SyneLin.Axis {
 			SplashWndController.SetCurrentState(ImportUI.Properties.Resources.RunAnalysis);
 			// Prestress loads are pushed into the model before the solver runs, so the analysis
 			// sees the current tendons.
-			UpdateAxis(m_ideaExport);
+			try {
+				UpdateAxis(m_ideaExport);
+			}
+			catch {
+				analysing = false;
+				SplashWndController.CloseSplash();
+				throw;
+			}
 			var cancelled = new List<string>();
 			
 			// A nonzero return means success; each name collected in cancelled becomes one
@@ -329,6 +336,7 @@ namespace SyneLin.Axis {
 			string filePath = FilePath();
 			     
 			string filePathOld = Path.ChangeExtension(filePath, GALVENO.Common.DefaultFileNames.TendonDesignerExtensionAxisTempBak);
+			bool keepBackup = false;
 		    
 			try {
 				// Keeps the previous archive as a backup so it can be restored if compression
@@ -360,15 +368,16 @@ namespace SyneLin.Axis {
 					}
 				}
 				catch (Exception) {
+					keepBackup = true;
 				}
 				// Rethrows after the restore attempt, so the finally block runs and the method
 				// never returns false.
 				throw;
 			}
 			finally {
-				// The backup is removed on both success and failure; after a successful restore it
+				// The backup is removed unless restoring it failed; after a successful restore it
 				// no longer exists at this path.
-				if (File.Exists(filePathOld))
+				if (!keepBackup && File.Exists(filePathOld))
 					File.Delete(filePathOld);
 			}
 			GC.KeepAlive(this);
