@@ -151,10 +151,10 @@ public interface ILoading1
 
     /// <summary>
     /// palCaseIDsUsed likewise receives an array through its first element; pbstrLabel is marked In
-    /// only, so a label set natively may not be copied back to the caller.
+    /// and Out, so a label set natively is copied back to the caller.
     /// </summary>
     [System.Runtime.InteropServices.DispId(30)]
-    int GetLoadSetPropInfo([System.Runtime.InteropServices.In] int lLoadSetPropID, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string pbstrLabel, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref int plNumCaseIDsUsed, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref int palCaseIDsUsed, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref int plNumReferances);
+    int GetLoadSetPropInfo([System.Runtime.InteropServices.In] int lLoadSetPropID, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string pbstrLabel, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref int plNumCaseIDsUsed, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref int palCaseIDsUsed, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref int plNumReferances);
 
     /// <summary>
     /// lArraySize tells the native side how many SLoad entries start at paLoadMagnitudes; passing a
