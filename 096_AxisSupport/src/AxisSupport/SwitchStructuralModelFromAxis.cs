@@ -119,7 +119,7 @@ namespace AxisSupport {
      }
      case 2:
      {
-      // Unlike case 1, this path passes on neither the BIM connection flag nor the conversion
+      // Like case 1, this path does not pass on the conversion
       // table.
       if (global::Module1.hz(iAxisApp) < 6) {
        StructuralModelFromAxis11 structuralModelFromAxi112=new StructuralModelFromAxis11();
@@ -128,6 +128,7 @@ namespace AxisSupport {
        }
        structuralModelFromAxi112.TendonDesignerProjects=this.TendonDesignerProjects;
        structuralModelFromAxi112.PrideZaBIMsMember=this.PrideZaBIMsMember;
+       structuralModelFromAxi112.PrideZaBIMConnection = this.PrideZaBIMConnection;
        if (structuralModelFromAxi112.InitializeStructuralModel(mprl, structuralModel, axisModel)) {
         flag=structuralModelFromAxi112.UpdateStructuralModel(axisModel, structuralModel, analysisModel, worker, e, null);
         this.importNonConformity=structuralModelFromAxi112.GetImportNonConformity();
