@@ -58,10 +58,12 @@ namespace DraneNia.SafExchange.Wpf
         {
             try
             {
+#if DEBUG
                 if (!Debugger.IsAttached)
                 {
                     Debugger.Launch();
                 }
+#endif
 
                 ISafExchangeExternal external = MvvmCross.Mvx.IoCProvider.Resolve<ISafExchangeExternal>();
                 external.Log(dispatcherUnhandledExceptionEventArgs?.Exception?.Message, Category.Error);
