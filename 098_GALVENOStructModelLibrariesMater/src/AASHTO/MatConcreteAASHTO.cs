@@ -50,6 +50,7 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
             set
             {
                 fc = value;
+                CalculateValues();
             }
         }
 
