@@ -318,15 +318,25 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
             else
             {
                 cloneMaterial.relaxationTableByTable = (this.relaxationTableByTable as ICloneable).Clone() as IRelaxationTableByTableAASHTO;
+                (cloneMaterial.relaxationTableByTable as RelaxationTable).Material = cloneMaterial;
             }
 
-            // The other cached tables are still shared with this instance; only the active entry
-            // is replaced by the cloned table.
-            cloneMaterial.tmpRelaxationTable = new Dictionary<RelaxationTableTypeAASHTO, IRelaxationTableAASHTO>(this.tmpRelaxationTable);
+            // Every cached table is copied; tables already cloned above are reused, and the active
+            // entry is set to the cloned active table.
+            cloneMaterial.tmpRelaxationTable = new Dictionary<RelaxationTableTypeAASHTO, IRelaxationTableAASHTO>();
+            foreach (var entry in this.tmpRelaxationTable)
+            {
+                if (object.ReferenceEquals(entry.Value, this.relaxationTable))
+                    cloneMaterial.tmpRelaxationTable.Add(entry.Key, cloneMaterial.relaxationTable);
+                else if (this.relaxationTableByTable != null && object.ReferenceEquals(entry.Value, this.relaxationTableByTable))
+                    cloneMaterial.tmpRelaxationTable.Add(entry.Key, cloneMaterial.relaxationTableByTable as IRelaxationTableAASHTO);
+                else
+                    cloneMaterial.tmpRelaxationTable.Add(entry.Key, (entry.Value as ICloneable).Clone() as IRelaxationTableAASHTO);
+            }
             cloneMaterial.tmpRelaxationTable.Remove(this.RelaxationTableType);
             cloneMaterial.tmpRelaxationTable.Add(this.RelaxationTableType, cloneMaterial.relaxationTable);
-            // Every cached table is repointed to the clone, including the ones still shared with
-            // the source, so they now report the clone as their owner.
+            // Every cached table of the clone is repointed to the clone, so they report the clone
+            // as their owner.
             foreach (var item in cloneMaterial.tmpRelaxationTable.Values)
             {
                 (item as RelaxationTable).Material = cloneMaterial;
