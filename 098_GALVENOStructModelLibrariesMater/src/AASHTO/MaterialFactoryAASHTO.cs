@@ -55,11 +55,12 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
         public IMaterial CreateMatConcrete(int orderInCode, int Id)
         {
             // Unlike the overload above, the caller supplies the Id and the running counter is
-            // left untouched; orderInCode is not applied here.
+            // left untouched.
             IMatConcrete concrete = new MatConcreteAASHTO();
             var container = containerStorage.GetContainer<IMaterial>();
             concrete.Id = Id;
             container.AddWithId(concrete, Id);
+            concrete.SetOrderInCode(orderInCode);
             return concrete;
         }
 
