@@ -80,10 +80,10 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
         {
             get
             {
-                // Ro1000 is derived from the table at ratio 1 and 3600000 s (1000 hours), not
+                // Ro1000 is derived from the table at ratio 0.7 and 3600000 s (1000 hours), not
                 // stored.
-                double FinalRelaxationRo1000 = CalculateFinalRelaxataion(1) / Material.RelaxationComparativeStrength();
-                double RelativedecreaseRo1000 = CalculateRelativeDecreaseOfStress(1, 3600000);
+                double FinalRelaxationRo1000 = CalculateFinalRelaxataion(0.7);
+                double RelativedecreaseRo1000 = CalculateRelativeDecreaseOfStress(0.7, 3600000);
                 return FinalRelaxationRo1000 * RelativedecreaseRo1000;
             }
             set
