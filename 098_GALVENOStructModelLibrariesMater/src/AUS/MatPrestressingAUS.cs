@@ -193,7 +193,9 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 			else
 				mat.relaxationTableByTable = (relaxationTableByTable as ICloneable).Clone() as IRelaxationTableByTableAUS;
 
-			mat.tmpRelaxationTable = new Dictionary<RelaxationTableTypeAUS, IRelaxationTableAUS>(tmpRelaxationTable);
+			mat.tmpRelaxationTable = new Dictionary<RelaxationTableTypeAUS, IRelaxationTableAUS>();
+			foreach (var pair in tmpRelaxationTable)
+				mat.tmpRelaxationTable.Add(pair.Key, pair.Value == relaxationTableByTable ? mat.relaxationTableByTable : (pair.Value as ICloneable).Clone() as IRelaxationTableAUS);
 			// The active entry is swapped for the clone's own copy. Remove comes first because Add
 			// throws on an existing key.
 			mat.tmpRelaxationTable.Remove(RelaxationTableType);
