@@ -106,10 +106,10 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
         {
             get
             {
-                // Derived value: the table's final relaxation at ratio 1, divided by the
-                // comparative strength, times the relative decrease at 3.6e6 s (1000 hours). The
+                // Derived value: the table's relative final relaxation at ratio 1, times the
+                // relative decrease at 3.6e6 s (1000 hours). The
                 // setter does nothing, so this is read-only in effect.
-                double finalRelaxation = CalculateFinalRelaxataion(1) / Material.RelaxationComparativeStrength();
+                double finalRelaxation = CalculateFinalRelaxataion(1);
                 double relativeRelaxation = CalculateRelativeDecreaseOfStress(1, 3.6e6);
                 return finalRelaxation * relativeRelaxation;
             }

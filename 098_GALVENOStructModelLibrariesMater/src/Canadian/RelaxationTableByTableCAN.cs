@@ -100,7 +100,7 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
                 double stress = CalculateFinalRelaxataion(1) * 1;
                 double ratioRelax = CalculateRelativeDecreaseOfStress(1, 1000 * 3600.0);
                 // (1 MPa 1000 hod.)
-                double ro1000 = (stress / this.Material.RelaxationComparativeStrength()) * ratioRelax;
+                double ro1000 = stress * ratioRelax;
 
                 return ro1000;
             }
