@@ -268,6 +268,7 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
 			clone.numberOfWires = numberOfWires;
 			clone.Type = Type;
 			clone.SurfaceCharacteristic = SurfaceCharacteristic;
+			clone.relaxationClass = relaxationClass;
 			clone.RelaxationTableType = RelaxationTableType;
 			clone.DiagramType = DiagramType;
 			clone.Production = Production;
@@ -283,7 +284,13 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
 				clone.relaxationTableByTable = relaxationTableByTable == null ? null : 
 					(relaxationTableByTable as ICloneable).Clone() as IRelaxationTableByTableCAN;
 			}
-			clone.tmpRelaxationTable = new Dictionary<RelaxationTableTypeCAN, IRelaxationTableCAN>(tmpRelaxationTable);
+			clone.tmpRelaxationTable = new Dictionary<RelaxationTableTypeCAN, IRelaxationTableCAN>();
+			foreach (var entry in tmpRelaxationTable) {
+				IRelaxationTableCAN copied = entry.Value == relaxationTableByTable
+					? (IRelaxationTableCAN)clone.relaxationTableByTable
+					: (entry.Value as ICloneable).Clone() as IRelaxationTableCAN;
+				clone.tmpRelaxationTable.Add(entry.Key, copied);
+			}
 			// The cache entry for the current mode must be the cloned table, not the original's.
 			clone.tmpRelaxationTable.Remove(RelaxationTableType);
 			clone.tmpRelaxationTable.Add(RelaxationTableType, clone.relaxationTable);
