@@ -210,9 +210,9 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
         private void SetMatReinfDefValuesCAN()
         {
             this.UnitMass = 7850;
-            this.E = 200.0E6;
+            this.E = 200.0E9;
             this.Poisson = 0.3;
-            // Shear modulus follows from E and Poisson: 200.0E6 / (2 * 1.3) is about 76.9E6, so
+            // Shear modulus follows from E and Poisson: 200.0E9 / (2 * 1.3) is about 76.9E9, so
             // changing E or Poisson must come before this line.
             this.G = this.E / (2 * (1 + this.Poisson));
             this.ThermalExpansion = 10.0E-6;
