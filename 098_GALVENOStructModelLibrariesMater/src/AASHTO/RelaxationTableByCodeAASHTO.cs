@@ -139,9 +139,8 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
                                 8.0
                              };
             int n;
-            // Material is cast without a null check here; the null test inside the LRC case comes
-            // after the cast.
-            switch (((IMatPrestressSteelAASHTO)Material).RelaxationClass)
+            // Without a material the class falls back to SR, as in RelaxationClass.
+            switch (RelaxationClass)
             {
                 case RelaxationClassTypeAASHTO.SR:
                     n = 0;

@@ -108,9 +108,9 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 			double[] k1s = {	5.39,		0.66,		1.98,				1.98};
 			double[] k2s = {	6.7,		9.1,		8.0,				8.0	};
 			int i;
-			// Requires an IMatPrestressingAUS material. Any class not listed uses the index-2
-			// parameters.
-			switch (((IMatPrestressingAUS)Material).RelaxationClass)
+			// Without a material the class falls back to Low, as in RelaxationClass. Any class not
+			// listed uses the index-2 parameters.
+			switch (RelaxationClass)
 			{
 				case  RelaxationClassTypeAUS.Low:
 					i = 0;

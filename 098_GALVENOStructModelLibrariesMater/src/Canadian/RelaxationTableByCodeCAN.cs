@@ -114,10 +114,10 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
             double[] k2Cls = { 6.7, 9.1, 8.0, 8.0 };
 
             int param;
-            // Material is cast without a null check, so this needs a parent material of type
-            // IMatPrestressSteelCAN.
+            // Without a parent material of type IMatPrestressSteelCAN the class falls back to the
+            // enum default, as in RelaxationClass.
             var reinf = Material as IMatPrestressSteelCAN;
-            switch (reinf.RelaxationClass)
+            switch (reinf != null ? reinf.RelaxationClass : default(RelaxationClassTypeCAN))
             {
                 case RelaxationClassTypeCAN.Class1:
                     param = 0; break;
