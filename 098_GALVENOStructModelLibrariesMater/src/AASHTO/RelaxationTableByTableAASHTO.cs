@@ -268,8 +268,6 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
                 return 0;
             }
 
-            // zero return if ratio < first defined table value
-            double ret = 0.0;
             // Rows are sorted in place before the search, so the scan can rely on ascending ratio.
             ratioRelaxationTable.Sort();
             double prevRatio = 0;
@@ -303,8 +301,8 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
                 firstIteration = false;
             }
 
-            // Above the last row ratio the loop ends without a match and the result is zero.
-            return ret;
+            // Above the last row ratio the last row value holds.
+            return prevFinalRelaxation;
         } // CalculateFinalRelaxataion
 
         /// <summary>
@@ -397,8 +395,9 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
                     }
                 }
             }
-            // No bracketing row was found, for example a ratio above the largest row, so zero is
-            // returned.
+            // A ratio above the largest row takes the largest row; an empty table gives zero.
+            if (commonRatioLevel < 0)
+                commonRatioLevel = ratioRelaxationTable.Count - 1;
             if (commonRatioLevel < 0) //  not reached relaxation
                 return 0; //return relaxation/Fpi
 

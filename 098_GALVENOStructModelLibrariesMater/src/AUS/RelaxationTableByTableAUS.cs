@@ -266,13 +266,12 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 
         /// <summary>
         /// Linear interpolation over ratio rows sorted in place. An exact match returns the row
-        /// value. Below the first row it returns 0. Above the last row it also returns 0.
+        /// value. Below the first row it returns 0. Above the last row it holds the last row value.
         /// </summary>
         private double CalculateFinalRelaxataion(double ratio)
         {
             if (GALVENO.Extension.IsZero(ratio, 1e-9))
                 return 0.0;
-            double result = 0; //result is relative
             // Sorting mutates the stored list on every call, so row order after any lookup is the
             // sort order.
             ratioRelaxationTable.Sort();
@@ -299,7 +298,7 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
                 helpResult = row.FinalRelaxation;
                 first = false;
             }
-            return result;
+            return helpResult;
         }
 
         private double CalculateRelativeDecreaseOfStress(double ratio, double deltat)
@@ -343,8 +342,8 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 
             //find index for specific ratio row
             double interpolationRatio = 0;
-            // Finds the bracketing ratio rows. Ratios below the first row, or above the last row,
-            // leave iIndex at -1 and give 0.
+            // Finds the bracketing ratio rows. Ratios below the first row give 0; ratios above the
+            // last row take the last row.
             for (int iRatioRow = 0; iRatioRow < ratioRelaxationTable.Count; ++iRatioRow)
             {
                 IRatioRelaxationTable ratioRow = ratioRelaxationTable[iRatioRow];
@@ -373,6 +372,8 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
                     }
                 }
             }
+            if (iIndex < 0)
+                iIndex = ratioRelaxationTable.Count - 1;
             if (iIndex < 0)
                 return 0.0;
 

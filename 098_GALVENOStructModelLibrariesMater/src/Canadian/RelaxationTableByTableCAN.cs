@@ -321,8 +321,8 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
                 setfirstValue = false;
             }
 
-            // Ratios above the last row (0.95 by default) also return 0.
-            return 0;
+            // Ratios above the last row (0.95 by default) hold the last row value.
+            return modResultRelaxtion;
         }
 
         /// <summary>
@@ -401,6 +401,9 @@ namespace GALVENO.StructModel.Libraries.Material.Canadian
                 }
             }
 
+            // Ratios above the last row hold the last row.
+            if (firstIndex < 0)
+                firstIndex = ratioRelaxationTable.Count - 1;
             //Nelze najit odpovidajici cast v tabulce poměrū
             if (firstIndex < 0)
                 return 0;
