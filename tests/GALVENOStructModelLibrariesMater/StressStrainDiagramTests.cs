@@ -72,11 +72,11 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			Assert.Equal("B500B", bar.Name);
 
 			// hot rolled at 400 °C: fsy 1.00, fsp 0.42, Es 0.70 -> εp = 210 MPa / 140 GPa = 0.0015;
-			// class B: plateau to 0.05, zero at 0.1
+			// class B: plateau to 0.15, zero at 0.2
 			ITemperatureCurve2D curve = MatFireDegradation.GetMaterialFireDegradation(Kelvin(400), bar, null);
 
 			Assert.Equal(29, curve.Count);
-			Assert.Equal(-0.1 - 0.00001, curve[0].X, 9);
+			Assert.Equal(-0.2 - 0.00001, curve[0].X, 9);
 			Assert.Equal(0, curve[1].Y);
 			Assert.Equal(-500 * MPa, curve[2].Y, 1.0);
 			Assert.Equal(0, curve[14].X);
@@ -85,7 +85,7 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			Assert.Equal(456.302 * MPa, curve[20].Y, 1000.0);
 			Assert.Equal(-curve[8].Y, curve[20].Y, 1e-3);
 			Assert.Equal(500 * MPa, curve[25].Y, 1.0);
-			Assert.Equal(0.1, curve[27].X, 12);
+			Assert.Equal(0.2, curve[27].X, 12);
 			Assert.Equal(0, curve[27].Y);
 		}
 

@@ -53,7 +53,7 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
             var positionFp = fp_k / (kETheta * materialE);
             // The fixed strain list needs positionFp strictly below 0.0025 so the points stay
             // ordered; any value at or above it is clamped to 0.00249.
-            if (0.0025 - positionFp <= 1E-8)
+            if (double.IsNaN(positionFp) || 0.0025 - positionFp <= 1E-8)
             {
                 positionFp = 0.00249;
             }
@@ -71,9 +71,12 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
             Morandi_str[6] = Morandi_str[5] + (Ep_k / 1000.0 * (strains[6] - strains[5]));
             // Points at 0.0025, 0.005 and 0.01 lie on the ellipse. Each uses the distance back
             // from the yield strain 0.02 under the square root.
-            Morandi_str[4] = fp_k - k + p / s * Math.Sqrt(m - Math.Pow(strains[5] - strains[4], 2.0));
-            Morandi_str[3] = fp_k - k + p / s * Math.Sqrt(m - Math.Pow(strains[5] - strains[3], 2.0));
-            Morandi_str[2] = fp_k - k + p / s * Math.Sqrt(m - Math.Pow(strains[5] - strains[2], 2.0));
+            if (Ep_k > 0)
+            {
+                Morandi_str[4] = fp_k - k + p / s * Math.Sqrt(m - Math.Pow(strains[5] - strains[4], 2.0));
+                Morandi_str[3] = fp_k - k + p / s * Math.Sqrt(m - Math.Pow(strains[5] - strains[3], 2.0));
+                Morandi_str[2] = fp_k - k + p / s * Math.Sqrt(m - Math.Pow(strains[5] - strains[2], 2.0));
+            }
             TemperatureCurve2D curve = new TemperatureCurve2D();
             for (int i = 0; i < strains.Count; i++)
             {
@@ -521,11 +524,11 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
                 ep0 = fsp0 / es0;
             }
 
-            // Class B uses a plateau end of 0.05 and an ultimate strain of 0.1. Every other class
+            // Class A uses a plateau end of 0.05 and an ultimate strain of 0.1. Every other class
             // uses 0.15 and 0.2.
             double e1 = 0.15;
             double euk = 0.2;
-            if (reinfClass == ReinfClass.B)
+            if (reinfClass == ReinfClass.A)
             {
                 e1 = 0.05;
                 euk = 0.1;
@@ -581,7 +584,7 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 
             double e1 = 0.15;
             double euk = 0.2;
-            if (reinfClass == ReinfClass.B)
+            if (reinfClass == ReinfClass.A)
             {
                 e1 = 0.05;
                 euk = 0.1;
