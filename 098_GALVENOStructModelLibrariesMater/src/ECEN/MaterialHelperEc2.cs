@@ -324,8 +324,8 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
                 if (index >= 0 && index < curvatures.Count)
                 {
                     // When index is the last entry and fromAbove applies without an exact match,
-                    // index + 1 lies past the end of the list.
-                    if (!curvatures[index].Temperature.IsEqual(temperature) && fromAbove)
+                    // the last curve is kept, since no higher curve exists.
+                    if (!curvatures[index].Temperature.IsEqual(temperature) && fromAbove && index + 1 < curvatures.Count)
                         return curvatures[index + 1];
                     else
                         return curvatures[index];
