@@ -117,7 +117,7 @@ namespace GALVENO.StructModel.Libraries.Material.ECEN
 
             int iIndex;
             // Any class other than Class1 or Class2 uses the Class3 parameters (index 2).
-            switch (((IMatPrestressSteelECEN)this.Material).RelaxationClass)
+            switch (this.RelaxationClass)
             {
                 case RelaxationClassType.Class1:
                     iIndex = 0;
