@@ -32,6 +32,12 @@ namespace GALVENO.StructModel.Libraries.Material
         public MaterialHeadedStudGrade(MaterialHeadedStudGrade another)
         {
             Name = another.Name;
+            myFub = another.myFub;
+            myFyb = another.myFyb;
+            elongation = another.elongation;
+            countryCode = another.countryCode;
+            myMprlElementID = another.myMprlElementID;
+            myMprlTableID = another.myMprlTableID;
         }
         /// <summary>
         /// Each public setter calls Modify after storing the value, so changes made through
