@@ -127,8 +127,10 @@ namespace MellaRia.CheckResults
             double ucVed = 0.0;
             double ucTed = 0.0;
 
-            // Only the first result of each type is read, and "of" is dereferenced here without
-            // the null check used above, so a missing InternalForces stops the run at this point.
+            // Only the first result of each type is read, and a missing InternalForces ends the
+            // calculation at this point with the values filled so far.
+            if (of == null)
+                return rv;
             if (of.Qy.Equals(0.0) && of.Qz.Equals(0.0))      // prevent against zero division
             {
                 ucVed = 0.0;  // no shear to take care for
