@@ -83,7 +83,7 @@ namespace MellaRia.CheckResults
             BuildReinfSigmaSCharLimCoeffs(section.ID);
             SectionResult rv = CheckResultCount.CreateEmptyResult();
             // load section results
-            List<ConcreteSLSCheckResultStressLimitationEc2> rList = GetCheckResultByResultType(ideaResults, CheckResultType.StressLimitationEc2).Cast<ConcreteSLSCheckResultStressLimitationEc2>().ToList();
+            List<ConcreteSLSCheckResultStressLimitationEc2> rList = GetCheckResultByResultType(ideaResults, CheckResultType.StressLimitationEc2)?.Cast<ConcreteSLSCheckResultStressLimitationEc2>().ToList();
             if (rList == null)
                 return rv;  // If there is no result of any type exit
 
@@ -159,9 +159,13 @@ namespace MellaRia.CheckResults
             #region quasi-permanent concrete check
             IEnumerable<ConcreteSLSCheckResultStressLimitationEc2> resLimit_qp = rList.Where(resBase => resBase.TypeCheck == TypeSLSLimitStressCheck.ConcreteTension);
 
-            // Returning here leaves UC and its string unset, even when compression was evaluated.
+            // Without quasi-permanent results the UC is taken from the compression and reinforcement ratios.
             if (!resLimit_qp.Any())
+            {
+                rv.doubleValues[(int)SlrcrType.UC] = Math.Max(UC_c, maxUC_reinf);
+                rv.stringValues[(int)SlrcrStrType.UC] = GetUCResultString(rv.doubleValues[(int)SlrcrType.UC]);
                 return rv;
+            }
 
             double UC_reinf = 0;
 
