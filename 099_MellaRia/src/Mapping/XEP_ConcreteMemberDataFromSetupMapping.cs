@@ -329,6 +329,8 @@ namespace MellaRia.Mapping
                     return ExposureClassEc2.XF2;
                 case 3:
                     return ExposureClassEc2.XF3;
+                case 4:
+                    return ExposureClassEc2.XF4;
             }
             throw new Exception("Invalid freeze/thaw value in emd file!");
         }

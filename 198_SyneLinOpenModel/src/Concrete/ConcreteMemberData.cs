@@ -136,6 +136,7 @@ namespace SyneLin.OpenModel.Concrete
 		XA1,
 		XA2,
 		XA3,
+		XF4,
 	}
 
 	/// <summary>
