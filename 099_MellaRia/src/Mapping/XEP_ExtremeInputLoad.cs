@@ -176,8 +176,12 @@ namespace MellaRia.Mapping
         private void AddExtremeInputLoadOneSet(IXEP_EmdInternalForcesData internalForce, int typeOfCombi, StagedCheckSectionExtreme sectionExtreme)
         {
             List<SyneLin.OpenModel.Concrete.CheckResult.CombinationType> combiTypes = MappingConverters.EMDCombiTypeConvert(typeOfCombi);
-            // internalForce must be non-null. A FirstOrDefault miss in the switch above passes
-            // null and throws here.
+            // A FirstOrDefault miss in the switch above passes null; that set is then skipped and
+            // its slots keep the empty forces.
+            if (internalForce == null)
+            {
+                return;
+            }
             foreach (IXEP_EmdInternalForcesSubCombiData intSubLC in internalForce.InternalForceSubCombiData)
             {
                 if (intSubLC.Name != "OnlyPermanentWithoutPrestress" &&
