@@ -798,12 +798,13 @@ namespace MellaRia
                         {
                             var auxilaryCombiMapData = m_IdeaResultOnSection.Where((res) => res.Key.m_origSectionID == section.ID && res.Key.m_loadCombiData.ID == 
                                        mappingAndResultOnSection.Key.m_resultDataCombiID).FirstOrDefault();
-                            // This condition needs the referenced combination's entry to hold a
-                            // non-null list.
-                            if (auxilaryCombiMapData.Value.Count == 0 || 
+                            // A missing or empty list for the referenced combination gives an
+                            // empty result.
+                            if (auxilaryCombiMapData.Value == null || auxilaryCombiMapData.Value.Count == 0 || auxilaryCombiMapData.Value[0] == null ||
                                 (auxilaryCombiMapData.Value[0].ExtremeResults.Count<= mappingAndResultOnSection.Key.m_extremeInx))
                             {
-                                return;
+                                WriteCheckResults(writer, section.ID, combi.ID, checkResult.CheckResultCount.CreateEmptyResult());
+                                continue;
                             }
                             concreteSectResult = auxilaryCombiMapData.Value.FirstOrDefault();
 
@@ -816,7 +817,8 @@ namespace MellaRia
 
                         if(concreteSectResult == null)
                         {
-                            return;
+                            WriteCheckResults(writer, section.ID, combi.ID, checkResult.CheckResultCount.CreateEmptyResult());
+                            continue;
                         }
                         WriteIdeaCalculationResults(concreteSectResult, mappingAndResultOnSection.Key.m_extremeInx, section.ID, combi.ID);
 
