@@ -191,6 +191,8 @@ namespace RobotToIdeaOpenModelBase
 						{
 
 							IRobotLabel lab1 = barPtr.GetLabel(IRobotLabelType.I_LT_BAR_SECTION);
+							if (lab1 == null)
+								return null;
 
 							double Angle = (barPtr.Gamma + (double)lab1.Data.GetValue(IRobotBarSectionDataValue.I_BSDV_GAMMA));
 
@@ -328,6 +330,8 @@ namespace RobotToIdeaOpenModelBase
                 {
 
 					IRobotLabel lab1 = barPtr.GetLabel(IRobotLabelType.I_LT_BAR_SECTION);
+					if (lab1 == null)
+						return null;
 
 					double Angle = (barPtr.Gamma + (double)lab1.Data.GetValue(IRobotBarSectionDataValue.I_BSDV_GAMMA));
 
