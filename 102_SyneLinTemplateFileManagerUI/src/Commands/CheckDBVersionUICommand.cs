@@ -95,6 +95,10 @@ namespace SyneLin.TemplateFileManagerUI.Commands
                     info.Dispatcher.Invoke(() =>
                     {
                         info.Close();
+                        if (r.IsFaulted)
+                        {
+                            MessageBox.Show(r.Exception.GetBaseException().Message, Resources.TemplateManager, MessageBoxButton.OK, MessageBoxImage.Error);
+                        }
                     });
                 });
             });
