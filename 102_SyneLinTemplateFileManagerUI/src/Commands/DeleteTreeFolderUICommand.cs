@@ -77,7 +77,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             // if wanted to delete the folder is not empty ask for deleting it all together
             if (treeItem.Children != null && treeItem.Children.Count != 0)
             {
-                DeleteMultipleItems(treeItem.Children);
+                DeleteMultipleItems(new List<TreeItem> { treeItem });
                 return;
             }
 
@@ -134,7 +134,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             var selectedItemsForView = new List<TreeItem>();
 
             // we can pass deleting items to parameter or use the list of selected items
-            if (this.vm.SelectedItemsLst == null)
+            if (deletedItems != null)
             {
                 foreach (var item in deletedItems)
                 {
