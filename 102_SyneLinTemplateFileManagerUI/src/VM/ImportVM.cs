@@ -129,6 +129,11 @@ namespace SyneLin.TemplateFileManagerUI.VM
             IdeaTemplatesInstallFile installData;
 
             var serializer = new XmlSerializer(typeof(IdeaTemplatesInstallFile));
+            if (!File.Exists(Path.Combine(sourceFolder, "tfm.exp")))
+            {
+                IsBusy = false;
+                return;
+            }
             using (FileStream fs = new FileStream(Path.Combine(sourceFolder, "tfm.exp"), FileMode.Open))
             {
                 try
@@ -153,7 +158,7 @@ namespace SyneLin.TemplateFileManagerUI.VM
                 string templateManifestFileName = Path.Combine(sourceFolder, template.FileName + ".manifest");
                 TemplateFileManifest manifest;
 
-                if (DeserializeManifest(templateManifestFileName, out manifest))
+                if (File.Exists(templateManifestFileName) && DeserializeManifest(templateManifestFileName, out manifest))
                 { 
                     if (manifest != null)
                     {
