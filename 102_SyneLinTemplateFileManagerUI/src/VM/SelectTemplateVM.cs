@@ -158,8 +158,9 @@ namespace SyneLin.TemplateFileManagerUI.VM
                 if (selected == null)
                 {
                     // If the selected template no longer matches, the first remaining template is
-                    // used. Only the field is set, so Template still shows the old item.
-                    selected = FindFirstTemplate(tree[0]);
+                    // used. The property is set, so Template follows the new item.
+                    this.SelectedTreeItem = FindFirstTemplate(tree[0]);
+                    selected = selectedTreeItem;
                 }
                 selectedTreeItem = selected;
                 if (selected != null)
