@@ -539,7 +539,7 @@ namespace SyneLin.TemplateFileManager.Model.Perst
 
             IdeaTemplatesInstallFile installFile;
             XmlSerializer serializer = new XmlSerializer(typeof(IdeaTemplatesInstallFile));
-            using (FileStream fs = new FileStream(xmlFilename, FileMode.Open))
+            using (FileStream fs = new FileStream(xmlFilename, FileMode.Open, FileAccess.Read))
             {
                 try
                 {
@@ -1092,7 +1092,7 @@ namespace SyneLin.TemplateFileManager.Model.Perst
         {
             XmlSerializer s = new XmlSerializer(typeof(TemplateFileManifest));
 
-            using (FileStream fs = new FileStream(templateManifestFileName, FileMode.Open))
+            using (FileStream fs = new FileStream(templateManifestFileName, FileMode.Open, FileAccess.Read))
             {
                 try
                 {

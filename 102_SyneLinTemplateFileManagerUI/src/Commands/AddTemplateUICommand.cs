@@ -37,7 +37,7 @@ namespace SyneLin.TemplateFileManagerUI.Commands
 
             // first load manifest data from a physical manifest file
             XmlSerializer m_serializer = new XmlSerializer(typeof(TemplateFileManifest));
-            using (var reader = new FileStream(argUI.ManifestFileName, FileMode.Open))
+            using (var reader = new FileStream(argUI.ManifestFileName, FileMode.Open, FileAccess.Read))
             {
                 try
                 {

@@ -68,7 +68,7 @@ namespace SyneLin.TemplateFileManagerUI.VM
         private bool DeserializeManifest(string templateManifestFileName, out TemplateFileManifest manifest)
         {
             var serializer = new XmlSerializer(typeof(TemplateFileManifest));
-            using (FileStream fs = new FileStream(templateManifestFileName, FileMode.Open))
+            using (FileStream fs = new FileStream(templateManifestFileName, FileMode.Open, FileAccess.Read))
             {
                 try
                 {
@@ -134,7 +134,7 @@ namespace SyneLin.TemplateFileManagerUI.VM
                 IsBusy = false;
                 return;
             }
-            using (FileStream fs = new FileStream(Path.Combine(sourceFolder, "tfm.exp"), FileMode.Open))
+            using (FileStream fs = new FileStream(Path.Combine(sourceFolder, "tfm.exp"), FileMode.Open, FileAccess.Read))
             {
                 try
                 {

@@ -249,7 +249,7 @@ namespace SyneLin.TemplateFileManagerUI.VM
         private void LoadManifest()
         {
             XmlSerializer serializer = new XmlSerializer(typeof(TemplateFileManifest));
-            using (FileStream reader = new FileStream(manifestFN, FileMode.Open))
+            using (FileStream reader = new FileStream(manifestFN, FileMode.Open, FileAccess.Read))
             {
                 try
                 {

@@ -32,7 +32,7 @@ namespace SyneLin.PictureGallery.Command
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(TemplateFileManifest));
             // FileMode.Open throws when the manifest is missing. Only deserialization errors are
             // caught, and they end the command silently.
-            using (FileStream fs = new FileStream(arg.ManifestFileName, System.IO.FileMode.Open))
+            using (FileStream fs = new FileStream(arg.ManifestFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 try
                 {
