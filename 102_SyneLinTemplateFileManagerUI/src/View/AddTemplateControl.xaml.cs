@@ -43,6 +43,11 @@ namespace SyneLin.TemplateFileManagerUI.View
         private void OnDropQuery(object sender, Telerik.Windows.DragDrop.DragEventArgs e)
         {
             TreeViewDragDropOptions dragDropOptions = DragDropPayloadManager.GetDataFromObject(e.Data, TreeViewDragDropOptions.Key) as TreeViewDragDropOptions;
+            if (dragDropOptions == null)
+            {
+                e.Effects = DragDropEffects.None;
+                return;
+            }
 
             object dragItem = dragDropOptions.DragSourceItem;
             object targetItem = dragDropOptions.DropTargetItem;
@@ -50,8 +55,8 @@ namespace SyneLin.TemplateFileManagerUI.View
             // Both ends of the drag must be known; otherwise the drop is refused.
             if (dragItem != null && targetItem != null)
             {
-                TreeItem dragItemAsTreeItem = (dragItem as TreeItem);
-                TreeItem targetItemAsTreeItem = (targetItem as TreeItem);
+                TreeItem dragItemAsTreeItem = ((RadTreeViewItem)dragItem).DataContext as TreeItem;
+                TreeItem targetItemAsTreeItem = ((RadTreeViewItem)targetItem).DataContext as TreeItem;
 
                 if (targetItemAsTreeItem != null && targetItemAsTreeItem.ItemType != TreeItemType.Folder)
                 {

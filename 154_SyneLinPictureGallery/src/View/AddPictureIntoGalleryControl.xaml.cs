@@ -48,9 +48,14 @@ namespace SyneLin.PictureGallery.View
         /// <param name="e"></param>
         private void OnDropQuery(object sender, Telerik.Windows.DragDrop.DragEventArgs e)
         {
-            // Telerik tree drag payload; any other drag source leaves dragInfo null and the next
-            // line throws.
+            // Telerik tree drag payload; any other drag source leaves dragInfo null and the drop
+            // is refused.
             TreeViewDragDropOptions dragInfo = DragDropPayloadManager.GetDataFromObject(e.Data, TreeViewDragDropOptions.Key) as TreeViewDragDropOptions;
+            if (dragInfo == null)
+            {
+                e.Effects = DragDropEffects.None;
+                return;
+            }
             object dragItem = dragInfo.DragSourceItem;
             object dropTarget = dragInfo.DropTargetItem;
             DropPosition dropPostition = dragInfo.DropPosition;
@@ -58,8 +63,8 @@ namespace SyneLin.PictureGallery.View
             if (dragItem != null && dropTarget != null)
             {
                 // Dropping is allowed only into folders
-                TreeItem dragTreeItem = dragItem as TreeItem;
-                TreeItem targetTreeItem = dropTarget as TreeItem;
+                TreeItem dragTreeItem = ((RadTreeViewItem)dragItem).DataContext as TreeItem;
+                TreeItem targetTreeItem = ((RadTreeViewItem)dropTarget).DataContext as TreeItem;
 
                 // Only a folder can be a drop target; a drop onto a picture is refused.
                 if (targetTreeItem != null && targetTreeItem.ItemType != TreeItemType.TreeFolder)

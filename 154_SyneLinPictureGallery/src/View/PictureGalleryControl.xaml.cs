@@ -79,6 +79,11 @@ namespace SyneLin.PictureGallery.View
         private void OnDropQuery(object sender, Telerik.Windows.DragDrop.DragEventArgs e)
         {
             var cb = DragDropPayloadManager.GetDataFromObject(e.Data, TreeViewDragDropOptions.Key) as TreeViewDragDropOptions;
+            if (cb == null)
+            {
+                e.Effects = DragDropEffects.None;
+                return;
+            }
             RadTreeViewItem sourceItem = cb.DragSourceItem;
             RadTreeViewItem targetItem = cb.DropTargetItem;
             DropPosition position = cb.DropPosition;
