@@ -176,7 +176,7 @@ public partial class UserDefinedForcesDataControl : UserControl
         int num2 = ((list == null) ? 0 : list.Count);
         if (num + num2 >= mainVM.LoadCases.ActualItem.InternalForces.List.Count)
         {
-            IList<int> list2 = (mainVM.Wrapper as MainWrapper).AddUserDefinedForcesItems(selected.Wrapper, num + num2 - mainVM.LoadCases.ActualItem.InternalForces.List.Count);
+            IList<int> list2 = (mainVM.Wrapper as MainWrapper).AddUserDefinedForcesItems(selected?.Wrapper, num + num2 - mainVM.LoadCases.ActualItem.InternalForces.List.Count);
             pastedAction = list2 != null && list2.Count > 0;
             mainVM.LoadCases.ActualItem.InternalForces.ActualId = actualId;
         }
