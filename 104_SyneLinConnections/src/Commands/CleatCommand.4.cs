@@ -156,6 +156,7 @@ namespace SyneLin.Connections.Commands
             {
                 if (isDirty)
                 {
+                    connectedBeam = connectedBeam ?? referenceBeam;
                     Vector3D beamAxis = InstanceHolder039.c4b4a9b57e2cf43911d0d352e2916ab93(InstanceHolder08410.c4b4a9b57e2cf43911d0d352e2916ab93(connectedBeam));
                     Plane3D plane = SingletonHolder1112.c949c1f9717b25ab294829b24496140f0(Slot036.c949c1f9717b25ab294829b24496140f0(Holder49.c4b4a9b57e2cf43911d0d352e2916ab93(InstanceHolder08410.c4b4a9b57e2cf43911d0d352e2916ab93(connectedBeam))), StaticHolder105.c949c1f9717b25ab294829b24496140f0(beamAxis));
                     ILineSegment3D lineSegment3D = SingletonHolder09910.c949c1f9717b25ab294829b24496140f0(SingletonHolder1394.c949c1f9717b25ab294829b24496140f0(SingletonHolder0089.c4b4a9b57e2cf43911d0d352e2916ab93(InstanceHolder0228.c4b4a9b57e2cf43911d0d352e2916ab93(InstanceHolder1108.c4b4a9b57e2cf43911d0d352e2916ab93(gridFilter.Plate))), plane, Tolerance), plane) as ILineSegment3D;
