@@ -95,9 +95,17 @@ namespace SyneLin.Connections.Commands
 			var circumscribedBox = ConnectedBeam.GetCircumscribedBox(cb, 0, addedMemberParam.BaseCrossSection, centerLinePlates, null);
 
 			cb.CircumscribedBox = circumscribedBox;
-			// The local min and max corners are moved into global space before they widen the box.
-			circumscribedBox.AddPoint(matrix44.Transform(bb.MinimalPoint));
-			circumscribedBox.AddPoint(matrix44.Transform(bb.MaximalPoint));
+			// All eight local corners are moved into global space before they widen the box.
+			foreach (double cornerX in new[] { bb.MinimalPoint.X, bb.MaximalPoint.X })
+			{
+				foreach (double cornerY in new[] { bb.MinimalPoint.Y, bb.MaximalPoint.Y })
+				{
+					foreach (double cornerZ in new[] { bb.MinimalPoint.Z, bb.MaximalPoint.Z })
+					{
+						circumscribedBox.AddPoint(matrix44.Transform(Point3D.Create(cornerX, cornerY, cornerZ)));
+					}
+				}
+			}
 
 			PolyLine3D ap = PolyLine3D.Create();
 			// The axis runs along local x through y = z = 0. An outline spanning x from -50 to 200
