@@ -65,6 +65,7 @@ namespace SyneLin.Connections.Commands
 									{
 										IPolyLine2D poly = css3.Geometry;
 										GALVENO.Geometry2D.GeomOperation.Reverse(ref poly);
+										css3.Geometry = poly;
 									}
 								}
 							}
