@@ -190,7 +190,6 @@ namespace SyneLin.Connections.Commands
 			var pos = new PolyLine3D();
 
 			var line = new LineSegment3D(new GALVENO.Geometry3D.Point3D(lP1.X + lV.X, lP1.Y + lV.Y, lP1.Z + lV.Z), new GALVENO.Geometry3D.Point3D(lP2.X + lH.X, lP2.Y + lH.Y, lP2.Z + lH.Z));
-			line = new LineSegment3D(lP1.ToPoint(), lP2.ToPoint());
 			pos.Add(line);
 
 			if (ecc.IsZero(1e-9) || ecc.IsEqual(1, 1e-10))
