@@ -81,7 +81,7 @@ namespace SyneLin.Connections.Commands
                         BuildConnectionPlates(beamProperties, camBeam, s.Material ?? material,
                             sectionMainCss, length, isStart,
                             isFrame, null, segments, s, x1, y1, x2, y2, div,
-                            i == crossEdge.Segments.Count - 1);
+                            i == crossEdge.Segments.Count - 1 && idx == 4);
                         div++;
                     }
                 }
