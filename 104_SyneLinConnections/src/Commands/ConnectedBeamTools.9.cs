@@ -39,8 +39,8 @@ namespace SyneLin.Connections.Commands
 
             if (CompareTools.DoublesAreEqual(beam.GetActiveEnd(), 1.0, 1e-10))
             {
-                beamLine.Point = end;
-                beamLine.Direction = start - end;
+                beamLine.Point = start;
+                beamLine.Direction = end - start;
                 beamLine.Direction.Normalize();
                 return beamLine;
             }
@@ -161,7 +161,7 @@ namespace SyneLin.Connections.Commands
 
                 // A discriminant of zero means the line only touches the circle, and this is
                 // treated as no intersection.
-                if (CompareTools.IsZero(discriminant, 1e-6, 1e-10))
+                if (discriminant < 0 || CompareTools.IsZero(discriminant, 1e-6, 1e-10))
                 {
                     return false;
                 }
@@ -170,7 +170,7 @@ namespace SyneLin.Connections.Commands
 
                 // This is the sign of dy in the intersection formula. When dy is zero it is taken
                 // as -1, which sets which hit is stored first.
-                int yDirection = CompareTools.DoublesAreEqual(dy, 0, 1e-10) ? -1 : 1;
+                int yDirection = dy < 0 || CompareTools.DoublesAreEqual(dy, 0, 1e-10) ? -1 : 1;
 
                 // Standard line–circle intersection in the local Y-Z plane, with the circle
                 // centred at the origin. (x, x2) is the first hit point and (y, y2) is the second.
@@ -217,8 +217,8 @@ namespace SyneLin.Connections.Commands
                         }
                     }
 
-                    // An angle of zero is moved to 2π so that it counts as a full turn of sectors.
-                    if (CompareTools.DoublesAreEqual(angle, 0, tol: 1e-10))
+                    // A negative angle is moved up by 2π so that it falls in the range [0, 2π).
+                    if (angle < 0)
                     {
                         angle += 2 * Math.PI;
                     }
@@ -227,7 +227,7 @@ namespace SyneLin.Connections.Commands
 
                     // The angle is mapped to a face key by counting whole sectors and adding 1.
                     // With 8 faces the sector is π/4, so π gives 4 and then Faces[5].
-                    int numberOfProjectableRotations = (int)(angle / secondRotationAngle);
+                    int numberOfProjectableRotations = (int)(angle / secondRotationAngle) % mainBeam.Faces.Count;
 
                     var intersectedPlate = mainBeam.Faces[numberOfProjectableRotations + 1];
 
