@@ -249,7 +249,7 @@ namespace SyneLin.Connections.Commands
                 };
                 IPolygon2D cssPolygon = new Polygon2D();
                 discretizator.Discretize(region.Outline, ref cssPolygon, null);
-                if (!cssPolygon.CanRepair())
+                if (cssPolygon.CanRepair())
                     cssPolygon.Repair();
 
                 region.Outline = new PolyLine2D(cssPolygon);
