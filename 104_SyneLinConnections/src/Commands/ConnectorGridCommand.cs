@@ -331,7 +331,7 @@ namespace SyneLin.Connections.Commands
                 {
                     if (!String.IsNullOrEmpty(par.concreteBlockParam.ShearIronMaterial))
                     {
-                        ConnectorGridCommand.AddWeldsToMember(context, model, hostPlt, concBlk, par.Weld1, par.Weld2, par.concreteBlockParam);
+                        ConnectorGridCommand.AddWeldsToMember(context, model, hostPlate, concBlk, par.Weld1, par.Weld2, par.concreteBlockParam);
                     }
                 }
             }
@@ -410,10 +410,10 @@ namespace SyneLin.Connections.Commands
                     if (hostBm.IsSegment2D())
                     {
                         // Centres the narrower width in the outline; a box 300 wide with height
-                        // 200 starts at x = 50.
+                        // 200 moves its start 50 further along x.
                         Double rdcX = (rt.Width - segProps.Height) * 0.5;
                         Point p = rt.Location;
-                        rt.Location = new Point(rdcX, p.Y);
+                        rt.Location = new Point(p.X + rdcX, p.Y);
                     }
 
                     rt.Width = segProps.Height;
@@ -462,9 +462,8 @@ namespace SyneLin.Connections.Commands
         {
             Double thick = param.ShearIronDepth;
             AddedMemberParam par = new AddedMemberParam();
-            // Math.Min with zero gives zero or a negative value, so a positive depth never reaches
-            // the length.
-            par.Length = Math.Min(0, thick);
+            // Math.Max with zero keeps a negative depth from giving a negative length.
+            par.Length = Math.Max(0, thick);
             par.Rotation = 0;
             AddedMemberParam shirnParam = par;
 
