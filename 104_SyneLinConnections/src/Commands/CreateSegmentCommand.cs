@@ -99,8 +99,12 @@ namespace SyneLin.Connections.Commands
 				CreateAsPlasticLimitCurve = true;
 			}
 
-			// crosSection is dereferenced here without the null check used above, so a missing
-			// section fails at this point.
+			// A missing section cannot be placed, so it is rejected at this point.
+			if (crosSection == null)
+			{
+				throw new Exceptions.InvalidParameterException(
+					"CreateSegment: Unable to resolve cross-section of the segment.");
+			}
 			var isPolygon = crosSection.IsPolygon();
 
 			if (param2.PlacementType == PlacementDefinitionType.Lcs)
@@ -128,7 +132,7 @@ namespace SyneLin.Connections.Commands
 
 			connectedBeam.IsSectionTranslatedToCenter = isSectionTranslatedToCenter;
 			connectedBeam.CrossSection = crosSection;
-			connectedBeam.IsPlateOrPolygon = isTubular;
+			connectedBeam.IsPlateOrPolygon = isPolygon;
 			connectedBeam.CreateAsPlasticLimitCurve = CreateAsPlasticLimitCurve;
 			// An explicit name is left to the creation call; only a missing one gets the default
 			// "Beam" plus the id.
