@@ -172,9 +172,9 @@ namespace SyneLin.Connections.Commands
 						point3D2 = point3D + num * vector3D;
 					}
 				}
-				// The segment after the supported edge gives the width direction. The outline must
-				// have a segment at edgeIndex + 1, since nothing here wraps the index.
-				ISegment3D segment3D = outline[edgeIndex + 1];
+				// The segment after the supported edge gives the width direction. The index wraps
+				// around the outline, so the last edge's next segment is segment 0.
+				ISegment3D segment3D = outline[edgeIndex >= outline.Count - 1 ? 0 : edgeIndex + 1];
 				Vector3D vector3D2 = segment3D.EndPoint.ToMediaPoint() - segment3D.StartPoint.ToMediaPoint();
 				vector3D2.Normalize();
 
@@ -462,7 +462,7 @@ namespace SyneLin.Connections.Commands
 				// A bolt grid is also placed on the far side when coplanar plates of equal
 				// thickness exist there. Its Z axis is flipped so it points into those plates.
 				IEnumerable<IPlate> enumerable2 = CreateSpliceCommand.CreateSplicesOtherSide(connectedBeam2, connectedPlate);
-				if (enumerable2 != null)
+				if (enumerable2 != null && enumerable2.Any())
 				{
 					List<IPlate> list5 = new List<IPlate>();
 					list5.Add(plate);
