@@ -374,12 +374,12 @@ namespace SyneLin.Connections.Commands
 		}
 
 		/// <summary>
-		/// Classifies a direction coordinate with a 1e-3 tolerance: -1 when the value is almost
-		/// zero, 0 when it is almost 1e-3, and 1 otherwise. Example: 0.0005 gives -1.
+		/// Classifies a direction coordinate with a 1e-3 tolerance: -1 when the value is below
+		/// -1e-3, 0 when it is almost zero, and 1 otherwise. Example: 0.0005 gives 0.
 		/// </summary>
 		private static int GetPlacintPosition(double point)
 		{
-			if (CIgmaOperators.AlmostZero(point, 0, 1e-3))
+			if (point < -1e-3)
 				return -1;
 			else if (CIgmaOperators.AlmostZero(point, 1e-3))
 				return 0;
