@@ -508,6 +508,7 @@ namespace SyneLin.Connections.Commands
 							if (IsCutAllowed(girder, cutMember, plate))
 							{
 								Singletons.InstanceHolder1087.Invoke(model, plate);
+								Singletons.InstanceHolder0257.Call(Singletons.SingletonHolder1188.Call(model), Singletons.InstanceHolder07110.Call(plate));
 								Singletons.InstanceHolder0257.Call(Singletons.StaticSelfHolder112.Call(girder), Singletons.SingletonHolder0184.Call(plate));
 							}
 						}
@@ -591,6 +592,10 @@ namespace SyneLin.Connections.Commands
 				// The first check on the result's plate chooses between the web weld and the
 				// girder weld.
 				IWeldDataParam sourceWeld = Singletons.StaticSelfHolder076.Invoke(Singletons.SingletonHolder0499.Call(cutResult)) ? weldTendonWeb : weldTendonGirder;
+				if (sourceWeld == null)
+				{
+					continue;
+				}
 				// The weld settings are copied into a new object because the weld type is changed
 				// for each segment below. Changing it in place would alter the caller's parameter.
 				WeldDataParam weldParam = Singletons.WeldDataFactory.Invoke();
