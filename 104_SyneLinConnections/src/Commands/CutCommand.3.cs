@@ -211,11 +211,12 @@ namespace SyneLin.Connections.Commands
 				// its plane.
 				segments = projector.Plate.ContourRegion3D.Openings
 					.SelectMany<IPolyLine3D, ISegment2D>(projector.ProjectSegments);
-				// Count() is read on every pass because openings are removed and re-added inside
-				// the loop.
-				for (int k = 0; k < iPlate2.ContourRegion3D.Openings.Count(); k++)
+				// The openings are read from a snapshot because they are removed and re-added
+				// inside the loop.
+				IPolyLine3D[] openings = iPlate2.ContourRegion3D.Openings.ToArray();
+				for (int k = 0; k < openings.Length; k++)
 				{
-					IPolyLine3D opening = iPlate2.ContourRegion3D.Openings.ElementAt(k);
+					IPolyLine3D opening = openings[k];
 					IPolyLine2D opening2D = GeomOperation.ConvertTo2D(opening, iPlate2.LCS);
 					if (TryCutBySegments(ref opening2D, ref segments))
 					{
@@ -285,7 +286,7 @@ namespace SyneLin.Connections.Commands
 								{
 									e = e.Normalize;
 									f = f.Normalize;
-									if (MathUtils.AlmostEqual(e * f, 0d, 1e-10))
+									if ((e | f) < 0d)
 									{
 										platesToDelete.Add(plate3);
 										// Break after the first matching vertex so a plate is
