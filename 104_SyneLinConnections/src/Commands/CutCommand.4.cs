@@ -72,6 +72,7 @@ namespace SyneLin.Connections.Commands
 				c.InitRegions();
 				c.AddRegion(junctionRegion, PolyType.ptSubject);
 				c.AddRegion(regions[0], PolyType.ptClip);
+				c.Execute();
 
 				if (c.GetResult().ToArray().Length == 0)
 				{
@@ -280,7 +281,7 @@ namespace SyneLin.Connections.Commands
 
 				// When the contour does not meet a polygon, the holes are tried instead, so cuts
 				// that lie fully inside the plate still give intersection lines.
-				if (inters.Count == 0)
+				if (inters.Count == 0 && junctionRegionOnPlate.Holes != null)
 				{
 					foreach (var region in junctionRegionOnPlate.Holes)
 					{
