@@ -84,6 +84,11 @@ namespace SyneLin.Connections.Commands
             // Phase 1 flips the normal, so the plate is kept on the other side of the same plane.
             if (phase == 1)
             {
+                if (ReferenceEquals(plane, cutPlane))
+                {
+                    plane = new Plane3D(cutPlane, 0.0);
+                }
+
                 Media3D.Vector3D normal = plane.Normal;
                 normal.Negate();
                 plane.Normal = normal;
