@@ -172,9 +172,10 @@ namespace SyneLin.Connections.Commands
 
 						Matrix44 matrixMid = new Matrix44(leftEndPlate.LCS);
 						matrixMid.Origin = GeomOperation.Add(matrixMid.Origin, shift);
-						// The right plate faces the other way, so its X axis is flipped to keep
-						// the local frame right-handed with the opposite normal.
+						// The right plate faces the other way, so its X and Z axes are flipped to
+						// keep the local frame right-handed with the opposite normal.
 						matrixMid.AxisX = matrixMid.AxisX * -1d;
+						matrixMid.AxisZ = matrixMid.AxisZ * -1d;
 						rightEndPlate.LCS = matrixMid;
 					}
 
