@@ -133,7 +133,7 @@ namespace SyneLin.Connections.Commands
                         // measured along that plane's normal. The plate-side weld line is the
                         // gusset line moved by this offset.
                         var toPlate = firstPlate.Plane.ProjectPoint(point, firstPlate.Plane.Normal) - point;
-                        var weld = model.Parts.AddNewWeld(context, beamPlate, plate, param.Weld);
+                        var weld = model.Parts.AddNewWeld(context, firstPlate, plate, param.Weld);
                         var weldGeometry = new WeldGeometry();
                         var line = new PolyLine3D();
                         line.Add(startLine);
@@ -201,13 +201,14 @@ namespace SyneLin.Connections.Commands
             dirZ.Normalize();
 
             // With a non-zero tilt, the geometry is worked out again along the rotated Z
-            // direction. Every out value from the first pass is then replaced, but dirZ itself
-            // stays unrotated.
+            // direction. Every out value from the first pass is then replaced, and dirZ takes
+            // the rotated direction.
             if (!param.Tilting0Z.IsZero(1e-9))
             {
                 var tiltedDirZ = dirZ.Rotate(param.Tilting0Z);
                 ComputeGussetGeometry(param, beam, tiltedDirZ, out flangePlane, out stiffAtTop, out beamPlate, out flangeThickness,
                     out beamPlane, out stiffAtBottom, out stiffenerPlate, out flangeOrigin, out flangeNormal, out beamDir);
+                dirZ = tiltedDirZ;
             }
 
             var referencePointByPlanes = new ReferencePointByPlanes(new Line3D(flangeOrigin, dirZ), flangePlane, beamPlane);
