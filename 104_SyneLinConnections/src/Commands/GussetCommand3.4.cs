@@ -171,7 +171,7 @@ namespace SyneLin.Connections.Commands
             {
                 // In that square-on case the gusset runs along the hit member's axis projected
                 // into the hit plane, and the main direction becomes the outward direction.
-                Vector3D hitDirection = ((StraightLine)hitSteelMember.RefLine).Direction;
+                Vector3D hitDirection = ((StraightLine)(hitSteelMember ?? refBeam).RefLine).Direction;
                 Point3D shiftedPoint = p + hitDirection;
                 Point3D projectedStart = hitSteelPlane.ProjectPoint(p, hitSteelPlane.Normal);
                 Point3D projectedEnd = hitSteelPlane.ProjectPoint(shiftedPoint, hitSteelPlane.Normal);
