@@ -48,10 +48,10 @@ namespace SyneLin.Connections.Commands
 
 				double r = crossSection.Radius;
 
-				double x1 = lineStart.X;
-				double x2 = lineEnd.X;
-				double y1 = lineStart.Y;
-				double y2 = lineEnd.Y;
+				double x1 = lineStart.Y;
+				double x2 = lineEnd.Y;
+				double y1 = lineStart.Z;
+				double y2 = lineEnd.Z;
 
 				double det = x1 * y2 - x2 * y1;
 				double dx = x2 - x1;
@@ -66,7 +66,7 @@ namespace SyneLin.Connections.Commands
 				{
 					discriminant = Math.Sqrt(discriminant);
 
-					// Sign of dy taken with tolerance so a line almost parallel to local X still
+					// Sign of dy taken with tolerance so a line almost parallel to local Y still
 					// gets a consistent pair of roots.
 					double sign = dy.IsLesser(0, 1e-10) ? -1 : 1;
 
@@ -77,7 +77,7 @@ namespace SyneLin.Connections.Commands
 
 					Point ip = new Point(ax, ay);
 					Point ip1 = new Point(bx, by);
-					Point ip0 = new Point(lineStart.X, lineStart.Y);
+					Point ip0 = new Point(lineStart.Y, lineStart.Z);
 
 					Vector o = ip0 - ip;
 					double distance = o.Length;
