@@ -342,8 +342,8 @@ namespace SyneLin.Connections.Commands
 
                     var left = rect.Left - p.ExtendPlateLeftX;
                     var right = rect.Right + p.ExtendPlateRightX;
-                    var bottom = rect.Bottom - p.ExtendPlateDown;
-                    var top = rect.Top + p.ExtendPlateUp;
+                    var bottom = rect.Top - p.ExtendPlateDown;
+                    var top = rect.Bottom + p.ExtendPlateUp;
 
                     p1 = new GALVENO.Geometry3D.Point3D(left, bottom, 0);
                     p2 = new GALVENO.Geometry3D.Point3D(right, bottom, 0);
