@@ -157,10 +157,9 @@ namespace SyneLin.Connections.Commands
 									bool num4 = GeomOperation.IsPointOnLine(ref q, ref point2, ref p2, 0.0001);
 									bool flag2 = GeomOperation.IsPointOnLine(ref q, ref point2, ref p3, 0.0001);
 									// AngleBetween returns degrees, so the first test catches
-									// parallel lines, while the comparison with PI (about 3.14159
-									// degrees) matches only a near-parallel pair at that angle,
-									// not reversed lines.
-									if (num2.IsZero(1e-09) || num2.IsEqual(System.Math.PI, 1e-05))
+									// parallel lines, while the comparison with 180 degrees
+									// matches reversed lines.
+									if (num2.IsZero(1e-09) || Math.Abs(num2).IsEqual(180.0, 1e-05))
 									{
 										if ((num3 || num4) && (flag || flag2))
 										{
