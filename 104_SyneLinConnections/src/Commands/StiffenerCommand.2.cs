@@ -429,8 +429,8 @@ namespace SyneLin.Connections.Commands
 								WeldSize = param.WeldSize,
 								Offset = offset,
 								Radius = radius,
-								IsHollowSection = moreValid,
-								IsDoubleChannel = hsFlag,
+								IsHollowSection = hsFlag,
+								IsDoubleChannel = moreValid,
 								Plates = !moreValid
 									? new IPlate[] { beam.GetFromSection()[1], beam.GetFromSection()[3], beam.GetFromSection()[2] }
 									: new IPlate[] { beam.GetFromSection()[2], beam.GetFromSection()[3], beam.GetFromSection()[1] }
