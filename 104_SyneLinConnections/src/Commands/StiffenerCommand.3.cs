@@ -30,7 +30,7 @@ namespace SyneLin.Connections.Commands
 
             Rect rectFromBase = GetRectAroundBeam(DesignHelper.GetPlaneCSEstimation(connectedBeam).Rect);
             Point ptEdgeEnd = rectFromBase.BottomRight;
-            Point ptEdgeStart = rectFromBase.BottomLeft;
+            Point ptEdgeStart = rectFromBase.TopLeft;
 			if (!stiffenerPrm.LengthLeft.IsZero(1e-9))
 			{
 				ptEdgeStart.X += stiffenerPrm.LengthLeft;
@@ -41,7 +41,7 @@ namespace SyneLin.Connections.Commands
 			}
 			if (!stiffenerPrm.OverHeight.IsZero(1e-9))
 			{
-                // OverHeight replaces the bottom Y of both points, centring the height on zero.
+                // OverHeight replaces the Y of both points, centring the height on zero.
                 ptEdgeEnd.Y = -stiffenerPrm.OverHeight / 2;
                 ptEdgeStart.Y = stiffenerPrm.OverHeight / 2;
             }
