@@ -109,7 +109,7 @@ namespace SyneLin.Connections.Commands
 						// 15.
 						double g = stiffenerPolyline.SignedWidth * (1 - lengthLeft / stiffenerPolyline.SignedHeight);
 						Point3D ptCutBottom = TransMatrix * new Point3D(axisOffset + g, bottom, 0);
-						double f = stiffenerPolyline.SignedHeight * (1 - lengthLeft / stiffenerPolyline.SignedWidth);
+						double f = stiffenerPolyline.SignedHeight * (1 - lengthLeft / stiffenerPolyline.SignedHeight);
 						ptAxisBottom = TransMatrix * new Point3D(axisOffset, bottom - f, 0);
 						edgeBottom = Calc.NewLine3D(ptOuterBottom, ptCutBottom);
 						stiffenerPolyline3D.Add(edgeBottom);
@@ -128,7 +128,7 @@ namespace SyneLin.Connections.Commands
 					// Same rule for the top corner, using lengthRight.
 					if (lengthRight < stiffenerPolyline.SignedHeight)
 					{
-						double w = stiffenerPolyline.SignedHeight * (1 - lengthRight / stiffenerPolyline.SignedWidth);
+						double w = stiffenerPolyline.SignedHeight * (1 - lengthRight / stiffenerPolyline.SignedHeight);
 						ptAxisTop = TransMatrix * new Point3D(axisOffset, top + w, 0);
 						double f1 = stiffenerPolyline.SignedWidth * (1 - lengthRight / stiffenerPolyline.SignedHeight);
 						Point3D ptCutTop = TransMatrix * new Point3D(axisOffset + f1, top, 0);

@@ -51,7 +51,7 @@ namespace SyneLin.Connections.Commands
 						// 30.
 						double num5 = data.SignedWidth * (1.0 - slotHeight / data.SignedHeight);
 						IPoint3D point3D4 = StaticSelfHolder042.Invoke(LCS, Sentinel012.Call(num2 + num5, num3, 0.0));
-						double num6 = data.SignedHeight * (1.0 - slotHeight / data.SignedWidth);
+						double num6 = data.SignedHeight * (1.0 - slotHeight / data.SignedHeight);
 						point3D3 = StaticSelfHolder042.Invoke(LCS, Sentinel012.Call(num2, num3 - num6, 0.0));
 						edge2 = NimbusRelay.Call(point3D2, point3D4);
 						SingletonHolder0452.Invoke(polyLine3D, edge2);
