@@ -145,9 +145,13 @@ namespace SyneLin.Connections.Commands
                 // Moving lastPoint forward makes each new line start where the previous one ended,
                 // so weldLine stays continuous.
                 lastPoint_GCS = point_GCS;
+                if (SingletonHolder0219.Invoke(InstanceHolder0129.Invoke(InstanceHolder02511.Invoke(context))) == WeldTypeCode.WeldNotExists)
+                {
+                    continue;
+                }
 
-                // A weld is created for each segment in the loop regardless of weld type. Only the
-                // final weld at 143 checks for WeldNotExists.
+                // A weld is created for each segment in the loop only when a weld type exists, as
+                // for the final weld at 143.
                 IWeld weldPolyLine = WeldFactory.Invoke(ConnectionWeldSource.Invoke(StaticSelfHolder064.Invoke(context)), InstanceHolder1368.Invoke(context), EmptyHandle.Invoke(uncoiledSegment), stiffener, InstanceHolder0129.Invoke(InstanceHolder02511.Invoke(context)));
                 System.Windows.Media.Media3D.Vector3D directionVector = SingletonHolder0839.InvokeStatic(StaticSelfHolder120.InvokeStatic(PlateGeometryProvider.Invoke(EmptyHandle.Invoke(uncoiledSegment)), startPoint, SingletonHolder10910.Invoke(PlateGeometryProvider.Invoke(EmptyHandle.Invoke(uncoiledSegment)))), startPoint);
 
@@ -163,8 +167,8 @@ namespace SyneLin.Connections.Commands
             }
 
             LoneSlot.Invoke(weldLine);
-            // The final-segment weld is only added when a weld type exists.
-            if (SingletonHolder0219.Invoke(InstanceHolder0129.Invoke(InstanceHolder02511.Invoke(context))) != WeldTypeCode.WeldNotExists)
+            // The final-segment weld is only added when a weld type exists and the loop added a line.
+            if (SingletonHolder0219.Invoke(InstanceHolder0129.Invoke(InstanceHolder02511.Invoke(context))) != WeldTypeCode.WeldNotExists && SegmentCountAccessor.Invoke(weldLine) > 0)
             {
                 uncoiledSegment = Slot098.Invoke(InstanceHolder06912.Invoke(connectedBeam), SingletonHolder0337.Invoke(InstanceHolder06912.Invoke(connectedBeam)) - 1);
                 IWeld weldPolyLine = WeldFactory.Invoke(ConnectionWeldSource.Invoke(StaticSelfHolder064.Invoke(context)), InstanceHolder1368.Invoke(context), EmptyHandle.Invoke(uncoiledSegment), stiffener, InstanceHolder0129.Invoke(InstanceHolder02511.Invoke(context)));
