@@ -137,7 +137,7 @@ namespace SyneLin.Connections.Commands
 
             // The plate search runs only when the offset contour kept the silhouette's
             // orientation. Otherwise the out list stays empty.
-            var keepReversed = 
+            var keepReversed = result != null &&
                 silhouette.GetIsClockWiseOriented() == 
                 result.GetIsClockWiseOriented();
             cannectedPlatesIndexes = new List<ValueTuple<IPlate, int>>();
