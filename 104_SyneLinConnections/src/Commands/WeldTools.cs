@@ -195,9 +195,8 @@ namespace SyneLin.Connections.Commands
                         {
                             break;
                         }
-                        // Plates found going downward are also added to platesAbove, so
-                        // platesBelow stays empty when it is passed to WeldInfo.
-                        platesAbove.Add(plate);
+                        // Plates found going downward are collected in platesBelow.
+                        platesBelow.Add(plate);
                     }
                     index--;
                 }
@@ -611,15 +610,13 @@ namespace SyneLin.Connections.Commands
                 List<Line3D> intersections = GeomOperation.Intersect(polygon1, polygon2);
                 if (intersections.Count == 1)
                 {
-                    Point3D weldEnd = weld.WeldGeometry.Polyline[0].EndPoint.ToMedia3D();
-                    // weldEnd and weldEndPoint both hold the end point of the weld polyline.
-                    // Because of this, the match below only checks whether either intersection end
-                    // coincides with the weld end.
+                    Point3D weldStart = weld.WeldGeometry.Polyline[0].StartPoint.ToMedia3D();
+                    // weldStart and weldEndPoint hold the ends of the weld polyline. The weld is
+                    // kept only when both intersection ends coincide with them, in either order.
                     Point3D weldEndPoint = weld.WeldGeometry.Polyline[0].EndPoint.ToMedia3D();
                     Line3D intersection = intersections[0];
-                    if (GeomOperation.IsEqual(intersection.P1, weldEnd, PointTolerance)
-                        || (GeomOperation.IsEqual(intersection.P2, weldEnd, PointTolerance) && GeomOperation.IsEqual(intersection.P1, weldEndPoint, PointTolerance))
-                        || GeomOperation.IsEqual(intersection.P2, weldEndPoint, PointTolerance))
+                    if ((GeomOperation.IsEqual(intersection.P1, weldStart, PointTolerance) && GeomOperation.IsEqual(intersection.P2, weldEndPoint, PointTolerance))
+                        || (GeomOperation.IsEqual(intersection.P2, weldStart, PointTolerance) && GeomOperation.IsEqual(intersection.P1, weldEndPoint, PointTolerance)))
                     {
                         return;
                     }
