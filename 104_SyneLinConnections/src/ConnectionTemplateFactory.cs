@@ -57,9 +57,8 @@ namespace SyneLin.Connections
 			json = ReplaceTagContent(json, ConnectionTemplatesTools.ConPltMaterialNameBeginTag, ConnectionTemplatesTools.ConPltMaterialNameEndTag, ConnectionTemplatesTools.DefaultConPltMaterialTag);
 			json = ReplaceTagContent(json, ConnectionTemplatesTools.AnchorNameBeginTag, ConnectionTemplatesTools.AnchorNameEndTag, ConnectionTemplatesTools.DefaultAnchorNameTag);
 			json = ReplaceTagContent(json, ConnectionTemplatesTools.FastenerNameBeginTag, ConnectionTemplatesTools.FastenerNameEndTag, ConnectionTemplatesTools.DefaultFastenerNameTag);
-			// Unlike the other calls, the value passed already contains both tags, so the tags
-			// appear twice around the default section name.
-			json = ReplaceTagContent(json, ConnectionTemplatesTools.ShearIronCssBeginTag, ConnectionTemplatesTools.ShearIronCssEndTag, string.Format("{0}{1}{2}", ConnectionTemplatesTools.ShearIronCssBeginTag, ConnectionTemplatesTools.DefaultShearIronCss, ConnectionTemplatesTools.ShearIronCssEndTag));
+			// The default section name is passed without tags; ReplaceTagContent adds them once.
+			json = ReplaceTagContent(json, ConnectionTemplatesTools.ShearIronCssBeginTag, ConnectionTemplatesTools.ShearIronCssEndTag, ConnectionTemplatesTools.DefaultShearIronCss);
 
 			// The renumbering rewrites every positive integer anywhere in the JSON, not only
 			// member ids.
