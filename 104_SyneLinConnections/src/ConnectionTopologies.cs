@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using SyneLin.Connections.Model;
 using System;
 
@@ -86,8 +87,18 @@ namespace SyneLin.Connections
         }
 
         /// <summary>
-        /// The lazy caches are not serialized, so after binary deserialization these fields are
-        /// null because the constructor does not run.
+        /// Rebuilds the lazy caches after binary deserialization, since the constructor does not run.
+        /// </summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            this.dictTemplateTopoly = new Lazy<Dictionary<string, ConnectionTopology>>(this.InitDirectory);
+            this.allTemplates = new Lazy<List<TemplateDetailData>>(this.InitAllTemplates);
+        }
+
+        /// <summary>
+        /// The lazy caches are not serialized; they are recreated after binary deserialization
+        /// because the constructor does not run.
         /// </summary>
         [NonSerialized]
         private Lazy<Dictionary<string, ConnectionTopology>> dictTemplateTopoly;
