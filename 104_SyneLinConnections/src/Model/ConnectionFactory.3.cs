@@ -179,7 +179,7 @@ namespace SyneLin.Connections.Model
                 }
             }
 
-            ((FastenerGrid)connectorGrid).IsMini = !isMiniConnectorEnabled;
+            ((FastenerGrid)connectorGrid).IsMini = isMiniConnectorEnabled;
 
             bool isAnchoring = connectorGrid is IAnchorGrid;
             // New bolts inherit the elasticity height of the first existing connector, or 0 when
