@@ -51,6 +51,7 @@ namespace SyneLin.Connections.Model
 				// Looks for a straight plate edge that is parallel to the section line and lies on
 				// it, then trims that edge with planes through Line0 and Line1 normal to the weld
 				// direction.
+				if (plate != null)
 				foreach (ISegment3D sg3 in plate.Region.Outline.Segments)
 				{
 					if (sg3 is ILineSegment3D lineSegment3)
@@ -89,10 +90,10 @@ namespace SyneLin.Connections.Model
 										Vector3D vb = surfacePoint3d01 - surfacePoint_3d00;
 										vb.Normalize();
 
-										// A zero dot product between the segment direction and the
+										// A non-negative dot product between the segment direction and the
 										// fitted edge keeps the start point on the Line0 plane;
 										// otherwise the endpoints are swapped.
-										if (VectorUtils.IsEqual(Vector3D.DotProduct(vla, vb), 0.0, 0.0000000001))
+										if (Vector3D.DotProduct(vla, vb) >= 0.0)
 										{
 											weldLine = new LineSegment3D(surfacePoint_3d00.ToVector3D(), surfacePoint3d01.ToVector3D());
 										}
