@@ -840,7 +840,7 @@ namespace AnalysisModelCreatorConnection
 			{
 				foreach (var part in entry.Value.ConnectedParts)
 				{
-					if (part.Plate.Equals(plate))
+					if (part.Plate != null && part.Plate.Equals(plate))
 					{
 						if (entry.Value.Fasteners.Any())
 						{

@@ -224,7 +224,7 @@ namespace SyneLin.Connections.Model
 					continue;
 				}
 
-				if (grid.Value.GetAllParts()[0].Plate.Equals(plate))
+				if (grid.Value.GetAllParts()[0].Plate?.Equals(plate) == true)
 				{
 					result.Add(grid.Value);
 				}
@@ -247,7 +247,7 @@ namespace SyneLin.Connections.Model
 			{
 				foreach (var part in grid.Value.GetAllParts())
 				{
-					if (part.Plate.Equals(plate))
+					if (part.Plate != null && part.Plate.Equals(plate))
 					{
 						result.Add(grid.Value);
 						break;
