@@ -78,7 +78,7 @@ namespace SyneLin.Connections.PDesign
 			}
 			catch (Exception)
 			{
-				return endPlateData;
+				throw;
 			}
 			return endPlateData;
 		}
