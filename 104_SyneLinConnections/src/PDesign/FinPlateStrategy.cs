@@ -53,6 +53,10 @@ namespace SyneLin.Connections.PDesign
 			try
 			{
 				IConnectionCmdData cmdData = GetCmdData(pDInput, mPDSettings, preDesignType);
+				if (cmdData == null)
+				{
+					return null;
+				}
 				PDDesignData pDDesignData = new PDDesignData();
 				pDDesignData.AddCommand(new IConnectionCmdData[1] { cmdData });
 				result = pDDesignData;
@@ -93,8 +97,8 @@ namespace SyneLin.Connections.PDesign
 					}
 					else
 					{
-						finPlateData = CalculatePreDesignEquations(commandData.GetCommandData(), pDInput, pDSettings);
-						finPlateData = CalculateInitDesignEquations(finPlateData, pDInput, pDSettings);
+						finPlateData = CalculateInitDesignEquations(commandData.GetCommandData(), pDInput, pDSettings);
+						finPlateData = CalculatePreDesignEquations(finPlateData, pDInput, pDSettings);
 					}
 				}
 				catch (Exception)
@@ -332,7 +336,7 @@ namespace SyneLin.Connections.PDesign
 				}
 				else
 				{
-					rowDistances.AddValueCount(topPlateWidth / 2.0 - (edgeDistance + topBolts / 2.0 - 1.0), 1);
+					rowDistances.AddValueCount(topPlateWidth / 2.0 - (edgeDistance + (topBolts / 2.0 - 1.0) * pitch), 1);
 					// A repeat count of zero or less can result here when only two bolts are
 					// fitted.
 					rowDistances.AddValueCount(pitch, (int)(topBolts / 2.0) - 1);
@@ -346,7 +350,7 @@ namespace SyneLin.Connections.PDesign
 				}
 				else
 				{
-					rowDistances.AddValueCount(bottomPlateWidth / 2.0 - (edgeDistance + bottomBolts / 2.0 - 1.0), 1);
+					rowDistances.AddValueCount(bottomPlateWidth / 2.0 - (edgeDistance + (bottomBolts / 2.0 - 1.0) * pitch), 1);
 					rowDistances.AddValueCount(pitch, (int)(bottomBolts / 2.0) - 1);
 				}
 			}
