@@ -87,10 +87,11 @@ namespace SyneLin.Connections.PDesign
 				catch (Exception)
 				{
 					//logging is not necessary
+					throw;
 				}
 			}
 
-			// Null when the parameters carry no GeneralWeldData or when an equation throws.
+			// Null when the parameters carry no GeneralWeldData; an exception from an equation is passed on.
 			return newGeneralWeldData;
 		}
 
