@@ -182,9 +182,9 @@ namespace SyneLin.Connections.PDesign
 			newGussetData.Detail.Flange_WebAngle = a.RoundUp(_defaultStep, "");
 			IDictionary<int, SyneLin.Connections.Model.IWeld> bpWeelds = pDInput.GetConnection().Welds;
 			List<SyneLin.Connections.Model.IWeld> weldBF = bpWeelds?.Values?.Where(getBottomFlangeWelds).ToList();
-			// If the connection has no welds, weldBF is null here; an exception is then caught in
-			// GetCmdData, which returns null.
-			if (weldBF.Count > 0)
+			// If the connection has no welds, weldBF is null here and the flange weld sizing is
+			// skipped.
+			if (weldBF != null && weldBF.Count > 0)
 			{
 				SyneLin.Connections.Model.IWeld bfWeld = weldBF[0];
 				// A null result from the throat calculation keeps the existing throat.
@@ -192,7 +192,7 @@ namespace SyneLin.Connections.PDesign
 			}
 			IDictionary<int, SyneLin.Connections.Model.IWeld> bpWeelds2 = pDInput.GetConnection().Welds;
 			List<SyneLin.Connections.Model.IWeld> weldW = bpWeelds2?.Values?.Where(getBottomFlangeWeldsWeb).ToList();
-			if (weldW.Count > 0)
+			if (weldW != null && weldW.Count > 0)
 			{
 				SyneLin.Connections.Model.IWeld wWeld = weldW[0];
 				newGussetData.GetWeld().Throat = ConnectionApi.CalculateThroatTickness(wWeld, _settings, GetCodeType(pDInput), WeldDesignApproach.Throat, WeldLoadType.ShearForce, throatRequired, null) ?? newGussetData.GetWeld().Throat;
