@@ -93,7 +93,7 @@ namespace SyneLin.Connections.PDesign
                 openingPlate = beam?.Plates?.Values?.FirstOrDefault(x => x.PartType == ConnectionPartType.PlateWithNoBolt);
                 if (openingPlate != null)
                 {
-                    var offset = string.Format("3:{2}:{0}:{1};", beam.Id, openingPlate.Id);
+                    var offset = string.Format("3:{0}:{1};", beam.Id, openingPlate.Id);
                     newPlateOpeningData.CmdInput = offset;
                 }
             }
