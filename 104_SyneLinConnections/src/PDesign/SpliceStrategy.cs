@@ -87,10 +87,10 @@ namespace SyneLin.Connections.PDesign
             {
                 try
                 {
-                    // Predesign only writes the default values. Any other type runs the sizing
-                    // first and then the defaults, which replace the computed Length1, Length2,
-                    // Offset1, Offset2, InnerThickness and WebClearance, while Thickness and the
-                    // bolt grid from the sizing stay.
+                    // Predesign only writes the default values. Any other type writes the
+                    // defaults first and then runs the sizing, which replaces the default
+                    // Length1, Length2, Offset1, Offset2, InnerThickness and WebClearance and
+                    // sets Thickness and the bolt grid.
                     if (preDesignType == PreDesignType.Predesign)
                     {
                         // Both paths work on a clone of the parameter, so the parameter itself is
@@ -99,12 +99,13 @@ namespace SyneLin.Connections.PDesign
                     }
                     else
                     {
-                        data = this.CalculatePreDesignEquations(ICloneableExtension.Clone(param), pDInput);
-                        data = this.CalculateInitDesignEquations(data, pDInput);
+                        data = this.CalculateInitDesignEquations(ICloneableExtension.Clone(param), pDInput);
+                        data = this.CalculatePreDesignEquations(data, pDInput);
                     }
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
 
