@@ -31,6 +31,10 @@ namespace SyneLin.Connections.PDesign
       try
       {
         IConnectionCmdData datareference = GetCmdData(pDInput, preDesignType);
+        if (datareference == null)
+        {
+          return null;
+        }
 
         PDDesignData pddata = new PDDesignData();
         pddata.Add(new IConnectionCmdData[] { datareference });
@@ -67,10 +71,10 @@ namespace SyneLin.Connections.PDesign
           }
           else
           {
-            init = CalculatePreDesignEquations(res.CloneT<StiffenerData>(), pDInput);
-            // Pre-design equations run first and the init equations run last, so the init values
-            // for slope, thickness and weld size are the ones returned.
-            init = CalculateInitDesignEquations(init, pDInput);
+            init = CalculateInitDesignEquations(res.CloneT<StiffenerData>(), pDInput);
+            // Init equations run first and the pre-design equations run last, so the computed
+            // thickness and weld size replace the init values; the init slope is kept.
+            init = CalculatePreDesignEquations(init, pDInput);
           }
         }
         catch (Exception)
@@ -214,7 +218,7 @@ namespace SyneLin.Connections.PDesign
       var welds = pDInput.Connection.Welds?.Values?.Where(p => p.OwnerId == _stiffenerParam.Id);
       IWeld compWeld = null;
       double weldSize = 0;
-      if (welds.Any())
+      if (welds != null && welds.Any())
       {
         foreach (var w in welds)
         {
