@@ -123,7 +123,7 @@ namespace SyneLin.Connections.PDesign
 
 				// Plates whose normals are parallel within 1e-6 (|dot| = 1) are treated as a
 				// doubler; only doublers get an upper size limit w3.
-				WeldPlatesRelation wpr = Numbers.isEqual(Math.Abs(Vector3D.DotProduct(plate2.PlateGeometry.Normal, plate1.PlateGeometry.Normal)), 1, 1e-6) ? WeldPlatesRelation.Doubler : WeldPlatesRelation.Regular;
+				WeldPlatesRelation wpr = Numbers.isEqual(Math.Abs(Vector3D.DotProduct(plate2.PlateGeometry.Normal, plate1.PlateGeometry.Normal)), 1, 1e-6) ? WeldPlatesRelation.Doubler : WeldPlatesRelation.Rib;
 				double weldStrength = 0;
 
 
@@ -140,7 +140,7 @@ namespace SyneLin.Connections.PDesign
 						{
 							resitanceForce = lw * tP1 * tw * gammaM0;
 						}
-						else if (weldLoadType == WeldLoadType.CrossSection)
+						else if (weldLoadType == WeldLoadType.Shear)
 						{
 							// Shear load divides the normal resistance by sqrt(3), about 0.577 of
 							// it.
@@ -154,7 +154,7 @@ namespace SyneLin.Connections.PDesign
 						// Zero lw or fu gives infinity or NaN here.
 						weldStrength = resitanceForce / (0.46 * lw * fu);
 					}
-					else if (weldDesignApproach == WeldDesignApproach.MaterialStrength)
+					else if (weldDesignApproach == WeldDesignApproach.Thickness)
 					{
 						weldStrength = 1.1 * tP1 * fuPlate / fu * gammaM0;
 					}
@@ -186,7 +186,7 @@ namespace SyneLin.Connections.PDesign
 					{
 						w3 = PDBasicTypes.RoundWeldSize(w3 * Math.Sqrt(2d), gammaM2, StringTable.ReadPackedString(21311)) / Math.Sqrt(2d);
 					}
-					else if (wpr == WeldPlatesRelation.Regular)
+					else if (wpr == WeldPlatesRelation.Rib)
 					{
 						// Non-doubler plates have no upper limit.
 						w3 = double.PositiveInfinity;
@@ -194,12 +194,12 @@ namespace SyneLin.Connections.PDesign
 
 					if (weldTypeCode == WeldTypeCode.ButtFullPenetration1 || weldTypeCode == WeldTypeCode.BoltOrRivet64)
 					{
-						weldStrength = PDBasicTypes.RoundWeldSize(weldStrength / Math.Sqrt(2d), gammaM2, "") * Math.Sqrt(2d);
+						weldStrength = PDBasicTypes.RoundWeldSize(weldStrength * Math.Sqrt(2d), gammaM2, "") / Math.Sqrt(2d);
 					}
 					else if (weldTypeCode == WeldTypeCode.ButtLargePenetration2)
 					{
 						// Large penetration takes half the required size before rounding.
-						weldStrength = PDBasicTypes.RoundWeldSize(weldStrength / 2.0 / Math.Sqrt(2d), gammaM2, "") * Math.Sqrt(2d);
+						weldStrength = PDBasicTypes.RoundWeldSize(weldStrength / 2.0 * Math.Sqrt(2d), gammaM2, "") / Math.Sqrt(2d);
 					}
 
 					// vyber minima z hodnot
@@ -231,7 +231,7 @@ namespace SyneLin.Connections.PDesign
 					{
 						w3 = PDBasicTypes.RoundWeldSize(w3, gammaM2, StringTable.ReadPackedString(21311));
 					}
-					else if (wpr == WeldPlatesRelation.Regular)
+					else if (wpr == WeldPlatesRelation.Rib)
 					{
 						w3 = double.PositiveInfinity;
 					}
