@@ -27,7 +27,7 @@ namespace PrideZa.BIM.Common
 				return base.Equals(obj);
 			}
 
-			return CustomComparer.Equals(this, obj as Item);
+			return obj is Item item && CustomComparer.Equals(this, item);
 		}
 
 		public override int GetHashCode()
