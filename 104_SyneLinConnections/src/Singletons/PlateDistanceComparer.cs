@@ -22,7 +22,11 @@ namespace Singletons
 			double num = StaticSelfHolder100.DistanceTo(PlateGeometryProvider.GetPosition(x), ref this.referencePoint);
 			double num2 = StaticSelfHolder100.DistanceTo(PlateGeometryProvider.GetPosition(y), ref this.referencePoint);
 			// Returns -1 when x's evaluated distance exceeds y's, so farther plates sort first;
-			// otherwise 1.
+			// 0 when they are equal; otherwise 1.
+			if (InstanceHolder13510.Evaluate(num) == InstanceHolder13510.Evaluate(num2))
+			{
+				return 0;
+			}
 			if (!(InstanceHolder13510.Evaluate(num) <= InstanceHolder13510.Evaluate(num2)))
 			{
 				return -1;
