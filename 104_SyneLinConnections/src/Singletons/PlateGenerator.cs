@@ -212,7 +212,7 @@ namespace Singletons
                 // nothing is extended.
                 Duo<int, bool> selected = GALVENO.Extension.MaxByOrDefault(
                     segments.Where(item => StaticHolder022.Call(item)).DefaultIfEmpty(new Duo<int, bool>(-1, false)),
-                    item => DoubleNegate.Call(AmberDial.Call(SegmentAccessor.Call(localPolyline, BlankHandle.Call(item)))));
+                    item => BlankHandle.Call(item) < 0 ? double.NegativeInfinity : DoubleNegate.Call(AmberDial.Call(SegmentAccessor.Call(localPolyline, BlankHandle.Call(item)))));
 
                 if (BlankHandle.Call(selected) >= 0)
                 {
@@ -292,13 +292,18 @@ namespace Singletons
                 {
                     if (ReferenceEquals(Holder029.Call(weld)[0], plate))
                     {
-                        // The weld's other part is added with an "as" cast, so a non-plate part
-                        // yields a null entry.
-                        InstanceHolder0878.Call(plates, Holder029.Call(weld)[1] as IPlate);
+                        // The weld's other part is added only when it is a plate.
+                        if (Holder029.Call(weld)[1] is IPlate secondPart)
+                        {
+                            InstanceHolder0878.Call(plates, secondPart);
+                        }
                     }
                     else if (ReferenceEquals(Holder029.Call(weld)[1], plate))
                     {
-                        InstanceHolder0878.Call(plates, Holder029.Call(weld)[0] as IPlate);
+                        if (Holder029.Call(weld)[0] is IPlate firstPart)
+                        {
+                            InstanceHolder0878.Call(plates, firstPart);
+                        }
                     }
                 }
             }
