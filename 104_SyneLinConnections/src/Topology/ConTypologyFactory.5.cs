@@ -177,9 +177,9 @@ namespace SyneLin.Connections.Topology
             var angle = System.Math.Abs(System.Math.Round(Vector3D.AngleBetween(point, vectorAlongMember), 9));
             var angle2 = Vector3D.AngleBetween(dir.Vector, point);
 
-            // Both tests must pass: the beam's angle to its own projection must equal Degrees5,
+            // Both tests must pass: the beam's angle to its own projection must not exceed Degrees5,
             // and the projection must point exactly along the half-axis (angle 0).
-            if (angle.IsAlmostEqualTo(Degrees5, 1e-06) && angle2.IsAlmostEqualTo(0, 1e-10))
+            if ((angle < Degrees5 || angle.IsAlmostEqualTo(Degrees5, 1e-06)) && angle2.IsAlmostEqualTo(0, 1e-10))
             {
                 secondaryMember.ConnectedBeamDirectionOrientation = (connectionDirection, dir.Halfaxis);
                 return true;
