@@ -46,10 +46,9 @@ namespace SyneLin.Connections.Topology
             //evaluate rotation angle between column axis and global Z
             var rotationAngle = GeomOperation.GetAngle(GeomOperation.Subtract(Beam.Segments[0].StartPoint, Beam.Segments[0].EndPoint), new Vector3D(0, 0, 1));
             // The angle between the column direction (start minus end) and global Z is folded into
-            // 0..90° when it lies strictly between 90° and 180°, so a column drawn downwards gets
-            // the same angle as one drawn upwards, e.g. 135° becomes 45°. Exactly 180° is not
-            // folded.
-            if (rotationAngle.IsGreater(Math.PI / 2, 1e-10) && rotationAngle.IsLesser(Math.PI, 1e-10))
+            // 0..90° when it lies above 90°, so a column drawn downwards gets the same angle as
+            // one drawn upwards, e.g. 135° becomes 45° and 180° becomes 0°.
+            if (rotationAngle.IsGreater(Math.PI / 2, 1e-10))
             {
                 rotationAngle = Math.PI - rotationAngle;
             }
@@ -93,7 +92,7 @@ namespace SyneLin.Connections.Topology
                 {
                     parallelBeams.Add(beam);
                 }
-                else if (normalAngle.IsEqual(Math.PI / 2, 1e-10))
+                else if (normalAngle.IsLesser(Math.PI / 2, 1e-10))
                 {
                     rightBeams.Add(beam);
                 }

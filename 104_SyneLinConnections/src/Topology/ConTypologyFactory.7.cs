@@ -144,13 +144,10 @@ private bool TryAddAlignedBeam(ClassifiedBeam ClassifiedBeam, Vector3D mainAxis,
         var angle = Math.Acos(Math.Round(dirBeam | dir2, 9));
 
         // An obtuse angle is folded back to its acute supplement, so a member pointing the
-        // opposite way is judged like one pointing the same way; exactly PI is left as it is.
+        // opposite way is judged like one pointing the same way, exactly PI included.
         if (angle.IsGreater(Math.PI / 2, 1e-10))
         {
-            if (angle.IsLesser(Math.PI, 1e-10))
-            {
-                angle = Math.PI - angle;
-            }
+            angle = Math.PI - angle;
         }
 
         double diffToDegree90 = Math.PI / 2 - angle;
