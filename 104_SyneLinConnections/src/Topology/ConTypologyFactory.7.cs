@@ -206,7 +206,7 @@ private bool TryAddAlignedBeam(ClassifiedBeam ClassifiedBeam, Vector3D mainAxis,
         Media3D.Point3D p = new Vector3D(axisBeam.AxisLine.Direction).ToPoint3D();
         StraightLine lineTemp = new StraightLine() { Point = p, Direction = plane.Normal };
         //return line with intersect to plane
-        Vector3D intersectLine = new Vector3D(plane.IntersectWith(ref lineTemp) - plane.GetNormal());
+        Vector3D intersectLine = new Vector3D(plane.IntersectWith(ref lineTemp));
         return intersectLine.GetNormalized();
     }
 
