@@ -675,9 +675,9 @@ partial class MidasMaps
 						}
 						if (removeMat)
 						{
-							if (tendonsPre != null)
+							if (tendonsGroup != null)
 							{
-								foreach (IPretensionedTendonGroup tendonPre in tendonsPre)
+								foreach (IPretensionedTendonGroup tendonPre in tendonsGroup)
 								{
 									foreach (var tendon in tendonPre.Tendons)
 									{
@@ -694,7 +694,7 @@ partial class MidasMaps
 							}
 							if (removeMat)
 							{
-								if (tendonsGroup != null)
+								if (tendonsPre != null)
 								{
 									foreach (ITendon tendongrp in tendonsPre)
 									{
