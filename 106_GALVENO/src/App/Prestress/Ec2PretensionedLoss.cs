@@ -236,18 +236,18 @@ namespace App.Prestress
                     double tdonYCoord = pt.Y - rect.Y;
                     if (MathHelper.IsGreaterThan(height, 0.6, 1e-10))
                     {
-                        // In sections over 0.6 high, alpha is 1 only when the tendon sits exactly
-                        // 0.3 below the top, within 1e-10; any other position keeps 0.7.
-                        if (MathHelper.IsEqual(tdonYCoord, height - 0.3, 1e-10))
+                        // In sections over 0.6 high, alpha is 1 only when the tendon sits at least
+                        // 0.3 below the top, within 1e-10; any higher position keeps 0.7.
+                        if (MathHelper.IsLessThanOrEqual(tdonYCoord, height - 0.3, 1e-10))
                         {
                             alpha = 1;
                         }
                     }
                     else if (MathHelper.IsGreaterThan(height, 0.25, 1e-10))
                     {
-                        // Between 0.25 and 0.6 high, the tendon must sit exactly 0.25 above the
+                        // Between 0.25 and 0.6 high, the tendon must sit at most 0.25 above the
                         // bottom.
-                        if (MathHelper.IsEqual(tdonYCoord, 0.25, 1e-10))
+                        if (MathHelper.IsLessThanOrEqual(tdonYCoord, 0.25, 1e-10))
                         {
                             alpha = 1;
                         }
