@@ -180,9 +180,11 @@ namespace App.Prestress
                 double slipLimitStart;
                 double slipLimitEnd;
 
-                // The boolean result is ignored here, so the limits are taken as returned even
-                // when the computation does not succeed.
-                solver.TryComputeSlipLimit(sectionData, GetEffectiveArea(), GetSecondMoment(), out slipLimitStart, out slipLimitEnd);
+                // When no slip limit can be found, the alternative stays undetermined.
+                if (!solver.TryComputeSlipLimit(sectionData, GetEffectiveArea(), GetSecondMoment(), out slipLimitStart, out slipLimitEnd))
+                {
+                    return LossesCalculationAlternateType.AlternateNotDetermined;
+                }
 
                 sectionData.SlipLimitStart = slipLimitStart;
                 sectionData.SlipLimitEnd = slipLimitEnd;

@@ -293,7 +293,10 @@ namespace GALVENO.Services.Prestress
       else
       {
         double ps, pe;
-        frictionCalculationService.FrictionRange(tendonCalculationGeometry,GetInitialStressBegin(), GetInitialStressEnd(), out ps, out pe);
+        if (!frictionCalculationService.FrictionRange(tendonCalculationGeometry,GetInitialStressBegin(), GetInitialStressEnd(), out ps, out pe))
+        {
+          return LossesCalculationAlternateType.AlternateNotDetermined;
+        }
         tendonCalculationGeometry.FrictionRangeBegin = ps;
         tendonCalculationGeometry.FrictionRangeEnd = pe;
 
