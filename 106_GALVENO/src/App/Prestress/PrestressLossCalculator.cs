@@ -134,6 +134,12 @@ namespace App.Prestress
                         // exponential difference.
                         if (wobbleCoefficient.IsZero(1e-8))
                         {
+                            // A vertical line (zero projected length) contributes nothing here.
+                            if (ratio.IsZero(1e-8))
+                            {
+                                continue;
+                            }
+
                             lineNegative -= projectedLength * Math.Exp(-frictionCoefficient * exponent) / ratio;
                             linePositive += projectedLength * Math.Exp(frictionCoefficient * exponent) / ratio;
                             continue;
@@ -563,7 +569,7 @@ namespace App.Prestress
                 }
                 else
                 {
-                    var ratio = startForce / endForce;
+                    var ratio = startForce / (startForce + endForce);
 
                     position = tendon.Length * ratio;
                 }

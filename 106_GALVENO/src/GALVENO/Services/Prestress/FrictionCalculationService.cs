@@ -117,6 +117,12 @@ namespace GALVENO.Services.Prestress
 						// term.
 						if (unintendedAngularChangePerUnit.IsZero(1e-8))
 						{
+							// A vertical line (zero dx) contributes nothing here.
+							if (rCosa.IsZero(1e-8))
+							{
+								continue;
+							}
+
 							rSum11 -= dx * Math.Exp(-frictionCoefficient * rTotAlfa) / rCosa;
 							rSum21 += dx * Math.Exp(frictionCoefficient * rTotAlfa) / rCosa;
 							continue;
