@@ -746,7 +746,7 @@ namespace App.Prestress
                         }
                     }
 
-                    if (i + 1 == totalCntPoints || isCharacteristicPoint)
+                    if ((i + 1 == totalCntPoints && !pointAdded) || isCharacteristicPoint)
                     {
                         Services.Prestress.IShortTermLosses r = lossesTemp.Clone() as Services.Prestress.IShortTermLosses;
                         presented.Add(r);
