@@ -85,6 +85,8 @@ namespace GALVENO.Services.Prestress
             // from the relaxation-only result.
             double sigmaRelax = sigma + deltasigmaFriction + deltasigmaAnchorageSet + deltasigmaPreten;
 
+            sigmaRelax = RelaxationLoss.ModifySigma(sigmaRelax, deltaSigmaFromRelaxation.SigmaRelaxationPassed);
+
             double epsilonRelax = 0;
             // An infinite duration asks for the long-term relaxation value, starting from the
             // amount already passed in the relaxation-only step.
