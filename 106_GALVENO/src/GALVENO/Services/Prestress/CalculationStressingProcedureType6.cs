@@ -97,7 +97,7 @@ namespace GALVENO.Services.Prestress
 		{
 			if (GetStressingBedRelaxationCalcuation() == TypeOfRelaxationCalculation.Time)
 			{
-				double localLossSum = sigma + deltasigmaFriction;
+				double localLossSum = sigma;
 				// The relaxation during the stress holding time is computed first. The limitation
 				// and the later short-term step both depend on it.
 				sigmaRelaxationPassed = RelaxationLoss.Calculate(localLossSum, GetStressingBedDurationOfKeepingStress(), 0);
