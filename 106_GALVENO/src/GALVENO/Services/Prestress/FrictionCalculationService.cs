@@ -494,15 +494,15 @@ namespace GALVENO.Services.Prestress
 
 			if (!calculateFriction)
 			{
-				// Without friction the split is proportional. sigmaBegin/sigmaEnd = 0.5 on a 20 m
-				// tendon gives rangeBegin 10 and rangeEnd 10.
+				// Without friction the split is proportional. Equal stresses on a 20 m
+				// tendon give rangeBegin 10 and rangeEnd 10.
 				if (sigmaEnd.IsZero(1e-9))
 				{
 					rangeBegin = tendonCalculationGeometry.TotalLength;
 				}
 				else
 				{
-					double valueRatio = sigmaBegin / sigmaEnd;
+					double valueRatio = sigmaBegin / (sigmaBegin + sigmaEnd);
 					rangeBegin = tendonCalculationGeometry.TotalLength * valueRatio;
 				}
 				rangeEnd = tendonCalculationGeometry.TotalLength - rangeBegin;
