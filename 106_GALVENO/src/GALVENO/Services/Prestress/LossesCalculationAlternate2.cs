@@ -101,13 +101,13 @@ namespace GALVENO.Services.Prestress
             double anchorageSetLengthEnd = anchEnd * this.CalculationStressingProcedureType.RelaxationLoss.E;
 
             // The relaxation-only pass is redone for segments near the split. These run from
-            // InxCalculationFromBegin to InxCalculationFromBeginRelaxationOnly + 1, inclusive. For
+            // the lower of the two split indices to the higher one + 1, inclusive. For
             // example, indices 3 and 5 give segments 3, 4, 5 and 6. The list stays empty if the
             // indices match or relaxation-only is unavailable.
             List<int> listRelaxationOnlyNear = new List<int>();
             if (tcg.InxCalculationFromBegin != tcg.InxCalculationFromBeginRelaxationOnly && this.CalculationStressingProcedureType.CalculationRelaxationOnlyAvailable())
             {
-                for (int i = tcg.InxCalculationFromBegin; i <= tcg.InxCalculationFromBeginRelaxationOnly + 1; ++i)
+                for (int i = System.Math.Min(tcg.InxCalculationFromBegin, tcg.InxCalculationFromBeginRelaxationOnly); i <= System.Math.Max(tcg.InxCalculationFromBegin, tcg.InxCalculationFromBeginRelaxationOnly) + 1; ++i)
                 {
                     listRelaxationOnlyNear.Add(i);
                 }
