@@ -265,9 +265,9 @@ namespace App.Prestress
 
                 if (CalculationData != null)
                 {
-                    // Throws if the bed is missing or is not an IStressingBedEc2; any other
-                    // release value keeps 1.25.
-                    switch ((this.CalculationData.GetStressingBed() as IStressingBedEc2).TendonReleasing)
+                    // A missing bed, one that is not an IStressingBedEc2, or any other release
+                    // value keeps 1.25.
+                    switch ((this.CalculationData.GetStressingBed() as IStressingBedEc2)?.TendonReleasing)
                     {
                         case TendonReleasing.StressingBed:
                             beta = 1.0;

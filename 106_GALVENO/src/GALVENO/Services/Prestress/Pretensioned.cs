@@ -580,8 +580,8 @@ namespace GALVENO.Services.Prestress
                 if (PretensionedCalculationData != null)
                 {
                     IStressingBedEc2 psb = PretensionedCalculationData.StressingBed as IStressingBedEc2;
-                    // psb is not null-checked here, so a bed that is not IStressingBedEc2 throws.
-                    switch (psb.TendonReleasing)
+                    // When the bed is missing or not IStressingBedEc2, the default value is kept.
+                    switch (psb?.TendonReleasing)
                     {
                         case TendonReleasing.Gradual:
                             alpha1 = 1.0;
