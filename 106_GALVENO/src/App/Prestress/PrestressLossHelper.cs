@@ -124,6 +124,11 @@ namespace App.Prestress
                 }
                 else if (MathUtils.Smaller(thirdCoordinate, loss.TendonPoint3D.GetLength(), tolerance))
                 {
+                    if (i == 0)
+                    {
+                        return new IShortTermLosses[] { loss };
+                    }
+
                     // Fraction along the bracketing segment, e.g. lengths 2.0 and 6.0 with
                     // coordinate 3.0 give a = 0.25.
                     double a = (thirdCoordinate - lastLoss.TendonPoint3D.GetLength()) / (loss.TendonPoint3D.GetLength() - lastLoss.TendonPoint3D.GetLength());

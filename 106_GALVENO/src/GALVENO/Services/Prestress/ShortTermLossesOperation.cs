@@ -120,6 +120,11 @@ namespace GALVENO.Services.Prestress
 
         if (dx.IsLesser(actLosses.Point.Position, tolerance))
         {
+          if (j == 0)
+          {
+            return new IShortTermLosses[] { actLosses };
+          }
+
           // Linear factor between neighbours. Example: positions 2 and 6, dx 3 gives 0.25.
           double relativeValue = (dx - lastLosses.Point.Position) / (actLosses.Point.Position - lastLosses.Point.Position);
           return new IShortTermLosses[] { Interpolation(lastLosses, actLosses, relativeValue) };
