@@ -33,6 +33,7 @@ namespace ConDesignBrowserUI.ViewModel
         /// </summary>
         private ICollectionView itemsView;
         private SolutionListItemVM selectedSolution;
+        private int reloadGeneration;
 
         private IMementoService MementoService { get; set;  }
 
@@ -243,6 +244,7 @@ namespace ConDesignBrowserUI.ViewModel
         private async Task ReloadProposedItemsAsync()
         {
             Stopwatch stopwatch = Stopwatch.StartNew();
+            int generation = ++reloadGeneration;
             ideaLogger.LogDebug($"ReloadProposedItemsAsync start.");
 
             // Reads the topology from the filter bar and not the constructor argument, so reloads
@@ -259,6 +261,10 @@ namespace ConDesignBrowserUI.ViewModel
             // Cloud data is pulled before proposing so that synced sets are included. This uses
             // CancellationToken.None, so the pull cannot be cancelled from here.
             await designSetSynchronizer.PullAllDataFromCloudAsync(CancellationToken.None);
+            if (generation != reloadGeneration)
+            {
+                return;
+            }
             proposedDesignItems = myProposer.ProposeItems(proposeFilteringOptions);
 
             ideaLogger.LogDebug("Obtained {Count} items from Propose for topology '{Topology}'.", proposedDesignItems.Count(), requiredTopology);
@@ -312,6 +318,11 @@ namespace ConDesignBrowserUI.ViewModel
                         return 4;
                 }
             }).ThenByDescending(x => x.IsParametric).ThenByDescending(x => x.Created);
+
+            if (generation != reloadGeneration)
+            {
+                return;
+            }
 
             ideaLogger.LogEventInformation(new ProposeEvent(list.Count(), ideaSet, companySet, privateSet));
 
