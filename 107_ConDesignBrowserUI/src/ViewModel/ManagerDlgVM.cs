@@ -520,7 +520,15 @@ namespace ConDesignBrowserUI.ViewModel
 			ideaLogger.LogEventInformation(new NavigationClickEvent("Train ML", "button"), screenName);
 			// SelectedDesignItem must be non-null here. The button is enabled only after an item
 			// was selected, because the setter sets IsTrainMlButtonEnabled.
-			await this.client.PublishDesignItemForTrainingAsync(this.SelectedDesignItem.DesignItem.ConDesignItemId, CancellationToken.None);
+			try
+			{
+				await this.client.PublishDesignItemForTrainingAsync(this.SelectedDesignItem.DesignItem.ConDesignItemId, CancellationToken.None);
+			}
+			catch (Exception ex)
+			{
+				ideaLogger.LogError("Failed to publish design item for training", ex);
+				return;
+			}
 
 			MessageBox.Show(ConDesignBrowserUI.Properties.Resources.ParametricTemplateSuccessfullyPublished, ConDesignBrowserUI.Properties.Resources.Success, MessageBoxButton.OK);
 		}
@@ -583,6 +591,8 @@ namespace ConDesignBrowserUI.ViewModel
 			var designItem = this.SelectedDesignItem;
 			this.SelectedDesignItem = null;
 			this.SelectedDesignItem = designItem;
+			designItem.SetPropertyGrid();
+			this.RaisePropertyChanged(nameof(this.SelectedDesignItem));
 		}
 
 		/// <summary>
