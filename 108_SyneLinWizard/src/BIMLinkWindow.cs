@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 using SyneLin.Controls.PropertyGrid;
 using SyneLin.Controls;
 
@@ -18,6 +19,7 @@ namespace SyneLin.Wizard
         public BIMLinkWindow(BIMWizardVM data, IntPtr ownerHandle)
         {
             myData = data;
+            new WindowInteropHelper(this).Owner = ownerHandle;
             // Content is replaced after InitializeComponent, so any content declared in XAML is
             // discarded.
             InitializeComponent();
