@@ -200,11 +200,15 @@ namespace SyneLin.Wizard
                         {
                                     // With no project yet, the project is built on a worker thread
                                     // and the page is created in the callback, which runs back on
-                                    // the UI dispatcher. The callback ignores the success flag, so
-                                    // CreateFrameData runs even if creation failed and IdeaProject
-                                    // is still null.
+                                    // the UI dispatcher. If creation failed and IdeaProject is
+                                    // still null, no page is handed back.
                                     ConnectionPageControl((b) =>
                                     {
+                                        if (myData.IdeaProject == null)
+                                        {
+                                            callback(null);
+                                            return;
+                                        }
                                         ideaLogger.LogInformation("case ConnectionPageControl");
                                         pg = new ConnectionPageBIMWizard(this.myData as BIMWizardVM);
                                         if (pg != null)
@@ -249,6 +253,11 @@ namespace SyneLin.Wizard
                         {
                             SMemberPageControl((b) =>
                             {
+                                if (myData.IdeaProject == null)
+                                {
+                                    callback(null);
+                                    return;
+                                }
                                 ideaLogger.LogInformation("case SMemberPageControl");
                                 pg = new SMemberPageBIMWizard(myData as BIMWizardVM);
                                 if (pg != null)
@@ -283,8 +292,12 @@ namespace SyneLin.Wizard
 
                     case "FenviRelConnectionPageControl":
                         // Can return null when the IOM creator fails or the project already
-                        // exists; the PageLayout assignment below then throws on a null ActPage.
+                        // exists; no page is then handed back.
                         pg = this.FenviRelConnectionPageControl();
+                        if (pg == null)
+                        {
+                            break;
+                        }
 
                         // Unlike the other pages, this one is never stored in myPages, so every
                         // visit rebuilds it and calls callback a second time through the shared
@@ -327,11 +340,11 @@ namespace SyneLin.Wizard
 
                         var rcContainer=myData.IdeaProject.ServiceInputParam.StructuralModel.ContainerStorage.GetContainer<GALVENO.StructModel.Loading.IResultClass>().GetElements();
                         int rcId = 0;
-                        // The largest result class key is read into a block-local that goes out of
-                        // scope, so rcId handed to the page below is always 0.
+                        // The largest result class key, or 0 with none, is handed to the page
+                        // below as rcId.
                         if(rcContainer.Any())
                         {
-                            var rcid = rcContainer.Keys.Max();
+                            rcId = rcContainer.Keys.Max();
                         }
 
                      
@@ -661,7 +674,15 @@ namespace SyneLin.Wizard
 
                 Task.Factory.StartNew(() =>
                 {
-                    bool createProject = this.CreateIdeaProject(progress);
+                    bool createProject = false;
+                    try
+                    {
+                        createProject = this.CreateIdeaProject(progress);
+                    }
+                    catch (Exception ex)
+                    {
+                        ideaLogger.LogInformation("Error : " + ex.Message);
+                    }
 
                     // The callback must run on the dispatcher because it creates WPF controls.
                     BeginInvokeExceptionHandler.BeginInvokeWithExceptionLogging(Application.Current.Dispatcher, $"Create project callback (create = {createProject})", () =>
@@ -696,7 +717,15 @@ namespace SyneLin.Wizard
 
                 Task.Factory.StartNew(() =>
                 {
-                    bool createProject = this.CreateIdeaProject(progress);
+                    bool createProject = false;
+                    try
+                    {
+                        createProject = this.CreateIdeaProject(progress);
+                    }
+                    catch (Exception ex)
+                    {
+                        ideaLogger.LogInformation("Error : " + ex.Message);
+                    }
 
                     BeginInvokeExceptionHandler.BeginInvokeWithExceptionLogging(Application.Current.Dispatcher, $"Create project callback (create = {createProject})", () =>
                     {
@@ -948,8 +977,8 @@ namespace SyneLin.Wizard
         #region BackPage
 
         /// <summary>
-        /// Backward navigation mirrors NextPage. For SM the first page is SMemberPageControl, yet
-        /// the default here goes to ConnectionPageControl.
+        /// Backward navigation mirrors NextPage. For SM the first page is SMemberPageControl, and
+        /// the default here goes to it as well.
         /// </summary>
         public virtual void BackPage(string actualId, Action<IWizardPage> callback)
         {
@@ -1033,7 +1062,7 @@ namespace SyneLin.Wizard
                             break;
                         case "LoadGroupControl":
                         default:
-                            GetPage("ConnectionPageControl", (pg) =>
+                            GetPage("SMemberPageControl", (pg) =>
                             {
                                 callback(pg);
                             });
