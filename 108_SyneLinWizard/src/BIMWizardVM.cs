@@ -1326,8 +1326,10 @@ namespace SyneLin.Wizard
 				// Generated group ids start at tmpId+1 and rise by one per group, so each bridge
 				// kind counts from its own start instead of continuing after the previous kind's
 				// range; e.g. with tmpId 5 on the first pass, road groups get 7, 8, 9 and so on.
+				int countBefore = AllLCList[(TypeBridge)i].Count;
 				GenerateBridgeLoadGroup(AllLCList[(TypeBridge)i], (TypeBridge)i, tmpId+1);
-				LastIdLoadGroup = tmpId;
+				int lastGenerated = tmpId + AllLCList[(TypeBridge)i].Count - countBefore;
+				LastIdLoadGroup = i == 1 ? lastGenerated : Math.Max(LastIdLoadGroup, lastGenerated);
 			}
 		}
 
@@ -1524,7 +1526,7 @@ namespace SyneLin.Wizard
 				{
 					// Assumes the code-dependent data is the Eurocode variant; for other codes the
 					// cast yields null.
-					return (projectData.CodeDependentData as IProjectDataEc).AnnexCode;
+					return (projectData.CodeDependentData as IProjectDataEc)?.AnnexCode ?? GALVENO.Services.Setup.NationalAnnexCode.N_A;
 				}
 				return GALVENO.Services.Setup.NationalAnnexCode.N_A;
 			}
@@ -1600,7 +1602,7 @@ namespace SyneLin.Wizard
 				(tg as CombinationInputControl).ItemsLcAll = AllLCList[projectData.TypeBridge];
 				});
 				RaisePropertyChanged("TypeBridgeGroupType");
-				StopChange = true;
+				StopChange = false;
 			}
 		}
 
