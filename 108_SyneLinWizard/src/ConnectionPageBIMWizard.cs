@@ -80,11 +80,13 @@ namespace SyneLin.Wizard
                     // member is removed from the selected beam's group; both view models then
                     // return to Ended.
                     IMember1D member1D = this.GetMember1DbyId(bm.ConnectedBeam.Id);
-                    designMember.RemoveMember(member1D, myData.IdeaProject.ServiceInputParam.StructuralModel.ContainerStorage);
+                    designMember?.RemoveMember(member1D, myData.IdeaProject.ServiceInputParam.StructuralModel.ContainerStorage);
 
                     string name = bm.ConnectedBeam.Name;
                     bm.ConnectedBeam.MyMemberRole = BeamVM.MemberRoleE.Nothing;
                     bm.ConnectedBeam.MyMemberType = BeamVM.MemberTypeE.Ended;
+                    bm.ConnectedBeam.ConnectedBeam = null;
+                    bm.ConnectedBeam = null;
 
                     bm.MyMemberType = BeamVM.MemberTypeE.Ended;
 
