@@ -63,10 +63,9 @@ namespace SyneLin.Wizard
 
             foreach (var Member in SelectedNode.MembersList)
             {
-                // The TryGetValue result is ignored, so an Id missing from the container leaves
-                // mem null and the Name lookup below throws.
+                // An Id missing from the container leaves mem null and the member is skipped.
                 memberContainer.GetElements().TryGetValue(Member.Id, out var mem);
-                if (presenetedMembers.Contains(mem.Name))
+                if (mem == null || presenetedMembers.Contains(mem.Name))
                 {
                     continue;
                 }
@@ -293,8 +292,8 @@ namespace SyneLin.Wizard
 
                         nodePoint = new Point3D(p.X, p.Y, p.Z);
                         pointOnMemeber = new Point3D(element.LineSegment.StartPoint.X, element.LineSegment.StartPoint.Y, element.LineSegment.StartPoint.Z);
-                        pp1 = new Point3D((nodePoint.X - pointOnMemeber.X) * param2, (nodePoint.Y - pointOnMemeber.Y) * param2, (nodePoint.Z - pointOnMemeber.Z) * param2);
-                        items.Add(scene3D.AddLine(new Point3D((nodePoint.X - pointOnMemeber.X) * param, (nodePoint.Y - pointOnMemeber.Y) * param, (nodePoint.Z - pointOnMemeber.Z) * param), pp1, pen));
+                        pp1 = new Point3D(pointOnMemeber.X + (nodePoint.X - pointOnMemeber.X) * param2, pointOnMemeber.Y + (nodePoint.Y - pointOnMemeber.Y) * param2, pointOnMemeber.Z + (nodePoint.Z - pointOnMemeber.Z) * param2);
+                        items.Add(scene3D.AddLine(new Point3D(pointOnMemeber.X + (nodePoint.X - pointOnMemeber.X) * param, pointOnMemeber.Y + (nodePoint.Y - pointOnMemeber.Y) * param, pointOnMemeber.Z + (nodePoint.Z - pointOnMemeber.Z) * param), pp1, pen));
                         if (pureConnection && beamVM.MyMemberRole == BeamVM.MemberRoleE.Bearing)
                         {
                             AddBearingSupprort(scene3D, trans, pp1);
