@@ -127,10 +127,12 @@ namespace SyneLin.Wizard
 				{
 
 					var name = member.ConnectedBeam.Name;
-					// The partner drops its role, but its ConnectedBeam link is left unchanged.
+					// The partner drops its role, and both ConnectedBeam links are cleared.
 					member.ConnectedBeam.MyMemberRole = BeamVM.MemberRoleE.Nothing;
 					member.ConnectedBeam.MyMemberType = BeamVM.MemberTypeE.Ended;
 					member.MyMemberType = BeamVM.MemberTypeE.Ended;
+					member.ConnectedBeam.ConnectedBeam = null;
+					member.ConnectedBeam = null;
 					MergeTxt.Text = string.Format(SyneLin.Wizard.Properties.Resources.Canmerge, (listMembers.SelectedItem as BeamVM).Name, name);
 					buttonOK.Visibility = System.Windows.Visibility.Visible;
 				}
