@@ -178,11 +178,13 @@ namespace SyneLin.Wizard
                     cmFactory.CreateDesignMember(cm.ConnectedBeam.Member1D.Id);
 
                     // After a split both sides are marked Ended and the partner loses its role.
-                    // The ConnectedBeam links themselves are not cleared by this branch.
+                    // The ConnectedBeam links on both sides are cleared by this branch.
                     cm.ConnectedBeam.MyMemberRole = BeamVM.MemberRoleE.Nothing;
                     cm.ConnectedBeam.MyMemberType = BeamVM.MemberTypeE.Ended;
                    
                     cm.MyMemberType = BeamVM.MemberTypeE.Ended;
+                    cm.ConnectedBeam.ConnectedBeam = null;
+                    cm.ConnectedBeam = null;
                     // After a split the text offers to merge again, and after a merge it offers to
                     // disconnect, so the same OK button flips the state back and forth.
                     MergeTxt.Text = string.Format(Wizard.Properties.Resources.Canmerge, (listMembers.SelectedItem as BeamVM).Name, namee);
