@@ -37,20 +37,32 @@ public class DetailProjectService : IDetailProjectService
             return projectWorkingDir;
         }
 
-        // The folder is created before extraction or generation, so a failure in either leaves an
-        // empty folder that later calls will return as-is.
+        // The folder is created before extraction or generation and removed again if either
+        // fails, so later calls do not return an incomplete folder.
         Directory.CreateDirectory(projectWorkingDir);
 
-        var projectPath = GetProjectPath(project, wall);
-        if (File.Exists(projectPath))
+        try
         {
-            ExtractProject(projectPath, projectWorkingDir);
+            var projectPath = GetProjectPath(project, wall);
+            if (File.Exists(projectPath))
+            {
+                ExtractProject(projectPath, projectWorkingDir);
+                return projectWorkingDir;
+            }
+
+            var modelData = _concreteWallCreator.Create(project.ServiceInputParam, wall);
+            DrdProjectTools.RewriteConProjData(modelData, projectWorkingDir);
             return projectWorkingDir;
         }
+        catch
+        {
+            if (Directory.Exists(projectWorkingDir))
+            {
+                Directory.Delete(projectWorkingDir, true);
+            }
 
-        var modelData = _concreteWallCreator.Create(project.ServiceInputParam, wall);
-        DrdProjectTools.RewriteConProjData(modelData, projectWorkingDir);
-        return projectWorkingDir;
+            throw;
+        }
     }
 
     /// <summary>
