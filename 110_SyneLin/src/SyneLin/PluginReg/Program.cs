@@ -173,7 +173,7 @@ namespace SyneLin.PluginReg
 
 		/// <summary>
 		/// Versions tried when removing without a version. Each goes through UnRegisterAS, which
-		/// handles only 2021 to 2025; the rest just print a message.
+		/// handles only 2020 to 2025; the rest just print a message.
 		/// </summary>
 		private static List<string> GetASVersionList()
 		{

@@ -83,11 +83,11 @@ namespace SyneLin.PluginReg
 			// later fails.
 			integration.ReturnAPS = "{\"Key\": \"APS\", \"Value\": 1}";
 
-			// 2020 is passed to RegisterAS2021, which uses the 2021 registry key and a
+			// 2020 is passed to RegisterAS2020, which uses the 2020 registry key and a
 			// PrideZa.AdvanceSteel2020.dll file name.
 			if (version.Equals("2020"))
 			{
-				return RegisterAS2021(version, integration);
+				return RegisterAS2020(version, integration);
 			}
 
 			if (version.Equals("2021")) 
@@ -152,6 +152,10 @@ namespace SyneLin.PluginReg
 
 			integration.ReturnAPS = "{\"Key\": \"APS\", \"Value\": 1}";
 
+			if (version.Equals("2020"))
+			{
+				return UnRegisterASPlugin(version, integration, netAddonKeyNameFormat2020, "PrideZaAddons.xml");
+			}
 			if (version.Equals("2021"))
 			{
 				return UnRegisterASPlugin(version, integration, netAddonKeyNameFormat2021, "PrideZaAddons.xml");
