@@ -300,7 +300,13 @@ namespace SyneLin.PluginReg {
 
                     // Every environment under EnvDir\<ver>\Environments is examined. An empty
                     // EnvDir value makes the path relative to the current directory.
-                    string[] tmpTeklaEnvDirs = Directory.GetDirectories(Path.Combine(teklaEnvKey.GetValue("EnvDir", String.Empty).ToString(), String.Format(@"{0}\Environments", version.Replace("Partner ", string.Empty))));
+                    string teklaEnvsDir = Path.Combine(teklaEnvKey.GetValue("EnvDir", String.Empty).ToString(), String.Format(@"{0}\Environments", version.Replace("Partner ", string.Empty)));
+                    if (!Directory.Exists(teklaEnvsDir))
+                    {
+                        Console.Error.WriteLine("Directory '{0}' doesn't exists", teklaEnvsDir);
+                        return 0;
+                    }
+                    string[] tmpTeklaEnvDirs = Directory.GetDirectories(teklaEnvsDir);
 					foreach (var tmpTeklaEnvDir in tmpTeklaEnvDirs)
 					{
 						String tmpMacroModelingDir = Path.Combine(tmpTeklaEnvDir.ToString(), @"macros\modeling");
@@ -594,6 +600,7 @@ namespace SyneLin.PluginReg {
             catch (Exception exc)
             {
                 Console.Error.WriteLine(exc.Message);
+                return 0;
             }
             // ------------------------------------------------------------------------
 
