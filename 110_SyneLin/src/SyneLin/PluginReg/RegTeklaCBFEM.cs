@@ -550,7 +550,7 @@ namespace SyneLin.PluginReg
             ideaLogger.LogDebug($"RemoveFilesFromDirectory " + directoryPath + " search pattern "+ searchPattern);
             // A failed erase is only reported and does not stop the caller. Exceptions from
             // deleting files still propagate.
-            if (Directory.Exists(directoryPath) && !EraseDirectory(directoryPath, true, removeDirectory, searchPattern))
+            if (Directory.Exists(directoryPath) && !EraseDirectory(directoryPath, false, removeDirectory, searchPattern))
             {
                 ideaLogger.LogError("Tekla clean idea plugin folder failed" + directoryPath);
                 Console.Error.WriteLine("Tekla clean directory " + directoryPath + " failed");
