@@ -23,11 +23,10 @@ namespace GALVENO.Concrete.SingleCheckProject.Builder
         public override object Clone()
         {
             // Imperfections and SecondOrder get their own copies so that edits on the clone leave
-            // this instance's forces untouched. Both must be non-null before cloning, or a
-            // NullReferenceException is thrown.
+            // this instance's forces untouched. A null force stays null on the clone.
             OverallCheckColumnsParams clonedObj = base.Clone() as OverallCheckColumnsParams;
-            clonedObj.Imperfections = this.Imperfections.Clone() as InternalForce;
-            clonedObj.SecondOrder = this.SecondOrder.Clone() as InternalForce;
+            clonedObj.Imperfections = this.Imperfections == null ? null : this.Imperfections.Clone() as InternalForce;
+            clonedObj.SecondOrder = this.SecondOrder == null ? null : this.SecondOrder.Clone() as InternalForce;
             return clonedObj;
         }
     }
