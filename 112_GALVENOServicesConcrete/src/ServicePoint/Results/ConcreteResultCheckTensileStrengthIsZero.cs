@@ -206,16 +206,16 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
                 if (Extension.IsEqual(Stress, 0.0))
                     CheckValue = limitatedValues.LimCheckValue;
                 else if (Extension.IsGreater(Stress, 0.0))
-                    CheckValue = Math.Abs((Stress - cSigma) / cSigma);
+                    CheckValue = System.Math.Abs((Stress - cSigma) / cSigma);
                 else
-                    CheckValue = Math.Abs(Stress / cSigma);
+                    CheckValue = System.Math.Abs(Stress / cSigma);
 
                 // Ratios below 1 are kept as computed. Larger ones are capped only for charting,
                 // e.g. a ratio of 25 with a display maximum of 10 becomes 10. With cSigma = -2, a
                 // stress of 1 gives |(1 + 2) / -2| = 1.5, and a stress of -1 gives |-1 / -2| =
                 // 0.5.
                 if (Extension.IsGreaterOrEqual(CheckValue, 1.0))
-                    CheckValue = Math.Min(CheckValue, limitatedValues.MaxDisplayLimCheckValue);
+                    CheckValue = System.Math.Min(CheckValue, limitatedValues.MaxDisplayLimCheckValue);
             }
 
             // The comparison is strict, so a ratio equal to LimCheckValue is an Error. It reads
