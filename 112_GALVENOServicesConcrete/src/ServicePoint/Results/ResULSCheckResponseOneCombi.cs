@@ -79,8 +79,6 @@ namespace GALVENO.Services.Concrete.ServicePoint.Results
                 newIntForc += this.ConcreteTensionForce;
                 newIntForc += this.RebarCompressionForce;
                 newIntForc += this.RebarTensionForce;
-                newIntForc += this.TotalCompressionForce;
-                newIntForc += this.TotalTensionForce;
                 return newIntForc;
             }
         }
