@@ -55,5 +55,16 @@ namespace Tests.GALVENO106
 			Assert.Equal(-40, step[0].Friction, 9);
 			Assert.Equal(-60, step[1].Friction, 9);
 		}
+
+		[Fact]
+		public void A_position_before_the_first_record_reads_the_first_record()
+		{
+			var losses = new List<IShortTermLosses> { At(2, -10, 1390), At(10, -40, 1360) };
+
+			var before = ShortTermLossesOperation.GetLossesByDx(losses, 1);
+			Assert.Single(before);
+			Assert.Equal(-10, before[0].Friction, 9);
+			Assert.Equal(1390, before[0].SigmaTransfer, 9);
+		}
 	}
 }
