@@ -50,6 +50,15 @@ namespace Tests.GALVENO106
 			public bool IsAnnexD => false;
 		}
 
+		private sealed class SetupWithoutFriction : ILossesCalculationSetup
+		{
+			public bool EnableFriction => false;
+			public bool EnableAnchorageSet => true;
+			public double DeltaAngle => 0.0872664626; // 5 degrees
+			public double MaxLength => 1.0;
+			public bool IsAnnexD => false;
+		}
+
 		public void Dispose()
 		{
 			model?.Dispose();
@@ -245,6 +254,33 @@ namespace Tests.GALVENO106
 			double fromEnd = service.AnchorageSetLength(CalculationDirection.FromEnd, geometry, E * Slip / Sigma0, out _, out bool disappearing);
 			Assert.True(disappearing);
 			Assert.Equal(fromBegin, fromEnd, 3);
+		}
+
+		/// <summary>
+		/// Without friction a tendon 40 long stressed from both ends is split in proportion to
+		/// the two stresses: equal stresses meet at mid-length, and 1400 against 700 gives
+		/// 40 · 1400 / 2100 from the begin, both ranges inside the tendon.
+		/// </summary>
+		[Fact]
+		public void Without_friction_two_stressing_ends_split_the_tendon_in_proportion_to_their_stresses()
+		{
+			var (tendon, tendonGeometry, _) = Tendon(40);
+			tendon.Indication = TendonIndication.AandB;
+			var source = (ITendonSourceGeometry2DPolygons)tendonGeometry.CreateSourceGeometry2DPolygons();
+			tendon.Geometry.SourceGeometry = source;
+			Assert.True(source.CreateFromPolygon(new IPoint3D[] { new Point3D(0, 0, -0.3), new Point3D(40, 0, -0.3) }, VerticalDistanceFrom.TopSurface));
+
+			var setup = new SetupWithoutFriction();
+			var geometry = new TendonCalculationGeometry(tendon, setup.DeltaAngle, setup.MaxLength);
+			var service = new FrictionCalculationService(tendon, setup);
+
+			Assert.True(service.FrictionRange(geometry, 1400, 1400, out double rangeBegin, out double rangeEnd));
+			Assert.Equal(20, rangeBegin, 6);
+			Assert.Equal(20, rangeEnd, 6);
+
+			Assert.True(service.FrictionRange(geometry, 1400, 700, out rangeBegin, out rangeEnd));
+			Assert.Equal(40.0 * 1400 / 2100, rangeBegin, 6);
+			Assert.Equal(40.0 * 700 / 2100, rangeEnd, 6);
 		}
 	}
 }
