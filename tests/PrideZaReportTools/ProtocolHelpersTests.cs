@@ -79,5 +79,36 @@ namespace Tests.PrideZaReportTools
 			Assert.DoesNotContain("max", html);
 			Assert.Contains("<td class=\"right\">2</td>", html);
 		}
+
+		public class RowWithGap
+		{
+			public string Name { get; set; }
+
+			public double? Force { get; set; }
+		}
+
+		// A row without a value in a min/max column still counts as a row, so the marks stay on the
+		// rows of the smallest and largest values.
+		[Fact]
+		public void MinMaxMarksAfterARowWithoutValue()
+		{
+			var table = new SimpleTable
+			{
+				DataSource = new object[] { new RowWithGap { Name = "M1" }, new RowWithGap { Name = "M2", Force = -3 }, new RowWithGap { Name = "M3", Force = 40 } },
+				ColumnsDefinition = new[]
+				{
+					new TableColumnDefinition { PropertyName = "Name", Header = "Member" },
+					new TableColumnDefinition { PropertyName = "Force", Header = "N", FindMinMax = MinMaxType.MinMax }
+				}
+			};
+
+			XElement html = XElement.Parse(ProtocolHelpers.WriteSimpleTable(table, CultureInfo.InvariantCulture));
+			var rows = html.Descendants().Single(e => e.Name.LocalName == "tbody").Elements().Select(r => r.Elements().ToList()).ToList();
+			Assert.Equal(new[] { "M1", "M2", "M3" }, rows.Select(r => r[0].Value));
+			Assert.DoesNotContain("min", (string)rows[0][1].Attribute("class") ?? "");
+			Assert.DoesNotContain("max", (string)rows[0][1].Attribute("class") ?? "");
+			Assert.Contains("min", (string)rows[1][1].Attribute("class"));
+			Assert.Contains("max", (string)rows[2][1].Attribute("class"));
+		}
 	}
 }
