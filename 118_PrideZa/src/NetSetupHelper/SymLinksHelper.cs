@@ -75,7 +75,7 @@ namespace PrideZa.NetSetupHelper
             // Access 0 asks for no read or write rights, only a handle to query. OPEN_EXISTING
             // never creates anything. Backup semantics are needed to open a directory handle.
             // Without an open-reparse-point flag, links are followed to their target.
-            var dirHandle = CreateFile(
+            using var dirHandle = CreateFile(
                 dir.FullName,
                 0,
                 2,

@@ -58,7 +58,7 @@ namespace PrideZa.NetSetupHelper
             DirectoryInfo di = new DirectoryInfo(path);
 
             // opening symlink as file via api returns realPath
-            SafeFileHandle directoryHandle = CreateFile(di.FullName, 0, 2, IntPtr.Zero, CREATION_DISPOSITION_OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero);
+            using SafeFileHandle directoryHandle = CreateFile(di.FullName, 0, 2, IntPtr.Zero, CREATION_DISPOSITION_OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero);
             // No access rights are requested because the handle is only queried. CreateFile
             // follows reparse points by default, so the handle refers to the link target.
             if (directoryHandle.IsInvalid)

@@ -49,7 +49,7 @@ namespace PrideZa.NetSetupHelper
             // too, since CreateFile receives the full name whatever the kind of entry.
             var di = new DirectoryInfo(path);
             // CreateFile need to use BackupSemantics and not specify FileAccess.Read; See https://stackoverflow.com/questions/4870243/getfinalpathnamebyhandle-how-call-with-file-flag-backup-semantics
-            SafeFileHandle directoryHandle = CreateFile(di.FullName, 0, 2, System.IntPtr.Zero, CREATION_DISPOSITION_OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS, System.IntPtr.Zero);
+            using SafeFileHandle directoryHandle = CreateFile(di.FullName, 0, 2, System.IntPtr.Zero, CREATION_DISPOSITION_OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS, System.IntPtr.Zero);
             // CreateFile reports failure through an invalid handle, not an exception, so the last
             // Win32 error has to be read right here before any other call overwrites it.
             if(directoryHandle.IsInvalid)

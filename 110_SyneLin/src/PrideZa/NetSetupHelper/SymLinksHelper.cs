@@ -57,7 +57,7 @@ namespace PrideZa.NetSetupHelper
 			// Share mode 2 lets other handles keep write access while this one is open.
 			// FILE_FLAG_BACKUP_SEMANTICS is needed so CreateFile can open a directory as well as a
 			// file.
-			SafeFileHandle directoryHandle = CreateFile(
+			using SafeFileHandle directoryHandle = CreateFile(
 				directory.FullName,
 				0,		// don't want to access file data
 				2,

@@ -56,7 +56,7 @@ namespace PrideZa.NetSetupHelper
 
             // Backup semantics are required to open a directory handle; zero access only queries
             // metadata.
-            var handle = CreateFile(dirInfo.FullName,
+            using var handle = CreateFile(dirInfo.FullName,
                 0,
                 2,
                 IntPtr.Zero,

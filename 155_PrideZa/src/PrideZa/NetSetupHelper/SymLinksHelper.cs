@@ -52,7 +52,7 @@ public static class SymLinksHelper
 
         // If the given path is relative, get the real absolute path:
         var dirInfo = new DirectoryInfo(path);
-        SafeFileHandle directoryHandle = CreateFile(dirInfo.FullName, 0, 2, IntPtr.Zero, CREATION_DISPOSITION_OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero);
+        using SafeFileHandle directoryHandle = CreateFile(dirInfo.FullName, 0, 2, IntPtr.Zero, CREATION_DISPOSITION_OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero);
 
         if (directoryHandle.IsInvalid)
             throw new Win32Exception(Marshal.GetLastWin32Error(), $"CreateFile failed for '{dirInfo.FullName}'.");
