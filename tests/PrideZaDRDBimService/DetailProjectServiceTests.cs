@@ -78,6 +78,21 @@ namespace Tests.PrideZaDRDBimService
 			Assert.True(File.Exists(Path.Combine(dir, "edit.txt")));
 		}
 
+		[Fact]
+		public void A_failed_extraction_leaves_no_working_folder_and_the_archive_is_kept()
+		{
+			var service = new DetailProjectService(new ConcreteWallCreator());
+			var wall = WallModel.Wall(7);
+			string archive = Path.Combine(project.ProjectLocation.DetailDir, "Wall7.ideadet");
+			File.WriteAllText(archive, "not an archive");
+
+			Assert.Throws<IOException>(() => service.Initialize(project, wall));
+
+			// Without a working folder, saving refuses instead of packing an empty folder over the archive.
+			Assert.Throws<InvalidOperationException>(() => service.Save(project, wall));
+			Assert.Equal("not an archive", File.ReadAllText(archive));
+		}
+
 		private class Project : IIdeaProject
 		{
 			public IServiceInputParam ServiceInputParam { get; set; }
