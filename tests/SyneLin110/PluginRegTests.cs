@@ -114,6 +114,27 @@ namespace Tests.SyneLin110
 			}
 		}
 
+		[Fact]
+		public void TeklaRegistrationKeepsTheUsersSubfoldersOfTheMacroFolder()
+		{
+			using (var program = new LinkProgram())
+			{
+				string exe = program.CopyProgram(Exe);
+				File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "PrideZa.TeklaStructures.Plugin2023.exe"), "");
+				System.Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+
+				string envRoot = Path.Combine(program.Home, "TeklaEnv");
+				string macros = Path.Combine(envRoot, "2023.0", "Environments", "default", "macros", "modeling");
+				string userMacros = Path.Combine(macros, "mine");
+				Directory.CreateDirectory(userMacros);
+				File.WriteAllText(Path.Combine(userMacros, "usermacro.cs"), "kept");
+				program.SetKey("HKLM", @"SOFTWARE\Trimble\Tekla Structures Environments\2023.0\setup\Common", "EnvDir", envRoot);
+
+				program.Run(exe, "-TEKLA -VER:2023.0");
+				Assert.True(File.Exists(Path.Combine(userMacros, "usermacro.cs")));
+			}
+		}
+
 		/// <summary>
 		/// -REVIT -VER:2024 writes the add-in manifest into the host's add-in folder for all users
 		/// (CommonApplicationData\Autodesk\Revit\AddIns\2024: /usr/share under Mono), adds the System.Memory
