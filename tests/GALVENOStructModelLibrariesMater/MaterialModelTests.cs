@@ -1,5 +1,6 @@
 using System;
 using GALVENO.StructModel.Libraries.Material.AASHTO;
+using GALVENO.StructModel.Libraries.Material.Canadian;
 using GALVENO.StructModel.Libraries.Material.ECEN;
 using Xunit;
 
@@ -68,6 +69,16 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			Assert.Equal(ReinfDiagramTypeDynamic, bar.DiagramType);
 			// E = 29 000 ksi = 199 948 MPa (rounded to 0.1 MPa), G = E / (2 (1 + 0.3))
 			Assert.Equal(199948 * MPa, bar.E, 1.0);
+			Assert.Equal(bar.E / 2.6, bar.G, 1.0);
+		}
+
+		[Fact]
+		public void ReinforcementCANDefaultModulusIs200GPa()
+		{
+			var bar = new MatReinforcementCAN();
+
+			// E = 200 000 MPa, G = E / (2 (1 + 0.3)) = 76 923 MPa
+			Assert.Equal(200000 * MPa, bar.E, 1.0);
 			Assert.Equal(bar.E / 2.6, bar.G, 1.0);
 		}
 
