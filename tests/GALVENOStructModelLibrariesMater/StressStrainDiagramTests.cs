@@ -44,6 +44,23 @@ namespace Tests.GALVENOStructModelLibrariesMater
 		}
 
 		[Fact]
+		public void SteelEN1993At1200CHasNoNaN()
+		{
+			var steel = new MatSteelECEN();
+			steel.SetOrderInCode(2);
+
+			// at 1200 °C kp, ky and kE are all 0: no strength left, and no point may be NaN
+			ITemperatureCurve2D curve = MatFireDegradation.GetMaterialFireDegradation(Kelvin(1200), steel, null);
+
+			Assert.Equal(7, curve.Count);
+			for (int i = 0; i < curve.Count; i++)
+			{
+				Assert.False(double.IsNaN(curve[i].X));
+				Assert.Equal(0, curve[i].Y);
+			}
+		}
+
+		[Fact]
 		public void SteelEN1993At600C()
 		{
 			var steel = new MatSteelECEN();
