@@ -1,4 +1,5 @@
 using System;
+using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.AASHTO;
 using GALVENO.StructModel.Libraries.Material.Canadian;
 using GALVENO.StructModel.Libraries.Material.ECEN;
@@ -80,6 +81,20 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			// E = 200 000 MPa, G = E / (2 (1 + 0.3)) = 76 923 MPa
 			Assert.Equal(200000 * MPa, bar.E, 1.0);
 			Assert.Equal(bar.E / 2.6, bar.G, 1.0);
+		}
+
+		[Fact]
+		public void PrestressSteelCANCloneLeavesTheOriginalsTables()
+		{
+			var steel = new MatPrestressSteelCAN { Fpy = 1600 * MPa };
+			// the by-table table is cached beside the active by-code one
+			var byTable = steel.RelaxationTableByTable;
+
+			var clone = (MatPrestressSteelCAN)steel.Clone();
+
+			Assert.Same(steel, ((RelaxationTable)byTable).Material);
+			Assert.NotSame(byTable, clone.RelaxationTableByTable);
+			Assert.Same(clone, ((RelaxationTable)clone.RelaxationTableByTable).Material);
 		}
 
 		private const GALVENO.StructModel.Libraries.Material.ReinfDiagramType ReinfDiagramTypeDynamic = GALVENO.StructModel.Libraries.Material.ReinfDiagramType.Dynamic;
