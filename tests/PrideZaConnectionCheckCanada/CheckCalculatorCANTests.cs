@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using ConModeler.ConnectionPlugIn;
+using GALVENO.Geometry3D;
 using Moq;
 using PrideZa.ConnectionBasicTypes;
 using PrideZa.ConnectionCheckCanada;
+using PrideZa.ConnectionCheckCanada.Calculators;
 using SyneLin.Connections.Model;
 using Tests.ConnectionCheckCodePacks;
 using Xunit;
@@ -38,6 +41,25 @@ namespace Tests.PrideZaConnectionCheckCanada
 			// LC2 governs: 900 kN / 0.06 m2 = 15 MPa
 			Assert.Equal(2, result.LoadCaseId);
 			Assert.Equal(15e6 / 24.8625e6, result.MaxUnityCheck, 9);
+			Assert.True(result.CheckStatus);
+		}
+
+		// Friction resistance 0.45 * N * 0.65: with no compression and no shear there is nothing to resist.
+		[Fact]
+		public void Base_plate_friction_without_compression_and_without_shear_passes()
+		{
+			var plate = new Mock<IOpenPlate>();
+			plate.SetupGet(p => p.Name).Returns("BP1");
+			var setup = new Mock<IConnectionSetup>();
+			setup.SetupGet(s => s.FrictionCoefficient).Returns(0.45);
+			var result = new BasePlateShearCheckResDataExt();
+
+			var calculator = new BasePlateShearCalculatorCAN(result);
+			calculator.Initialize(plate.Object, new ConcreteBlockStressData { NormalForceResultant = 0 }, new Vector3D(0, 0, 0), setup.Object, false, new KeyValuePair<int, string>(1, "LC1"));
+			calculator.ExecuteChecks();
+
+			Assert.Equal(0, result.Vr);
+			Assert.Equal(0, result.MaxUnityCheck);
 			Assert.True(result.CheckStatus);
 		}
 	}
