@@ -88,6 +88,34 @@ namespace Tests.PrideZaPropertyGrid
 			Assert.True(name.StoreOf<string>().State.IsVisible);
 		}
 
+		[Fact]
+		public void AValueSetWhileAGroupCollapseIsQueuedKeepsTheCollapse()
+		{
+			var creator = new PropertyGridCreator();
+			creator.Add(new SteelResource());
+			var grid = creator.Create();
+			var steel = new MatSteelECEN { Name = "S 235", fy = 235e6, fu = 360e6 };
+			grid.SetObjects(steel);
+			Pump();
+
+			var layout = grid.Controller.CurrentLayout;
+			var factory = grid.Controller.PresenterFactory;
+			var strength = (TestGroupPresenter)factory.Create(layout.Groups[1].Group);
+			var fy = (TestPresenter)factory.Create(((LayoutProperty)layout.Groups[1].Items[0]).Property);
+
+			// the collapse waits on the dispatcher, the value is set at once
+			strength.Store.Dispatch(new GroupToggleCollapsedAction());
+			fy.StoreOf<double>().DispatchSet(275e6);
+			Pump();
+
+			// presenters made now read the grid's state as it stands
+			Assert.True(((TestGroupPresenter)factory.Create(layout.Groups[1].Group)).Store.State.IsCollapsed);
+			var fyNow = ((TestPresenter)factory.Create(((LayoutProperty)layout.Groups[1].Items[0]).Property)).StoreOf<double>().State;
+			Assert.Equal(275e6, fyNow.PropertyValue.SingleValue);
+			Assert.False(fyNow.IsVisible);
+			Assert.Equal(275e6, steel.fy);
+		}
+
 		private static void Pump()
 		{
 			var frame = new DispatcherFrame();
