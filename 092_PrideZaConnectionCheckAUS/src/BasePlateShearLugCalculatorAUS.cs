@@ -114,12 +114,11 @@ namespace PrideZa.ConnectionCheckAUS
                 testPoints.Add(boundingBox.BottomRight);
                 foreach (var p in testPoints)
                 {
-                    IPoint3D gcsBottChord = anchorGrid.LCS.TransformToGCS(AnalyticGeometryCalculator.ConvertPointToIPoint3D(p));
-                    IPoint3D gcsGridOrigin = anchorGrid.LCS.TransformToGCS(AnalyticGeometryCalculator.ConvertPointToIPoint3D(new System.Windows.Point(0, 0)));
+                    Vector3D gcsBottChord = anchorGrid.LCS.TransformToGCS(new Vector3D(p.X, p.Y, 0));
                     // Only the bottom corners are projected and doubled, so the width assumes the
                     // section is symmetric about the grid origin; e.g. a corner 0.05 m off the
                     // line gives a width of 0.1 m.
-                    calculationWidth = Math.Max(Math.Abs(new Vector3D(gcsBottChord.X - gcsGridOrigin.X, gcsBottChord.Y - gcsGridOrigin.Y, gcsBottChord.Z - gcsGridOrigin.Z) | projectionDirection) * 2, calculationWidth);
+                    calculationWidth = Math.Max(Math.Abs(gcsBottChord | projectionDirection) * 2, calculationWidth);
                 }
             }
             else

@@ -129,12 +129,13 @@ namespace SyneLin.TemplateFileManagerUI.VM
             IdeaTemplatesInstallFile installData;
 
             var serializer = new XmlSerializer(typeof(IdeaTemplatesInstallFile));
-            if (!File.Exists(Path.Combine(sourceFolder, "tfm.exp")))
+            string exportFileName = Path.Combine(sourceFolder, "tfm.exp");
+            if (!File.Exists(exportFileName))
             {
                 IsBusy = false;
                 return;
             }
-            using (FileStream fs = new FileStream(Path.Combine(sourceFolder, "tfm.exp"), FileMode.Open, FileAccess.Read))
+            using (FileStream fs = new FileStream(exportFileName, FileMode.Open, FileAccess.Read))
             {
                 try
                 {

@@ -133,7 +133,7 @@ namespace SyneLin.Connections.Commands
                 Point3D dummy = default(Point3D);
                 Vector3D other = new Vector3D(beamProperties.RightX(), beamProperties.RightY(), beamProperties.RightZ()).Normalize();
                 Vector3D other2 = new Vector3D(beamProperties.UpX(), beamProperties.UpY(), beamProperties.UpZ()).Normalize();
-                Vector3D other3 = new Vector3D(other.Y * other2.Z - other.Z * other2.Y, other.Z * other2.X - other.X * other2.Z, other.X * other2.Y - other.Y * other2.X);
+                Vector3D other3 = Vector3D.CrossProduct(other, other2);
                 // The cross product of the right and up vectors is normalized and passed as the third basis vector.
                 matrix = Matrix44.FromVectors(dummy, other, other2, other3.Normalize());
                 if (!beamProperties.Rotations().AreEqual(0.0))

@@ -160,11 +160,10 @@ namespace PrideZa.ConnectionCheckAISC.Calculators_Refactored.BasePlateShear
 
                 foreach (Point point in pointsToCompute)
                 {
-                    IPoint3D pointInGCS = anchorGrid.LCS.TransformToGCS(AnalyticGeometryCalculator.ConvertPointToIPoint3D(point));
-                    IPoint3D gridOriginInGCS = anchorGrid.LCS.TransformToGCS(AnalyticGeometryCalculator.ConvertPointToIPoint3D(new Point(0, 0)));
+                    Vector3D pointInGCS = anchorGrid.LCS.TransformToGCS(new Vector3D(point.X, point.Y, 0));
                     // The width is twice the largest distance of a bottom corner from the axis,
                     // taken along the cross direction.
-                    maxDwc = Math.Max(Math.Abs(new Vector3D(pointInGCS.X - gridOriginInGCS.X, pointInGCS.Y - gridOriginInGCS.Y, pointInGCS.Z - gridOriginInGCS.Z) | quadrantVector_LCS) * 2, maxDwc);
+                    maxDwc = Math.Max(Math.Abs(pointInGCS | quadrantVector_LCS) * 2, maxDwc);
                 }
 
             }
