@@ -304,11 +304,11 @@ namespace SyneLin.Wizard
                                     b => {
                                         if (b)
                                         {
-                                            // The change is written under the beam's section id,
+                                            // The change is written under the edited section's id,
                                             // so every member sharing that section changes with
                                             // it; all rows are therefore refreshed, not only the
                                             // clicked one.
-                                            myData.MaterialCSSWrapper.UpdateCrossSectionProperty(vm.CrossSectionId, lib.ActualData);
+                                            myData.MaterialCSSWrapper.UpdateCrossSectionProperty(cs.Id, lib.ActualData);
                                             foreach (BeamVM bm in listMembers.Items)
                                             {
                                                 bm.RaisePropertyChanged("Name");

@@ -293,7 +293,7 @@ namespace SyneLin.Wizard
 						{
 							// The section is updated in place by id. Every row is refreshed
 							// because other members may share the same section.
-							myData.MaterialCSSWrapper.UpdateCrossSectionProperty(vm.CrossSectionId, lib.ActualData);
+							myData.MaterialCSSWrapper.UpdateCrossSectionProperty(css.Id, lib.ActualData);
 							foreach (BeamVM bvm in listMembers.Items)
 							{
 								bvm.RaisePropertyChanged(nameof(bvm.Name));

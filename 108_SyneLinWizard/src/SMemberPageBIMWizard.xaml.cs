@@ -380,7 +380,7 @@ namespace SyneLin.Wizard
                             {
                                 if (b)
                                 {
-                                    myData.MaterialCSSWrapper.UpdateCrossSectionProperty(beamVM.CrossSectionId, lib.ActualData);
+                                    myData.MaterialCSSWrapper.UpdateCrossSectionProperty(cssWrp.Id, lib.ActualData);
 
                                     // Every row of the lower grid is refreshed, because several
                                     // members can share the edited section.

@@ -554,7 +554,7 @@ namespace PrideZa.Configurator.ViewModels
 
 							// Overwrites the stored section in place, so every beam that shares
 							// this id sees the change.
-							bimWizardVM.MaterialCSSWrapper.UpdateCrossSectionProperty(vm.CrossSectionId, lib.ActualData);
+							bimWizardVM.MaterialCSSWrapper.UpdateCrossSectionProperty(cssToEdit.Id, lib.ActualData);
                             //Remove error message
                             ErrorMessage error = bimWizardVM.OpenMessages?.ErrorMessages.FirstOrDefault(o => o.ReferenceId == (long)vm.Member1D.Id);
                             if (error is not null)

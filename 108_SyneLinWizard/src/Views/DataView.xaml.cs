@@ -185,7 +185,7 @@ namespace SyneLin.Wizard.Views
                         {
                             if (b)
                             {
-                                myData.MaterialCSSWrapper.UpdateCrossSectionProperty(vm.CrossSectionId, lib.ActualData);
+                                myData.MaterialCSSWrapper.UpdateCrossSectionProperty(csstmp.Id, lib.ActualData);
                                 // Only the first "not assigned" validation message is removed.
                                 ErrorMessage error = this.myData.OpenMessages.ErrorMessages.FirstOrDefault(o => o.Id.StartsWith("Controls.CrossSections.CssValidation.TNotAssign"));
                                 if (error != null)
