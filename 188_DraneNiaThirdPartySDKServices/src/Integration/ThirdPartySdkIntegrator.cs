@@ -373,8 +373,8 @@ namespace DraneNia.ThirdParty.SDK.Services.Integration
             // Finally, send the command
             this.communicatorForThirdPartyWithConnector.Send(registration, this.GetTortetraEngineerReadFolder(tortetraEngineerTempFolder));
             // Waits at most 5000 ms; on timeout the handler is still removed below and the method
-            // returns null while config stays set, so SendCommandToTortetraEngineer would still
-            // accept commands.
+            // clears config and returns null, so SendCommandToTortetraEngineer and Execute refuse
+            // commands.
             bool registrationWasProcessed = registrationMessageWaitHandle.WaitOne(5000);
 
             // Detached before the normal handler is attached, so later messages are not checked
@@ -394,6 +394,7 @@ namespace DraneNia.ThirdParty.SDK.Services.Integration
             {
                 this.logger.Error("Tortetra Engineer failed to process your registration request within the allotted time. " +
                                   "Please try again. (E_CONNECTOR_NO_RESPONSE)", nameof(InitializeThroughThirdParty));
+                this.config = null;
                 return null;
             }
         }

@@ -257,8 +257,9 @@ namespace DraneNia.ThirdParty.SDK.Services.Integration
                 return config;
             }
             logger.Error("Tortetra Engineer failed to process your registration request within the allotted time. Please try again. (E_CONNECTOR_NO_RESPONSE)");
-            // On timeout, config stays set even though null is returned, so
-            // SendCommandToTortetraEngineer and Execute will still accept calls.
+            // On timeout, config is cleared as null is returned, so
+            // SendCommandToTortetraEngineer and Execute will refuse calls.
+            config = null;
             return null;
         }
 
