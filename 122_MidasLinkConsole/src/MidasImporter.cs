@@ -209,8 +209,8 @@ namespace MidasLinkConsole
                 if (channelName != null)
                 {
                     pipeStream = new NamedPipeClientStream(".", string.Format("IdeaPipe{0}", channelName), PipeDirection.InOut);
-                    // Waits up to 10000 ms for the caller's pipe server; a timeout is swallowed by
-                    // the outer catch, so the returned result stays at its default status.
+                    // Waits up to 10000 ms for the caller's pipe server; a timeout is caught by
+                    // the outer catch, which marks the returned result as an error.
                     pipeStream.Connect(10000);
                 }
 
@@ -300,8 +300,9 @@ namespace MidasLinkConsole
 
 
                 // Cancellation takes priority over any success or error status set above.
-                if (e.Cancel)
+                if (e.Cancel || worker.CancellationPending)
                 {
+                    e.Cancel = true;
                     importResult.IsStructModel = false;
                     importResult.Status = ImportStatus.Cancelled;
                 }
@@ -328,9 +329,11 @@ namespace MidasLinkConsole
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                importResult.Status = ImportStatus.ErrorOccured;
+                importResult.Error = ImportError.ExceptionOccured;
+                importResult.ErrorMessage = ex.ToString();
             }
             finally
             {
