@@ -28,9 +28,9 @@ namespace RFEMSupport
 
         public virtual int GetHashCode(double obj)
         {
-            // Values that are equal within tolerance can land in neighbouring buckets, for example
-            // 0.9999999 and 1.0000001. Casting to int overflows for large values.
-            return (int)(obj / this.tolerance);
+            // Values that are equal within tolerance must share a hash code, and no bucketing
+            // keeps neighbours such as 0.9999999 and 1.0000001 together, so all values hash alike.
+            return 0;
         }
     }
 }
