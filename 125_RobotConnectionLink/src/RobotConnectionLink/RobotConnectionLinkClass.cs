@@ -57,6 +57,8 @@ namespace RobotConnectionLink
 
 		private string projectName;
 
+		private bool saveFailed;
+
 		public RobotProject RobotProject => Importer.RobotProject;
 
 		public bool UseSelection => true;
@@ -232,12 +234,12 @@ namespace RobotConnectionLink
 				string text = Path.GetFileNameWithoutExtension(Importer.RobotProject.FileName).TrimEnd(trimChars);
 				RobotOM.RobotSelection obj = Importer.RobotProject.Structure.Selections.Get(IRobotObjectType.I_OT_BAR);
 				IRobotCollection robotCollection = Importer.RobotProject.Structure.Bars.GetMany(obj);
-				// The output name uses the first bar of the host's current selection, not
-				// memberSelection. For example, project "frame" with bar 12 gives
+				// The output name uses the first bar of the host's current selection, or the first
+				// of memberSelection when that is empty. For example, project "frame" with bar 12 gives
 				// "frame[Beam12].IdeaBeam".
 				RobotOM.IRobotBar iRobotBar = (RobotOM.IRobotBar)robotCollection.Get(1);
 				BeamLink beamLink = new BeamLink();
-				string beamLinkModelName = Path.Combine(directoryName, text + "[Beam" + iRobotBar.Number + "].IdeaBeam");
+				string beamLinkModelName = Path.Combine(directoryName, text + "[Beam" + (iRobotBar != null ? iRobotBar.Number : memberSelection[0]) + "].IdeaBeam");
 				IdeaBeamImportSettings ideaBeamImportSettings = new IdeaBeamImportSettings();
 				ideaBeamImportSettings.CanChangeDesignCodeInWizard = false;
 				// Codes 0 to 5 map to a design code name. Any other value leaves the settings'
@@ -340,7 +342,7 @@ namespace RobotConnectionLink
 			{
 				CurrentProgressAmount = 60
 			});
-			structuralSettings.CreatedSuccessfully = true;
+			structuralSettings.CreatedSuccessfully = !saveFailed;
 		}
 
 		/// <summary>
@@ -357,10 +359,11 @@ namespace RobotConnectionLink
 		/// <summary>
 		/// Writes three UTF-16 indented XML files next to the source: "name.xml" holds the model,
 		/// "name.xmlR" the results, and "name.xmlE" the messages. Any exception ends the writing
-		/// silently, which can leave later files unwritten.
+		/// and is recorded as a failed save, which can leave later files unwritten.
 		/// </summary>
 		private void SaveToFiles(SyneLin.OpenModel.OpenModel openStructModel, OpenModelResult openStructModelR, OpenMessages openMessages)
 		{
+			saveFailed = false;
 			try
 			{
 				string text = sourceProjectPath + "\\" + projectName + ".xml";
@@ -394,6 +397,7 @@ namespace RobotConnectionLink
 			}
 			catch (Exception)
 			{
+				saveFailed = true;
 			}
 		}
 	}
