@@ -33,7 +33,13 @@ namespace GALVENO.Common.UnitConverters
             {
                 if (value.GetType() == typeof(string) && parameter != null && parameter.ToString().Contains("parseString"))
                 {
-                    value = System.Convert.ToDouble(value);
+                    double parsed;
+                    if (!double.TryParse((string)value, out parsed))
+                    {
+                        return null;
+                    }
+
+                    value = parsed;
                 }
                 else
                 {
