@@ -34,7 +34,12 @@ namespace GALVENO.Common.UnitConverters
             {
                 if (value.GetType() == typeof(string) && parameter != null && parameter.ToString().Contains("parseString"))
                 {
-                    value = System.Convert.ToDouble(value);
+                    if (!double.TryParse((string)value, NumberStyles.Float | NumberStyles.AllowThousands, culture, out double parsedValue))
+                    {
+                        return null;
+                    }
+
+                    value = parsedValue;
                 }
                 else
                 {
