@@ -24,6 +24,7 @@ namespace SyneLin.Common
         private String recentFilesFileName;
         private RecentFiles myRecentFiles;
         private FileSystemWatcher fileWatcher;
+        private readonly object syncRoot = new object();
         const int MaxRecentFilesCount = 10;
 
         private RecentFilesManager()
@@ -31,6 +32,7 @@ namespace SyneLin.Common
             // Everything is kept in one file per user under the local application data folder.
             dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SYNELIN");
             recentFilesFileName = Path.Combine(dir, RecentFileName);
+            Directory.CreateDirectory(dir);
             myRecentFiles = new RecentFiles();
             ideaLogger.LogDebug("RecentFilesManager");
 
@@ -92,7 +94,7 @@ namespace SyneLin.Common
             }
         }
 
-        public IEnumerable<RecentFileRecord> MyRecentFiles { get { return this.myRecentFiles.Files; } }
+        public IEnumerable<RecentFileRecord> MyRecentFiles { get { lock (syncRoot) { return this.myRecentFiles.Files.ToList(); } } }
 
         public int MaxRecentFileCount => MaxRecentFilesCount;
 
@@ -103,30 +105,33 @@ namespace SyneLin.Common
         public void AddRecord(String fileName, String type)
         {
             ideaLogger.LogDebug($"AddRecord {fileName}");
-            // remove the file from the recent files list to add it to the top of the list
-            var file = this.myRecentFiles.Files.FirstOrDefault(rf => rf.FileName != null && rf.FileName.Equals(fileName));
-            int index = 0;
-            if (file != null)
+            lock (syncRoot)
             {
-                // this file is at the top of the list, do not save the information
-                index = this.myRecentFiles.Files.IndexOf(file);
-                if (index == 0)
-                    return;
-            }
-            // Index stays 0 for a new file, so removal happens only when the file was found
-            // further down.
-            if (index > 0)
-            {
-                this.myRecentFiles.Files.RemoveAt(index);
-            }
-            this.myRecentFiles.Files.Insert(0, new RecentFileRecord() { FileName = fileName, Type = type });
-            // if the recent list is too long, remove the oldest item
-            if (this.myRecentFiles.Files.Count > MaxRecentFilesCount)
-                this.myRecentFiles.Files.RemoveAt(MaxRecentFilesCount);
+                // remove the file from the recent files list to add it to the top of the list
+                var file = this.myRecentFiles.Files.FirstOrDefault(rf => rf.FileName != null && rf.FileName.Equals(fileName));
+                int index = 0;
+                if (file != null)
+                {
+                    // this file is at the top of the list, do not save the information
+                    index = this.myRecentFiles.Files.IndexOf(file);
+                    if (index == 0)
+                        return;
+                }
+                // Index stays 0 for a new file, so removal happens only when the file was found
+                // further down.
+                if (index > 0)
+                {
+                    this.myRecentFiles.Files.RemoveAt(index);
+                }
+                this.myRecentFiles.Files.Insert(0, new RecentFileRecord() { FileName = fileName, Type = type });
+                // if the recent list is too long, remove the oldest item
+                if (this.myRecentFiles.Files.Count > MaxRecentFilesCount)
+                    this.myRecentFiles.Files.RemoveAt(MaxRecentFilesCount);
 
-            using (ExclusiveFileStream fileStream = new ExclusiveFileStream(recentFilesFileName, System.IO.FileMode.OpenOrCreate))
-            {
-                WriteRecentFiles(fileStream);
+                using (ExclusiveFileStream fileStream = new ExclusiveFileStream(recentFilesFileName, System.IO.FileMode.OpenOrCreate))
+                {
+                    WriteRecentFiles(fileStream);
+                }
             }
         }
 
@@ -135,11 +140,14 @@ namespace SyneLin.Common
             ideaLogger.LogDebug($"RemoveRecord '{rfr?.FileName}'");
             // The file is rewritten only when the record was actually in the list; records are
             // compared by reference.
-            if (this.myRecentFiles.Files.Remove(rfr))
+            lock (syncRoot)
             {
-                using (ExclusiveFileStream fileStream = new ExclusiveFileStream(recentFilesFileName, System.IO.FileMode.OpenOrCreate))
+                if (this.myRecentFiles.Files.Remove(rfr))
                 {
-                    WriteRecentFiles(fileStream);
+                    using (ExclusiveFileStream fileStream = new ExclusiveFileStream(recentFilesFileName, System.IO.FileMode.OpenOrCreate))
+                    {
+                        WriteRecentFiles(fileStream);
+                    }
                 }
             }
         }
@@ -147,6 +155,7 @@ namespace SyneLin.Common
         private void WriteRecentFiles(FileStream fileStream)
         {
             ideaLogger.LogDebug($"WriteRecentFiles");
+            fileStream.SetLength(0);
             this.myRecentFiles.Write(fileStream);
         }
 
@@ -157,9 +166,12 @@ namespace SyneLin.Common
             // not notified.
             try
             {
-                using (ExclusiveFileStream fileStream = new ExclusiveFileStream(recentFilesFileName, System.IO.FileMode.OpenOrCreate))
+                lock (syncRoot)
                 {
-                    this.myRecentFiles.Read(fileStream);
+                    using (ExclusiveFileStream fileStream = new ExclusiveFileStream(recentFilesFileName, System.IO.FileMode.OpenOrCreate))
+                    {
+                        this.myRecentFiles.Read(fileStream);
+                    }
                 }
             }
             catch

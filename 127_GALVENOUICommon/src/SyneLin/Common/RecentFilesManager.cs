@@ -170,6 +170,7 @@ namespace SyneLin.Common
         private void WriteRecentFiles(FileStream fileStream)
         {
             ideaLogger.LogDebug($"WriteRecentFiles");
+            fileStream.SetLength(0);
             myRecentFiles.Write(fileStream);
         }
 
