@@ -91,15 +91,15 @@ namespace GALVENO.UI.Common
 		public void Bind(UIElement content)
 		{
 			// For a ContentControl, only the first view in Views is shown. If Views is empty,
-			// dockContentControl stays unset.
+			// nothing is shown until a view is activated.
 			switch (content)
 			{
 				case ContentControl contentControl:
 				{
+					dockContentControl = contentControl;
 					foreach (var view in Views)
 					{
 						contentControl.Content = view;
-						dockContentControl = contentControl;
 						break;
 					}
 					break;
@@ -213,8 +213,8 @@ namespace GALVENO.UI.Common
 		private void Views_CollectionChanged(object sender,
 		   System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
 		{
-			// Only additions are handled, and only the first new item of each change. Views added
-			// before a pane is bound get no pane item.
+			// Additions handle only the first new item of each change. Views added
+			// before a pane is bound get no pane item. Removals drop the matching pane items.
 			if (this.pane != null && e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
 			{
 				ManagedContent contentForView = null;
@@ -253,6 +253,20 @@ namespace GALVENO.UI.Common
 					// Dictionary.Add throws if the same view is added twice.
 					this.viewToPane.Add(newView, contentForView);
 					this.pane.Items.Add(contentForView);
+				}
+			}
+			else if (this.pane != null && e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+			{
+				foreach (var oldView in e.OldItems)
+				{
+					ManagedContent oldContent;
+					if (this.viewToPane.TryGetValue(oldView, out oldContent))
+					{
+						this.viewToPane.Remove(oldView);
+						if (oldContent is DocumentContent oldDoc)
+							oldDoc.Closed -= docCont_Closed;
+						this.pane.Items.Remove(oldContent);
+					}
 				}
 			}
 		}
