@@ -126,7 +126,7 @@ namespace GALVENO.UI.Common
                 // Paste starts at the current cell. Without a current item or column the index is
                 // -1, and the first access below throws.
                 int minRowIndex = Items.IndexOf(this.CurrentItem);
-                int minColumnDisplayIndex = Columns.IndexOf(CurrentColumn);
+                int minColumnDisplayIndex = CurrentColumn != null ? CurrentColumn.DisplayIndex : -1;
 
                 // When CanUserAddRows is on, Items includes the new-item placeholder, so
                 // maxRowIndex - 1 is that row.
@@ -196,7 +196,7 @@ namespace GALVENO.UI.Common
                 else if (SelectionUnit == DataGridSelectionUnit.CellOrRowHeader ||
                     SelectionUnit == DataGridSelectionUnit.Cell)
                 {
-                    SelectedCells.Add(new DataGridCellInfo(Items[minRowIndex], Columns[minColumnDisplayIndex]));
+                    SelectedCells.Add(new DataGridCellInfo(Items[minRowIndex], ColumnFromDisplayIndex(minColumnDisplayIndex)));
                 }
 
                 // The container is null when the row is virtualized. Only the first pasted row
