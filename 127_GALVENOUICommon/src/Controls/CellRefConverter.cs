@@ -49,6 +49,11 @@ namespace GALVENO.UI.Common.Controls
 				}
 			}
 
+			if (rowText.Length == 0)
+			{
+				return Binding.DoNothing;
+			}
+
 			int row = (int.Parse(rowText) - 1);
 			int col = 0;
 
