@@ -32,6 +32,7 @@ public class ExtendedTreeView : TreeView
     public static void OnExtSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
         ExtendedTreeView tree = d as ExtendedTreeView;
-        tree.SetValue(SelectedItem_Property, tree.SelectedItem);
+        if (tree.ItemContainerGenerator.ContainerFromItem(e.NewValue) is TreeViewItem item)
+            item.IsSelected = true;
     }
 }
