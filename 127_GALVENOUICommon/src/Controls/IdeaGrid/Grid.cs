@@ -249,10 +249,10 @@ namespace GALVENO.UI.Common.Controls.IdeaGrid
 					}
 
 					// Capped at the last divider index, e.g. 3 columns, child at column 0 with
-					// span 5: min(5, 2) = 2, so dividers 0 and 1 are marked. The loop also
+					// span 5: min(4, 2) = 2, so dividers 0 and 1 are marked. The loop also
 					// advances column, so later children in this row are placed after the marked
 					// dividers.
-					span = Math.Min(column + span, this.grid.ColumnDefinitions.Count - 1);
+					span = Math.Min(column + span - 1, this.grid.ColumnDefinitions.Count - 1);
 
 					for (; column < span; column++)
 					{
