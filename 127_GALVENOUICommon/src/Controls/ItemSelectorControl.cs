@@ -67,8 +67,8 @@ public class ItemSelectorControl : ObjectViewModelControlBase
             ItemSelectorBase item = Model as ItemSelectorBase;
 
             // Both lists are cleared before refilling so restored items are not duplicated.
-            item.SelectedItems.Clear();
-            item.AvailableItems.Clear();
+            item.SelectedItems?.Clear();
+            item.AvailableItems?.Clear();
 
             CopyList(backup.AvailableItems, item.AvailableItems);
             CopyList(backup.SelectedItems, item.SelectedItems);
