@@ -70,7 +70,7 @@ namespace GALVENO.UI.Common.Controls
                 return false;
             }
 
-            return Value.Equals(listItemData.Value);
+            return Equals(Value, listItemData.Value);
         }
         
         /// <summary>
@@ -83,7 +83,7 @@ namespace GALVENO.UI.Common.Controls
         {
             // The hash uses Value alone to stay consistent with Equals. Changing Value while the
             // item sits in a hashed collection leaves it stored under the old hash.
-            return Value.GetHashCode();
+            return Value?.GetHashCode() ?? 0;
         }
     }
 }
