@@ -260,7 +260,7 @@ namespace GALVENO.UI.Common.Controls.Tree.Helpers
                 // rebuilt in place becomes one Sync record instead of a delete and an add. The
                 // Sync record takes the parent descriptor of the added side, and its constructor
                 // compares both subtrees to set IsUnchanged.
-                var existingGroupNode = groupedNodes.FirstOrDefault(e => e.RemovedViewModel != null && e.RemovedViewModel.TreeDescriptor.Equals(syncPair.AddedViewModel!.TreeDescriptor));
+                var existingGroupNode = groupedNodes.FirstOrDefault(e => e.RemovedViewModel?.TreeDescriptor != null && e.RemovedViewModel.TreeDescriptor.Equals(syncPair.AddedViewModel!.TreeDescriptor));
                 if (existingGroupNode != default)
                 {
                     groupedNodes.Add(new SyncRecord(syncPair.AddedViewModel, existingGroupNode.RemovedViewModel, syncPair.ParentTreeDescriptor, SyncOperation.Sync));
