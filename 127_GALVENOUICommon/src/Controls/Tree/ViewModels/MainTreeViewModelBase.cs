@@ -317,12 +317,17 @@ public abstract partial class MainTreeViewModelBase : BindableBase, IMainTreeVie
             }
         }
 
-        // Roots are rebuilt in the dictionary's enumeration order of the merged map, not in any
-        // saved sibling order; ApplyUserOrder exists to reapply a captured ordering afterwards.
+        // Roots are rebuilt in the dictionary's enumeration order of the merged map; a captured
+        // user sibling ordering is then reapplied through ApplyUserOrder.
         Nodes.Clear();
         foreach (var rootNode in rootNodes)
         {
             Nodes.Add(rootNode);
+        }
+
+        if (isUserOrdered)
+        {
+            ApplyUserOrder(Nodes, null);
         }
     }
 
