@@ -1,5 +1,5 @@
 // Stands in for what the tree view's drag and drop of the Telerik WPF controls adds for 127's
-// MainTreeView: the drag-initialize handler of an element, the tree's selected container, an item's
+// MainTreeView: the drag-initialize, drag-leave and drop handlers of an element, the tree's selected container, an item's
 // data item and the drag visual's update (there is no drag visual here: it does nothing).
 using System.Collections.Generic;
 using System.Windows;
@@ -19,6 +19,19 @@ namespace Telerik.Windows.DragDrop
 		public static void AddDragInitializeHandler(UIElement element, DragInitializeEventHandler handler, bool handledEventsToo)
 		{
 			Handlers(initialize, element).Add(handler);
+		}
+
+		private static readonly Dictionary<UIElement, List<DragEventHandler>> dragLeave = new Dictionary<UIElement, List<DragEventHandler>>();
+		private static readonly Dictionary<UIElement, List<DragEventHandler>> drop = new Dictionary<UIElement, List<DragEventHandler>>();
+
+		public static void AddDragLeaveHandler(UIElement element, DragEventHandler handler, bool handledEventsToo)
+		{
+			Handlers(dragLeave, element).Add(handler);
+		}
+
+		public static void AddDropHandler(UIElement element, DragEventHandler handler, bool handledEventsToo)
+		{
+			Handlers(drop, element).Add(handler);
 		}
 	}
 }

@@ -27,6 +27,7 @@ namespace GALVENO.UI.Common.Controls.Tree.Views
         /// </summary>
         ObservableCollection<ITreeDescriptor> selectedItems = new ObservableCollection<ITreeDescriptor>();
         INotifyCollectionChanged observedContextMenuItems;
+        bool dragStartedHere;
 
         public MainTreeView()
         {
@@ -62,6 +63,8 @@ namespace GALVENO.UI.Common.Controls.Tree.Views
             DragDropManager.AddDragOverHandler(TreeView, TreeView_OnDragOver, true);
             DragDropManager.AddDragInitializeHandler(TreeView, TreeView_OnDragInitialize, true);
             DragDropManager.AddDragDropCompletedHandler(TreeView, TreeView_OnDragDropCompleted, true);
+            DragDropManager.AddDragLeaveHandler(TreeView, TreeView_OnDragLeave, true);
+            DragDropManager.AddDropHandler(TreeView, TreeView_OnDrop, true);
         }
 
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
@@ -136,8 +139,26 @@ namespace GALVENO.UI.Common.Controls.Tree.Views
             TreeView.Focus();
         }
 
+        private void TreeView_OnDragLeave(object sender, Telerik.Windows.DragDrop.DragEventArgs e)
+        {
+            // Drags started elsewhere never raise the completed handler here.
+            if (!dragStartedHere && DataContext is ISelectionDisabledViewModelBase viewModel)
+            {
+                viewModel.SelectionDisabled = false;
+            }
+        }
+
+        private void TreeView_OnDrop(object sender, Telerik.Windows.DragDrop.DragEventArgs e)
+        {
+            if (!dragStartedHere && DataContext is ISelectionDisabledViewModelBase viewModel)
+            {
+                Dispatcher.BeginInvoke(new Action(() => viewModel.SelectionDisabled = false), DispatcherPriority.ContextIdle);
+            }
+        }
+
         private void TreeView_OnDragDropCompleted(object sender, DragDropCompletedEventArgs e)
         {
+            dragStartedHere = false;
             if (DataContext is ISelectionDisabledViewModelBase viewModel)
             {
                 // Runs at ContextIdle so the tree finishes its own drop handling before selection
@@ -156,6 +177,7 @@ namespace GALVENO.UI.Common.Controls.Tree.Views
 
         private void TreeView_OnDragInitialize(object sender, DragInitializeEventArgs e)
         {
+            dragStartedHere = true;
             if (DataContext is ISelectionDisabledViewModelBase viewModel)
             {
                 if (DataContext is IMainTreeViewModel mainViewModel)
