@@ -23,7 +23,7 @@ namespace GALVENO.UI.Common.Dialogs
 
         public static readonly DependencyProperty ItemIdProperty = DependencyProperty.Register("ItemIdProperty", typeof(string), typeof(DialogCatergoryItem), new UIPropertyMetadata(null));
 
-        public static readonly DependencyProperty ItemStateProperty = DependencyProperty.Register("ItemStateProperty", typeof(bool), typeof(DialogCatergoryItem), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty ItemStateProperty = DependencyProperty.Register("ItemStateProperty", typeof(bool), typeof(DialogCatergoryItem), new UIPropertyMetadata(false));
 
         public UserControl Image
         {
