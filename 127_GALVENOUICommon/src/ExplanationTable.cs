@@ -227,8 +227,9 @@ namespace GALVENO.UI.Common
 		{
 			Section table = new Section();
 			DocumentTable documentTable = GetTable();
-			foreach (var tableRowGroup in tableRowGroupCollection)
+			foreach (var tableRowGroup in tableRowGroupCollection.ToList())
 			{
+				tableRowGroupCollection.Remove(tableRowGroup);
 				documentTable.RowGroups.Add(tableRowGroup);
 			}
 
