@@ -211,7 +211,7 @@ namespace GALVENO.UI.Common
 					{
 						foreach (TableRow tableRow in tableRowGroup.Rows)
 						{
-							if (tableRow.Style.ToString() == "DocumentTableFirstRow")
+							if (tableRow.Style != null && tableRow.Style == tableRow.TryFindResource("DocumentTableFirstRow") as Style)
 							{
 								foreach (TableCell tableCell in tableRow.Cells)
 								{
