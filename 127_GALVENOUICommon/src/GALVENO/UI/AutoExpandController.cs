@@ -103,9 +103,8 @@ namespace GALVENO.UI
             get { return this.activeButtonIndex; }
             set
             {
-                // Bounded by the number of expanders, not by the number of buttons in the active
-                // expander.
-                if (this.expanders.Count <= value) return;
+                // Bounded by the number of buttons in the active expander.
+                if (this.buttons[this.activeExpanderIndex].Count <= value) return;
 
                 this.activeButtonIndex = value;
                 this.SetActiveButton(this.activeButtonIndex);
@@ -387,7 +386,10 @@ namespace GALVENO.UI
                 // No usable button in this expander: the previous indices are restored and the
                 // next expander is scanned from its first button (index -1 + 1 = 0).
                 this.ActiveExpanderIndex = tmpExpanderIndex;
-                this.activeButtonIndex = tmpButtonIndex;
+                if (tmpButtonIndex < this.buttons[tmpExpanderIndex].Count)
+                    this.SetActiveButton(tmpButtonIndex);
+                else
+                    this.activeButtonIndex = tmpButtonIndex;
                 buttonIndex = -1;
             }
         }
@@ -436,7 +438,10 @@ namespace GALVENO.UI
                     }
                 }
                 this.ActiveExpanderIndex = tmpExpanderIndex;
-                this.activeButtonIndex = tmpButtonIndex;
+                if (tmpButtonIndex < this.buttons[tmpExpanderIndex].Count)
+                    this.SetActiveButton(tmpButtonIndex);
+                else
+                    this.activeButtonIndex = tmpButtonIndex;
                 buttonIndex = -1;
             }
         }
@@ -582,9 +587,12 @@ namespace GALVENO.UI
         {
             string expanderName = this.expanders[inx].Name;
             this.SetActiveExpander(expanderName);
-            // Re-selects button 0 after SetActiveExpander, even when auto-selection has already
-            // chosen another button.
-            this.SetActiveButton(0);
+            // Selects button 0 only when no button of this expander is selected and button 0 is
+            // visible and enabled.
+            if (this.activeButtonExpander != inx && this.buttons[inx].Count != 0
+                && this.buttons[inx][0].Visibility == System.Windows.Visibility.Visible
+                && this.buttons[inx][0].IsEnabled)
+                this.SetActiveButton(0);
         }
 
         #endregion
