@@ -141,7 +141,12 @@ namespace GALVENO.UI.Common.HtmlProtocol.Helpers
 		{
 			return new HelperResult(writer =>
 			{
-				// Unlike WriteSimpleTable, there is no null check on DataSource here.
+				// As in WriteSimpleTable, a null DataSource renders nothing.
+				if (table.DataSource == null)
+				{
+					return;
+				}
+
 				object firstItem = table.DataSource.FirstOrDefault();
 
 				if (firstItem == null)
