@@ -19,6 +19,10 @@ namespace GALVENO.UI.Common
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
             IPropDescriptor descriptor = item as IPropDescriptor;
+            if (descriptor == null)
+            {
+                return base.SelectTemplate(item, container);
+            }
             
 
             // Each check compares types for exact equality, so a derived or implementing type does
