@@ -48,7 +48,8 @@ namespace GALVENO.UI.Common
     }
 
     public static readonly DependencyProperty ItemTypeProperty =
-     DependencyProperty.Register("ItemType", typeof(Type), typeof(PropertyListCollectionItem));
+     DependencyProperty.Register("ItemType", typeof(Type), typeof(PropertyListCollectionItem),
+       new PropertyMetadata(null, OnContainerStorageChange));
 
     public Type ItemType
     {
@@ -122,10 +123,11 @@ namespace GALVENO.UI.Common
       var converterNotification = FilterConverter as INotifyPropertyChanged;
       if (converterNotification != null)
       {
-        // A new converter is only subscribed to here. The list reloads when that converter raises
+        // A new converter is subscribed to here. The list also reloads when that converter raises
         // PropertyChanged or the storage changes.
         converterNotification.PropertyChanged += OnFilterUpdated;
       }
+      SetItemsSourceFromContStorage();
     }
 
     private void OnFilterUpdated(object sender, PropertyChangedEventArgs e)
