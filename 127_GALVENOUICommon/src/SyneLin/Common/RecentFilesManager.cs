@@ -50,6 +50,8 @@ namespace SyneLin.Common
 
         private FileSystemWatcher fileWatcher;
 
+        private readonly object syncRoot = new();
+
         /// <summary>
         /// ctor
         /// </summary>
@@ -61,11 +63,13 @@ namespace SyneLin.Common
             myRecentFiles = new RecentFiles();
             ideaLogger.LogDebug($"RecentFilesManager");
 
+            Directory.CreateDirectory(dir);
+
             // The file is opened exclusively so another running instance cannot read or write it
             // halfway through.
-            using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
+            try
             {
-                try
+                using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
                 {
                     // Anything shorter than two bytes cannot hold the header, so it is overwritten
                     // with the current, normally empty, list.
@@ -96,10 +100,10 @@ namespace SyneLin.Common
                         }
                     }
                 }
-                catch (Exception ex)
-                {
-                    ideaLogger.LogWarning("Failed to initialize the recent file", ex);
-                }
+            }
+            catch (Exception ex)
+            {
+                ideaLogger.LogWarning("Failed to initialize the recent file", ex);
             }
 
             // The watcher starts only after the initial read and repair, so this instance's own
@@ -117,39 +121,42 @@ namespace SyneLin.Common
         public void AddRecord(string fileName, string type)
         {
             ideaLogger.LogDebug($"AddRecord {fileName}");
-            //find record with same name and replace it
-            RecentFileRecord rf = myRecentFiles.Files.FirstOrDefault(rf => rf.FileName != null && rf.FileName.Equals(fileName));
-
-            // Index stays 0 when the name is new. An existing name already at the top returns
-            // early, leaving the file unchanged.
-            int index = 0;
-            if (rf != null)
+            lock (syncRoot)
             {
-                index = myRecentFiles.Files.IndexOf(rf);
-                if (index == 0)
+                //find record with same name and replace it
+                RecentFileRecord rf = myRecentFiles.Files.FirstOrDefault(rf => rf.FileName != null && rf.FileName.Equals(fileName));
+
+                // Index stays 0 when the name is new. An existing name already at the top returns
+                // early, leaving the file unchanged.
+                int index = 0;
+                if (rf != null)
                 {
-                    return;
+                    index = myRecentFiles.Files.IndexOf(rf);
+                    if (index == 0)
+                    {
+                        return;
+                    }
                 }
-            }
 
-            if (index > 0)
-            {
-                myRecentFiles.Files.RemoveAt(index);
-            }
+                if (index > 0)
+                {
+                    myRecentFiles.Files.RemoveAt(index);
+                }
 
-            myRecentFiles.Files.Insert(0, new RecentFileRecord { FileName = fileName, Type = type });
-            // With at most ten entries before the insert, only one can be over the limit. Removing
-            // index 10 drops the oldest.
-            if (myRecentFiles.Files.Count > MaxRecentFilesCount)
-            {
-                myRecentFiles.Files.RemoveAt(MaxRecentFilesCount);
-            }
+                myRecentFiles.Files.Insert(0, new RecentFileRecord { FileName = fileName, Type = type });
+                // With at most ten entries before the insert, only one can be over the limit. Removing
+                // index 10 drops the oldest.
+                if (myRecentFiles.Files.Count > MaxRecentFilesCount)
+                {
+                    myRecentFiles.Files.RemoveAt(MaxRecentFilesCount);
+                }
 
-            // Every change is written to disk at once so other instances see it through their
-            // watchers.
-            using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
-            {
-                WriteRecentFiles(fileStream);
+                // Every change is written to disk at once so other instances see it through their
+                // watchers.
+                using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
+                {
+                    WriteRecentFiles(fileStream);
+                }
             }
         }
 
@@ -158,11 +165,14 @@ namespace SyneLin.Common
             ideaLogger.LogDebug($"RemoveRecord '{rfr?.FileName}'");
             // Nothing is written when the record is not in the list. Removal matches the record by
             // its reference.
-            if (myRecentFiles.Files.Remove(rfr))
+            lock (syncRoot)
             {
-                using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
+                if (myRecentFiles.Files.Remove(rfr))
                 {
-                    WriteRecentFiles(fileStream);
+                    using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
+                    {
+                        WriteRecentFiles(fileStream);
+                    }
                 }
             }
         }
@@ -183,9 +193,14 @@ namespace SyneLin.Common
             ideaLogger.LogDebug($"NotifyRecentFilesChange");
             try
             {
-                using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
+                lock (syncRoot)
                 {
-                    myRecentFiles.Read(fileStream);
+                    RecentFiles loaded = new RecentFiles();
+                    using (ExclusiveFileStream fileStream = new(recentFilesFileName, FileMode.OpenOrCreate, FileOptions.None))
+                    {
+                        loaded.Read(fileStream);
+                    }
+                    myRecentFiles = loaded;
                 }
             }
             catch
