@@ -627,9 +627,12 @@ namespace SyneLin.Common
 					xmlSection = RoamingSettingsXML.CreateElement(section);
 					RoamingSettingsXML.SelectSingleNode(ROOT).AppendChild(xmlSection);
 				}
-				xmlNode = RoamingSettingsXML.CreateElement(propVal.Name);
-				xmlNode.InnerText = propVal.SerializedValue.ToString(); 
-				xmlSection.AppendChild(xmlNode);                    // create a new node
+				if (propVal.SerializedValue != null)
+				{
+					xmlNode = RoamingSettingsXML.CreateElement(propVal.Name);
+					xmlNode.InnerText = propVal.SerializedValue.ToString(); 
+					xmlSection.AppendChild(xmlNode);                    // create a new node
+				}
 				return;
 
 			}
@@ -640,8 +643,7 @@ namespace SyneLin.Common
 				SettingsXML.SelectSingleNode(ROOT).AppendChild(xmlSection);
 			}
 
-			// Only local settings skip null values; a roaming setting with a null serialized value
-			// throws on ToString.
+			// Null serialized values are skipped, as for roaming settings; no node is created.
 			if (propVal.SerializedValue != null)
 			{
 				xmlNode = SettingsXML.CreateElement(propVal.Name);
