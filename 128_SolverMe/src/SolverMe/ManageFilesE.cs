@@ -395,7 +395,12 @@ namespace SolverMe
 
                         // Deletes the example folder recursively. The copies below recreate its
                         // directories with CreateDirectory.
-                        Directory.Delete(fDSrc, true);
+                        if (outFileFromSolverM.Count == 0) {
+                            continue;
+                        }
+                        if (Directory.Exists(fDSrc)) {
+                            Directory.Delete(fDSrc, true);
+                        }
 
                         string fDW = Path.Combine(fWD, fDA);
                         if (Directory.Exists(fDW)) {
