@@ -36,6 +36,7 @@ namespace SolverMe {
                 p.StartInfo.RedirectStandardOutput = true;
                 p.StartInfo.UseShellExecute = false;
                 p.Start();
+                p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
 
                 SolverMc.AnalysesInfo.AnInfo anInfo;
@@ -65,6 +66,6 @@ namespace SolverMe {
         /// Quotes every token and pads it with spaces, so paths containing spaces stay as single
         /// arguments.
         /// </summary>
-        private static string Parameter(string input) => " " + @"""" + input + @"""" + " ";
+        private static string Parameter(string input) => " " + @"""" + input + new string('\\', input.Length - input.TrimEnd('\\').Length) + @"""" + " ";
     }
 }
