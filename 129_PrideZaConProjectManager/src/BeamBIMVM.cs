@@ -113,6 +113,10 @@ namespace PrideZa.ConProjectManager
 						}
 					}
 				}
+				else if (myConnData != null)
+				{
+					name = myConnData.Header.Name;
+				}
 
 				if (myConnData != null)
 				{
@@ -463,10 +467,13 @@ namespace PrideZa.ConProjectManager
 			get
 			{
 				List<SelectedItem> members = new List<SelectedItem>();
-				// This needs a loaded selection project. A new list is built on every read.
-				foreach (Selectionidentificator element in this.selectionProject.SelectionDescriptorSerializable.Beams)
+				// Without a loaded selection project the list is empty. A new list is built on every read.
+				if (this.selectionProject != null)
 				{
-					members.Add(new SelectedItem(element.Id, element.Handle));
+					foreach (Selectionidentificator element in this.selectionProject.SelectionDescriptorSerializable.Beams)
+					{
+						members.Add(new SelectedItem(element.Id, element.Handle));
+					}
 				}
 				return members;
 			}
@@ -485,18 +492,24 @@ namespace PrideZa.ConProjectManager
 			}
 			set
 			{
-				// Renaming needs both selectionProject and myConnData to be loaded.
+				// Renaming updates selectionProject and myConnData only when they are loaded.
 				if (name != value)
 				{
 					name = value;
-					selectionProject.Description = value;
-					myConnData.Header.Name = name;
-					// The data file is rewritten before compressing, so the repacked archive
-					// contains the new header name. The temp folder is packed back over the
-					// original project file.
-					DataSerializer<ConDataContract>.WriteXML(chkFileC, con);
-					ProjectCompressor pc = new ProjectCompressor();
-					pc.Compress(projTempDir, fileName, "-t7z", false);
+					if (selectionProject != null)
+					{
+						selectionProject.Description = value;
+					}
+					if (myConnData != null)
+					{
+						myConnData.Header.Name = name;
+						// The data file is rewritten before compressing, so the repacked archive
+						// contains the new header name. The temp folder is packed back over the
+						// original project file.
+						DataSerializer<ConDataContract>.WriteXML(chkFileC, con);
+						ProjectCompressor pc = new ProjectCompressor();
+						pc.Compress(projTempDir, fileName, "-t7z", false);
+					}
 
 					RaisePropertyChanged("Name");
 				}

@@ -88,6 +88,10 @@ public class ConnectionVMnoSM : BindableBase, IConnectionVM, IDisposable
                     name = myConnData.Header.Name;
                 }
             }
+            else if (myConnData != null)
+            {
+                name = myConnData.Header.Name;
+            }
 
             // myConnData stays null when extraction fails, the file is not ".ideacon" or it holds
             // no connections. Then only Date is set.
