@@ -101,6 +101,7 @@ namespace PrideZa.ConProjectManager
 
 					// Local last-write time of the archive, formatted with the current culture.
 					this.Date = File.GetLastWriteTime(this.FileName).ToString();
+					myResults.Clear();
 
 					// Results are read only when both the summary XML and the ".Archiv" file next
 					// to the project exist. Otherwise the joint counts as not checked.
