@@ -503,16 +503,20 @@ namespace PrideZa.ConProjectManager
 				if (this.name != value)
 				{
 					this.name = value;
-					selectionProject.Description = value;
-					myConnData.Header.Name = this.name;
-					// myConnData is the first entry of con.Connections, so the header change above
-					// is saved by writing con.
-					DataSerializer<ConModeler.Data.ConDataContract>.WriteXML(chkFileC, this.con);
+					if (selectionProject != null)
+						selectionProject.Description = value;
+					if (myConnData != null)
+					{
+						myConnData.Header.Name = this.name;
+						// myConnData is the first entry of con.Connections, so the header change above
+						// is saved by writing con.
+						DataSerializer<ConModeler.Data.ConDataContract>.WriteXML(chkFileC, this.con);
 
-					ProjectCompressor CSCompress = new ProjectCompressor();
-					// Runs after the data file is written, so the repacked 7z archive at fileName
-					// carries the new name. Every rename repacks the whole temp directory.
-					CSCompress.Compress(projTempDir, fileName, "-t7z", false);
+						ProjectCompressor CSCompress = new ProjectCompressor();
+						// Runs after the data file is written, so the repacked 7z archive at fileName
+						// carries the new name. Every rename repacks the whole temp directory.
+						CSCompress.Compress(projTempDir, fileName, "-t7z", false);
+					}
 
 					this.RaisePropertyChanged("Name");
 				}

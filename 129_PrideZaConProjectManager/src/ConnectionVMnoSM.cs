@@ -63,6 +63,7 @@ public class ConnectionVMnoSM : BindableBase, IConnectionVM, IDisposable
     /// </summary>
     public void UpdateVM()
     {
+        myResults.Clear();
         try
         {
             extrensionFileName = Path.GetExtension(FileName).ToLower();
@@ -433,8 +434,8 @@ public class ConnectionVMnoSM : BindableBase, IConnectionVM, IDisposable
     /// <summary>
     /// A rename updates the selection description and the header, then writes the data XML into the
     /// temp folder and recompresses that folder over the project file. The XML must be written
-    /// before compressing or the archive keeps the old name. Expects selectionProject and
-    /// myConnData to be loaded.
+    /// before compressing or the archive keeps the old name. Parts that were not loaded
+    /// (selectionProject or myConnData) are skipped.
     /// </summary>
     public string Name
     {
@@ -448,12 +449,19 @@ public class ConnectionVMnoSM : BindableBase, IConnectionVM, IDisposable
             if (name != value)
             {
                 name = value;
-                selectionProject.Description = value;
-                myConnData.Header.Name = name;
-                DataSerializer<ConDataContract>.WriteXML(chkFileC, con);
+                if (selectionProject != null)
+                {
+                    selectionProject.Description = value;
+                }
 
-                var compressor = new ProjectCompressor();
-                compressor.Compress(projTempDir, fileName, "-t7z", false);
+                if (myConnData != null)
+                {
+                    myConnData.Header.Name = name;
+                    DataSerializer<ConDataContract>.WriteXML(chkFileC, con);
+
+                    var compressor = new ProjectCompressor();
+                    compressor.Compress(projTempDir, fileName, "-t7z", false);
+                }
 
                 RaisePropertyChanged("Name");
             }
