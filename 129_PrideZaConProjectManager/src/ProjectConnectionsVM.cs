@@ -261,7 +261,7 @@ namespace PrideZa.ConProjectManager
 				if (countryCode == CountryCode.UNDEFINED)
 					countryCode = CountryCode.EC_EN;
 
-				projectInfo = ProjectInfoTools.Create(projectLocationInfo, CountryCode.EC_EN, OriginType.Created, SourceAppType.IDEA_Beam, "BEAM", null, NationalAnnexCode.UNDEFINED);
+				projectInfo = ProjectInfoTools.Create(projectLocationInfo, countryCode, OriginType.Created, SourceAppType.IDEA_Beam, "BEAM", null, NationalAnnexCode.UNDEFINED);
 			}
 
 			IIdeaProject idProject = new IdeaProject(mprl);
@@ -792,6 +792,8 @@ namespace PrideZa.ConProjectManager
 
 		void DeleteIdeaSubStructure(IConnectionVM selectedItem)
 		{
+			if (!this.VerifyConnection(selectedItem))
+				return;
 			var observableContainer = this.callerManager.IdeaProject.ServiceInputParam.StructuralModel.ContainerStorage.GetContainer<GALVENO.StructModel.Structure.ISubStructure>();
 			observableContainer.Remove(selectedItem.Id);
 
@@ -807,6 +809,8 @@ namespace PrideZa.ConProjectManager
 
 		void DeleteAlnoRixPoint(IConnectionVM selectedItem)
 		{
+			if (!this.VerifyConnection(selectedItem))
+				return;
 			var observableContainer = this.callerManager.IdeaProject.ServiceInputParam.StructuralModel.ContainerStorage.GetContainer<GALVENO.StructModel.Structure.IConnectionPoint>();
 			observableContainer.Remove(selectedItem.ModelItem as GALVENO.StructModel.Structure.IConnectionPoint);
 
@@ -1389,7 +1393,7 @@ namespace PrideZa.ConProjectManager
 		//zmena nastala v adresari pro spojeni -> aktualizace informaci 
 		private void NotifyConnectionsChanged(object sender, FileSystemEventArgs arg)
 		{
-			InitAsync();
+			PrideZa.AppErrorHandler.BeginInvokeExceptionHandler.BeginInvokeWithExceptionLogging(Application.Current.Dispatcher, "Connections changed", () => InitAsync(), DispatcherPriority.Background);
 		}
 		#endregion
 
