@@ -609,6 +609,7 @@ namespace PrideZa.ConProjectManager
                     this.NewObject(1);
                     break;
                 case "CISC":
+                case "CSA":
                     this.NewObject(2);
                     break;
                 case "SIA":
@@ -621,7 +622,14 @@ namespace PrideZa.ConProjectManager
                     this.NewObject(5);
                     break;
                 case "CHN":
+                case "GB":
                     this.NewObject(6);
+                    break;
+                case "IS":
+                    this.NewObject(7);
+                    break;
+                case "HKG":
+                    this.NewObject(8);
                     break;
             }
         }
@@ -639,6 +647,10 @@ namespace PrideZa.ConProjectManager
                     this.NewObject(designCode);
                     break;
                 case "OpenConnection":
+                    if (!VerifyConnection(this.SelectedItem))
+                    {
+                        return;
+                    }
                     // OpenAlnoRix blocks until the external application exits, so the
                     // reload below reads the file as it was saved there.
                     this.OpenAlnoRix(this.SelectedItem);
@@ -690,6 +702,11 @@ namespace PrideZa.ConProjectManager
                     break;
                 case "ReInputConnection":
                     {
+                        if (!VerifyConnection(this.SelectedItem))
+                        {
+                            return;
+                        }
+
                         Task.Delay(150).WaitOnNonUiThread();
 
                         // Clears the host highlight before the parts are read again.
@@ -740,6 +757,11 @@ namespace PrideZa.ConProjectManager
                     }
                 case "CalculateItem":
                     {
+                        if (!VerifyConnection(this.SelectedItem))
+                        {
+                            return;
+                        }
+
                         this.RecalculateSelectedConnection(() =>
                         {
                             this.SelectedItem.Dispose();
