@@ -153,6 +153,8 @@ namespace PrideZa.ConProjectManager
                 List<SelectedItem> ret = new List<SelectedItem>();
                 foreach (GALVENO.StructModel.Structure.IDesignMemberInSubStructure memb in this.sMember.Geometry.RealMembers)
                 {
+                    if (memb.DesignMember == null)
+                        continue;
                     foreach (IModelItem modelItem in memb.DesignMember.Members)
                     {
                         ret.Add(new SelectedItem(modelItem.Id, modelItem.Name));
