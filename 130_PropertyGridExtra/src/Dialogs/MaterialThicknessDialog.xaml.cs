@@ -108,13 +108,14 @@ namespace PropertyGrid.Extra.Dialogs
 		private void Plus_Click(object sender, RoutedEventArgs e)
 		{
 			// Appends when there is no selection or the last row is selected. Closing an
-			// open-ended last row reads the row before it, so at least two rows are needed.
+			// open-ended last row ends it at the row before it, or at its own start when it is
+			// the only row.
 			if (temp.SelectedIndex == DataSource.Count - 1 || temp.SelectedIndex == - 1) // append new element to the end
 			{
 				MaterialStrengthInternal lastItem = DataSource.Last();
 				if (lastItem.MaxThickness == Double.PositiveInfinity)
 				{
-					lastItem.MaxThickness = DataSource[DataSource.Count - 2].MaxThickness;
+					lastItem.MaxThickness = DataSource.Count < 2 ? lastItem.BeforeThickness : DataSource[DataSource.Count - 2].MaxThickness;
 				}
 				// The new row copies the strengths, starts at the last row's maximum and stays
 				// open-ended.
