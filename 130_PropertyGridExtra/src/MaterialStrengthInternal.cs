@@ -58,7 +58,7 @@ namespace PropertyGrid.Extra
 			{
 				maxThicknessWrapper = value;
 				double v;
-				if (double.TryParse(maxThicknessWrapper.Replace(',', '.'), out v))
+				if (double.TryParse(maxThicknessWrapper.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
 				{
 					MaxThickness = v;
 				}
