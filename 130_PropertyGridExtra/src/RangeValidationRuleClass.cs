@@ -49,7 +49,7 @@ namespace PropertyGrid.Extra
         {
             double num;
 
-            if (double.TryParse(value.ToString().Replace(',', '.'), out num))
+            if (double.TryParse(value.ToString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
             {
                 var BeforeThickness = RangeProperty.BeforeThickness;
                 var NextItemMaxThickness = RangeProperty.NextItemMaxThickness;
