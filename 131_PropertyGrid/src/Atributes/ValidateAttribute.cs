@@ -17,9 +17,9 @@ namespace PropertyGrid.Atributes
         /// </summary>
         public ValidateAttribute(object minValue, object value, object maxValue, [Localizable(false)] string errorMessage, Type type)
         {
-            if (type is not IPredefinedValidator)
+            if (!typeof(IValidationClass).IsAssignableFrom(type))
             {
-                throw new ArgumentException("Validator is not IPredefinedValidator! This is not possible!");
+                throw new ArgumentException("Validator is not IValidationClass! This is not possible!");
             }
 
             // The type needs a public parameterless constructor and must implement
