@@ -49,7 +49,10 @@ namespace PropertyGrid.Behaviour
             {
                 // Clearing first stops old runs from staying in front of the new ones.
                 textBlock.Inlines.Clear();
-                textBlock.Inlines.AddRange((IEnumerable)e.NewValue);
+                if (e.NewValue is IEnumerable newInlines)
+                {
+                    textBlock.Inlines.AddRange(newInlines);
+                }
             }
         }
     }
