@@ -13,6 +13,8 @@ namespace PropertyGrid.Convertors
     {
         private IValueConverter valueConverter;
 
+        private object converterParameter;
+
         public object Convert(object[] value, Type targetType, object parameter, CultureInfo culture)
         {
             if (value[2] == null)
@@ -23,6 +25,7 @@ namespace PropertyGrid.Convertors
             // Cached for ConvertBack, which therefore uses the converter from the latest Convert
             // call.
             this.valueConverter = value[2] as IValueConverter;
+            this.converterParameter = value[3];
 
             if (value[3] != null)
             {
@@ -42,9 +45,9 @@ namespace PropertyGrid.Convertors
                 return null;
             }
 
-            if (targetType[3] != null)
+            if (this.converterParameter != null)
             {
-                return new[] { this.valueConverter.ConvertBack(value, targetType[1], targetType[3], culture) };
+                return new[] { this.valueConverter.ConvertBack(value, targetType[1], this.converterParameter, culture) };
             }
 
             return new[] { this.valueConverter.ConvertBack(value, targetType[1], "default", culture) };
