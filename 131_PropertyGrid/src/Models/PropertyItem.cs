@@ -29,6 +29,8 @@ namespace PropertyGrid.Models
         private PropertyInfo findInConnectionModel;
         [NonSerialized]
         private PropertyInfo findInModel;
+        [NonSerialized]
+        private object findInConnectionContext;
 
         ValidateAttribute[] validators;
 
@@ -177,7 +179,7 @@ namespace PropertyGrid.Models
 
                 if (findInConnectionModel != null)
                 {
-                    _value = findInConnectionModel.GetValue(ConnectionModel, null);
+                    _value = findInConnectionModel.GetValue(findInConnectionContext, null);
                 }
                 // When both paths are set, the model value read second overwrites the
                 // connection-model value.
@@ -622,8 +624,10 @@ namespace PropertyGrid.Models
             if (inConModelAttribute != null && ConnectionModel != null)
             {
                 findInConnectionModel = GetPropertyInfo(ConnectionModel, inConModelAttribute.InConModel, out var context) ?? throw new Exception("Property v Connection Modelu z InConModel atributu nebyla nalezena. Properta nenalezana: " + inConModelAttribute.InConModel);
+                findInConnectionContext = context;
                 OnPropertyChanged(nameof(InternalValue));
-                Context = context;
+                if (findInModel == null)
+                    Context = context;
             }
 
             if (hideIfNullOrEmptyAttribute != null)
@@ -735,7 +739,7 @@ namespace PropertyGrid.Models
                                 }
                                 else
                                 {
-                                    Visibility = (cbItem.CheckedValue == cbItem.InternalValue) ? Visibility.Collapsed : Visibility.Visible;
+                                    Visibility = Equals(cbItem.CheckedValue, cbItem.InternalValue) ? Visibility.Collapsed : Visibility.Visible;
                                 }
                             }
                             else
@@ -746,7 +750,7 @@ namespace PropertyGrid.Models
                                 }
                                 else
                                 {
-                                    Visibility = (cbItem.CheckedValue == cbItem.InternalValue) ? Visibility.Visible : Visibility.Collapsed;
+                                    Visibility = Equals(cbItem.CheckedValue, cbItem.InternalValue) ? Visibility.Visible : Visibility.Collapsed;
                                 }
                             }
 
