@@ -40,7 +40,7 @@ namespace PropertyGrid.Models.PropertyItemModels
                 if (CheckedValue == null)
                     value = (bool)InternalValue;
                 else
-                    value = InternalValue == CheckedValue;
+                    value = Equals(InternalValue, CheckedValue);
 
                     // Reading IsChecked has a side effect: it pushes visibility to every dependent
                     // row, hiding inverted ones when checked and showing them when unchecked, then
@@ -59,7 +59,7 @@ namespace PropertyGrid.Models.PropertyItemModels
             }
             set
             {
-                InternalValue = value;
+                InternalValue = (value && CheckedValue != null) ? CheckedValue : (object)value;
                 OnPropertyChanged(nameof(InternalValue));
                 OnPropertyChanged(nameof(IsChecked));
             }
