@@ -98,7 +98,7 @@ namespace PropertyGrid.Models.PropertyItemModels
 
                 // Items are matched by Equals on their InternalValue; with duplicates the first
                 // one wins, and a value that matches nothing clears the selection.
-                IdeaComboItem selected = (IdeaComboItem)ItemSource.Where(x => ((IdeaComboItem)x).InternalValue.Equals(value)).FirstOrDefault();
+                IdeaComboItem selected = (IdeaComboItem)ItemSource.Where(x => object.Equals(((IdeaComboItem)x).InternalValue, value)).FirstOrDefault();
 
                 prevItem?.Selected(false);
                 SetValue(SelectedItemProperty, selected);
