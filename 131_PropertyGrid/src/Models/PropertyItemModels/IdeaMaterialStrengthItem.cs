@@ -37,7 +37,7 @@ namespace PropertyGrid.Models.PropertyItemModels
             // Converting 0.0 with "signOnly" supplies the unit text for the bracket, so "t"
             // becomes e.g. "t [mm]". The headers keep the unit that is current when the item is
             // built.
-            this.ThicknessHeader = thicknessHeader + " [" + IdeaUnitTextBoxItem.ConvertToUpperUnits(((IValueConverter)Activator.CreateInstance(UnitData.GetTypeConverter(TypeUnit.Length))).Convert(0.0, typeof(string), "signOnly", null).ToString()) + "]";
+            this.ThicknessHeader = thicknessHeader + " [" + IdeaUnitTextBoxItem.ConvertToUpperUnits(((IValueConverter)Activator.CreateInstance(UnitData.GetTypeConverter(TypeUnit.Thickness))).Convert(0.0, typeof(string), "signOnly", null).ToString()) + "]";
 
             this.FyHeader = fyHeader + " [" + IdeaUnitTextBoxItem.ConvertToUpperUnits(((IValueConverter)Activator.CreateInstance(UnitData.GetTypeConverter(TypeUnit.Stress))).Convert(0.0, typeof(string), "signOnly", null).ToString()) + "]";
             this.FuHeader = fuHeader + " [" + IdeaUnitTextBoxItem.ConvertToUpperUnits(((IValueConverter)Activator.CreateInstance(UnitData.GetTypeConverter(TypeUnit.Stress))).Convert(0.0, typeof(string), "signOnly", null).ToString()) + "]";
