@@ -34,12 +34,12 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
     public static readonly DependencyProperty IsReadOnlyProperty;
 
     /// <summary>
-    /// These flags are static and shared by every grid instance, so a change on one grid is visible
-    /// to all of them.
+    /// These flags belong to each grid instance, so a change on one grid is not visible to the
+    /// others.
     /// </summary>
-    private static bool dataModelChanged;
+    private bool dataModelChanged;
 
-    private static bool descriptionChanged;
+    private bool descriptionChanged;
 
     /// <summary>
     /// The DataModel and Description callbacks raise their flag before calling Init, while
@@ -88,8 +88,6 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
             typeof(bool),
             typeof(UIPropertyGrid),
             new PropertyMetadata(false));
-        UIPropertyGrid.dataModelChanged = false;
-        UIPropertyGrid.descriptionChanged = false;
         // Lets a theme style keyed on this type apply.
         FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(UIPropertyGrid),
             new FrameworkPropertyMetadata(typeof(UIPropertyGrid)));
@@ -226,7 +224,7 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
         if (OldDataModel != null && OldDataModel.GetType().FullName != "System.Object" && Description != null
             && Description.GetType().FullName != "System.Object" && DataModel != null
             && DataModel.GetType().FullName != "System.Object"
-            && (UIPropertyGrid.dataModelChanged || UIPropertyGrid.descriptionChanged) && EditingMode)
+            && (dataModelChanged || descriptionChanged) && EditingMode)
         {
             Type oldType = OldDataModel.GetType();
             Type newType = DataModel.GetType();
@@ -237,10 +235,10 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
             int newId = (int)newIdProperty.GetValue(DataModel, null);
             if (oldType == newType && oldId == newId)
             {
-                if (UIPropertyGrid.descriptionChanged || UIPropertyGrid.dataModelChanged)
+                if (descriptionChanged || dataModelChanged)
                 {
-                    UIPropertyGrid.descriptionChanged = false;
-                    UIPropertyGrid.dataModelChanged = false;
+                    descriptionChanged = false;
+                    dataModelChanged = false;
                 }
 
                 SetReadOnly(IsReadOnly);
@@ -262,18 +260,10 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
             return;
         }
 
-        // Rows are built only when both flags are set. If only one is set, the grid is left empty
-        // and the flags are left as they are.
-        if (UIPropertyGrid.descriptionChanged && UIPropertyGrid.dataModelChanged)
-        {
-            UIPropertyGrid.descriptionChanged = false;
-            UIPropertyGrid.dataModelChanged = false;
-            OldDataModel = DataModel;
-        }
-        else
-        {
-            return;
-        }
+        // Rows are rebuilt whenever both are present, and the flags are reset.
+        descriptionChanged = false;
+        dataModelChanged = false;
+        OldDataModel = DataModel;
 
         IOrderedEnumerable<FieldInfo> orderedEnumerable;
         // Without BaseLastAttribute, fields of base classes come first. With it, the GetFields
@@ -388,13 +378,21 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
     private static void StaticInitData(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
         // The flag must be set before Init, which reads it.
-        UIPropertyGrid.dataModelChanged = true;
+        if (d is UIPropertyGrid grid)
+        {
+            grid.dataModelChanged = true;
+        }
+
         StaticInit(d, e);
     }
 
     private static void StaticInitDesc(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        UIPropertyGrid.descriptionChanged = true;
+        if (d is UIPropertyGrid grid)
+        {
+            grid.descriptionChanged = true;
+        }
+
         StaticInit(d, e);
     }
 
@@ -436,7 +434,7 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
         foreach (PropertyInfo propertyInfo in properties)
         {
             if (modelType.GetProperty(propertyInfo.Name, BindingFlags.Instance | BindingFlags.Public) == null
-                || modelType.ReflectedType != propertyInfo.ReflectedType)
+                || modelType.GetProperty(propertyInfo.Name, BindingFlags.Instance | BindingFlags.Public).PropertyType != propertyInfo.PropertyType)
             {
                 return null;
             }
@@ -472,14 +470,14 @@ public class UIPropertyGrid : ItemsControl, IItem, INotifyPropertyChanged, IDisp
     }
 
     /// <summary>
-    /// Requires SubContent to be non-null, which it is only after Init has run.
+    /// SubContent is null until Init has run; then there are no items to dispose.
     /// </summary>
     protected virtual void Dispose(bool disposing)
     {
         if (disposing)
         {
             SplitterOnGridCellBehaviour.ClearKnownCells();
-            foreach (IItem subItem in SubContent)
+            foreach (IItem subItem in SubContent ?? new List<IItem>())
             {
                 subItem.Dispose();
             }
