@@ -108,7 +108,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 									// positions.
 									if (bar.IsBundle)
 									{
-										xtext = xtext + "bundle add" + '\t';
+										xtext = xtext + '\t' + "bundle add" + '\t';
 										xtext = xtext + (string)glc.Convert(bar.BundleOffset, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 										xtext = xtext + (string)ac.Convert(bar.BundleStartAngle, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 										xtext = xtext + (string)ac.Convert(bar.BundleEndAngle, typeof(double), null, CultureInfo.CurrentCulture);
@@ -171,10 +171,9 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 							xtext = xtext + "diameter" + '\t';
 							xtext = xtext + (string)plc.Convert(sh.Diameter, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
 							xtext = xtext + (string)plc.Convert(sh.DiameterOfMandrel, typeof(double), null, CultureInfo.CurrentCulture) + '\t';
-							xtext = xtext + (sh.IsPolyline ? "polyline" : "arc");
-							// The 2D stirrup angle is passed through the coefficient converter,
-							// not the angle converter, so it is not rescaled as an angle.
-							xtext = xtext + (string)cc.Convert(this.GetAngle2D(sh), typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
+							xtext = xtext + (sh.IsPolyline ? "polyline" : "arc") + '\t';
+							// The 2D stirrup angle is passed through the angle converter.
+							xtext = xtext + (string)ac.Convert(this.GetAngle2D(sh), typeof(double), null, CultureInfo.CurrentCulture) + Environment.NewLine;
 							xtext = xtext + "circumferential regions:" + Environment.NewLine;
 							xtext = xtext + "stirrup points:" + Environment.NewLine;
 
@@ -215,12 +214,12 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 												{
 													dividen++;
 												}
-												// The parameter step is the inverse cube of the
-												// divisions: 3 divisions give a step of 1/27, so 26
+												// The parameter step is the inverse of the
+												// divisions: 3 divisions give a step of 1/3, so 2
 												// interior points are written. An arc shorter than 5
 												// mm gives 0 divisions and an infinite step, so no
 												// arc points are written.
-												double delta = 1.0 / System.Math.Pow(dividen, 3);
+												double delta = 1.0 / dividen;
 												// Only interior points are written; the arc's end
 												// point at parameter 1 is not written here.
 												for (double param = delta; FloatExtensions.LT(param, 1d, 1e-10); param = param + delta)

@@ -183,7 +183,7 @@ namespace Tests.GALVENOServicesConcreteReinforce
 				"reinforcement: linear reinforcement defined" + NL +
 				"3\t16.00\t-100.00\t50.00\t100.00\t50.00" + NL +
 				"new bar\t20.00\t-100.00\t-200.00" + NL +
-				"new bar\t20.00\t100.00\t-200.00bundle add\t25.00\t30.00\t90.00" + NL +
+				"new bar\t20.00\t100.00\t-200.00\tbundle add\t25.00\t30.00\t90.00" + NL +
 				"end of linear reinforcement" + NL +
 				"end of reinforced section data", text);
 		}
