@@ -92,13 +92,13 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 		/// <returns>Success/Success.</returns>
 		public override bool CreateTendonDuctLayer()
 		{
-			// Each layer is marked committed after its call, whatever that call returned. An empty
+			// Each layer is marked committed only when its call succeeds. An empty
 			// layer list gives true.
 			List<bool> isProcessed = new List<bool>(this.Layers.Count);
 			foreach (var layer in this.Layers)
 			{
 				bool res = layer.CreateTendonDuctLayer(this.CurSection, this.WorkingComposite);
-				layer.IsDataCommited = true;
+				layer.IsDataCommited = res;
 				isProcessed.Add(layer.IsDataCommited);
 			}
 
