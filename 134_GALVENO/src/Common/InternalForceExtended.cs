@@ -29,11 +29,14 @@ namespace GALVENO.Common
         }
 
         public InternalForceExtended(CombinationType combiType)
-        {}
+        {
+            CombiType = combiType;
+        }
 
         public InternalForceExtended(CombinationType combiType, double n)
             : base(n)
         {
+            CombiType = combiType;
             this.N = n;
         }
 
@@ -43,6 +46,7 @@ namespace GALVENO.Common
             this.N = n;
             this.My = my;
             this.Mz = mz;
+            CombiType = combiType;
         }
     }
 }
