@@ -238,8 +238,8 @@ namespace GALVENO.Common
         /// <param name="direction">Line direction.</param>
         public void GetNeutralAxis(out IdaComPoint2D point, out IdaComVector2D direction)
         {
-            point = new IdaComPoint2D(this.EpsX / this.EpsY, this.EpsX / this.EpsZ);
-            direction = new IdaComVector2D(this.EpsZ, this.EpsY);
+            point = new IdaComPoint2D(-this.EpsX * this.EpsY / (Gradient * Gradient), -this.EpsX * this.EpsZ / (Gradient * Gradient));
+            direction = new IdaComVector2D(this.EpsZ, -this.EpsY);
         }
 
 
