@@ -22,6 +22,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations
                 case (TypeSLSCrackWidthCheckGroupe.CrackWidthCalculationGroupe):
                 case (TypeSLSCrackWidthCheckGroupe.DecompressionCalculationGroupe):
                 case (TypeSLSCrackWidthCheckGroupe.TendonLimitationOfSigmaGroupe):
+                case (TypeSLSCrackWidthCheckGroupe.ReinforcementLimitationOfTensileStrengthGroupe):
                     return false;
                 case (TypeSLSCrackWidthCheckGroupe.ConcreteLimitationOfTensileStrengthGroupe):
                 case (TypeSLSCrackWidthCheckGroupe.ConcreteLimitationTensileStrainGroupe):                
@@ -44,6 +45,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations
                 case (TypeSLSCrackWidthCheck.CrackWidthCalculation):
                 case (TypeSLSCrackWidthCheck.DecompressionCalculation):
                 case (TypeSLSCrackWidthCheck.TendonLimitationOfSigma):
+                case (TypeSLSCrackWidthCheck.ReinforcementTensileStrength):
                     return false;
                 case (TypeSLSCrackWidthCheck.ConcreteLimitationOfTensileStrengthNoTendons):
                 case (TypeSLSCrackWidthCheck.ConcreteLimitationOfTensileStrengthWithTendons):
