@@ -227,7 +227,7 @@ namespace GALVENO.Services.Setup.Concrete.Ec2
 
 	public override XElement WriteXElement(String customName = null)
 	{
-		var source = base.WriteXElement();
+		var source = base.WriteXElement(customName);
 		source.Add(new XElement("Check", Check));
 
 		source.Add(new XElement("Factor1", Factor1));
