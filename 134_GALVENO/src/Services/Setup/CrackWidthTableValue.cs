@@ -67,7 +67,7 @@ namespace GALVENO.Services.Setup
             if (x.PrestressProtectionLevelEc2 != y.PrestressProtectionLevelEc2)
                 return false;
 
-            if (!x.Value.IsLesserOrEqual(y.Value, 1E-5))
+            if (!x.Value.IsLesserOrEqual(y.Value, 1E-5) || !y.Value.IsLesserOrEqual(x.Value, 1E-5))
 				return false;
 
 			return true;
