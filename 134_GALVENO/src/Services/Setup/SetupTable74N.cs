@@ -116,8 +116,8 @@ namespace GALVENO.Services.Setup
         }
         public override XElement WriteXElement(string customName = null)
         {
-            // customName is not passed on to the base element.
-            XElement xElement = base.WriteXElement();
+            // customName is passed on to the base element.
+            XElement xElement = base.WriteXElement(customName);
 
             StringBuilder sb = new StringBuilder();
             values.ForEach(v => { sb.Append($"{v} "); });

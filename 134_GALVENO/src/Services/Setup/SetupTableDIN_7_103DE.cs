@@ -123,9 +123,7 @@ namespace GALVENO.Services.Setup
 
         public override XElement WriteXElement(string customName = null)
         {
-            // Passes null rather than customName, so the element name written is always the base
-            // default.
-            XElement listE = base.WriteXElement(null);
+            XElement listE = base.WriteXElement(customName);
             listE.Add(new XElement("ValueC30_37", this.ValueC30_37));
             listE.Add(new XElement("ValueC35_45", this.ValueC35_45));
             listE.Add(new XElement("ValueC40_50", this.ValueC40_50));

@@ -44,7 +44,7 @@ namespace GALVENO.Services.Setup.Concrete.Ec2
         {
             // The base already adds C1..C4 and Mi1..Mi4, so these Add calls write every element a
             // second time; Element() on reading returns only the first.
-            XElement xElement = base.WriteXElement();
+            XElement xElement = base.WriteXElement(customName);
 
             xElement.Add(new XElement("C1", C1));
             xElement.Add(new XElement("C2", C2));

@@ -192,8 +192,8 @@ namespace GALVENO.Services.Setup.Concrete.Ec2
         public override XElement WriteXElement(string customName = null)
         {
 
-            // customName is not passed on to the base element.
-            XElement temp = base.WriteXElement();
+            // customName is passed on to the base element.
+            XElement temp = base.WriteXElement(customName);
 
             temp.Add(new XElement("C1", C1));
             temp.Add(new XElement("C2", C2));
