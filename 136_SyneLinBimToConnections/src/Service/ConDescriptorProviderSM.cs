@@ -421,6 +421,7 @@ public class ConDescriptorProviderSM : IConDescriptorProvider
                             if (dist < distanceFromElementNodeToNearestNode)
                             {
                                 eccentricity = pointOnLineSegment - connectionPointPlane.PointOnPlane;
+                                nearestPointOnLineSegment = new Point3D() { X = pointOnLineSegment.X, Y = pointOnLineSegment.Y, Z = pointOnLineSegment.Z };
                                 distanceFromElementNodeToNearestNode = dist;
                                 minMember = member;
                                 minElement = element;
@@ -436,13 +437,11 @@ public class ConDescriptorProviderSM : IConDescriptorProvider
                         if (!(minElement.CrossSectionBegin.Components.Items[0].Material is IMatSteel))
                         {
                             isSteel = false;
-                            break;
                         }
 
                         if (!(minElement.CrossSectionEnd.Components.Items[0].Material is IMatSteel))
                         {
                             isSteel = false;
-                            break;
                         }
 
                         // With the 0.0001 tolerance, a nearest element node that is no farther
