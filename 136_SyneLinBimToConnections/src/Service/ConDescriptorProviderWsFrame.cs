@@ -73,7 +73,7 @@ namespace SyneLin.BimToConnections.Service
                     {
                         var member1d = member as IMember1D;
                         int segmentCount = member1d.Elements1D.Count;
-                        bool isSteel = true;
+                        bool isSteel = member1d.Elements1D.All(e => e.CrossSectionBegin.Components.Items[0].Material is IMatSteel && e.CrossSectionEnd.Components.Items[0].Material is IMatSteel);
 
                         // Each segment adds a descriptor at its end node, and the first segment
                         // also adds one at its start node, so a chain of n segments yields n+1
@@ -82,14 +82,14 @@ namespace SyneLin.BimToConnections.Service
                         {
                             var element = member1d.Elements1D[end1dIndex];
                             // Only the material of the first component at each cross-section end
-                            // is tested; one non-steel segment stops the scan of this member.
-                            if (!(element.CrossSectionBegin.Components.Items[0].Material is IMatSteel))
+                            // is tested; one non-steel segment marks every entry of this member as non-steel.
+                            if (isSteel && !(element.CrossSectionBegin.Components.Items[0].Material is IMatSteel))
                             {
                                 isSteel = false;
                                 break;
                             }
 
-                            if (!(element.CrossSectionEnd.Components.Items[0].Material is IMatSteel))
+                            if (isSteel && !(element.CrossSectionEnd.Components.Items[0].Material is IMatSteel))
                             {
                                 isSteel = false;
                                 break;
@@ -169,11 +169,12 @@ namespace SyneLin.BimToConnections.Service
             while (k < nodesWithMemberCount)
             {
                 var actNode = nodesWithMember[k];
-                // A non-steel entry at the head of a run is skipped alone; the rest of its run is
-                // still looked at as a new group.
+                // A non-steel entry at the head of a run skips the whole run, so that node is not
+                // exported.
                 if (!actNode.IsSteel)
                 {
-                    k++;
+                    int skipNodeId = actNode.NodeId;
+                    while (k < nodesWithMemberCount && nodesWithMember[k].NodeId == skipNodeId) k++;
                     continue;
                 }
 

@@ -452,20 +452,19 @@ namespace SyneLin.BimToConnections.Service
 					{
 						IMember1D member1D = designMemberMemberItem as IMember1D;
 						int countMem = member1D.Elements1D.Count;
-						bool isSteelMem = true;
+						bool isSteelMem = member1D.Elements1D.All(e => e.CrossSectionBegin.Components.Items[0].Material is IMatSteel && e.CrossSectionEnd.Components.Items[0].Material is IMatSteel);
 						// A member counts as steel only if the first cross-section component at
-						// both ends of every element is IMatSteel. Elements already added before a
-						// non-steel element is found keep the IsSteel value that was true at that
-						// moment.
+						// both ends of every element is IMatSteel; one non-steel element marks
+						// every descriptor of this member as non-steel.
 						for (int i = 0; i < countMem; i++)
 						{
 							IElement1D element1D = member1D.Elements1D[i];
-							if (!(element1D.CrossSectionBegin.Components.Items[0].Material is IMatSteel))
+							if (isSteelMem && !(element1D.CrossSectionBegin.Components.Items[0].Material is IMatSteel))
 							{
 								isSteelMem = false;
 								break;
 							}
-							if (!(element1D.CrossSectionEnd.Components.Items[0].Material is IMatSteel))
+							if (isSteelMem && !(element1D.CrossSectionEnd.Components.Items[0].Material is IMatSteel))
 							{
 								isSteelMem = false;
 								break;
