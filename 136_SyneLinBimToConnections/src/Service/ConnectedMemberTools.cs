@@ -140,13 +140,13 @@ namespace SyneLin.BimToConnections.Service
                         {
                             if (beamDir.Y.IsGreater(0))
                             {
-                                beta = Math.PI / 2;
-                                betaFromEnd = Math.PI / 2;
+                                beta = -Math.PI / 2;
+                                betaFromEnd = -Math.PI / 2;
                             }
                             else
                             {
-                                beta = -Math.PI / 2;
-                                betaFromEnd = -Math.PI / 2;
+                                beta = Math.PI / 2;
+                                betaFromEnd = Math.PI / 2;
                             }
                         }
                         else
@@ -165,7 +165,9 @@ namespace SyneLin.BimToConnections.Service
                         }
 
                         gamma = -Math.Atan2(beamDir.Z, Math.Abs(beamDir.Y));
-                        gammaFromEnd = -Math.Atan2(beamDir.Z, Math.Abs(beamDir.Y));
+                        if (IsContinuous && !isInside)
+                            gamma = -gamma;
+                        gammaFromEnd = gamma;
                     }
                     else
                     {
