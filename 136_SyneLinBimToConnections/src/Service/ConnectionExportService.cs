@@ -537,8 +537,8 @@ namespace SyneLin.BimToConnections.Service
 			connectedElementDescriptors.Sort((ConnectedElementDescriptor v1, ConnectedElementDescriptor v2) => (v1.NodeId < v2.NodeId) ? (-1) : ((v1.NodeId > v2.NodeId) ? 1 : 0));
 			int countDesMemb = connectedElementDescriptors.Count;
 			int j = 0;
-			// j only advances inside the inner for loop. If the descriptor at j is not steel, or
-			// the list has a single entry, j never moves and the loop never ends.
+			// Each pass consumes all descriptors of one node, so j always moves on to the next
+			// node.
 			while (j < countDesMemb)
 			{
 				if (connectedElementDescriptors[j].IsSteel)
@@ -568,10 +568,21 @@ namespace SyneLin.BimToConnections.Service
 							connectedElements.Add(connectedElementDescriptors[j]);
 						}
 					}
+					else
+					{
+						j++;
+					}
 					connectionData.Add(connectedElements);
 					if (isSteel)
 					{
 						dict.Add((nodePoint as IModelItem).Id, connectionData);
+					}
+				}
+				else
+				{
+					var skipNodeId = connectedElementDescriptors[j].NodeId;
+					for (j++; j < countDesMemb && connectedElementDescriptors[j].NodeId == skipNodeId; j++)
+					{
 					}
 				}
 			}
