@@ -78,9 +78,15 @@ namespace SyneLin.BimToConnections.Service
                 return materialId;
             }
 
-            // The new id is Count + 1. This assumes ids run contiguously from 1; otherwise Add
-            // throws on a key that already exists.
-            int id = project.Material.Count + 1;
+            // The new id is one more than the largest existing id.
+            int id = 1;
+            foreach (var keyValue in project.Material)
+            {
+                if (keyValue.Key >= id)
+                {
+                    id = keyValue.Key + 1;
+                }
+            }
             MaterialType materialType = MaterialType.Steel;
             MaterialMprlData matMprl = MaterialMprlData.DefaultMaterial(codeType, materialType);
             matMprl.Name = matName;
