@@ -45,7 +45,7 @@ namespace SyneLin.BimToConnections.Service
             }
 
             // More than one remaining candidate is ambiguous, so nothing is chosen.
-            if (newDesignMembers.Count > 1)
+            if (newDesignMembers.Count != 1)
             {
                 return false;
             }
