@@ -155,8 +155,8 @@ namespace PrideZa.ConnectionSharedSettings.UI.Controls
 			_mprlService = new MprlDataProviderService(codeType);
 			var cunit = state.PropertyValue.SingleValue;
 			// The default cost is taken from the first diameter of the first grade, and only when
-			// at least one grade exists; otherwise it stays 0.
-			if (cunit.Count > 0)
+			// at least one grade exists and it has a diameter; otherwise it stays 0.
+			if (cunit.Count > 0 && cunit.First().UnitCosts.Any())
 				defaultUnitCost = cunit.First().UnitCosts.First().UnitCost;
 
 			// Both signs are read once at initialization; OnStateChanged only re-raises
