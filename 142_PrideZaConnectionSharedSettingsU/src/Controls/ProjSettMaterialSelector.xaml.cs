@@ -180,7 +180,7 @@ namespace PrideZa.ConnectionSharedSettings.UI.Controls
             {
                 // the GUID of tableUnoqeID for Bolt is GUID for grade => get grades instead of diameter
                 tables = _mprlService.GetBoltGradesFromFastener();
-                items = _mprlService.GetBoltDiameters(tables.FirstOrDefault(t => t.TableUniqueID == _mprlItemIdentifier.TableId)!.TableUniqueID);
+                items = _mprlService.GetBoltDiameters((tables.FirstOrDefault(t => t.TableUniqueID == _mprlItemIdentifier.TableId) ?? tables.First()).TableUniqueID);
             }
             else
             {
