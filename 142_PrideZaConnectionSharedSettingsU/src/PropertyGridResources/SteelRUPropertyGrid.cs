@@ -52,8 +52,7 @@ namespace PrideZa.ConnectionSharedSettings.UI.PropertyGridResources
 			categoryCalculation_SectionAnalysis_GroupAnalysis.AddProperty(x => x.CalculationCommon.Analysis.AnalysisGeneral.FrictionCoefficientInSlipResistance)
 				.WithName(Resources.FrictionCoefficientPboltSNIP)
 					.WithTooltip(Resources.FrictionCoefficientPboltTT)
-						.WithUnit(TypeUnit.DensityOfForce)
-							.ShouldBeGreaterThanZero();
+						.ShouldBeGreaterThanZero();
 
 			// The getter wraps the stored enum in a fresh combo value, and the setter maps the
 			// chosen option back through SetClassTypeComboBox. Both lambdas must target the same
