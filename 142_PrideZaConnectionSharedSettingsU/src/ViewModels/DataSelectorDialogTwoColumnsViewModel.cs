@@ -30,9 +30,9 @@ namespace PrideZa.ConnectionSharedSettings.UI.ViewModels
             set 
             {
                 // Reloads only when the value actually changes, so reselecting the same table
-                // keeps the current element choice. Setting null still reaches the service call
-                // with selectedTable dereferenced.
-                if (SetProperty(ref selectedTable, value, "SelectedTable"))
+                // keeps the current element choice. Setting null skips the reload and leaves the
+                // current elements.
+                if (SetProperty(ref selectedTable, value, "SelectedTable") && selectedTable != null)
                 {
                     UpdateElements(_mprlService.GetSteelMaterialItems(selectedTable.TableUniqueID));
                 }
