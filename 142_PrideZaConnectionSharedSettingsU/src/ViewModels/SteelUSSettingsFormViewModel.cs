@@ -73,8 +73,8 @@ namespace PrideZa.ConnectionSharedSettings.UI.ViewModels
 		#endregion
 
 		/// <summary>
-		/// Matches the Russian form entry for entry. Seismicity is not exported under Design,
-		/// though the Design reset below clears it, so an export of Design leaves out keys that a
+		/// Matches the Russian form entry for entry. Seismicity is exported under Design,
+		/// since the Design reset below clears it, so an export of Design holds the keys that a
 		/// reset of Design removes.
 		/// </summary>
 		protected override Dictionary<string, Func<string>> ExportCategory() => new()
@@ -82,7 +82,7 @@ namespace PrideZa.ConnectionSharedSettings.UI.ViewModels
 			{ CategoryProject, () => ExportSpecificSettingsSubtree(root => root.Project) },
 			{ CategoryCalculation, () => ExportSpecificSettingsSubtree(root => root.Calculation, root => root.CalculationCommon) },
 			{ CategoryCost, () => ExportSpecificSettingsSubtree(root => root.Cost) },
-			{ CategoryDesign, () => ExportSpecificSettingsSubtree(root => root.Design) },
+			{ CategoryDesign, () => ExportSpecificSettingsSubtree(root => root.Design, root => root.Seismicity) },
 			{ CategoryMaterials, () => ExportSpecificSettingsSubtree(root => root.Materials) },
 			{ CategoryLoads, () => ExportSpecificSettingsSubtree(root=> root.Loads) },
 			{ CategoryOutputs, () => ExportSpecificSettingsSubtree(root => root.Outputs) }
