@@ -54,9 +54,8 @@ namespace PrideZa.SettingsUI.Services
             catch (Exception)
             {
                 SettingsViewModel.IdeaLogger.LogError($"CostDataProviderService: Error retrieving steel material list for {codeType} code type");
-                // If GetStorage itself threw, storage is still null here and this call throws out
-                // of the catch block.
-                storage.Close();
+                // If GetStorage itself threw, storage is still null here and nothing is closed.
+                storage?.Close();
             }
 
             // Storage is closed only on the error path.
@@ -112,7 +111,7 @@ namespace PrideZa.SettingsUI.Services
             catch (Exception)
             {
                 SettingsViewModel.IdeaLogger.LogError($"CostDataProviderService: Error retrieving bolt grades list for {codeType} code type");
-                storage.Close();
+                storage?.Close();
             }
             return new List<string>();
         }
@@ -175,7 +174,7 @@ namespace PrideZa.SettingsUI.Services
             catch (Exception)
             {
                 SettingsViewModel.IdeaLogger.LogError($"CostDataProviderService: Error retrieving bolt diameters for {codeType} code type");
-                storage.Close();
+                storage?.Close();
             }
             // If an exception occurs partway through, the entries added before it are still
             // returned.
