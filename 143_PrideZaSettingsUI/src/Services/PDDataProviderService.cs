@@ -48,7 +48,7 @@ namespace PrideZa.SettingsUI.Services
             catch (Exception)
             {
                 SettingsViewModel.IdeaLogger.LogError($"PDDataProviderService: Error retrieving cross-sections for {codeType} code type");
-                storage.Close();
+                storage?.Close();
             }
 
             return null;
