@@ -9,6 +9,7 @@ using PrideZa.SharedSettings;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
@@ -344,11 +345,16 @@ namespace PrideZa.SettingsUI.ViewModels.Tables
 	internal class ConcreteTemperatureRecordVM : BindableBase, IValidationErrors
 	{
 		private ConcreteDegradationTableECEN.TemperatureRecord myModel;
-		private List<string> myErrors = new List<string>();
+		private ObservableCollection<string> myErrors = new ObservableCollection<string>();
 
 		public ConcreteTemperatureRecordVM(ConcreteDegradationTableECEN.TemperatureRecord model)
 		{
 			myModel = model;
+			myErrors.CollectionChanged += (s, e) =>
+			{
+				if (e.Action == NotifyCollectionChangedAction.Reset)
+					RaisePropertyChanged(nameof(HasErrors));
+			};
 		}
 
 		public ConcreteDegradationTableECEN.TemperatureRecord Model

@@ -2,6 +2,8 @@ using GALVENO.ApplicationSettings.FireDesign;
 using PrideZa.Mvvm.Vm;
 using PrideZa.SettingsUI;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 
 namespace PrideZa.SettingsUI.ViewModels.Tables
@@ -13,11 +15,16 @@ namespace PrideZa.SettingsUI.ViewModels.Tables
     public class ReinforcementTemperatureRecordVM : BindableBase, IValidationErrors
     {
         private ReinforcementDegradationTableECEN.TemperatureRecord myModel;
-        private List<string> myErrors = new List<string>();  
+        private ObservableCollection<string> myErrors = new ObservableCollection<string>();  
 
         public ReinforcementTemperatureRecordVM(ReinforcementDegradationTableECEN.TemperatureRecord model)
         {
             myModel = model;
+            myErrors.CollectionChanged += (s, e) =>
+            {
+                if (e.Action == NotifyCollectionChangedAction.Reset)
+                    RaisePropertyChanged(nameof(HasErrors));
+            };
         }
 
         public ReinforcementDegradationTableECEN.TemperatureRecord Model
