@@ -16,7 +16,11 @@ namespace PrideZa.SettingsUI.ViewModels.ViewModelBase
 		/// <summary>
 		/// Gets or sets the settings.
 		/// </summary>
-		public ObservableCollection<IHierarchicalItem> Items { get; set; }
+		public ObservableCollection<IHierarchicalItem> Items
+		{
+			get => this.items;
+			set => this.SetProperty(ref this.items, value);
+		}
 
 		/// <summary>
 		/// Gets or sets the hierarchical tree dependent on the view.
@@ -56,6 +60,7 @@ namespace PrideZa.SettingsUI.ViewModels.ViewModelBase
 
 		public event Action<object> DialogClosed = delegate{};
 		
+		private ObservableCollection<IHierarchicalItem> items;
 		private object selectedHierarchicalTree;
 		private string settingSetionTitle;
 		
