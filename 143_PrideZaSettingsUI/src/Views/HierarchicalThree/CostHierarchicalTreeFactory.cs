@@ -502,7 +502,7 @@ namespace PrideZa.SettingsUI.Views.HierarchicalThree
 					// SuperTitle, matching how the loaded rows are built.
 					var unitSize = size * thicknessUnit.SelectedUnit.Convert(1.0);
 					var value = ((double)defaultCostValue) / massUnit.SelectedUnit.Convert(1.0);
-					var newItem = new RemovableTextInputItem($"≥ {unitSize.ToString(thicknessUnit.FormatExpresion)} [{thicknessUnit.SelectedUnit.Sign}]", value.ToString("F1"), hierarchicalItem, null, (item) => RemoveHierarchicalElement(item), parentPropertyInfo: prop);
+					var newItem = new RemovableTextInputItem($"≥ {unitSize.ToString(thicknessUnit.FormatExpresion == "F16" ? "F3" : thicknessUnit.FormatExpresion)} [{thicknessUnit.SelectedUnit.Sign}]", value.ToString("F1"), hierarchicalItem, null, (item) => RemoveHierarchicalElement(item), parentPropertyInfo: prop);
                     newItem.TitleConversionFactor = massUnit.SelectedUnit.Convert(1.0);
                     newItem.SuperTitle = size.ToString();
 					newItem.SuperTitleConversionFactor = thicknessUnit.SelectedUnit.Convert(1.0);
