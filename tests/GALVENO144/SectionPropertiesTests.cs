@@ -55,10 +55,10 @@ namespace Tests.GALVENO144
 		[Fact]
 		public void ParametricShapeIsBuiltAroundItsCentroid()
 		{
-			// Default beam: its 11 outline points give A = 0.26425 by the shoelace rule; the shape
+			// Default beam: its 11 outline points give A = 0.22 by the shoelace rule; the shape
 			// is moved so that its centroid is the origin.
 			Chars c = new Region2DCharacteristics().Calculate(new BeamShapeIrevDegen(0.7, 0.35, 0.15, 0.03, 0.5, 0.15, 0.18));
-			Assert.Equal(0.26425, c.A, 12);
+			Assert.Equal(0.22, c.A, 12);
 			Assert.Equal(0, c.Cgx, 12);
 			Assert.Equal(0, c.Cgy, 12);
 		}

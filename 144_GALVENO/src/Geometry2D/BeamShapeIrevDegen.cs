@@ -200,12 +200,12 @@ namespace GALVENO.Geometry2D
             // The web face goes up to h - htfh (0.35 with defaults), where the top part of height
             // htfh begins.
             segments[3].EndPoint = new IdaComPoint2D(this.bbf / 2 + this.bw / 2, this.h - this.htfh);
-            segments[4].EndPoint = new IdaComPoint2D(this.bbf / 2 + this.bw / 2, this.h);
-            segments[5].EndPoint = new IdaComPoint2D(this.bbf / 2 + this.bw / 2, this.h);
+            segments[4].EndPoint = new IdaComPoint2D(this.bbf / 2 + this.btf / 2, this.h);
+            segments[5].EndPoint = new IdaComPoint2D(this.bbf / 2 - this.btf / 2, this.h);
             segments[6].EndPoint = new IdaComPoint2D(this.bbf / 2 - this.bw / 2, this.h - this.htfh);
             segments[7].EndPoint = new IdaComPoint2D(this.bbf / 2 - this.bw / 2, this.hbf + this.hbfh);
-            segments[8].EndPoint = new IdaComPoint2D(-this.bbf / 2, this.hbf);
-            segments[9].EndPoint = new IdaComPoint2D(-this.bbf / 2, 0);
+            segments[8].EndPoint = new IdaComPoint2D(0, this.hbf);
+            segments[9].EndPoint = new IdaComPoint2D(0, 0);
             segments[10].EndPoint = new IdaComPoint2D(0, 0);
             // Runs only after every end point is set, so the properties come from the finished
             // outline.
