@@ -301,19 +301,19 @@ namespace GALVENO.Geometry2D
 
             // All part assignments sit between BeginEdit and EndEdit.
             csIT.BeginEdit();
-            csIT.Height = 0;
-            csIT.Width = 0;
-            csIT.TopFlangeWidth = 0;
-            csIT.WallWidth = 0;
-            csIT.WallHaunch1 = 0;
-            csIT.WallHaunch2 = 0;
-            csIT.TopFlangeHaunch = 0;
-            csIT.WallSpace = 0;
+            csIT.Height = h2 + htf + hf;
+            csIT.Width = b;
+            csIT.TopFlangeWidth = hf;
+            csIT.WallWidth = bw;
+            csIT.WallHaunch1 = bwh;
+            csIT.WallHaunch2 = bwh2;
+            csIT.TopFlangeHaunch = htf;
+            csIT.WallSpace = bs;
             csIT.EndEdit();
 
             csT.BeginEdit();                                             
-            csT.Height = 0;
-            csT.Width = 0;
+            csT.Height = hc;
+            csT.Width = b;
             csT.EndEdit();
             // Recentring runs after both parts are set.
             RecalculateAllRegionsToCenterofGravity();
