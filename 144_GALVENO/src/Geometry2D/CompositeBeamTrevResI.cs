@@ -243,14 +243,14 @@ namespace GALVENO.Geometry2D
             // The beam's dimensions are written between BeginEdit and EndEdit, so the beam sees
             // them as one batch of changes.
             beam.BeginEdit();
-            beam.Bbf = 0;
-            beam.Bbfh = 0;
-            beam.Bbfh2 = 0;
-            beam.Hbf = 0;
-            beam.Hbf2 = 0;
-            beam.Hbf3 = 0;
-            beam.Bw = 0;
-            beam.H = 0;
+            beam.Bbf = bbf;
+            beam.Bbfh = bbfh;
+            beam.Bbfh2 = bbfh2;
+            beam.Hbf = hbf;
+            beam.Hbf2 = hbf2;
+            beam.Hbf3 = hbf3;
+            beam.Bw = bw;
+            beam.H = h2;
             beam.EndEdit();
 
             column.BeginEdit();
@@ -482,14 +482,14 @@ namespace GALVENO.Geometry2D
             Rectangle2D column = CrossSection_2ndPart as Rectangle2D;
 
             beam.BeginEdit();
-            beam.Bbf = 0;
-            beam.Bbfh = 0;
-            beam.Bbfh2 = 0;
-            beam.Hbf = 0;
-            beam.Hbf2 = 0;
-            beam.Hbf3 = 0;
-            beam.Bw = 0;
-            beam.H = 0;
+            beam.Bbf = bbf;
+            beam.Bbfh = bbfh;
+            beam.Bbfh2 = bbfh2;
+            beam.Hbf = hbf;
+            beam.Hbf2 = hbf2;
+            beam.Hbf3 = hbf3;
+            beam.Bw = bw;
+            beam.H = h2;
             beam.EndEdit();
 
             column.BeginEdit();
