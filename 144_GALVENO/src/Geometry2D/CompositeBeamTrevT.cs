@@ -261,14 +261,14 @@ namespace GALVENO.Geometry2D
 			// Edits to each part are bracketed by BeginEdit and EndEdit.
 			sec1.BeginEdit();
 
-			sec1.Bbf = 0;
-			sec1.Bbfh = 0;
-			sec1.Bbfh2 = 0;
-			sec1.Hbf = 0;
-			sec1.Hbf2 = 0;
-			sec1.Hbf3 = 0;
-			sec1.Bw = 0;
-			sec1.H = 0;
+			sec1.Bbf = bbf;
+			sec1.Bbfh = bbfh;
+			sec1.Bbfh2 = bbfh2;
+			sec1.Hbf = hbf;
+			sec1.Hbf2 = hbf2;
+			sec1.Hbf3 = hbf3;
+			sec1.Bw = bw;
+			sec1.H = h2;
 
 			sec1.EndEdit();
 
