@@ -110,13 +110,13 @@ namespace GALVENO.Geometry2D
 		public void SetToMatrix(IMatrix33 matrix)
 		{
 			matrix.At(0, 0, A);
-			matrix.At(0, 1, Sy);
-			matrix.At(0, 2, Sz);
+			matrix.At(0, 1, Sz);
+			matrix.At(0, 2, Sy);
 			matrix.At(1, 1, Iz);
 			matrix.At(1, 2, Dyz);
 			matrix.At(2, 2, Iy);
 
-			// The matrix is symmetric; the lower triangle mirrors the upper. Sy pairs with Iz in
+			// The matrix is symmetric; the lower triangle mirrors the upper. Sz pairs with Iz in
 			// row 1 because Sz/A gives the y centroid.
 			matrix.At(1, 0, Sz);
 			matrix.At(2, 0, Sy);
@@ -203,8 +203,8 @@ namespace GALVENO.Geometry2D
 			double s2 = s * s;
 
 			result.A = A;
-			result.Sy = c * Sy + s * Sz;
-			result.Sz = -s * Sy + c * Sz;
+			result.Sy = c * Sy - s * Sz;
+			result.Sz = s * Sy + c * Sz;
 			result.Iy = s2 * Iz - 2 * c * s * Dyz + c2 * Iy;
 			result.Iz = c2 * Iz + 2 * c * s * Dyz + s2 * Iy;
 			// Standard axis rotation by alfa radians; A is unchanged and I1 and I2 are the same
