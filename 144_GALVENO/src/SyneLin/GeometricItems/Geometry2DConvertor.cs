@@ -70,16 +70,14 @@ namespace SyneLin.GeometricItems
                 start = new Point(start.X - origin.Value.X, start.Y - origin.Value.Y);
 
             segments.Add(Segment.StartPoint(start.X, start.Y));
+            start = source.StartPoint;
 
             foreach (var seg in source.Segments)
             {
-                // The arc parameters are computed from the already shifted start, so the start has
+                // The arc parameters are computed from the unshifted start, so the start has
                 // to be updated before the next segment, never after it.
                 segments.Add(Convert(seg, ref start, origin));
                 start = seg.EndPoint;
-
-                if (origin != null)
-                    start = new Point(start.X - origin.Value.X, start.Y - origin.Value.Y);
             }
 
             return new Polyline() { Segments = segments };            
