@@ -18,7 +18,7 @@ namespace SyneLin.GeometricItems
         /// A polyline with only this many segments or fewer is not modified at all - custom sheet
         /// outlines and openings are normally drawn as 4-5 segments and have to round-trip unchanged.
         /// </summary>
-        private const int MinSegmentCount = 4;
+        private const int MinSegmentCount = 5;
 
         /// <summary>
         /// Removes all small segments of the <paramref name="polyline"/>, except those of a boxlike polyline
@@ -91,8 +91,8 @@ namespace SyneLin.GeometricItems
             List<Segment> segments = polyline.Segments;
             Segment? start = segments.FirstOrDefault(s => s.Type == SegmentType.StartPoint);
 
-            // The count includes the StartPoint segment, so four segments are the start point plus
-            // three others.
+            // The count includes the StartPoint segment, so five segments are the start point plus
+            // four others.
             if (start == null || segments.Count <= MinSegmentCount)
             {
                 return false;
