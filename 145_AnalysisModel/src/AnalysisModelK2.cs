@@ -940,6 +940,12 @@ namespace AnalysisModel
             catch (Exception ex)
             {
                 ideaLogger.LogInformation("Opening analysis model failed, creating a new one.", ex);
+                if (!db.IsOpened())
+                {
+                    // The storage never opened, so an empty in-memory model is returned, and whatever
+                    // the file held is not reachable through this instance.
+                    return new AnalysisModelK2() { Directory = workingDirectory };
+                }
                 // Clearing the root makes the null check below build a new DataStorage, so
                 // whatever the file held is no longer reachable through this instance.
                 db.Root = null;
