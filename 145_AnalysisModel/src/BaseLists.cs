@@ -122,6 +122,7 @@ namespace AnalysisModel
 
 		public CBcond()
 		{
+			Edges = new List<Edge>();
 		}
 		public CBcond(CBcond src)
 		{
