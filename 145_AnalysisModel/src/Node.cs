@@ -42,14 +42,12 @@ namespace AnalysisModel
 
         public INode CreateClone()
         {
-            // Clones through the Point3D constructor, so McID and LongFormat are reset to -1 and
-            // false instead of copied.
-            return new Node((Point3D)this);
+            // Clones through the Point3D constructor, then copies McID and LongFormat.
+            return new Node((Point3D)this) { McID = this.McID, LongFormat = this.LongFormat };
         }
         public override string ToString()
         {
-            // Long format uses 16-character fields, so only two coordinates fit on the first line
-            // when McID is also written.
+            // Long format uses 16-character fields, so only two coordinates fit on the first line.
             if (this.LongFormat)
             {
                 string x = NastranFormat.DoubleToAnExtendFormatedString(this.X);
@@ -58,12 +56,14 @@ namespace AnalysisModel
 
                 if (this.McID < 1)
                 {
-                    // The 0 after the id fills the coordinate-system field.
-                    return string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "GRID*", this.Id, 0, x, y, z);
+                    // The 0 after the id fills the coordinate-system field; Z goes on the "*" continuation line.
+                    var line1 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "GRID*", this.Id, 0, x, y, "*");
+                    var line2 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}", "*", z);
+                    return line1 + "\n" + line2;
                 }
                 else
                 {
-                    // Z moves to the "*" continuation line to make room for McID.
+                    // Z goes on the "*" continuation line, followed by McID.
                     var line1 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "GRID*", this.Id, 0, x, y, "*");
                     var line2 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "*", z, this.McID, string.Empty, string.Empty, string.Empty);
                     return line1 + "\n" + line2;
