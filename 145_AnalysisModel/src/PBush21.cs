@@ -257,8 +257,9 @@ namespace AnalysisModel
                   // Two blank fields pad the line so the "+" sits in the tenth column.
                   string line2 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-8}{2,-8}{3,-8}{4,-8}{5,-8}{6,-8}{7,-8}{8,-8}{9,-8}", "+", FLTstr, KTNstr, ULTstr, FLCstr, KTCstr, ULCstr, string.Empty, string.Empty, "+");
                   // Third line carries the bending limit, bending stiffness after the limit and
-                  // the bending displacement.
-                  string line3 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-8}{2,-8}{3,-8}", "+", MLBstr, KBNstr, ULBstr);
+                  // the bending displacement, then the shear limit, shear stiffness after the limit
+                  // and the shear displacement.
+                  string line3 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-8}{2,-8}{3,-8}{4,-8}{5,-8}{6,-8}", "+", MLBstr, KBNstr, ULBstr, FLSstr, KSNstr, ULSstr);
 
 
                   linestring = line1 + "\n" + line2 + "\n" + line3;
