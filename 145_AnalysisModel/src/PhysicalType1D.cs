@@ -70,7 +70,7 @@ namespace AnalysisModel
 			string iyyNastran = NastranFormat.DoubleToStringFormated(Iyy);
 			string ixxNastran = NastranFormat.DoubleToStringFormated(ixx);
 			string iyzNastran = NastranFormat.DoubleToStringFormated(Iyz);
-			string unitLengthWeightNastran = NastranFormat.DoubleToString(UnitLengthWeight);
+			string unitLengthWeightNastran = NastranFormat.DoubleToStringFormated(UnitLengthWeight);
 			// The Y factor is written first and the Z factor second, so each local variable
 			// carries the other axis's value. Changing this swaps the two fields on the card.
 			string shearFactorZNastran = NastranFormat.DoubleToStringFormated(ShearFactorY);
