@@ -331,22 +331,21 @@ namespace AnalysisModel
 		/// <returns><c>true</c> if the specified <see cref="object" /> is equal to this instance; otherwise, <c>false</c>.</returns>
 		public override bool Equals(object obj)
 		{
-			// If all the section scalars match, the result is true without looking at the
-			// components. Otherwise the sections are still equal when they have the same number of
-			// components and each pair matches in order.
+			// The sections are equal when all the section scalars match and they have the same
+			// number of components and each pair matches in order.
 			if (obj.GetType().Equals(typeof(PhysicalType1DComp)))
 			{
 				PhysicalType1DComp objT1 = (PhysicalType1DComp)obj;
-				if (objT1.IdMaterial == this.IdMaterial &&
+				if (!(objT1.IdMaterial == this.IdMaterial &&
 					objT1.TypeOfFormulation == this.TypeOfFormulation &&
 					GALVENO.Extension.IsEqual(this.ShearAngleTan, objT1.ShearAngleTan, 1.0E-9) &&
 					GALVENO.Extension.IsEqual(this.RadiusOfEquivalentCss, objT1.RadiusOfEquivalentCss, 1.0E-9) &&
 					GALVENO.Extension.IsEqual(this.AreaCrosssection, objT1.AreaCrosssection, 1.0E-9) &&
 					GALVENO.Extension.IsEqual(this.Ixx, objT1.Ixx, 1.0E-9) &&
 					GALVENO.Extension.IsEqual(this.Iyy, objT1.Iyy, 1.0E-9) &&
-					GALVENO.Extension.IsEqual(this.Izz, objT1.Izz, 1.0E-9))
+					GALVENO.Extension.IsEqual(this.Izz, objT1.Izz, 1.0E-9)))
 				{
-					return true;
+					return false;
 				}
 
 				if (objT1.components.Count == this.components.Count)
