@@ -128,6 +128,10 @@ namespace AnalysisModel
 			{
 				string yes = "YES";
 				string clwNastran = NastranFormat.DoubleToString(clw);
+				if (midMaterialFoundation > 0)
+				{
+					ret += string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-8}{2,-8}", string.Empty, string.Empty, string.Empty);
+				}
 				ret += string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-8}\n", string.Empty, "+");
 				ret += string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-8}{2,-8}{3,-8}{4,-8}{5,-8}{6,-8}", "+", string.Empty, string.Empty, string.Empty, string.Empty, yes, clwNastran);
 			}
