@@ -21,6 +21,7 @@ namespace AnalysisModel
         /// Holds one dependent grid entry; Components may be null, in which case the reference
         /// components are written instead.
         /// </summary>
+        [Serializable()]
         class GridPoint
         {
             internal int IdNode;
