@@ -54,7 +54,7 @@ namespace SyneLin.LibraryDxf
             ret[1] = outline;
             // When only fill flags remain besides Thick, there is no outline to draw, so index 1
             // is set to null instead of holding None or Thick.
-            if ((shape == MarkShape.None) || (shape == MarkShape.Thick))
+            if ((outline == MarkShape.None) || (outline == MarkShape.Thick))
             {
                 if (colored > 0)
                 {
