@@ -461,7 +461,7 @@ namespace SyneLin.LibraryDxf
                     continue;
                 }
 
-                bool invalid = c <= 31 || c >= 127 || "<>/\\\":;?*|=`".IndexOf(c) >= 0;
+                bool invalid = c <= 31 || c >= 127 || "<>/\\\":;?*|,=`".IndexOf(c) >= 0;
                 sb.Append(invalid ? '_' : c);
             }
 
