@@ -280,7 +280,7 @@ namespace SyneLin.MprlModel.StorageManager
                 ideaLogger.LogTrace("Adding storage to cache.");
                 storageCache.Add(type, axisStorage);
 
-                return perstStorage;
+                return axisStorage;
               default:
                 ideaLogger.LogDebug("Creating default XamlStorage...");
 
