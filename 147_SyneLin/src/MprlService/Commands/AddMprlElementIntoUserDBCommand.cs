@@ -37,7 +37,7 @@ namespace SyneLin.MprlService.Commands
           PropertyDescriptor propertyDescriptor =
             argument.MprlElement.Data.FirstOrDefault( x => x.Name == "IMprlMaterial.MaterialType" );
 
-          argument.GroupName = propertyDescriptor.Value.ToString( );
+          argument.GroupName = propertyDescriptor?.Value.ToString( );
         }
       }
 
@@ -49,7 +49,7 @@ namespace SyneLin.MprlService.Commands
          argument.MprlElement.Data.FirstOrDefault( x => x.Name == "IMprlMaterial.CountryCode" );
 
         // Using "as string" leaves TableName null when the value is not a string.
-        argument.TableName = propertyDescriptor.Value as string;
+        argument.TableName = propertyDescriptor?.Value as string;
       }
 
       //get user database
