@@ -161,10 +161,12 @@ namespace DraneNia.ThirdParty.Business.Implementation.Services.EndPoint
                 Environment.NewLine + "\tWrite folder:\t" + this.apiCommunicatorSettings.WriteFolder +
                 Environment.NewLine + "\tTemp folder:\t" + this.apiCommunicatorSettings.TempFolder));
 
+            this.obsoleteTortetraEngineerCommunicatorWithConnector.OnThirdPartyConnectorReady -= this.OnThirdPartyConnectorReady;
             this.obsoleteTortetraEngineerCommunicatorWithConnector.OnThirdPartyConnectorReady += this.OnThirdPartyConnectorReady;
             this.obsoleteTortetraEngineerCommunicatorWithConnector.Init(this.apiCommunicatorSettings, this.OnConnectorNewCommand);
 
             communicatorForTortetraEngineerWithConnector.Initialize(this.apiCommunicatorSettings);
+            communicatorForTortetraEngineerWithConnector.MessageReceived -= this.OnMessageReceivedFromConnector;
             communicatorForTortetraEngineerWithConnector.MessageReceived += this.OnMessageReceivedFromConnector;
         }
 
