@@ -165,6 +165,7 @@ namespace PrideZa.PropertyGrid.Controls.BuildingBlocks
 
 		private void SetBindingToDisplayMode()
 		{
+			StoreTextBinding();
 			SetTextBinding(displayTextBinding);
 		}
 
