@@ -88,7 +88,7 @@ namespace PrideZa.PropertyGrid.Controls.Controls
 			DisplayName = state.DisplayName;
 			LabelTooltip = state.Tooltip ?? "";
 			// Mixed values are not handled here; only the single value is shown.
-			ItemColor = state.PropertyValue.SingleValue;
+			SetProperty(ref _itemColor, state.PropertyValue.SingleValue, nameof(ItemColor));
 		}
 
         private void OpenEditColorsDialog()
