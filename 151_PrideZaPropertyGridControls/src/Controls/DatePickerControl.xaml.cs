@@ -60,8 +60,10 @@ namespace PrideZa.PropertyGrid.Controls.Controls
 		{
 			base.OnStateChanged(state);
 			// The field is written directly so that loading state does not call SetValue and echo
-			// the value back; bindings are not notified here.
+			// the value back; bindings are notified afterwards.
 			this._date = state.PropertyValue.SingleValue;
+			NotifyPropertyChanged(nameof(Date));
+			NotifyPropertyChanged(nameof(DateAsString));
 		}
 
         private void PGButton_Click(object sender, RoutedEventArgs e)
