@@ -48,8 +48,7 @@ public partial class RadioButtonsControl : PGRadioButtonsControl<object, string>
     }
 
     /// <summary>
-    /// A null ItemsSource would throw in UpdateRadioButtonsPanel, because options.Count is read
-    /// without a check.
+    /// A null ItemsSource leaves the panel in UpdateRadioButtonsPanel without any options.
     /// </summary>
     private static void ItemsSourcePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         => ((RadioButtonsControl)d).UpdateRadioButtonsPanel((IReadOnlyList<RadioButtonsPropertyOption<object, string>>)e.NewValue);
@@ -67,7 +66,7 @@ public partial class RadioButtonsControl : PGRadioButtonsControl<object, string>
 
         this.radioButtonsPanel.Children.Clear();
 
-        for (int i = 0; i < options.Count; ++i)
+        for (int i = 0; i < (options?.Count ?? 0); ++i)
         {
             // Auto width with a shared size group keeps every option column the same width.
             ColumnDefinition columnDefinition = new ColumnDefinition()
@@ -81,6 +80,8 @@ public partial class RadioButtonsControl : PGRadioButtonsControl<object, string>
             {
                 Content = options[i],
                 GroupName = "Options",
+                // The held selection is shown before the handler is attached, so it is not written back.
+                IsChecked = options[i].Equals(this.SelectedItem),
             };
             radio.Checked += RadioButton_Checked;
             this.radioButtonsPanel.Children.Add(radio);
