@@ -74,6 +74,7 @@ public partial class ReportNotesControl : StandardPGControl<ReportNotesPropertyV
         // Writes the field and not the property, so loading a state does not send it straight back
         // through SetValue.
         this.reportNotesContent = state.PropertyValue.SingleValue.ReportNotes;
+        this.NotifyPropertyChanged(nameof(ReportNotesControl.IsReportParagraphEmpty));
         this.EditCommand.RaiseCanExecuteChanged();
         this.RemoveCommand.RaiseCanExecuteChanged();
     }
