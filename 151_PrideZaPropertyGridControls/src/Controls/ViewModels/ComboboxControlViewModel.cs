@@ -103,6 +103,7 @@ public class ComboboxInnerViewModel<TValueType, TDisplayValue> : InnerPGControlV
 				return;
 			}
 			_lastValue = state.PropertyValue.SingleValue;
+			IsMixedValues = false;
 			// _isEdited stays true while Options is raised so the combobox's own SelectedItem
 			// change during the swap is not taken as an edit.
 			_isEdited = true;
@@ -198,6 +199,7 @@ public class ComboboxInnerViewModel<TValueType> : InnerPGControlViewModelBase<Co
 				return;
 			}
 			_lastValue = state.PropertyValue.SingleValue;
+			IsMixedValues = false;
 			// _isEdited blocks the SelectedOption write-back that the Options swap triggers.
 			_isEdited = true;
 			Options = _lastValue.Options;
