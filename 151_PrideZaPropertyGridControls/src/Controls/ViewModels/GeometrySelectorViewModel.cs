@@ -49,12 +49,13 @@ public class GeometrySelectorViewModel : PropertyPresenterViewModel<string>
         // A selection where every value is null hides the control; DisplayName is left as it was.
         if (IsValueNull(value))
         {
-            // HasData is never set back to true in this method, so once hidden the control stays
-            // hidden.
+            // HasData is set back to true when a later state carries a non-null value.
             HasData = false;
             return;
         }
         
+        HasData = true;
+
         if (value.IsMixedValues)
         {
             DisplayName = Resources.MultipleValues;
