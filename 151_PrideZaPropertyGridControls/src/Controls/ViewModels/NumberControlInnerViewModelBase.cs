@@ -196,8 +196,8 @@ namespace PrideZa.PropertyGrid.Controls.Controls.ViewModels
 			IsReadOnly = state.IsReadOnly;
 			AutomationId = state.Parameters.Get(PropertyParameter.AutomationId, string.Empty);
 			var val = state.PropertyValue;
-			// A null error list gives a null comparison, which falls to the else branch.
-			if (state.ValidationErrors?.Count == 0)
+			// A null error list counts as no errors.
+			if ((state.ValidationErrors?.Count ?? 0) == 0)
 			{
 				IsValid = true;
 				InputTooltip = state.Parameters.Get<object>(PropertyParameter.ControlTooltip)?.ToString();
