@@ -213,9 +213,9 @@ namespace PrideZa.PropertyGrid.Controls
                     return;
 
                 var state = Store.State.PropertyValue.SingleValue;
-                // Dispatch only when the selection differs from the store's value, so re-showing
-                // state does not send the same action again.
-                if (!EqualityComparer<ComboboxPropertyOption<TValueType, TDisplayValue>>.Default.Equals(state.SelectedOption, value))
+                // Dispatch only when the values are mixed or the selection differs from the store's
+                // value, so re-showing state does not send the same action again.
+                if (Store.State.PropertyValue.IsMixedValues || !EqualityComparer<ComboboxPropertyOption<TValueType, TDisplayValue>>.Default.Equals(state.SelectedOption, value))
                 {
                     SetValue(Store.State.PropertyValue.SingleValue.CreateCopyWithSelectedOption(value), false, false);
                 }
