@@ -292,6 +292,9 @@ public abstract class AsyncWpfAppStartupBase : IDisposable
 						                     ex.GetType().Name,
 						                     ex.Message);
 					                     initializationException = ex;
+					                     // The dispatcher is shut down here, because its thread no longer
+					                     // processes requests sent by the calling thread.
+					                     app?.Dispatcher.InvokeShutdown();
 					                     // Both flags are set on failure so that neither wait in
 					                     // the calling thread can hang; TrySetResult ignores a
 					                     // flag that was already set.
