@@ -125,7 +125,7 @@ namespace PrideZa.CSiLink.Importers
 
                 if (absoluteLengthsSum > newLength)
                 {
-                    foreach (var pair in lengthOfSpans)
+                    foreach (var pair in lengthOfSpans.ToList())
                     {
                         if (pair.Value.Type == 1)
                         {
@@ -141,7 +141,7 @@ namespace PrideZa.CSiLink.Importers
                 {
                     double relativeLengthDesired = newLength - absoluteLengthsSum;
 
-                    foreach (var pair in lengthOfSpans)
+                    foreach (var pair in lengthOfSpans.ToList())
                     {
                         if (pair.Value.Type == 1)
                         {
@@ -156,7 +156,7 @@ namespace PrideZa.CSiLink.Importers
                 for (int i = 0; i < lengthOfSpans.Count; i++)
                 {
                     actPosition = nextPosition;
-                    nextPosition = actPosition + lengthOfSpans.ElementAt(i).Value.length / newLength;
+                    nextPosition = actPosition + lengthOfSpans.ElementAt(i).Value.length / totalLength;
                     var span = new Span(label + "-" + (i + 1).ToString())
                     {
                         StartPosition = actPosition,
