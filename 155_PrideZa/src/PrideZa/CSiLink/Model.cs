@@ -43,7 +43,7 @@ namespace PrideZa.CSiLink
             string[] array = null;
             _ = _sapModel.FrameObj.GetNameList(ref num, ref array);
 
-			return array.Select((string s) =>
+			return (array ?? Array.Empty<string>()).Select((string s) =>
 			{
 				return new StringIdentifier<IIdeaMember1D>(s);
 			});
