@@ -35,6 +35,9 @@ namespace GALVENO.Concrete.SingleCheckProject
 		public void SetOnOffFunctionalityTDA(bool on)
 		{
 			if (on) {
+				if (Functionality == null) {
+					Functionality = new List<RcsFuncion>();
+				}
 				if (!GetFunctionality().Any(c => c == RcsFuncion.CalculationTDA)) {
 					GetFunctionality().Add(RcsFuncion.CalculationTDA);
 					return;

@@ -44,10 +44,10 @@ namespace Tests.GALVENOConcreteSingleCheckProjec
 			modeler.SetOnOffFunctionalityTDA(false);
 			Assert.Empty(modeler.GetFunctionality());
 
-			// Without a list of functions the modeler has none, and switching keeps none.
+			// Without a list of functions the modeler has none, and switching on makes the list.
 			var bare = new RcsModeler();
 			bare.SetOnOffFunctionalityTDA(true);
-			Assert.Empty(bare.GetFunctionality());
+			Assert.Equal(new[] { RcsFuncion.CalculationTDA }, bare.GetFunctionality());
 		}
 	}
 }
