@@ -678,7 +678,7 @@ namespace StructuralModelTools
                 cssCata = css.Element(ns + snodeCatalog).Attribute("v").Value;
             }
 
-            cssCata.TrimEnd(' ');
+            cssCata = cssCata.TrimEnd(' ');
         }
 
         /// <summary>
