@@ -170,12 +170,12 @@ namespace SyneLin.Scene2DToSvg
                     break;
                 case TextAlign.Right:
                     // Aligns the text's right edge to the x2 end of the first child line.
-                    if (firsElement != null)
-                        position.X = Convert.ToDouble(firsElement.Attributes("x2").FirstOrDefault().Value, culture);
+                    if (firsElement?.Attribute("x2") != null)
+                        position.X = Convert.ToDouble(firsElement.Attribute("x2").Value, culture);
                     break;
                 case TextAlign.Left:
-                    if (lastElement != null)
-                        position.X = Convert.ToDouble(firsElement.Attributes("x1").FirstOrDefault().Value, culture) - 0.0015;
+                    if (firsElement?.Attribute("x1") != null)
+                        position.X = Convert.ToDouble(firsElement.Attribute("x1").Value, culture) - 0.0015;
                     break;
                     
             }
