@@ -161,11 +161,17 @@ namespace SyneLin.Wizard
 			// dispatcher because it touches WPF controls.
 			Task.Factory.StartNew(() =>
 			{
-				if (createIdeaProject)
+				try
 				{
-					CreateFrameData(progress);
+					if (createIdeaProject)
+					{
+						CreateFrameData(progress);
+					}
 				}
-				Application.Current.Dispatcher.BeginInvokeWithExceptionLogging("Callback", () => { callback(createIdeaProject); }, DispatcherPriority.Normal);
+				finally
+				{
+					Application.Current.Dispatcher.BeginInvokeWithExceptionLogging("Callback", () => { callback(createIdeaProject); }, DispatcherPriority.Normal);
+				}
 			});
 		}
 
