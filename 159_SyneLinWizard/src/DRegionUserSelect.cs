@@ -37,8 +37,14 @@ namespace SyneLin.Wizard
 			set
 			{
 				refPoint = value;
-				// Reassigns the current position so its range check and length limits are applied
+				// Resets an offset that no longer fits between the new reference point and the member
+				// ends, then reassigns the position so its range check and length limits are applied
 				// again for the new reference point.
+				double distanceLeft = DesignMemberConversion.CalculateLengthToRefPoint(dmConversion.FrameData, refPoint);
+				if (!GALVENO.Extension.IsGreater(distanceLeft, -position) || !GALVENO.Extension.IsGreater(dmConversion.TotalLength - distanceLeft, position))
+				{
+					position = 0;
+				}
 				Position = position;
 			}
 		}
