@@ -95,9 +95,9 @@ namespace GALVENO.PresentationStrategy.Point
 				if (extrudedSolid != null)
 				{
 					extrudedSolid.Color = columnStrategyData.Color;
-					// Only the shaft solids are rotated, by RotationX about the global Z axis
-					// through the origin. The capital and drop panel are not rotated.
-					extrudedSolid.Rotate(columnStrategyData.RotationX, new G3D.Point3D(), new G3D.Point3D(0.0, 0.0, 1.0));
+					// Only the shaft solids are rotated, by RotationX about a vertical axis
+					// through the column base. The capital and drop panel are not rotated.
+					extrudedSolid.Rotate(columnStrategyData.RotationX, p1, G3D.GeomOperation.Add(p1, new Vector3D(0.0, 0.0, 1.0)));
 					resultBuildingBlock.Entities.Add(extrudedSolid);
 					// Each solid points back to the entity that holds it.
 					extrudedSolid.EntityData = resultBuildingBlock;
@@ -141,7 +141,7 @@ namespace GALVENO.PresentationStrategy.Point
 					G3D.GeomOperation.Move(p2, lcsX * columnStrategyData.CapitalHeight);
 				}
 
-				ls10 = new G3D.LineSegment3D(p1, p2);
+				ls10 = new G3D.LineSegment3D(G3D.GeomOperation.Add(p2, lcsX * columnStrategyData.DropPanelThickness), p2);
 
 				IMatrix44 matrix = GetMatrix(ls10, lcsX);
 				matrix.Origin = ls10.EndPoint;
@@ -229,7 +229,10 @@ namespace GALVENO.PresentationStrategy.Point
 			G3D.IPolyLine3D polyline0 = null;
 			G3D.IPolyLine3D polyline1 = null;
 
-			PrepareOuterline(matrix, polyline, height, offset, out polyline0, out polyline1);
+			if (!PrepareOuterline(matrix, polyline, height, offset, out polyline0, out polyline1))
+			{
+				return null;
+			}
 
 			PointList vertices = new PointList();
 			IList<IIndexTriangle> triangles = new List<IIndexTriangle>();
