@@ -101,7 +101,7 @@ namespace GALVENO.PresentationStrategy.Point
 
                     if (setting.Orientation == LTBRestraintOrientation.Plus || setting.Orientation == LTBRestraintOrientation.Both)
                     {
-                        IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix2, member1DMatrix2, setting.Length, setting.Radius, LTBRestraintOrientation.Plus);
+                        IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix2, member1DMatrix2, setting.Length, setting.Radius, LTBRestraintOrientation.Plus, relativeSliderPositionCopy * distPol);
                         if (rr1 != null)
                         {
                             entities.AddRange(rr1);
@@ -110,7 +110,7 @@ namespace GALVENO.PresentationStrategy.Point
 
                     if (setting.Orientation == LTBRestraintOrientation.Minus || setting.Orientation == LTBRestraintOrientation.Both)
                     {
-                        IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix2, member1DMatrix2, setting.Length, setting.Radius, LTBRestraintOrientation.Minus);
+                        IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix2, member1DMatrix2, setting.Length, setting.Radius, LTBRestraintOrientation.Minus, relativeSliderPositionCopy * distPol);
                         if (rr1 != null)
                         {
                             entities.AddRange(rr1);
@@ -123,7 +123,7 @@ namespace GALVENO.PresentationStrategy.Point
             {
                 if (setting.Orientation == LTBRestraintOrientation.Plus || setting.Orientation == LTBRestraintOrientation.Both)
                 {
-                    IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix, member1DMatrix, setting.Length, setting.Radius, LTBRestraintOrientation.Plus);
+                    IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix, member1DMatrix, setting.Length, setting.Radius, LTBRestraintOrientation.Plus, point.AbsolutePositionFromStart);
                     if (rr1 != null)
                     {
                         entities.AddRange(rr1);
@@ -132,7 +132,7 @@ namespace GALVENO.PresentationStrategy.Point
 
                 if (setting.Orientation == LTBRestraintOrientation.Minus || setting.Orientation == LTBRestraintOrientation.Both)
                 {
-                    IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix, member1DMatrix, setting.Length, setting.Radius, LTBRestraintOrientation.Minus);
+                    IList<IEntity> rr1 = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix, member1DMatrix, setting.Length, setting.Radius, LTBRestraintOrientation.Minus, point.AbsolutePositionFromStart);
                     if (rr1 != null)
                     {
                         entities.AddRange(rr1);
@@ -142,7 +142,7 @@ namespace GALVENO.PresentationStrategy.Point
                 // User is only handled for a single restraint, never in the repeated branch.
                 if (setting.Orientation == LTBRestraintOrientation.User)
                 {
-                    IList<IEntity> lst = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix, member1DMatrix, setting.Length, setting.Radius, LTBRestraintOrientation.User);
+                    IList<IEntity> lst = CreateRestraint(offset, topEdge, botEdge, setting.Member1DCrossSection, matrix, member1DMatrix, setting.Length, setting.Radius, LTBRestraintOrientation.User, point.AbsolutePositionFromStart);
                     if (lst != null)
                     {
                         entities.AddRange(lst);
@@ -162,6 +162,11 @@ namespace GALVENO.PresentationStrategy.Point
         /// </summary>
         internal static IList<IEntity> CreateRestraint(IPoint3D offset, IList<Point> topEdge, IList<Point> botEdge, IList<IPolyLine3D> crosssection, Matrix44 matrix, Matrix44 member1DMatrix, double length, double radius, LTBRestraintOrientation orientation)
         {
+            return CreateRestraint(offset, topEdge, botEdge, crosssection, matrix, member1DMatrix, length, radius, orientation, member1DMatrix != null ? member1DMatrix.Origin.X : 0.0);
+        }
+
+        private static IList<IEntity> CreateRestraint(IPoint3D offset, IList<Point> topEdge, IList<Point> botEdge, IList<IPolyLine3D> crosssection, Matrix44 matrix, Matrix44 member1DMatrix, double length, double radius, LTBRestraintOrientation orientation, double xPosition)
+        {
             IPoint3D minimumPoint = new Point3D();
             IPoint3D maximumPoint = new Point3D();
             CrossSectionHelper.GetCrossectionBoundPoints(crosssection, ref minimumPoint, ref maximumPoint, orientation);
@@ -169,13 +174,13 @@ namespace GALVENO.PresentationStrategy.Point
             Point outlinePoint = new Point(0, 0);
             if (orientation == LTBRestraintOrientation.Plus)
             {
-                // The outline is looked up at the X of the member frame origin.
-                outlinePoint = RestraintPointStrategy.GetOutlinePoint(member1DMatrix.Origin.X, topEdge);
+                // The outline is looked up at the distance along the member.
+                outlinePoint = RestraintPointStrategy.GetOutlinePoint(xPosition, topEdge);
             }
 
             if (orientation == LTBRestraintOrientation.Minus)
             {
-                outlinePoint = RestraintPointStrategy.GetOutlinePoint(member1DMatrix.Origin.X, botEdge);
+                outlinePoint = RestraintPointStrategy.GetOutlinePoint(xPosition, botEdge);
             }
 
             IList<IEntity> result = new List<IEntity>();
@@ -310,13 +315,11 @@ namespace GALVENO.PresentationStrategy.Point
 
         private void CreateEdges(IMember1D member)
         {
-            // Edges are built once; later members reuse this dictionary.
-            if (cssEdges != null)
+            // Edges are cached; later members add their missing sections to this dictionary.
+            if (cssEdges == null)
             {
-                return;
+                cssEdges = new Dictionary<ICrossSection, IList<double>>();
             }
-
-            cssEdges = new Dictionary<ICrossSection, IList<double>>();
             foreach (IElement1D elem in member.Elements1D)
             {
                 ICrossSection css = elem.CrossSectionBegin;
