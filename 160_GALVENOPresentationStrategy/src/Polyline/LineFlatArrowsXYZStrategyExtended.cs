@@ -60,7 +60,7 @@ namespace GALVENO.PresentationStrategy.Polyline
 
                 if (impulseBegVector.Magnitude.IsZero() && impulseEndVector.Magnitude.IsZero())
                 {
-                    return;
+                    continue;
                 }
 
                 var noSegArrows = GetNumberOfArrowsOnSegments(data, polyline, length);
@@ -92,7 +92,7 @@ namespace GALVENO.PresentationStrategy.Polyline
                     // Per-segment change of the load vector, weighted by this segment's share of
                     // the polyline length. It is added to the running start vector after the
                     // segment, so each segment continues from where the previous one ended.
-                    var segmentImpulseEndVector = (impulseEndVector - segmentImpulseBegVector) * (segmentLength / length);
+                    var segmentImpulseEndVector = (impulseEndVector - impulseBegVector) * (segmentLength / length);
 
                     for (int i_segmentArrow = 0; i_segmentArrow <= noOfSegArrows; i_segmentArrow++)
                     {
@@ -222,7 +222,7 @@ namespace GALVENO.PresentationStrategy.Polyline
         private static IList<int> GetNumberOfArrowsOnSegments(ILineArrowsXYZDrawStrategyDataExtended data, IPolyLine3D polyline, double length)
         {
             int noOfArrows;
-            if (data.ArrowSpacing.IsGreaterOrEqual(0))
+            if (data.ArrowSpacing.IsGreaterOrEqual(0) && !data.ArrowSpacing.IsZero())
             {
                 // Ceiling of length over spacing plus one end arrow. Example: length 10, spacing 3
                 // gives ceil(3.33) + 1 = 5.
