@@ -53,11 +53,13 @@ namespace GALVENO.PresentationStrategy.Region
             // for region openings
             foreach (var opening in region.Openings)
             {
-                // The same list grows with each opening, so earlier entities are added to the draw
-                // element again on every pass.
+                // The same list grows with each opening; only the entities of this opening are
+                // added to the draw element.
+                int start = entities.Count;
                 PolylineBase.GetEntitiesFromPolygon(entities, opening, LinePattern.Solid, false);
-                drawElement.Entities.AddRange(entities);
-                PolylineBase.AssociateEntityList(drawElement, entities);
+                var openingEntities = entities.GetRange(start, entities.Count - start);
+                drawElement.Entities.AddRange(openingEntities);
+                PolylineBase.AssociateEntityList(drawElement, openingEntities);
             }
 
             // Set color and minWeight to entities.
