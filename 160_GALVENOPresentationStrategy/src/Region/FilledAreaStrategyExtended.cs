@@ -82,9 +82,9 @@ namespace GALVENO.PresentationStrategy.Region
 					}
 					catch (Exception)
 					{
-						// A failure while building any one region discards the whole result and
-						// returns null, not the empty entity other early exits return.
-						return null;
+						// A failure while building one region skips only that region; the other
+						// regions are still drawn.
+						continue;
 					}
 
 					if (null != solid)
