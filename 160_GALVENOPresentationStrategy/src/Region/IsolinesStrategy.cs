@@ -116,7 +116,11 @@ namespace GALVENO.PresentationStrategy.Region
 				// this cast throws InvalidCastException.
 				foreach (ISegment3D segment in ((IFemMeshDrawStrategyData)icData).FemMeshSegments)
 				{
-					ILine entity = GraphlorlaNexFactory.CreateLine(segment as ILineSegment3D);
+					if (!(segment is ILineSegment3D lineSegment))
+					{
+						continue;
+					}
+					ILine entity = GraphlorlaNexFactory.CreateLine(lineSegment);
 					entity.LineStyle = LinePattern.Solid;
 					drawEntity.Entities.Add(entity);
 					entity.EntityData = drawEntity;
