@@ -170,7 +170,7 @@ namespace GALVENO.PresentationStrategy
                 case PolylineStrategyTypes.Line:
                     // Only Line and CSSComplete receive the label auto-hide flag among the
                     // polyline strategies.
-                    drawStrategy = new LineStrategy(autoHideLabels);
+                    drawStrategy = new Polyline.LineStrategy(autoHideLabels);
                     break;
                 case PolylineStrategyTypes.LineExtended:
                     drawStrategy = new LineStrategyExtended();
