@@ -85,8 +85,8 @@ namespace FireResistance
                 // The tensile limit is the strain at which the line reaches fctm_t.
                 diagram.MaxStrain = fctm_t / userFck;
                 diagram.MaxStress = fctm_t;
-                diagram.MinStrain = -fck / userFck;
-                diagram.MinStress = -fck;
+                diagram.MinStrain = fck / userFck;
+                diagram.MinStress = fck;
             }
 
             return diagram;
