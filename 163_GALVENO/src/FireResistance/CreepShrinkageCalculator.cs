@@ -47,12 +47,11 @@ namespace FireResistance
             double fcm = Conversions.SystemToMPa(arr[0].Material.Fcm);
             double h0 = arr[0].H0;
 
-            betact = Betac_t_t0(fcm, rh, h0, t, t0);
+            betact = Betac_t_t0(fcm, rh, h0, tinf, t0);
 
 
-            // The ratio endCreepCoefficient / betact is then multiplied by the same betact, so
-            // with a nonzero betact the result equals endCreepCoefficient; a zero betact gives NaN
-            // instead.
+            // The ratio endCreepCoefficient / betact at time infinity is then multiplied by the
+            // betact at time t; a zero betact at time infinity gives NaN instead.
             double CoeffC0 = endCreepCoefficient / betact;
 
             betact = Betac_t_t0(fcm, rh, h0, t, t0);

@@ -46,9 +46,9 @@ namespace FireResistance
       var fcm = Conversions.SystemToMPa(basicData[0].Material.Fcm);
       var h0 = basicData[0].H0;
       // Only the first part's fcm and h0 are used, even when several parts exist.
-      var betaChtt = Betac_t_t0(fcm, rh, h0, t, t0);
-      // The result is endCreepCoefficient / beta * beta, which returns endCreepCoefficient
-      // unchanged. If beta is zero, the result is NaN.
+      var betaChtt = Betac_t_t0(fcm, rh, h0, tinf, t0);
+      // The result is endCreepCoefficient / beta at time infinity * beta at time t. If beta at
+      // time infinity is zero, the result is NaN.
       var finfTo = endCreepCoefficient / betaChtt;
       creepCoefficient = Betac_t_t0(fcm, rh, h0, t, t0);
       return finfTo * creepCoefficient;

@@ -29,9 +29,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             double res = 0.0;
             double fcm = Conversions.SystemToMPa(basicData[0].Material.Fcm);
             double h0 = basicData[0].H0;
-            double beta_c_t_t0 = Betac_t_t0(fcm, rh, h0, t, t0);
-            // The same Betac_t_t0 value both divides and multiplies, so the result comes back as
-            // endCreepCoefficient, provided Betac_t_t0 is not zero.
+            double beta_c_t_t0 = Betac_t_t0(fcm, rh, h0, tinf, t0);
+            // The end coefficient is divided by Betac_t_t0 at time infinity and multiplied by
+            // Betac_t_t0 at time t.
             double phi0 = endCreepCoefficient / beta_c_t_t0;
             res = Betac_t_t0(fcm, rh, h0, t, t0);
             return phi0 * res;

@@ -17,8 +17,8 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
         { }
 
         /// <summary>
-        /// Same as in the first-edition class: the Betac_t_t0 factor cancels and the input
-        /// coefficient is returned unchanged.
+        /// Same as in the first-edition class: the end coefficient is scaled by Betac_t_t0 at time t
+        /// over Betac_t_t0 at time infinity.
         /// </summary>
         public override double CalculateCreepCoefficient(double endCreepCoefficient, double t, double t0, double tinf, double rh, bool useGammalt, bool highStrength,
             IResCreepAndShrinkageOneTimeInterval resCreepAndShrinkage = null)
@@ -30,7 +30,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             double res = 0.0;
             double fcm = Conversions.SystemToMPa(basicData[0].Material.Fcm);
             double h0 = basicData[0].H0;
-            double beta_c_t_t0 = Betac_t_t0(fcm, rh, h0, t, t0);
+            double beta_c_t_t0 = Betac_t_t0(fcm, rh, h0, tinf, t0);
             double phi0 = endCreepCoefficient / beta_c_t_t0;
             res = Betac_t_t0(fcm, rh, h0, t, t0);
             return phi0 * res;
