@@ -557,7 +557,7 @@ namespace FireResistance
                         if(reinforcementRatio.IsLesserOrEqual(0.1))
                         {
                             return new PointList{
-								Tuple.Create(0.55,  0.04), 
+								Tuple.Create(0.55,  0.06), 
 								Tuple.Create(0.6,  0.025)
 							};
                         }

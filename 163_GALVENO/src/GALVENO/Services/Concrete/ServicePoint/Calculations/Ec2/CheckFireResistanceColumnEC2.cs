@@ -694,7 +694,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                             return new List<Tuple<double, double>>(
                                 new Tuple<double, double>[]
                                 {
-                                    Tuple.Create<double, double>(0.55, 0.04),
+                                    Tuple.Create<double, double>(0.55, 0.06),
                                     Tuple.Create<double, double>(0.6, 0.025),
                                 });
                         if (n.IsLesserOrEqual(0.3) && ratio.IsLesserOrEqual(0.5))
