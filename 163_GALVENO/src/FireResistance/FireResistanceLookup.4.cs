@@ -133,7 +133,7 @@ namespace FireResistance
 
 			table[21, 0] = CreatePoints(250, 25);
 			table[21, 1] = CreatePoints(350, 25);
-			table[21, 2] = CreatePoints(450, 400, 500, 25);
+			table[21, 2] = CreatePoints(450, 40, 500, 25);
 			table[21, 3] = CreatePoints(550, 50);
 
 			table[22, 0] = CreatePoints(250, 50, 300, 25);
