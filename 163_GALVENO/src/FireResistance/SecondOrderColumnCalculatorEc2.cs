@@ -157,8 +157,8 @@ namespace FireResistance
             }
             else if (Extension.IsZero(resSlenderness.M01, 1e-3) && Extension.IsZero(resSlenderness.M02, 1e-3))
             {
-                // With both end moments zero, rm = 0, so C = 1.7.
-                rm = 0;
+                // With both end moments zero, rm = 1, so C = 0.7.
+                rm = 1;
             }
             else
             {

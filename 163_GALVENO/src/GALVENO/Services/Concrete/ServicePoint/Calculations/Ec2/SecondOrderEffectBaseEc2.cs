@@ -158,7 +158,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			}
 			else if (result.M01.IsZero(1.0e-3) && result.M02.IsZero(1.0e-3))
 			{
-				m0 = 0;
+				m0 = 1;
 			}
 			else
 			{
