@@ -20,7 +20,7 @@ namespace GALVENO.Services.Concrete.SectionModel.Ec2
 
 			var E = reinf.E;
 			// A zero modulus returns the diagram with no points, avoiding a flat zero-stress line.
-			if(Extension.IsZero(E, reinf.E))
+			if(E == 0.0)
 				return Diagram;
 
             List<StressStrainPoint> points = new List<StressStrainPoint>(3);

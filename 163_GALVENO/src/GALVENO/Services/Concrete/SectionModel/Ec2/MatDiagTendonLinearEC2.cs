@@ -53,9 +53,8 @@ namespace GALVENO.Services.Concrete.SectionModel.Ec2
       //Modulus of elasticity [MPa]
       double E2 = material.E;
 
-      // The test compares steel.E with itself, and an empty diagram with no points is returned
-      // when it passes.
-      if (Extension.IsZero(E, steel.E))
+      // A zero modulus returns the diagram with no points.
+      if (E == 0.0)
         return diagram;
 
       var points = new List<StressStrainPoint>(3);
