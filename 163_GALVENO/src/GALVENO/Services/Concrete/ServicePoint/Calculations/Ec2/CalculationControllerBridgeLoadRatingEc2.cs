@@ -160,9 +160,8 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                 {
                     if (sectRes.GetResultByCalculatorId(typeof(SlsDeflectionCalcEC2).GUID) == null)
                     {
-                        // This tests extreme.Section for IStagedSection, while the brittle-failure
-                        // check below tests extreme itself, so the two checks look at different
-                        // objects.
+                        // This tests extreme.Section for IStagedSection, as the brittle-failure
+                        // check below does.
                         if (extreme.Section is IStagedSection == false)
                         {
                             if (memberData.MemberType == MemberType.Element1D_BEAM || memberData.MemberType == MemberType.Element1D_BRIDGEGIRDER)
@@ -183,7 +182,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                 // Brittle failure is queued only under EN 1992-2 and only for a staged section,
                 // the opposite code condition from deflections, so at most one of these two checks
                 // is queued for a section.
-                if (projectDataConcrete.CodeEN1992_2 && extreme is IStagedSection)
+                if (projectDataConcrete.CodeEN1992_2 && extreme.Section is IStagedSection)
                 {
                     // The as-cast gives null when extreme is not an ISingleCheckSection, and the
                     // ReinfSection access would then throw on this thread, before any task is
