@@ -155,9 +155,10 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 
 			var asCrC = 0d;
 			var minPlaneDeformation = new PlaneDeformation();
-			// If the plane deformation does not converge, asCrC stays 0. This makes asMinlimC 0 as
-			// well, and that 0 becomes the governing minimum.
-			if (CssModelCalculations.GetPlaneDeformation(reinfSectModel_mCr, mCr, MySetup.IterationSteps, MySetup.IterationPrecission.Value1, ref minPlaneDeformation, _hierarchy: CheckPointHierarchies.HierarchyUlsDetailingMinLongReinf))
+			// If the plane deformation does not converge, asCrC and asMinlimC stay 0, and the
+			// cracking criterion is left out, so the other required area governs.
+			var converged = CssModelCalculations.GetPlaneDeformation(reinfSectModel_mCr, mCr, MySetup.IterationSteps, MySetup.IterationPrecission.Value1, ref minPlaneDeformation, _hierarchy: CheckPointHierarchies.HierarchyUlsDetailingMinLongReinf);
+			if (converged)
 			{
 				var settarm = new CSSCharsSettings(2);
 				settarm.SetLoadingParameters(ComponentLoading.NoLoad, minPlaneDeformation);
@@ -186,7 +187,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			}
 
 			// The smaller of the two required areas is stored as the check value.
-			var asMinCalculated = Math.Min(asMinlimC, minLongReinfPercentageCheckValue);
+			var asMinCalculated = converged ? Math.Min(asMinlimC, minLongReinfPercentageCheckValue) : minLongReinfPercentageCheckValue;
 
 			context.Detailing.MinLongReinfPercentageCheck = asMinCalculated;
 			// The provided value stored here is the reinforcement area under no load, not a ratio.
