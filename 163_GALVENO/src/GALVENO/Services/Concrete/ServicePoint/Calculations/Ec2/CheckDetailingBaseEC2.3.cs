@@ -432,9 +432,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             // The count is the number of longitudinal reinforcement components in the section.
             data.Detailing.MinLongReinfNumber = data.Section.ComponentCount(ComponentType.LongitudinalReinforcement);
             //check
-            if (!data.Detailing.CheckMinLongReinfDiameterCheckValue())
+            if (!data.Detailing.CheckMinLongReinfNumberCheckValue())
             {
-                INonConformity nc = ((IConcSetup)MySetup).NonConformity.GetNonConformityIssue(typeof(UlsDetailingMinLongReinfDiameterECEN).GUID).GetNonConformity();
+                INonConformity nc = ((IConcSetup)MySetup).NonConformity.GetNonConformityIssue(typeof(UlsDetailingMinLongReinfNumberECEN).GUID).GetNonConformity();
                 ((ResOneCombiBase)data.Detailing).NonConformityInSection.AddNonConformity(nc);
             }
         }
