@@ -141,6 +141,12 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                         }
                     }
 
+                    // Without any stirrup there is no spacing or leg layout to evaluate.
+                    if (stirrup == null)
+                    {
+                        return;
+                    }
+
                     stirrupsToVolume.Add(stirrup);
                     detailingStirrupDist.s = stirrup.Distance;
 
