@@ -181,9 +181,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             if (!llInfo.Detailing.type.HasFlag(DetailingType.DuctDistance))
                 llInfo.Detailing.type |= DetailingType.DuctDistance;
 
-            // Unlike the tendon check, the largest diameter here comes from
-            // IReinforcementComponent items, not from the ducts themselves.
-            double maxDiameter = llInfo.Section.GetMaxDiameter<IReinforcementComponent>();
+            // As in the tendon check, the largest diameter here comes from
+            // the ducts themselves.
+            double maxDiameter = llInfo.Section.GetMaxDiameter<IDuctComponent>();
             
             double maxStone = llInfo.Section.GetMaxStoneDiameter();
 
