@@ -322,7 +322,7 @@ results[21, 1]= new List<Tuple<double, double>> {
 Tuple.Create(350.0, 25.0)
 }; 
 results[21, 2]= new List<Tuple<double, double>> {
-Tuple.Create(450.0, 400.0),
+Tuple.Create(450.0, 40.0),
 Tuple.Create(500.0, 25.0)
 }; 
 results[21, 3]= new List<Tuple<double, double>> {
