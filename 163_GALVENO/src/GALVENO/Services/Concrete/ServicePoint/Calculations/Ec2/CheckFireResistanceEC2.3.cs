@@ -173,8 +173,8 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                     sectionDimensions.CurveSegments = new List<Tuple<OutlineVertex, OutlineVertex, OutlineVertex>>();
                     sectionDimensions.CurveSegments.Add(
                         new Tuple<OutlineVertex, OutlineVertex, OutlineVertex>(new OutlineVertex(shTrev2Outline.Segments[6].EndPoint, shTrev2Outline.Segments[7]),
-                        new OutlineVertex(shTrev2Outline.StartPoint, shTrev2Outline.Segments[1]),
-                        new OutlineVertex(shTrev2Outline.Segments[1].EndPoint, shTrev2Outline.Segments[2])));
+                        new OutlineVertex(shTrev2Outline.StartPoint, shTrev2Outline.Segments[0]),
+                        new OutlineVertex(shTrev2Outline.Segments[0].EndPoint, shTrev2Outline.Segments[1])));
                     return CheckOutcome.Alternative;
 
                 case IRS.ShapeType.ISection:
