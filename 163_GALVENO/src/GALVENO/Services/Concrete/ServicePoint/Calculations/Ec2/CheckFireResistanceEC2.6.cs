@@ -21,15 +21,16 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             if (bw.IsGreater(0.2, 1e-10) && bw.IsLesser(0.5, 1e-10)
                 || bw.IsGreater(0.5, 1e-10) && bw.IsLesser(0.7, 1e-10))
             {
-                var statWcp = 0.5;
-                var lnXTuple1 = FireResistanceLookup.GetResistanceEntries(frResistanceType, bw);
-                var lnXTuple2 = FireResistanceLookup.GetResistanceEntries(frResistanceType, statWcp);
+                var lowWcp = bw.IsLesser(0.5, 1e-10) ? 0.2 : 0.5;
+                var highWcp = bw.IsLesser(0.5, 1e-10) ? 0.5 : 0.7;
+                var lnXTuple1 = FireResistanceLookup.GetResistanceEntries(frResistanceType, lowWcp);
+                var lnXTuple2 = FireResistanceLookup.GetResistanceEntries(frResistanceType, highWcp);
                 var lnXValuesMin = lnXTuple1.Select(item => new Tuple<double, double>(item.Item1, item.Item2)).ToList();
                 var lnXValuesMax = lnXTuple2.Select(item => new Tuple<double, double>(item.Item1, item.Item2)).ToList();
                                 
-                // The width itself is passed as the interpolation parameter between the bw row and
-                // the 0.5 row.
-                return InterpolatePointLists(lnXValuesMin, lnXValuesMax, bw);
+                // The fraction of the width across the band is passed as the interpolation
+                // parameter between the lower and upper tabulated rows.
+                return InterpolatePointLists(lnXValuesMin, lnXValuesMax, (bw - lowWcp) / (highWcp - lowWcp));
             }
 
             return FireResistanceLookup.GetResistanceEntries(frResistanceType, bw).Select(item => new Tuple<double, double>(item.Item1, item.Item2)).ToList();
