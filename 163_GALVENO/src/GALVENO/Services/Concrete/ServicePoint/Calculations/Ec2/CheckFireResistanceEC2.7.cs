@@ -195,9 +195,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			}
 			else if ((countConcrete_Min != 0) || (countConcrete_Max != 0))
 			{
-				// If only one face has bars, the other minimum stays at 0. That 0 passes
-				// IsLesserOrEqual, so the empty Y <= 0 face wins whenever it has no bars.
-				if (concretePresAreaMin.IsLesserOrEqual(concreteCoverMax))
+				// If only one face has bars, the other minimum stays at 0, so the face that has
+				// bars is taken.
+				if (countConcrete_Max == 0 || (countConcrete_Min != 0 && concretePresAreaMin.IsLesserOrEqual(concreteCoverMax)))
 				{
 					temp.BarCount = countConcrete_Min;
 					temp.MinCover = concretePresAreaMin;
@@ -248,20 +248,21 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 
 				if (p.Y.IsGreater(0.0))
 				{
+					countConcrete_Max++;
 					concreteCoverMax = concreteCoverMax.IsZero() ? cover : System.Math.Min(concreteCoverMax, cover);
 					areaMin += tendon.As * cover;
 					areaMax += tendon.As;
 				}
 				else
 				{
+					countConcrete_Min++;
 					concretePresAreaMin = concretePresAreaMin.IsZero() ? cover : System.Math.Min(concretePresAreaMin, cover);
 					spanPresMin += tendon.As * cover;
 					spanPresAreaMin += tendon.As;
 				}
 			}
 
-			// The tendon loop never increments the counters, so both counters are 0 here. As a
-			// result temp2 stays empty in this branch.
+			// The tendon group is chosen in the same way as the rebar group above.
 			if (simpleMethod)
 			{
 				if (countConcrete_Min > 0)
@@ -273,7 +274,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			}
 			else if ((countConcrete_Min != 0) || (countConcrete_Max != 0))
 			{
-				if (concretePresAreaMin.IsLesserOrEqual(concreteCoverMax))
+				if (countConcrete_Max == 0 || (countConcrete_Min != 0 && concretePresAreaMin.IsLesserOrEqual(concreteCoverMax)))
 				{
 					temp2.BarCount = countConcrete_Min;
 					temp2.MinCover = concretePresAreaMin;
@@ -343,7 +344,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 
 						// The high-strength correction adds (k - 1) times the table axis distance
 						// to the thickness, once with the simple method and twice otherwise.
-						rWall += ((simpleMethod ? 1 : 2) * (compensation - 1) * tuple.Item1);
+						rWall += ((simpleMethod ? 1 : 2) * (compensation - 1) * tuple.Item2);
 					}
 				}
 
