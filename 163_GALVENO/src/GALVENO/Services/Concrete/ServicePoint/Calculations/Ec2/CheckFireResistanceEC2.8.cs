@@ -24,18 +24,18 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             var slabData = resSection.MemberData2?.SlabData;
             // Two-way slabs are decided by the static system before the support method, so a
             // two-way cantilever is treated as a two-way slab and never as a cantilever.
-            if (slabData.System == StaticSystem.TwoWay)
+            if (slabData?.System == StaticSystem.TwoWay)
             {
-                isSimplySupported = slabData.Method == StorageMethod.SimplySupported;
+                isSimplySupported = slabData?.Method == StorageMethod.SimplySupported;
                 return ResistanceCase.TwoWaySlab;
             }
 
-            if (slabData.Method == StorageMethod.Cantilever)
+            if (slabData?.Method == StorageMethod.Cantilever)
             {
                 return ResistanceCase.Cantilever;
             }
 
-            isSimplySupported = slabData.Method == StorageMethod.SimplySupported;
+            isSimplySupported = slabData?.Method == StorageMethod.SimplySupported;
             return ResistanceCase.OneWaySlab;
         }
 
@@ -279,8 +279,8 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                     // supported span with ratio 1 is used, whatever the real supports.
                     if (tmpPosun.IsLesserOrEqual(0.15))
                     {
-                        botDatas.SideDistance = topDatas.SideDistance = ResistanceRates.GetFactor(resSection.Result.FireResistanceType, false, 1.0);
-                        botDatas.AxisDistance = topDatas.AxisDistance = ResistanceRates.GetFactor(FrResistanceType.REI30_503, false, 1.0);
+                        botDatas.SideDistance = topDatas.SideDistance = ResistanceRates.GetFactor(resSection.Result.FireResistanceType, true, 1.0);
+                        botDatas.AxisDistance = topDatas.AxisDistance = ResistanceRates.GetFactor(FrResistanceType.REI30_503, true, 1.0);
                     }
                     else
                     {
