@@ -75,11 +75,11 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             }
             else
             {
-                // In this branch the square root is taken here and again below, so the stored fcvd
-                // is the fourth root of the bracket, unlike the other branch.
+                // In this branch the bracket also stays squared, and the common square root below
+                // turns it into a stress, as in the other branch.
                 fcvd = Math.Pow(fctd, 2) + sigmacp * fctd - Math.Pow((sigmacp - sigmaclim) / 2, 2);
                 if (fcvd.IsGreaterOrEqual(0)) //ok, due to rounding
-                    fcvd = Math.Pow(fcvd, 0.5);
+                    fcvd = Math.Max(fcvd, 0);
                 else
                     fcvd = 0;
             }
