@@ -158,9 +158,8 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             }
 
             SectModelCalcChar charsRot = chars.GetRotated(angle);
-            // The rotated section's Rgy is returned here. It is the same quantity as in
-            // GetRadiusOfGyrationY for the same angle.
-            return charsRot.Rgy;
+            // The rotated section's Rgz is returned here.
+            return charsRot.Rgz;
         }
 
         internal static double GetAngleOfMainAxis(SectModelCalcChar chars)
