@@ -300,7 +300,7 @@ namespace FireResistance
             // quasi-permanent forces; otherwise EccTot1iQp keeps its previous value.
             if (qpY != null && qpZ != null)
             {
-                GeometricImperfectionCalculatorEc2.DistributeEccentricities(cssModel, qpY, qpZ, MySetup.ImperfectionDirection, MySetup, angle, ColumnsCalculatedEffects.None, ColumnsCalculatedEffects.None);
+                GeometricImperfectionCalculatorEc2.DistributeEccentricities(cssModel, qpY, qpZ, imperfDir, MySetup, angle, ColumnsCalculatedEffects.None, ColumnsCalculatedEffects.None);
 
                 // An infinite eccentricity (caused by Ned = 0) becomes 0 when there is also no
                 // moment; otherwise the infinity is kept here and handled below.

@@ -307,7 +307,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			// quasi-permanent data; otherwise EccTot1iQp is left untouched.
 			if (resultY2 != null && resultZ2 != null)
 			{
-				GeomImperfectionEc2.CorrectImperfectionsDueToDirection(concrete, resultY2, resultZ2, MySetup.ImperfectionDirection, MySetup,
+				GeomImperfectionEc2.CorrectImperfectionsDueToDirection(concrete, resultY2, resultZ2, imperfectionDirection, MySetup,
 					angle, ColumnsCalculatedEffects.None, ColumnsCalculatedEffects.None);
 
 				// An infinite eccentricity comes from a zero normal force; it is turned into 0
