@@ -32,8 +32,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                 CalculationCrossSectionCharacteristicsShort(calcInputParam, resultData);
                 return resultData;
             case ConcreteCalculationMethod.Short:
-                // The short-term-only method returns no result object at all, not an empty one.
-                return null;
+                // The short-term-only method computes only the short-term values.
+                CalculationCrossSectionCharacteristicsShort(calcInputParam, resultData);
+                return resultData;
             default:
                 // Any other method fails here, even when the input itself is not null.
                 throw new ArgumentNullException();
