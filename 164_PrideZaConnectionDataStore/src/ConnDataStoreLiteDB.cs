@@ -314,8 +314,7 @@ namespace PrideZa.ConnectionDataStore
 			}
 			try
 			{ 
-				// The insert path reads typology codes without a null check, so a null typology
-				// throws here and the transaction is rolled back.
+				// The insert path sets typology codes only when a typology is given.
 				if (existingRecord == null)
 				{
 					// insert new record
@@ -326,11 +325,14 @@ namespace PrideZa.ConnectionDataStore
 						Version = (int)Versions.Current,
 						Name = connectionPoint.Name,
 						IsIdeaConProject = false,
-						ChangesInSM = false,
-						TypologyCode = typology.TypologyCode,
-						TypologyCode_V2 = typology.TypologyCode_V2,
-						TypologyCodeExtended = typology.GetExtendedTypologyCode()
+						ChangesInSM = false
 					};
+					if (typology != null)
+					{
+						connectionRecord.TypologyCode = typology.TypologyCode;
+						connectionRecord.TypologyCode_V2 = typology.TypologyCode_V2;
+						connectionRecord.TypologyCodeExtended = typology.GetExtendedTypologyCode();
+					}
 
 					ideaLogger.LogDebug($"Store : a record for connectionPointId = {connectionPoint.Id} doesn't exist. Creating a new one.");
 
@@ -563,9 +565,8 @@ namespace PrideZa.ConnectionDataStore
 		}
 
 		/// <summary>
-		/// The parameter is a connection point id. The record's HasResults flag is not changed, and
-		/// DeleteThumbnail clears HasThumbnail only on the in-memory record, which is not saved
-		/// here.
+		/// The parameter is a connection point id. The record's HasResults and HasThumbnail flags
+		/// are cleared and the record is saved.
 		/// </summary>
 		public void DeleteResults(int connectionId)
 		{
@@ -574,7 +575,9 @@ namespace PrideZa.ConnectionDataStore
 			{
 				ideaLogger.LogDebug("DeleteResults : Deleting Results + Thumbnail for {ConnIdentifier}", con.ConnIdentifier);
 				ResultDataCollection.Delete(con.ConnIdentifier);
+				con.HasResults = false;
 				DeleteThumbnail(con);
+				ConnectionCollection.Update(con);
 			}
 		}
 
@@ -980,9 +983,9 @@ namespace PrideZa.ConnectionDataStore
 				}
 				finally
 				{
-					// When the store was not connected, ConnectionString is empty and Connect
-					// throws because that folder does not exist.
-					Connect(dbPath);
+					// When the store was not connected, it stays disconnected.
+					if (!string.IsNullOrEmpty(dbPath))
+						Connect(dbPath);
 				}
 			}
 		}
