@@ -31,9 +31,9 @@ namespace SyneLin.PictureGallery.View
 
             tree.SetValue(ScrollViewer.VerticalScrollBarVisibilityProperty, ScrollBarVisibility.Auto);
             SubscribeToDragDropEvents();
-            // A class handler runs for every RadTreeViewItem instance, not only the items in this
+            // The handler is added to this tree only, so it sees only the items in this
             // tree.
-            EventManager.RegisterClassHandler(typeof(RadTreeViewItem), UIElement.MouseRightButtonDownEvent, new MouseButtonEventHandler(OnTreeViewItemMouseDown));
+            tree.AddHandler(UIElement.MouseRightButtonDownEvent, new MouseButtonEventHandler(OnTreeViewItemMouseDown), true);
         }
 
         /// <summary>
@@ -42,11 +42,15 @@ namespace SyneLin.PictureGallery.View
         /// </summary>
         public void OnTreeViewItemMouseDown(object sender, MouseButtonEventArgs e)
         {
+            var treeViewItem = (e.OriginalSource as DependencyObject)?.ParentOfType<RadTreeViewItem>();
+            if (treeViewItem == null)
+            {
+                return;
+            }
             if (lastRightClickedItem != null)
             {
                 lastRightClickedItem.IsSelected = false;
             }
-            var treeViewItem = sender as RadTreeViewItem;
 
             treeViewItem.IsSelected = true;
             treeViewItem.Focus();
@@ -290,8 +294,8 @@ namespace SyneLin.PictureGallery.View
         }
 
         /// <summary>
-        /// Removes the drag-and-drop handlers added in the constructor. The class handler for right
-        /// clicks cannot be removed and stays registered.
+        /// Removes the drag-and-drop handlers added in the constructor. The right-click handler on
+        /// the tree stays registered.
         /// </summary>
         public void Dispose()
         {
