@@ -112,6 +112,21 @@ namespace Tests.PrideZaConnectionDataStore
 		}
 
 		[Fact]
+		public void Results_stored_after_deleting_the_old_ones_read_back()
+		{
+			var point = new ConnectionPoint { Id = 5, Name = "J5" };
+			Guid id = Guid.NewGuid();
+			using IConnectionDataStore store = new StoreFactoryLiteDb().GetStore(dir);
+			store.Store(point, Overview(id, "A", ("Welds", false)), Typology());
+			store.DeleteResults(5);
+
+			// the same connection checked again: its new results are saved
+			store.Store(point, Overview(id, "A", ("Welds", true)), Typology());
+			Assert.True(store.GetConnection(5).HasResults);
+			Assert.True(store.GetResults(id).CheckResSummary[0].CheckStatus);
+		}
+
+		[Fact]
 		public void Templates_by_connection_group_and_the_database_version_are_kept()
 		{
 			using (IConnectionDataStore store = new StoreFactoryLiteDb().GetStore(dir))
