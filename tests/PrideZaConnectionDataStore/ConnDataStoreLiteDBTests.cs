@@ -127,6 +127,19 @@ namespace Tests.PrideZaConnectionDataStore
 		}
 
 		[Fact]
+		public void Connection_without_a_typology_is_stored()
+		{
+			var point = new ConnectionPoint { Id = 8, Name = "J8" };
+			Guid id = Guid.NewGuid();
+			using IConnectionDataStore store = new StoreFactoryLiteDb().GetStore(dir);
+			store.Store(point, Overview(id, "A", ("Welds", true)), null);
+			var record = store.GetConnection(8);
+			Assert.Equal(id, record.ConnIdentifier);
+			Assert.Null(record.TypologyCode);
+			Assert.True(store.GetResults(id).CheckResSummary[0].CheckStatus);
+		}
+
+		[Fact]
 		public void Templates_by_connection_group_and_the_database_version_are_kept()
 		{
 			using (IConnectionDataStore store = new StoreFactoryLiteDb().GetStore(dir))
