@@ -58,5 +58,27 @@ namespace Tests.SyneLinScene2DToSvg
 			var arcs = read.Descendants(Svg + "path").Select(p => (string)p.Attribute("d")).ToList();
 			Assert.Equal(new[] { "M4.0000 0.0000 A 2.0000,2.0000 0 0 1 2.0000,2.0000", "M4.0000 0.0000 A 2.0000,2.0000 0 1 0 2.0000,2.0000" }, arcs);
 		}
+
+		[Fact]
+		public void RightAndLeftAlignedTextsAfterATextExportToSvg()
+		{
+			var scene = new Scene2D();
+			scene.AddText("A", 0.2, new Point(2, 2), 0, Scene2D.TextAlign.Center);
+			scene.AddText("B", 0.2, new Point(5, 1), 0, Scene2D.TextAlign.Right);
+			scene.AddText("C", 0.2, new Point(1, 1), 0, Scene2D.TextAlign.Left);
+
+			var svg = new SvgElement(new Matrix(4, 0, 0, 4, 0, 0), 400, 300);
+			scene.Draw(svg.MainElement);
+			svg.Add(svg.MainElement);
+			var read = XElement.Parse(svg.ToString());
+
+			// no line is drawn, so both texts stay at their own positions
+			var texts = read.Descendants(Svg + "text").ToList();
+			var right = texts.Single(t => t.Value == "B");
+			Assert.Equal("end", (string)right.Attribute("text-anchor"));
+			Assert.StartsWith("translate(5.0000, 1.0000)", (string)right.Attribute("transform"));
+			var left = texts.Single(t => t.Value == "C");
+			Assert.StartsWith("translate(1.0000, 1.0000)", (string)left.Attribute("transform"));
+		}
 	}
 }
