@@ -1,5 +1,8 @@
+using System.Globalization;
+using System.Threading;
 using GALVENO.StructModel.Libraries.Material.ECEN;
 using PropertyGrid.Atributes;
+using PropertyGrid.Extra;
 using PropertyGrid.PredefinedValidators;
 using PropertyGrid.PropertyCalculators;
 using Xunit;
@@ -33,6 +36,23 @@ namespace Tests.PropertyGrid
 			Assert.True(validate.ValidationClass.Validate(0.3));
 			Assert.False(validate.ValidationClass.Validate(0.5));
 			Assert.False(validate.ValidationClass.Validate(0.0));
+		}
+
+		[Fact]
+		public void ThicknessTypedWithADecimalCommaIsReadUnderACommaCulture()
+		{
+			var culture = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+				var row = new MaterialStrengthInternal { MaxThicknessWrapper = "12,5" };
+
+				Assert.Equal(12.5, row.MaxThickness);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 	}
 }
