@@ -122,6 +122,17 @@ namespace Tests.GALVENO126
 		}
 
 		[Fact]
+		public void A_cleared_text_field_with_parseString_shows_nothing()
+		{
+			WithUnit(UnitsEnum.Length, "mm", () =>
+			{
+				Assert.Equal("1500.00", new PLConverter().Convert("1.5", typeof(string), "parseString", CultureInfo.InvariantCulture));
+				Assert.Null(new PLConverter().Convert("", typeof(string), "parseString", CultureInfo.InvariantCulture));
+				Assert.Null(new GLLConverter().Convert("", typeof(string), "parseString", CultureInfo.InvariantCulture));
+			});
+		}
+
+		[Fact]
 		public void Rounding_cuts_conversion_noise_before_rounding()
 		{
 			Assert.Equal("3", StraightConverter.FormatMetricValue(2.4999999999, 0, "F0", CultureInfo.InvariantCulture));
