@@ -106,5 +106,22 @@ namespace Tests.SolverMe
             Assert.Contains("RO000001", list[0].resultExts);
             Assert.True(list[1].workingCrash);
         }
+
+        [Fact]
+        public void VacatkoCopyBackKeepsTheExampleWhenTheWorkingFolderHasNoResults()
+        {
+            string examples = Path.Combine(root, "examples");
+            string working = Path.Combine(root, "work");
+            Directory.CreateDirectory(Path.Combine(examples, "case"));
+            Directory.CreateDirectory(Path.Combine(working, "case"));
+            File.WriteAllText(Path.Combine(examples, "Vacatko.xml"),
+                "<VACATKO><TASKS><TASK type='SolverM' arguments=\"'-input_file' 'model.xml' '-working_folder' '" + Path.Combine("$(WorkingDir)", "case") + "'\" /></TASKS></VACATKO>");
+            string reference = Path.Combine(examples, "case", "model.RO000001");
+            File.WriteAllText(reference, "reference results");
+
+            ManageFilesE.PrepisCelehoPrikladuProVacatkoSolverM(examples, working);
+
+            Assert.Equal("reference results", File.ReadAllText(reference));
+        }
     }
 }
