@@ -84,6 +84,26 @@ namespace Tests.DraneNiaThirdPartySDK
         }
 
         [Fact]
+        public void UnansweredRegistrationLeavesTheIntegratorUnregistered()
+        {
+            using (var standIn = new TortetraEngineerStandIn())
+            {
+                standIn.Start("--host \"" + standIn.Folder + "\"");
+                // A session folder that no host reads: the registration is never answered.
+                string quiet = Path.Combine(standIn.Folder, "Quiet");
+                Directory.CreateDirectory(Path.Combine(quiet, "ThirdPartyLink", "session", "Read"));
+                using (var integrator = ApiFactory.CreateSdkIntegrator())
+                {
+                    var registration = new RegisterCommand(Guid.NewGuid(), "Tests", Path.Combine(quiet, "App"), "Tests");
+                    Assert.Null(integrator.InitializeThroughThirdParty(registration, quiet));
+
+                    Assert.False(integrator.SendCommandToTortetraEngineer(new SaveProjectCommand(Guid.NewGuid())));
+                    Assert.Equal(string.Empty, integrator.ExecuteWriteSafAll(new ApiFileInfo(quiet, "x.xlsx")));
+                }
+            }
+        }
+
+        [Fact]
         public void RegistrationWithoutConnectorProcessFails()
         {
             using (var integrator = ApiFactory.CreateSdkIntegrator())
