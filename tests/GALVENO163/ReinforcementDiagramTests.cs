@@ -74,6 +74,14 @@ namespace Tests.GALVENO163
 		}
 
 		[Fact]
+		public void Linear_bar_diagram_is_a_straight_line_of_slope_Es()
+		{
+			var p = Points(Create("MatDiagReinfLinearEC2").GetDiagram(Bar()));
+			// Es = 200 GPa over strains from -0.5 to 0.5: -100 GPa to 100 GPa.
+			Assert.Equal(new[] { new[] { -0.5, -1e11 }, new[] { 0.0, 0.0 }, new[] { 0.5, 1e11 } }, p);
+		}
+
+		[Fact]
 		public void Accidental_bar_diagram_has_the_inclined_top_branch_cut_at_eps_ud()
 		{
 			var bar = new MatReinforcementECEN { Fyk = 500e6, E = 200e9, Epsuk = 0.05, CoeffFtkByFyk = 1.08, DiagramType = ReinfDiagramType.Bilinear };
