@@ -73,5 +73,13 @@ namespace Tests.GALVENO163
 			Assert.Equal("500/60 550/25", Rows(0.1, 0.15));
 			Assert.Equal("550/60 600/25", Rows(0.1, 0.3));
 		}
+
+		[Fact]
+		public void TableC1_GivesAxisDistancesInTheTabulatedRange()
+		{
+			// Annex C, R120, lambda = 60, n = 0.5 (in mm): 450/40 or 500/25.
+			var rows = CheckFireResistanceColumnEC2.Table_c1(FrResistanceType.R120, 60, 0.5);
+			Assert.Equal("450/40 500/25", string.Join(" ", rows.Select(r => $"{r.Item1:0}/{r.Item2:0}")));
+		}
 	}
 }
