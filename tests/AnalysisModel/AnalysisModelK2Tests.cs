@@ -94,6 +94,21 @@ namespace Tests.AnalysisModel
 		}
 
 		[Fact]
+		public void LongFormatNode_WritesZOnTheContinuationLine()
+		{
+			var node = new Node(1.5, 2.5, 3.5) { Id = 4, LongFormat = true };
+
+			string[] lines = node.ToString().Split('\n');
+
+			Assert.Equal(2, lines.Length);
+			Assert.StartsWith("GRID*   4", lines[0]);
+			// columns 73-80 of a large-field card hold the continuation marker, not a value
+			Assert.Equal("*", lines[0].Substring(72).Trim());
+			Assert.Equal("*", lines[1].Substring(0, 8).Trim());
+			Assert.Equal(3.5, double.Parse(lines[1].Substring(8, 16), System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		[Fact]
 		public void EncryptedFile_WithoutTheEncryptionLibrary_IsNotWritten_AndExcludedElementsAreLeftOut()
 		{
 			string dir = NewFolder();
