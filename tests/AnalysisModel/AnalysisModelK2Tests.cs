@@ -109,6 +109,21 @@ namespace Tests.AnalysisModel
 		}
 
 		[Fact]
+		public void CompositeSections_WithEqualScalarsButOtherComponents_AreNotEqual()
+		{
+			PhysicalType1DComp Section(double componentY)
+			{
+				var section = new PhysicalType1DComp { IdMaterial = 1, AreaCrosssection = 0.02, Iyy = 1e-4, Izz = 2e-5, Ixx = 3e-6 };
+				section.Components.Add(new Physical1DComp(new System.Windows.Point(0, componentY), 0.02, 1, Physical1DCompType.cssComponent, 1, new[] { 1 }));
+				return section;
+			}
+
+			Assert.True(Section(0.1).Equals(Section(0.1)));
+			// the same outline data with the component elsewhere is another section, so it keeps its own property id
+			Assert.False(Section(0.1).Equals(Section(0.3)));
+		}
+
+		[Fact]
 		public void EncryptedFile_WithoutTheEncryptionLibrary_IsNotWritten_AndExcludedElementsAreLeftOut()
 		{
 			string dir = NewFolder();
