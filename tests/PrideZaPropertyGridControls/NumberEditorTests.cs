@@ -103,6 +103,17 @@ namespace Tests.PrideZaPropertyGridControls
 			Assert.Equal("0.0", box.Value);
 		}
 
+		[Fact]
+		public void AStateWithoutAnErrorList_IsShownAsValid()
+		{
+			var box = new NumberControlInnerViewModelWSteps<double>(null, 0);
+
+			// a state with no validation error list has no errors
+			box.OnStateChanged(new PropertyPresenterState<double>(new PropertyValue<double>(2.0), PropertyParameters.Empty, null));
+
+			Assert.True(box.IsValid);
+		}
+
 		private static void Pump()
 		{
 			var frame = new DispatcherFrame();
