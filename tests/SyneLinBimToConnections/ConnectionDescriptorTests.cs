@@ -84,6 +84,62 @@ namespace Tests.SyneLinBimToConnections
 			return new ServiceInputData { StructuralModel = model, StructModelWorkingDirectory = dir };
 		}
 
+		/// <summary>
+		/// A column (member 40, one element from node 10 up 6 m to node 13) that runs on past the
+		/// joint without a node there, and a steel IPE 300 beam (member 41) from node 11 at 3 m
+		/// on the column's line 4 m along X; the connection point 7 on node 11 with both, the
+		/// column continuous and bearing. The column is an IPE 300 of steel, or with concrete a
+		/// 0.3 m square of concrete.
+		/// </summary>
+		private IServiceInputParam ColumnPastTheJoint(bool concrete)
+		{
+			var om = new Om.OpenModel();
+			var steel = new Om.Material.MatSteelEc2 { Id = 70, Name = "S 235", E = 210e9, fy = 235e6, fy40 = 215e6 };
+			om.MatSteel.Add(steel);
+			var ipe = new Om.CrossSection.CrossSectionParameter { Id = 80, Name = "IPE300", Material = Ref(steel) };
+			Om.CrossSection.CrossSectionFactory.FillRolledI(ipe, 0.15, 0.3, 0.0071, 0.0107, 0.015, 0, 0);
+			om.CrossSection.Add(ipe);
+			var columnCss = ipe;
+			if (concrete)
+			{
+				var c30 = new Om.Material.MatConcreteEc2 { Id = 71, Name = "C30/37", E = 33e9, Fck = 30e6 };
+				om.MatConcrete.Add(c30);
+				columnCss = new Om.CrossSection.CrossSectionParameter { Id = 81, Name = "R300", Material = Ref(c30) };
+				Om.CrossSection.CrossSectionFactory.FillRectangle(columnCss, 0.3, 0.3);
+				om.CrossSection.Add(columnCss);
+			}
+
+			om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 10, Name = "N0" });
+			om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 13, Name = "N3", Z = 6 });
+			om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 11, Name = "N1", Z = 3 });
+			om.Point3D.Add(new Om.Geometry3D.Point3D { Id = 12, Name = "N2", X = 4, Z = 3 });
+			for (int i = 0; i < 2; i++)
+			{
+				var segment = new Om.Geometry3D.LineSegment3D { Id = 20 + i, StartPoint = Ref(om.Point3D[2 * i]), EndPoint = Ref(om.Point3D[2 * i + 1]) };
+				om.LineSegment3D.Add(segment);
+				var element = new Om.Model.Element1D { Id = 30 + i, Name = "E" + i, Segment = Ref(segment), CrossSectionBegin = Ref(i == 0 ? columnCss : ipe) };
+				om.Element1D.Add(element);
+				om.Member1D.Add(new Om.Model.Member1D { Id = 40 + i, Name = i == 0 ? "C" : "B", Member1DType = i == 0 ? Om.Model.Member1DType.Column : Om.Model.Member1DType.Beam, Elements1D = { Ref(element) } });
+			}
+
+			model = (StructModelFED)new PerstStructModelFactory().Create(dir, null, false).StructuralModel;
+			new StructuralModelCreator().Create(model, om, out _);
+			var storage = model.ContainerStorage;
+
+			var factory = new CheckMemberFactory(storage);
+			var connection = model.StructureItemFactory.CreateConnection(7);
+			connection.Node = storage.GetContainer<GALVENO.Geometry3D.IPoint3D>().GetValue(11);
+			foreach (int id in new[] { 40, 41 })
+			{
+				IDesignMember dm = factory.CreateDesignMember(id);
+				dm.Name = id == 40 ? "C" : "B";
+				dm.AddMember(storage.GetContainer<IMember1D>().GetValue(id), storage);
+				connection.ConnectedMembers.Add(new ConnectedMember(connection) { DesignMember = dm, BearingMember = id == 40, IsContinuous = id == 40 });
+			}
+
+			return new ServiceInputData { StructuralModel = model, StructModelWorkingDirectory = dir };
+		}
+
 		[Fact]
 		public void TwoMembersMeetingAtANodeGiveTheConnectionsDescriptorTopologyAndForcePositions()
 		{
@@ -171,5 +227,19 @@ namespace Tests.SyneLinBimToConnections
 			Assert.Equal(axis.DirectionY, x.DirectionY, 9);
 			Assert.Equal(axis.DirectionZ, x.DirectionZ, 9);
 		}
+
+		[Fact]
+		public void ContinuousColumnWithoutANodeAtTheJointIsPlacedWhereTheJointLiesOnIt()
+		{
+			new ConDescriptorProviderSM(ColumnPastTheJoint(concrete: false)).GetConnectionDescriptor(7, out var descriptor, out _);
+
+			// the joint lies on the column's element, 3 m up, nearer than either of its nodes
+			var element = descriptor.DesignMembers.Single(m => m.DesignMemberId == 40).Members.Single();
+			Assert.True(element.IsInside);
+			Assert.Equal(0, element.Node.X, 9);
+			Assert.Equal(0, element.Node.Y, 9);
+			Assert.Equal(3, element.Node.Z, 9);
+		}
+
 	}
 }
