@@ -241,5 +241,15 @@ namespace Tests.SyneLinBimToConnections
 			Assert.Equal(3, element.Node.Z, 9);
 		}
 
+		[Fact]
+		public void ConcreteContinuousColumnWithoutANodeAtTheJointLeavesNoMemberOut()
+		{
+			new ConDescriptorProviderSM(ColumnPastTheJoint(concrete: true)).GetConnectionDescriptor(7, out var descriptor, out _);
+
+			// the column is kept, marked as not steel, and the beam after it is still read
+			Assert.Equal(new[] { 40, 41 }, descriptor.DesignMembers.Select(m => m.DesignMemberId));
+			Assert.False(descriptor.DesignMembers[0].Members.Single().IsSteel);
+			Assert.True(descriptor.DesignMembers[1].Members.Single().IsSteel);
+		}
 	}
 }
