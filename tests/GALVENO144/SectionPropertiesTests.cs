@@ -64,6 +64,19 @@ namespace Tests.GALVENO144
 		}
 
 		[Fact]
+		public void TurnedSectionKeepsItsInertiasAboutItsCentroid()
+		{
+			// Unit square at y 0..1, z 1..2, about the origin: A = 1, Sz = 0.5, Sy = 1.5,
+			// Iz = 1/3, Iy = 7/3, Dyz = 0.5 * 1.5. Turned by 45 degrees, its inertias about its own
+			// centroid stay those of the square: 1/12 about both axes and no product.
+			var square = new SectModelCalcChar { A = 1, Sy = 1.5, Sz = 0.5, Iy = 7.0 / 3, Iz = 1.0 / 3, Dyz = 0.75 };
+			ISectModelCalcChar turned = square.GetRotated(Math.PI / 4);
+			Assert.Equal(1.0 / 12, turned.Iz - turned.Sz * turned.Sz / turned.A, 12);
+			Assert.Equal(1.0 / 12, turned.Iy - turned.Sy * turned.Sy / turned.A, 12);
+			Assert.Equal(0, turned.Dyz - turned.Sy * turned.Sz / turned.A, 12);
+		}
+
+		[Fact]
 		public void PolygonReaderWithOpeningAndTransformation()
 		{
 			// Square 0..4 with a 1 x 2 hole at (1..2, 1..3): A = 16 - 2 = 14, Sx about x = 16*2 - 2*2.
