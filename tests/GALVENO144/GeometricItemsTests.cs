@@ -1,3 +1,5 @@
+using System;
+using System.Windows;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry2D.Shapes.Steel;
 using SyneLin.GeometricItems;
@@ -22,6 +24,27 @@ namespace Tests.GALVENO144
 			var calculator = new Region2DCharacteristics();
 			Assert.Equal(calculator.Calculate(new Region2D(tube.Outline, tube.Openings)).A, calculator.Calculate(back).A, 12);
 			Assert.Equal(calculator.Calculate(new Region2D(tube.Outline, tube.Openings)).Ix, calculator.Calculate(back).Ix, 14);
+		}
+
+		[Fact]
+		public void RegionWithArcsWrittenAboutAnOriginKeepsItsArcs()
+		{
+			// A quarter disc of radius 1 (line, arc, line) written about the origin (0.3, -0.2):
+			// every point moves by the origin and the arc keeps its radius, so the area is the same
+			// and the centroid moves by the origin.
+			var outline = new PolyLine2D(3) { StartPoint = new Point(0, 0) };
+			outline.Segments.Add(new LineSegment2D(new Point(1, 0)));
+			outline.Segments.Add(new CircularArcSegment2D(new Point(0, 1), new Point(Math.Sqrt(0.5), Math.Sqrt(0.5))));
+			outline.Segments.Add(new LineSegment2D(new Point(0, 0)));
+			var sector = new Region2D(outline);
+
+			IRegion2D back = sector.Convert(new Point(0.3, -0.2)).Convert();
+			var calculator = new Region2DCharacteristics();
+			var expected = calculator.Calculate(sector);
+			var moved = calculator.Calculate(back);
+			Assert.Equal(expected.A, moved.A, 9);
+			Assert.Equal(expected.Cgx - 0.3, moved.Cgx, 9);
+			Assert.Equal(expected.Cgy + 0.2, moved.Cgy, 9);
 		}
 	}
 }
