@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using GALVENO.Geometry2D;
 using GALVENO.Geometry2D.Shapes.Steel;
@@ -45,6 +46,19 @@ namespace Tests.GALVENO144
 			Assert.Equal(expected.A, moved.A, 9);
 			Assert.Equal(expected.Cgx - 0.3, moved.Cgx, 9);
 			Assert.Equal(expected.Cgy + 0.2, moved.Cgy, 9);
+		}
+
+		[Fact]
+		public void ThinBoxKeepsItsFourSides()
+		{
+			// A strip 10 x 0.05 drawn as its start point and four lines back to it: its short sides
+			// are under (10 + 0.05) / 200, but a box of five entries is left as drawn.
+			var strip = new Polyline
+			{
+				Segments = new List<Segment> { Segment.StartPoint(0, 0), Segment.LineSegment(10, 0), Segment.LineSegment(10, 0.05), Segment.LineSegment(0, 0.05), Segment.LineSegment(0, 0) }
+			};
+			Assert.Equal(0, strip.RemoveSmallSegments(100));
+			Assert.Equal(5, strip.Segments.Count);
 		}
 	}
 }
