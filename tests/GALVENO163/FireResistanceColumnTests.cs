@@ -61,17 +61,9 @@ namespace Tests.GALVENO163
 			Assert.Equal("150/25", Rows(FrResistanceType.R30, 1.0, 0.3));
 			// Beyond n = 0.7 the table has no column: no admissible pair.
 			Assert.Empty(CheckFireResistanceColumnEC2.Table52b(FrResistanceType.R60, 0.5, 0.75));
-		}
-
-		[Fact]
-		public void Table52b_R240_AtAHigherLoadLevelNeedsNoLessAxisDistance()
-		{
-			string Rows(double omega, double n) => string.Join(" ",
-				CheckFireResistanceColumnEC2.Table52b(FrResistanceType.R240, omega, n).Select(r => $"{r.Item1 * 1000:0}/{r.Item2 * 1000:0}"));
-
 			// R240, omega = 0.1: n = 0.15 needs 500/60 or 550/25, n = 0.3 needs 550/60 or 600/25.
-			Assert.Equal("500/60 550/25", Rows(0.1, 0.15));
-			Assert.Equal("550/60 600/25", Rows(0.1, 0.3));
+			Assert.Equal("500/60 550/25", Rows(FrResistanceType.R240, 0.1, 0.15));
+			Assert.Equal("550/60 600/25", Rows(FrResistanceType.R240, 0.1, 0.3));
 		}
 
 		[Fact]
