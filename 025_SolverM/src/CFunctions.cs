@@ -204,7 +204,6 @@ namespace SolverM
             }
           }
 
-          SolverMc.Functions.teziste(coordinate_elem);
           // If no point matched, the element centroid gives the out-of-plane coordinate.
           teziste[no] = result.Count() > 0 ? result.Sum() / result.Count() : SolverMc.Functions.teziste(coordinate_elem)[no];
         }
