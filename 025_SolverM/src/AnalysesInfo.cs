@@ -85,9 +85,6 @@ namespace SolverM
             string infoDir = Path.Combine(RootWorkingFolder, "Info");
             if (!Directory.Exists(infoDir)) { Directory.CreateDirectory(infoDir); }
 
-            // Cleared for each task, so only a curve-fitting task takes the lock and the shared
-            // log path.
-            string sub_name_store = string.Empty;
             (int id, int section_org_id, int? section2_org_id)? section_id = null;
             string ff_folder = string.Empty;
 
@@ -95,7 +92,9 @@ namespace SolverM
             for (int it = 0; it < t.task.Count; it++)
             {
                 string text = string.Empty;
-                sub_name_store = string.Empty;
+                // Declared for each task, so only a curve-fitting task takes the lock and the
+                // shared log path.
+                string sub_name_store = string.Empty;
                 string AnalysisInfoFile = string.Empty;
                 switch (t.task[it])
                 {
