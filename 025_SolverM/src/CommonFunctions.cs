@@ -19,11 +19,7 @@ namespace SolverM
                 string old = Path.Combine(path_file, oldfilename);
                 if (File.Exists(old))
                 {
-                    if (File.Exists(old + "666"))
-                    {
-                        File.Delete(old + "666");
-                    }
-                    File.Move(old, old + "666");
+                    MoveToBackup(old, "666");
                 }
                 else
                 { 
@@ -41,11 +37,7 @@ namespace SolverM
                 string old = Path.Combine(path_file, oldfilename);
                 if (File.Exists(old))
                 {
-                    if (File.Exists(old + AddText))
-                    {
-                        File.Delete(old + AddText);
-                    }
-                    File.Move(old, old + AddText);
+                    MoveToBackup(old, AddText);
                 }
             }
         }
@@ -57,11 +49,7 @@ namespace SolverM
 
             if (SolverMc.Functions.BitIsSet(set, 5) && File.Exists(file_path_name))
             {
-                if (File.Exists(file_path_name + AddText))
-                {
-                    File.Delete(file_path_name + AddText);
-                }
-                File.Move(file_path_name, file_path_name + AddText);
+                MoveToBackup(file_path_name, AddText);
             }
         }
         /// <summary>
@@ -74,11 +62,7 @@ namespace SolverM
             string old = Path.Combine(path_file, oldfilename);
             if (File.Exists(old))
             {
-                if (File.Exists(old + AddText))
-                {
-                    File.Delete(old + AddText);
-                }
-                File.Move(old, old + AddText);
+                MoveToBackup(old, AddText);
             }
             else
             {
@@ -87,6 +71,19 @@ namespace SolverM
                     MessageBox.Show("Missing file : " + oldfilename + " for anylysis" + analysis_type_and_id + "!");
                 }
             }
+        }
+
+        /// <summary>
+        /// Renames the file by appending suffix. Removes any old backup first, because File.Move
+        /// fails if the target exists.
+        /// </summary>
+        private static void MoveToBackup(string file, string suffix)
+        {
+            if (File.Exists(file + suffix))
+            {
+                File.Delete(file + suffix);
+            }
+            File.Move(file, file + suffix);
         }
 
 
