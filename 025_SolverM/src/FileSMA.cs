@@ -14,7 +14,7 @@ namespace SolverM
 
         /// <summary>
         /// Each macro takes the subsoil type of its first element. Macros whose first element has
-        /// no subsoil entry get 0.
+        /// no subsoil entry, or one naming a missing subsoil, get 0.
         /// </summary>
         public static void TryCreate(FilPXDS pxds, VelkaData.Mesh.Mto mto, out FileSMA sma)
         {
@@ -23,12 +23,10 @@ namespace SolverM
             foreach (var macro_2d in mto.macro2d)
             {
                int elem_first = macro_2d.Value.firstElem;
-               if (pxds.element_2D.subsoil_type_id.TryGetValue(elem_first, out int subsoil))
+               if (pxds.element_2D.subsoil_type_id.TryGetValue(elem_first, out int subsoil)
+                   && pxds.element_2D.subsoil.TryGetValue(subsoil, out var subsoil2))
                {
-                    if (pxds.element_2D.subsoil.TryGetValue(subsoil, out var subsoil2))
-                        sma.macro_2d.Add(macro_2d.Key, subsoil2.subsoil_type);
-                    else
-                        sma.macro_2d.Add(macro_2d.Key, 0);
+                    sma.macro_2d.Add(macro_2d.Key, subsoil2.subsoil_type);
                }
                else
                {
