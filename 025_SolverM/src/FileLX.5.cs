@@ -731,11 +731,9 @@ namespace SolverM
 
                 //Pro urceny prvek
                 var distances_org = distances;
-                var distance_type_org = distance_type;
                 for (int ix = 0; ix < member.Count; ix++)
                 {
                     distances = distances_org;
-                    distance_type = distance_type_org;
                     VelkaData.Material material = null;
 
                     double b_h_0 = 0;
@@ -758,7 +756,6 @@ namespace SolverM
                     if (distance_type != null && distance_type == VelkaData.distance_type.relative)
                     {
                         distances = SolverMc.Functions.MultiplyVector(l_sum, distances);
-                        distance_type = VelkaData.distance_type.Meters;
                     }
 
 
