@@ -149,64 +149,60 @@ namespace SolverM
                     // that are not slaves, so each inner list keeps one entry per element node in
                     // node order.
                     VelkaData.HangingNodes.Data.OneLine noItem = new VelkaData.HangingNodes.Data.OneLine(0, 0, 0, 0);
-                    // Hanging 3d na 3d
-                    // With no solids a single null pass still runs the region filter below.
-                    foreach (var solid in vd.solids.solid.DefaultIfEmpty())
+                    // Spherical approximation region
+                    if (fileTr.integrated_nodes.sphregion && dataGroup == 2)
                     {
-                        // Spherical approximation region
-                        if (fileTr.integrated_nodes.sphregion && dataGroup == 2)
+                        var approximationMacros = new List<int>();
+                        foreach (var macro2d in mesh.mto.macro2d)
                         {
-                            var approximationMacros = new List<int>();
-                            foreach (var macro2d in mesh.mto.macro2d)
+                            if (!vd.surfaces.surface.Any(x => x.id == macro2d.Key))
                             {
-                                if (!vd.surfaces.surface.Any(x => x.id == macro2d.Key))
-                                {
-                                    approximationMacros.Add(macro2d.Key);
-                                }
-                            }
-
-                            if (approximationMacros.Count > 0)
-                            {
-                                // Uzly slave nodes najít v approximation i v obyčejných macrech:
-
-                                // Není nutné procházet ode dna na vrch, stačí projít každý slaveNode jen jednou,
-                                // když nepoužiji iterátor ale `i.Index`, protože jinak by se mi s každým vyřazením
-                                // prvku recalculovaly indexy.
-                                for(int i = slaveNodesKeys.Count - 1; i > -1; i--)
-                                {
-                                    // Throws if the slave node has no entry in vahove_fce, because
-                                    // First() is called on an empty match; this lookup is linear
-                                    // per node.
-                                    KeyValuePair<int, List<Tuple<int, double>>> approximationWeightNode = fileTr.integrated_nodes.vahove_fce.Where(x => x.Key == slaveNodesKeys.ElementAt(i)).First();
-                                    
-                                    bool vahovaFunkceNodeFound = false;
-                                    foreach (int macroId in approximationMacros)
-                                    {
-                                        foreach (Tuple<int, double> node2dInfluence in approximationWeightNode.Value)
-                                        {
-                                            // A slave node is dropped from this group when any
-                                            // node that affects its weights lies in any
-                                            // approximation macro, that is a 2D macro with no
-                                            // matching surface.
-                                            if (vd.mesh.FindElemForNodeInMacro2D(fileTr, node2dInfluence.Item1, macroId, out bool _, true, false) > 0)
-                                            {
-                                                vahovaFunkceNodeFound = true;
-                                                break;
-                                            }
-                                        }
-                                    }
-                                    if (vahovaFunkceNodeFound)
-                                    {
-                                        // Removal changes slaveNodesKeys for every later solid,
-                                        // release, surface and member pass in this group, and for
-                                        // later solids it is checked again.
-                                        slaveNodesKeys.Remove(slaveNodesKeys.ElementAt(i));
-                                    }
-                                }
+                                approximationMacros.Add(macro2d.Key);
                             }
                         }
 
-                        if (solid == null) continue;
+                        if (approximationMacros.Count > 0)
+                        {
+                            // Uzly slave nodes najít v approximation i v obyčejných macrech:
+
+                            // Není nutné procházet ode dna na vrch, stačí projít každý slaveNode jen jednou,
+                            // když nepoužiji iterátor ale `i.Index`, protože jinak by se mi s každým vyřazením
+                            // prvku recalculovaly indexy.
+                            for(int i = slaveNodesKeys.Count - 1; i > -1; i--)
+                            {
+                                // Throws if the slave node has no entry in vahove_fce, because
+                                // First() is called on an empty match; this lookup is linear
+                                // per node.
+                                KeyValuePair<int, List<Tuple<int, double>>> approximationWeightNode = fileTr.integrated_nodes.vahove_fce.Where(x => x.Key == slaveNodesKeys.ElementAt(i)).First();
+                                    
+                                bool vahovaFunkceNodeFound = false;
+                                foreach (int macroId in approximationMacros)
+                                {
+                                    foreach (Tuple<int, double> node2dInfluence in approximationWeightNode.Value)
+                                    {
+                                        // A slave node is dropped from this group when any
+                                        // node that affects its weights lies in any
+                                        // approximation macro, that is a 2D macro with no
+                                        // matching surface.
+                                        if (vd.mesh.FindElemForNodeInMacro2D(fileTr, node2dInfluence.Item1, macroId, out bool _, true, false) > 0)
+                                        {
+                                            vahovaFunkceNodeFound = true;
+                                            break;
+                                        }
+                                    }
+                                }
+                                if (vahovaFunkceNodeFound)
+                                {
+                                    // Removal changes slaveNodesKeys for the solid, release,
+                                    // surface and member passes of this group.
+                                    slaveNodesKeys.Remove(slaveNodesKeys.ElementAt(i));
+                                }
+                            }
+                        }
+                    }
+                    // Hanging 3d na 3d
+                    foreach (var solid in vd.solids.solid)
+                    {
                         var elems3d = mesh.GetMacro3dElementsContainingNodes(solid.id, slaveNodesKeys);
                         var elemIdsCount = elems3d.Count();
                         if (elemIdsCount > 0)
