@@ -24,8 +24,6 @@ namespace SyneLin.Controls
 	{
 		public static readonly DependencyProperty SelectionUnitProperty = DependencyProperty.Register("SelectionUnit", typeof(GridViewSelectionUnit), typeof(RadGridEditor), new PropertyMetadata(GridViewSelectionUnit.Cell, OnSelectionUnitChanged));
 		private static IEnumerable<FilterOperator> defaultOperatorsToRemove;
-		private Type itemType;
-		private object itemTypeSource;
 		/// <summary>
 		/// Columns taken out for a paste, recorded with the index they held in Columns so the
 		/// Pasted handler can put them back.
@@ -234,29 +232,23 @@ namespace SyneLin.Controls
 
 		/// <summary>
 		/// Finds the element type from the first IList&lt;T&gt; interface that ItemsSource
-		/// implements, and caches it in itemType. If none is found the result is null.
+		/// implements, for the current ItemsSource. If none is found the result is null.
 		/// </summary>
 		private Type GetItemType()
 		{
-			if (itemType == null || !ReferenceEquals(this.itemTypeSource, this.ItemsSource))
+			foreach (var itemInterface in this.ItemsSource.GetType().GetInterfaces())
 			{
-				this.itemType = null;
-				this.itemTypeSource = this.ItemsSource;
-				foreach (var itemInterface in this.ItemsSource.GetType().GetInterfaces())
+				if (itemInterface.IsGenericType && itemInterface.GetGenericTypeDefinition() == typeof(IList<>))
 				{
-					if (itemInterface.IsGenericType && itemInterface.GetGenericTypeDefinition() == typeof(IList<>))
+					var genericTypes = itemInterface.GetGenericArguments();
+					if (genericTypes.Length > 0)
 					{
-						var genericTypes = itemInterface.GetGenericArguments();
-						if (genericTypes.Length > 0)
-						{
-							this.itemType = genericTypes[0];
-							break;
-						}
+						return genericTypes[0];
 					}
 				}
 			}
 
-			return this.itemType;
+			return null;
 		}
 
 		/// <summary>
