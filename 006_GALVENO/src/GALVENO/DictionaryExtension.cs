@@ -26,10 +26,8 @@ namespace GALVENO
 		{
 			// The element must hold an array of key-value helper items in XmlSerializer array
 			// form. A complex key can't be an attribute: WriteXElement writes it as an element.
-			var overrides = new XmlAttributeOverrides();
-			overrides.Add(typeof(DictionaryXmlSerializerHelper<TKey, TValue>), "Key", new XmlAttributes());
 			var ser = typeof(IXmlSerializable).IsAssignableFrom(typeof(TKey))
-				? new XmlSerializer(typeof(DictionaryXmlSerializerHelper<TKey, TValue>[]), overrides)
+				? KeyAsElementSerializer<TKey, TValue>.Instance
 				: new XmlSerializer(typeof(DictionaryXmlSerializerHelper<TKey, TValue>[]));
 			using (var reader = source.CreateReader())
 			{
@@ -155,9 +153,7 @@ namespace GALVENO
 			// An empty dictionary gives an empty array, which still serializes to one root
 			// element.
 			var serArray = DictionaryXmlSerializerHelper<TKey, TValue>.ConvertFromDictionary(collection);
-			var overrides = new XmlAttributeOverrides();
-			overrides.Add(typeof(DictionaryXmlSerializerHelper<TKey, TValue>), "Key", new XmlAttributes());
-			var ser = new XmlSerializer(serArray.GetType(), overrides);
+			var ser = KeyAsElementSerializer<TKey, TValue>.Instance;
 
 			using (var ms = new MemoryStream())
 			{
@@ -261,6 +257,30 @@ namespace GALVENO
 			var serArray = DictionaryXmlSerializerHelper<TKey, TValue>.ConvertFromDictionary(collection);
 			ser.Serialize(writer, serArray);
 			writer.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Serializer for the helper array with Key written as an element, since a complex key
+		/// can't be an attribute. It is built once per key and value type: the framework does not
+		/// cache a serializer made with overrides, and each one generates a new assembly.
+		/// </summary>
+		private static class KeyAsElementSerializer<TKey, TValue>
+		{
+			private static XmlSerializer instance;
+
+			public static XmlSerializer Instance
+			{
+				get
+				{
+					if (instance == null)
+					{
+						var overrides = new XmlAttributeOverrides();
+						overrides.Add(typeof(DictionaryXmlSerializerHelper<TKey, TValue>), "Key", new XmlAttributes());
+						instance = new XmlSerializer(typeof(DictionaryXmlSerializerHelper<TKey, TValue>[]), overrides);
+					}
+					return instance;
+				}
+			}
 		}
 	}
 
