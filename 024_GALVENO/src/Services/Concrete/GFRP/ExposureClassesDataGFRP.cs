@@ -49,8 +49,6 @@ namespace GALVENO.Services.Concrete.GFRP
 		/// </summary>
 		public ExposureClassesDataGFRP(ExposureClassesDataGFRP source)
 		{
-			// A later check flag may clear NoCorrosionCheck, so it is copied again at the end.
-			NoCorrosionCheck = source.NoCorrosionCheck;
 			CarbonationCheck = source.CarbonationCheck;
 			Carbonation = source.Carbonation;
 			ChloridesCheck = source.ChloridesCheck;
@@ -61,6 +59,7 @@ namespace GALVENO.Services.Concrete.GFRP
 			FreezeAttack = source.FreezeAttack;
 			ChemicalAttackCheck = source.ChemicalAttackCheck;
 			ChemicalAttack = source.ChemicalAttack;
+			// Copied last, since setting a check flag clears NoCorrosionCheck.
 			NoCorrosionCheck = source.NoCorrosionCheck;
 		}
 

@@ -435,7 +435,6 @@ namespace GALVENO.Services.Concrete.SIA
             : base()
         {
             // A null source throws a NullReferenceException here.
-            NoCorrosionCheck = source.NoCorrosionCheck;
             CarbonationCheck = source.CarbonationCheck;
             Carbonation = source.Carbonation;
             ChloridesCheck = source.ChloridesCheck;
@@ -446,6 +445,7 @@ namespace GALVENO.Services.Concrete.SIA
             FreezeAttack = source.FreezeAttack;
             ChemicalAttackCheck = source.ChemicalAttackCheck;
             ChemicalAttack = source.ChemicalAttack;
+            // Copied last, since setting a check flag clears NoCorrosionCheck.
             NoCorrosionCheck = source.NoCorrosionCheck;
         }
         private void NoCorrosionCheckSet(bool newValue)
