@@ -135,7 +135,7 @@ namespace PrideZa.ZennefenLink.Importers
 			{
 				// In the XY plane the help node fixes local y; z is built from x and y, then y is
 				// rebuilt so all three axes are orthogonal.
-				axisY = (helpVec - IdeaNodeExtension.GetVector(node)).Normalize();
+				axisY = relVec.Normalize();
 				axisZ = dirVector.CrossProduct(axisY);
 				axisY = dirVector.CrossProduct(axisZ).Negate();
 			}
@@ -143,7 +143,7 @@ namespace PrideZa.ZennefenLink.Importers
 			{
 				// In the XZ plane the help node fixes local z instead; y is derived first, then z
 				// is re-derived from x and y.
-				axisZ = (helpVec - IdeaNodeExtension.GetVector(node)).Normalize();
+				axisZ = relVec.Normalize();
 				axisY = dirVector.CrossProduct(axisZ).Negate();
 				axisZ = dirVector.CrossProduct(axisY);
 			}
