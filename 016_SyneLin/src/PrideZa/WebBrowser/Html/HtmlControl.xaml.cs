@@ -256,24 +256,27 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 
 	public void NavigateToString(string source)
 	{
+		// The file path comes from GetFileName, which uses the temp folder only while the
+		// browser has no usable address.
+		void WriteAndLoad()
+		{
+			string text = GetFileName(Guid.NewGuid().ToString() + ".html");
+			File.WriteAllText(text, source);
+			webBrowserHost.Load(text);
+		}
+
 		// The content is written at once when the browser is already initialized; otherwise it is
 		// written once the browser reports it is initialized.
 		if (webBrowserHost.IsBrowserInitialized)
 		{
-			string fileName = GetFileName(Guid.NewGuid().ToString() + ".html");
-			File.WriteAllText(fileName, source);
-			webBrowserHost.Load(fileName);
+			WriteAndLoad();
 			return;
 		}
 		webBrowserHost.IsBrowserInitializedChanged += delegate
 		{
 			if (webBrowserHost.IsBrowserInitialized)
 			{
-				// The file path comes from GetFileName, which uses the temp folder only while the
-				// browser has no usable address.
-				string text = GetFileName(Guid.NewGuid().ToString() + ".html");
-				File.WriteAllText(text, source);
-				webBrowserHost.Load(text);
+				WriteAndLoad();
 			}
 		};
 	}
