@@ -1064,11 +1064,13 @@ namespace RSTAB8Support
 
                 foreach (var element in member.Elements1D)
                 {
+                    double segmentLength = GeomOperation.GetLength(element.LineSegment);
+
                     // Elements without a cross-section create no load, but they still advance
                     // relative, so the spans of later loads stay in place.
                     if (element.CrossSectionBegin == null)
                     {
-                        relative += GeomOperation.GetLength(element.LineSegment);
+                        relative += segmentLength;
                         continue;
                     }
 
@@ -1078,7 +1080,6 @@ namespace RSTAB8Support
                     // it equals the start weight.
                     if (!element.CrossSectionBegin.Equals(element.CrossSectionEnd))
                         weightEnd = GALVENO.Mathematics.Conversions.UnitWeightToWeightDensity(StructuralModelOperations.GetCssWeight(element.CrossSectionEnd));
-                    double segmentLength = GeomOperation.GetLength(element.LineSegment);
 
                     ILoadOnLine loadOnLine = structuralModel.LoadingFactory.CreateLoadOnLine();
                     loadOnLine.GeometryPolyLine = polyLine;
