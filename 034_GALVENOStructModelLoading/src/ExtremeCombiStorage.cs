@@ -670,11 +670,6 @@ namespace GALVENO.StructModel.Loading
 				}
 
 				combiDescription.Id = foundCD.ID;
-				var ci = combiDescription.CombinationInput;
-				if (combiDescription.CombinationInput is ICombiResult)
-				{
-					ci = (combiDescription.CombinationInput as ICombiResult).CombiInput;
-				}
 				// The sign marks the source: negative for a load case, positive otherwise, 0 with no
 				// input; GetLoadId gives this value.
 				ecdCollection.Add(new ExtremeCombiDescriptionValue(rcId, modelItemId, modelItemGuidId, typeExtreme, foundCD, GetLoadId(combiDescription)));
