@@ -31,11 +31,10 @@ namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Read
 		/// </summary>
 		private readonly ManualResetEvent waitForRunningCommandEvent;
 		/// <summary>
-		/// Holds the status of the last completed command; it is only valid when
-		/// <see cref="runningCommandCompleted"/> is set for the current read.
+		/// Holds the status of the last completed command; each read resets it to None, so a
+		/// read whose reply never matched does not count as a success.
 		/// </summary>
 		private ApiResponseStatus runningCommandStatus;
-		private bool runningCommandCompleted;
 		private string? runningCommandId;
 		/// <summary>
 		/// The application's own message for the last finished command, logged when a read fails.
@@ -70,7 +69,7 @@ namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Read
 		{
 			eventService.Publish(LogEvent.Trace());
 
-			runningCommandCompleted = false;
+			runningCommandStatus = ApiResponseStatus.None;
 			runningCommandMessage = null;
 			//retrieve all saf
 			var safFile = senToSAFService.GetSAFFromTortetraEngineer(waitForRunningCommandEvent, thirdPartySdkConfigation, configuration);
@@ -82,7 +81,7 @@ namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Read
 		{
 			eventService.Publish(LogEvent.Trace());
 
-			runningCommandCompleted = false;
+			runningCommandStatus = ApiResponseStatus.None;
 			runningCommandMessage = null;
 			//retrieve selection saf
 			var safFile = senToSAFService.GetSelectionAsSAFFromTortetraEngineer(waitForRunningCommandEvent, thirdPartySdkConfiguration, configuration);
@@ -98,7 +97,7 @@ namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Read
 		private AnalysisModel? HandleSENToSAFResult(System.IO.FileInfo? safFile)
 		{
 			//failed to retrieve saf or failed to retrieve data from tortetra engineer, nothing to do
-			if (safFile == null || safFile.Exists == false || runningCommandCompleted == false || runningCommandStatus != ApiResponseStatus.Success)
+			if (safFile == null || safFile.Exists == false || runningCommandStatus != ApiResponseStatus.Success)
 			{
 				eventService.Publish(LogEvent.Error("Failed to retrieve SAF file from Tortetra Engineer"));
 				if (string.IsNullOrWhiteSpace(runningCommandMessage) == false)
@@ -142,7 +141,6 @@ namespace DraneNia.ThirdParty.SDK.ADM.Implementation.Read
 				runningCommandId = null;
 				runningCommandStatus = cmd.Status;
 				runningCommandMessage = cmd.Message;
-				runningCommandCompleted = true;
 				//signal cmd is finished
 				waitForRunningCommandEvent.Set();
 			}
