@@ -23,19 +23,21 @@ namespace DotNetKit
             // file. Each call with no master list re-reads the master config in binDir, so the
             // master exe is normalized on its own before the other exes.
             string[] binExes = Directory.GetFiles(binFolder, "*.exe", SearchOption.TopDirectoryOnly);
-            foreach (string masterExe in binExes.Where(x => Path.GetFileName(x).Equals("TsepFileDispatcher.exe", StringComparison.OrdinalIgnoreCase)))
+            Func<string, bool> isMasterExe = x => Path.GetFileName(x).Equals("TsepFileDispatcher.exe", StringComparison.OrdinalIgnoreCase);
+            foreach (string masterExe in binExes.Where(isMasterExe))
             {
                 NormalizeAppConfigForApplicationExe(masterExe, binFolder);
             }
 
-            Parallel.ForEach(binExes.Where(x => !Path.GetFileName(x).Equals("TsepFileDispatcher.exe", StringComparison.OrdinalIgnoreCase)), (string fileExe) =>
+            Parallel.ForEach(binExes.Where(x => !isMasterExe(x)), (string fileExe) =>
             {
                 NormalizeAppConfigForApplicationExe(fileExe, binFolder);
             });
 
 
             // RPC is excluded from this loop
-            foreach (string foldersInApplicationsFolder in Directory.Exists(Path.Combine(binFolder, "applications")) ? Directory.GetDirectories(Path.Combine(binFolder, "applications")) : new string[0])
+            string applicationsFolder = Path.Combine(binFolder, "applications");
+            foreach (string foldersInApplicationsFolder in Directory.Exists(applicationsFolder) ? Directory.GetDirectories(applicationsFolder) : new string[0])
             {
                 // EndsWith is case sensitive and matches any folder name ending in "rpc", not only
                 // one named exactly rpc.
