@@ -20,7 +20,7 @@ namespace DotNetKit
 
             // The first uncommented line with '=' mentioning XS_DEFAULT_ROLE is replaced in place by
             // the lines of the file it names; an empty or missing file leaves the line.
-            int rolesIndex = this.lines.FindIndex(x => x.Contains("XS_DEFAULT_ROLE") && x.Contains("=") && !x.Contains("/*") && !x.Contains("//"));
+            int rolesIndex = this.lines.FindIndex(x => IsUncommentedSetting(x, "XS_DEFAULT_ROLE"));
             if (rolesIndex > -1)
             {
                 string roleLine = this.lines.ElementAt(rolesIndex);
@@ -36,7 +36,7 @@ namespace DotNetKit
 
             // The first uncommented line with '=' is searched after role expansion, so an
             // environment reference inside the roles file is also expanded.
-            int environmentsIndex = this.lines.FindIndex(x => x.Contains("XS_DEFAULT_ENVIRONMENT") && x.Contains("=") && !x.Contains("/*") && !x.Contains("//"));
+            int environmentsIndex = this.lines.FindIndex(x => IsUncommentedSetting(x, "XS_DEFAULT_ENVIRONMENT"));
             if (environmentsIndex > -1)
             {
                 string environmentLine = this.lines.ElementAt(environmentsIndex);
@@ -48,6 +48,14 @@ namespace DotNetKit
                     this.lines.InsertRange(environmentsIndex, environmentLines);
                 }
             }
+        }
+
+        /// <summary>
+        /// True for a line that mentions key, has '=' and carries no comment marker.
+        /// </summary>
+        private static bool IsUncommentedSetting(string line, string key)
+        {
+            return line.Contains(key) && line.Contains("=") && !line.Contains("/*") && !line.Contains("//");
         }
 
         public string ReadProperty(string key)
