@@ -47,9 +47,8 @@ namespace GALVENO.InteropSupport
             this.concreteSetup = concreteSetup;
             this.memberData = memberData;
 
-            // Derived classes set matFactory after this constructor has run, so the factory is
-            // built on first use unless matFactory is already set here.
-            this.cssFactory = this.matFactory != null ? new CssFactory(this.matFactory, contStorage) : null;
+            // Derived classes set matFactory after this constructor has run, so cssFactory is
+            // built on first use, in the CssFactory getter.
             // These creators get no container storage, unlike cssFactory. They do not share the
             // storage passed to this constructor.
             this.longReinfCreator = new LongReinfLayerCreator((IContainerStorage)null);
