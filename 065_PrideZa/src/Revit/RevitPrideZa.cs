@@ -14,6 +14,7 @@ using PrideZa.Plugin;
 using PrideZa.Plugin.ConversionTables;
 using PrideZa.RevitPlugin;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -27,7 +28,7 @@ namespace PrideZa.Revit
 {
     public class RevitPrideZa : CADApplicationBIM
     {
-        private readonly Dictionary<int, SelectionDescriptorRevit> selectionDescriptorDictionary;
+        private readonly ConcurrentDictionary<int, SelectionDescriptorRevit> selectionDescriptorDictionary;
 
         private readonly FullyLoadSelectionEvent fullyLoadSelectionEvent;
 
@@ -61,7 +62,7 @@ namespace PrideZa.Revit
             this.getOpenModelEvent = getOpenModelEvent;
             this.highLightEvent = highLightEvent;
             this.getSerializableSelectionEvent = getSerializableSelectionEvent;
-            this.selectionDescriptorDictionary = new Dictionary<int, SelectionDescriptorRevit>();
+            this.selectionDescriptorDictionary = new ConcurrentDictionary<int, SelectionDescriptorRevit>();
             this.skipConversion = skipConversion;
             // Saved selections are read and fully loaded on a worker thread, so the constructor
             // returns before the dictionary is filled; a lookup made early can miss an id that is
@@ -76,10 +77,7 @@ namespace PrideZa.Revit
 
                     // Add throws on a duplicate id, which ends the worker loop and leaves the
                     // remaining saved selections unloaded.
-                    lock (this.selectionDescriptorDictionary)
-                    {
-                        this.selectionDescriptorDictionary.Add(res.Id, res);
-                    }
+                    ((IDictionary<int, SelectionDescriptorRevit>)this.selectionDescriptorDictionary).Add(res.Id, res);
                 }
             });
             this.InitConversiontTables();
@@ -113,14 +111,7 @@ namespace PrideZa.Revit
                 // Only the first BIMItemsGroup entry is used; ids of other item types are ignored.
                 var connectionItem = items.Find(x => x.Type == BIMItemType.BIMItemsGroup);
 
-                SelectionDescriptorRevit found = null;
-                bool isFound;
-                lock (this.selectionDescriptorDictionary)
-                {
-                    isFound = connectionItem != null && this.selectionDescriptorDictionary.TryGetValue(connectionItem.Id, out found);
-                }
-
-                if (isFound)
+                if (connectionItem != null && this.selectionDescriptorDictionary.TryGetValue(connectionItem.Id, out var found))
                 {
                     this.ideaLogger.LogInformation($"Found Item id {connectionItem.Id}");
                     this.highLightEvent.Raise(found);
@@ -313,10 +304,7 @@ namespace PrideZa.Revit
             // The save path is created on demand so the first store in a project does not fail.
             selection.Save(path, serialize);
 
-            lock (this.selectionDescriptorDictionary)
-            {
-                this.selectionDescriptorDictionary[selection.Id] = selection;
-            }
+            this.selectionDescriptorDictionary[selection.Id] = selection;
             this.ideaLogger.LogInformation($"Store selection id {selection.Id} path {path}");
         }
 
@@ -334,13 +322,7 @@ namespace PrideZa.Revit
             try
             {
                 this.ideaLogger.LogInformation($"selection id {bIMItemsGroup.Id}");
-                SelectionDescriptorRevit selection;
-                bool isStored;
-                lock (this.selectionDescriptorDictionary)
-                {
-                    isStored = this.selectionDescriptorDictionary.TryGetValue(bIMItemsGroup.Id, out selection);
-                }
-                if (!isStored)
+                if (!this.selectionDescriptorDictionary.TryGetValue(bIMItemsGroup.Id, out var selection))
                 {
                     if (bIMItemsGroup.Type == RequestedItemsType.Members && bIMItemsGroup.Id == -1)
                     {
