@@ -47,7 +47,7 @@ namespace GALVENO.StructModel.Loading
                 if (psi0 != value)
                 {
                     psi0 = value;
-                    ((ILoadGroup)this).Modify();
+                    Modify();
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace GALVENO.StructModel.Loading
                 if (psi1 != value)
                 {
                     psi1 = value;
-                    ((ILoadGroup)this).Modify();
+                    Modify();
                 }
             }
         }
@@ -79,7 +79,7 @@ namespace GALVENO.StructModel.Loading
                 if (psi2 != value)
                 {
                     psi2 = value;
-                    ((ILoadGroup)this).Modify();
+                    Modify();
                 }
             }
         }
