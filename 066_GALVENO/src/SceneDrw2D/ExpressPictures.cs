@@ -152,6 +152,9 @@ namespace GALVENO.SceneDrw2D
             
             // パレットの表示幅
             var w2 = (max - min)/colors.Count;
+            // A cell's range over the mean range; open bounds use the replaced min and max. Both
+            // the drawing loop and the scale loop use it, so their heights match.
+            double CellRatio(int i) => ((double.IsPositiveInfinity(colors[i].Item3) ? max : colors[i].Item3) - (double.IsNegativeInfinity(colors[i].Item2) ? min : colors[i].Item2)) / w2;
 
               // 線サイズの調整と文字の大きさによるレイアウトの崩れを防ぐ
             width = colors.Count == 5 || colors.Count == 1 ? 1.4 : colors.Count * size/ 10;
@@ -172,9 +175,7 @@ namespace GALVENO.SceneDrw2D
                     } else {
                         // An open upper bound uses the replaced max, so the last cell gets a
                         // finite height.
-                        var ratio = (double.IsPositiveInfinity(colors[i].Item3) ? max : colors[i].Item3) - (double.IsNegativeInfinity(colors[i].Item2) ? min : colors[i].Item2);
-                        ratio /= w2;
-                        rect.Height = size * ratio;
+                        rect.Height = size * CellRatio(i);
                     }
                 }
                 else rect.Height = size;
@@ -198,9 +199,7 @@ namespace GALVENO.SceneDrw2D
                 var current_w = size;
                 if (proportional && (w2.IsZero(1E-9) == false))
                 {
-                    var ratio = (double.IsPositiveInfinity(colors[i].Item3) ? max : colors[i].Item3) - (double.IsNegativeInfinity(colors[i].Item2) ? min : colors[i].Item2);
-                    ratio /= w2;
-                    current_w = size * ratio;
+                    current_w = size * CellRatio(i);
                 }
 
                 var pt = new Point(0, pos);
