@@ -1083,15 +1083,14 @@ namespace PrideZa.ReportTools
                     }
                     INonConformityIssue noncConfIssue = noncConfIssueKvp.Value;
                     sb.AppendLine(">");
-                    string iconAddName;
-                    if(displayIcons)
-                        sb.AppendFormat("\t\t\t<td rowspan=\"{1}\">{0}</td>\r\n", GetNonconformityImage(noncConfIssue.Severity), addNames.TryGetValue(noncConfIssueKvp.Key, out iconAddName) && !string.IsNullOrEmpty(iconAddName) ? 2 : 1);
-                    sb.AppendFormat("\t\t\t<td>{0}</td>\r\n\t\t</tr>\r\n", WebUtility.HtmlEncode(noncConfIssue.Description));
                     string addName = string.Empty;
                     if (!addNames.TryGetValue(noncConfIssueKvp.Key, out addName))
                     {
                         addName = string.Empty;
                     }                  
+                    if(displayIcons)
+                        sb.AppendFormat("\t\t\t<td rowspan=\"{1}\">{0}</td>\r\n", GetNonconformityImage(noncConfIssue.Severity), !string.IsNullOrEmpty(addName) ? 2 : 1);
+                    sb.AppendFormat("\t\t\t<td>{0}</td>\r\n\t\t</tr>\r\n", WebUtility.HtmlEncode(noncConfIssue.Description));
                     if (!string.IsNullOrEmpty(addName))
                     { 
                         sb.Append("\t\t<tr");
