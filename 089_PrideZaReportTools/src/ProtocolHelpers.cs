@@ -1507,10 +1507,8 @@ namespace PrideZa.ReportTools
                         }
                         catch
                         {
-                            // A failing row is still counted, as WriteSimpleTableBodyMinMax
+                            // A failing row is still counted below, as WriteSimpleTableBodyMinMax
                             // counts every row.
-                            rowIndex++;
-                            continue;
                         }
 
                         rowIndex++;
