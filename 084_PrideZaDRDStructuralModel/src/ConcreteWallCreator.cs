@@ -142,7 +142,9 @@ namespace PrideZa.DRDStructuralModel
             {
                 var mainData = MainData.Default;
                 wallData.ShapeCode = 1;
-                wallData.OperationId = id + 1;
+                // The id is incremented here, before FromDRD and GeomData use it, so the wall takes
+                // the next free number; for example, starting at 0 the first wall gets 1.
+                wallData.OperationId = ++id;
                 wallData.Thickness = element2D.Thickness;
 
                 IRegion2D region2D = GeomOperation.ConvertTo2D(element2D.GeometricRegion);
@@ -152,11 +154,9 @@ namespace PrideZa.DRDStructuralModel
                 wallData.MaterialName = "#1";
 
                 SyneLin.WsLib.LibItemData libData = item.FromDRD(wallData, null);
-                // The id is incremented here, before GeomData uses it, so the wall takes the next
-                // free number; for example, starting at 0 the first wall gets 1.
                 libData.AddData = SyneLin.Common.DataSerializer<SyneLin.WsLib.IntParam>.WriteBIN(new SyneLin.WsLib.IntParam()
                 {
-                    Value = (++id)
+                    Value = id
                 });
 
                 var geomData = new GeomData()
