@@ -104,13 +104,10 @@ public static class PropertyConfigurationExtension
   /// <returns>The updated PropertyConfiguration instance.</returns>
   public static PropertyConfiguration<TType> WithSetter<TType, TProperty>(this PropertyConfiguration<TType> configuration, Action<TType, TProperty> setter)
   {
-    return configuration.WithSetter((instance, value) =>
+    // The value type check is made once, in the SetResult overload below.
+    return configuration.WithSetter<TType, TProperty>((instance, value) =>
     {
-      // A null value passes this check only when TProperty is nullable or a reference type.
-      if (value is not TProperty && !(value is null && default(TProperty) is null))
-        throw new ArgumentException("Invalid argument type. Expected type 'TType'");
-
-      setter(instance, (TProperty)value);
+      setter(instance, value);
       return new SetResult(instance, null, false);
     });
   }
@@ -125,13 +122,10 @@ public static class PropertyConfigurationExtension
   /// <returns>The updated PropertyConfiguration instance.</returns>
   public static PropertyConfiguration<TType> WithSetter<TType, TProperty>(this PropertyConfiguration<TType> configuration, Func<TType, TProperty, TType> setter)
   {
-    return configuration.WithSetter((instance, value) =>
+    // The returned instance becomes the one kept, so immutable types can hand back a new copy.
+    return configuration.WithSetter<TType, TProperty>((instance, value) =>
     {
-      if (value is not TProperty && !(value is null && default(TProperty) is null))
-        throw new ArgumentException("Invalid argument type. Expected type 'TType'");
-
-      // The returned instance becomes the one kept, so immutable types can hand back a new copy.
-      return new SetResult(setter(instance, (TProperty)value), null, false);
+      return new SetResult(setter(instance, value), null, false);
     });
   }
 
@@ -147,6 +141,7 @@ public static class PropertyConfigurationExtension
   {
     return configuration.WithSetter((instance, value) =>
     {
+      // A null value passes this check only when TProperty is nullable or a reference type.
       if (value is not TProperty && !(value is null && default(TProperty) is null))
         throw new ArgumentException("Invalid argument type. Expected type 'TType'");
 
