@@ -133,45 +133,21 @@ namespace SyneLin.TemplateFileManagerUI.Commands
             // List containing all selected items and all child items
             var selectedItemsForView = new List<TreeItem>();
 
-            // we can pass deleting items to parameter or use the list of selected items
-            if (deletedItems != null)
+            foreach (var item in deletedItems)
             {
-                foreach (var item in deletedItems)
+                // If item is already marker as To Be deleted then skip it
+                if (selectedItemsForView.Contains(item))
                 {
-                    // If item is already marker as To Be deleted then skip it
-                    if (selectedItemsForView.Contains(item))
-                    {
-                        continue;
-                    }
-
-                    // Add the item to the list
-                    selectedItemsForView.Add(item);
-
-                    // If the item has children then call the subroutine to add its childrend and their childrens and so on...
-                    if (item.ItemType == TreeItemType.Folder)
-                    {
-                        this.AddSubtreeIntoList(selectedItemsForView, item);
-                    }
+                    continue;
                 }
-            }
-            else
-            {
-                foreach (TreeItem item in this.vm.SelectedItemsLst)
+
+                // Add the item to the list
+                selectedItemsForView.Add(item);
+
+                // If the item has children then call the subroutine to add its childrend and their childrens and so on...
+                if (item.ItemType == TreeItemType.Folder)
                 {
-                    // If item is already marker as To Be deleted then skip it
-                    if (selectedItemsForView.Contains(item))
-                    {
-                        continue;
-                    }
-
-                    // Add the item to the list
-                    selectedItemsForView.Add(item);
-
-                    // If the item has children then call the subroutine to add its childrend and their childrens and so on...
-                    if (item.ItemType == TreeItemType.Folder)
-                    {
-                        this.AddSubtreeIntoList(selectedItemsForView, item);
-                    }
+                    this.AddSubtreeIntoList(selectedItemsForView, item);
                 }
             }
 
