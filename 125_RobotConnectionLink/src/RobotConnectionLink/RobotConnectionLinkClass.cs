@@ -57,8 +57,6 @@ namespace RobotConnectionLink
 
 		private string projectName;
 
-		private bool saveFailed;
-
 		public RobotProject RobotProject => Importer.RobotProject;
 
 		public bool UseSelection => true;
@@ -337,12 +335,12 @@ namespace RobotConnectionLink
 					Id = item
 				});
 			}
-			SaveToFiles(openStructModel, openStructModelR, openMessages);
+			bool saved = SaveToFiles(openStructModel, openStructModelR, openMessages);
 			progress?.Report(new IDEAProgressReport
 			{
 				CurrentProgressAmount = 60
 			});
-			structuralSettings.CreatedSuccessfully = !saveFailed;
+			structuralSettings.CreatedSuccessfully = saved;
 		}
 
 		/// <summary>
@@ -359,11 +357,10 @@ namespace RobotConnectionLink
 		/// <summary>
 		/// Writes three UTF-16 indented XML files next to the source: "name.xml" holds the model,
 		/// "name.xmlR" the results, and "name.xmlE" the messages. Any exception ends the writing
-		/// and is recorded as a failed save, which can leave later files unwritten.
+		/// and returns false as a failed save, which can leave later files unwritten.
 		/// </summary>
-		private void SaveToFiles(SyneLin.OpenModel.OpenModel openStructModel, OpenModelResult openStructModelR, OpenMessages openMessages)
+		private bool SaveToFiles(SyneLin.OpenModel.OpenModel openStructModel, OpenModelResult openStructModelR, OpenMessages openMessages)
 		{
-			saveFailed = false;
 			try
 			{
 				string text = sourceProjectPath + "\\" + projectName + ".xml";
@@ -394,10 +391,11 @@ namespace RobotConnectionLink
 					xmlTextWriter3.Close();
 					stream3.Close();
 				}
+				return true;
 			}
 			catch (Exception)
 			{
-				saveFailed = true;
+				return false;
 			}
 		}
 	}
