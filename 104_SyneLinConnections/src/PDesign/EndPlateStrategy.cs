@@ -62,23 +62,16 @@ namespace SyneLin.Connections.PDesign
 			{
 				return endPlateData;
 			}
-			try
+			if (preDesignType == PreDesignType.Predesign)
 			{
-				if (preDesignType == PreDesignType.Predesign)
-				{
-					endPlateData = ApplyWelds(commandData.CmdData, pDInput);
-				}
-				else
-				{
-					// Init design first resets defaults, then the weld pass sizes them; plain
-					// predesign keeps the existing command data.
-					endPlateData = CalculateInitDesignEquations(commandData.CmdData);
-					endPlateData = ApplyWelds(endPlateData, pDInput);
-				}
+				endPlateData = ApplyWelds(commandData.CmdData, pDInput);
 			}
-			catch (Exception)
+			else
 			{
-				throw;
+				// Init design first resets defaults, then the weld pass sizes them; plain
+				// predesign keeps the existing command data.
+				endPlateData = CalculateInitDesignEquations(commandData.CmdData);
+				endPlateData = ApplyWelds(endPlateData, pDInput);
 			}
 			return endPlateData;
 		}

@@ -72,22 +72,14 @@ namespace SyneLin.Connections.PDesign
 			var equalLengthPl = generalWeldParam as ICommandData<GeneralWeldData>;
 			if (equalLengthPl != null)
 			{
-				try
+				if (preDesignType == PreDesignType.Predesign)
+					newGeneralWeldData = CalculatePreDesignEquations(equalLengthPl.GetCommandData(), pDInput);
+				else
 				{
-					if (preDesignType == PreDesignType.Predesign)
-						newGeneralWeldData = CalculatePreDesignEquations(equalLengthPl.GetCommandData(), pDInput);
-					else
-					{
-						// Any type other than Predesign runs the init equations first and then the
-						// pre-design equations on their result.
-						newGeneralWeldData = CalculateInitDesignEquations(equalLengthPl.GetCommandData(), pDInput);
-						newGeneralWeldData = CalculatePreDesignEquations(newGeneralWeldData, pDInput);
-					}
-				}
-				catch (Exception)
-				{
-					//logging is not necessary
-					throw;
+					// Any type other than Predesign runs the init equations first and then the
+					// pre-design equations on their result.
+					newGeneralWeldData = CalculateInitDesignEquations(equalLengthPl.GetCommandData(), pDInput);
+					newGeneralWeldData = CalculatePreDesignEquations(newGeneralWeldData, pDInput);
 				}
 			}
 

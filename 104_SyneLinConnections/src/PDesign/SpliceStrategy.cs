@@ -85,27 +85,20 @@ namespace SyneLin.Connections.PDesign
             SpliceData data = null;
             if (spliceParam is ICommandData<SpliceData> param)
             {
-                try
+                // Predesign only writes the default values. Any other type writes the
+                // defaults first and then runs the sizing, which replaces the default
+                // Length1, Length2, Offset1, Offset2, InnerThickness and WebClearance and
+                // sets Thickness and the bolt grid.
+                if (preDesignType == PreDesignType.Predesign)
                 {
-                    // Predesign only writes the default values. Any other type writes the
-                    // defaults first and then runs the sizing, which replaces the default
-                    // Length1, Length2, Offset1, Offset2, InnerThickness and WebClearance and
-                    // sets Thickness and the bolt grid.
-                    if (preDesignType == PreDesignType.Predesign)
-                    {
-                        // Both paths work on a clone of the parameter, so the parameter itself is
-                        // not changed here.
-                        data = this.CalculateInitDesignEquations(ICloneableExtension.Clone(param), pDInput);
-                    }
-                    else
-                    {
-                        data = this.CalculateInitDesignEquations(ICloneableExtension.Clone(param), pDInput);
-                        data = this.CalculatePreDesignEquations(data, pDInput);
-                    }
+                    // Both paths work on a clone of the parameter, so the parameter itself is
+                    // not changed here.
+                    data = this.CalculateInitDesignEquations(ICloneableExtension.Clone(param), pDInput);
                 }
-                catch (Exception)
+                else
                 {
-                    throw;
+                    data = this.CalculateInitDesignEquations(ICloneableExtension.Clone(param), pDInput);
+                    data = this.CalculatePreDesignEquations(data, pDInput);
                 }
             }
 
