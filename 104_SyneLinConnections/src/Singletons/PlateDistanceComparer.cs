@@ -23,11 +23,13 @@ namespace Singletons
 			double num2 = StaticSelfHolder100.DistanceTo(PlateGeometryProvider.GetPosition(y), ref this.referencePoint);
 			// Returns -1 when x's evaluated distance exceeds y's, so farther plates sort first;
 			// 0 when they are equal; otherwise 1.
-			if (InstanceHolder13510.Evaluate(num) == InstanceHolder13510.Evaluate(num2))
+			var evaluated = InstanceHolder13510.Evaluate(num);
+			var evaluated2 = InstanceHolder13510.Evaluate(num2);
+			if (evaluated == evaluated2)
 			{
 				return 0;
 			}
-			if (!(InstanceHolder13510.Evaluate(num) <= InstanceHolder13510.Evaluate(num2)))
+			if (!(evaluated <= evaluated2))
 			{
 				return -1;
 			}
