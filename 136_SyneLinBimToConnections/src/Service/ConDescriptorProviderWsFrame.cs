@@ -73,6 +73,8 @@ namespace SyneLin.BimToConnections.Service
                     {
                         var member1d = member as IMember1D;
                         int segmentCount = member1d.Elements1D.Count;
+                        // Only the material of the first component at each cross-section end
+                        // is tested; one non-steel segment marks every entry of this member as non-steel.
                         bool isSteel = member1d.Elements1D.All(e => e.CrossSectionBegin.Components.Items[0].Material is IMatSteel && e.CrossSectionEnd.Components.Items[0].Material is IMatSteel);
 
                         // Each segment adds a descriptor at its end node, and the first segment
@@ -81,19 +83,6 @@ namespace SyneLin.BimToConnections.Service
                         for (int end1dIndex = 0; end1dIndex < segmentCount; end1dIndex++)
                         {
                             var element = member1d.Elements1D[end1dIndex];
-                            // Only the material of the first component at each cross-section end
-                            // is tested; one non-steel segment marks every entry of this member as non-steel.
-                            if (isSteel && !(element.CrossSectionBegin.Components.Items[0].Material is IMatSteel))
-                            {
-                                isSteel = false;
-                                break;
-                            }
-
-                            if (isSteel && !(element.CrossSectionEnd.Components.Items[0].Material is IMatSteel))
-                            {
-                                isSteel = false;
-                                break;
-                            }
 
                             // The names are from the view of the end node: for that node the
                             // segment's end point is the near point and its start point lies away

@@ -459,16 +459,6 @@ namespace SyneLin.BimToConnections.Service
 						for (int i = 0; i < countMem; i++)
 						{
 							IElement1D element1D = member1D.Elements1D[i];
-							if (isSteelMem && !(element1D.CrossSectionBegin.Components.Items[0].Material is IMatSteel))
-							{
-								isSteelMem = false;
-								break;
-							}
-							if (isSteelMem && !(element1D.CrossSectionEnd.Components.Items[0].Material is IMatSteel))
-							{
-								isSteelMem = false;
-								break;
-							}
 							// Only the first element of a member gets a descriptor at its start
 							// point. Every element gets one at its end point. A member split into
 							// 3 elements therefore yields 4 node descriptors.
