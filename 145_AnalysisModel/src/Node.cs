@@ -54,20 +54,19 @@ namespace AnalysisModel
                 string y = NastranFormat.DoubleToAnExtendFormatedString(this.Y);
                 string z = NastranFormat.DoubleToAnExtendFormatedString(this.Z);
 
+                // The 0 after the id fills the coordinate-system field; Z goes on the "*" continuation line.
+                var line1 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "GRID*", this.Id, 0, x, y, "*");
+                string line2;
                 if (this.McID < 1)
                 {
-                    // The 0 after the id fills the coordinate-system field; Z goes on the "*" continuation line.
-                    var line1 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "GRID*", this.Id, 0, x, y, "*");
-                    var line2 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}", "*", z);
-                    return line1 + "\n" + line2;
+                    line2 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}", "*", z);
                 }
                 else
                 {
-                    // Z goes on the "*" continuation line, followed by McID.
-                    var line1 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "GRID*", this.Id, 0, x, y, "*");
-                    var line2 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "*", z, this.McID, string.Empty, string.Empty, string.Empty);
-                    return line1 + "\n" + line2;
+                    // Z is followed by McID.
+                    line2 = string.Format(CultureInfo.InvariantCulture, "{0,-8}{1,-16}{2,-16}{3,-16}{4,-16}{5,-8}", "*", z, this.McID, string.Empty, string.Empty, string.Empty);
                 }
+                return line1 + "\n" + line2;
             }
             if (this.McID < 1)
             {
