@@ -78,10 +78,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                 // In this branch the bracket also stays squared, and the common square root below
                 // turns it into a stress, as in the other branch.
                 fcvd = Math.Pow(fctd, 2) + sigmacp * fctd - Math.Pow((sigmacp - sigmaclim) / 2, 2);
-                if (fcvd.IsGreaterOrEqual(0)) //ok, due to rounding
-                    fcvd = Math.Max(fcvd, 0);
-                else
-                    fcvd = 0;
+                fcvd = Math.Max(fcvd, 0); // a bracket below zero (e.g. from rounding) counts as 0
             }
             // A negative bracket is clamped to zero so Math.Pow never returns NaN into the result.
             if (fcvd.IsGreaterOrEqual(0))
