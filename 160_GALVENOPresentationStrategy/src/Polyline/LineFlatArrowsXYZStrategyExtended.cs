@@ -222,7 +222,7 @@ namespace GALVENO.PresentationStrategy.Polyline
         private static IList<int> GetNumberOfArrowsOnSegments(ILineArrowsXYZDrawStrategyDataExtended data, IPolyLine3D polyline, double length)
         {
             int noOfArrows;
-            if (data.ArrowSpacing.IsGreaterOrEqual(0) && !data.ArrowSpacing.IsZero())
+            if (data.ArrowSpacing.IsGreater(0))
             {
                 // Ceiling of length over spacing plus one end arrow. Example: length 10, spacing 3
                 // gives ceil(3.33) + 1 = 5.
