@@ -160,12 +160,7 @@ namespace GALVENO.PresentationStrategy.Point
         /// Gives the pair of cylinders for one side: Plus reads the top edge, Minus the bottom
         /// edge, and other values use height 0.
         /// </summary>
-        internal static IList<IEntity> CreateRestraint(IPoint3D offset, IList<Point> topEdge, IList<Point> botEdge, IList<IPolyLine3D> crosssection, Matrix44 matrix, Matrix44 member1DMatrix, double length, double radius, LTBRestraintOrientation orientation)
-        {
-            return CreateRestraint(offset, topEdge, botEdge, crosssection, matrix, member1DMatrix, length, radius, orientation, member1DMatrix != null ? member1DMatrix.Origin.X : 0.0);
-        }
-
-        private static IList<IEntity> CreateRestraint(IPoint3D offset, IList<Point> topEdge, IList<Point> botEdge, IList<IPolyLine3D> crosssection, Matrix44 matrix, Matrix44 member1DMatrix, double length, double radius, LTBRestraintOrientation orientation, double xPosition)
+        internal static IList<IEntity> CreateRestraint(IPoint3D offset, IList<Point> topEdge, IList<Point> botEdge, IList<IPolyLine3D> crosssection, Matrix44 matrix, Matrix44 member1DMatrix, double length, double radius, LTBRestraintOrientation orientation, double xPosition)
         {
             IPoint3D minimumPoint = new Point3D();
             IPoint3D maximumPoint = new Point3D();
