@@ -53,9 +53,9 @@ namespace StructuralModelTools
                 return modelUpgradeRequired;
 
             var stages = structModel.ContainerStorage.GetContainer<SyneLin.StructModel.Libraries.ConstructionStage.IConstructionStage>();
-            // Max throws when the model has no construction stages. The last stage is matched by
+            // With no construction stages there is no last stage. The last stage is matched by
             // time with a 1E-10 tolerance.
-            double lastStageTime = stages.GetElements().Values.Max(st => st.Time);
+            double lastStageTime = stages.GetElements().Values.Select(st => st.Time).DefaultIfEmpty().Max();
             var lastStage = stages.GetElements().Values.FirstOrDefault(st => st.Time.IsEqual(lastStageTime, 1E-10));
 
             foreach (IDesignBeam db in structModel.ContainerStorage.GetContainer<IDesignBeam>().GetElements().Values)
@@ -325,11 +325,12 @@ namespace StructuralModelTools
                                 {
                                     if (reinfByCp.Item1.Compare(reinfSection, BarType.NS))
                                     {
-                                        // A matching section only adds its position, and the
-                                        // duplicate section is queued for removal.
+                                        // A matching section only adds its position, and a
+                                        // distinct duplicate section is queued for removal.
                                         reinfByCp.Item2.Add(cp.Position.TotalPosition);
                                         added = true;
-                                        onlyOnActualSecs.Add(reinfSection);
+                                        if (!ReferenceEquals(reinfByCp.Item1, reinfSection))
+                                            onlyOnActualSecs.Add(reinfSection);
                                         break;
                                     }
                                 }
@@ -447,10 +448,9 @@ namespace StructuralModelTools
             foreach (ICheckMember item in view.Values)
             {
                 ICompoundCheckMember1D checkMember1D = item as ICompoundCheckMember1D;
-                // A check member that is not compound ends processing for all remaining check
-                // members, not just this one.
+                // A check member that is not compound is skipped.
                 if (checkMember1D == null)
-                    return;
+                    continue;
                 // Holds the existing total positions, so regenerated positions never duplicate
                 // them.
                 HashSet<double> totalPos = new HashSet<double>();
