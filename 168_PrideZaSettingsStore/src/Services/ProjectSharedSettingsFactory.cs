@@ -104,13 +104,12 @@ namespace PrideZa.SettingsStore.Services
 
             if (concreteFireDesignSettings.GetSettings(useCache: true) == null & concreteSetup)
             {
-                // Only concrete fire design receives the caller's fire resistance class. Steel
-                // fire design gets the R60 default parameter.
+                // Concrete and steel fire design both receive the caller's fire resistance class.
                 SetSettings(persistentAppSettings, SettingsType.ConcreteFireDesign, codeType, unitSystem, fireResistanceClass);
             }
             if (steelFireDesignSettings.GetSettings(useCache: true) == null && !concreteSetup)
             {
-                SetSettings(persistentAppSettings, SettingsType.SteelFireDesign, codeType, unitSystem);
+                SetSettings(persistentAppSettings, SettingsType.SteelFireDesign, codeType, unitSystem, fireResistanceClass);
             }
             if (loadExtremesSettings.GetSettings(useCache: true) == null && !concreteSetup)
             {
