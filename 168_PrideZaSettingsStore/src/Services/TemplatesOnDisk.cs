@@ -44,8 +44,8 @@ namespace PrideZa.SettingsStore.Services
 			if (settings != null)
 			{
 				// The unit-system suffix is used only when templateName is null, which gives names
-				// such as "Factory settings template X- Metric"; a non-null templateName drops it.
-				string appendix = settings.UnitSystem == EUnitSystem.Undefined ? string.Empty : "- " + settings.UnitSystem.ToString();
+				// such as "Factory settings template X - Metric"; a non-null templateName drops it.
+				string appendix = settings.UnitSystem == EUnitSystem.Undefined ? string.Empty : " - " + settings.UnitSystem.ToString();
 				string settingsTemplateFilePath = CreateSettingsTemplateFilePath(settings.GetSettingsType(), codeType, templateName, appendix);
 
 				// An existing file is never overwritten and the config is left unchanged, so a
@@ -69,7 +69,7 @@ namespace PrideZa.SettingsStore.Services
 						// Update the config file
 						configHandler.UpdateDefaultTemplatesConfigFile(settings.GetSettingsType(), codeType, new SettingsTemplateConfigItem
 						{
-							Name = templateName,
+							Name = Path.GetFileNameWithoutExtension(settingsTemplateFilePath),
 							IsDefault = isDefault
 						}, configHandler.AddSettingsTemplateInfo);
 					}
@@ -196,8 +196,7 @@ namespace PrideZa.SettingsStore.Services
 
 		public ISettings GetSettingsFromTemplate(SettingsType settingsType, CodeType codeType, string templateName)
 		{
-			// The lookup matches by substring, so a name contained in another file name may
-			// resolve to the first such file.
+			// The lookup matches the file name without its extension exactly.
 			var fileFullPath = GetSettingsTemplateFilePath(settingsType, codeType, templateName);
 			
 			ideaLogger.LogDebug($"method:{nameof(GetSettingsFromTemplate)}; type of settings = '{settingsType}', codeType = {codeType}, templateName = '{templateName}', " +
@@ -297,9 +296,11 @@ namespace PrideZa.SettingsStore.Services
 		private string GetSettingsTemplateFilePath(SettingsType settingsType, CodeType codeType, string fileName = null)
 		{
 			var fullPathToTemplates = GetTemplateDirectoryFullPath(settingsType, codeType);
+			if (!Directory.Exists(fullPathToTemplates))
+				return string.Empty;
 			var foundTemaplatePath = Directory.GetFiles(fullPathToTemplates, "*")
 											.Select(Path.GetFileName).ToList()
-											.FirstOrDefault((st) => st.Contains(fileName));
+											.FirstOrDefault((st) => Path.GetFileNameWithoutExtension(st).Equals(fileName));
 
 			if (String.IsNullOrEmpty(foundTemaplatePath))
 				return string.Empty;
