@@ -29,7 +29,7 @@ namespace PrideZa.SettingsStore.Services_Refactor
 
 		/// <summary>
 		/// The action edits the loaded list in place, for example AddSettingsTemplateInfo or
-		/// SetSettingsTemplateInfoAsDefault. When the file is missing or cannot be read, the action
+		/// SetSettingsTemplateInfoAsDefault. When the file is missing or cannot be deserialized, the action
 		/// is skipped and the file is rewritten holding only the given item.
 		/// </summary>
 		public void UpdateDefaultTemplatesConfigFile(SettingsType settingsType, SyneLin.WsLibCssService.CodeType codeType, SettingsTemplateConfigItem settingsTemplateInfo, Action<List<SettingsTemplateConfigItem>, SettingsTemplateConfigItem> action)
@@ -140,7 +140,7 @@ namespace PrideZa.SettingsStore.Services_Refactor
 						return xmlDeserializedObject;
 					}
 				}
-				catch (Exception)
+				catch (InvalidOperationException)
 				{
 					ideaLogger.LogInformation("method:GetSettingTemplateDefaults: Config settings template items failed to deserialize (template items will be restored)");
 					return null;
