@@ -64,7 +64,8 @@ namespace SyneLin.ConnectionPresenter
             double angleRotate = Math.PI * 2 / numberOfpartsCircle;
            
             Matrix44 cntcCenterPlateLcsWplateOrigin = new Matrix44(plate.LCS as Matrix44);
-            cntcCenterPlateLcsWplateOrigin.Origin = plate.LCS.TransformToGCS(new Point3D(pCenter.X, pCenter.Y, offsetInZ));
+            IPoint3D pCenterLcs = plate.LCS.TransformToLCS(new Point3D(pCenter.X, pCenter.Y, pCenter.Z));
+            cntcCenterPlateLcsWplateOrigin.Origin = plate.LCS.TransformToGCS(new Point3D(pCenterLcs.X, pCenterLcs.Y, offsetInZ));
             
 
             IList<IPoint3D> boolsOutline = new List<IPoint3D>();
@@ -76,7 +77,7 @@ namespace SyneLin.ConnectionPresenter
                 boolsOutline.Add(pt);
                 // The frame is rotated after each point, so the same start point (0, r, 0) sweeps
                 // around the circle.
-                cntcCenterPlateLcsWplateOrigin.Rotate(angleRotate, cntcCenterPlateLcsWplateOrigin.AxisX);
+                cntcCenterPlateLcsWplateOrigin.Rotate(angleRotate, cntcCenterPlateLcsWplateOrigin.AxisZ);
             }
 
             IPolyLine3D outlines = surface.Outline;
