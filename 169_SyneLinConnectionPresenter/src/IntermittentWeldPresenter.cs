@@ -71,9 +71,8 @@ namespace SyneLin.ConnectionPresenter
 				// through to the flat regions below.
 				if (base.SolidWeldsPresentationEnabled && base.Weld.Placement != WeldLinePlacemet.Inside)
 				{
-					// This cast assumes the intermittent weld type, unlike the lazy regions, which
-					// also accept a plain weld.
-					IWeldGeometry intermittentSegments = (base.Weld as IIntermittentWeld).GetIntermittentSegments();
+					// Like the lazy regions, a plain weld falls back to its full geometry.
+					IWeldGeometry intermittentSegments = base.Weld.WeldType.HasFlag(WeldTypeCode.WT_INTERMITTENT) ? (base.Weld as IIntermittentWeld).GetIntermittentSegments() : base.Weld.Geometry;
 					int num = intermittentSegments.Line1.Count;
 					for (int i = 0; i < num; i++)
 					{
