@@ -421,12 +421,12 @@ namespace SyneLin.ConnectionPresenter.Presenters
         }
 
         /// <summary>
-        /// Runs before every build, so IsHighLighted is false and IsSelected is true on each call.
+        /// Runs before every build, so IsHighLighted is false and IsSelected follows the current selection on each call.
         /// </summary>
         private void InitializePropertiesAccToSetup()
         {
             IsHighLighted = false;
-            IsSelected = true;
+            IsSelected = connectionPresentSetup.SelectedItems.Contains(DataElement);
         }
 
         #endregion
