@@ -303,9 +303,9 @@ namespace SyneLin.ConnectionPresenter
 
 		private void InitializePropertiesAccToSetup()
 		{
-			// Always leaves the presenter unhighlighted and marked selected before each build.
+			// Always leaves the presenter unhighlighted and takes selection from the setup before each build.
 			IsHighLighted = false;
-			IsSelected = true;
+			IsSelected = connectionPresentSetup.SelectedItems.Contains(DataElement);
 		}
 	}
 }
