@@ -102,8 +102,8 @@ public class MemberSectionVM : IModelItem
 
     private IRegion3D CreateSectionGeometry()
     {
-        // The full outline is placed in the XZ plane, while the simplified rectangle lies in the
-        // plane x = 0.
-        return GeomOperation.ConvertTo3D(myShape, Plane.XZ);
+        // The full outline is placed in the YZ plane, which is the plane x = 0 where the
+        // simplified rectangle also lies.
+        return GeomOperation.ConvertTo3D(myShape, Plane.YZ);
     }
 }
