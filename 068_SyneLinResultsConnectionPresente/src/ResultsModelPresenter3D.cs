@@ -63,7 +63,7 @@ namespace SyneLin.ResultsConnectionPresenter
                         {
                             preparedEntity.Entities[k].GroupIndex = groupElement.Id;
                         }
-                        preparedEntity.DataElement = new List<IModelItem>() { currentDataElement, preparedEntity.DataElement as IModelItem };
+                        preparedEntity.DataElement = new List<IModelItem>() { currentDataElement, preparedEntity.DataElement is List<IModelItem> inner ? inner[inner.Count - 1] : preparedEntity.DataElement as IModelItem };
                         drawEntities.Add(preparedEntity);
                     }
                 }

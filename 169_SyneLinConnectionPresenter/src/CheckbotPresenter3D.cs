@@ -60,7 +60,7 @@ namespace SyneLin.ConnectionPresenter
 							ent.Entities[index].GroupIndex = group.Id;
 						}
 
-						ent.DataElement = new List<IModelItem>() { dataElement, ent.DataElement as IModelItem };
+						ent.DataElement = new List<IModelItem>() { dataElement, ent.DataElement is List<IModelItem> inner ? inner[inner.Count - 1] : ent.DataElement as IModelItem };
 						ret.Add(ent);
 					}
 

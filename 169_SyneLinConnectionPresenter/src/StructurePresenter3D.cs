@@ -69,7 +69,9 @@ namespace SyneLin.ConnectionPresenter
 						// The child's own DataElement must already be set by the recursive call
 						// before it is wrapped here. Otherwise the second list entry would be
 						// null.
-						drawEntity.DataElement = new List<IModelItem>() { dataElement, drawEntity.DataElement as IModelItem };
+						var innerPair = drawEntity.DataElement as List<IModelItem>;
+						IModelItem childItem = innerPair != null ? innerPair[innerPair.Count - 1] : drawEntity.DataElement as IModelItem;
+						drawEntity.DataElement = new List<IModelItem>() { dataElement, childItem };
 
 						list.Add(drawEntity);
 					}
