@@ -343,12 +343,12 @@ namespace SyneLin.ResultsConnectionPresenter
 						}
 					}
 
-					// A duplicate station keeps the larger of the two picked values.
+					// A duplicate station keeps the smaller of the two picked values.
 					if (!minNodes.ContainsKey(td))
 					{
 							minNodes.Add(td, maxInDiagram);
 					}
-					else if (minNodes[td].Value < maxInDiagram.Value)
+					else if (minNodes[td].Value > maxInDiagram.Value)
 					{
 							minNodes[td] = maxInDiagram;
 					}
