@@ -75,17 +75,17 @@ namespace SyneLin.ConnectionPresenter.WebGl
 
             AddMembers(connectionModel, presentModel, drawList);
 
-            AddPlates(connectionModel, presentModel, drawList);
+            AddPlates(connectionModel, presentModel, new List<IModelItem>());
 
-            AddBolts(connectionModel, presentModel, drawList);
+            AddBolts(connectionModel, presentModel, new List<IModelItem>());
 
-            AddWelds(connectionModel, presentModel, drawList);
+            AddWelds(connectionModel, presentModel, new List<IModelItem>());
 
-            AddParts(connectionModel, presentModel, drawList);
+            AddParts(connectionModel, presentModel, new List<IModelItem>());
 
-            AddConcreteBlock(connectionModel, presentModel, drawList);
+            AddConcreteBlock(connectionModel, presentModel, new List<IModelItem>());
 
-            AddStiffeningMembers(connectionModel, presentModel, drawList);
+            AddStiffeningMembers(connectionModel, presentModel, new List<IModelItem>());
 
 
             #endregion
@@ -601,7 +601,7 @@ namespace SyneLin.ConnectionPresenter.WebGl
 
             var clip = new ClipperController(5, 100000000, false);
             clip.Add(plate2dOutline, ClipperLib.PolyType.ptSubject);
-            clip.Add(concrete2dOutline, ClipperLib.PolyType.ptSubject);
+            clip.Add(concrete2dOutline, ClipperLib.PolyType.ptClip);
 
             // Only the first polygon of the intersection is kept. Any further overlap pieces are
             // dropped.
