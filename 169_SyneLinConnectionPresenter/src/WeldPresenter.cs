@@ -268,8 +268,7 @@ namespace SyneLin.ConnectionPresenter
         }
 
         /// <summary>
-        /// Nodes come from both segments 0 and 1 of each line. Each weld line must therefore hold
-        /// at least two segments here, even though Region uses only segment 0. Any index other than
+        /// Nodes come from segment 0 of each line, as in Region. Any index other than
         /// 0 to 2 returns the last node.
         /// </summary>
         public IPoint3D GetNode(int nodeIndex)
@@ -279,9 +278,9 @@ namespace SyneLin.ConnectionPresenter
                 case 0:
                     return Weld.Geometry.Line1[0].StartPoint;
                 case 1:
-                    return Weld.Geometry.Line1[1].EndPoint;
+                    return Weld.Geometry.Line1[0].EndPoint;
                 case 2:
-                    return Weld.Geometry.Line2[1].StartPoint;
+                    return Weld.Geometry.Line2[0].StartPoint;
                 default:
                     return Weld.Geometry.Line2[0].EndPoint;
             }
