@@ -76,7 +76,7 @@ namespace GALVENO.GraphlorlaNex.Mesh
 
 		// PointValues slots may stay null.
 		public override IEnumerable<BaseValue> AllValues =>
-			this.PointValues.OfType<BaseValue>().Where(it => it != null).Append(CenterNode);
+			this.PointValues.OfType<BaseValue>().Append(CenterNode).Where(it => it != null);
 
 		public override void SetValue(int ident, double value)
 		{
