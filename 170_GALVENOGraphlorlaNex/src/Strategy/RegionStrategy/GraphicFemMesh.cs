@@ -64,6 +64,7 @@ namespace GALVENO.GraphlorlaNex.Strategy.RegionStrategy
 			Element1DLabels.Clear();
 			Element2DLabels.Clear();
 			NodeLabels.Clear();
+			Element2DCenters.Clear();
 		}
 	}
 }
