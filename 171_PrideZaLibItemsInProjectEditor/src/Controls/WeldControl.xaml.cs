@@ -266,7 +266,7 @@ public partial class WeldControl : StandardPGControl<WeldDataCmdProp>
 		_materialList.AddRange(materials);
 
 		var options = _materialList.Select(e => new ComboboxPropertyOption<int, string>(e.Id, e.Name)).ToList();
-		int? selectedId = Store.State.PropertyValue.SingleValue.Material?.Id;
+		int? selectedId = Store.State.PropertyValue.SingleValue?.Material?.Id;
 		// Falls back to the first option when the current material is not listed.
 		var selected = options.Find(e => e.Value == selectedId) ?? options.FirstOrDefault();
 		var newValue = new ComboboxPropertyValue<int, string>(selected, options);
@@ -356,7 +356,7 @@ public partial class WeldControl : StandardPGControl<WeldDataCmdProp>
 			var newMaterial = _materialList.Find(e => id == e?.Id)
 							  ?? _materialList.FirstOrDefault();
 
-			if (Store.State.PropertyValue.SingleValue.Material?.Id == newMaterial?.Id)
+			if (Store.State.PropertyValue.SingleValue?.Material?.Id == newMaterial?.Id)
 			{
 				return; // no change
 			}
@@ -468,9 +468,9 @@ public partial class WeldControl : StandardPGControl<WeldDataCmdProp>
 			return clone;
 		}).ToList();
 
-		// The change is published only when every edited clone differs from all current values; if
-		// any edited weld still equals an existing one, nothing is written.
-		if (newValue.All(e => !current.Values.Any(d => Equals(d, e))))
+		// The change is published when any edited clone differs from the value it was copied from;
+		// if every edited weld still equals its own current value, nothing is written.
+		if (newValue.Zip(current.Values, (e, d) => !Equals(d, e)).Any(changed => changed))
 		{
 			SetValues(newValue, forceAnnounce, updateValue);
 		}
