@@ -74,7 +74,7 @@ internal class MaterialHandler
 		_defaultWeld = new Lazy<MaterialMprlData>(CreateLazyDefaultMaterial(MaterialMprlData.DefaultWeldingMaterial));
 
 		// Always create minimal material handler contents
-		if (_materials.Any(x => (x.Value.Material.Type != MaterialType.Weld)))
+		if (!_materials.Any(x => (x.Value.Material.Type == MaterialType.Weld)))
 		{
 			// The automatic weld uses the fixed id -1 and does not consume a generated id;
 			// GetMaterialOrDefault maps id -1 to the default material instead of a lookup.
