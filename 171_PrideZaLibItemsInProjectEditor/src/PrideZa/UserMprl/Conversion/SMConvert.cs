@@ -406,7 +406,7 @@ namespace PrideZa.UserMprl.Conversion
 					return new ShapeConcreteTrapezoid(trap.Bt, trap.Bb, trap.H);
 
 				case GALVENO.Geometry2D.BeamShapeIHaunchChamfer IHaunch:
-					return new ShapeConcreteIHaunched(IHaunch.Btf, IHaunch.Bbf, IHaunch.H, IHaunch.Htf, IHaunch.Htf, IHaunch.Bw, IHaunch.Htfh, IHaunch.Hbfh);
+					return new ShapeConcreteIHaunched(IHaunch.Btf, IHaunch.Bbf, IHaunch.H, IHaunch.Htf, IHaunch.Hbf, IHaunch.Bw, IHaunch.Htfh, IHaunch.Hbfh);
 
 				case GALVENO.Geometry2D.BeamShapeBox box:
 					return new ShapeConcreteBox(box.Bw, box.Bw2, box.Bw3, box.H, box.C, box.C2, box.Htf, box.Hf, box.Hf2, box.O);
