@@ -773,7 +773,7 @@ namespace PrideZa.LibItemsInProjectEditor.Services
 					return ("FLA100/10", Guid.Parse("6e332871-3768-4dc7-a24a-de2b82c17a01")); //CS FLA100/10 6e332871-3768-4dc7-a24a-de2b82c17a01
 
 				case CountryCode.cc_is_isexec:
-					return ("ISTube 175x5.9", Guid.Parse("31bd65bc-bf46-438b-8f9a-9709a35d729b")); //IS EXEC ISTube 175x5.9 31bd65bc-bf46-438b-8f9a-9709a35d729b
+					return ("FLA100/10", Guid.Parse("6e332871-3768-4dc7-a24a-de2b82c17a01")); //IS EXEC FLA100/10 6e332871-3768-4dc7-a24a-de2b82c17a01
 
 				case CountryCode.cc_fr_:
 					return ("FLA100/10", Guid.Parse("6e332871-3768-4dc7-a24a-de2b82c17a01")); //FR1 FLA100/10 6e332871-3768-4dc7-a24a-de2b82c17a01
@@ -955,7 +955,7 @@ namespace PrideZa.LibItemsInProjectEditor.Services
 			switch (countryCode)
 			{
 				case CountryCode.cc_cs:
-					return ("T(IPE360)", Guid.Parse("3b31b695-ca01-43b8-be4d-c5bd727a91d9")); //CS CS T(IPE360) 3b31b695-ca01-43b8-be4d-c5bd727a91d9
+					return ("IPE240", Guid.Parse("3b31b695-ca01-43b8-be4d-c5bd727a91d9")); //CS IPE240 3b31b695-ca01-43b8-be4d-c5bd727a91d9
 
 				case CountryCode.cc_is_isexec:
 					return ("ISMB 250", Guid.Parse("52615f72-5fa5-4497-9825-91733eada961")); //IS EXEC ISMB 250 52615f72-5fa5-4497-9825-91733eada961
