@@ -124,9 +124,8 @@ namespace PrideZa.LibItemsInProjectEditor.ViewModels
 				return editOfName;
 			}
 
-			// The prefix is not escaped, so brackets or dots in a section name act as regex
-			// syntax.
-			var regex = new Regex(editOfName + " \\((\\d+)\\)");
+			// The prefix is escaped, so brackets or dots in a section name match literally.
+			var regex = new Regex(Regex.Escape(editOfName) + " \\((\\d+)\\)");
 			// Names with the prefix but no number count as 1, so the first numbered suggestion is
 			// (2).
 			var names = _userMprlDatabaseService.CssRepository
