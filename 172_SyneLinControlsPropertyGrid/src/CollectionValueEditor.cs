@@ -15,6 +15,7 @@ namespace SyneLin.Controls.PropertyGrid
         private TextBox txt;
         private Grid panel;
         private Button button;
+        private bool settingText;
         /// <summary>
         /// Shows Value.ToString() read-only. The "..." button exists only if Value was non-null at
         /// construction.
@@ -74,10 +75,20 @@ namespace SyneLin.Controls.PropertyGrid
         {
             // A null Value clears the text, so a previous summary does not linger.
             if (e.PropertyName == "Value")
-                if (Property.Value != null)
-                    txt.Text = Property.Value.ToString();
-                else
-                    txt.Text = string.Empty;
+            {
+                settingText = true;
+                try
+                {
+                    if (Property.Value != null)
+                        txt.Text = Property.Value.ToString();
+                    else
+                        txt.Text = string.Empty;
+                }
+                finally
+                {
+                    settingText = false;
+                }
+            }
             if (e.PropertyName == "CanWrite")
             {
                 if (!Property.CanWrite)
@@ -104,9 +115,8 @@ namespace SyneLin.Controls.PropertyGrid
 
         private void Control_TextChanged(object sender, TextChangedEventArgs e)
         {
-            // The raw text is written to Value, and the resulting "Value" change then rewrites the
-            // box with Value.ToString().
-            if (Property.CanWrite)
+            // Text set from Value (its summary) is not written back; only other text goes to Value.
+            if (Property.CanWrite && !settingText)
                 Property.Value = this.txt.Text;
         }
     }
