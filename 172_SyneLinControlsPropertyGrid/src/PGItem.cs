@@ -199,7 +199,7 @@ namespace SyneLin.Controls.PropertyGrid
                                     return;
                                 }
 
-                                myPropInfo.SetValue(myParent, convValue, null);
+                                myPropInfo.SetValue(myParent, Convert.ChangeType(convValue, type), null);
                                 this.OnPropertyChanged("Value");
                             }
                             else
