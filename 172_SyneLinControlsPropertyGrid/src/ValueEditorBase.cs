@@ -159,7 +159,7 @@ namespace SyneLin.Controls.PropertyGrid
                     }
                 }
             }
-            else
+            else if (Label != null)
             {
                 LabelColorSet();
             }
