@@ -67,9 +67,10 @@ namespace IdeaAxisVMx7Plugin.Importers
 						ref currentMemberStartPoint, ref currentMemberEndPoint);
 					break;
 				case Interop.ELineType.LT_Truss:
-					// Truss data gives no end points, so the start and end points kept from the
-					// previous beam or rib member are used as eccentricities.
+					// Truss data gives no end points, so the truss gets no eccentricities.
 					currentMember.GetTrussData(out materialCode, out cssCode, out var releaseBehaviour, out var releasedEndForce);
+					currentMemberStartPoint = default(Interop.RPoint3d);
+					currentMemberEndPoint = default(Interop.RPoint3d);
 					break;
 				case Interop.ELineType.LT_CableLine:
 					// skip cable because on IOM geometry is not supported
