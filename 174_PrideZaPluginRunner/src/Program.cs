@@ -71,7 +71,7 @@ internal static class Program
 
             var pluginPath = GetPath(arguments);
 
-            ChangeCurrentDirectory(arguments.Path);
+            ChangeCurrentDirectory(pluginPath);
 
             var pluginRequest = new PluginLaunchRequest(
                 pluginPath,
