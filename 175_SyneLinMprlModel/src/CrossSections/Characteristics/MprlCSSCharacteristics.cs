@@ -56,7 +56,7 @@ namespace SyneLin.MprlModel.CrossSections.Characteristics
         }
 
         /// <inheritdoc/>
-        [DataMember]
+        [IgnoreDataMember]
         public double rz
         {
             // This is computed from Iz and A on each read, so it has no stored value of its own to
@@ -71,7 +71,7 @@ namespace SyneLin.MprlModel.CrossSections.Characteristics
         }
 
         /// <inheritdoc/>
-        [DataMember]
+        [IgnoreDataMember]
         public double r2
         {
             get { return Math.Sqrt(this.I2 / A); }
