@@ -93,9 +93,10 @@ namespace SyneLin.MprlModel.CrossSections
         [DataMember]
         public CssType CrossSectionType
         {
-            // Read-only: only derived constructors set cssType, so the type cannot change after
-            // construction.
+            // Publicly read-only: besides derived constructors, only the serializer sets cssType
+            // through the private setter.
             get { return this.cssType; }
+            private set { this.cssType = value; }
         }
 
         /// <summary>Gets the <see cref="FabricationType"/>.</summary>
