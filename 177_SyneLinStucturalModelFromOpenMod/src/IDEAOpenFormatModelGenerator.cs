@@ -176,7 +176,13 @@ namespace SyneLin.StucturalModelFromOpenModel
 				serviceInputData = serviceInputParam;
 			}
 
+			result = null;
 			DoImportWork(null, null);
+			if (result != null)
+			{
+				serviceInputParam = serviceInputData;
+				return result;
+			}
 
 			ImportResult importResult = new ImportResult();
 
@@ -184,8 +190,8 @@ namespace SyneLin.StucturalModelFromOpenModel
 			importResult.AreResults = true;
 			importResult.Status = ImportStatus.OK;
 
-			// The status is always OK here, because the helper methods log their own failures and
-			// never throw.
+			// The status is OK here, because a failed model or results step returns earlier with a
+			// failed result.
 			serviceInputParam = serviceInputData;
 			return importResult;
 		}
@@ -247,14 +253,22 @@ namespace SyneLin.StucturalModelFromOpenModel
 
 		private void DoImportWork(object sender, DoWorkEventArgs e)
 		{
-			// The return values of both steps are not checked here, so a failed import still goes
-			// on to register the origin and set the project name.
-			OpenIdeaProjectFromIdeaOpenModel(sourceFilePath, "", ref serviceInputData, workingPath, mprl);
+			// If either step fails, a failed result is stored and the origin and project name are
+			// not set.
+			if (!OpenIdeaProjectFromIdeaOpenModel(sourceFilePath, "", ref serviceInputData, workingPath, mprl))
+			{
+				result = new ImportResult() { Status = ImportStatus.Fail, Error = ImportError.GeneralError };
+				return;
+			}
 
 			// The results file is looked up by appending "R" to the model path, so "model.xml"
 			// pairs with "model.xmlR". If no such file exists, the results step clears the old
 			// solver results instead.
-			AddResultsIntoIdeaProjectFromIdeaOpenModelResult(sourceFilePath + "R", serviceInputData, workingPath, mprl);
+			if (!AddResultsIntoIdeaProjectFromIdeaOpenModelResult(sourceFilePath + "R", serviceInputData, workingPath, mprl))
+			{
+				result = new ImportResult() { Status = ImportStatus.Fail, Error = ImportError.GeneralError };
+				return;
+			}
 
 			IDictionary<string, object> map = serviceInputData.StructuralModel.ContainerStorage.NamedInstanceMap;
 			StructuralModelOrigin origin = new StructuralModelOrigin("SyneLin.StucturalModelFromOpenModel", "SyneLin.StucturalModelFromOpenModel.IDEAOpenFormatModelGenerator", sourceFilePath);
