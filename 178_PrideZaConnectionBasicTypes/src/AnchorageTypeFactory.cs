@@ -287,16 +287,14 @@ public static class AnchorageTypeFactory
 
 	public static bool IsConeBreakoutCheckTypeBothOrTension(ConeBreakoutCheckType coneBreakoutCheckType)
 	{
-		// This is true when the value's flags are a subset of Both, so None and Tension also pass,
-		// not only Both.
-		return ConeBreakoutCheckType.Both.HasFlag(coneBreakoutCheckType);
+		// This is true only for Both or Tension.
+		return coneBreakoutCheckType == ConeBreakoutCheckType.Both || coneBreakoutCheckType == ConeBreakoutCheckType.Tension;
 	}
 
 	public static bool IsConeBreakoutCheckTypeBothOrShear(ConeBreakoutCheckType coneBreakoutCheckType)
 	{
-		// This is true when the value's flags are a subset of Shear, which includes None; any flag
-		// outside Shear makes it false.
-		return ConeBreakoutCheckType.Shear.HasFlag(coneBreakoutCheckType);
+		// This is true only for Both or Shear.
+		return coneBreakoutCheckType == ConeBreakoutCheckType.Both || coneBreakoutCheckType == ConeBreakoutCheckType.Shear;
 	}
 
 	public static double GetAxialForce(double calculatedAxialForce)
