@@ -16,9 +16,9 @@ namespace PrideZa.ConnectionBasicTypes.SharedSettings.Extensions
         {
             foreach (JsonConverter jsonConverter in SteelConvertersHelper.GetSteelConverters())
             {
-                // Registers by type only, with no name. In Unity a later unnamed registration for
-                // the same interface replaces the earlier one.
-                container.RegisterType(typeof(JsonConverter), jsonConverter.GetType());
+                // Registers by type under the converter's type name. In Unity a later unnamed registration for
+                // the same interface replaces the earlier one, and ResolveAll returns only named registrations.
+                container.RegisterType(typeof(JsonConverter), jsonConverter.GetType(), jsonConverter.GetType().FullName);
             }
 
             return container;
