@@ -165,12 +165,15 @@ namespace SyneLin.ConnectionHelper
                 {
                 }
                 // With no analysis model loaded, the first Combination descriptor is opened from
-                // the analysis folder; this expects at least one descriptor.
+                // the analysis folder; with no descriptor the analysis model stays unset.
                 if (newServF.AnalysisModel == null)
                 {
                     var descriptor = newServF.StructuralModel.AnalysisModelManagerData.GetDescriptors(GALVENO.StructModel.AnalysisType.Combination).FirstOrDefault();
-                    string amRelPath = Path.Combine(newServF.StructModelWorkingDirectory, DefaultFileNames.AnalysisModelDirectory, descriptor.RelativePath);
-                    newServF.AnalysisModel = AnalysisModel.AnalysisModelK2.GetInstance(amRelPath);
+                    if (descriptor != null)
+                    {
+                        string amRelPath = Path.Combine(newServF.StructModelWorkingDirectory, DefaultFileNames.AnalysisModelDirectory, descriptor.RelativePath);
+                        newServF.AnalysisModel = AnalysisModel.AnalysisModelK2.GetInstance(amRelPath);
+                    }
                 }
             }
             return newServF;
