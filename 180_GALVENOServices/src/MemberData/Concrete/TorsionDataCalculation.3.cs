@@ -210,14 +210,14 @@ namespace GALVENO.Services.MemberData.Concrete
 
       double perimeter = 0;
 
-      // Adds up the distances between the start points of consecutive segments, beginning with the
+      // Adds up the distances between the end points of consecutive segments, beginning with the
       // outline's first point.
       IdaComPoint2D lastPoint = cssOutline.FirstPoint();
       foreach (ISegment2D seg in cssOutline.Segs())
       {
         perimeter += CalculationUtils.DistanceBetweenTwoPoints(lastPoint.Point(),
-          seg.FirstPoint().Point());
-        lastPoint = seg.FirstPoint();
+          seg.LastPoint().Point());
+        lastPoint = seg.LastPoint();
 
       }
 
@@ -282,13 +282,13 @@ namespace GALVENO.Services.MemberData.Concrete
       if (cssOutline is null)
         return double.NaN;
 
-      // Vertices are the outline's first point followed by the start points of every segment
-      // except the first; the closing point is not repeated.
+      // Vertices are the outline's first point followed by the end points of every segment
+      // except the last; the closing point is not repeated.
       Point[] v = new Point[cssOutline.Segs().Count];
       v[0] = new Point(cssOutline.FirstPoint().X, cssOutline.FirstPoint().Y);
 
       for (int i = 0; i < cssOutline.Segs().Count - 1; i++)
-        v[i + 1] = new Point(cssOutline.Segs().ElementAt(i).FirstPoint().X, cssOutline.Segs().ElementAt(i).FirstPoint().Y);
+        v[i + 1] = new Point(cssOutline.Segs().ElementAt(i).LastPoint().X, cssOutline.Segs().ElementAt(i).LastPoint().Y);
 
       PolygonOffset polygonOffset = PolygonOffset.GetInstance(v, true, true);
       bool clockwise = IsClockwise(v);
@@ -397,9 +397,9 @@ namespace GALVENO.Services.MemberData.Concrete
 
         double distSide = CalculationUtils.DistanceBetweenTwoPoints(beforePoint.Point(), nextPoint.Point());
 
-        if (IsEqualTo(DistanceBetweenTwoPoints(projection, beforePoint.Point()), distSide, 0.000001))
+        if (IsLess(DistanceBetweenTwoPoints(projection, beforePoint.Point()), distSide, 0.000001) || IsEqualTo(DistanceBetweenTwoPoints(projection, beforePoint.Point()), distSide, 0.000001))
         {
-          if (IsEqualTo(DistanceBetweenTwoPoints(projection, nextPoint.Point()), distSide, 0.000001))
+          if (IsLess(DistanceBetweenTwoPoints(projection, nextPoint.Point()), distSide, 0.000001) || IsEqualTo(DistanceBetweenTwoPoints(projection, nextPoint.Point()), distSide, 0.000001))
           {
             if (IsLess(DistanceBetweenTwoPoints(projection, point), offset, 0.000001))
             {
