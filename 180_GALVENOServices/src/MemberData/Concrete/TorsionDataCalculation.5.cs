@@ -154,7 +154,7 @@ namespace GALVENO.Services.MemberData.Concrete
 
             // Depending on how the thickness compares with the radius, the method returns either a
             // full disc of diameter d or a ring of outer radius d/2 with wall thicknessByArea.
-            if (thicknessByArea.EqualsLowerWithPrecision(diameter/2.0, 1e-4))
+            if (!thicknessByArea.EqualsLowerWithPrecision(diameter/2.0, 1e-4) || thicknessByArea.EqualsWithPrecision(diameter/2.0, 1e-4))
             {
                 var r =  GALVENO.Geometry2D.BasicGeometryHandle.CreateRegion(diameter);
                 return r;
@@ -253,7 +253,7 @@ namespace GALVENO.Services.MemberData.Concrete
             }
 
             return CreateAlternativeOvalShape(reinfSection,
-                height, width,
+                width, height,
                 effThicknessCalcType, concSetup, nonConformity, out regionInAxis, out effCssThickness);
         }
         
