@@ -158,7 +158,7 @@ namespace GALVENO.Services.MemberData.Concrete
 									points[b + 1],
 									0.00001) != 0)
 								{
-									vectorPerpendicular = (points[a].GetDirection(points[a + 1])).NormalizeMe();
+									vectorPerpendicular = (points[b].GetDirection(points[b + 1])).NormalizeMe();
 								}
 								else if (MathHelpers.LineLineIntersect(points[a], points[a + 1], points[c], points[c + 1], 0.00001) != 0)
 								{
