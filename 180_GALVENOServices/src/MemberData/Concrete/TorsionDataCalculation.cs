@@ -72,11 +72,11 @@ namespace GALVENO.Services.MemberData.Concrete
 					}
 
 					// An overlap below 1e-06 or at most 0.0001 of the component area counts as
-					// disjoint, so the whole polyline is accepted as inside at once.
+					// disjoint, so this component is skipped.
 					if (vuggsCssArea.LowerOrEqual(1e-06) ||
 					    (vuggsCssArea / totalArea).LowerOrEqual(0.0001, 1e-10))
 					{
-						return true;
+						continue;
 					}
 				}
 
