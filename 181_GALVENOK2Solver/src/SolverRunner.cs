@@ -44,8 +44,8 @@ namespace GALVENO.K2Solver {
             // Encrypted input is read from a file with the ".nasc" extension; otherwise ".nas" is
             // used.
             var ext = encrypted ? ".nasc" : ".nas";
-            // The analysis model's workingDir argument does not change where the solver runs; only
-            // the file name from the model is kept.
+            // The solver runs in the folder of the model's file name, or in the workingDir argument
+            // when that name has none; only the file name is passed.
             var nasName = analysisModel.NameSolverInputFileNoExt + ext;
 
             return SolverProcessBase( workingDir, nasName, solverExeDir, solverExeName, encrypted, pipeName );
@@ -110,7 +110,7 @@ namespace GALVENO.K2Solver {
             solverExe = Path.Combine(Path.GetDirectoryName(current), solverExeFile);
 
             var nasPathFileName = Path.GetFileName(nasPath);
-            var workingDir32 = Path.GetDirectoryName(nasPath);
+            var workingDir32 = string.IsNullOrEmpty(Path.GetDirectoryName(nasPath)) ? workingDir : Path.GetDirectoryName(nasPath);
 
             // Only the file name is passed, so the solver resolves it against its working
             // directory, which is the input file's folder.
