@@ -129,7 +129,7 @@ namespace PrideZa.Launcher.Controls
 
 		private void OnTilePropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			// Each non-null HtmlContent change adds another WebView. Null content is ignored.
+			// Each non-null HtmlContent change replaces the WebView in the tile's cell. Null content is ignored.
 			if (e.PropertyName == nameof(ObservableTile.HtmlContent))
 			{
 				var tile = (ObservableTile)sender;
@@ -152,6 +152,12 @@ namespace PrideZa.Launcher.Controls
 			// The span is the value plus one, so 0 covers one cell and 1 covers two.
 			Grid.SetRowSpan(webView, (int)layout.Height + 1);
 			Grid.SetColumnSpan(webView, (int)layout.Width + 1);
+			foreach (var oldView in MainGrid.Children.OfType<WebView2>()
+				.Where(w => Grid.GetRow(w) == (int)layout.Row && Grid.GetColumn(w) == (int)layout.Column).ToList())
+			{
+				MainGrid.Children.Remove(oldView);
+				oldView.Dispose();
+			}
 			MainGrid.Children.Add(webView);
 
 			// The environment is keyed by cell, so tiles at the same row and column share one data
