@@ -75,15 +75,14 @@ namespace PrideZa.Launcher.ViewModels
 
                 var initializeTask = this.initialDataUpdater.FetchAsync(version, cancellationToken);
                 // Both tasks start before either is awaited, so the data fetch and the seat check
-                // run at the same time. The continuation runs only if the seat check completed
-                // without fault or cancellation, so a failed check leaves IsSidebarEnabled at its
-                // default of true. Faults still reach the catch blocks, because a continuation
-                // skipped by OnlyOnRanToCompletion ends as canceled and Task.WhenAll rethrows the
-                // earlier task's exception.
+                // run at the same time. The continuation rethrows the seat check's own exception
+                // before touching IsSidebarEnabled, so a failed check leaves it at its default of
+                // true. Faults still reach the catch blocks, because the continuation ends faulted
+                // with the original exception and Task.WhenAll rethrows it.
                 var enableSidebar = this.seatStatusProvider.GetSeatStatusAsync(default(EmbeddedOperationMode), cancellationToken).ContinueWith(
                     task =>
                     {
-                        var result = task.Result;
+                        var result = task.GetAwaiter().GetResult();
                         if (result != null)
                         {
                             // The sidebar stays enabled when no features are reserved. Otherwise
@@ -97,7 +96,7 @@ namespace PrideZa.Launcher.ViewModels
                         }
                     },
                     cancellationToken,
-                    TaskContinuationOptions.OnlyOnRanToCompletion,
+                    TaskContinuationOptions.None,
                     TaskScheduler.Default);
                 // Waits for both tasks, so SignInCanceledException from either one ends up in the
                 // catch below.
