@@ -42,7 +42,7 @@ namespace msclr.interop
 
         /// <summary>
         /// Entries are disposed in list order; entries that are not IDisposable are skipped, and
-        /// the list is not cleared, so a second Dispose disposes them again.
+        /// the list is then cleared, so a second Dispose does not dispose them again.
         /// </summary>
         private void DisposeCleanUpList()
         {
@@ -58,6 +58,7 @@ namespace msclr.interop
                     ((IDisposable)temp).Dispose();
                 }
             }
+            this._clean_up_list.Clear();
 
             GC.KeepAlive(this);
 
