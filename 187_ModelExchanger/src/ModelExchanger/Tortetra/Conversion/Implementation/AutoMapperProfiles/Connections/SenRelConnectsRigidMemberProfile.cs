@@ -109,12 +109,12 @@ public class SenRelConnectsRigidMemberProfile : Profile
 
 	/// <summary>
 	/// Turns a zero-based edge index into the application's one-based numbering. A missing index
-	/// counts as edge 0, so the result is never null: 2 becomes 3 and null becomes 1. The slab and
-	/// edge arguments do not affect the result.
+	/// counts as edge 0 only for a slab without an internal edge: 2 becomes 3 and null becomes 1.
+	/// Otherwise a missing index stays null.
 	/// </summary>
 	private int? ConvertToSen(StructuralSurfaceMember? slab, StructuralCurveEdge? edge, int? edgeIndex)
 	{
-		int? senEdge = edgeIndex ?? 0;
+		int? senEdge = edge is null && slab is not null ? edgeIndex ?? 0 : edgeIndex;
 
 		senEdge++;
 		return senEdge;
