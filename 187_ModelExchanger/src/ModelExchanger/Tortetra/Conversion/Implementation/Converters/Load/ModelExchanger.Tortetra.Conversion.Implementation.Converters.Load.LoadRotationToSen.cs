@@ -56,7 +56,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.Converters.Load
                 // into the magnitude. Example: (0, -5, 0) gives -5 with direction Y.
                 if(ZeroCount == 2)
                 {
-                    if(Vector3D.X < 0 || Vector3D.Y < 0 || Vector3D.Z < 0)
+                    if((!IsXZero && Vector3D.X < 0) || (!IsYZero && Vector3D.Y < 0) || (!IsZZero && Vector3D.Z < 0))
                     {
                         magnitude *= -1;
                     }
