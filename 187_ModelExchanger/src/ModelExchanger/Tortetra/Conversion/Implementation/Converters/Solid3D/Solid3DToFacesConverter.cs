@@ -36,9 +36,13 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.Converters.Solid3D
             foreach (var plane in source.Planes) {
                 var loops = new List<IReadOnlyList<int>>();
                 foreach (var polyline in plane.Polylines) {
-                    // GetFaceIndexes may return null for a broken polyline, and ToList would then
-                    // throw.
-                    loops.Add(facesIndexService.GetFaceIndexes(pointIndexGetter, edgeGetter, polyline).ToList());
+                    // GetFaceIndexes may return null for a broken polyline, which is then
+                    // dropped.
+                    var indexes = facesIndexService.GetFaceIndexes(pointIndexGetter, edgeGetter, polyline);
+                    if (indexes == null) {
+                        continue;
+                    }
+                    loops.Add(indexes.ToList());
                 }
                 faces.Add(new Face(loops));
             }
