@@ -42,7 +42,7 @@ namespace ModelExchanger.Tortetra.Conversion.Implementation.ResultsExport
             var dictionary = new Dictionary<string, SurfaceEdge>();
             this.edgeMapper.Map(filteredResults, referenceDictionary, dictionary);
             this.positionSetter.SetPositions(filteredResults, dictionary);
-            IReadOnlyList<ISenResult> withoutUnmapped = this.remover.RemoveUnmapped(filteredResults, dictionary);
+            IReadOnlyList<ISenResult> withoutUnmapped = this.remover.RemoveUnmapped(resultsFromTortetraEngineer, dictionary);
             this.indexPreprocessor.SetResultIndex(dictionary);
             return (dictionary, withoutUnmapped);
         }
