@@ -101,5 +101,12 @@ namespace Tests.PrideZaSettingsStore
 			var appSettings = new ProjectSharedSettingsFactory().CreateApplicationSettings(CodeType.EN, EUnitSystem.SI, false, false, new BlobStorageOnDisc(Path.Combine(root, "project")), null, FireResistanceClassType.R60);
 			Assert.Equal(3.5, ((IPDSettings)appSettings.GetSettings(SettingsType.PreDesign)).BoltsSpacingMultiplier);
 		}
+
+		[Fact]
+		public void Steel_fire_design_defaults_take_the_fire_resistance_class_given()
+		{
+			var appSettings = new ProjectSharedSettingsFactory().CreateApplicationSettings(CodeType.EN, EUnitSystem.SI, false, false, new BlobStorageOnDisc(Path.Combine(root, "project")), null, FireResistanceClassType.R90);
+			Assert.Equal(FireResistanceClassType.R90, ((GALVENO.ApplicationSettings.FireDesign.SteelFireDesignSettings)appSettings.GetSettings(SettingsType.SteelFireDesign)).FireResistanceClass);
+		}
 	}
 }
