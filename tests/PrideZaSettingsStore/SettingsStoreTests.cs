@@ -108,5 +108,15 @@ namespace Tests.PrideZaSettingsStore
 			var appSettings = new ProjectSharedSettingsFactory().CreateApplicationSettings(CodeType.EN, EUnitSystem.SI, false, false, new BlobStorageOnDisc(Path.Combine(root, "project")), null, FireResistanceClassType.R90);
 			Assert.Equal(FireResistanceClassType.R90, ((GALVENO.ApplicationSettings.FireDesign.SteelFireDesignSettings)appSettings.GetSettings(SettingsType.SteelFireDesign)).FireResistanceClass);
 		}
+
+		[Fact]
+		public void A_template_is_read_by_its_whole_name_only()
+		{
+			var templates = new TemplatesOnDisk(SyneLin.Constants.SettingsTemplateFolder);
+			var mine = (PDSettings)new ProjectSharedSettingsFactory().GetDefaultSettings(SettingsType.PreDesign, CodeType.EN, EUnitSystem.SI);
+
+			templates.CreateSettingsTemplate(mine, CodeType.EN, "Workshop");
+			Assert.Null(templates.GetSettingsFromTemplate(SettingsType.PreDesign, CodeType.EN, "Work"));
+		}
 	}
 }
