@@ -33,5 +33,18 @@ namespace Tests.GALVENOGraphlorlaNex
 			Assert.Equal(new double[] { 0, 1, 2, 3, 4, 5 }, xs);
 			Assert.Equal(2.0, isoline.Value);
 		}
+
+		/// <summary>
+		/// Clear empties every collection of the mesh, the 2D element centres too, so the next
+		/// mesh starts from nothing.
+		/// </summary>
+		[Fact]
+		public void ClearEmptiesTheElementCentres()
+		{
+			var mesh = new GraphicFemMesh();
+			mesh.Element2DCenters.Add(1, new Point3D(1, 2, 0));
+			mesh.Clear();
+			Assert.Empty(mesh.Element2DCenters);
+		}
 	}
 }
