@@ -1,5 +1,6 @@
 using System.Linq;
 using GALVENO.Geometry3D;
+using GALVENO.GraphlorlaNex.Mesh;
 using GALVENO.GraphlorlaNex.Strategy.RegionStrategy;
 using Xunit;
 
@@ -45,6 +46,18 @@ namespace Tests.GALVENOGraphlorlaNex
 			mesh.Element2DCenters.Add(1, new Point3D(1, 2, 0));
 			mesh.Clear();
 			Assert.Empty(mesh.Element2DCenters);
+		}
+
+		/// <summary>
+		/// A polygon's values list only the values set: the centre node, not set, is left out.
+		/// </summary>
+		[Fact]
+		public void PolyValuesWithoutCentreListOnlyTheirPoints()
+		{
+			var values = new ElementPolyValues(2);
+			values[0] = new PointValue(1, 1.5);
+			values[1] = new PointValue(2, 2.5);
+			Assert.Equal(new[] { 1.5, 2.5 }, values.AllValues.Select(v => v.Value));
 		}
 	}
 }
