@@ -129,6 +129,19 @@ namespace Tests.IdeaAxisVMx7PluginImporters
 		}
 
 		[Fact]
+		public void TrussAfterAnEccentricBeamHasNoEccentricity()
+		{
+			BimApiImporter importer = Importer();
+			host.Members[0].EccentricityStart = new RPoint3d { x = 0, y = 0, z = 0.1 };
+			host.Members[1].Type = ELineType.LT_Truss;
+			using (new BimLinkScope(importer, CountryCode.ECEN))
+			{
+				Assert.Equal(0.1, importer.Get<IIdeaMember1D>(101).Elements[0].EccentricityBegin.Z);
+				Assert.Equal(0, importer.Get<IIdeaMember1D>(102).Elements[0].EccentricityBegin.Z);
+			}
+		}
+
+		[Fact]
 		public void MissingItemsAndOtherMemberKinds()
 		{
 			BimApiImporter importer = Importer();
