@@ -206,6 +206,15 @@ namespace Tests.SyneLin177
 			Assert.Equal(MemberType.Column, members[1].MemberData.MemberType);
 		}
 
+		[Fact]
+		public void ImportOfAMissingFileFails()
+		{
+			Directory.CreateDirectory(dir);
+			IServiceInputParam project = null;
+			var result = new IDEAOpenFormatModelGenerator(new PerstStructModelFactory()).Import(dir, Path.Combine(dir, "missing.xml"), null, null, ref project);
+			Assert.Equal(CI.Imports.ImportStatus.Fail, result.Status);
+		}
+
 		/// <summary>
 		/// The converter as the links call it: the model into a new project of a working directory,
 		/// then its results into the project's linear analysis model (internal forces at two sections
