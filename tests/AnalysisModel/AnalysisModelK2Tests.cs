@@ -94,6 +94,33 @@ namespace Tests.AnalysisModel
 		}
 
 		[Fact]
+		public void Solver_RunsInTheWorkingDir_WhenTheModelsFileNameHasNoFolder()
+		{
+			string dir = NewFolder();
+			try
+			{
+				using (var model = AnalysisModelK2.GetInstance(dir))
+				{
+					FillTwoSpanBeam(model);
+					model.WriteExchangeFile(false);
+					model.Directory = string.Empty;
+					Assert.Equal("SolverFile", model.NameSolverInputFileNoExt);
+
+					using (var solver = GALVENO.K2Solver.SolverRunner.SolverProcess(dir, model))
+					{
+						Assert.True(solver.WaitForExit(30000));
+						Assert.Equal(0, solver.ExitCode);
+					}
+					Assert.Contains("input=SolverFile.nas", File.ReadAllText(Path.Combine(dir, "SolverFile.nas.log")));
+				}
+			}
+			finally
+			{
+				if (Directory.Exists(dir)) Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
 		public void LongFormatNode_WritesZOnTheContinuationLine()
 		{
 			var node = new Node(1.5, 2.5, 3.5) { Id = 4, LongFormat = true };
