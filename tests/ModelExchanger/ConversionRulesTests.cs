@@ -5,6 +5,7 @@ using CSInfrastructure.Exceptions;
 using ModelExchanger.AnalysisDataModel.Enums;
 using ModelExchanger.AnalysisDataModel.StructuralElements;
 using ModelExchanger.Tortetra.Conversion.Implementation;
+using ModelExchanger.Tortetra.Conversion.Implementation.Converters.Load;
 using ModelExchanger.Tortetra.DataAccess.Models.Libraries;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;
 using Xunit;
@@ -46,6 +47,14 @@ namespace Tests.ModelExchanger
             var sen = Bootstrapper.CreateImport().Import(model);
 
             Assert.Equal(Member2DType.SeparatedReinforcement, sen.AllObjects.OfType<SenStructuralSurfaceMember>().Single().Type);
+        }
+
+        [Fact]
+        public void LoadAlongYWithRoundingNoiseKeepsItsSign()
+        {
+            var rotation = new LoadRotationToSen(new MathNet.Spatial.Euclidean.Vector3D(0, 5, -1e-9));
+
+            Assert.Equal((ActionDirection.Y, 5.0), (rotation.Direction, System.Math.Round(rotation.Magnitude, 6)));
         }
     }
 }
