@@ -6,6 +6,7 @@ using ModelExchanger.AnalysisDataModel.Results;
 using ModelExchanger.AnalysisDataModel.StructuralElements;
 using ModelExchanger.Tortetra.Conversion.Contracts;
 using ModelExchanger.Tortetra.Conversion.Implementation;
+using ModelExchanger.Tortetra.DataAccess.Models.Connections;
 using ModelExchanger.Tortetra.DataAccess.Models.Libraries;
 using ModelExchanger.Tortetra.DataAccess.Models.Loads;
 using ModelExchanger.Tortetra.DataAccess.Models.Model;
@@ -96,6 +97,22 @@ namespace Tests.ModelExchanger
             Assert.Same(model.OfType<StructuralLoadCase>().Single(), results[0].LoadCase);
             Assert.Equal(new[] { 0.0, 3.0, 6.0 }, results.Select(r => r.Section.Meters));
             Assert.Equal(new[] { 0.0, 30.0, 60.0 }, results.Select(r => r.Nx));
+        }
+
+        [Fact]
+        public void RigidMemberOnOneSlabEdgeComesBackWithoutASecondEdge()
+        {
+            var sen = SenSampleModel.Create();
+            sen.Add(new SenRelConnectsRigidMember
+            {
+                Id = System.Guid.NewGuid(), Name = "RM1", Node = sen.AllObjects.OfType<SenStructuralPointConnection>().Single(n => n.Name == "N1"),
+                Member2DFirst = sen.AllObjects.OfType<SenStructuralSurfaceMember>().Single(), EdgeFirst = 1
+            });
+
+            var back = Bootstrapper.CreateImport().Import(Bootstrapper.CreateExport().Export(sen));
+
+            var rigidMember = back.AllObjects.OfType<SenRelConnectsRigidMember>().Single();
+            Assert.Equal((1, (int?)null), (rigidMember.EdgeFirst, rigidMember.EdgeSecond));
         }
     }
 }
