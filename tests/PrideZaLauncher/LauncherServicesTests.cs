@@ -134,5 +134,21 @@ namespace Tests.PrideZaLauncher
 				provider.Verify(p => p.RefreshAsync(false, It.IsAny<CancellationToken>()), Times.Once());
 			}
 		}
+
+		[Fact]
+		public void CancellingTheSignInOfTheSeatCheckClosesTheWindow()
+		{
+			var seat = new Mock<ISeatStatusProvider>();
+			seat.Setup(s => s.GetSeatStatusAsync(It.IsAny<EmbeddedOperationMode>(), It.IsAny<CancellationToken>())).Returns(Task.FromException<SeatStatus>(new SignInCanceledException()));
+			var data = new Mock<IInitialDataUpdater>();
+			data.Setup(d => d.FetchAsync(It.IsAny<Version>(), It.IsAny<CancellationToken>())).Returns(Task.CompletedTask);
+			var window = new Mock<GALVENO.UI.Common.Dialogs.ICloseable>();
+			var viewModel = new PrideZa.Launcher.ViewModels.MainWindowViewModel(IdeaDiagnostics.GetLogger("tests.launcher"), null, null, null, null,
+				data.Object, Mock.Of<PrideZa.AppErrorHandler.Interfaces.IErrorHandler>(), seat.Object);
+
+			viewModel.LoadedCommand.ExecuteAsync(window.Object).GetAwaiter().GetResult();
+
+			window.Verify(w => w.Close(), Times.Once());
+		}
 	}
 }
