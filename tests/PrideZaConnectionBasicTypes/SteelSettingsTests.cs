@@ -110,6 +110,14 @@ namespace Tests.PrideZaConnectionBasicTypes
 			}
 		}
 
+		[Fact]
+		public void Breakout_check_types_select_their_checks()
+		{
+			Assert.True(PrideZa.ConnectionBasicTypes.AnchorageTypeFactory.IsConeBreakoutCheckTypeBothOrShear(ConeBreakoutCheckType.Both));
+			Assert.True(PrideZa.ConnectionBasicTypes.AnchorageTypeFactory.IsConeBreakoutCheckTypeBothOrTension(ConeBreakoutCheckType.Tension));
+			Assert.False(PrideZa.ConnectionBasicTypes.AnchorageTypeFactory.IsConeBreakoutCheckTypeBothOrTension(ConeBreakoutCheckType.Shear));
+		}
+
 		private static void AssertSame(object expected, object actual)
 		{
 			var converters = SteelConvertersHelper.GetSteelConverters();
