@@ -175,8 +175,7 @@ namespace SolverM
                         // Children are looked up under the original section when the modified one
                         // has an id_org, so all variants derived from the same source are compared
                         // with each other.
-                        var to = member_sections_table.sections_children.TryGetValue(modSections[i].id_org ?? modSections[i].id, out List<int> lsecs);
-                        if (to)
+                        if (member_sections_table.sections_children.TryGetValue(modSections[i].id_org ?? modSections[i].id, out List<int> lsecs))
                         {
                             string mttss = String.Join("", Input.CreateMatcsString(modSections[i], VD.materials));
                             foreach (var item in lsecs)
@@ -374,8 +373,7 @@ namespace SolverM
 
             private int IdToIxMemberSection(int i)
             {
-                var to = member_sections_table.sections.TryGetValue(i, out int x);
-                if (to)
+                if (member_sections_table.sections.TryGetValue(i, out int x))
                     return x;
                 else
                     throw new Exception("Member section ID=\"" + i.ToString() + "\" was not found!");
@@ -390,8 +388,7 @@ namespace SolverM
             {
                 bool ret = false;
                 sec = null;
-                var to = member_sections_table.sections.TryGetValue(i, out int ix);
-                if (to)
+                if (member_sections_table.sections.TryGetValue(i, out int ix))
                 {
                     sec = member_sections[ix];
                     ret = true;
@@ -428,8 +425,7 @@ namespace SolverM
 
             private int IdToIxSurfaceSection(int i)
             {
-                bool to = surface_sections_Ids.TryGetValue(i, out int x);
-                if (to)
+                if (surface_sections_Ids.TryGetValue(i, out int x))
                     return x;
                 else
                     throw new Exception("Surface_section id: " + i.ToString() + "\" was not found!");
