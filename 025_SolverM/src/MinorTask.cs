@@ -564,35 +564,35 @@ namespace SolverM
                             }
                             else
                             {
-                                // Folder names are held to 38 characters. num is what is left for
+                                // Folder names are held to 38 characters. room is what is left for
                                 // the tag after "<ext>_<id>"; for example, a 10-character prefix
                                 // leaves 28 characters.
-                                int num = 38 - (text = analysisTask.GetResultExtFolderName() + "_" + analysisTask.GetAnalysisId()).Length;
+                                int room = 38 - (text = analysisTask.GetResultExtFolderName() + "_" + analysisTask.GetAnalysisId()).Length;
                                 // A tag is appended only when room is left and the tag is not
                                 // blank.
-                                if (num > 0 && !string.IsNullOrWhiteSpace(analysisTask.analysis.tag))
+                                if (room > 0 && !string.IsNullOrWhiteSpace(analysisTask.analysis.tag))
                                 {
-                                    string text2 = Functions.RemoveDiacritics(analysisTask.analysis.tag.Trim());
+                                    string tag = Functions.RemoveDiacritics(analysisTask.analysis.tag.Trim());
                                     HashSet<char> replChars = Path.GetInvalidFileNameChars().Union(new char[1] { '.' }).ToHashSet();
                                     // Characters not allowed in file names, dots, and any
                                     // character above 0x7F become '_'.
-                                    char[] array = text2.ToCharArray().Select((char x) => (!replChars.Contains(x) && x <= '\u007f') ? x : '_').ToArray();
-                                    char[] array2 = text2.ToCharArray();
+                                    char[] safe_chars = tag.ToCharArray().Select((char x) => (!replChars.Contains(x) && x <= '\u007f') ? x : '_').ToArray();
+                                    char[] tag_chars = tag.ToCharArray();
                                     // This walks back from the last character that fits, blanking
                                     // replaced characters until it reaches one left unchanged, so
                                     // the cut tag does not end in underscores. For example,
                                     // "Load:?" becomes "Load__", then "Load  ", and the Trim below
                                     // gives "Load".
-                                    for (int num2 = Math.Min(num, array.Length) - 1; num2 > -1; num2--)
+                                    for (int k = Math.Min(room, safe_chars.Length) - 1; k > -1; k--)
                                     {
-                                        if (array2[num2] == array[num2])
+                                        if (tag_chars[k] == safe_chars[k])
                                         {
                                             break;
                                         }
-                                        array[num2] = ' ';
+                                        safe_chars[k] = ' ';
                                     }
-                                    string text3 = Functions.RemoveDiacritics(new string(array, 0, Math.Min(num, array.Length)).Trim());
-                                    text = text + "_" + text3;
+                                    string cut_tag = Functions.RemoveDiacritics(new string(safe_chars, 0, Math.Min(room, safe_chars.Length)).Trim());
+                                    text = text + "_" + cut_tag;
                                 }
                             }
                             break;
@@ -1142,7 +1142,7 @@ namespace SolverM
             // SetSolverParts keeps this list itself, so replacing sp[0] below changes the parts
             // RunSolver uses.
             taskInfo2.SetSolverParts(sp);
-            int num = 0;
+            int pass_number = 0;
             if (Functions.BitIsSet(taskInfo2.spec, 3))
             {
                 bool isFinished = false;
@@ -1158,17 +1158,16 @@ namespace SolverM
                 Pasternak.PasternakCall(taskInfo.WorkingFolder, taskInfo.name, taskInfo.ext, 0, mesh, read_isb_org, read_supx_orig, margin_elem, node_angle, null, ref fileSP0_compare, out isFinished);
                 while (!isFinished)
                 {
-                    int num2 = num;
-                    num = num2 + 1;
+                    pass_number++;
                     // Each pass replaces the previous result, so only the last solver run decides
                     // taskSuccess.
                     taskSuccess = taskInfo2.GetDefaultResult();
                     taskSuccess = await RunSolver(taskInfo);
-                    Pasternak.PasternakCall(taskInfo.WorkingFolder, taskInfo.name, taskInfo.ext, num, mesh, read_isb_org, read_supx_orig, margin_elem, node_angle, height_deformation, ref fileSP0_compare, out isFinished);
+                    Pasternak.PasternakCall(taskInfo.WorkingFolder, taskInfo.name, taskInfo.ext, pass_number, mesh, read_isb_org, read_supx_orig, margin_elem, node_angle, height_deformation, ref fileSP0_compare, out isFinished);
                 }
                 taskInfo.logger?.ForEach(delegate (Logger lg)
                 {
-                    lg.Information($"Pasternak done at {num} iterations.");
+                    lg.Information($"Pasternak done at {pass_number} iterations.");
                 });
             }
             if (taskSuccess.All((bool x) => x))
@@ -1195,10 +1194,10 @@ namespace SolverM
             bool rls = await calculationManager.DoWork().ConfigureAwait(continueOnCapturedContext: false);
             string s = string.Empty;
             string newLog = string.Empty;
-            long num = 0L;
+            long max_ram = 0L;
             TimeSpan tso = TimeSpan.Zero;
             TimeSpan tst = TimeSpan.Zero;
-            long num3;
+            long ram;
             s = taskInfo.logLineStart + " RAM & TIME usage:" + Environment.NewLine;
             newLog = "RAM usage:";
             int count = lsi.Count;
@@ -1206,27 +1205,27 @@ namespace SolverM
             {
                 for (int j = 0; j < calculationManager.list[i].list.Count; j++)
                 {
-                    num3 = calculationManager.list[i].list[j].processProperties.max_working_ram;
+                    ram = calculationManager.list[i].list[j].processProperties.max_working_ram;
                     // Time is cut to whole seconds before it is logged and summed.
                     tso = TimeSpan.FromSeconds((long)calculationManager.list[i].list[j].processProperties.total_process_time.TotalSeconds);
                     // Per-part lines are written only when the run holds exactly one process per
                     // part, so lsi[j] names the right part.
                     if (count == calculationManager.list[i].list.Count)
                     {
-                        s = s + "\t\t\t" + lsi[j].ToString() + " RAM:" + Functions.Size.SizeWithSuffix(num3) + ", TIME " + tso.ToString("c") + Environment.NewLine;
-                        newLog = newLog + "    " + lsi[j].ToString() + " RAM:" + Functions.Size.SizeWithSuffix(num3) + ", " + tso.ToString("c");
+                        s = s + "\t\t\t" + lsi[j].ToString() + " RAM:" + Functions.Size.SizeWithSuffix(ram) + ", TIME " + tso.ToString("c") + Environment.NewLine;
+                        newLog = newLog + "    " + lsi[j].ToString() + " RAM:" + Functions.Size.SizeWithSuffix(ram) + ", " + tso.ToString("c");
                     }
                     // Memory reports the peak of any single part, while time is the sum over all
                     // parts.
-                    if (num < num3)
+                    if (max_ram < ram)
                     {
-                        num = num3;
+                        max_ram = ram;
                     }
                     tst += tso;
                 }
             }
-            s = s + "\t\t\tmaximum: " + Functions.Size.SizeWithSuffix(num) + ", TIME:" + tst.ToString("c") + Environment.NewLine;
-            newLog = newLog + "    maxRAM:" + Functions.Size.SizeWithSuffix(num) + ", TIME:" + tst.ToString("c");
+            s = s + "\t\t\tmaximum: " + Functions.Size.SizeWithSuffix(max_ram) + ", TIME:" + tst.ToString("c") + Environment.NewLine;
+            newLog = newLog + "    maxRAM:" + Functions.Size.SizeWithSuffix(max_ram) + ", TIME:" + tst.ToString("c");
             taskInfo.logger?.ForEach(delegate (Logger lg)
             {
                 lg.Information(newLog);
