@@ -53,11 +53,11 @@ namespace SolverM
       /// </summary>
       public void ReadSubsoil(int[] header_array, Byte[] array, VelkaData.model_type model_type)
       {
-        int num1 = header_array[FilPXDS.Header.e_ix.PX_2D_SUBS_BYTE.GetHashCode()];
-        int num2 = header_array[FilPXDS.Header.e_ix.PX_2D_SUBS_TAB.GetHashCode()];
-        int num3 = header_array[FilPXDS.Header.e_ix.PX_2D_SUBS_POC.GetHashCode()];
-        for (int index = 0; index < num3; ++index)
-          subsoil.Add(index + 1, new FilPXDS.Elements_2D.Subsoil(model_type, array, num2 + index * num1, index + 1));
+        int record_size = header_array[FilPXDS.Header.e_ix.PX_2D_SUBS_BYTE.GetHashCode()];
+        int tab = header_array[FilPXDS.Header.e_ix.PX_2D_SUBS_TAB.GetHashCode()];
+        int count = header_array[FilPXDS.Header.e_ix.PX_2D_SUBS_POC.GetHashCode()];
+        for (int index = 0; index < count; ++index)
+          subsoil.Add(index + 1, new FilPXDS.Elements_2D.Subsoil(model_type, array, tab + index * record_size, index + 1));
       }
       /// <summary>
       /// Type id of element - subsoil_type_id
@@ -81,12 +81,12 @@ namespace SolverM
       public void ReadRelease(int[] header_array, Byte[] array, VelkaData.model_type model_type, List<Elements_2D.Release> ven)
       {
         byte[] input_data;
-        int num1 = header_array[FilPXDS.Header.e_ix.PX_2D_REL_BYTE.GetHashCode()];
-        int num2 = header_array[FilPXDS.Header.e_ix.PX_2D_REL_TAB.GetHashCode()];
-        int num3 = header_array[FilPXDS.Header.e_ix.PX_2D_REL_POC.GetHashCode()];
-        for (int index = 0; index < num3; ++index)
+        int record_size = header_array[FilPXDS.Header.e_ix.PX_2D_REL_BYTE.GetHashCode()];
+        int tab = header_array[FilPXDS.Header.e_ix.PX_2D_REL_TAB.GetHashCode()];
+        int count = header_array[FilPXDS.Header.e_ix.PX_2D_REL_POC.GetHashCode()];
+        for (int index = 0; index < count; ++index)
         {
-          input_data = array.Skip(num2 + index * num1).Take(num1).ToArray();
+          input_data = array.Skip(tab + index * record_size).Take(record_size).ToArray();
           ven.Add(new FilPXDS.Elements_2D.Release(model_type, input_data));
         }
       }
@@ -111,11 +111,11 @@ namespace SolverM
       /// </summary>
       public void ReadEccentricity(int[] header_array, Byte[] array, VelkaData.model_type model_type)
       {
-        int num1 = header_array[FilPXDS.Header.e_ix.PX_2D_EXC_BYTE.GetHashCode()];
-        int num2 = header_array[FilPXDS.Header.e_ix.PX_2D_EXC_TAB.GetHashCode()];
-        int num3 = header_array[FilPXDS.Header.e_ix.PX_2D_EXC_POC.GetHashCode()];
-        for (int index = 0; index < num3; ++index)
-          eccentricity.Add(new FilPXDS.Elements_2D.Eccentricity(model_type, array, num2 + index * num1), index + 1);
+        int record_size = header_array[FilPXDS.Header.e_ix.PX_2D_EXC_BYTE.GetHashCode()];
+        int tab = header_array[FilPXDS.Header.e_ix.PX_2D_EXC_TAB.GetHashCode()];
+        int count = header_array[FilPXDS.Header.e_ix.PX_2D_EXC_POC.GetHashCode()];
+        for (int index = 0; index < count; ++index)
+          eccentricity.Add(new FilPXDS.Elements_2D.Eccentricity(model_type, array, tab + index * record_size), index + 1);
       }
       /// <summary>
       /// Type id of element - eccentricity_type_id

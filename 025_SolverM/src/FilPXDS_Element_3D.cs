@@ -26,11 +26,11 @@ namespace SolverM
         // Record i starts at TAB + i × BYTE, and its 1-based position is stored as the value. Keys
         // are compared by StiffnessComparer, so equal records in the table make Add throw.
         int length = header_array[FilPXDS.Header.e_ix.PX_3D_TUH_BYTE.GetHashCode()];
-        int num1 = header_array[FilPXDS.Header.e_ix.PX_3D_TUH_TAB.GetHashCode()];
-        int num2 = header_array[FilPXDS.Header.e_ix.PX_3D_TUH_POC.GetHashCode()];
-        for (int index = 0; index < num2; ++index)
+        int tab = header_array[FilPXDS.Header.e_ix.PX_3D_TUH_TAB.GetHashCode()];
+        int count = header_array[FilPXDS.Header.e_ix.PX_3D_TUH_POC.GetHashCode()];
+        for (int index = 0; index < count; ++index)
         {
-          stiffness.Add(new FilPXDS.Elements_3D.Stiffness(model_type, array, num1 + index * length), index + 1);
+          stiffness.Add(new FilPXDS.Elements_3D.Stiffness(model_type, array, tab + index * length), index + 1);
         }
       }
       /// <summary>

@@ -75,7 +75,7 @@ namespace SolverM
           // entries stay untouched when the list is empty.
           long position = br.BaseStream.Position;
           int count = formfinding_1d.Count;
-          int num1 = 0;
+          int record_size = 0;
           if (formfinding_1d != null && formfinding_1d.Count() > 0)
           {
             for (int index = 0; index < count; ++index)
@@ -83,7 +83,7 @@ namespace SolverM
               // Each record is 52 bytes: five 4-byte ints, one 8-byte value and three vector
               // doubles (5×4 + 8 + 3×8). The vector has to hold three values for the stored size
               // to match.
-              num1 = 52;
+              record_size = 52;
               br.Write(formfinding_1d[index].S1D);
               br.Write(formfinding_1d[index].typ);
               br.Write(formfinding_1d[index].form);
@@ -94,7 +94,7 @@ namespace SolverM
             }
             // GetHashCode on an enum value yields its integer value, so the header slot index is
             // the enum value itself.
-            header_array[Header.e_ix.PX_1D_FF_BYTE.GetHashCode().GetHashCode()] = num1;
+            header_array[Header.e_ix.PX_1D_FF_BYTE.GetHashCode().GetHashCode()] = record_size;
             header_array[Header.e_ix.PX_1D_FF_TAB.GetHashCode().GetHashCode()] = (int)position;
             header_array[Header.e_ix.PX_1D_FF_POC.GetHashCode()] = count;
           }
@@ -102,7 +102,7 @@ namespace SolverM
           // pair of ints, and POC counts pairs, not sets. For example, sets {3, 7} and {9} give
           // the pairs (3,1), (7,1) and (9,2).
           position = br.BaseStream.Position;
-          num1 = 0;
+          record_size = 0;
           if (member_sets != null && member_sets.Count() > 0)
           {
             int c = 0;
@@ -156,7 +156,7 @@ namespace SolverM
         {
           long position = br.BaseStream.Position;
           int count = formfinding.Count;
-          int num1 = 0;
+          int record_size = 0;
 
           if (formfinding != null && formfinding.Count() > 0)
           {
@@ -164,7 +164,7 @@ namespace SolverM
             {
               // Each record is 196 bytes: five ints, four doubles and 18 node doubles (5×4 + 4×8 +
               // 18×8).
-              num1 = 196;
+              record_size = 196;
               br.Write(formfinding[index].S2D);
               br.Write(formfinding[index].typ);
               br.Write(formfinding[index].forct);
@@ -176,13 +176,13 @@ namespace SolverM
               br.Write((double)formfinding[index].uhel);
               Functions.Write(br, formfinding[index].nodes);
             }
-            header_array[Header.e_ix.PX_2D_FF_BYTE.GetHashCode().GetHashCode()] = num1;
+            header_array[Header.e_ix.PX_2D_FF_BYTE.GetHashCode().GetHashCode()] = record_size;
             header_array[Header.e_ix.PX_2D_FF_TAB.GetHashCode().GetHashCode()] = (int)position;
             header_array[Header.e_ix.PX_2D_FF_POC.GetHashCode()] = count;
           }
           // Uses the same (id, set number) pair layout as the 1D set table, here with surface ids.
           position = br.BaseStream.Position;
-          num1 = 0;
+          record_size = 0;
           if (sets != null && sets.Count() > 0)
           {
             int num = 0;
@@ -223,26 +223,26 @@ namespace SolverM
         {
           long position = br.BaseStream.Position;
           int count = formfinding.Count;
-          int num1 = 0;
+          int record_size = 0;
           if (formfinding != null && formfinding.Count() > 0)
           {
             for (int index = 0; index < count; ++index)
             {
               // Each record is 20 bytes: three ints and one double (3×4 + 8).
-              num1 = 20;
+              record_size = 20;
               br.Write(formfinding[index].S3D);
               br.Write(formfinding[index].typ);
               br.Write(formfinding[index].form);
               br.Write((double)formfinding[index].value);
             }
-            header_array[Header.e_ix.PX_3D_FF_BYTE.GetHashCode().GetHashCode()] = num1;
+            header_array[Header.e_ix.PX_3D_FF_BYTE.GetHashCode().GetHashCode()] = record_size;
             header_array[Header.e_ix.PX_3D_FF_TAB.GetHashCode().GetHashCode()] = (int)position;
             header_array[Header.e_ix.PX_3D_FF_POC.GetHashCode()] = count;
           }
 
           // Uses the same (id, set number) pair layout as the 1D set table, here with solid ids.
           position = br.BaseStream.Position;
-          num1 = 0;
+          record_size = 0;
           if (sets != null && sets.Count() > 0)
           {
             int num = 0;
