@@ -87,11 +87,11 @@ public partial class FilPXDS // Seçení 15.2
         // elements.
         if (parts != null && elem != null)
         {
-          int num1 = elem.firstElem;
-          int num2 = elem.lastElem - num1 + 1;
-          for (int index = 0; index < num2; ++index)
+          int first_elem = elem.firstElem;
+          int count = elem.lastElem - first_elem + 1;
+          for (int index = 0; index < count; ++index)
           {
-            int element_id = num1 + index;
+            int element_id = first_elem + index;
             (double[] start, double[] end) eccOf1dElement = fileTR.GetEccOf1dElement(element_id);
             // An element with an eccentricity on only one end still counts, because the missing
             // end is filled with zeros.
@@ -105,16 +105,16 @@ public partial class FilPXDS // Seçení 15.2
               // All-zero eccentricities are skipped, so such elements get no type id.
               if (key.x_1 != 0.0 || key.x_2 != 0.0 || (key.y_1 != 0.0 || key.y_2 != 0.0) || (key.z_1 != 0.0 || key.z_2 != 0.0))
               {
-                int num3;
+                int ecc_id;
                 // Equal eccentricities share one id. New ids are Count + 1, giving 1, 2, 3… as
                 // long as the map only grows by this rule.
-                if (!element_1D_eccentricity.TryGetValue(key, out num3))
+                if (!element_1D_eccentricity.TryGetValue(key, out ecc_id))
                 {
-                  num3 = element_1D_eccentricity.Count + 1;
-                  element_1D_eccentricity.Add(key, num3);
+                  ecc_id = element_1D_eccentricity.Count + 1;
+                  element_1D_eccentricity.Add(key, ecc_id);
                 }
                 // Add throws if the element already has a type id.
-                element_1D_eccentricity_type_id.Add(element_id, num3);
+                element_1D_eccentricity_type_id.Add(element_id, ecc_id);
               }
             }
           }
@@ -144,10 +144,10 @@ public partial class FilPXDS // Seçení 15.2
         // parts have to come in order along the member.
         if (parts != null && elem != null)
         {
-          int num1 = parts.Count;
+          int part_count = parts.Count;
           int index = 0;
           double part_lenght = element_lenghts.Sum();
-          for (int i = 0; i < num1; ++i)
+          for (int i = 0; i < part_count; ++i)
           {
             // The part length is its fraction of the summed element lengths. For example, a total
             // of 10 with distances 0.2 to 0.7 gives 5.
@@ -230,15 +230,15 @@ public partial class FilPXDS // Seçení 15.2
               Elements_1D.Eccentricity item = new Elements_1D.Eccentricity(SolverMc.Functions.LinearInterpolation(start, end, (element_raw_distance - lenghts[j]) / total_lenght), SolverMc.Functions.LinearInterpolation(start, end, element_raw_distance / total_lenght));
               if (item.x_1 != 0.0 || item.x_2 != 0.0 || (item.y_1 != 0.0 || item.y_2 != 0.0) || (item.z_1 != 0.0 || item.z_2 != 0.0))
               {
-                int num3;
-                if (!element_1D_eccentricity.TryGetValue(item, out num3))
+                int ecc_id;
+                if (!element_1D_eccentricity.TryGetValue(item, out ecc_id))
                 {
-                  num3 = element_1D_eccentricity.Count + 1;
-                  element_1D_eccentricity.Add(item, num3);
+                  ecc_id = element_1D_eccentricity.Count + 1;
+                  element_1D_eccentricity.Add(item, ecc_id);
                 }
                 // Element ids are first_elem_id + j, so lengths have to be ordered from firstElem
                 // on.
-                element_1D_eccentricity_type_id.Add(first_elem_id + j, num3);
+                element_1D_eccentricity_type_id.Add(first_elem_id + j, ecc_id);
               }
               j++;
             }
