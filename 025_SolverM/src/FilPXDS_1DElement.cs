@@ -52,8 +52,8 @@ public partial class FilPXDS // Seçení 15.2
             bw.Write(0);
           }
           // Slot 244 holds the table offset and slot 245 the record count.
-          header_array[244] = (int)position;
-          header_array[245] = count;
+          header_array[Header.e_ix.PX_CSS_CHANGE_TAB.GetHashCode()] = (int)position;
+          header_array[Header.e_ix.PX_CSS_CHANGE_POC.GetHashCode()] = count;
         }
       }
       /// <summary>

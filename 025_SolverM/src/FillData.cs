@@ -379,7 +379,7 @@ namespace SolverM
                     int adress1 = header_array[Header.e_ix.PX_1D_TUH_TYP_TAB.GetHashCode()];
                     // Header slot 5 gives the element count. Both the stiffness table and the
                     // section-change table use it.
-                    int no1 = header_array[5];
+                    int no1 = header_array[Header.e_ix.PX_NBEAM.GetHashCode()];
                     // The method returns early for an empty model or a negative address. When it
                     // does, element_1D_stiffness is not rebuilt.
                     if (no1 < 1 || adress1 < 0) return;
@@ -420,7 +420,7 @@ namespace SolverM
                 void ReadSectionChange(int[] header_array, byte[] data_bin, VelkaData.model_type model_type)
                 {
                     int adress1 = header_array[Header.e_ix.PX_CSS_CHANGE_TYP_TAB.GetHashCode()];
-                    int no1 = header_array[5];
+                    int no1 = header_array[Header.e_ix.PX_NBEAM.GetHashCode()];
                     if (no1 < 1 || adress1 < 0) return;
                     var stifness_type_id = SolverMc.Functions.ConvertByteToArrayInt(data_bin.Skip(adress1).Take(no1 * 4).ToArray());
                     Element1DSectionChange(header_array, data_bin, model_type);
