@@ -106,29 +106,29 @@ namespace SolverM {
                     individual_reference_temperature[] individual_reference_temperatures = si.structure.individual_reference_temperatures;
                     for (int i = 0; i < individual_reference_temperatures.Length; i++) {
                         double value = individual_reference_temperatures[i].value;
-                        foreach (int item in ConvertUintArrayToList(individual_reference_temperatures[i].members)) {
+                        foreach (int member_id in ConvertUintArrayToList(individual_reference_temperatures[i].members)) {
                             // An id may appear only once per category across all entries. The same
                             // id may still appear for a member and a surface, since each category
                             // has its own dictionary.
-                            if (members.ContainsKey(item)) {
-                                throw new Exception("Member id=" + item + " temperature is set multiple times!");
+                            if (members.ContainsKey(member_id)) {
+                                throw new Exception("Member id=" + member_id + " temperature is set multiple times!");
                             }
 
-                            members.Add(item, value);
+                            members.Add(member_id, value);
                         }
-                        foreach (int item2 in ConvertUintArrayToList(individual_reference_temperatures[i].surfaces)) {
-                            if (surfaces.ContainsKey(item2)) {
-                                throw new Exception("Surface id=" + item2 + " temperature is set multiple times!");
+                        foreach (int surface_id in ConvertUintArrayToList(individual_reference_temperatures[i].surfaces)) {
+                            if (surfaces.ContainsKey(surface_id)) {
+                                throw new Exception("Surface id=" + surface_id + " temperature is set multiple times!");
                             }
 
-                            surfaces.Add(item2, value);
+                            surfaces.Add(surface_id, value);
                         }
-                        foreach (int item3 in ConvertUintArrayToList(individual_reference_temperatures[i].solids)) {
-                            if (solids.ContainsKey(item3)) {
-                                throw new Exception("Solid id=" + item3 + " temperature is set multiple times!");
+                        foreach (int solid_id in ConvertUintArrayToList(individual_reference_temperatures[i].solids)) {
+                            if (solids.ContainsKey(solid_id)) {
+                                throw new Exception("Solid id=" + solid_id + " temperature is set multiple times!");
                             }
 
-                            solids.Add(item3, value);
+                            solids.Add(solid_id, value);
                         }
                     }
                 }
