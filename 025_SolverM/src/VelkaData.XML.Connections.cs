@@ -686,7 +686,7 @@ namespace SolverM
 
             public bool LoadFromFile(string name, string rootWorkingFolder)
             {
-                bool flag1 = false;
+                bool loaded = false;
                 AnInfo anInfo;
                 // If the analysis info cannot be loaded, the method returns false and leaves the
                 // constraint uncalculated.
@@ -717,7 +717,7 @@ namespace SolverM
                                 if (this.central_node.HasValue)
                                     this.central_node = new int?(objList[0]);
                                 this.calculated = true;
-                                flag1 = true;
+                                loaded = true;
                             }
                             else
                                 throw new Exception("Unsupported version \"" + num.ToString() + "\" of the file " + path);
@@ -726,7 +726,7 @@ namespace SolverM
                     else
                         throw new Exception("Missing result file " + path);
                 }
-                return flag1;
+                return loaded;
             }
 
             public static NodalConstraint CreateFromWarpingConnection(List<int> nodes)
