@@ -211,13 +211,13 @@ namespace SolverM
                                     // used to interpolate between the start and end stiffness. For
                                     // example, midpoint 1 in a part from 0 to 3 gives 1/3.
                                     stif2 = new Elements_1D.Stiffness(stif, stif_end, endL - startL, (lenSum - startL) / (endL - startL), partPart, partPart2);
-                                    if (!element_1d.stiffness.TryGetValue(stif2, out int value3))
+                                    if (!element_1d.stiffness.TryGetValue(stif2, out int stiffness_id))
                                     {
-                                        value3 = element_1d.stiffness.Count() + 1;
-                                        element_1d.stiffness.Add(stif2, value3);
+                                        stiffness_id = element_1d.stiffness.Count() + 1;
+                                        element_1d.stiffness.Add(stif2, stiffness_id);
                                     }
 
-                                    element_1d.stiffness_type_id.Add(e, value3);
+                                    element_1d.stiffness_type_id.Add(e, stiffness_id);
                                     lenSum += d5_L[stif_index] / 2;
                                     stif_index++;
                                 }
