@@ -11,9 +11,9 @@ namespace std
         /// Forwards the pointer to Module1.pd unchanged; the caller must not use the allocator
         /// afterwards.
         /// </summary>
-        public unsafe static void Release(allocator* A_0)
+        public unsafe static void Release(allocator* allocator)
         {
-            Module1.pd(A_0);
+            Module1.pd(allocator);
         }
     }
 }

@@ -20,9 +20,9 @@ namespace msclr.interop
         /// buffer.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.DisposeManaged();
                 return;
@@ -70,9 +70,9 @@ namespace msclr.interop
         }
         
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.DisposeManaged();
                 return;

@@ -25,9 +25,9 @@ namespace msclr.interop
         /// <summary>
         /// Only the disposing path cleans up; with false nothing is released.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.DisposeCleanUpList();
             }
