@@ -63,8 +63,7 @@ namespace msclr.interop
         public unsafe UnicodeStringMarshaler(char** _to_object, string _from_object)
         {
             
-            var s = Marshal.StringToHGlobalUni((string)_from_object); 
-            this._ip = s;
+            this._ip = Marshal.StringToHGlobalUni(_from_object);
             *(long*)(void*)_to_object = (long)this._ip.ToPointer();
             GC.KeepAlive(this);
         }
