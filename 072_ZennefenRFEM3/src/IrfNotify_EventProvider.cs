@@ -42,7 +42,7 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 
 		#region Implementation of IrfNotify_Event
 
-		public void add_rfCalculationStatus(IrfNotify_rfCalculationStatusEventHandler A_1)
+		public void add_rfCalculationStatus(IrfNotify_rfCalculationStatusEventHandler value)
 		{
 			// Locks on this instance so that Init, Advise and the list update happen as one step
 			// with respect to the remove methods.
@@ -58,12 +58,12 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 				// no entry to be unadvised later.
 				m_ConnectionPoint.Advise(helper, out dwCookie);
 				helper.m_dwCookie = dwCookie;
-				helper.m_rfCalculationStatusDelegate = A_1;
+				helper.m_rfCalculationStatusDelegate = value;
 				m_aEventSinkHelpers.Add(helper);
 			}
 		}
 
-		public void remove_rfCalculationStatus(IrfNotify_rfCalculationStatusEventHandler A_1)
+		public void remove_rfCalculationStatus(IrfNotify_rfCalculationStatusEventHandler value)
 		{
 			lock(this) {
 				if (m_aEventSinkHelpers != null) {
@@ -75,7 +75,7 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 						IrfNotify_SinkHelper helper = (IrfNotify_SinkHelper) m_aEventSinkHelpers[(int) i];
 						// Delegate equality compares target and method, so an equal but separately
 						// created delegate still matches.
-						if (helper.m_rfCalculationStatusDelegate != null && helper.m_rfCalculationStatusDelegate.Equals(A_1)) {
+						if (helper.m_rfCalculationStatusDelegate != null && helper.m_rfCalculationStatusDelegate.Equals(value)) {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 							// nCount is the count before RemoveAt, so a value of 1 means this was
@@ -92,7 +92,7 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 			}
 		}
 
-		public void add_rfCalculationFinished(IrfNotify_rfCalculationFinishedEventHandler A_1)
+		public void add_rfCalculationFinished(IrfNotify_rfCalculationFinishedEventHandler value)
 		{
 			lock(this) {
 				if (m_ConnectionPoint == null)
@@ -104,12 +104,12 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 
 				m_ConnectionPoint.Advise(helper, out dwCookie);
 				helper.m_dwCookie = dwCookie;
-				helper.m_rfCalculationFinishedDelegate = A_1;
+				helper.m_rfCalculationFinishedDelegate = value;
 				m_aEventSinkHelpers.Add(helper);
 			}
 		}
 
-		public void remove_rfCalculationFinished(IrfNotify_rfCalculationFinishedEventHandler A_1)
+		public void remove_rfCalculationFinished(IrfNotify_rfCalculationFinishedEventHandler value)
 		{
 			lock(this) {
 				if (m_aEventSinkHelpers != null) {
@@ -117,7 +117,7 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 
 					for (i = 0; i < nCount; i++) {
 						IrfNotify_SinkHelper helper = (IrfNotify_SinkHelper) m_aEventSinkHelpers[(int) i];
-						if (helper.m_rfCalculationFinishedDelegate != null && helper.m_rfCalculationFinishedDelegate.Equals(A_1)) {
+						if (helper.m_rfCalculationFinishedDelegate != null && helper.m_rfCalculationFinishedDelegate.Equals(value)) {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 							// Same rule as for the status event: the point is released only when
@@ -136,9 +136,9 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 
 		#endregion
 
-		public IrfNotify_EventProvider(System.Object A_1)
+		public IrfNotify_EventProvider(System.Object connectionPointContainer)
 		{
-			m_ConnectionPointContainer = (IConnectionPointContainer) A_1;
+			m_ConnectionPointContainer = (IConnectionPointContainer) connectionPointContainer;
 		}
 
 		/// <summary>

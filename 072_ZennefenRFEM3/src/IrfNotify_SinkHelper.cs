@@ -36,12 +36,12 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 		/// <summary>
 		/// rfCalculationStatus is a function which is called by the library in order to inform the client that rfCalculateAll's out thread has ended.
 		/// </summary>
-		public void rfCalculationStatus(ref string A_1)
+		public void rfCalculationStatus(ref string status)
 		{
 			// A helper made for the other event has this delegate null, so the call is ignored and
 			// never throws.
 			if (m_rfCalculationStatusDelegate != null) {
-				m_rfCalculationStatusDelegate(ref A_1);
+				m_rfCalculationStatusDelegate(ref status);
 				return;
 			}
 		}
@@ -49,10 +49,10 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 		/// <summary>
 		/// rfCalculationFinished is a function ...
 		/// </summary>
-		public void rfCalculationFinished(ref bool A_1)
+		public void rfCalculationFinished(ref bool success)
 		{
 			if (m_rfCalculationFinishedDelegate != null) {
-				m_rfCalculationFinishedDelegate(ref A_1);
+				m_rfCalculationFinishedDelegate(ref success);
 				return;
 			}
 		}

@@ -10,11 +10,11 @@ namespace Zennefen.RFEM5
 	internal sealed partial class INotify_EventProvider : INotify_Event, IDisposable
 	{
 		//Constructor
-		public INotify_EventProvider(Object rclsid)
+		public INotify_EventProvider(Object connectionPointContainer)
 		{
 			// Held weakly so the provider does not keep the application object alive; Init will
 			// fail if the target has been collected before the first handler is added.
-			m_wkConnectionPointContainer = new WeakReference((ComTypes.IConnectionPointContainer)rclsid, false);
+			m_wkConnectionPointContainer = new WeakReference((ComTypes.IConnectionPointContainer)connectionPointContainer, false);
 		}
 
 		//Implement IDisposable

@@ -26,21 +26,21 @@ namespace Zennefen.RFEM5
        }
 
         //System interface bridge
-       public void CalculationStatus(ref string A_1)
+       public void CalculationStatus(ref string status)
        { 
          if (m_CalculationStatusDelegate != null)
          {
-            m_CalculationStatusDelegate(ref A_1);
+            m_CalculationStatusDelegate(ref status);
          }
        }
        /// <summary>
        /// With no handler attached, the notification is dropped without error.
        /// </summary>
-       public void CalculationFinished(ErrorInfo[] A_1)
+       public void CalculationFinished(ErrorInfo[] errors)
        { 
          if (m_CalculationFinishedDelegate != null)
          {
-            m_CalculationFinishedDelegate(A_1);
+            m_CalculationFinishedDelegate(errors);
          }
        }
 
@@ -48,10 +48,10 @@ namespace Zennefen.RFEM5
        /// With no handler attached the answer is false, so the application receives a negative
        /// reply by default.
        /// </summary>
-       public bool Question(ref ErrorInfo A_1)
+       public bool Question(ref ErrorInfo question)
        {
           if (m_QuestionDelegate != null)
-             return m_QuestionDelegate(ref A_1);
+             return m_QuestionDelegate(ref question);
           else
              return false;
        }
