@@ -36,7 +36,7 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out tmp);
 
 			// Found! Initialize
-			m_ConnectionPoint = (IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -72,7 +72,7 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 					// Only the first matching helper is removed, so a handler added twice needs
 					// two removals.
 					for (i = 0; i < nCount; i++) {
-						IrfNotify_SinkHelper helper = (IrfNotify_SinkHelper) m_aEventSinkHelpers[(int) i];
+						IrfNotify_SinkHelper helper = (IrfNotify_SinkHelper) m_aEventSinkHelpers[i];
 						// Delegate equality compares target and method, so an equal but separately
 						// created delegate still matches.
 						if (helper.m_rfCalculationStatusDelegate != null && helper.m_rfCalculationStatusDelegate.Equals(value)) {
@@ -116,7 +116,7 @@ namespace Zennefen.RFEM3  //Interface Version: 3.4.0.0
 					int i, nCount = m_aEventSinkHelpers.Count;
 
 					for (i = 0; i < nCount; i++) {
-						IrfNotify_SinkHelper helper = (IrfNotify_SinkHelper) m_aEventSinkHelpers[(int) i];
+						IrfNotify_SinkHelper helper = (IrfNotify_SinkHelper) m_aEventSinkHelpers[i];
 						if (helper.m_rfCalculationFinishedDelegate != null && helper.m_rfCalculationFinishedDelegate.Equals(value)) {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(helper.m_dwCookie);

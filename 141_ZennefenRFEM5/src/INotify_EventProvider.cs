@@ -40,7 +40,7 @@ namespace Zennefen.RFEM5
 			((ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out temp);
 			// If the container returns no connection point, m_ConnectionPoint stays null and the
 			// following Advise call throws.
-			m_ConnectionPoint = temp as ComTypes.IConnectionPoint;
+			m_ConnectionPoint = temp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 			return;
 		}
