@@ -162,8 +162,7 @@ namespace RFEM5Support
             if (ReferenceEquals(x, null) || ReferenceEquals(y, null)) return false;
             // Tolerance of 0.001 on both fields. This equality is not transitive, so hashing-based
             // sets can keep near-duplicates that straddle a rounding step.
-            bool result = Math.Abs(x.Position - y.Position) < 0.001 && Math.Abs(x.Impulse - y.Impulse) < 0.001;
-            return result;
+            return Math.Abs(x.Position - y.Position) < 0.001 && Math.Abs(x.Impulse - y.Impulse) < 0.001;
         }
 
         /// <summary>
@@ -178,8 +177,7 @@ namespace RFEM5Support
             // example, 1.2344 and 1.2346 compare equal yet round to 1234 and 1235, so their hashes
             // differ.
             int position = (int)Math.Round(ip.Position * 1000);
-            int impulse = ((int)Math.Round(ip.Impulse * 1000)) ^ position;
-			return impulse;
+            return ((int)Math.Round(ip.Impulse * 1000)) ^ position;
 		}
     }
 
