@@ -21,8 +21,7 @@ namespace AdmToAdm
         {
             var admToAdmSignalRService = Module1.pg();
 
-            AdmToAdmHubClientStartResult result = StartHubClientManaged(config, admToAdmSignalRService, null, true);
-            return result;
+            return StartHubClientManaged(config, admToAdmSignalRService, null, true);
         }
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace AdmToAdm
         {
             var admToAdmSignalRService = Module1.pg();
 
-            AdmToAdmHubClientStartResult result = StartHubClientManaged(config, admToAdmSignalRService, testDataFilePath, false);
-            return result;
+            return StartHubClientManaged(config, admToAdmSignalRService, testDataFilePath, false);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
