@@ -96,24 +96,24 @@ namespace AdmToAdm
             {
                 return false;
             }
-            var contentJsonFirst = new string(stringContextJsonFirst);
+            var firstPath = new string(stringContextJsonFirst);
 
-            var contentJsonSecond = new string(stringContextJsonSecond);
+            var secondPath = new string(stringContextJsonSecond);
             // A missing file yields false rather than an exception from ReadAllText.
-            if(!System.IO.File.Exists(contentJsonFirst) || !System.IO.File.Exists(contentJsonSecond))
+            if(!System.IO.File.Exists(firstPath) || !System.IO.File.Exists(secondPath))
             {
                 return false;
             }
             var jsonTextImprover = Module1.pg().GetJsonImprover();
 
-            var contentFirstJson = File.ReadAllText(contentJsonFirst);
+            var contentFirstJson = File.ReadAllText(firstPath);
 
 
             // Both files are rounded to 6 decimal places before comparing, so 1.0000001 and
             // 1.0000004 both become 1.0 and compare equal; any other text difference, including
             // whitespace or key order, makes the result false.
             contentFirstJson = jsonTextImprover.RoundDoublesInJson(contentFirstJson, 6);
-            var contentSecondJson = File.ReadAllText(contentJsonSecond);
+            var contentSecondJson = File.ReadAllText(secondPath);
             contentSecondJson = jsonTextImprover.RoundDoublesInJson(contentSecondJson, 6);
 
 
