@@ -46,9 +46,8 @@ namespace SyneLin.Connections.PDesign
 		/// </summary>
 		public static double GetWeldSize(this IWeld weld, IPDSettings settings, CodeType codeType, WeldDesignApproach weldDesignApproach, WeldLoadType weldLoadType, double inheretedResistanceForce = double.NaN, double? weldLength = default(double?))
 		{
-			bool flag = weld == null;
 			double result;
-			if (flag)
+			if (weld == null)
 			{
 				result = 0.0;
 			}
@@ -63,8 +62,7 @@ namespace SyneLin.Connections.PDesign
 		public static void AddBoltString(this List<ValueCount> list, double value, int count)
 		{
 			// A zero count adds nothing to the list.
-			bool flag = count != 0;
-			if (flag)
+			if (count != 0)
 			{
 				Singletons.SingletonHolder083.Get(list, Singletons.SingletonHolder1018.Invoke(value, count));
 			}

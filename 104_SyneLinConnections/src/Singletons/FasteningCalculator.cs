@@ -46,9 +46,8 @@ namespace Singletons
 			double num2 = 0.7 * fu * resistance_axial;
 			// With no stretched plates, only the axial capacity is returned and the shear capacity
 			// is zero.
-			bool flag = stretchedPlates == null || PlateCountReader.Get(stretchedPlates) == 0;
 			(double, double) result;
-			if (flag)
+			if (stretchedPlates == null || PlateCountReader.Get(stretchedPlates) == 0)
 			{
 				result = (    Tuple:     num2,     Item2:     0.0);
 			}
