@@ -23,8 +23,8 @@ namespace SyneLin.Connections.Commands
         /// </summary>
         private static void CutPlateFaces(IScriptExecutionContext context, IConnectionModel model, IConnectedBeam beam, IPlate plate, double offset)
         {
-            double num = plate.Thickness * 0.5;
-            double num2 = plate.Thickness * 0.5 + offset;
+            double nearFaceShift = plate.Thickness * 0.5;
+            double farFaceShift = plate.Thickness * 0.5 + offset;
             if (beam == null)
             {
                 return;
@@ -41,16 +41,16 @@ namespace SyneLin.Connections.Commands
             // on the side the beam comes from.
             if (Operators.ScalarProduct(vectorToPlate, plate.Plane().Normal) < 0.0)
             {
-                num = 0.0 - num;
-                num2 = 0.0 - num2;
+                nearFaceShift = 0.0 - nearFaceShift;
+                farFaceShift = 0.0 - farFaceShift;
             }
             Plane3D plane;
-            plane = plate.Plane().Translate(num);
+            plane = plate.Plane().Translate(nearFaceShift);
             // The first cut trims the beam at the plate face itself with zero cut size.
             CutCommand.CutBeam(context, model, plane, beam, 0.0, null, null, CutOrientation.Parallel, null, 0);
-            var vector1 = plate.Plane().Translate(num2);
+            var farFacePlane = plate.Plane().Translate(farFaceShift);
             CutCommandParam param = new CutCommandParam();
-            param.Plane = vector1;
+            param.Plane = farFacePlane;
             param.GetHoleFrom = beam;
             param.FreeCutOrientationType = CutOrientation.Parallel;
             param.CutSize = 0.0;
