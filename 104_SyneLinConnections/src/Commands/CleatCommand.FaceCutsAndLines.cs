@@ -58,8 +58,7 @@ namespace SyneLin.Connections.Commands
             // no thickness or position shift.
             param.IsThicknessMoved = false;
             param.IsPositionMoved = false;
-            var command = param;
-            Execute(context, command, model);
+            Execute(context, param, model);
         }
 
         private static IList<StraightLine> CalculateCleatLines(ICleatParam param, IConnectedBeam beam, IPlate horizontalPlate)
