@@ -163,9 +163,9 @@ namespace SyneLin.Connections.Commands
             }
 
             // E.g. 4 plates and gap 0.6: slice 0.25, floor(2.4) = 2, the third plate.
-            double num = 1.0 / (double)chamPlates.Count;
-            int num2 = (int)Math.Floor(gap / num);
-            return chamPlates[num2];
+            double slice = 1.0 / (double)chamPlates.Count;
+            int plateIndex = (int)Math.Floor(gap / slice);
+            return chamPlates[plateIndex];
         }
 
         /// <summary>
