@@ -20,7 +20,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 {
 	/// <summary>
 	/// The reinforcement a section holds, the contract of the reinforced section and the helpers of
-	/// the reinforcement export (ReinfSectionBase.2.cs) and of the id remapping (ReinfSectionBase.cs).
+	/// the reinforcement export (ReinfSectionBase.Export.cs) and of the id remapping (ReinfSectionBase.cs).
 	/// </summary>
 	public abstract partial class ReinfSectionBase
 	{
