@@ -120,15 +120,15 @@ namespace GALVENO.SceneDrw2D
 
                 // Bit 1 is Left and bit 8 is Bottom in TextAlign. Those alignments mirror the
                 // offset.
-                if (((int)Align & 1) > 0)//Left
+                if (((int)Align & (int)TextAlign.Left) > 0)//Left
                     align_offset.X = -align_offset.X;
-                else if (((int)Align & 0) > 0)
+                else if (((int)Align & (int)TextAlign.Center) > 0)
                     align_offset.X = 0.0;
 
 
-                if (((int)Align & 8) > 0)//Bottom
+                if (((int)Align & (int)TextAlign.Bottom) > 0)//Bottom
                     align_offset.Y = -align_offset.Y;
-                else if (((int)Align & 4) > 0)//Baseline
+                else if (((int)Align & (int)TextAlign.Baseline) > 0)//Baseline
                     align_offset.Y = 0.0;
 
                 // A tiny height stands in for zero, so text is never drawn with height zero.
