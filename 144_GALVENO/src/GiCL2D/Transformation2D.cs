@@ -34,9 +34,9 @@ namespace GALVENO.GiCL2D
         {
             set
             {
-                int length = value.GetLength(0);
-                int num2 = value.GetLength(1);
-                if ((length == 3) && (num2 == 3))
+                int rows = value.GetLength(0);
+                int columns = value.GetLength(1);
+                if ((rows == 3) && (columns == 3))
                 {
                     // An exact 3x3 array is stored by reference, so later edits by the caller
                     // change this transformation.
@@ -44,27 +44,27 @@ namespace GALVENO.GiCL2D
                 }
                 else
                 {
-                    if (length > 3)
+                    if (rows > 3)
                     {
-                        length = 3;
+                        rows = 3;
                     }
 
-                    if (num2 > 3)
+                    if (columns > 3)
                     {
-                        num2 = 3;
+                        columns = 3;
                     }
 
                     // A smaller array first resets to unit, so cells it does not cover keep
                     // identity values; for example a 2x2 input leaves row 2 as (0, 0, 1), a zero
                     // origin.
-                    if ((length < 3) || (num2 < 3))
+                    if ((rows < 3) || (columns < 3))
                     {
                         this.SetUnit();
                     }
 
-                    for (int i = 0; i < length; i++)
+                    for (int i = 0; i < rows; i++)
                     {
-                        for (int j = 0; j < num2; j++)
+                        for (int j = 0; j < columns; j++)
                         {
                             this.myMat[i, j] = value[i, j];
                         }
@@ -119,12 +119,12 @@ namespace GALVENO.GiCL2D
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    int num3 = 0;
+                    int k = 0;
                     this.myMat[i, j] = 0.0;
-                    while (num3 < 3)
+                    while (k < 3)
                     {
-                        this.myMat[i, j] += mt.myMat[i, num3] * matrix[num3, j];
-                        num3++;
+                        this.myMat[i, j] += mt.myMat[i, k] * matrix[k, j];
+                        k++;
                     }
                 }
             }
@@ -150,24 +150,24 @@ namespace GALVENO.GiCL2D
         /// </summary>
         public void TransFrom(Point src, ref Point r)
         {
-            double[] numArray = new double[] { src.X, src.Y };
-            double[] numArray2 = new double[2];
+            double[] input = new double[] { src.X, src.Y };
+            double[] output = new double[2];
             for (int i = 0; i < 2; i++)
             {
-                int num2 = 0;
-                numArray2[i] = 0.0;
-                while (num2 < 2)
+                int k = 0;
+                output[i] = 0.0;
+                while (k < 2)
                 {
-                    numArray2[i] += this.myMat[num2, i] * numArray[num2];
-                    num2++;
+                    output[i] += this.myMat[k, i] * input[k];
+                    k++;
                 }
 
                 // Subtracting the negated origin adds it back.
-                numArray2[i] -= this.myMat[2, i];
+                output[i] -= this.myMat[2, i];
             }
 
-            r.X = numArray2[0];
-            r.Y = numArray2[1];
+            r.X = output[0];
+            r.Y = output[1];
         }
 
         public Point TransFrom(Point pt)
@@ -197,21 +197,21 @@ namespace GALVENO.GiCL2D
         /// </summary>
         public void TransTo(Point src, ref Point r)
         {
-            double[] numArray = new double[] { src.X, src.Y };
-            double[] numArray2 = new double[2];
+            double[] input = new double[] { src.X, src.Y };
+            double[] output = new double[2];
             for (int i = 0; i < 2; i++)
             {
-                int num2 = 0;
-                numArray2[i] = 0.0;
-                while (num2 < 2)
+                int k = 0;
+                output[i] = 0.0;
+                while (k < 2)
                 {
-                    numArray2[i] += this.myMat[i, num2] * (numArray[num2] + this.myMat[2, num2]);
-                    num2++;
+                    output[i] += this.myMat[i, k] * (input[k] + this.myMat[2, k]);
+                    k++;
                 }
             }
 
-            r.X = numArray2[0];
-            r.Y = numArray2[1];
+            r.X = output[0];
+            r.Y = output[1];
         }
 
         public Point TransTo(Point pt)
@@ -226,40 +226,40 @@ namespace GALVENO.GiCL2D
         /// </summary>
         public void TransTo(Vector src, ref Vector d)
         {
-            double[] numArray = new double[] { src.X, src.Y };
-            double[] numArray2 = new double[2];
+            double[] input = new double[] { src.X, src.Y };
+            double[] output = new double[2];
             for (int i = 0; i < 2; i++)
             {
-                int num2 = 0;
-                numArray2[i] = 0.0;
-                while (num2 < 2)
+                int k = 0;
+                output[i] = 0.0;
+                while (k < 2)
                 {
-                    numArray2[i] += this.myMat[i, num2] * numArray[num2];
-                    num2++;
+                    output[i] += this.myMat[i, k] * input[k];
+                    k++;
                 }
             }
 
-            d.X = numArray2[0];
-            d.Y = numArray2[1];
+            d.X = output[0];
+            d.Y = output[1];
         }
 
         public void TransFrom(Vector src, ref Vector d)
         {
-            double[] numArray = new double[] { src.X, src.Y };
-            double[] numArray2 = new double[2];
+            double[] input = new double[] { src.X, src.Y };
+            double[] output = new double[2];
             for (int i = 0; i < 2; i++)
             {
-                int num2 = 0;
-                numArray2[i] = 0.0;
-                while (num2 < 2)
+                int k = 0;
+                output[i] = 0.0;
+                while (k < 2)
                 {
-                    numArray2[i] += this.myMat[num2, i] * numArray[num2];
-                    num2++;
+                    output[i] += this.myMat[k, i] * input[k];
+                    k++;
                 }
             }
 
-            d.X = numArray2[0];
-            d.Y = numArray2[1];
+            d.X = output[0];
+            d.Y = output[1];
         }
 
         public void TransFrom(Direction src, ref Direction dest)
