@@ -35,23 +35,20 @@ public partial class TorsionDataCalculation
 		int num = 0;
 		while (num < cssOutline.Segments.Count() - 1)
 		{
-			Point[] array2 = array;
 			double x = cssOutline.Segments.ElementAt(num).EndPoint.X;
 			IdaComPoint2D endPoint = cssOutline.Segments.ElementAt(num).EndPoint;
-			array2.SetValue(new Point(x, endPoint.Y), num + 1);
+			array.SetValue(new Point(x, endPoint.Y), num + 1);
 			num++;
 		}
 		PolygonOffset polygonOffset = array.ToPoygon(bDefaultPolygons: true, bDefaultHoles: true);
-		double num2 = thickWall;
 		Rect rect = cssOutline.CalculateExtremes();
 		// The offset is tried only when the wall is less than half the width and half the height
 		// of the bounding box. Outside that range the effective region stays empty, and no warning
 		// is added here.
-		if (num2 <= rect.Width / 2.0 - 1E-10)
+		if (thickWall <= rect.Width / 2.0 - 1E-10)
 		{
-			double num3 = thickWall;
 			rect = cssOutline.CalculateExtremes();
-			if (num3 <= rect.Height / 2.0 - 1E-10)
+			if (thickWall <= rect.Height / 2.0 - 1E-10)
 			{
 				IPolygonReader[] array3 = polygonOffset.Offset(isOutline ? thickWall : (thickWall * -1.0));
 				if (array3 == null || array3.Length < 1)
@@ -98,8 +95,7 @@ public partial class TorsionDataCalculation
 				}
 				if (array3 != null && array3.Length != 0)
 				{
-					IPolygonReader[] array6 = array3;
-					foreach (IPolygonReader polygonReader in array6)
+					foreach (IPolygonReader polygonReader in array3)
 					{
 						if (polygonReader == null)
 						{
@@ -122,13 +118,11 @@ public partial class TorsionDataCalculation
 		// The line in the wall axis comes from offsetting by half the wall, and it uses the wall
 		// thickness found by the search above.
 		double num9 = thickWall / 2.0;
-		double num10 = num9;
 		rect = cssOutline.CalculateExtremes();
-		if (num10 <= rect.Width / 2.0 - 1E-10)
+		if (num9 <= rect.Width / 2.0 - 1E-10)
 		{
-			double num11 = num9;
 			rect = cssOutline.CalculateExtremes();
-			if (num11 <= rect.Height / 2.0 - 1E-10)
+			if (num9 <= rect.Height / 2.0 - 1E-10)
 			{
 				IPolygonReader[] array7 = polygonOffset.Offset(isOutline ? num9 : (num9 * -1.0));
 				if (array7 == null || array7.Length < 1)
@@ -147,8 +141,7 @@ public partial class TorsionDataCalculation
 					discretizationParam.AddArcStep(5.0);
 					discretizationParam.AddMaxPointDist(double.MaxValue);
 					discretizationParam.SetMinArcSteps(1);
-					DiscretizationParam discretization = discretizationParam;
-					IPolygon2D polygon2D = outerBoundary.GetFreeSpaceAreaFromOffset(discretization);
+					IPolygon2D polygon2D = outerBoundary.GetFreeSpaceAreaFromOffset(discretizationParam);
 					// The closing point repeats the first, so it is removed before offsetting.
 					if (polygon2D.FirstOrDefault().IsEqualTo(polygon2D.LastOrDefault(), 1E-06))
 					{
