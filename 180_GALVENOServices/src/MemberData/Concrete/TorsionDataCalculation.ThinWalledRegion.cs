@@ -27,20 +27,20 @@ public partial class TorsionDataCalculation
 	{
 		regionInAxis = null;
 		effCssThickness = 0.0;
-		ObservableList<IPolyLine2D> observableList = new ObservableList<IPolyLine2D>();
+		ObservableList<IPolyLine2D> boundaries = new ObservableList<IPolyLine2D>();
 		// The array holds one point per segment: the start point and every segment end but the
 		// last. The closing point is left out because the polygon closes by itself.
-		Point[] array = new Point[cssOutline.Segments.Count()];
-		array.SetValue(new Point(cssOutline.StartPoint.X, cssOutline.StartPoint.Y), 0);
-		int num = 0;
-		while (num < cssOutline.Segments.Count() - 1)
+		Point[] outlinePoints = new Point[cssOutline.Segments.Count()];
+		outlinePoints.SetValue(new Point(cssOutline.StartPoint.X, cssOutline.StartPoint.Y), 0);
+		int i = 0;
+		while (i < cssOutline.Segments.Count() - 1)
 		{
-			double x = cssOutline.Segments.ElementAt(num).EndPoint.X;
-			IdaComPoint2D endPoint = cssOutline.Segments.ElementAt(num).EndPoint;
-			array.SetValue(new Point(x, endPoint.Y), num + 1);
-			num++;
+			double x = cssOutline.Segments.ElementAt(i).EndPoint.X;
+			IdaComPoint2D endPoint = cssOutline.Segments.ElementAt(i).EndPoint;
+			outlinePoints.SetValue(new Point(x, endPoint.Y), i + 1);
+			i++;
 		}
-		PolygonOffset polygonOffset = array.ToPoygon(bDefaultPolygons: true, bDefaultHoles: true);
+		PolygonOffset polygonOffset = outlinePoints.ToPoygon(bDefaultPolygons: true, bDefaultHoles: true);
 		Rect rect = cssOutline.CalculateExtremes();
 		// The offset is tried only when the wall is less than half the width and half the height
 		// of the bounding box. Outside that range the effective region stays empty, and no warning
@@ -50,52 +50,52 @@ public partial class TorsionDataCalculation
 			rect = cssOutline.CalculateExtremes();
 			if (thickWall <= rect.Height / 2.0 - 1E-10)
 			{
-				IPolygonReader[] array3 = polygonOffset.Offset(isOutline ? thickWall : (thickWall * -1.0));
-				if (array3 == null || array3.Length < 1)
+				IPolygonReader[] wallPolygons = polygonOffset.Offset(isOutline ? thickWall : (thickWall * -1.0));
+				if (wallPolygons == null || wallPolygons.Length < 1)
 				{
 					AddNonconf(concSetup, nonConformity, typeof(EffCssNotCreated).GUID, torsionMoment);
 					return null;
 				}
-				if (array3.Length > 1)
+				if (wallPolygons.Length > 1)
 				{
-					double num4 = thickWall / 2.0;
-					double num5 = thickWall - num4;
-					int num6 = 0;
-					int num7 = 20;
+					double step = thickWall / 2.0;
+					double offset = thickWall - step;
+					int iteration = 0;
+					int maxIterations = 20;
 					// The bisection on the offset distance runs at most 20 times, or stops once
 					// the half step shrinks to 0.0001 within 1E-05. Each pass halves the step, so
 					// from a 100 wall the steps go 50, 25, 12.5 and so on.
-					for (double num8 = 0.0001; num6 < num7 && MathHelper.IsNotEqual(num4, num8, 1E-05); num6++)
+					for (double minStep = 0.0001; iteration < maxIterations && MathHelper.IsNotEqual(step, minStep, 1E-05); iteration++)
 					{
-						IPolygonReader[] array4 = polygonOffset.Offset(isOutline ? num5 : (num5 * -1.0));
-						num4 /= 2.0;
+						IPolygonReader[] trialPolygons = polygonOffset.Offset(isOutline ? offset : (offset * -1.0));
+						step /= 2.0;
 						// One polygon or none means the outline is still in one piece at this
 						// distance, so the next try goes thicker. Two or more means the outline
 						// has split, so it goes thinner.
-						if (array4 == null || array4.Length <= 1)
+						if (trialPolygons == null || trialPolygons.Length <= 1)
 						{
-							num5 += num4;
+							offset += step;
 						}
 						else
 						{
-							num5 -= num4;
+							offset -= step;
 						}
 					}
 					// The result is taken only if an offset at the final distance gives polygons.
 					// Otherwise the split polygons and the first wall thickness stay in use.
-					if (num6 > 0)
+					if (iteration > 0)
 					{
-						IPolygonReader[] array5 = polygonOffset.Offset(isOutline ? num5 : (num5 * -1.0));
-						if (array5 != null && array5.Length != 0)
+						IPolygonReader[] finalPolygons = polygonOffset.Offset(isOutline ? offset : (offset * -1.0));
+						if (finalPolygons != null && finalPolygons.Length != 0)
 						{
-							array3 = array5;
-							thickWall = num5;
+							wallPolygons = finalPolygons;
+							thickWall = offset;
 						}
 					}
 				}
-				if (array3 != null && array3.Length != 0)
+				if (wallPolygons != null && wallPolygons.Length != 0)
 				{
-					foreach (IPolygonReader polygonReader in array3)
+					foreach (IPolygonReader polygonReader in wallPolygons)
 					{
 						if (polygonReader == null)
 						{
@@ -109,7 +109,7 @@ public partial class TorsionDataCalculation
 							polyLine2D.Segments.Add(new LineSegment2D(points.ElementAt(j)));
 						}
 						polyLine2D.Segments.Add(new LineSegment2D(points.FirstOrDefault()));
-						observableList.Add(polyLine2D);
+						boundaries.Add(polyLine2D);
 					}
 				}
 			}
@@ -117,15 +117,15 @@ public partial class TorsionDataCalculation
 		IPolyLine2D pLopen = null;
 		// The line in the wall axis comes from offsetting by half the wall, and it uses the wall
 		// thickness found by the search above.
-		double num9 = thickWall / 2.0;
+		double halfWall = thickWall / 2.0;
 		rect = cssOutline.CalculateExtremes();
-		if (num9 <= rect.Width / 2.0 - 1E-10)
+		if (halfWall <= rect.Width / 2.0 - 1E-10)
 		{
 			rect = cssOutline.CalculateExtremes();
-			if (num9 <= rect.Height / 2.0 - 1E-10)
+			if (halfWall <= rect.Height / 2.0 - 1E-10)
 			{
-				IPolygonReader[] array7 = polygonOffset.Offset(isOutline ? num9 : (num9 * -1.0));
-				if (array7 == null || array7.Length < 1)
+				IPolygonReader[] axisPolygons = polygonOffset.Offset(isOutline ? halfWall : (halfWall * -1.0));
+				if (axisPolygons == null || axisPolygons.Length < 1)
 				{
 					AddNonconf(concSetup, nonConformity, typeof(EffCssNotCreated).GUID, torsionMoment);
 					return null;
@@ -134,9 +134,9 @@ public partial class TorsionDataCalculation
 				// rebuilt by offsetting that boundary's free area back the other way. The rebuilt
 				// axis is kept only if it is one polygon with as many points as the boundary has
 				// segments.
-				if (array7 != null && array7.Length > 1 && observableList.Count() == 1)
+				if (axisPolygons != null && axisPolygons.Length > 1 && boundaries.Count() == 1)
 				{
-					IPolyLine2D outerBoundary = observableList.FirstOrDefault();
+					IPolyLine2D outerBoundary = boundaries.FirstOrDefault();
 					DiscretizationParam discretizationParam = new DiscretizationParam();
 					discretizationParam.AddArcStep(5.0);
 					discretizationParam.AddMaxPointDist(double.MaxValue);
@@ -147,20 +147,20 @@ public partial class TorsionDataCalculation
 					{
 						polygon2D.RemoveAt(polygon2D.Count - 1);
 					}
-					IPolygonReader[] array9 = polygon2D.ToArray().ToPoygon(bDefaultPolygons: true, bDefaultHoles: true).Offset(isOutline ? (num9 * -1.0) : num9);
-					if (array9 != null && array9.Length == 1 && array9[0].GetPoints().Count() == outerBoundary.Segments.Count())
+					IPolygonReader[] rebuiltAxis = polygon2D.ToArray().ToPoygon(bDefaultPolygons: true, bDefaultHoles: true).Offset(isOutline ? (halfWall * -1.0) : halfWall);
+					if (rebuiltAxis != null && rebuiltAxis.Length == 1 && rebuiltAxis[0].GetPoints().Count() == outerBoundary.Segments.Count())
 					{
-						array7 = array9;
+						axisPolygons = rebuiltAxis;
 					}
 				}
-				if (array7 != null && array7.Length != 0)
+				if (axisPolygons != null && axisPolygons.Length != 0)
 				{
-					List<Point> points2 = array7[0].GetPoints().ToList();
+					List<Point> points2 = axisPolygons[0].GetPoints().ToList();
 					pLopen = new PolyLine2D(points2.Count);
 					pLopen.StartPoint = new IdaComPoint2D(points2.FirstOrDefault());
-					for (int num12 = 1; num12 < points2.Count(); num12++)
+					for (int k = 1; k < points2.Count(); k++)
 					{
-						pLopen.Segments.Add(new LineSegment2D(points2.ElementAt(num12)));
+						pLopen.Segments.Add(new LineSegment2D(points2.ElementAt(k)));
 					}
 					pLopen.Segments.Add(new LineSegment2D(points2.FirstOrDefault()));
 				}
@@ -169,7 +169,7 @@ public partial class TorsionDataCalculation
 		}
 		// This is the thickness after the search, which may be less than the given thickWall.
 		effCssThickness = thickWall;
-		return cssOutline.GetCssAreaFromInnerOffset(observableList);
+		return cssOutline.GetCssAreaFromInnerOffset(boundaries);
 	}
 
 	/// <summary>
