@@ -195,9 +195,7 @@ public partial class TorsionDataCalculation
 				{
 					// The midpoint and the end of each opening edge are both measured against
 					// every outline segment.
-					double num = (to.X + item3.EndPoint.X) / 2.0;
-					double num2 = to.Y;
-					Point arcCenter = new Point(num, (num2 + item3.EndPoint.Y) / 2.0);
+					Point arcCenter = new Point((to.X + item3.EndPoint.X) / 2.0, (to.Y + item3.EndPoint.Y) / 2.0);
 					Point p2 = item.Geometry.Outline.StartPoint.ToPoint();
 					foreach (ISegment2D item4 in item.Geometry.Outline.Segments)
 					{
