@@ -178,40 +178,40 @@ public partial class TorsionDataCalculation
 	private static double GetMaxOpeningWallThickness(IReinforcedSection reinfSection)
 	{
 		double result = double.NaN;
-		foreach (ICssComponent item in reinfSection.Css().Components)
+		foreach (ICssComponent component in reinfSection.Css().Components)
 		{
-			if (item.Geometry.Openings == null)
+			if (component.Geometry.Openings == null)
 			{
 				continue;
 			}
-			if (item.Geometry.Openings.Count() <= 0)
+			if (component.Geometry.Openings.Count() <= 0)
 			{
 				continue;
 			}
-			foreach (IPolyLine2D item2 in item.Geometry.Openings)
+			foreach (IPolyLine2D opening in component.Geometry.Openings)
 			{
-				Point to = item2.StartPoint.ToPoint();
-				foreach (ISegment2D item3 in item2.Segments)
+				Point edgeStart = opening.StartPoint.ToPoint();
+				foreach (ISegment2D edge in opening.Segments)
 				{
 					// The midpoint and the end of each opening edge are both measured against
 					// every outline segment.
-					Point arcCenter = new Point((to.X + item3.EndPoint.X) / 2.0, (to.Y + item3.EndPoint.Y) / 2.0);
-					Point p2 = item.Geometry.Outline.StartPoint.ToPoint();
-					foreach (ISegment2D item4 in item.Geometry.Outline.Segments)
+					Point edgeMidpoint = new Point((edgeStart.X + edge.EndPoint.X) / 2.0, (edgeStart.Y + edge.EndPoint.Y) / 2.0);
+					Point segmentStart = component.Geometry.Outline.StartPoint.ToPoint();
+					foreach (ISegment2D outlineSegment in component.Geometry.Outline.Segments)
 					{
-						double num3 = DistanceFromLine(p2, item4.EndPoint.ToPoint(), arcCenter);
-						if (!double.IsNaN(num3))
+						double distance = DistanceFromLine(segmentStart, outlineSegment.EndPoint.ToPoint(), edgeMidpoint);
+						if (!double.IsNaN(distance))
 						{
-							result = (double.IsNaN(result) ? num3 : Math.Max(result, num3));
+							result = (double.IsNaN(result) ? distance : Math.Max(result, distance));
 						}
-						num3 = DistanceFromLine(p2, item4.EndPoint.ToPoint(), item3.EndPoint.ToPoint());
-						if (!double.IsNaN(num3))
+						distance = DistanceFromLine(segmentStart, outlineSegment.EndPoint.ToPoint(), edge.EndPoint.ToPoint());
+						if (!double.IsNaN(distance))
 						{
-							result = (double.IsNaN(result) ? num3 : Math.Max(result, num3));
+							result = (double.IsNaN(result) ? distance : Math.Max(result, distance));
 						}
-						p2 = item4.EndPoint.ToPoint();
+						segmentStart = outlineSegment.EndPoint.ToPoint();
 					}
-					to = item3.EndPoint.ToPoint();
+					edgeStart = edge.EndPoint.ToPoint();
 				}
 			}
 		}
@@ -248,17 +248,17 @@ public partial class TorsionDataCalculation
 		{
 			return;
 		}
-		INonConformity nonConformity2 = null;
+		INonConformity message = null;
 		// When the torsion moment is zero within 0.001, a different message is recorded in place
 		// of the given issue. A null moment keeps the given issue.
 		if (torsionMoment.HasValue && MathHelper.IsZero(torsionMoment.Value, 0.001))
 		{
-			nonConformity2 = concSetup.MessagesDefs.Expand(typeof(ReinfSectiEffCssNotCreatedNoTorsionMoment).GUID);
+			message = concSetup.MessagesDefs.Expand(typeof(ReinfSectiEffCssNotCreatedNoTorsionMoment).GUID);
 		}
 		else
 		{
-			nonConformity2 = concSetup.MessagesDefs.Expand(issue);
+			message = concSetup.MessagesDefs.Expand(issue);
 		}
-		nonConformity.Add(nonConformity2);
+		nonConformity.Add(message);
 	}
 }
