@@ -382,41 +382,41 @@ namespace GALVENO.StructModel.Loading
 		{
 			if (!Storage.Initialized)
 			{
-				foreach (var val in calculator.Initialize())
+				foreach (var memberData in calculator.Initialize())
 				{
 					// Each member returned by the calculator is marked as having data before its
 					// cache is added.
-					Storage.AddMember1DState(new ItemStateData(val.item.Id, true), out _);
-					UserDefinedInternalForcesItemCache cachePartMemb = new UserDefinedInternalForcesItemCache(val.item.Id);
-					foreach (var val2 in val.lcs)
+					Storage.AddMember1DState(new ItemStateData(memberData.item.Id, true), out _);
+					UserDefinedInternalForcesItemCache cachePartMemb = new UserDefinedInternalForcesItemCache(memberData.item.Id);
+					foreach (var loadCaseData in memberData.lcs)
 					{
 						// Forces start as null so that GetInternalForcesOnItem evaluates them on
 						// first request.
-						UserDefinedInternalForcesItemLoadCache cachePartLc = new UserDefinedInternalForcesItemLoadCache(val2.lc.Id, null);
-						foreach (var val3 in val2.listData)
+						UserDefinedInternalForcesItemLoadCache cachePartLc = new UserDefinedInternalForcesItemLoadCache(loadCaseData.lc.Id, null);
+						foreach (var valueData in loadCaseData.listData)
 						{
-							ItemName val3Name = val3.valueName;
-							if (val3 is ItemValueDataPolygon)
+							ItemName valueName = valueData.valueName;
+							if (valueData is ItemValueDataPolygon)
 							{
-								ItemValueDataPolygon val3Poly = val3 as ItemValueDataPolygon;
+								ItemValueDataPolygon polygonData = valueData as ItemValueDataPolygon;
 
-								UserDefinedInternalForcesInputForceValuesPolygonCache cachePartPoly = new UserDefinedInternalForcesInputForceValuesPolygonCache(val3Name, val3.replace);
+								UserDefinedInternalForcesInputForceValuesPolygonCache cachePartPoly = new UserDefinedInternalForcesInputForceValuesPolygonCache(valueName, valueData.replace);
 
 								List<KeyValuePair<double, double>> cachePartPolyValues = new List<KeyValuePair<double, double>>();
-								foreach (var val3Value in val3Poly.values)
+								foreach (var point in polygonData.values)
 								{
-									cachePartPolyValues.Add(new KeyValuePair<double, double>(val3Value.Item1, val3Value.Item2));
+									cachePartPolyValues.Add(new KeyValuePair<double, double>(point.Item1, point.Item2));
 								}
 
 								cachePartPoly.Values = cachePartPolyValues;
 								cachePartLc.AddInputForces(cachePartPoly);
 							}
-							else if (val3 is ItemValueDataParabola)
+							else if (valueData is ItemValueDataParabola)
 							{
-								ItemValueDataParabola val3Para = val3 as ItemValueDataParabola;
+								ItemValueDataParabola parabolaData = valueData as ItemValueDataParabola;
 
 								UserDefinedInternalForcesInputForceValuesParabolaCache cachePartPara = new UserDefinedInternalForcesInputForceValuesParabolaCache(
-									val3Name, val3.replace, val3Para.BeginValue, val3Para.SpanValue, val3Para.EndValue, val3Para.LenghtItem);
+									valueName, valueData.replace, parabolaData.BeginValue, parabolaData.SpanValue, parabolaData.EndValue, parabolaData.LenghtItem);
 								cachePartLc.AddInputForces(cachePartPara);
 							}
 						}
