@@ -56,7 +56,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                     Id = jointComponent.Id,
                     Name = (jointComponent.ParentComponent as IModelItem).Name
                 };
-                bool flag = false;
+                bool stressFromProgram = false;
                 if (MySetup.JointShearStressType == JointShearStressType.CalculateByProgram)
                 {
                     GALVENO.Common.InternalStress internalStressInComponent = aData.ResultInternalForcesProvider.GetInternalStressInComponent(jointComponent.ParentComponent, aData.Actions, GALVENO.Analysis.LoadType.ConcreteResultsInternalForceAndWork, aData.CheckTime);
@@ -64,7 +64,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                     {
                         resULSShearJointOneCombiEC.JointShearStressType = JointShearStressType.CalculateByProgram;
                         resULSShearJointOneCombiEC.vedi = internalStressInComponent.ZX;
-                        flag = true;
+                        stressFromProgram = true;
                     }
                     else
                     {
@@ -75,7 +75,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                 // This branch also runs as a fallback when the program-computed stress was
                 // requested but not available. It then overwrites the result's stress type and
                 // vedi with the residual-capacity path.
-                if (!flag || MySetup.JointShearStressType == JointShearStressType.ByResidualCapacity)
+                if (!stressFromProgram || MySetup.JointShearStressType == JointShearStressType.ByResidualCapacity)
                 {
                     resULSShearJointOneCombiEC.JointShearStressType = JointShearStressType.ByResidualCapacity;
                     IConcreteMemberDataEc2 concreteMemberData = aData.SecTimeInteraction.MemberData as IConcreteMemberDataEc2;
@@ -141,23 +141,23 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                 // Stirrups are treated as perpendicular to the joint.
                 resULSShearJointOneCombiEC.alpha = Conversions.DegreesToRadians(90.0);
                 resULSShearJointOneCombiEC.ni = MySetup.NA_6_2_2_6_CoeffNi(fck_t, MySetup.NA_Alphacc(MyProjectDataConcrete.CodeEN1992_2, fck_t), CalculationType.Undefined, jointComponent.Type);
-                double num = resULSShearJointOneCombiEC.mi * resULSShearJointOneCombiEC.sigman;
+                double vrdc = resULSShearJointOneCombiEC.mi * resULSShearJointOneCombiEC.sigman;
                 // The friction term mi * sigman is always included. Cohesion c * fctd is added
                 // only when sigman is not negative.
                 if (resULSShearJointOneCombiEC.sigman.IsGreaterOrEqual(0.0))
                 {
-                    num += resULSShearJointOneCombiEC.c * resULSShearJointOneCombiEC.fctd;
+                    vrdc += resULSShearJointOneCombiEC.c * resULSShearJointOneCombiEC.fctd;
                 }
-                resULSShearJointOneCombiEC.vrdc = num;
+                resULSShearJointOneCombiEC.vrdc = vrdc;
                 // With alpha fixed at 90 degrees, sin is 1 and cos is about 0, so vrds reduces to
                 // ro * fyd * factor * mi.
-                double num2 = resULSShearJointOneCombiEC.ro * resULSShearJointOneCombiEC.fyd * (MySetup.NA_6_2_5_1_NCI_IncreaseJointResistance() * resULSShearJointOneCombiEC.mi * Math.Sin(resULSShearJointOneCombiEC.alpha) + Math.Cos(resULSShearJointOneCombiEC.alpha));
-                resULSShearJointOneCombiEC.vrds = num2;
-                double value4 = num + num2;
+                double vrds = resULSShearJointOneCombiEC.ro * resULSShearJointOneCombiEC.fyd * (MySetup.NA_6_2_5_1_NCI_IncreaseJointResistance() * resULSShearJointOneCombiEC.mi * Math.Sin(resULSShearJointOneCombiEC.alpha) + Math.Cos(resULSShearJointOneCombiEC.alpha));
+                resULSShearJointOneCombiEC.vrds = vrds;
+                double vrdi = vrdc + vrds;
                 // The sum of cohesion, friction and stirrup resistance is capped at 0.5 * ni *
                 // fcd.
-                value4 = Math.Min(value4, 0.5 * resULSShearJointOneCombiEC.ni * resULSShearJointOneCombiEC.fcd);
-                resULSShearJointOneCombiEC.vrdi = value4;
+                vrdi = Math.Min(vrdi, 0.5 * resULSShearJointOneCombiEC.ni * resULSShearJointOneCombiEC.fcd);
+                resULSShearJointOneCombiEC.vrdi = vrdi;
                 if (!resULSShearJointOneCombiEC.CheckCheckValue())
                 {
                     INonConformity nonConformityIssue2 = MySetup.NonConformity.GetNonConformityIssue(typeof(UlsShearJointFailureEC2).GUID).GetNonConformity();
@@ -195,23 +195,23 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                 ITimeAxis timeAxis = (aData.MemberDataSource as IConcreteMemberData).GetTimeAxis(aData.SecTimeInteraction.DesignMemberTimeAxisIndex);
                 // The count of distinct phases among the lower components selects which stage time
                 // point is used. Two phases pick the third stage point (index 2).
-                int num = aJoint.LowerComponents.Select(new Func<ISectCompModel, int?>(DelegateCache.ShearPredicates.GetPhase)).Distinct().Count();
-                List<ITimePoint> list = (from p in timeAxis.Times
+                int lowerPhaseCount = aJoint.LowerComponents.Select(new Func<ISectCompModel, int?>(DelegateCache.ShearPredicates.GetPhase)).Distinct().Count();
+                List<ITimePoint> timePoints = (from p in timeAxis.Times
                                          orderby p.Time
                                          select p).ToList<ITimePoint>();
-                IEnumerable<ITimePoint> enumerable = list.Where(new Func<ITimePoint, bool>(DelegateCache.ShearPredicates.IsStage));
+                IEnumerable<ITimePoint> stagePoints = timePoints.Where(new Func<ITimePoint, bool>(DelegateCache.ShearPredicates.IsStage));
                 // If there are no more stage points than lower phases, no stage follows the lower
                 // parts and the joint shear force stays 0.
-                if (enumerable.Count<ITimePoint>() > num)
+                if (stagePoints.Count<ITimePoint>() > lowerPhaseCount)
                 {
-                    ITimePoint timePoint = enumerable.ElementAt(num);
+                    ITimePoint timePoint = stagePoints.ElementAt(lowerPhaseCount);
                     if (timePoint != null)
                     {
                         // This takes the time point just before the selected stage in the full
                         // sorted axis. Math.Max keeps the index at 0 when the stage is the first
                         // point.
-                        int num2 = Math.Max(0, list.IndexOf(timePoint) - 1);
-                        ITimePoint timePoint2 = list[num2];
+                        int previousIndex = Math.Max(0, timePoints.IndexOf(timePoint) - 1);
+                        ITimePoint timePoint2 = timePoints[previousIndex];
                         if (timePoint2 != null)
                         {
                             GALVENO.Common.InternalForce ifcSelfWeight = aData.ResultInternalForcesProvider.LoadsInTime(aData.Actions, LoadType.ConstructionGroup1, timePoint2.Time);
@@ -257,14 +257,14 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
         {
             ro_t = 0.0;
             fyd_t = 0.0;
-            List<IStirrupCompModel> list = aData.SecModel.Items.OfType<IStirrupCompModel>().ToList<IStirrupCompModel>();
+            List<IStirrupCompModel> stirrups = aData.SecModel.Items.OfType<IStirrupCompModel>().ToList<IStirrupCompModel>();
             // Sections without stirrups leave ro_t and fyd_t at 0, so vrds becomes 0.
-            if (list == null || list.Count == 0)
+            if (stirrups == null || stirrups.Count == 0)
             {
                 return;
             }
-            double num = 0.0;
-            double num2 = 0.0;
+            double ratioSum = 0.0;
+            double fydWeightedSum = 0.0;
             IntersectionLocator2D intersectionLocator2D = new IntersectionLocator2D();
             foreach (IPolygon2D poly in aJoint.Geometry)
             {
@@ -275,9 +275,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                     Point start = poly[i];
                     Point point = poly[i + 1];
                     Vector vector = point - start;
-                    for (int j = 0; j < list.Count; j++)
+                    for (int j = 0; j < stirrups.Count; j++)
                     {
-                        IStirrupCompModel stirrupCompModel = list[j];
+                        IStirrupCompModel stirrupCompModel = stirrups[j];
                         foreach (IntersectionData intersectionData in intersectionLocator2D.Find(stirrupCompModel.Geometry, ref start, ref vector))
                         {
                             Point intersection = intersectionData.Intersection;
@@ -288,11 +288,11 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
                                 // Each crossing adds the stirrup area times the sine of the
                                 // crossing angle, divided by the spacing. A stirrup crossing two
                                 // segments is counted twice.
-                                double num3 = stirrupCompModel.As * Math.Sin(Conversions.DegreesToRadians(intersectionData.Angle090)) / stirrupCompModel.Distance;
-                                num += num3;
+                                double contribution = stirrupCompModel.As * Math.Sin(Conversions.DegreesToRadians(intersectionData.Angle090)) / stirrupCompModel.Distance;
+                                ratioSum += contribution;
                                 // fyd is accumulated weighted by the contributing area, so the
                                 // later division gives an area-weighted mean.
-                                num2 += num3 * (stirrupCompModel.GeometricalBaseComponent.Material as IMatReinforcementECEN).CalcFyd(MySetup.NA_2_4_2_4_1_gammaS(aData.Actions));
+                                fydWeightedSum += contribution * (stirrupCompModel.GeometricalBaseComponent.Material as IMatReinforcementECEN).CalcFyd(MySetup.NA_2_4_2_4_1_gammaS(aData.Actions));
                             }
                         }
                     }
@@ -301,12 +301,12 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             // A zero-length joint leaves ro_t at 0 instead of dividing by zero.
             if (!aJoint.Length.IsZero(1E-06))
             {
-                ro_t = num / (aJoint.Length * 1.0);
+                ro_t = ratioSum / (aJoint.Length * 1.0);
             }
             // With no stirrup crossings, fyd_t stays 0.
-            if (!num.IsZero(1E-06))
+            if (!ratioSum.IsZero(1E-06))
             {
-                fyd_t = num2 / num;
+                fyd_t = fydWeightedSum / ratioSum;
             }
         }
 
