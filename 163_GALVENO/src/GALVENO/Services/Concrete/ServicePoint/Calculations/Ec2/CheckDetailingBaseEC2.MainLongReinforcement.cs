@@ -66,9 +66,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			// Strands are passed on because the code limit depends on whether tendons of strand
 			// type are present.
 			bool includeStrands = combination.Section.Items.OfType<ITendonComponent>().Any((ITendonComponent m) => m.FunctionType == TendonType.Strand);
-			double? num = MySetup.NA_9_2_1_1_1_MinLongReinfPercBeam(combination.Detailing.fctm, combination.Detailing.fyk, MyProjectDataConcrete.CodeEN1992_2, includeStrands);
+			double? minPercentage = MySetup.NA_9_2_1_1_1_MinLongReinfPercBeam(combination.Detailing.fctm, combination.Detailing.fyk, MyProjectDataConcrete.CodeEN1992_2, includeStrands);
 			// A null limit means the annex gives no rule, so nothing is stored or checked.
-			if (!num.HasValue)
+			if (!minPercentage.HasValue)
 			{
 				return;
 			}
@@ -113,25 +113,25 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			// The area of component 1 is taken on each side of the split, and the larger one is
 			// used. For example, 0.12 above and 0.08 below gives act = 0.12.
 			ZoneSettings settings2 = new ZoneSettings(new IdaComPoint2D(0.0, 1.0), ZoneType.PlasticCentre, zoneSymmCentre.Y, double.PositiveInfinity);
-			double num2 = CssCharsCalculator.GetCssModelCharactZone(combination.Section, 1, settings2, EModulusType.Ecm).A;
+			double act = CssCharsCalculator.GetCssModelCharactZone(combination.Section, 1, settings2, EModulusType.Ecm).A;
 			settings2 = new ZoneSettings(new IdaComPoint2D(0.0, 1.0), ZoneType.PlasticCentre, double.NegativeInfinity, zoneSymmCentre.Y);
-			num2 = Math.Max(CssCharsCalculator.GetCssModelCharactZone(combination.Section, 1, settings2, EModulusType.Ecm).A, num2);
+			act = Math.Max(CssCharsCalculator.GetCssModelCharactZone(combination.Section, 1, settings2, EModulusType.Ecm).A, act);
 			// If both sides are empty, the gross area ac is used, so the ratio below never divides
 			// by zero.
-			if (num2.IsZero(0.000001))
+			if (act.IsZero(0.000001))
 			{
-				num2 = combination.Detailing.ac;
+				act = combination.Detailing.ac;
 			}
-			combination.Detailing.act = num2;
+			combination.Detailing.act = act;
 			// For example, 0.0005 of bar area over act = 0.1 gives a ratio of 0.005.
-			combination.Detailing.MinLongReinfPercentage = area / num2;
-			combination.Detailing.MinLongReinfPercentageCheck = num.Value;
+			combination.Detailing.MinLongReinfPercentage = area / act;
+			combination.Detailing.MinLongReinfPercentageCheck = minPercentage.Value;
 			if (MySetup.AnnexCode == NationalAnnexCode.EN1992_1_2_TR_2007)
 			{
 				// Under this annex, a NaN limit means the minimum comes from the moment capacity
 				// instead, as My / (z * fyk) / act. For example, My = 50, z = 0.4 and fyk = 500
 				// give 0.25, and over act = 0.1 the limit is 2.5.
-				if (double.IsNaN(num.Value))
+				if (double.IsNaN(minPercentage.Value))
 				{
 					IConcreteMemberDataEc2 memberData2 = combination.MyGeomCalcParam.MemberData as IConcreteMemberDataEc2;
 					IHistoryComponentInitial historyAtTime2 = InitialCalculations.GetInitialStateCheckTime(combination.MyGeomCalcParam.ReinfSection, combination.MyGeomCalcParam.InternalForces, combination.InternalForce, combination.MyGeomCalcParam.CheckTime, combination.MyGeomCalcParam.ResultProvider, combination.MyGeomCalcParam.SectionExtreme);
@@ -146,7 +146,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 					if (resOneCombi.Fu != null)
 					{
 						double val = resOneCombi.Fu.My / (combination.Detailing.z * combination.Detailing.fyk);
-						combination.Detailing.MinLongReinfPercentageCheck = (val / num2);
+						combination.Detailing.MinLongReinfPercentageCheck = (val / act);
 					}
 				}
 			}
@@ -202,11 +202,11 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			{
 				combination.Detailing.type |= DetailingType.MaxMainLongReinfPercSlab;
 			}
-			double? num = MySetup.NA_9_2_1_1_3_MaxLongReinfPercBeam(MyProjectDataConcrete.CodeEN1992_2);
+			double? maxPercentage = MySetup.NA_9_2_1_1_3_MaxLongReinfPercBeam(MyProjectDataConcrete.CodeEN1992_2);
 			// If the annex gives no limit, the check value keeps whatever it held before.
-			if (num.HasValue)
+			if (maxPercentage.HasValue)
 			{
-				combination.Detailing.MaxLongReinfPercentageCheck = num.Value;
+				combination.Detailing.MaxLongReinfPercentageCheck = maxPercentage.Value;
 			}
 			// All main bars are selected here, without loading settings, unlike the minimum check.
 			BarSettings barSettings = new BarSettings(ReinforcementAttribute.MainLongBar);
@@ -238,12 +238,12 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 				return;
 			}
 			int numBarsAdded = 1;
-			double? num = MySetup.NA_8_2_2_MinLongReinfDist(barDist.Bar.Diameter, CssModelMaterialOperationsEC2.GetMaxStoneDiameter(combination.Section), numBarsAdded);
-			if (!num.HasValue)
+			double? minDistance = MySetup.NA_8_2_2_MinLongReinfDist(barDist.Bar.Diameter, CssModelMaterialOperationsEC2.GetMaxStoneDiameter(combination.Section), numBarsAdded);
+			if (!minDistance.HasValue)
 			{
 				return;
 			}
-			double value = num.Value;
+			double value = minDistance.Value;
 			// The flag and the limit are set before the distance test, so the limit is shown even
 			// when no distance is found.
 			if ((combination.Detailing.type & DetailingType.MinMainLongReinfDistSlab) == DetailingType.None)
@@ -288,8 +288,8 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			}
 			// The depth is measured along the y direction.
 			IdaComPoint2D zoneSymmCentre = new IdaComPoint2D(0.0, 1.0);
-			double? num = MySetup.NA_9_3_1_1_3_MaxMainReinfDistSlab(CssModelOperations.GetCssDepth(combination.Section, zoneSymmCentre), MyProjectDataConcrete.CodeEN1992_2);
-			if (!num.HasValue)
+			double? maxDistance = MySetup.NA_9_3_1_1_3_MaxMainReinfDistSlab(CssModelOperations.GetCssDepth(combination.Section, zoneSymmCentre), MyProjectDataConcrete.CodeEN1992_2);
+			if (!maxDistance.HasValue)
 			{
 				return;
 			}
@@ -297,7 +297,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
 			{
 				combination.Detailing.type |= DetailingType.MaxMainLongReinfDistSlab;
 			}
-			combination.Detailing.MaxLongReinfDistanceCheck = num.Value;
+			combination.Detailing.MaxLongReinfDistanceCheck = maxDistance.Value;
 			BarDistances barDist;
 			BarDistances barDistances;
 			// The maximum spacing comes from the second out value. The first one serves the
