@@ -264,15 +264,15 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             {
                 if (Double.IsNaN(longRatio.Value))
                 {
-                    double with = (parameters.Material.StressStrainDiagram.Material as IMatConcreteECEN).Fctm_t(parameters.Material.Time, MySetup.NA_3_1_2_6_NCI_HighStrengthConcrete());
-                    CSSCharsSettings eepName = new CSSCharsSettings();
-                    double iy = CssCharsCalculator.GetCssModelCharact(parameters.Section, eepName).Iy;
+                    double fctm = (parameters.Material.StressStrainDiagram.Material as IMatConcreteECEN).Fctm_t(parameters.Material.Time, MySetup.NA_3_1_2_6_NCI_HighStrengthConcrete());
+                    CSSCharsSettings cssSettings = new CSSCharsSettings();
+                    double iy = CssCharsCalculator.GetCssModelCharact(parameters.Section, cssSettings).Iy;
                     double zMax = parameters.Input.ReinfSection.CrossSection.Bounds.Top;
                     // Required steel force follows from the cracking moment fctm(t)·Iy/zMax
                     // divided by lever arm z times fyk; dividing by the tension-zone area turns it
                     // into a ratio.
-                    double num = Math.Abs((with * iy / zMax) / (parameters.Detailing.z * parameters.Detailing.fyk));
-                    parameters.Detailing.MinLongReinfPercentageCheck = num / actCSSArea;
+                    double requiredArea = Math.Abs((fctm * iy / zMax) / (parameters.Detailing.z * parameters.Detailing.fyk));
+                    parameters.Detailing.MinLongReinfPercentageCheck = requiredArea / actCSSArea;
                 }
             }
             // The SK annex runs its own additional evaluation, after the CZ adjustments and before
