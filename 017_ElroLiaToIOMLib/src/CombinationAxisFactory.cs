@@ -44,51 +44,51 @@ namespace ElroLiaToIOMLib
         /// </summary>
         private unsafe string GetCombinationName(_bstr_t* name, int uid, ECombinationType avmCombinationType)
         {
-            string text = null;
+            string nameResult = null;
             if (*name->GetBSTR() != null) {
-                text = new string(*name->GetBSTR());
+                nameResult = new string(*name->GetBSTR());
                 // A string made only of a terminating null is treated as present but unnamed, so
                 // it falls back to the CB form instead of the CO form.
-                if (text.Length == 1 && text[0] == '\0') {
-                    text = string.Format("CB{0}", uid);
+                if (nameResult.Length == 1 && nameResult[0] == '\0') {
+                    nameResult = string.Format("CB{0}", uid);
                 }
             }
-            if (string.IsNullOrWhiteSpace(text)) {
-                string arg;
+            if (string.IsNullOrWhiteSpace(nameResult)) {
+                string type;
                 switch (avmCombinationType) {
                 case ECombinationType.CT_SLS_CHARACTERISTIC:
-                    arg = "/SLS char";
+                    type = "/SLS char";
                     break;
                 case ECombinationType.CT_SLS_FREQUENT:
-                    arg = "/SLS freq";
+                    type = "/SLS freq";
                     break;
                 case ECombinationType.CT_SLS_QUASIPERMANENT:
-                    arg = "/SLS quasi";
+                    type = "/SLS quasi";
                     break;
                 case ECombinationType.CT_ULS:
-                    arg = "/ULS";
+                    type = "/ULS";
                     break;
                 case ECombinationType.CT_ULS_SEISMIC:
-                    arg = "/ULS seism";
+                    type = "/ULS seism";
                     break;
                 case ECombinationType.CT_ULS_ACCIDENTAL:
-                    arg = "/ULS acc";
+                    type = "/ULS acc";
                     break;
                 // The combined ULS type and any unlisted type share the plain ULS suffix, so names
                 // alone cannot tell them apart.
                 case ECombinationType.CT_ULS_ALL:
-                    arg = "/ULS";
+                    type = "/ULS";
                     break;
                 default:
-                    arg = "/ULS";
+                    type = "/ULS";
                     break;
                 }
-                text = string.Format("CO{0} {1}", uid, arg);
+                nameResult = string.Format("CO{0} {1}", uid, type);
             }
             // Keeps this instance reachable until the native-pointer work above is finished, so a
             // finalizer cannot release the COM resources mid-call.
             GC.KeepAlive(this);
-            return text;
+            return nameResult;
         }
 
         /// <summary>

@@ -31,28 +31,28 @@ namespace ElroLiaToIOMLib
         /// </summary>
         public unsafe LoadCase CreateNEL(char* lcNameBstr, int nuid, int luid)
         {
-            int num = 0;
+            int id = 0;
             LoadCase loadCase = new LoadCase();
             if (nuid > 0) {
                 // The "NC/" and "NL/" prefixes keep the two uid spaces apart in the conversion
                 // table, so NC/3 and NL/3 can map to different ids.
-                string arg = "NC/" + nuid;
-                num = nuid;
+                string caseName = "NC/" + nuid;
+                id = nuid;
                 ConversionTable conversion = m_ConversionTable;
                 if (conversion != null) {
                     // Without a conversion table, the raw native uid is used as the id.
-                    num = conversion.TableLoadCases.MapId(arg);
+                    id = conversion.TableLoadCases.MapId(caseName);
                 }
             }
             if (luid > 0) {
-                string arg2 = "NL/" + luid;
-                num = luid;
-                ConversionTable conversion2 = m_ConversionTable;
-                if (conversion2 != null) {
-                    num = conversion2.TableLoadCases.MapId(arg2);
+                string caseName = "NL/" + luid;
+                id = luid;
+                ConversionTable conversion = m_ConversionTable;
+                if (conversion != null) {
+                    id = conversion.TableLoadCases.MapId(caseName);
                 }
             }
-            loadCase.Id = num;
+            loadCase.Id = id;
             loadCase.LoadType = LoadCaseType.Nonlinear;
             // A null name pointer leaves Name unset instead of producing "-Nonlinear" alone.
             if (!(lcNameBstr == null)) {
