@@ -67,10 +67,10 @@ using GALVENO.BasicTypes;
       if (this.pointMatrix == null)
         return this.GetPointId(x, y);
 
-      int index = (int)Helper.round(this.scaleFactor * (x - this.deltaX));
-      int index2 = (int)Helper.round(this.scaleFactor * (y - this.deltaY));
+      int xIndex = (int)Helper.round(this.scaleFactor * (x - this.deltaX));
+      int yIndex = (int)Helper.round(this.scaleFactor * (y - this.deltaY));
 
-      int inx = index >= 0 && index2 >= 0 && index < this.pointMatrix.GetLength(0) && index2 < this.pointMatrix.GetLength(1) ? this.pointMatrix[index, index2] : 0;
+      int inx = xIndex >= 0 && yIndex >= 0 && xIndex < this.pointMatrix.GetLength(0) && yIndex < this.pointMatrix.GetLength(1) ? this.pointMatrix[xIndex, yIndex] : 0;
       // Stored values are index plus zeroIndexGuard, so 0 means an empty cell and the guard is
       // subtracted back.
       if (inx > 0)
@@ -229,10 +229,10 @@ using GALVENO.BasicTypes;
       {
         IPoint3D p = points[i];
 
-        int index = (int)Helper.round(this.scaleFactor * (p.X - this.deltaX));
-        int index2 = (int)Helper.round(this.scaleFactor * (p.Y - this.deltaY));
+        int xIndex = (int)Helper.round(this.scaleFactor * (p.X - this.deltaX));
+        int yIndex = (int)Helper.round(this.scaleFactor * (p.Y - this.deltaY));
 
-        this.pointMatrix[index, index2] = this.zeroIndexGuard + i;
+        this.pointMatrix[xIndex, yIndex] = this.zeroIndexGuard + i;
       }
     }
 
