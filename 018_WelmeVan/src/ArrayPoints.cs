@@ -272,8 +272,7 @@ using GALVENO.BasicTypes;
 
     private int Convert2PointMatrixIndex(double pos, double delta)
     {
-      int inx = (int)Helper.round(this.scaleFactor * (pos - delta));
-      return inx;
+      return (int)Helper.round(this.scaleFactor * (pos - delta));
     }
 
     /// <summary>

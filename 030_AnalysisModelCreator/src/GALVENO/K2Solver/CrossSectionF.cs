@@ -53,16 +53,14 @@ namespace GALVENO.K2Solver
 				}
 			}
 
-			CrossSectionFStatus status = GetStatus(test);
-			return status;
+			return GetStatus(test);
 		}
 
 		private static CrossSectionFStatus GetStatus(int test)
 		{
 			// Enum.ToObject does not reject codes with no named member; such a status passes
 			// through as a bare number.
-			var status = (CrossSectionFStatus)Enum.ToObject(typeof(CrossSectionFStatus), test);
-			return status;
+			return (CrossSectionFStatus)Enum.ToObject(typeof(CrossSectionFStatus), test);
 		}
 	}
 }
