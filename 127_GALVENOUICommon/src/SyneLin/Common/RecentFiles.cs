@@ -73,12 +73,12 @@ namespace SyneLin.Common
                 throw new ArgumentException();
             }
 
-            int num = int.Parse(myStream.ReadLine());
+            int count = int.Parse(myStream.ReadLine());
             // A zero or negative count gives an empty list and stops reading, so nothing after the
             // count line is consumed.
-            if (num > 0)
+            if (count > 0)
             {
-                Files = new List<RecentFileRecord>(num);
+                Files = new List<RecentFileRecord>(count);
             }
             else
             {
@@ -86,7 +86,7 @@ namespace SyneLin.Common
                 return;
             }
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 string type = myStream.ReadLine();
                 string fileName = myStream.ReadLine();
