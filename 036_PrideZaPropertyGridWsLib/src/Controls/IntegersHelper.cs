@@ -50,24 +50,23 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 			{
 				string[] array = value.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				List<Interval> list = new List<Interval>(array.Length);
-				string[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < array.Length; i++)
 				{
-					int num = array2[i].IndexOf('-');
+					int num = array[i].IndexOf('-');
 					if (num >= 0)
 					{
 						int from = 0;
-						int to = int.Parse(array2[i].Substring(num + 1));
+						int to = int.Parse(array[i].Substring(num + 1));
 						// A dash in the first position has no lower bound and starts at zero, so
 						// "-4" yields 0 to 4, not minus four.
 						if (num > 0)
 						{
-							from = int.Parse(array2[i].Substring(0, num));
+							from = int.Parse(array[i].Substring(0, num));
 						}
 						list.Add(new Interval(from, to));
 						continue;
 					}
-					int value2 = int.Parse(array2[i]);
+					int value2 = int.Parse(array[i]);
 					list.Add(new Interval(value2, value2));
 				}
 				enumerable = list.SelectMany((Interval i) => i.ToArray());

@@ -33,14 +33,12 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 			char[] valuesSeparators = SeparatorsHelper.GetValuesSeparators();
 			string[] array = value.Split(groupsSeparators, StringSplitOptions.RemoveEmptyEntries);
 			NumberGroups numberGroups = new NumberGroups();
-			string[] array2 = array;
-			foreach (string text in array2)
+			foreach (string text in array)
 			{
 				string[] array3 = text.Split(valuesSeparators, StringSplitOptions.RemoveEmptyEntries);
 				List<ValueCount> list = new List<ValueCount>(array3.Length);
 				numberGroups.Add(list);
-				string[] array4 = array3;
-				foreach (string text2 in array4)
+				foreach (string text2 in array3)
 				{
 					ValueCount valueCount = new ValueCount();
 					list.Add(valueCount);
