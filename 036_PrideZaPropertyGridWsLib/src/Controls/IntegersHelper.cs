@@ -35,8 +35,8 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 			public IEnumerable<int> ToArray()
 			{
 				// Inclusive count: From 3, To 6 gives 6 - 3 + 1 = 4 values.
-				int num = To - From + 1;
-				return Enumerable.Range(From, num);
+				int count = To - From + 1;
+				return Enumerable.Range(From, count);
 			}
 		}
 
@@ -48,33 +48,33 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 			// token must be a plain integer.
 			if (value.Contains('-'))
 			{
-				string[] array = value.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				List<Interval> list = new List<Interval>(array.Length);
-				for (int i = 0; i < array.Length; i++)
+				string[] tokens = value.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				List<Interval> intervals = new List<Interval>(tokens.Length);
+				for (int i = 0; i < tokens.Length; i++)
 				{
-					int num = array[i].IndexOf('-');
-					if (num >= 0)
+					int dashIndex = tokens[i].IndexOf('-');
+					if (dashIndex >= 0)
 					{
 						int from = 0;
-						int to = int.Parse(array[i].Substring(num + 1));
+						int to = int.Parse(tokens[i].Substring(dashIndex + 1));
 						// A dash in the first position has no lower bound and starts at zero, so
 						// "-4" yields 0 to 4, not minus four.
-						if (num > 0)
+						if (dashIndex > 0)
 						{
-							from = int.Parse(array[i].Substring(0, num));
+							from = int.Parse(tokens[i].Substring(0, dashIndex));
 						}
-						list.Add(new Interval(from, to));
+						intervals.Add(new Interval(from, to));
 						continue;
 					}
-					int value2 = int.Parse(array[i]);
-					list.Add(new Interval(value2, value2));
+					int number = int.Parse(tokens[i]);
+					intervals.Add(new Interval(number, number));
 				}
-				enumerable = list.SelectMany((Interval i) => i.ToArray());
+				enumerable = intervals.SelectMany((Interval i) => i.ToArray());
 			}
 			else
 			{
-				string[] array3 = value.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				enumerable = array3.Select((string s) => int.Parse(s));
+				string[] tokens = value.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				enumerable = tokens.Select((string s) => int.Parse(s));
 			}
 			return new Integers(enumerable);
 		}

@@ -31,30 +31,30 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 		{
 			char[] groupsSeparators = SeparatorsHelper.GetGroupsSeparators();
 			char[] valuesSeparators = SeparatorsHelper.GetValuesSeparators();
-			string[] array = value.Split(groupsSeparators, StringSplitOptions.RemoveEmptyEntries);
+			string[] groupTexts = value.Split(groupsSeparators, StringSplitOptions.RemoveEmptyEntries);
 			NumberGroups numberGroups = new NumberGroups();
-			foreach (string text in array)
+			foreach (string groupText in groupTexts)
 			{
-				string[] array3 = text.Split(valuesSeparators, StringSplitOptions.RemoveEmptyEntries);
-				List<ValueCount> list = new List<ValueCount>(array3.Length);
-				numberGroups.Add(list);
-				foreach (string text2 in array3)
+				string[] valueTexts = groupText.Split(valuesSeparators, StringSplitOptions.RemoveEmptyEntries);
+				List<ValueCount> group = new List<ValueCount>(valueTexts.Length);
+				numberGroups.Add(group);
+				foreach (string valueText in valueTexts)
 				{
 					ValueCount valueCount = new ValueCount();
-					list.Add(valueCount);
+					group.Add(valueCount);
 					// Only the parts before and after the first '*' are used; any further '*'
 					// parts are ignored.
-					if (text2.Contains("*"))
+					if (valueText.Contains("*"))
 					{
-						string[] array5 = text2.Split('*');
-						valueCount.Value = (double)converter.ConvertBack(array5[0], typeof(double), converterParameter, culture);
-						valueCount.Count = int.Parse(array5[1]);
+						string[] parts = valueText.Split('*');
+						valueCount.Value = (double)converter.ConvertBack(parts[0], typeof(double), converterParameter, culture);
+						valueCount.Count = int.Parse(parts[1]);
 					}
 					else
 					{
 						// A value with no '*' counts once.
 						valueCount.Count = 1;
-						valueCount.Value = (double)converter.ConvertBack(text2, typeof(double), converterParameter, culture);
+						valueCount.Value = (double)converter.ConvertBack(valueText, typeof(double), converterParameter, culture);
 					}
 				}
 			}

@@ -13,21 +13,21 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 	{
 		public static Point3D FromString(string value, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
 		{
-			string[] array = value.Split(new char[1] { valueSeparator }, StringSplitOptions.RemoveEmptyEntries);
+			string[] parts = value.Split(new char[1] { valueSeparator }, StringSplitOptions.RemoveEmptyEntries);
 			// Reading passes the converterParameter and culture arguments on,
 			// as writing does.
-			double x = (double)converter.ConvertBack(array[0], typeof(double), converterParameter, culture);
+			double x = (double)converter.ConvertBack(parts[0], typeof(double), converterParameter, culture);
 			// Missing Y and Z default to zero, so "4" reads as (4, 0, 0); empty text leaves no
 			// first part to read.
 			double y = 0.0;
-			if (array.Length >= 2)
+			if (parts.Length >= 2)
 			{
-				y = (double)converter.ConvertBack(array[1], typeof(double), converterParameter, culture);
+				y = (double)converter.ConvertBack(parts[1], typeof(double), converterParameter, culture);
 			}
 			double z = 0.0;
-			if (array.Length >= 3)
+			if (parts.Length >= 3)
 			{
-				z = (double)converter.ConvertBack(array[2], typeof(double), converterParameter, culture);
+				z = (double)converter.ConvertBack(parts[2], typeof(double), converterParameter, culture);
 			}
 			return new Point3D
 			{
@@ -39,10 +39,10 @@ namespace PrideZa.PropertyGrid.WsLib.Controls
 
 		public static string ToMyString(this Point3D point, char valueSeparator, IValueConverter converter, string converterParameter = "default", CultureInfo? culture = null)
 		{
-			object obj = converter.Convert(point.X, typeof(string), converterParameter, culture);
-			object obj2 = converter.Convert(point.Y, typeof(string), converterParameter, culture);
-			object obj3 = converter.Convert(point.Z, typeof(string), converterParameter, culture);
-			return $"{obj}{valueSeparator}{obj2}{valueSeparator}{obj3}";
+			object x = converter.Convert(point.X, typeof(string), converterParameter, culture);
+			object y = converter.Convert(point.Y, typeof(string), converterParameter, culture);
+			object z = converter.Convert(point.Z, typeof(string), converterParameter, culture);
+			return $"{x}{valueSeparator}{y}{valueSeparator}{z}";
 		}
 	}
 }
