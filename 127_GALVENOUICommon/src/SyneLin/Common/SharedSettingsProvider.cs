@@ -492,7 +492,7 @@ namespace SyneLin.Common
 				{
                     this.ideaLogger.LogDebug("Creation of directory failed with error ", ex);
 
-					// BUG 30796 It can happen that a file with the same name as the application exists in the
+					// It can happen that a file with the same name as the application exists in the
 					// C:\Users\<username>\AppData\Local\SYNELIN directory. The corresponding settings directory then
 					// cannot be created because a file with the same name exists. The solution is to delete that file.
 
