@@ -487,27 +487,27 @@ namespace PropertyGrid.Models
                     {
                         if (v.ValidationClass is NumericAttributeLimitsValidator n)
                         {
-                            string text = string.Empty;
-                            string value1 = string.Empty;
+                            string comparison = string.Empty;
+                            string limit = string.Empty;
                             // If both limits fail, the max message overwrites the min message.
                             // This path needs XAMLValueConverter to be set, because the limits are
                             // shown in display units.
                             if (!n.ValidateMinValue(parsed))
                             {
-                                value1 = (string)XAMLValueConverter.Convert(v.MinValue, typeof(string), string.Empty, CultureInfo.InvariantCulture);
-                                text = " value must be greater than ";
+                                limit = (string)XAMLValueConverter.Convert(v.MinValue, typeof(string), string.Empty, CultureInfo.InvariantCulture);
+                                comparison = " value must be greater than ";
                             }
                             if (!n.ValidateMaxValue(parsed))
                             {
-                                value1 = (string)XAMLValueConverter.Convert(v.MaxValue, typeof(string), string.Empty, CultureInfo.InvariantCulture);
-                                text = " value must be lower than ";
+                                limit = (string)XAMLValueConverter.Convert(v.MaxValue, typeof(string), string.Empty, CultureInfo.InvariantCulture);
+                                comparison = " value must be lower than ";
                             }
 
-                            var value2 = (string)XAMLValueConverter.Convert(v.MaxValue, typeof(double), "signOnly", null);
+                            var unitSign = (string)XAMLValueConverter.Convert(v.MaxValue, typeof(double), "signOnly", null);
 
                             // Format arguments: {0} label, {1} "greater/lower than" text, {2}
                             // converted limit, {3} the converter's "signOnly" output for MaxValue.
-                            errMessage = string.Format(v.ErrorMessage, Label, text, value1, value2);
+                            errMessage = string.Format(v.ErrorMessage, Label, comparison, limit, unitSign);
                             return false;
                         }
                         else
