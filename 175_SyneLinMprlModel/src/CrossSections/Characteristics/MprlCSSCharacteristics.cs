@@ -96,8 +96,8 @@ namespace SyneLin.MprlModel.CrossSections.Characteristics
             {
                 // Principal moment: (Iy+Iz)/2 + sqrt((Iy-Iz)^2 + 4*Iyz^2)/2. For example, Iy = 4,
                 // Iz = 2, Iyz = 0 gives I1 = 3 + 1 = 4.
-                var num1 = Iy - Iz;
-                return ((Iy + Iz) / 2 + 0.5 * Math.Sqrt(num1 * num1 + 4 * Iyz * Iyz));
+                var diff = Iy - Iz;
+                return ((Iy + Iz) / 2 + 0.5 * Math.Sqrt(diff * diff + 4 * Iyz * Iyz));
             }
         }
 
@@ -108,8 +108,8 @@ namespace SyneLin.MprlModel.CrossSections.Characteristics
             {
                 // The minor principal moment uses the same root with a minus sign. The example Iy
                 // = 4, Iz = 2, Iyz = 0 gives I2 = 3 - 1 = 2.
-                var num1 = Iy - Iz;
-                return ((Iy + Iz) / 2 - 0.5 * Math.Sqrt(num1 * num1 + 4 * Iyz * Iyz));
+                var diff = Iy - Iz;
+                return ((Iy + Iz) / 2 - 0.5 * Math.Sqrt(diff * diff + 4 * Iyz * Iyz));
             }
         }
 
