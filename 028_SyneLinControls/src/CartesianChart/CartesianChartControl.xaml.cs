@@ -186,13 +186,13 @@ namespace SyneLin.Controls.CartesianChart
             }
             // The converter is found by name in the CI.Common assembly; an unknown name gives null
             // and raw values rather than an error.
-            Type converter2 = System.Type.GetType("CI.Common.UnitConverters." + axis.Style.UnitConverter + ", CI.Common");
-            if (converter2 == null)
+            Type converterType = System.Type.GetType("CI.Common.UnitConverters." + axis.Style.UnitConverter + ", CI.Common");
+            if (converterType == null)
                 return null;
 
             // A type that is not an IValueConverter, or cannot be built without arguments, yields
             // null or an exception here.
-            return Activator.CreateInstance(converter2) as IValueConverter;
+            return Activator.CreateInstance(converterType) as IValueConverter;
         }
 
         private void SaveInDxf()
