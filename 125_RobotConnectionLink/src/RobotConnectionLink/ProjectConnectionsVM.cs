@@ -67,26 +67,26 @@ namespace RobotConnectionLink
 			}
 			RobotSelection robotSelection = i_app.Project.Structure.Selections.Get(IRobotObjectType.I_OT_OBJECT);
 			robotSelection.Clear();
-			string text = "";
+			string idList = "";
 			for (int i = 0; i < conn.Members.Count; i++)
 			{
-				text = string.Concat(text, conn.Members[i].Id, " ");
+				idList = string.Concat(idList, conn.Members[i].Id, " ");
 				// FindWithId maps the member Id to the bar number that AddOne expects.
-				int num = i_app.Project.Structure.Bars.FindWithId(conn.Members[i].Id);
-				robotSelection.AddOne(num);
+				int barNumber = i_app.Project.Structure.Bars.FindWithId(conn.Members[i].Id);
+				robotSelection.AddOne(barNumber);
 			}
 			// Beam projects have no nodes to show, so the node selection is left unchanged for
 			// them.
 			if (base.IdeaProjExt.ToLower() != "ideabeam")
 			{
-				text = "";
+				idList = "";
 				RobotSelection robotSelection2 = i_app.Project.Structure.Selections.Get(IRobotObjectType.I_OT_NODE);
 				robotSelection2.Clear();
 				for (int j = 0; j < conn.Nodes.Count; j++)
 				{
-					text = string.Concat(text, conn.Nodes[j].Id, " ");
-					int num2 = i_app.Project.Structure.Nodes.FindWithId(conn.Nodes[j].Id);
-					robotSelection2.AddOne(num2);
+					idList = string.Concat(idList, conn.Nodes[j].Id, " ");
+					int nodeNumber = i_app.Project.Structure.Nodes.FindWithId(conn.Nodes[j].Id);
+					robotSelection2.AddOne(nodeNumber);
 				}
 			}
 			// The refresh and the switch back to interactive mode make the new selection visible

@@ -144,8 +144,8 @@ namespace RobotConnectionLink
 			Importer.RobotProject = Importer.Robot.robApp.Project;
 			if (selectedItem == null)
 			{
-				RobotSelection obj = Importer.RobotProject.Structure.Selections.Get(IRobotObjectType.I_OT_BAR);
-				IRobotCollection robotCollection = Importer.RobotProject.Structure.Bars.GetMany(obj);
+				RobotSelection barSelection = Importer.RobotProject.Structure.Selections.Get(IRobotObjectType.I_OT_BAR);
+				IRobotCollection robotCollection = Importer.RobotProject.Structure.Bars.GetMany(barSelection);
 				memberSelection.Clear();
 				nodeSelection.Clear();
 				for (int i = 1; i <= robotCollection.Count; i++)
@@ -183,7 +183,7 @@ namespace RobotConnectionLink
 			Importer.RobotProject = Importer.Robot.robApp.Project;
 			string directoryName = Path.GetDirectoryName(Importer.RobotProject.FileName);
 			char[] trimChars = new char[3] { ',', '.', ' ' };
-			string text = Path.GetFileNameWithoutExtension(Importer.RobotProject.FileName).TrimEnd(trimChars);
+			string modelName = Path.GetFileNameWithoutExtension(Importer.RobotProject.FileName).TrimEnd(trimChars);
 			// Only one WPF Application may exist per AppDomain, so one is created only when none
 			// is running.
 			if (Application.Current == null)
@@ -193,7 +193,7 @@ namespace RobotConnectionLink
 			ideaLogger.LogInformation("Before IdeaWindowTools.ReadIdeaResources");
 			IdeaWindowTools.ReadIdeaResources(true);
 			ideaLogger.LogInformation("Before IdeaWindowTools.ReadIdeaResources");
-			ProjectConnectionsVM vm = new ProjectConnectionsVM(this, text, extension, iapp, directoryName);
+			ProjectConnectionsVM vm = new ProjectConnectionsVM(this, modelName, extension, iapp, directoryName);
 			vm.InitAsync();
 			IdeaConController wizardController = new IdeaConController(vm);
 			IntPtr ownerHandle = IntPtr.Zero;
@@ -229,15 +229,15 @@ namespace RobotConnectionLink
 			{
 				char[] trimChars = new char[3] { ',', '.', ' ' };
 				string directoryName = Path.GetDirectoryName(Importer.RobotProject.FileName);
-				string text = Path.GetFileNameWithoutExtension(Importer.RobotProject.FileName).TrimEnd(trimChars);
-				RobotOM.RobotSelection obj = Importer.RobotProject.Structure.Selections.Get(IRobotObjectType.I_OT_BAR);
-				IRobotCollection robotCollection = Importer.RobotProject.Structure.Bars.GetMany(obj);
+				string modelName = Path.GetFileNameWithoutExtension(Importer.RobotProject.FileName).TrimEnd(trimChars);
+				RobotOM.RobotSelection barSelection = Importer.RobotProject.Structure.Selections.Get(IRobotObjectType.I_OT_BAR);
+				IRobotCollection robotCollection = Importer.RobotProject.Structure.Bars.GetMany(barSelection);
 				// The output name uses the first bar of the host's current selection, or the first
 				// of memberSelection when that is empty. For example, project "frame" with bar 12 gives
 				// "frame[Beam12].IdeaBeam".
 				RobotOM.IRobotBar iRobotBar = (RobotOM.IRobotBar)robotCollection.Get(1);
 				BeamLink beamLink = new BeamLink();
-				string beamLinkModelName = Path.Combine(directoryName, text + "[Beam" + (iRobotBar != null ? iRobotBar.Number : memberSelection[0]) + "].IdeaBeam");
+				string beamLinkModelName = Path.Combine(directoryName, modelName + "[Beam" + (iRobotBar != null ? iRobotBar.Number : memberSelection[0]) + "].IdeaBeam");
 				IdeaBeamImportSettings ideaBeamImportSettings = new IdeaBeamImportSettings();
 				ideaBeamImportSettings.CanChangeDesignCodeInWizard = false;
 				// Codes 0 to 5 map to a design code name. Any other value leaves the settings'
@@ -363,9 +363,9 @@ namespace RobotConnectionLink
 		{
 			try
 			{
-				string text = sourceProjectPath + "\\" + projectName + ".xml";
+				string xmlPath = sourceProjectPath + "\\" + projectName + ".xml";
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(SyneLin.OpenModel.OpenModel));
-				FileStream stream = new FileStream(text, FileMode.Create);
+				FileStream stream = new FileStream(xmlPath, FileMode.Create);
 				XmlTextWriter xmlTextWriter = new XmlTextWriter(stream, Encoding.Unicode);
 				xmlTextWriter.Formatting = System.Xml.Formatting.Indented;
 				xmlSerializer.Serialize(xmlTextWriter, openStructModel);
@@ -374,7 +374,7 @@ namespace RobotConnectionLink
 				if (openStructModelR != null)
 				{
 					XmlSerializer xmlSerializer2 = new XmlSerializer(typeof(OpenModelResult));
-					FileStream stream2 = new FileStream(text + "R", FileMode.Create);
+					FileStream stream2 = new FileStream(xmlPath + "R", FileMode.Create);
 					XmlTextWriter xmlTextWriter2 = new XmlTextWriter(stream2, Encoding.Unicode);
 					xmlTextWriter2.Formatting = System.Xml.Formatting.Indented;
 					xmlSerializer2.Serialize(xmlTextWriter2, openStructModelR);
@@ -384,7 +384,7 @@ namespace RobotConnectionLink
 				if (openMessages != null)
 				{
 					XmlSerializer xmlSerializer3 = new XmlSerializer(typeof(OpenMessages));
-					FileStream stream3 = new FileStream(text + "E", FileMode.Create);
+					FileStream stream3 = new FileStream(xmlPath + "E", FileMode.Create);
 					XmlTextWriter xmlTextWriter3 = new XmlTextWriter(stream3, Encoding.Unicode);
 					xmlTextWriter3.Formatting = System.Xml.Formatting.Indented;
 					xmlSerializer3.Serialize(xmlTextWriter3, openMessages);
