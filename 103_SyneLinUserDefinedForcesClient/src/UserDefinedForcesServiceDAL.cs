@@ -31,13 +31,13 @@ namespace SyneLin.UserDefinedForces.Client
 			// A null reply counts as failure and keeps any previously loaded data.
 			myService.DoWithResolvedInterface<IUserDefinedForcesService, UserDefinedForcesData>(i => i.OpenData(), (ret) =>
 			{
-				bool b = ret != null;
-				if (b)
+				bool loaded = ret != null;
+				if (loaded)
 				{
 					MyUserDefinedForcesData = ret;
 				}
 
-				callback?.Invoke(b);
+				callback?.Invoke(loaded);
 			});
 		}
 

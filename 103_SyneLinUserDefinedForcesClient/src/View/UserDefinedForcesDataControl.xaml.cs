@@ -169,15 +169,15 @@ public partial class UserDefinedForcesDataControl : UserControl
         // Adding rows can move ActualId; it is saved here and restored afterwards.
         int actualId = mainVM.LoadCases.ActualItem.InternalForces.ActualId;
         // IndexOf gives -1 when nothing is selected, so the paste counts from the top.
-        int num = mainVM.LoadCases.ActualItem.InternalForces.List.IndexOf(selected);
-        List<string[]> list = ClipboardHelper.ParseClipboardData();
+        int startIndex = mainVM.LoadCases.ActualItem.InternalForces.List.IndexOf(selected);
+        List<string[]> clipboardRows = ClipboardHelper.ParseClipboardData();
         // Rows are appended only when the paste runs past the end. With selected index 3, 4 parsed
         // lines and 5 rows, 3 + 4 - 5 = 2 rows are added.
-        int num2 = ((list == null) ? 0 : list.Count);
-        if (num + num2 >= mainVM.LoadCases.ActualItem.InternalForces.List.Count)
+        int pastedRowCount = ((clipboardRows == null) ? 0 : clipboardRows.Count);
+        if (startIndex + pastedRowCount >= mainVM.LoadCases.ActualItem.InternalForces.List.Count)
         {
-            IList<int> list2 = (mainVM.Wrapper as MainWrapper).AddUserDefinedForcesItems(selected?.Wrapper, num + num2 - mainVM.LoadCases.ActualItem.InternalForces.List.Count);
-            pastedAction = list2 != null && list2.Count > 0;
+            IList<int> addedIds = (mainVM.Wrapper as MainWrapper).AddUserDefinedForcesItems(selected?.Wrapper, startIndex + pastedRowCount - mainVM.LoadCases.ActualItem.InternalForces.List.Count);
+            pastedAction = addedIds != null && addedIds.Count > 0;
             mainVM.LoadCases.ActualItem.InternalForces.ActualId = actualId;
         }
     }
@@ -353,21 +353,21 @@ public partial class UserDefinedForcesDataControl : UserControl
 		while (mainVM.LoadCases.ActualItem.InternalForces.List.Any((UserDefinedForcesDataItemVM s) => s.MemberID > actMemberId))
 		{
 			actMemberId = list.Where((UserDefinedForcesDataItem s) => s.MemberID > actMemberId).Min((UserDefinedForcesDataItem m) => m.MemberID);
-			int num = list.Count((UserDefinedForcesDataItem m) => m.MemberID == actMemberId);
-			if (num > 0)
+			int rowCount = list.Count((UserDefinedForcesDataItem m) => m.MemberID == actMemberId);
+			if (rowCount > 0)
 			{
-				double num2 = 0.0;
+				double step = 0.0;
 				// A single row gets X = 0 and no step, which avoids dividing by zero.
-				if (num > 1)
+				if (rowCount > 1)
 				{
 					double memberLength = mainVM.GetMemberLength(actMemberId);
-					num2 = ((mainVM.LoadCases.ActualItem.RelativePositionValue || double.IsNaN(memberLength)) ? (1.0 / (double)(num - 1)) : (memberLength / (double)(num - 1)));
+					step = ((mainVM.LoadCases.ActualItem.RelativePositionValue || double.IsNaN(memberLength)) ? (1.0 / (double)(rowCount - 1)) : (memberLength / (double)(rowCount - 1)));
 				}
-				double num3 = 0.0;
+				double position = 0.0;
 				foreach (UserDefinedForcesDataItem item in list.Where((UserDefinedForcesDataItem m) => m.MemberID == actMemberId))
 				{
-					item.X = num3;
-					num3 += num2;
+					item.X = position;
+					position += step;
 				}
 			}
 		}
