@@ -39,11 +39,11 @@ namespace PrideZa.CSiLink
 			ideaLogger.LogDebug("GetAllMembers");
 			_remoteApp?.SendMessageLocalised(MessageSeverity.Info, LocalisedMessage.GettingMembers, "");
 
-            int num = 0;
-            string[] array = null;
-            _ = _sapModel.FrameObj.GetNameList(ref num, ref array);
+            int count = 0;
+            string[] names = null;
+            _ = _sapModel.FrameObj.GetNameList(ref count, ref names);
 
-			return (array ?? Array.Empty<string>()).Select((string s) =>
+			return (names ?? Array.Empty<string>()).Select((string s) =>
 			{
 				return new StringIdentifier<IIdeaMember1D>(s);
 			});
@@ -55,21 +55,20 @@ namespace PrideZa.CSiLink
 			_remoteApp?.SendMessageLocalised(MessageSeverity.Info, LocalisedMessage.GettingLoadCombination, "");
 
 			List<Identifier<IIdeaCombiInput>> list = new List<Identifier<IIdeaCombiInput>>();
-			int num = 0;
-			string[] array = Array.Empty<string>();
+			int count = 0;
+			string[] names = Array.Empty<string>();
 			// Incompatible combinations are logged and left out, so the result can be shorter than
 			// the name list.
-			_ = _sapModel.RespCombo.GetNameList(ref num, ref array);
-			string[] array2 = array;
-			foreach (string text in array2)
+			_ = _sapModel.RespCombo.GetNameList(ref count, ref names);
+			foreach (string name in names)
 			{
-				if (IsLoadCombinationCompatible(text))
+				if (IsLoadCombinationCompatible(name))
 				{
-					list.Add(new StringIdentifier<IIdeaCombiInput>(text));
+					list.Add(new StringIdentifier<IIdeaCombiInput>(name));
 				}
 				else
 				{
-					ideaLogger.LogInformation("Load combination " + text + " is not imported, because it contains unsupported loads or combinations.");
+					ideaLogger.LogInformation("Load combination " + name + " is not imported, because it contains unsupported loads or combinations.");
 				}
 			}
 
