@@ -62,8 +62,7 @@ namespace PrideZa.AdvanceSteelBIMApiLinkPlugin
 					});
 					Autodesk.AdvanceSteel.CADLink.Database.ObjectId[] modelObjectIds = null;
 					DatabaseManager.GetModelObjectIds(out modelObjectIds);
-					Autodesk.AdvanceSteel.CADLink.Database.ObjectId[] array = modelObjectIds;
-					foreach (Autodesk.AdvanceSteel.CADLink.Database.ObjectId objectId in array)
+					foreach (Autodesk.AdvanceSteel.CADLink.Database.ObjectId objectId in modelObjectIds)
 					{
 						GetASDBEntity(objectId, trans)?.Unhighlight();
 					}
