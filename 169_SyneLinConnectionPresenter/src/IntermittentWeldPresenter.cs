@@ -38,11 +38,11 @@ namespace SyneLin.ConnectionPresenter
 				// A weld without the intermittent flag falls back to its full geometry, giving one
 				// region per segment pair of the continuous weld.
 				IWeldGeometry intermittentSegments = base.Weld.WeldType.HasFlag(WeldTypeCode.WT_INTERMITTENT) ? (base.Weld as IIntermittentWeld).GetIntermittentSegments() : base.Weld.Geometry;
-				int num = intermittentSegments.Line1.Count;
-				List<Region3D> list = new List<Region3D>(num);
+				int segmentCount = intermittentSegments.Line1.Count;
+				List<Region3D> list = new List<Region3D>(segmentCount);
 				// Line1 and Line2 are paired by index, so Line2 must have at least as many
 				// segments as Line1.
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < segmentCount; i++)
 				{
 					ISegment3D iSegment3D = intermittentSegments.Line1[i];
 					ISegment3D iSegment3D2 = intermittentSegments.Line2[i];
@@ -73,8 +73,8 @@ namespace SyneLin.ConnectionPresenter
 				{
 					// Like the lazy regions, a plain weld falls back to its full geometry.
 					IWeldGeometry intermittentSegments = base.Weld.WeldType.HasFlag(WeldTypeCode.WT_INTERMITTENT) ? (base.Weld as IIntermittentWeld).GetIntermittentSegments() : base.Weld.Geometry;
-					int num = intermittentSegments.Line1.Count;
-					for (int i = 0; i < num; i++)
+					int segmentCount = intermittentSegments.Line1.Count;
+					for (int i = 0; i < segmentCount; i++)
 					{
 						// Each segment pair is drawn from a clone that carries only that pair, so
 						// the solid builder sees a short weld each time.
@@ -152,29 +152,29 @@ namespace SyneLin.ConnectionPresenter
 			{
 				return null;
 			}
-			List<IPoint3D> list = new List<IPoint3D>();
-			list.AddRange(points);
-			list.AddRange(points2);
-			List<IIndexTriangle> list2 = new List<IIndexTriangle>();
+			List<IPoint3D> vertices = new List<IPoint3D>();
+			vertices.AddRange(points);
+			vertices.AddRange(points2);
+			List<IIndexTriangle> triangles = new List<IIndexTriangle>();
 			// The triangle indices assume five points on each side: 0-4 from the first list and
 			// 5-9 from the second.
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 3, 4));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 2, 3));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 1, 2));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(1, 6, 2));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(2, 6, 7));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(3, 2, 7));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(3, 7, 8));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(4, 3, 8));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(4, 8, 9));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 4, 9));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 9, 5));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(1, 0, 5));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(1, 5, 6));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(5, 7, 6));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(5, 8, 7));
-			list2.Add(GraphlorlaNexFactory.CreateIndexTriangle(5, 9, 8));
-			return GraphlorlaNexFactory.SolidFromTriangles(list, list2);
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 3, 4));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 2, 3));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 1, 2));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(1, 6, 2));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(2, 6, 7));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(3, 2, 7));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(3, 7, 8));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(4, 3, 8));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(4, 8, 9));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 4, 9));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(0, 9, 5));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(1, 0, 5));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(1, 5, 6));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(5, 7, 6));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(5, 8, 7));
+			triangles.Add(GraphlorlaNexFactory.CreateIndexTriangle(5, 9, 8));
+			return GraphlorlaNexFactory.SolidFromTriangles(vertices, triangles);
 		}
 	}
 }
