@@ -78,7 +78,7 @@ namespace GALVENO.Services.Prestress
 			double sigmaLocalLossSum = sigma + deltaSigmaFromRelaxation.SigmaFrictionLoss + deltasigmaAnchorageSet + deltaSigmaFromRelaxation.SigmaRelaxationLoss + deltasigmaPreten;
 			double newSigmaRelaxationPassed = 0;
 
-			// ZS#96356 - Delta sigma relaxation limitation
+			// Delta sigma relaxation limitation
 			sigmaLocalLossSum = RelaxationLoss.ModifySigma(sigmaLocalLossSum, deltaSigmaFromRelaxation.SigmaRelaxationPassed);
 			// The infinite duration gives the full relaxation reachable from the limited stress.
 			// That value, divided by E, becomes the strain still to pass.
@@ -105,9 +105,9 @@ namespace GALVENO.Services.Prestress
 				double relaxationDuration = 0;
 				double sigmaRelaxationPassedToModify = 0;
 
-				// ZS#96356 - Delta sigma relaxation limitation
+				// Delta sigma relaxation limitation
 				localLossSum = RelaxationLoss.ModifySigma(localLossSum, sigmaRelaxationPassed);
-				// apply friction, anchorage set behind delta sigma relaxation limitation - ZS#96856, ZS#4308
+				// apply friction, anchorage set behind delta sigma relaxation limitation
 				localLossSum = localLossSum + deltasigmaFriction + deltasigmaAnchorageSet;
 				// With Annex D, relaxation that has already passed is turned into an equivalent
 				// duration at the new stress. The short-term relaxation is then counted from that
