@@ -263,19 +263,19 @@ namespace SyneLin.BimToConnections.Service
 			var materialProvider = new MaterialProvider(project);
 			for (int i = 0; i < selectedNodes.Count; i++)
 			{
-				var num = selectedNodes[i];
-				conDescriptorProvider.GetConnectionDescriptor(num, out var conDescriptor, out var nodeName);
+				var nodeId = selectedNodes[i];
+				conDescriptorProvider.GetConnectionDescriptor(nodeId, out var conDescriptor, out var nodeName);
 
-				ideaLogger.LogDebug($"CreateConDataContract : starting connection {num}, name = '{nodeName}'");
+				ideaLogger.LogDebug($"CreateConDataContract : starting connection {nodeId}, name = '{nodeName}'");
                 var topo = conDescriptor.GetTopology();
 
 				// The Default instance is assumed to return a fresh object for each connection.
 				var connectionData = ConnData.Default;
-				connectionData.Id = num;
+				connectionData.Id = nodeId;
 				connectionData.Header.Name = nodeName;
-				connectionData.Header.NodeId = num;
+				connectionData.Header.NodeId = nodeId;
 				connectionData.Header.CheckEquilibrium = true;
-				connectionData.Header.Position = GetPoint(num);
+				connectionData.Header.Position = GetPoint(nodeId);
 
 				connectionData.Header.DesignCode = project.ProjectData.CountryCode;
 				connectionData.Header.CreateCodeDependentDataDefault(codeEditionData);
@@ -287,9 +287,9 @@ namespace SyneLin.BimToConnections.Service
 
 				AddResults(connectionData, topo, topoBeams, importSettings);
 
-				project.Connections.Add(num, connectionData);
+				project.Connections.Add(nodeId, connectionData);
 
-				ideaLogger.LogDebug($"CreateConDataContract : New connection Id: {num}, number of members: {connectionData?.Beams?.Count}");
+				ideaLogger.LogDebug($"CreateConDataContract : New connection Id: {nodeId}, number of members: {connectionData?.Beams?.Count}");
 			}
 
 			if (connectionTemplateBuff != null)
@@ -763,18 +763,18 @@ namespace SyneLin.BimToConnections.Service
 
 			for (int i = 0; i < selectedNodes.Count; i++)
 			{
-				var num = selectedNodes[i];
+				var nodeId = selectedNodes[i];
 				ConnectionDescriptor conDescriptor = null;
 				string nodeName = null;
 
-				conDescriptorProvider.GetConnectionDescriptor(num, out conDescriptor, out nodeName);
+				conDescriptorProvider.GetConnectionDescriptor(nodeId, out conDescriptor, out nodeName);
 	
 				// Nodes with no design members are left out of the CSV.
 				if (conDescriptor.DesignMembers.Any())
 				{
 					var topo = conDescriptor.GetTopology();
 					var connectionData = ConnData.Default;
-					connectionData.Id = num;
+					connectionData.Id = nodeId;
 					connectionData.Header.Name = nodeName;
 					connectionData.Header.CheckEquilibrium = true;
 
