@@ -80,13 +80,13 @@ namespace RobotConnectionLink
 			if (base.IdeaProjExt.ToLower() != "ideabeam")
 			{
 				idList = "";
-				RobotSelection robotSelection2 = i_app.Project.Structure.Selections.Get(IRobotObjectType.I_OT_NODE);
-				robotSelection2.Clear();
+				RobotSelection nodeSelection = i_app.Project.Structure.Selections.Get(IRobotObjectType.I_OT_NODE);
+				nodeSelection.Clear();
 				for (int j = 0; j < conn.Nodes.Count; j++)
 				{
 					idList = string.Concat(idList, conn.Nodes[j].Id, " ");
 					int nodeNumber = i_app.Project.Structure.Nodes.FindWithId(conn.Nodes[j].Id);
-					robotSelection2.AddOne(nodeNumber);
+					nodeSelection.AddOne(nodeNumber);
 				}
 			}
 			// The refresh and the switch back to interactive mode make the new selection visible
