@@ -753,7 +753,7 @@ namespace App.Prestress {
                         double radius = InstanceHolder058.Invoke((GALVENO.Geometry3D.IArcSegment3D)segment, 1e-20);
                         // Arcs are cut so each part turns at most 5° (about 0.0873 rad). Example:
                         // radius 10 gives parts of at most about 0.873 length.
-                        double maxAngle = 5d * 3.1415926535897931d / 180d;
+                        double maxAngle = 5d * System.Math.PI / 180d;
                         double maxArcLength = radius * maxAngle;
                         if (maxArcLength > length) {
                             curvature = 1d / radius;
@@ -804,7 +804,7 @@ namespace App.Prestress {
                             }
                         }
                     } else if (InstanceHolder010.Call(segment) == GALVENO.Geometry3D.SegmentType.Parabola) {
-                        double maxAngle = 5d * 3.1415926535897931d / 180d;
+                        double maxAngle = 5d * System.Math.PI / 180d;
                         System.Collections.Generic.IList<double> parameters = Marker129.Invoke();
                         // Parameter breakpoints are chosen so each parabola part turns at most 5°.
                         Marker03.Invoke(segment as GALVENO.Geometry3D.IArcSegment3D, maxAngle, ref parameters, 4);
