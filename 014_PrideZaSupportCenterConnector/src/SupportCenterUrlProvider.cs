@@ -23,7 +23,6 @@ namespace PrideZa.SupportCenterConnector
         private static readonly string BaseUrlForSearchText = BaseUrl + "support-center/search?q=";
 
         // For for label searches, we need to use /support-center-all/all because we want to show also other categories than Knowledge Base Articles
-        // (github issue 16322) 
         private static readonly string BaseUrlForLabelSearch = BaseUrl + "support-center-all/all?";
 
 
