@@ -263,7 +263,7 @@ public class CssVM3 : DiViewModel<CssDiWrapper2>, IElementWithName, IRefreshable
         // An existing entry with the same name, country code and type, not edited by the user, is
         // reused instead of adding a duplicate. Key 0 doubles as "no match", so a material stored
         // under id 0 can never be reused here.
-        int num1 = materials
+        int matchingId = materials
             .Where(x =>
             {
                 var item = x.Value.Material;
@@ -271,10 +271,10 @@ public class CssVM3 : DiViewModel<CssDiWrapper2>, IElementWithName, IRefreshable
                        item.UserEdit != true;
             })
             .Select(x => x.Key).FirstOrDefault();
-        int num2;
-        if (num1 != 0)
+        int selectedId;
+        if (matchingId != 0)
         {
-            num2 = num1;
+            selectedId = matchingId;
         }
         else
         {
@@ -300,7 +300,7 @@ public class CssVM3 : DiViewModel<CssDiWrapper2>, IElementWithName, IRefreshable
             // The assigned id is written back into the library record so the caller and the feed
             // agree on it.
             mat.Id = assignedId;
-            num2 = assignedId;
+            selectedId = assignedId;
         }
 
         // Notify runs on both paths, so the grid refreshes even when an existing id is reused.
@@ -308,7 +308,7 @@ public class CssVM3 : DiViewModel<CssDiWrapper2>, IElementWithName, IRefreshable
 
         // The callback always receives the id in use, either the reused one or the newly assigned
         // one.
-        selectedMprlIdCallback.Invoke(num2);
+        selectedMprlIdCallback.Invoke(selectedId);
     }
 
     /// <summary>
