@@ -26,7 +26,7 @@ namespace GALVENO.UI.StructModel.Libraries.Material.Filter
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
       IEnumerable val = value as IEnumerable;
-      List<IMatPrestressSteel> list2 = new List<IMatPrestressSteel>();
+      List<IMatPrestressSteel> tendonMaterials = new List<IMatPrestressSteel>();
       if (val != null)
       {
         // The foreach casts each entry, so an entry of another type throws InvalidCastException
@@ -35,7 +35,7 @@ namespace GALVENO.UI.StructModel.Libraries.Material.Filter
         {
           if (item != null)
           {
-            list2.Add(item);
+            tendonMaterials.Add(item);
           }
           else
           {
@@ -44,7 +44,7 @@ namespace GALVENO.UI.StructModel.Libraries.Material.Filter
           }
         }
 
-        return list2;
+        return tendonMaterials;
       }
 
       // A null or non-enumerable value gives null, while an empty collection gives an empty list.

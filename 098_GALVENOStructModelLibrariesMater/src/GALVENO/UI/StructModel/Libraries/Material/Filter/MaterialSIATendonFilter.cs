@@ -26,7 +26,7 @@ namespace GALVENO.UI.StructModel.Libraries.Material.Filter
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
       IEnumerable val = value as IEnumerable;
-      List<IMatPrestressSteel> list2 = new List<IMatPrestressSteel>();
+      List<IMatPrestressSteel> tendonMaterials = new List<IMatPrestressSteel>();
       if (val != null)
       {
         // The foreach casts each entry, so an entry of another type throws InvalidCastException
@@ -35,7 +35,7 @@ namespace GALVENO.UI.StructModel.Libraries.Material.Filter
         {
           if (item != null)
           {
-            list2.Add(item);
+            tendonMaterials.Add(item);
           }
           else
           {
@@ -43,7 +43,7 @@ namespace GALVENO.UI.StructModel.Libraries.Material.Filter
             throw new NotImplementedException("Collection contains object which does not implements interface IMatPrestressSteel!");
           }
         }
-        return list2;
+        return tendonMaterials;
       }
 
       return null;
