@@ -40,17 +40,17 @@ public class AnchorsInteractionBetweenBasePlates : IAnchorsInteractionBetweenBas
 		List<IConnector> list = new List<IConnector>();
 		// Only grids on the same concrete block can interact, so grouping by block comes first and
 		// then by base plate inside each block.
-		foreach (IGrouping<int, IOpenAnchorGrid> item in from x in anchorGrids
+		foreach (IGrouping<int, IOpenAnchorGrid> blockGrids in from x in anchorGrids
 			group x by x.ConcreteBlock.UniqueId)
 		{
-			IEnumerable<IGrouping<int, IOpenAnchorGrid>> basePlateGroups = from x in item
+			IEnumerable<IGrouping<int, IOpenAnchorGrid>> basePlateGroups = from x in blockGrids
 				group x by x.BasePlate.UniqueId;
-			foreach (IGrouping<int, IOpenAnchorGrid> item2 in basePlateGroups)
+			foreach (IGrouping<int, IOpenAnchorGrid> basePlateGrids in basePlateGroups)
 			{
-				IEnumerable<IConnector> first = item2.SelectMany((IOpenAnchorGrid x) => x.Fasteners);
+				IEnumerable<IConnector> first = basePlateGrids.SelectMany((IOpenAnchorGrid x) => x.Fasteners);
 				// These are the anchors of every other base plate on this block. Anchors under the
 				// same plate are never compared with each other.
-				IEnumerable<IConnector> second = basePlateGroups.Where((IGrouping<int, IOpenAnchorGrid> x) => x.Key != item2.Key).Flatten().SelectMany((IOpenAnchorGrid y) => y.Fasteners);
+				IEnumerable<IConnector> second = basePlateGroups.Where((IGrouping<int, IOpenAnchorGrid> x) => x.Key != basePlateGrids.Key).Flatten().SelectMany((IOpenAnchorGrid y) => y.Fasteners);
 				foreach (IConnector anchor in first)
 				{
 					foreach (IConnector anchor2 in second)
@@ -64,16 +64,16 @@ public class AnchorsInteractionBetweenBasePlates : IAnchorsInteractionBetweenBas
 						// The interaction limit is 1.5 times the sum of the two anchor lengths.
 						// For example, lengths of 200 and 300 give a limit of 750, so a flattened
 						// distance of 700 counts as interacting.
-						double num = 1.5 * (anchor.Length + anchor2.Length);
-						if (magnitude.IsLesser(num, 1E-10))
+						double interactionLimit = 1.5 * (anchor.Length + anchor2.Length);
+						if (magnitude.IsLesser(interactionLimit, 1E-10))
 						{
 							// One close pair marks every anchor of the current base plate, not
 							// just the pair. The Contains check keeps the list free of duplicates.
-							foreach (IConnector item3 in first)
+							foreach (IConnector plateAnchor in first)
 							{
-								if (!list.Contains(item3))
+								if (!list.Contains(plateAnchor))
 								{
-									list.Add(item3);
+									list.Add(plateAnchor);
 								}
 							}
 						}
@@ -89,24 +89,24 @@ public class AnchorsInteractionBetweenBasePlates : IAnchorsInteractionBetweenBas
 		List<IConnector> list = new List<IConnector>();
 		// Every anchor on a block that also carries another base plate is added, whatever the
 		// distances. An anchor whose plate is alone on its block is never added.
-		foreach (IGrouping<int, IOpenAnchorGrid> item in from x in anchorGrids
+		foreach (IGrouping<int, IOpenAnchorGrid> blockGrids in from x in anchorGrids
 			group x by x.ConcreteBlock.UniqueId)
 		{
-			IEnumerable<IGrouping<int, IOpenAnchorGrid>> basePlateGroups = from x in item
+			IEnumerable<IGrouping<int, IOpenAnchorGrid>> basePlateGroups = from x in blockGrids
 				group x by x.BasePlate.UniqueId;
-			foreach (IGrouping<int, IOpenAnchorGrid> item2 in basePlateGroups)
+			foreach (IGrouping<int, IOpenAnchorGrid> basePlateGrids in basePlateGroups)
 			{
-				IEnumerable<IConnector> first = item2.SelectMany((IOpenAnchorGrid x) => x.Fasteners);
-				IEnumerable<IConnector> second = basePlateGroups.Where((IGrouping<int, IOpenAnchorGrid> x) => x.Key != item2.Key).Flatten().SelectMany((IOpenAnchorGrid y) => y.Fasteners);
-				foreach (IConnector item3 in first)
+				IEnumerable<IConnector> first = basePlateGrids.SelectMany((IOpenAnchorGrid x) => x.Fasteners);
+				IEnumerable<IConnector> second = basePlateGroups.Where((IGrouping<int, IOpenAnchorGrid> x) => x.Key != basePlateGrids.Key).Flatten().SelectMany((IOpenAnchorGrid y) => y.Fasteners);
+				foreach (IConnector anchor in first)
 				{
-					foreach (IConnector item4 in second)
+					foreach (IConnector otherAnchor in second)
 					{
-						foreach (IConnector item5 in first)
+						foreach (IConnector plateAnchor in first)
 						{
-							if (!list.Contains(item5))
+							if (!list.Contains(plateAnchor))
 							{
-								list.Add(item5);
+								list.Add(plateAnchor);
 							}
 						}
 					}
