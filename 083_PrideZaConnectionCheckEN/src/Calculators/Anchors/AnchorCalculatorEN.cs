@@ -191,11 +191,11 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 
 	private void CalculateConcretePulloutResistanceForHook()
 	{
-		double num = 1.0;
+		double alphaCt = 1.0;
 		IMatConcreteECEN matConcreteECEN = concreteBlock.Material as IMatConcreteECEN;
 		// Fctk,0.05 is capped at 3 MPa (in Pa) before bond stress is derived.
 		ctx.AxialTensileStrength5Quantile = Math.Min(3E+06, matConcreteECEN.Fctk_0_05);
-		ctx.DesignConcreteTensileStrength = num * ctx.AxialTensileStrength5Quantile / ctx.GammaC_EN;
+		ctx.DesignConcreteTensileStrength = alphaCt * ctx.AxialTensileStrength5Quantile / ctx.GammaC_EN;
 		ctx.Coefficient_eta1_EN = 1.0;
 		// eta2 is 1.0 up to a 32 mm bar and falls linearly beyond it; e.g. d = 0.04 m gives 0.92.
 		ctx.Coefficient_eta2_EN = Math.Min(1.0, (0.132 - ctx.ConnectorDiameter) / 0.1);
@@ -208,16 +208,16 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 		// cd is the smaller of half the clear gap to the nearest anchor and the clear cover to the
 		// block edge.
 		ctx.Coefficient_cd_EN = Math.Min(0.5 * ctx.ClearDistanceBetweenAnchors, ctx.ClearDistanceToConcreteBlockEdge);
-		double num2 = ((ctx.Coefficient_cd_EN > 3.0 * ctx.ConnectorDiameter) ? 0.7 : 1.0);
+		double alpha1 = ((ctx.Coefficient_cd_EN > 3.0 * ctx.ConnectorDiameter) ? 0.7 : 1.0);
 		// Alpha2 runs from 1.0 down to 0.7, falling by 0.15 for each diameter of cd beyond 3 d;
 		// e.g. cd = 5 d gives 0.7.
-		double num3 = Math.Min(1.0, Math.Max(0.7, 1.0 - 0.15 * (ctx.Coefficient_cd_EN - 3.0 * ctx.ConnectorDiameter) / ctx.ConnectorDiameter));
-		double num4 = 1.0;
-		double num5 = 1.0;
-		double num6 = 1.0;
-		ctx.CoefficientsAlphaForDesignAnchorageLength_EN = new double[5] { num2, num3, num4, num5, num6 };
+		double alpha2 = Math.Min(1.0, Math.Max(0.7, 1.0 - 0.15 * (ctx.Coefficient_cd_EN - 3.0 * ctx.ConnectorDiameter) / ctx.ConnectorDiameter));
+		double alpha3 = 1.0;
+		double alpha4 = 1.0;
+		double alpha5 = 1.0;
+		ctx.CoefficientsAlphaForDesignAnchorageLength_EN = new double[5] { alpha1, alpha2, alpha3, alpha4, alpha5 };
 		// The product of alpha2, alpha3 and alpha5 is never taken below 0.7.
-		double num7 = Math.Max(0.7, num3 * num4 * num6);
+		double alpha235 = Math.Max(0.7, alpha2 * alpha3 * alpha5);
 		ctx.AnchorageLengthRequired = ctx.ConnectorDiameter / 4.0 * ctx.ConnectorFy / ctx.UltimateBondStress;
 		// The minimum anchorage length is the largest of 0.3 lb,rqd, 10 d and 0.1 m.
 		ctx.AnchorageLengthMinimum = (new double[3]
@@ -226,7 +226,7 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 			10.0 * ctx.ConnectorDiameter,
 			0.1
 		}).Max();
-		ctx.AnchorageLengthDesign = Math.Max(ctx.AnchorageLengthMinimum, num2 * num7 * num5 * ctx.AnchorageLengthRequired);
+		ctx.AnchorageLengthDesign = Math.Max(ctx.AnchorageLengthMinimum, alpha1 * alpha235 * alpha4 * ctx.AnchorageLengthRequired);
 		// Only this flag, not the unity checks, makes a hook with too short an embedment fail;
 		// UpdateCheckStatusForHookedAnchor folds it into CheckStatus.
 		ctx.IsAnchorageLengthSufficient = ctx.Hemb >= ctx.AnchorageLengthMinimum;
@@ -249,34 +249,34 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 		ctx.CoeffK5 = ((!isCrackedConcrete) ? 12.2 : 8.7);
 		// Only groups listing this anchor are considered; the group giving the largest utilisation
 		// wins, and its data alone is copied to ctx.
-		foreach (BlowOutAnchorsData value2 in anchorGeom.BlowOutAnchorsData.Values)
+		foreach (BlowOutAnchorsData blowOutData in anchorGeom.BlowOutAnchorsData.Values)
 		{
-			if (value2.ListOfBlowOutAnchorIDs == null || !value2.ListOfBlowOutAnchorIDs.Contains(ctx.Id))
+			if (blowOutData.ListOfBlowOutAnchorIDs == null || !blowOutData.ListOfBlowOutAnchorIDs.Contains(ctx.Id))
 			{
 				continue;
 			}
-			double blowOutCriticalAnchorsCount = value2.BlowOutCriticalAnchorsCount;
-			double blowOutSpacing = value2.BlowOutSpacing;
-			double blowOutC = value2.BlowOutC1;
-			double blowOutC2 = value2.BlowOutC2;
-			double blowOutEccN = value2.BlowOutEccN;
-			double blowOutArea = value2.BlowOutArea;
-			double blowOutForce = value2.BlowOutForce;
+			double blowOutCriticalAnchorsCount = blowOutData.BlowOutCriticalAnchorsCount;
+			double blowOutSpacing = blowOutData.BlowOutSpacing;
+			double blowOutC = blowOutData.BlowOutC1;
+			double blowOutC2 = blowOutData.BlowOutC2;
+			double blowOutEccN = blowOutData.BlowOutEccN;
+			double blowOutArea = blowOutData.BlowOutArea;
+			double blowOutForce = blowOutData.BlowOutForce;
 			// Reference blow-out area is a square of side 4 c1.
-			double num = Math.Pow(4.0 * blowOutC, 2.0);
-			double num2 = Math.Min(0.7 + 0.3 * blowOutC2 / 2.0 / blowOutC, 1.0);
+			double acnb0 = Math.Pow(4.0 * blowOutC, 2.0);
+			double psiSnb = Math.Min(0.7 + 0.3 * blowOutC2 / 2.0 / blowOutC, 1.0);
 			// The group factor is at least 1.0; e.g. 4 critical anchors with spacing equal to 4 c1
 			// give 2 + (1-2)*1 = 1.
-			double num3 = Math.Max(Math.Sqrt(blowOutCriticalAnchorsCount) + (1.0 - Math.Sqrt(blowOutCriticalAnchorsCount)) * blowOutSpacing / 4.0 / blowOutC, 1.0);
-			double num4 = Math.Min(1.0 / (1.0 + 2.0 * blowOutEccN / 4.0 / blowOutC), 1.0);
+			double psiGnb = Math.Max(Math.Sqrt(blowOutCriticalAnchorsCount) + (1.0 - Math.Sqrt(blowOutCriticalAnchorsCount)) * blowOutSpacing / 4.0 / blowOutC, 1.0);
+			double psiEcnb = Math.Min(1.0 / (1.0 + 2.0 * blowOutEccN / 4.0 / blowOutC), 1.0);
 			// c1 goes to mm, Ah to mm2 and Fc to MPa to match the empirical k5 formula.
-			double num5 = ctx.CoeffK5 * blowOutC * 1000.0 * Math.Sqrt(ctx.Ah * 1000000.0) * Math.Sqrt(ctx.Fc / 1000000.0);
-			double num6 = num5 * blowOutArea / num * num2 * num3 * num4;
-			double num7 = num6 / ctx.GammaMc_EN;
-			double num8 = blowOutForce / num7;
+			double nrkcb0 = ctx.CoeffK5 * blowOutC * 1000.0 * Math.Sqrt(ctx.Ah * 1000000.0) * Math.Sqrt(ctx.Fc / 1000000.0);
+			double nrkcb = nrkcb0 * blowOutArea / acnb0 * psiSnb * psiGnb * psiEcnb;
+			double edgeFailureResistance = nrkcb / ctx.GammaMc_EN;
+			double unityCheck = blowOutForce / edgeFailureResistance;
 			// A group replaces the stored one only when its utilisation is strictly greater, so
 			// ties keep the first group found.
-			if (!(num8 > ctx.UnityCheckConcreteEdgefailureRes))
+			if (!(unityCheck > ctx.UnityCheckConcreteEdgefailureRes))
 			{
 				continue;
 			}
@@ -284,18 +284,18 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 			ctx.C2blowOut = blowOutC2;
 			ctx.SblowOut = blowOutSpacing;
 			ctx.EccNb = blowOutEccN;
-			ctx.PsiSnb = num2;
-			ctx.PsiGnb = num3;
-			ctx.PsiEcnb = num4;
+			ctx.PsiSnb = psiSnb;
+			ctx.PsiGnb = psiGnb;
+			ctx.PsiEcnb = psiEcnb;
 			ctx.Acnb = blowOutArea;
-			ctx.Acnb0 = num;
-			ctx.Nrkcb0 = num5;
+			ctx.Acnb0 = acnb0;
+			ctx.Nrkcb0 = nrkcb0;
 			ctx.NblowOut = blowOutCriticalAnchorsCount;
-			ctx.FtBlowOut = value2.BlowOutForce;
-			ctx.Nrkcb = num6;
-			ctx.ConcreteEdgeFailureResistance = num7;
-			ctx.UnityCheckConcreteEdgefailureRes = num8;
-			ctx.ListOfBlowOutAnchorIDs = value2.ListOfBlowOutAnchorIDs;
+			ctx.FtBlowOut = blowOutData.BlowOutForce;
+			ctx.Nrkcb = nrkcb;
+			ctx.ConcreteEdgeFailureResistance = edgeFailureResistance;
+			ctx.UnityCheckConcreteEdgefailureRes = unityCheck;
+			ctx.ListOfBlowOutAnchorIDs = blowOutData.ListOfBlowOutAnchorIDs;
 		}
 		UnityCheckManager.Update(ctx, ctx.UnityCheckConcreteEdgefailureRes, UnityCheckType.TENSION);
 	}
@@ -304,7 +304,7 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 	{
 		// Tracks the lowest resistance-to-force ratio across plates, which is the plate that
 		// governs bearing.
-		double num = double.MaxValue;
+		double lowestRatio = double.MaxValue;
 		for (int i = 0; i < allConnectedPlates.Count; i++)
 		{
 			// Plates that have no bearing geometry are skipped, but BoltBearForces is still
@@ -316,35 +316,35 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 			}
 			// A plate whose material is not steel gets fu 0, which makes the first alpha_b term
 			// infinite so it never governs.
-			double num2 = (allConnectedPlates[i].Plate.Material as IMatSteel)?.fu ?? 0.0;
+			double plateFu = (allConnectedPlates[i].Plate.Material as IMatSteel)?.fu ?? 0.0;
 			double boltEdgeDist_e = bearingGeometryDataEN.BoltEdgeDist_e1;
 			double boltInterDist_p = bearingGeometryDataEN.BoltInterDist_p1;
-			double num3 = new double[4]
+			double alphaB = new double[4]
 			{
-				ctx.ConnectorFu / num2,
+				ctx.ConnectorFu / plateFu,
 				boltEdgeDist_e / 3.0 / ctx.BoreHoleDiameter,
 				boltInterDist_p / 3.0 / ctx.BoreHoleDiameter - 0.25,
 				1.0
 			}.Min();
 			double boltEdgeDist_e2 = bearingGeometryDataEN.BoltEdgeDist_e2;
 			double boltInterDist_p2 = bearingGeometryDataEN.BoltInterDist_p2;
-			double num4 = new double[3]
+			double k1 = new double[3]
 			{
 				2.8 * boltEdgeDist_e2 / ctx.BoreHoleDiameter - 1.7,
 				1.4 * boltInterDist_p2 / ctx.BoreHoleDiameter - 1.7,
 				2.5
 			}.Min();
-			double num5 = num4 * num3 * num2 * ctx.ConnectorDiameter * allConnectedPlates[i].Plate.Thickness / ctx.Gamma_M2_EN;
+			double bearingResistance = k1 * alphaB * plateFu * ctx.ConnectorDiameter * allConnectedPlates[i].Plate.Thickness / ctx.Gamma_M2_EN;
 			// A zero bearing force makes the ratio infinite, so that plate is never chosen as
 			// governing; no unity check is recorded here.
-			if (num5 / ctx.BoltBearForces[i] < num)
+			if (bearingResistance / ctx.BoltBearForces[i] < lowestRatio)
 			{
-				num = num5 / ctx.BoltBearForces[i];
-				ctx.BearingResistance = num5;
+				lowestRatio = bearingResistance / ctx.BoltBearForces[i];
+				ctx.BearingResistance = bearingResistance;
 				ctx.BearingForce = ctx.BoltBearForces[i];
-				ctx.Alpha_b_EN = num3;
-				ctx.K1_EN = num4;
-				ctx.BearingPlateFu = num2;
+				ctx.Alpha_b_EN = alphaB;
+				ctx.K1_EN = k1;
+				ctx.BearingPlateFu = plateFu;
 				ctx.BearingPlateThickness = allConnectedPlates[i].Plate.Thickness;
 				ctx.Distance_e1_EN = boltEdgeDist_e;
 				ctx.Distance_e2_EN = boltEdgeDist_e2;
@@ -438,14 +438,14 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 		// The effective length is capped at 12 d for d up to 24 mm, and otherwise at max(8 d, 0.3
 		// m), never beyond Hemb.
 		ctx.Lf = ((ctx.ConnectorDiameter <= 0.024) ? Math.Min(ctx.Hemb, 12.0 * ctx.ConnectorDiameter) : Math.Min(ctx.Hemb, Math.Max(8.0 * ctx.ConnectorDiameter, 0.3)));
-		anchorGeom.CriticalSegmentsLoadCaseIntegralForces.TryGetValue(ctx.LoadCaseId, out var value);
-		ctx.ShearBreakOutForce = CalculatorUtil.CalculateGridIntegralShearForce(value);
-		anchorGeom.IsLoadCaseGridTooDistantFromSegment.TryGetValue(ctx.LoadCaseId, out var value2);
-		anchorGeom.AvcAreas.TryGetValue(ctx.LoadCaseId, out var value3);
+		anchorGeom.CriticalSegmentsLoadCaseIntegralForces.TryGetValue(ctx.LoadCaseId, out var segmentForces);
+		ctx.ShearBreakOutForce = CalculatorUtil.CalculateGridIntegralShearForce(segmentForces);
+		anchorGeom.IsLoadCaseGridTooDistantFromSegment.TryGetValue(ctx.LoadCaseId, out var isGridTooDistant);
+		anchorGeom.AvcAreas.TryGetValue(ctx.LoadCaseId, out var avcAreas);
 		Vector3D crtBlockNormVec = CalculatorUtil.GetCrtBlockNormVec(concreteBlock);
 		// Each critical edge segment with a nonzero force is checked; the segment with the largest
 		// utilisation is the one recorded.
-		foreach (KeyValuePair<ISegment3D, double> item in value)
+		foreach (KeyValuePair<ISegment3D, double> item in segmentForces)
 		{
 			if (item.Value == 0.0)
 			{
@@ -456,75 +456,75 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 			{
 				continue;
 			}
-			segmentShearForces.TryGetValue(item.Key, out var value4);
-			ShearBreakoutAreaSegmentAnchorGroup segmentDictionaryValue = CalculatorUtil.GetSegmentDictionaryValue(value3, item.Key, ctx.Id);
-			double avcArea = segmentDictionaryValue.AvcArea;
-			double segmentDictionaryValue2 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaNorm, item.Key);
+			segmentShearForces.TryGetValue(item.Key, out var segmentShearForce);
+			ShearBreakoutAreaSegmentAnchorGroup avcAreaGroup = CalculatorUtil.GetSegmentDictionaryValue(avcAreas, item.Key, ctx.Id);
+			double avcArea = avcAreaGroup.AvcArea;
+			double c1 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaNorm, item.Key);
 			// The edge distance is cut by the load-case reduction; a negative result makes the
 			// check fail at once with NaN resistance and skips the remaining segments.
-			double segmentDictionaryValue3 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaReductionsPerLoadCase, item.Key, ctx.LoadCaseId);
-			segmentDictionaryValue2 -= segmentDictionaryValue3;
-			if (segmentDictionaryValue2 < 0.0)
+			double caReduction = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaReductionsPerLoadCase, item.Key, ctx.LoadCaseId);
+			c1 -= caReduction;
+			if (c1 < 0.0)
 			{
 				ctx.ConcreteConeCheckInShearFailed = true;
 				ctx.ConcreteShearBreakOutResistance = double.NaN;
 				return;
 			}
-			double segmentDictionaryValue4 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaPerp, item.Key);
-			double segmentDictionaryValue5 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaPerpMax, item.Key);
-			double segmentDictionaryValue6 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.GridLoadCaseIntegralForceEccentricities, item.Key, ctx.LoadCaseId);
-			Vector3D vector3D = CalculatorUtil.ExtractShearBreakOutForce(segmentDictionaryValue, item.Key, ctx.LoadCaseId, list);
+			double c2 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaPerp, item.Key);
+			double caPerpMax = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.CaPerpMax, item.Key);
+			double eccV = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.GridLoadCaseIntegralForceEccentricities, item.Key, ctx.LoadCaseId);
+			Vector3D vector3D = CalculatorUtil.ExtractShearBreakOutForce(avcAreaGroup, item.Key, ctx.LoadCaseId, list);
 			double magnitude = vector3D.Magnitude;
-			double num = CalculatorUtil.CalculateShearBreakoutAlphaV(vector3D, item.Key, crtBlockNormVec);
-			double segmentDictionaryValue7 = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.Spacings, item.Key);
-			int criticalAvcSegmentIndex = value.Keys.ToList().IndexOf(item.Key);
-			double num2 = Math.Min(0.7 + 0.3 * segmentDictionaryValue4 / 1.5 / segmentDictionaryValue2, 1.0);
+			double alphaV = CalculatorUtil.CalculateShearBreakoutAlphaV(vector3D, item.Key, crtBlockNormVec);
+			double spacing = CalculatorUtil.GetSegmentDictionaryValue(anchorGeom.Spacings, item.Key);
+			int criticalAvcSegmentIndex = segmentForces.Keys.ToList().IndexOf(item.Key);
+			double psiSv = Math.Min(0.7 + 0.3 * c2 / 1.5 / c1, 1.0);
 			// The thickness factor rises above 1.0 only when the member depth is less than 1.5 c1.
-			double num3 = Math.Max(1.0, Math.Sqrt(1.5 * segmentDictionaryValue2 / ctx.Hc));
-			double num4 = Math.Min(1.0 / (1.0 + 2.0 * segmentDictionaryValue6 / 3.0 / segmentDictionaryValue2), 1.0);
+			double psiHv = Math.Max(1.0, Math.Sqrt(1.5 * c1 / ctx.Hc));
+			double psiEcv = Math.Min(1.0 / (1.0 + 2.0 * eccV / 3.0 / c1), 1.0);
 			// Force direction alpha_V in radians: 1.0 for load normal to the edge and up to 2.0
 			// for load parallel to it.
-			double num5 = Math.Max(Math.Sqrt(1.0 / (Math.Pow(Math.Cos(num), 2.0) + Math.Pow(0.5 * Math.Sin(num), 2.0))), 1.0);
+			double psiAlphaV = Math.Max(Math.Sqrt(1.0 / (Math.Pow(Math.Cos(alphaV), 2.0) + Math.Pow(0.5 * Math.Sin(alphaV), 2.0))), 1.0);
 			ctx.PsiRev = 1.0;
-			double num6 = 4.5 * Math.Pow(segmentDictionaryValue2, 2.0);
-			double num7 = 0.1 * Math.Pow(ctx.Lf / segmentDictionaryValue2, 0.5);
-			double num8 = 0.1 * Math.Pow(ctx.ConnectorDiameter / segmentDictionaryValue2, 0.2);
+			double acv0 = 4.5 * Math.Pow(c1, 2.0);
+			double coeffAlpha = 0.1 * Math.Pow(ctx.Lf / c1, 0.5);
+			double coeffBeta = 0.1 * Math.Pow(ctx.ConnectorDiameter / c1, 0.2);
 			// Dimensions go to mm and Fc to MPa, as the empirical edge-breakout formula expects.
-			double num9 = ctx.CoeffK9 * Math.Pow(ctx.ConnectorDiameter * 1000.0, num7) * Math.Pow(ctx.Lf * 1000.0, num8) * Math.Sqrt(ctx.Fc / 1000000.0) * Math.Pow(segmentDictionaryValue2 * 1000.0, 1.5);
-			double num10 = num9 * avcArea / num6 * num2 * num3 * num4 * num5 * ctx.PsiRev;
+			double vrkc0 = ctx.CoeffK9 * Math.Pow(ctx.ConnectorDiameter * 1000.0, coeffAlpha) * Math.Pow(ctx.Lf * 1000.0, coeffBeta) * Math.Sqrt(ctx.Fc / 1000000.0) * Math.Pow(c1 * 1000.0, 1.5);
+			double vrkc = vrkc0 * avcArea / acv0 * psiSv * psiHv * psiEcv * psiAlphaV * ctx.PsiRev;
 			// This uses GammaC on its own, not GammaMc, so the installation factor is left out of
 			// shear breakout.
-			double num11 = num10 / ctx.GammaC_EN;
-			double num12 = magnitude / num11;
-			if (!(num12 > ctx.UnityCheckConcreteShearBreakOutRes))
+			double shearBreakOutResistance = vrkc / ctx.GammaC_EN;
+			double unityCheck = magnitude / shearBreakOutResistance;
+			if (!(unityCheck > ctx.UnityCheckConcreteShearBreakOutRes))
 			{
 				continue;
 			}
 			ctx.Acv = avcArea;
-			ctx.Acv0 = num6;
-			ctx.EccV = segmentDictionaryValue6;
-			ctx.SshearBreakout = segmentDictionaryValue7;
-			ctx.C1 = segmentDictionaryValue2;
-			ctx.C2 = segmentDictionaryValue4;
-			ctx.CaPerpMax = segmentDictionaryValue5;
-			ctx.CaReduction = segmentDictionaryValue3;
-			ctx.PsiSv = num2;
-			ctx.PsiHv = num3;
-			ctx.PsiEcv = num4;
-			ctx.AlphaV = num;
-			ctx.PsiAlphaV = num5;
-			ctx.Vrkc0 = num9;
-			ctx.Vrkc = num10;
-			ctx.CoeffAlpha = num7;
-			ctx.CoeffBeta = num8;
-			ctx.ConcreteShearBreakOutResistance = num11;
-			ctx.UnityCheckConcreteShearBreakOutRes = num12;
+			ctx.Acv0 = acv0;
+			ctx.EccV = eccV;
+			ctx.SshearBreakout = spacing;
+			ctx.C1 = c1;
+			ctx.C2 = c2;
+			ctx.CaPerpMax = caPerpMax;
+			ctx.CaReduction = caReduction;
+			ctx.PsiSv = psiSv;
+			ctx.PsiHv = psiHv;
+			ctx.PsiEcv = psiEcv;
+			ctx.AlphaV = alphaV;
+			ctx.PsiAlphaV = psiAlphaV;
+			ctx.Vrkc0 = vrkc0;
+			ctx.Vrkc = vrkc;
+			ctx.CoeffAlpha = coeffAlpha;
+			ctx.CoeffBeta = coeffBeta;
+			ctx.ConcreteShearBreakOutResistance = shearBreakOutResistance;
+			ctx.UnityCheckConcreteShearBreakOutRes = unityCheck;
 			ctx.CriticalAvcSegmentIndex = criticalAvcSegmentIndex;
 			ctx.ListOfAvcAnchorIDs = list;
 			ctx.CriticalSegmentShearConeBreakoutForce = magnitude;
-			if (anchorGeom.IsCa1Reduced.TryGetValue(item.Key, out var value5))
+			if (anchorGeom.IsCa1Reduced.TryGetValue(item.Key, out var isCa1Reduced))
 			{
-				ctx.IsCa1ReducedInAvcCalculation = value5;
+				ctx.IsCa1ReducedInAvcCalculation = isCa1Reduced;
 			}
 		}
 		UnityCheckManager.Update(ctx, ctx.UnityCheckConcreteShearBreakOutRes, UnityCheckType.SHEAR);
@@ -552,9 +552,9 @@ public class AnchorCalculatorEN : IAnchorCalculatorEN
 
 	public void StandOffBendingCapacityCheck()
 	{
-		double num = (ctx.ShearPlaneThread ? ctx.ds : ctx.ConnectorDiameter);
+		double barDiameter = (ctx.ShearPlaneThread ? ctx.ds : ctx.ConnectorDiameter);
 		// Plastic section modulus of a solid round bar, d^3/6.
-		ctx.Wpl = Math.Pow(num, 3.0) / 6.0;
+		ctx.Wpl = Math.Pow(barDiameter, 3.0) / 6.0;
 		ctx.MomentResistance = ctx.Wpl * ctx.ConnectorFy / ctx.Gamma_M2_EN;
 		ctx.UnityCheckBending = ctx.BoltMomentForce / ctx.MomentResistance;
 		UnityCheckManager.Update(ctx, ctx.UnityCheckBending, UnityCheckType.MOMENT);
