@@ -540,7 +540,7 @@ namespace PrideZa.AppAutomation
             // The numeric argument is 104857600 bytes, which is 100 MiB.
             GrpcClient conn = new GrpcClient(new PluginLogger(checkModuleLogger), 104857600);
 
-            Task grpcClientTask = conn.StartAsync(clientId, (int)grpcPort).ContinueWith((Task t) =>
+            Task grpcClientTask = conn.StartAsync(clientId, grpcPort).ContinueWith((Task t) =>
             {
                 // ERROR
                 if (t.Exception != null)

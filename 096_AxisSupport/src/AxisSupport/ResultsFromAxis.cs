@@ -289,13 +289,13 @@ namespace AxisSupport {
    double o = 0;
    double okz = 0;
    double val = (double) internalForceVectorBeam.z;
-   StructuralModelOperations.TransformToPrinciple((double) internalForceVectorBeam.y, (double) val, ref o, ref okz, elem1D);
+   StructuralModelOperations.TransformToPrinciple((double) internalForceVectorBeam.y, val, ref o, ref okz, elem1D);
    // The principal y component is written with its sign flipped; the moments keep the sign
    // returned by the transform.
    internalForceVectorBeam.y = (float) -o;
    internalForceVectorBeam.z = (float) okz;
    double rz = (double) internalForceVectorBeam.rz;
-   StructuralModelOperations.TransformToPrinciple((double) internalForceVectorBeam.ry, (double) rz, ref o, ref okz, elem1D);
+   StructuralModelOperations.TransformToPrinciple((double) internalForceVectorBeam.ry, rz, ref o, ref okz, elem1D);
    internalForceVectorBeam.ry = (float) o;
    internalForceVectorBeam.rz = (float) okz;
    GC.KeepAlive(this);

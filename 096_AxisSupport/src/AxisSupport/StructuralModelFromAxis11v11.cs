@@ -224,7 +224,7 @@ namespace AxisSupport
                 if (avmCssId == 0)
                 {
                     uidCssMax++;
-                    avmCssId = (int)uidCssMax;
+                    avmCssId = uidCssMax;
                 }
                 int cssId = avmCssId;
                 var table = ConversionTableData;
