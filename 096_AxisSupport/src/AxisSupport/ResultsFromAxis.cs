@@ -303,14 +303,14 @@ namespace AxisSupport {
 
   private void AdaptToLocal(ResultVectorBeam internalForceVectorBeam, IElement1D elem1D, double relativePosition)
   {
-   double num = (double) internalForceVectorBeam.rz;
-   double num2 = (double) internalForceVectorBeam.ry;
+   double rz = (double) internalForceVectorBeam.rz;
+   double ry = (double) internalForceVectorBeam.ry;
    // Force and moment vectors are transformed separately at the same relative position along the
    // member.
-   IPoint3D oRz = new Point3D((double) internalForceVectorBeam.rx, num2, num);
-   double num3 = (double) internalForceVectorBeam.z;
-   double num4 = (double) internalForceVectorBeam.y;
-   Point3D pointAxis = new Point3D((double) internalForceVectorBeam.x, num4, num3);
+   IPoint3D oRz = new Point3D((double) internalForceVectorBeam.rx, ry, rz);
+   double z = (double) internalForceVectorBeam.z;
+   double y = (double) internalForceVectorBeam.y;
+   Point3D pointAxis = new Point3D((double) internalForceVectorBeam.x, y, z);
    IPoint3D point = StructuralModelOperations.TransformRelativeToLocal(oRz, elem1D, relativePosition);
    IPoint3D point2 = StructuralModelOperations.TransformRelativeToLocal(pointAxis, elem1D, relativePosition);
    internalForceVectorBeam.x = (float) point2.X;
