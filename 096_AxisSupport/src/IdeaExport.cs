@@ -187,7 +187,7 @@ public partial class IdeaExport : IDisposable
     {
         get
         {
-            return (Boolean)m_bVisibleMode;
+            return m_bVisibleMode;
         }
         set
         {
@@ -233,7 +233,7 @@ public partial class IdeaExport : IDisposable
     {
         get
         {
-            return (IServiceInputParam)m_serviceInputParam;
+            return m_serviceInputParam;
         }
     }
 

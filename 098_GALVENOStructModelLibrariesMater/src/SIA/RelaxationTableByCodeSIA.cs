@@ -108,7 +108,7 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
     {
       Graph relaxationDiagram = TableSIA.GetGraphRelaxation(RelaxationClass);
       List<GraphMessageItem> graphMessageItemList = new List<GraphMessageItem>();
-      double? valueFromGraph = relaxationDiagram.GetValueFromGraph(0.8, (List<GraphMessageItem>) graphMessageItemList);
+      double? valueFromGraph = relaxationDiagram.GetValueFromGraph(0.8, graphMessageItemList);
       return valueFromGraph.HasValue ? valueFromGraph.Value : 0.0;
     }
 
@@ -123,7 +123,7 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
         return 0.0;
       Graph relaxationDiagram = TableSIA.GetGraphRelaxation(RelaxationClass);
       List<GraphMessageItem> graphMessageItemList = new List<GraphMessageItem>();
-      double? valueFromGraph = relaxationDiagram.GetValueFromGraph(ratio, (List<GraphMessageItem>) graphMessageItemList);
+      double? valueFromGraph = relaxationDiagram.GetValueFromGraph(ratio, graphMessageItemList);
       double percent = 100.0;
       return valueFromGraph.HasValue ? valueFromGraph.Value / percent * 3.0 : 0.0;
     }

@@ -135,7 +135,7 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
       double ratio = sigmapi / fpk;
       Graph relaxationDiagram = TableSIA.GetGraphRelaxation(relaxationReinforcementType);
       List<GraphMessageItem> graphMessageItemList = new List<GraphMessageItem>();
-      return relaxationDiagram.GetValueFromGraph(ratio, (List<GraphMessageItem>) graphMessageItemList);
+      return relaxationDiagram.GetValueFromGraph(ratio, graphMessageItemList);
     }
   }
 }

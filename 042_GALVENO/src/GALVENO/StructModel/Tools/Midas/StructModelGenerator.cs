@@ -214,7 +214,7 @@ namespace GALVENO.StructModel.Tools.Midas
             {
                 structuralModel = new GALVENO.StructModel.StructuralModel(
                     Path.Combine(workingPath, GALVENO.Common.DefaultFileNames.StructModelDatabase), // To open CSM DB
-                    (IMprlManager)mprl, null, null, false);
+                    mprl, null, null, false);
             }
             
             ServiceInputData serviceInputData = new ServiceInputData();
@@ -282,7 +282,7 @@ namespace GALVENO.StructModel.Tools.Midas
             {
                 structuralModel = new GALVENO.StructModel.StructuralModel(
                     Path.Combine(workingPath, GALVENO.Common.DefaultFileNames.StructModelDatabase), // To open CSM DB
-                    (IMprlManager)this.mprl, null, null, false);
+                    this.mprl, null, null, false);
             }
             
             // Create a new input param
