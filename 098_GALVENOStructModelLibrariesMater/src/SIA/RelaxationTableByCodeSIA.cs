@@ -138,10 +138,10 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
     {
       if ((ratio).IsZero(1E-09) || (deltat).IsZero(1E-09))
         return 0.0;
-      double num = 1.0;
+      double factor = 1.0;
       if ((deltat / 3600.0 - 500000.0).IsLesser(1.0, 1.0))
-        num = System.Math.Pow(deltat / 3600.0 / 500000.0, 0.75 * (1.0 - ratio));
-      return num;
+        factor = System.Math.Pow(deltat / 3600.0 / 500000.0, 0.75 * (1.0 - ratio));
+      return factor;
     }
   }
 }
