@@ -144,7 +144,7 @@ public class BoltDetailingCalculator : IDetailingCalculator
 	{
 		// The limit is rounded to 4 decimals and the distance to 3, so tiny floating-point
 		// differences do not trigger a report.
-		double num = System.Math.Round(GetBolt2BoltMinimumSpacing(), 4);
+		double minimumSpacing = System.Math.Round(GetBolt2BoltMinimumSpacing(), 4);
 		IPoint3D connectorPoint_LCS = GetConnectorPoint_LCS(CurrentConnector, CurrentConnector);
 		foreach (IConnector item in BoltDetailingData.ConnectorsToCompare)
 		{
@@ -152,9 +152,9 @@ public class BoltDetailingCalculator : IDetailingCalculator
 			double d = System.Math.Round(AnalyticGeometryCalculator.Point2PointDistanceIn2D(connectorPoint_LCS, connectorPoint_LCS2), 3);
 			// A distance of about zero is skipped; this is the current connector itself or one at
 			// the same spot.
-			if (!(System.Math.Abs(d) < 1E-06) && d.IsLesser(num, 1E-06))
+			if (!(System.Math.Abs(d) < 1E-06) && d.IsLesser(minimumSpacing, 1E-06))
 			{
-				BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckConnector2ConnectorTooSmall(item, num));
+				BoltDetailingChecks.AppendDetailingCheck(DetailingCheckHelper.CreateCheckConnector2ConnectorTooSmall(item, minimumSpacing));
 			}
 		}
 	}
@@ -189,9 +189,9 @@ public class BoltDetailingCalculator : IDetailingCalculator
 	private double CalculateBoltToEdgeDistanceForCircularPlate(IOpenPlate plate)
 	{
 		ISegment3D segment3D = plate.Geometry.Outline.Segments.FirstOrDefault();
-		double num = AnalyticGeometryCalculator.Point2PointDistanceIn3D(segment3D.StartPoint, segment3D.EndPoint) / 2.0;
-		double num2 = System.Math.Sqrt(System.Math.Pow(CurrentConnector.PositionInGrid.X, 2.0) + System.Math.Pow(CurrentConnector.PositionInGrid.Y, 2.0));
-		return num - num2;
+		double radius = AnalyticGeometryCalculator.Point2PointDistanceIn3D(segment3D.StartPoint, segment3D.EndPoint) / 2.0;
+		double boltOffset = System.Math.Sqrt(System.Math.Pow(CurrentConnector.PositionInGrid.X, 2.0) + System.Math.Pow(CurrentConnector.PositionInGrid.Y, 2.0));
+		return radius - boltOffset;
 	}
 
 	private double CalculateBoltToEdgeDistanceForGeneralPlate(IOpenPlate plate)
@@ -200,11 +200,11 @@ public class BoltDetailingCalculator : IDetailingCalculator
 		IMatrix44 iMatrix = BoltDetailingData.GridsLCS[CurrentConnector.UniqueId];
 		// The result stays double.MaxValue if no segment yields a projection, so the edge check
 		// then passes.
-		double num = double.MaxValue;
+		double edgeDistance = double.MaxValue;
 		double distance = 0.0;
 		foreach (ISegment3D segment in plate.Geometry.Outline.Segments)
 		{
-			double num2 = double.MaxValue;
+			double segmentDistance = double.MaxValue;
 			switch (segment.SegmentType)
 			{
 			case SegmentType.Invalid:
@@ -214,7 +214,7 @@ public class BoltDetailingCalculator : IDetailingCalculator
 				// projects beyond are ignored.
 				if (AnalyticGeometryCalculator.Point2LineProjectionDistanceIn3D(point, iMatrix.TransformToLCS(segment.StartPoint), iMatrix.TransformToLCS(segment.EndPoint), out distance))
 				{
-					num2 = distance;
+					segmentDistance = distance;
 				}
 				break;
 			case SegmentType.Arc:
@@ -226,17 +226,17 @@ public class BoltDetailingCalculator : IDetailingCalculator
 				// the arc's distance.
 				foreach (ISegment3D segment2 in GeomOperation.GetDiscretizedPolyline(polyLine3D, false, 10.0).Segments)
 				{
-					if (AnalyticGeometryCalculator.Point2LineProjectionDistanceIn3D(point, iMatrix.TransformToLCS(segment2.StartPoint), iMatrix.TransformToLCS(segment2.EndPoint), out distance) && num2 > distance)
+					if (AnalyticGeometryCalculator.Point2LineProjectionDistanceIn3D(point, iMatrix.TransformToLCS(segment2.StartPoint), iMatrix.TransformToLCS(segment2.EndPoint), out distance) && segmentDistance > distance)
 					{
-						num2 = distance;
+						segmentDistance = distance;
 					}
 				}
 				break;
 			}
 			}
-			num = System.Math.Min(num, num2);
+			edgeDistance = System.Math.Min(edgeDistance, segmentDistance);
 		}
-		return num;
+		return edgeDistance;
 	}
 
 	private void CheckMinimumPlateThickness()
