@@ -111,15 +111,15 @@ namespace RfemToIdeaWizard
 			Rfem5Link rfem5Link = new Rfem5Link();
 			// Any positive result from Initialize ends the call after the link is destroyed. Only
 			// result 1 shows a message to the user; other positive values are only logged.
-			int num = rfem5Link.Initialize(list);
-			if (num > 0)
+			int initResult = rfem5Link.Initialize(list);
+			if (initResult > 0)
 			{
 				rfem5Link.DestroyObject();
-				if (num == 1)
+				if (initResult == 1)
 				{
 					System.Windows.Forms.MessageBox.Show("Project was changed !!!", "Error", System.Windows.Forms.MessageBoxButtons.OK);
 				}
-				ideaLogger.LogError("ExecuteProjectManager end due to an error " + num + ".");
+				ideaLogger.LogError("ExecuteProjectManager end due to an error " + initResult + ".");
 				return;
 			}
 			try
