@@ -62,15 +62,15 @@ namespace GALVENO.StructModel.Structure
 
 		public void RemoveStageCaseForCheckPosition(ICheckPosition position)
 		{
-			object obj = stagedCaseIndex.Get(position.Id);
+			object removedItem = stagedCaseIndex.Get(position.Id);
 			// Listeners are notified even when nothing is stored for the position; the removed
 			// item is then null. No Modify call follows the removal.
 			if (this.CollectionChanged != null)
 			{
-				NotifyCollectionChangedEventArgs args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, obj);
+				NotifyCollectionChangedEventArgs args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, removedItem);
 				this.CollectionChanged(this, args);
 			}
-			if (obj != null)
+			if (removedItem != null)
 			{
 				stagedCaseIndex.RemoveKey(position.Id);
 			}
