@@ -269,12 +269,12 @@ internal partial class AxisCssToIdeaCssConverter
       if (!(target.GetType() != typeof(PairCrossSection))) {
         PairCrossSection target2 = (PairCrossSection)target;
         if (((object)target2) != null) {
-          double num = ix * 0.5;
-          target2.CrossSectionPart1.CssCharact.It = num;
-          double num2 = iw * 0.5;
-          target2.CrossSectionPart1.CssCharact.Iw = num2;
-          target2.CrossSectionPart2.CssCharact.It = num;
-          target2.CrossSectionPart2.CssCharact.Iw = num2;
+          double halfIt = ix * 0.5;
+          target2.CrossSectionPart1.CssCharact.It = halfIt;
+          double halfIw = iw * 0.5;
+          target2.CrossSectionPart1.CssCharact.Iw = halfIw;
+          target2.CrossSectionPart2.CssCharact.It = halfIt;
+          target2.CrossSectionPart2.CssCharact.Iw = halfIw;
         }
       }
     }
