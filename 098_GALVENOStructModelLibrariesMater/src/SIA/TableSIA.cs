@@ -32,15 +32,15 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
     /// </summary>
     private static List<Point> grid_Relaxation_y_axis()
     {
-      double num = 19.0;
+      double step = 19.0;
       return new List<Point>()
       {
         new Point(0.0, 0.0),
-        new Point(num, 2.0),
-        new Point(2.0 * num, 4.0),
-        new Point(3.0 * num, 6.0),
-        new Point(4.0 * num, 8.0),
-        new Point(5.0 * num, 10.0)
+        new Point(step, 2.0),
+        new Point(2.0 * step, 4.0),
+        new Point(3.0 * step, 6.0),
+        new Point(4.0 * step, 8.0),
+        new Point(5.0 * step, 10.0)
       };
     }
 
