@@ -117,31 +117,31 @@ namespace Lorvara.TSDCellbeam.Helpers
             else
             {
                 XElement xe = xmlElement.Element(pInf.Name);
-                var value2 = xe.IsEmpty ? null : xe.Value;
+                var elementText = xe.IsEmpty ? null : xe.Value;
                 if (typeof(TProperty).IsEnum)
                 {
-                    value = Enum.Parse(typeof(TProperty), value2.ToString());
+                    value = Enum.Parse(typeof(TProperty), elementText.ToString());
                 }
                 else if (typeof(TProperty) == typeof(int))
                 {
-                    value = int.Parse(value2.ToString(), CultureInfo.InvariantCulture);
+                    value = int.Parse(elementText.ToString(), CultureInfo.InvariantCulture);
                 }
                 else if (typeof(TProperty) == typeof(double))
                 {
-                    value = double.Parse(value2.ToString(), CultureInfo.InvariantCulture);
+                    value = double.Parse(elementText.ToString(), CultureInfo.InvariantCulture);
                 }
                 else if (typeof(TProperty) == typeof(bool))
                 {
-                    value = bool.Parse(value2.ToString());
+                    value = bool.Parse(elementText.ToString());
                 }
                 else if (typeof(TProperty) == typeof(DateTime))
                 {
-                    value = DateTime.ParseExact(value2.ToString(), "dd/MM/yyyy H:mm:ss",
+                    value = DateTime.ParseExact(elementText.ToString(), "dd/MM/yyyy H:mm:ss",
                      CultureInfo.InvariantCulture, DateTimeStyles.None);
                 }
                 else if (typeof(TProperty) == typeof(string))
                 {
-                    value = value2;
+                    value = elementText;
                 }
 
                 pInf.SetValue(obj, value);
