@@ -278,13 +278,13 @@ namespace AxisSupport
         protected void AddPointOnRealMember(IList<Tuple<int, IList<int>>> pointsOnRealMembers, int stPointId, int memberId)
         {
             bool tmpRes = false;
-            Tuple<int, IList<int>> tuple1 = null;
+            Tuple<int, IList<int>> pointEntry = null;
             foreach (Tuple<int, IList<int>> tuple in pointsOnRealMembers)
             {
                 if (tuple.Item1 == stPointId)
                 {
                     tmpRes = true;
-                    tuple1 = tuple;
+                    pointEntry = tuple;
                     break;
 
                 }
@@ -297,8 +297,8 @@ namespace AxisSupport
             }
             else
             {
-                if (!tuple1.Item2.Contains(memberId))
-                    tuple1.Item2.Add(memberId);
+                if (!pointEntry.Item2.Contains(memberId))
+                    pointEntry.Item2.Add(memberId);
             }
         }
         /// <summary>
