@@ -190,10 +190,10 @@ namespace AxisSupport {
   private int GetFemElement1D(int axisLine, IAnalysisModel analysisModel)
   {
    IList<IFemElement1D> list = null;
-   IList<IElement1D> list2 = this.mapElem1D[axisLine];
-   if (list2.Count > 0)
+   IList<IElement1D> elements = this.mapElem1D[axisLine];
+   if (elements.Count > 0)
    {
-    IElement1D key = list2[0];
+    IElement1D key = elements[0];
     list = null;
     if (analysisModel.MapStructuralElem1D.TryGetValue(key.Id, out list) && (list.Count > 0))
     {
