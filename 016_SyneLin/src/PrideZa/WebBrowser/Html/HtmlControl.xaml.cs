@@ -260,9 +260,9 @@ public partial class HtmlControl : UserControl, IDisposable, IHtmlControl
 		// browser has no usable address.
 		void WriteAndLoad()
 		{
-			string text = GetFileName(Guid.NewGuid().ToString() + ".html");
-			File.WriteAllText(text, source);
-			webBrowserHost.Load(text);
+			string filePath = GetFileName(Guid.NewGuid().ToString() + ".html");
+			File.WriteAllText(filePath, source);
+			webBrowserHost.Load(filePath);
 		}
 
 		// The content is written at once when the browser is already initialized; otherwise it is
