@@ -47,11 +47,11 @@ public partial class ConnectionDesciptorsControlForBIM : UserControl
 
 	private void OnSelectionChanged(object sender, SelectionChangeEventArgs e)
 	{
-		object obj = e.AddedItems.FirstOrDefault();
-		if (obj != null)
+		object selectedItem = e.AddedItems.FirstOrDefault();
+		if (selectedItem != null)
 		{
 			// Keeps a selection made in code, such as from the row buttons, visible in the grid.
-			table.ScrollIntoView(obj, (Telerik.Windows.Controls.GridViewColumn)null);
+			table.ScrollIntoView(selectedItem, (Telerik.Windows.Controls.GridViewColumn)null);
 		}
 	}
 }
