@@ -287,9 +287,9 @@ namespace SyneLin.TemplateFileManager.Model.Perst
 
             foreach (IPersistentList<object> item in db.Index.KeyWordIndex)
             {
-                object obj = item.FirstOrDefault(x => ((Guid)x).Equals(templateID));
-                if (obj != null)
-                    item.Remove(obj);
+                object templateEntry = item.FirstOrDefault(x => ((Guid)x).Equals(templateID));
+                if (templateEntry != null)
+                    item.Remove(templateEntry);
             }
 
             string dbFileDir = Path.GetDirectoryName(dbFileName);
@@ -325,9 +325,9 @@ namespace SyneLin.TemplateFileManager.Model.Perst
             //Update modified keywords
             foreach (IPersistentList<object> item in db.Index.KeyWordIndex)
             {
-                object obj = item.FirstOrDefault(x => ((Guid)x).Equals(templateID));
-                if (obj != null)
-                    item.Remove(obj);
+                object templateEntry = item.FirstOrDefault(x => ((Guid)x).Equals(templateID));
+                if (templateEntry != null)
+                    item.Remove(templateEntry);
             }
 
             //compute crc
