@@ -135,9 +135,9 @@ namespace AnalysisModelCreator
                     if (rightW.IsGreater(0, 1e-10))
                     {
                         int posPlusNodeId = mapNodes[posPlus.Position];
-                        // This uses pos.LeftLcs, not posPlus, for the right-hand node's
-                        // eccentricity frame.
-                        var posPlusMat = new Matrix44(pos.LeftLcs.AxisX, pos.LeftLcs.AxisY, pos.LeftLcs.AxisZ);
+                        // The right-hand node's eccentricity frame is its left side, the
+                        // segment's end.
+                        var posPlusMat = new Matrix44(posPlus.LeftLcs.AxisX, posPlus.LeftLcs.AxisY, posPlus.LeftLcs.AxisZ);
                         Vector3D vecPlus = point.Subtract(posPlus.Position) + posPlusMat.TransformToGCS(new Vector3D(0, ecc.X, ecc.Y));
                         res.Add(posPlusNodeId, Tuple.Create(rightW, vecPlus));
                     }
