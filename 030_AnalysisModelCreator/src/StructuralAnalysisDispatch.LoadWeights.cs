@@ -222,18 +222,17 @@ namespace AnalysisModelCreator
                         
                             // When the load starts after the left plane, the loaded stretch begins
                             // at fraction 'to' of the segment. For example, with plane positions
-                            // 0.2 and 0.6 and a load start of 0.3, 'to' is 0.25. The end-side
-                            // impulse is then taken at the load start, which swaps the roles of
-                            // postEndLoad and preBeginLoad as the code stands.
+                            // 0.2 and 0.6 and a load start of 0.3, 'to' is 0.25. The begin-side
+                            // impulse is then taken at the load start.
                             double to = (loadOnLine.RelativeBeginPosition - preBeginRelPos) / (postBeginRelPos - preBeginRelPos);
-                            postEndLoad = loadOnLine.GetImpulseOnPosition(loadOnLine.RelativeBeginPosition);
+                            preBeginLoad = loadOnLine.GetImpulseOnPosition(loadOnLine.RelativeBeginPosition);
                             preBeginRel = relLength * to;
                         }
 
                         if (!IsInside(loadOnLine, postBeginRelPos))
                         {
                             double to = (loadOnLine.RelativeEndPosition - preBeginRelPos) / (postBeginRelPos - preBeginRelPos);
-                            preBeginLoad = loadOnLine.GetImpulseOnPosition(loadOnLine.RelativeEndPosition);
+                            postEndLoad = loadOnLine.GetImpulseOnPosition(loadOnLine.RelativeEndPosition);
                             preEnd = relLength * to;
                         }
 
