@@ -248,13 +248,13 @@ namespace AnalysisModelCreator
                             // example, with relLength 2, a full load from 0 to 2 and a constant
                             // 10, each node takes 10*2*1/2 = 10.
                             LoadImpulse preLoadImpulse = preBeginLoad * lineLoadDistance * (relLength - preEnd + lineLoadDistance / 2) / (relLength) +
-                                                         (postEndLoad - preBeginLoad) / 2 * (relLength - preEnd + lineLoadDistance / 3) / (relLength);
+                                                         (postEndLoad - preBeginLoad) / 2 * lineLoadDistance * (relLength - preEnd + lineLoadDistance / 3) / (relLength);
                             var preLoadEcc = preBeginEcc * lineLoadDistance * (relLength - preEnd + lineLoadDistance / 2) / (relLength) +
                                              (postEndEcc - preBeginEcc) / 2 * (relLength - preEnd + lineLoadDistance / 3) / (relLength);
 
 
                             LoadImpulse postLoadImpulse = preBeginLoad * lineLoadDistance * (preBeginRel + lineLoadDistance / 2) / (relLength) +
-                                                          (postEndLoad - preBeginLoad) / 2 * (preBeginRel + lineLoadDistance * 2 / 3) / (relLength);
+                                                          (postEndLoad - preBeginLoad) / 2 * lineLoadDistance * (preBeginRel + lineLoadDistance * 2 / 3) / (relLength);
                             var postLoadEcc = preBeginEcc * lineLoadDistance * (preBeginRel + lineLoadDistance / 2) / (relLength) +
                                               (postEndEcc - preBeginEcc) / 2 * (preBeginRel + lineLoadDistance * 2 / 3) / (relLength);
 
