@@ -94,12 +94,16 @@ namespace SolverM
       /// Type id of element - eccentricity_type_id
       /// </summary>
       public Dictionary<int, int> eccentricity_type_id { get; private set; } = new Dictionary<int, int>();
+      /// <summary>
+      /// Type id of element - release_type_id
+      /// </summary>
+      public Dictionary<int, int> release_type_id { get; private set; } = new Dictionary<int, int>();
       public void ReadRelease_type_id(int[] header_array, Byte[] array, int pozition_table, int pozition_number)
       {
         int tab = header_array[pozition_table];
         int num = header_array[pozition_number];
         if (tab > 0)
-          eccentricity_type_id = Functions.ConvertByteToDictionaryIntInt(array.Skip(tab).Take(num * 8).ToArray());
+          release_type_id = Functions.ConvertByteToDictionaryIntInt(array.Skip(tab).Take(num * 8).ToArray());
       }
       /// <summary>
       /// Eccentricity - Excentricita 2D elementu
