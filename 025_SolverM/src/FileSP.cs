@@ -332,9 +332,8 @@ namespace SolverM
                     C2x = C1 * C1 / 6 * stiffness_z.Sum();
                     #endregion
 
-                    // The constructor takes (C1, C2x, C2y), so this call stores C2x in the C1 slot
-                    // and C1 in both other slots.
-                    pasternak_data.elem_stiffness_soil.Add(element_data.id, new FileSP0.Data(C2x, C1, C1));
+                    // The constructor takes (C1, C2x, C2y); C2x serves both shear directions.
+                    pasternak_data.elem_stiffness_soil.Add(element_data.id, new FileSP0.Data(C1, C2x, C2x));
                 }
             }
 
