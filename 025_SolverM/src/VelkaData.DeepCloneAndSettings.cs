@@ -135,13 +135,14 @@ namespace SolverM
 
         #region LoadJSON
 
-        private void LoadJSON()
+        private void LoadJSON(NewCommunication.MyQueue<NewCommunication.Action> actions, ref VelkaData VD)
         {
             var inp = new SolverMi.XML.solver_input();
             // The path is passed by reference, so the loader may change filePath. The parsed input
-            // stays local to this method.
+            // is then converted as the XML one is.
             if (!SolverMi.XML.LoadJSON(ref this.filePath, ref inp))
             { throw new Exception("Unable to load file " + this.filePath + "!"); }
+            LoadXML(actions, ref VD, inp);
         }
         #endregion
 

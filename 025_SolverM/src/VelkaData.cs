@@ -255,7 +255,7 @@ namespace SolverM
                     LoadXML(actions, ref VD);
                     return;
                 }
-                case "JSON": {LoadJSON(); return;}
+                case "JSON": {LoadJSON(actions, ref VD); return;}
                 case "BIN": {LoadBINARY(); return;}
                 default:
                 {
@@ -264,13 +264,13 @@ namespace SolverM
             }
         }
 
-        void LoadXML(MyQueue<Action> actions, ref VelkaData VD)
+        void LoadXML(MyQueue<Action> actions, ref VelkaData VD, XML.solver_input loaded = null)
         {
-            XML.solver_input solver_input = new XML.solver_input();
+            XML.solver_input solver_input = loaded ?? new XML.solver_input();
             Exception e = null;
             // filePath is passed by ref, so later messages use whatever path the loader leaves in
-            // it.
-            if(!XML.Load(ref filePath, ref solver_input, out e))
+            // it. An input already loaded (from JSON) is not read again.
+            if(loaded == null && !XML.Load(ref filePath, ref solver_input, out e))
             {
                 throw new Exception("Unable to load file " + filePath + "!", e);
             }

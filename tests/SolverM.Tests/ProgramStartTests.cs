@@ -92,6 +92,26 @@ namespace SolverM.Tests
         }
 
         /// <summary>
+        /// A JSON input is converted as the XML one is: one without tasks is rejected with the
+        /// same message, not taken as an empty model.
+        /// </summary>
+        [Fact]
+        public void Json_input_without_tasks_is_rejected_as_the_xml_one_is()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "smjson" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string input = Path.Combine(dir, "frame2.json");
+            File.WriteAllText(input, "{\"structure\":{\"global_settings\":{\"project_name\":\"frame2\"}},\"tasks\":[],\"settings\":{\"number_of_cores\":1,\"version\":1}}");
+            var psi = new ProcessStartInfo("dotnet") { RedirectStandardError = true, RedirectStandardOutput = true };
+            foreach (string a in new[] { SolverMDll(), "-input_file", input, "-caller", "RFEM" }) psi.ArgumentList.Add(a);
+            using var p = Process.Start(psi);
+            p.StandardError.ReadToEndAsync();
+            string output = p.StandardOutput.ReadToEnd();
+            Assert.True(p.WaitForExit(120000));
+            Assert.Contains("Missing any task at tasks.", output);
+        }
+
+        /// <summary>
         /// frame2 whose analysis takes a structure modification with a member subsoil factor on
         /// beam 2, which has no subsoil: the modification passes over the member and the run ends.
         /// </summary>
