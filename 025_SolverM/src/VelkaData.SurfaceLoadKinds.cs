@@ -206,7 +206,7 @@ namespace SolverM
                 {
                     for (int i = 0; i < mf.polygon_force_linear_in.Count(); i++)
                     {
-                        components.Add(new SurfaceLoad_free_polygon_force_linear(mf.polygon_force_linear_in[i]));
+                        components.Add(new SurfaceLoad_free_polygon_force_linear(mf.polygon_force_linear_in[i], vd));
                     }
                 }
 

@@ -963,12 +963,9 @@ namespace SolverM
             public direction direction { get; private set; }
             public direction linear_in { get; private set; }
             public projection on { get; private set; }
+            public Rotation rotation { get; private set; }
 
-            /// <summary>
-            /// Unlike the other global free loads, this one takes no model data and assigns no
-            /// rotation, so its rotation is never set.
-            /// </summary>
-            public SurfaceLoad_free_polygon_force_linear(SolverMi.XML.polygon_force_linear_in_type m)
+            public SurfaceLoad_free_polygon_force_linear(SolverMi.XML.polygon_force_linear_in_type m, VelkaData vd)
             {
                 this.plane = Plane.Create(m.plane);
                 this.direction = ConvertDirection(m.direction);
@@ -977,6 +974,8 @@ namespace SolverM
                 this.nodes = ConvertUintArray(m.nodes);
                 this.on = ConvertProjection(m.on);
 
+                if (m.rotation != null)
+                    this.rotation = SolverM.VelkaData.Rotation.AssignRotation(m.rotation, vd);
             }
         }
 
