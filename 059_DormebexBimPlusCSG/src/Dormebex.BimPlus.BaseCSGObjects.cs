@@ -399,7 +399,7 @@ namespace Dormebex.BimPlus.CSG
     {
         public static CCSG_Geometry DeserializeCSGGeometry(byte[] picture)
         {
-            BinaryFormatter formatter = new BinaryFormatter();
+            BinaryFormatter formatter = new BinaryFormatter { Binder = new CSGPictureBinder() };
             MemoryStream serializationStream = null;
             CCSG_Geometry geometry = null;
             try
@@ -985,7 +985,7 @@ namespace Dormebex.BimPlus.CSG
             {
                 throw new NotSupportedException("LZMA compression is not supported");
             }
-            BinaryFormatter formatter = new BinaryFormatter();
+            BinaryFormatter formatter = new BinaryFormatter { Binder = new CSGPictureBinder() };
             MemoryStream serializationStream = null;
             CBaseCSG_Union_Object unionObject = null;
             try
@@ -1156,6 +1156,35 @@ namespace Dormebex.BimPlus.CSG
             public CSGObjectSerializationException(string info, Exception ex) : base(info, ex)
             {
             }
+        }
+    }
+
+    internal sealed class CSGPictureBinder : SerializationBinder
+    {
+        private static readonly Type[] Types = { typeof(CBaseCSG_Union_Object), typeof(CSGObjectElement), typeof(CSGComponent), typeof(CSGComposit), typeof(CCSG_Geometry), typeof(CCSG_Geometry_Attributes), typeof(Guid), typeof(string) };
+        private static readonly Type[] Collections = { typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>), EqualityComparer<Guid>.Default.GetType().GetGenericTypeDefinition() };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if ((type == null) || !IsAllowed(type))
+            {
+                throw new SerializationException("Type " + typeName + " is not allowed in a CSG picture");
+            }
+            return type;
+        }
+
+        private static bool IsAllowed(Type type)
+        {
+            if (type.IsArray)
+            {
+                return IsAllowed(type.GetElementType());
+            }
+            if (type.IsGenericType)
+            {
+                return (Array.IndexOf(Collections, type.GetGenericTypeDefinition()) >= 0) && Array.TrueForAll(type.GetGenericArguments(), IsAllowed);
+            }
+            return type.IsPrimitive || (Array.IndexOf(Types, type) >= 0) || ((type.Assembly == typeof(CBaseElementPolyeder).Assembly) && (type.Namespace == typeof(CBaseElementPolyeder).Namespace));
         }
     }
 }

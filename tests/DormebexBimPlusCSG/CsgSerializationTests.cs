@@ -1,6 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Dormebex.BimPlus.CSG;
 using Dormebex.NUtilLibrary;
 using Xunit;
@@ -23,7 +28,7 @@ namespace Tests.DormebexBimPlusCSG
 			};
 			var path = new List<CCSG_Geometry_Attributes> { new CCSG_Geometry_Attributes(1, 'O', 0, 0, 0), new CCSG_Geometry_Attributes(2, 'L', 0, 0, 4.5) };
 			var objects = new Dictionary<Guid, CSGObjectElement> { { geometryId, new CSGObjectElement(contour, path) } };
-			var union = new CBaseCSG_Union_Object(objects, null, root.Object_ID);
+			var union = new CBaseCSG_Union_Object(objects, new Dictionary<Guid, CBaseElementPolyeder> { { Guid.NewGuid(), new CBaseElementPolyeder() } }, root.Object_ID);
 			union.CopyTreeHierarchy(root);
 			return union;
 		}
@@ -42,6 +47,7 @@ namespace Tests.DormebexBimPlusCSG
 			CSGObjectElement element = read.CSG_Objects[geometryId];
 			Assert.Equal(new[] { 0.0, 0.3, 0.3 }, element.Outer_Contour.CSG_GeomAttributes.Select(a => a.ValueX));
 			Assert.Equal(4.5, element.Path.CSG_GeomAttributes[1].ValueZ);
+			Assert.Single(read.Polyeder_Objects);
 
 			// the hierarchy ids order the components
 			List<CSGComponent> children = read.CSG_Hierarchy.Childs.ToList();
@@ -69,6 +75,29 @@ namespace Tests.DormebexBimPlusCSG
 			var geometry = new CCSG_Geometry(new List<CCSG_Geometry_Attributes> { new CCSG_Geometry_Attributes(2, 'L', 1, 0, 0), new CCSG_Geometry_Attributes(1, 'O', 0, 0, 0) });
 			CCSG_Geometry read = CSGGeometrySerialization.DeserializeCSGGeometry(CSGGeometrySerialization.SerializeCSGGeometry(geometry));
 			Assert.Equal(new[] { 'O', 'L' }, read.CSG_GeomAttributes.Select(a => a.Identifier));
+		}
+
+		[Fact]
+		public void PictureOfAnotherTypeIsRefused()
+		{
+			byte[] picture;
+			using (var stream = new MemoryStream())
+			{
+				stream.Write(BitConverter.GetBytes(1), 0, 4);
+				stream.Write(BitConverter.GetBytes(1), 0, 4);
+				new BinaryFormatter().Serialize(stream, new Hashtable { { "key", 1 } });
+				picture = stream.ToArray();
+			}
+			var objectError = Assert.Throws<CSGObjectSerialization.CSGObjectSerializationException>(() => CSGObjectSerialization.DeserializeCSGObject(picture, BinaryCompress.eNone));
+			Assert.IsType<SerializationException>(objectError.InnerException);
+
+			using (var compressed = new MemoryStream())
+			{
+				using (var zip = new GZipStream(compressed, CompressionMode.Compress, true))
+					zip.Write(picture, 0, picture.Length);
+				var geometryError = Assert.Throws<CSGGeometrySerialization.CSGGeometrySerializationException>(() => CSGGeometrySerialization.DeserializeCSGGeometry(compressed.ToArray()));
+				Assert.IsType<SerializationException>(geometryError.InnerException);
+			}
 		}
 	}
 }
