@@ -543,7 +543,7 @@ namespace Dormebex.BimPlus.CSG
             throw new NotSupportedException();
 
 
-         BinaryFormatter formatter = new BinaryFormatter();
+         BinaryFormatter formatter = new BinaryFormatter { Binder = new CSGPictureBinder() };
 
          MemoryStream stream = null;
          CBaseCSG_Union_Object csgobjectunion = null;
@@ -635,6 +635,29 @@ namespace Dormebex.BimPlus.CSG
          {
             throw new CSGObjectSerializationException("Exception by stream length calculation (function StreamLength())", ex);
          }
+      }
+   }
+
+   internal sealed class CSGPictureBinder : SerializationBinder
+   {
+      private static readonly Type[] Types = { typeof(CBaseCSG_Union_Object), typeof(CSGObjectElement), typeof(CSGComponent), typeof(CSGComposit), typeof(CCSG_Geometry), typeof(CCSG_Geometry_Attributes), typeof(Guid), typeof(string) };
+      private static readonly Type[] Collections = { typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>), EqualityComparer<Guid>.Default.GetType().GetGenericTypeDefinition() };
+
+      public override Type BindToType(string assemblyName, string typeName)
+      {
+         Type type = Type.GetType(typeName + ", " + assemblyName);
+         if (type == null || !IsAllowed(type))
+            throw new SerializationException("Type " + typeName + " is not allowed in a CSG picture");
+         return type;
+      }
+
+      private static bool IsAllowed(Type type)
+      {
+         if (type.IsArray)
+            return IsAllowed(type.GetElementType());
+         if (type.IsGenericType)
+            return Collections.Contains(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsAllowed);
+         return type.IsPrimitive || Types.Contains(type) || (type.Assembly == typeof(CBaseElementPolyeder).Assembly && type.Namespace == typeof(CBaseElementPolyeder).Namespace);
       }
    }
 
