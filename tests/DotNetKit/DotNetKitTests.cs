@@ -4,8 +4,10 @@ using System.Linq;
 using System.Xml.Linq;
 using DotNetKit;
 using DotNetKit.Env;
+using DotNetKit.Model;
 using Tekla.Environment.Api.Client;
 using Tekla.Environment.Api.ContractTypes;
+using Trimble.Package.Manager;
 using Xunit;
 
 namespace Tests.DotNetKit
@@ -143,6 +145,25 @@ namespace Tests.DotNetKit
 
 			// no master config in the bin folder
 			Assert.Throws<FileNotFoundException>(() => AppConfigHelpers.NormalizeAppConfigForApplicationExe(exe, dir));
+		}
+
+		/// <summary>
+		/// The model's xml keeps values holding '&amp;', '&lt;' and quotes: they are read back as written.
+		/// </summary>
+		[Fact]
+		public void ModelXmlKeepsValuesWithMarkupCharacters()
+		{
+			File.WriteAllText(Path.Combine(dir, "Bridge.db1"), "");
+			var model = new ModelInformation { ModelPath = dir, Description = "Piers <3 & 4>", ProjectName = "\"Smith & Sons\"" };
+			model.TpackPackages.Add(new TpackPackage { Name = "R&D \"kit\"", Version = "1.0" });
+
+			Assert.True(ModelHelpers.SyncModelXml(model, "id", "Europe", "2024"));
+
+			var read = (ModelInformation)ModelHelpers.ReadModelInformation(dir);
+			Assert.Equal("Piers <3 & 4>", read.Description);
+			Assert.Equal("\"Smith & Sons\"", read.ProjectName);
+			Assert.Equal("Europe", read.EnvironmentName);
+			Assert.Equal("R&D \"kit\"", read.TpackPackages.Single().Name);
 		}
 	}
 }

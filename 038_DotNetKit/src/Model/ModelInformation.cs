@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Security;
 using Newtonsoft.Json;
 
 using Trimble.Package.Manager;
@@ -229,66 +230,65 @@ namespace DotNetKit.Model
 		{
 			using (var strWriter = new StringWriter())
 			{
-				// Values are concatenated without xml escaping, so a value containing '<' or '&'
-				// produces a file that XDocument.Parse rejects. When that happens,
-				// ReadModelInformation returns only basic info.
+				// Values are escaped as xml text, so a value containing '<', '&' or a quote is read
+				// back by ReadModelInformation as written.
 				strWriter.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\"?>");
 				strWriter.WriteLine("<!DOCTYPE TeklaStructuresModels>");
 				strWriter.WriteLine("<TeklaStructuresModels>");
 				strWriter.WriteLine("    <Model>");
-				strWriter.WriteLine("        <Name>" + Name + "</Name>");
-				strWriter.WriteLine("        <Designer>" + Designer + "</Designer>");
-				strWriter.WriteLine("        <Description>" + Description + "</Description>");
-				strWriter.WriteLine("        <Version>" + Version + "</Version>");
-				strWriter.WriteLine("        <ProductVersion>" + ProductVersion + "</ProductVersion>");
-				strWriter.WriteLine("        <RegionalSettings>" + RegionalSettings + "</RegionalSettings>");
-				strWriter.WriteLine("        <SystemLocale>" + SystemLocale + "</SystemLocale>");
+				strWriter.WriteLine("        <Name>" + SecurityElement.Escape(Name) + "</Name>");
+				strWriter.WriteLine("        <Designer>" + SecurityElement.Escape(Designer) + "</Designer>");
+				strWriter.WriteLine("        <Description>" + SecurityElement.Escape(Description) + "</Description>");
+				strWriter.WriteLine("        <Version>" + SecurityElement.Escape(Version) + "</Version>");
+				strWriter.WriteLine("        <ProductVersion>" + SecurityElement.Escape(ProductVersion) + "</ProductVersion>");
+				strWriter.WriteLine("        <RegionalSettings>" + SecurityElement.Escape(RegionalSettings) + "</RegionalSettings>");
+				strWriter.WriteLine("        <SystemLocale>" + SecurityElement.Escape(SystemLocale) + "</SystemLocale>");
 				// The bool is written as "True" or "False". The reader compares it ignoring case,
 				// so the value round-trips.
 				strWriter.WriteLine("        <Utf8BetaEnabled>" + IsUtf8BetaFeatureEnabled + "</Utf8BetaEnabled>");
-				strWriter.WriteLine("        <TimeFormatLong>" + TimeFormatLongInfo + "</TimeFormatLong>");
-				strWriter.WriteLine("        <TimeFormatShort>" + TimeFormatShortInfo + "</TimeFormatShort>");
-				strWriter.WriteLine("        <DateFormatLong>" + DateFormatLongInfo + "</DateFormatLong>");
-				strWriter.WriteLine("        <DateFormatShort>" + DateFormatShortInfo + "</DateFormatShort>");
-				strWriter.WriteLine("        <FirstDayOfWeek>" + FirstDayOfTheWeekInfo + "</FirstDayOfWeek>");
-				strWriter.WriteLine("        <Guid>" + ModelGuid + "</Guid>");
-				strWriter.WriteLine("        <TeklaStructuresDatabaseVersion>" + ModelDatabaseVersion + "</TeklaStructuresDatabaseVersion>");
-				strWriter.WriteLine("        <IsTemplate>" + IsTemplate + "</IsTemplate>");
-				strWriter.WriteLine("        <Template>" + Template + "</Template>");
-				strWriter.WriteLine("        <Environment>" + EnvironmentName + "</Environment>");
-				strWriter.WriteLine("        <EnvironmentVersion>" + EnvironmentVersion + "</EnvironmentVersion>");
+				strWriter.WriteLine("        <TimeFormatLong>" + SecurityElement.Escape(TimeFormatLongInfo) + "</TimeFormatLong>");
+				strWriter.WriteLine("        <TimeFormatShort>" + SecurityElement.Escape(TimeFormatShortInfo) + "</TimeFormatShort>");
+				strWriter.WriteLine("        <DateFormatLong>" + SecurityElement.Escape(DateFormatLongInfo) + "</DateFormatLong>");
+				strWriter.WriteLine("        <DateFormatShort>" + SecurityElement.Escape(DateFormatShortInfo) + "</DateFormatShort>");
+				strWriter.WriteLine("        <FirstDayOfWeek>" + SecurityElement.Escape(FirstDayOfTheWeekInfo) + "</FirstDayOfWeek>");
+				strWriter.WriteLine("        <Guid>" + SecurityElement.Escape(ModelGuid) + "</Guid>");
+				strWriter.WriteLine("        <TeklaStructuresDatabaseVersion>" + SecurityElement.Escape(ModelDatabaseVersion) + "</TeklaStructuresDatabaseVersion>");
+				strWriter.WriteLine("        <IsTemplate>" + SecurityElement.Escape(IsTemplate) + "</IsTemplate>");
+				strWriter.WriteLine("        <Template>" + SecurityElement.Escape(Template) + "</Template>");
+				strWriter.WriteLine("        <Environment>" + SecurityElement.Escape(EnvironmentName) + "</Environment>");
+				strWriter.WriteLine("        <EnvironmentVersion>" + SecurityElement.Escape(EnvironmentVersion) + "</EnvironmentVersion>");
 				//Write env id or Id
 				if (string.IsNullOrEmpty(EnvironmentId))
 				{
-					strWriter.WriteLine("        <EnvironmentId>" + Id + "</EnvironmentId>");
+					strWriter.WriteLine("        <EnvironmentId>" + SecurityElement.Escape(Id) + "</EnvironmentId>");
 				}
 				else
 				{
-					strWriter.WriteLine("        <EnvironmentId>" + EnvironmentId + "</EnvironmentId>");
+					strWriter.WriteLine("        <EnvironmentId>" + SecurityElement.Escape(EnvironmentId) + "</EnvironmentId>");
 				}
-				strWriter.WriteLine("        <ConnectedId>" + TrimbleConnectId + "</ConnectedId>");
-				strWriter.WriteLine("        <Tags>" + Tags + "</Tags>");
-				strWriter.WriteLine("        <LastOpened>" + LastOpened + "</LastOpened>");
-				strWriter.WriteLine("        <LastModified>" + LastModified + "</LastModified>");
-				strWriter.WriteLine("        <ProjectName>" + ProjectName + "</ProjectName>");
-				strWriter.WriteLine("        <ProjectNumber>" + ProjectNumber + "</ProjectNumber>");
-				strWriter.WriteLine("        <ProjectBuilder>" + ProjectBuilder + "</ProjectBuilder>");
-				strWriter.WriteLine("        <ProjectObject>" + ProjectObject + "</ProjectObject>");
-				strWriter.WriteLine("        <ProjectLocation>" + ProjectLocation + "</ProjectLocation>");
-				strWriter.WriteLine("        <ProjectAddress>" + ProjectAddress + "</ProjectAddress>");
-				strWriter.WriteLine("        <ProjectPostalBox>" + ProjectPostalBox + "</ProjectPostalBox>");
+				strWriter.WriteLine("        <ConnectedId>" + SecurityElement.Escape(TrimbleConnectId) + "</ConnectedId>");
+				strWriter.WriteLine("        <Tags>" + SecurityElement.Escape(Tags) + "</Tags>");
+				strWriter.WriteLine("        <LastOpened>" + SecurityElement.Escape(LastOpened) + "</LastOpened>");
+				strWriter.WriteLine("        <LastModified>" + SecurityElement.Escape(LastModified) + "</LastModified>");
+				strWriter.WriteLine("        <ProjectName>" + SecurityElement.Escape(ProjectName) + "</ProjectName>");
+				strWriter.WriteLine("        <ProjectNumber>" + SecurityElement.Escape(ProjectNumber) + "</ProjectNumber>");
+				strWriter.WriteLine("        <ProjectBuilder>" + SecurityElement.Escape(ProjectBuilder) + "</ProjectBuilder>");
+				strWriter.WriteLine("        <ProjectObject>" + SecurityElement.Escape(ProjectObject) + "</ProjectObject>");
+				strWriter.WriteLine("        <ProjectLocation>" + SecurityElement.Escape(ProjectLocation) + "</ProjectLocation>");
+				strWriter.WriteLine("        <ProjectAddress>" + SecurityElement.Escape(ProjectAddress) + "</ProjectAddress>");
+				strWriter.WriteLine("        <ProjectPostalBox>" + SecurityElement.Escape(ProjectPostalBox) + "</ProjectPostalBox>");
 				// The element name differs from the property name. ProjectCity is stored as
 				// ProjectTown, matching what the reader expects.
-				strWriter.WriteLine("        <ProjectTown>" + ProjectCity + "</ProjectTown>");
-				strWriter.WriteLine("        <ProjectRegion>" + ProjectRegion + "</ProjectRegion>");
-				strWriter.WriteLine("        <ProjectPostalCode>" + ProjectPostalCode + "</ProjectPostalCode>");
-				strWriter.WriteLine("        <ProjectCountry>" + ProjectCountry + "</ProjectCountry>");
-				strWriter.WriteLine("        <ProjectStartDate>" + ProjectStartDate + "</ProjectStartDate>");
-				strWriter.WriteLine("        <ProjectEndDate>" + ProjectEndDate + "</ProjectEndDate>");
-				strWriter.WriteLine("        <ProjectInfo1>" + ProjectInfo1 + "</ProjectInfo1>");
-				strWriter.WriteLine("        <ProjectInfo2>" + ProjectInfo2 + "</ProjectInfo2>");
-				strWriter.WriteLine("        <ProjectGuid>" + ProjectGuid + "</ProjectGuid>");
-				strWriter.WriteLine("        <ProjectDescription>" + ProjectDescription + "</ProjectDescription>");
+				strWriter.WriteLine("        <ProjectTown>" + SecurityElement.Escape(ProjectCity) + "</ProjectTown>");
+				strWriter.WriteLine("        <ProjectRegion>" + SecurityElement.Escape(ProjectRegion) + "</ProjectRegion>");
+				strWriter.WriteLine("        <ProjectPostalCode>" + SecurityElement.Escape(ProjectPostalCode) + "</ProjectPostalCode>");
+				strWriter.WriteLine("        <ProjectCountry>" + SecurityElement.Escape(ProjectCountry) + "</ProjectCountry>");
+				strWriter.WriteLine("        <ProjectStartDate>" + SecurityElement.Escape(ProjectStartDate) + "</ProjectStartDate>");
+				strWriter.WriteLine("        <ProjectEndDate>" + SecurityElement.Escape(ProjectEndDate) + "</ProjectEndDate>");
+				strWriter.WriteLine("        <ProjectInfo1>" + SecurityElement.Escape(ProjectInfo1) + "</ProjectInfo1>");
+				strWriter.WriteLine("        <ProjectInfo2>" + SecurityElement.Escape(ProjectInfo2) + "</ProjectInfo2>");
+				strWriter.WriteLine("        <ProjectGuid>" + SecurityElement.Escape(ProjectGuid) + "</ProjectGuid>");
+				strWriter.WriteLine("        <ProjectDescription>" + SecurityElement.Escape(ProjectDescription) + "</ProjectDescription>");
 
 				//TpackPAckages
 				if (TpackPackages.Any())
@@ -296,7 +296,7 @@ namespace DotNetKit.Model
 					strWriter.WriteLine("        <TPackPackages>");
 					foreach (var tpackPackage in TpackPackages)
 					{
-						strWriter.WriteLine("                <TPackPackage Name=\"" + tpackPackage.Name + "\" Version=\"" + tpackPackage.Version + "\" />");
+						strWriter.WriteLine("                <TPackPackage Name=\"" + SecurityElement.Escape(tpackPackage.Name) + "\" Version=\"" + SecurityElement.Escape(tpackPackage.Version) + "\" />");
 					}
 					strWriter.WriteLine("        </TPackPackages>");
 				}
@@ -313,13 +313,13 @@ namespace DotNetKit.Model
 				else
 				{
 					strWriter.WriteLine("        <SharingInfo>");
-					strWriter.WriteLine("                <ServiceType>" + SharingServiceType + "</ServiceType>");
-					strWriter.WriteLine("                <Realm>" + SharingRealm + "</Realm>");
-					strWriter.WriteLine("                <Software>" + SharingSoftware + "</Software>");
-					strWriter.WriteLine("                <Code>" + SharingCode + "</Code>");
-					strWriter.WriteLine("                <Discipline>" + SharingDiscipline + "</Discipline>");
-					strWriter.WriteLine("                <PacketGuid>" + SharingPacketGuid + "</PacketGuid>");
-					strWriter.WriteLine("                <PacketNumber>" + SharingPacketNumber + "</PacketNumber>");
+					strWriter.WriteLine("                <ServiceType>" + SecurityElement.Escape(SharingServiceType) + "</ServiceType>");
+					strWriter.WriteLine("                <Realm>" + SecurityElement.Escape(SharingRealm) + "</Realm>");
+					strWriter.WriteLine("                <Software>" + SecurityElement.Escape(SharingSoftware) + "</Software>");
+					strWriter.WriteLine("                <Code>" + SecurityElement.Escape(SharingCode) + "</Code>");
+					strWriter.WriteLine("                <Discipline>" + SecurityElement.Escape(SharingDiscipline) + "</Discipline>");
+					strWriter.WriteLine("                <PacketGuid>" + SecurityElement.Escape(SharingPacketGuid) + "</PacketGuid>");
+					strWriter.WriteLine("                <PacketNumber>" + SecurityElement.Escape(SharingPacketNumber) + "</PacketNumber>");
 					strWriter.WriteLine("        </SharingInfo>");
 				}
 				strWriter.WriteLine("    </Model>");
