@@ -132,6 +132,7 @@ namespace GALVENO.StructModel.Loading
                 }
 
                 dangerCombiInx.Add(cc);
+                AddItemCombi(itemC, idLastKeyMapCoeff - 1);
                 return cc;
             }
             else
@@ -144,8 +145,20 @@ namespace GALVENO.StructModel.Loading
                     // already stored, so the same item may be listed more than once.
                     ccT.DangerousItemList.Add(dangerousItemClass.Item);
                 }
+                AddItemCombi(itemC, combiInx - 1);
                 return ccT;
             }
+        }
+
+        /// <summary>
+        /// Records the 0-based index of a combination in the map of the item, read by GetCombiList;
+        /// a null item records nothing.
+        /// </summary>
+        void AddItemCombi(DataModel.IModelItem itemC, int inx)
+        {
+            if (itemC == null) return;
+            if (!itemsDangerousCombi.ContainsKey(itemC)) itemsDangerousCombi.Add(itemC, new ItemDangerousCombi());
+            itemsDangerousCombi[itemC].Add(inx);
         }
 
         /// <summary>
@@ -165,7 +178,7 @@ namespace GALVENO.StructModel.Loading
                     CombiDescription ccT = dangerCombiInx[de.Value];
                     // Only combinations built from the same input, same type and same id, are
                     // returned.
-                    if (inputLCC.GetType() == ccT.CombinationInput.GetType())
+                    if (inputLCC.GetType() == ccT.CombinationInput?.GetType())
                         if (inputLCC.Id == ccT.CombinationInput.Id)
                             comboLst.Add(dangerCombiInx[de.Value]);
                 }
@@ -222,8 +235,8 @@ namespace GALVENO.StructModel.Loading
                 c.CombiRule.Add(combiCoeff);
             }
 
-            // Descriptions built from raw coefficients carry no combination input.
-            c.CombinationInput = null;
+            // The combination input is kept, so GetCombiList finds the description for it.
+            c.CombinationInput = combinationInput;
             c.CombinationInputPrint = null;
 
             return AddCombiWithDescription(itemC, dangerousItemClass, c, null);

@@ -58,6 +58,25 @@ namespace Tests.GALVENOStructModelLoading
 		}
 
 		[Fact]
+		public void CodeStorageListsTheCombinationsOfAnItemForItsInput()
+		{
+#pragma warning disable CS0612
+			var storage = new DangerousCombiCodeStorage();
+#pragma warning restore CS0612
+			var member = new LoadCase { Id = 10 };
+			var input = new CombiInputEC { Id = 4 };
+			var a = Combi(1.35f, 1.5f, 0f);
+			a.CombinationInput = input;
+			storage.AddCombiWithDescription(member, new DangerousItemClass(DangerousItem.N), a, input);
+			var b = storage.AddCombi("b", null, member, 0, new[] { 1.0f, 0f, 1.5f }, new Dictionary<int, int> { { 0, 0 }, { 1, 1 }, { 2, 2 } }, Lcs,
+				TypeOfCombi_EC.ULS, CombiDescriptionType.BasicLC, input);
+
+			Assert.Equal(new[] { a, b }, storage.GetCombiList(member, input));
+			Assert.Empty(storage.GetCombiList(member, new CombiInputEC { Id = 5 }));
+			Assert.Empty(storage.GetCombiList(Lcs[0], input));
+		}
+
+		[Fact]
 		public void ImperfectionScalesItsShapeValuesAndStampsItself()
 		{
 			var imperfection = new Imperfection
