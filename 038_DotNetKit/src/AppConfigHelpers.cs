@@ -317,19 +317,22 @@ namespace DotNetKit
                 if (!IsPresentInAppConfig(dependentAssemblyCollection, codeElement))
                 {
                     // The master element is passed and edited in place, and this shared list is
-                    // reused by every parallel worker in NormalizeAppConfigFilesInPath. LINQ to
-                    // XML does not copy a parented element on Add, so each target document
-                    // receives a clone of it.
-                    XElement newElement = FixUpDependentAssembly(binDir, codeElement.XmlElement, codeElementsToForce);
-                    if (newElement != null)
+                    // reused by every parallel worker in NormalizeAppConfigFilesInPath, so it is
+                    // edited and copied under a lock on it. LINQ to XML does not move a parented
+                    // element on Add, so each target document receives a clone of it.
+                    lock (codeElement.XmlElement)
                     {
-                        assemblyBindingElement.Add(newElement);
-                    }
-                    else
-                    {
-                        // When nothing needed fixing, the master entry is copied as it is, with
-                        // its own href and version.
-                        assemblyBindingElement.Add(codeElement.XmlElement);
+                        XElement newElement = FixUpDependentAssembly(binDir, codeElement.XmlElement, codeElementsToForce);
+                        if (newElement != null)
+                        {
+                            assemblyBindingElement.Add(newElement);
+                        }
+                        else
+                        {
+                            // When nothing needed fixing, the master entry is copied as it is, with
+                            // its own href and version.
+                            assemblyBindingElement.Add(codeElement.XmlElement);
+                        }
                     }
 
                     toSave = true;
