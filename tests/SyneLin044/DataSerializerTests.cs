@@ -21,6 +21,15 @@ namespace Tests.SyneLin044
 		}
 
 		[Fact]
+		public void Double_params_of_opposite_sign_differ()
+		{
+			System.IEquatable<object> two = new DoubleParam { Value = 2.0 };
+
+			Assert.False(two.Equals(new DoubleParam { Value = -2.0 }));
+			Assert.True(two.Equals(new DoubleParam { Value = 2.0 + 1e-11 }));
+		}
+
+		[Fact]
 		public void File_open_for_reading_elsewhere_can_still_be_read()
 		{
 			var rec = new DataRec { Id = 7, TypeValue = TypeValue.Object, Data = new byte[] { 1, 2, 3 } };

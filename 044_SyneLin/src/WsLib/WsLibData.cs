@@ -14,11 +14,10 @@ namespace SyneLin.WsLib
 
 		bool IEquatable<object>.Equals(object other)
 		{
-			// Only the absolute values are compared, so -2.0 and 2.0 count as equal. Values within
-			// 1e-10 also match, for example 1.00000000001 against 1.0.
+			// Values within 1e-10 match, for example 1.00000000001 against 1.0; -2.0 and 2.0 differ.
 			DoubleParam par = other as DoubleParam;
 			const double epsilon = 1e-10;
-			if (Math.Abs(Math.Abs(Value) - Math.Abs(par.Value)) > epsilon)
+			if (Math.Abs(Value - par.Value) > epsilon)
 				return false;
 
 			return true;
