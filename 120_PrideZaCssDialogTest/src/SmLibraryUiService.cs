@@ -330,6 +330,7 @@ public class SmLibraryUiService : ILibraryUiService
             materials[i] = defaultMaterial(slot switch
             {
 				MaterialSlotType.Steel => MaterialType.Steel,
+				MaterialSlotType.Bolt => MaterialType.Bolt,
 				MaterialSlotType.Concrete => MaterialType.Concrete,
 				MaterialSlotType.Welding => MaterialType.Weld,
 				MaterialSlotType.Timber => MaterialType.TimberSoftwood,
