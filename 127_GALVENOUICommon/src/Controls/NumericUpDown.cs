@@ -238,11 +238,13 @@ namespace GALVENO.UI.Common.Controls
             base.OnKeyUp(e);
             switch (e.Key)
             {
+                // The class Up and Down key bindings step on key-down, except in the text box, which
+                // takes the key-down for its caret; only there is the step made on key-up.
                 case Key.Up:
-                    OnIncrease();
+                    if (e.OriginalSource == textBox) OnIncrease();
                     break;
                 case Key.Down:
-                    OnDecrease();
+                    if (e.OriginalSource == textBox) OnDecrease();
                     break;
                 case Key.Home:
                     // Home and End jump straight to the current limits.
