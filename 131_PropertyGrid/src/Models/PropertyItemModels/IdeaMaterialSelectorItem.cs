@@ -87,8 +87,11 @@ namespace PropertyGrid.Models.PropertyItemModels
             set
             {
                 base.SelectedItem = value;
-                // A null value throws here, since its InternalValue is read.
-                InternalValue = value.InternalValue;
+                // A cleared selection (null) keeps InternalValue, as an unmatched SelectedValue does.
+                if (value != null)
+                {
+                    InternalValue = value.InternalValue;
+                }
                 OnPropertyChanged(nameof(SelectedItem));
             }
         }
