@@ -20,24 +20,26 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConcreteBlockAnchorsGeom
         }
         
         /// <summary>
-        /// Calculate distance to nearest anchor which is not anchor itself
+        /// Calculate distance to nearest anchor which is not anchor itself, positive infinity when
+        /// the anchor is alone on its concrete block
         /// </summary>
         public double GetDistanceToNearestAnchor(IConnector anchor)
         {
-            return CalculateDistancesToAnotherAnchors(anchor).Min(x => x.Value);
+            return CalculateDistancesToAnotherAnchors(anchor).Values.DefaultIfEmpty(double.PositiveInfinity).Min();
         }
 
 
         /// <summary>
         /// Calculate clear distance to nearest anchor - distance without anchor halfs
-        /// are substracted from individual anchors
+        /// are substracted from individual anchors; positive infinity when the anchor is alone on its
+        /// concrete block
         /// </summary>
         public double GetClearDistanceToNearestAnchor(IConnector anchor)
         {
             // Example: a centre distance of 100 between a 20 and a 16 diameter anchor gives a
             // clear distance of 100 - 10 - 8 = 82.
             return CalculateDistancesToAnotherAnchors(anchor).ToDictionary(kvp => kvp.Key, kvp =>
-                kvp.Value - 0.5 * anchor.Properties.Diameter - 0.5 * kvp.Key.Properties.Diameter).Min(x => x.Value);
+                kvp.Value - 0.5 * anchor.Properties.Diameter - 0.5 * kvp.Key.Properties.Diameter).Values.DefaultIfEmpty(double.PositiveInfinity).Min();
         }
 
         public double GetDistanceToNearestConcreteBlockEdge(IConnector anchor)
