@@ -124,6 +124,22 @@ namespace Tests.PrideZaConnectionCheck
 		}
 
 		[Fact]
+		public void Anchors_of_every_batch_on_a_block_get_blow_out_data()
+		{
+			// Two anchors 0.05 m from the left edge, of different lengths, so each forms its own
+			// batch; both sit within half their length of that edge.
+			var (wrapper, anchors) = Setup(CodeType.EN, (0.05, 0.3), (0.05, 0.7));
+			Mock.Get(anchors[1]).SetupGet(a => a.Length).Returns(0.3);
+			wrapper.ExecuteCalculations();
+
+			var first = wrapper.GetAnchorGeometryData(anchors[0], 1);
+			var second = wrapper.GetAnchorGeometryData(anchors[1], 1);
+
+			Assert.Contains(first.BlowOutAnchorsData.Values, d => d.ListOfBlowOutAnchorIDs.Contains(10));
+			Assert.Contains(second.BlowOutAnchorsData.Values, d => d.ListOfBlowOutAnchorIDs.Contains(11));
+		}
+
+		[Fact]
 		public void Anchor_near_three_edges_takes_the_reduced_hef()
 		{
 			// A 0.3 m wide block, the anchor 0.1 m from its end: edges at 0.1, 0.15, 0.15 (and 0.9) m,

@@ -34,7 +34,7 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
 
         private IDictionary<IConcreteBlock, IList<AnchorBatch>> AncAnchorBatches { get; set; } 
 
-        private IDictionary<IConcreteBlock, IDictionary<int, IDictionary<ISegment3D, BlowOutAnchorsData>>> BlowOutAnchorsDatas { get; set; }
+        private IDictionary<AnchorBatch, IDictionary<int, IDictionary<ISegment3D, BlowOutAnchorsData>>> BlowOutAnchorsDatas { get; set; }
         
         private IList<AnchorBatch> PryoutBatchesOfGridAnchors { get; set; }
 
@@ -60,7 +60,7 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
             this.coneBreakoutSpecificCheck = CodeSpecificCalculations.CodeSpecificFactory.CreateCodeSpecificObject<IConeBreakoutSpecificCheck>(codeType);
             this.ListOfAvcGridGeom = new List<GridGeometry>();
             this.AncAnchorBatches = new Dictionary<IConcreteBlock, IList<AnchorBatch>>();
-            this.BlowOutAnchorsDatas = new Dictionary<IConcreteBlock, IDictionary<int, IDictionary<ISegment3D, BlowOutAnchorsData>>>();
+            this.BlowOutAnchorsDatas = new Dictionary<AnchorBatch, IDictionary<int, IDictionary<ISegment3D, BlowOutAnchorsData>>>();
             this.PryoutBatchesOfGridAnchors = new List<AnchorBatch>();
             this.codeType = codeType;
         }
@@ -203,8 +203,8 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
             {
                 //group of anchors which have all properties same and are in the same grid
                 IList<AnchorBatch> listOfanchorBatches = CalcHelper.GroupAnchorsWithSameProperties(blockGrids.Value.ToList());
-                // These are declared outside the batch loop, so only the last batch's blow-out
-                // areas survive for a block; earlier batches' dictionaries are replaced.
+                // Each batch keeps its own blow-out areas, since batches of one block can share
+                // an edge segment.
                 BlowOutAreaCalculator blowOutAreaCalculator = null;
                 IDictionary<int, IDictionary<ISegment3D, BlowOutAnchorsData>> calculatorBlowOutAreas = null;
                 foreach (AnchorBatch anchorBatch in listOfanchorBatches)
@@ -222,11 +222,7 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
                         
                         calculatorBlowOutAreas.Add(loadCaseInfo.Key, blowOutAreaCalculator.BlowOutAreas);
                     }
-                }
-                // Stays null when the block produced no batches, and then the block gets no entry.
-                if (calculatorBlowOutAreas != null)
-                {
-                    BlowOutAnchorsDatas.Add(blockGrids.Key, calculatorBlowOutAreas);
+                    BlowOutAnchorsDatas.Add(anchorBatch, calculatorBlowOutAreas);
                 }
             }
         }
@@ -276,7 +272,7 @@ namespace PrideZa.ConnectionCheck.GeometricCalculations.ConeBreakoutAreas
                         {
                             foreach (var segment in segments)
                                 {
-                                // The first block that lists the anchor for a segment wins; later
+                                // The first batch that lists the anchor for a segment wins; later
                                 // matches on the same segment are skipped.
                                 if (segment.Key != null && !currentAnchorGeometryData.BlowOutAnchorsData.TryGetValue(segment.Key, out _)
                                     && (segment.Value.LoadCaseId == this.currentLoadCaseId 
