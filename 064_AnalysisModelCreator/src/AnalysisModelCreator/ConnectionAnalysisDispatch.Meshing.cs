@@ -424,9 +424,8 @@ namespace AnalysisModelCreator
                     var connectorGrid = connGrid.Value;
                     if (connectorGrid.ConnectedParts.Any())
                     {
-                        // Only the first connector grid that has connected parts is checked. Its
-                        // result is returned whether or not it matches this plate, so later grids
-                        // are never examined.
+                        // A grid is checked when its first connected part is this plate; other
+                        // grids are skipped.
                         if (connectorGrid.ConnectedParts[0].Plate == plate)
                         {
                             foreach (var con in connectorGrid.Fasteners)
@@ -446,9 +445,6 @@ namespace AnalysisModelCreator
 
                             }
                         }
-
-                        return size;
-                        
                     }
                 }
             }
