@@ -357,9 +357,12 @@ namespace SyneLin.Connections.Model
             WriteRegion("baseOutline", plate.GetBaseOutline(), subIndent, sb);
             sb.AppendLine(",");
             // "minimumOutline" is the base outline transformed by the projection matrix into a new
-            // Region3D. The cast needs GetProjectionPosition to return a Matrix44.
+            // Region3D; without a Matrix44 projection it is the base outline itself.
             Region3D projectedOutline = new Region3D(plate.GetBaseOutline());
-            GeomOperation.Transform((Matrix44)plate.GetProjectionPosition(), projectedOutline);
+            if (plate.GetProjectionPosition() is Matrix44 projection)
+            {
+                GeomOperation.Transform(projection, projectedOutline);
+            }
             WriteRegion("minimumOutline", projectedOutline, subIndent, sb);
             sb.AppendLine(",");
 
