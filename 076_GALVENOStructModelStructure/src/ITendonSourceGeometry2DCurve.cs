@@ -10,5 +10,6 @@ namespace GALVENO.StructModel.Structure
 	public interface ITendonSourceGeometry2DCurve : ITendonSourceGeometry
 	{
 		IFergusonCubicPolycurve2D InputCurveXY { get; }
+		IFergusonCubicPolycurve2D InputCurveXZ { get; }
 	}
 }

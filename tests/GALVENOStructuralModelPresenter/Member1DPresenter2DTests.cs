@@ -77,5 +77,37 @@ namespace Tests.GALVENOStructuralModelPresenter
 			}, Lines(shape));
 			Assert.Equal(new Rect(0, -0.15, 5, 0.5), (Rect)presenter.Boundary);
 		}
+
+		private static FergusonCubicPolycurve2D Straight(Point from, Point to)
+		{
+			var curve = new FergusonCubicPolycurve2D();
+			curve.ControlPoints.Add(new FergusonControlPoint { P = from, V = to - from });
+			curve.ControlPoints.Add(new FergusonControlPoint { P = to, V = from - to });
+			return curve;
+		}
+
+		/// <summary>
+		/// A tendon given by a plan curve (XY, rising 2 over 10) and an elevation curve (XZ, falling
+		/// 1 over 10): in the XZ projection it is drawn along the elevation curve.
+		/// </summary>
+		[Fact]
+		public void ATendonGivenByTwoCurvesIsShownInElevationByItsElevationCurve()
+		{
+			var tendon = new BondedTendon();
+			tendon.Geometry.SourceGeometry = new TendonSourceGeometry2DCurve
+			{
+				InputCurveXY = Straight(new Point(0, 0), new Point(10, 2)),
+				InputCurveXZ = Straight(new Point(0, 0), new Point(10, -1)),
+			};
+			var pen = new Scene2D.Pen(Colors.Black, 0.01);
+			var presenter = new BondedTendonPresenter2D(tendon, Projection2D.XZ, Matrix.Identity, false, -1, pen, pen, pen, null);
+
+			// Drawn without a scene, which would ask for the bounds (Rect.Transform, missing under Mono).
+			var svg = new SvgElement(new Matrix(1, 0, 0, 1, 0, 0), 400, 300);
+			Assert.True(presenter.Draw(svg.MainElement));
+			svg.Add(svg.MainElement);
+			var last = XElement.Parse(svg.ToString()).Descendants(Svg + "line").Last();
+			Assert.Equal(new[] { "10.0000", "-1.0000" }, new[] { (string)last.Attribute("x2"), (string)last.Attribute("y2") });
+		}
 	}
 }

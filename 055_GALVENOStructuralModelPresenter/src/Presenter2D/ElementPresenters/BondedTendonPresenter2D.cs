@@ -211,13 +211,13 @@ namespace GALVENO.StructuralModelPresenter.Presenter2D.ElementPresenters
         /// <returns>Boundary rect in 2D-draw space.</returns>
         private Rect2D Boundary2DCurve(ITendonSourceGeometry2DCurve tendonSourceGeometry2DCurve) {
             IFergusonCubicPolycurve2D curve = null;
-            // Both XY and XZ read InputCurveXY; YZ leaves curve null and Boundary throws.
+            // XY reads InputCurveXY and XZ InputCurveXZ; YZ leaves curve null and Boundary throws.
             switch(Projection) {
                 case Projection2D.XY:
                     curve = tendonSourceGeometry2DCurve.InputCurveXY;
                     break;
                 case Projection2D.XZ:
-                    curve = tendonSourceGeometry2DCurve.InputCurveXY;
+                    curve = tendonSourceGeometry2DCurve.InputCurveXZ;
                     break;
             }
 
@@ -372,13 +372,13 @@ namespace GALVENO.StructuralModelPresenter.Presenter2D.ElementPresenters
             }
 
             IFergusonCubicPolycurve2D curve = null;
-            // Both XY and XZ read InputCurveXY; YZ leaves curve null and GetPoint throws.
+            // XY reads InputCurveXY and XZ InputCurveXZ; YZ leaves curve null and GetPoint throws.
             switch(Projection) {
                 case Projection2D.XY:
                     curve = tendonSourceGeometry2DCurve.InputCurveXY as IFergusonCubicPolycurve2D;
                     break;
                 case Projection2D.XZ:
-                    curve = tendonSourceGeometry2DCurve.InputCurveXY as IFergusonCubicPolycurve2D;
+                    curve = tendonSourceGeometry2DCurve.InputCurveXZ as IFergusonCubicPolycurve2D;
                     break;
             }
 
