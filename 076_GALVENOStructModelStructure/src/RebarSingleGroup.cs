@@ -18,8 +18,8 @@ namespace GALVENO.StructModel.Structure
         private IDesignMemberReinforcedSectionBase reinforcedSection = null;
 
         /// <summary>
-        /// Stays null until assigned; AddRebarPattern calls FirstIndexOf on it before the
-        /// null check, so the list has to be set before it is used.
+        /// Stays null until assigned; AddRebarPattern, UpdateRebarPattern and RemoverRebarPattern
+        /// then change nothing.
         /// </summary>
         private IList<ISpanPattern> spanPatterns = null; // multiple patterns in one member
 
@@ -72,10 +72,10 @@ namespace GALVENO.StructModel.Structure
         public void AddRebarPattern(IRebarSingleGroupPattern pattern)
         {
             #region recalculate existing pattern 
+            if (spanPatterns == null) return;
             int index = spanPatterns.FirstIndexOf((span) => span.ExistingPartsPattern != null && span.ExistingPartsPattern.Any((item) => (item as RebarPatternBase).Id == (pattern as RebarPatternBase).Id));
             // When the Id is found in no span, the first span is used.
             if (index < 0 || index >= spanPatterns.Count) index = 0;  //pattern = load on multiple members
-            if (spanPatterns == null) spanPatterns =new List<ISpanPattern>();
             IList<IRebarPatternBase> existingPartsPattern = spanPatterns[index].ExistingPartsPattern;
             // A list created here is never stored back on the span, and it is empty, so the lookup
             // below finds nothing and indexing with -1 throws.
