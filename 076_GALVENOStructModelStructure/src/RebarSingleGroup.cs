@@ -202,6 +202,8 @@ namespace GALVENO.StructModel.Structure
 
             if(spanPatterns != null)
             {
+                // The copy gets spans of its own, so setting their parts leaves this group's spans as they are.
+                rebarGroup.SpanPatterns = spanPatterns.Select(span => (ISpanPattern)new SpanPattern(span.ExistingPartsPattern)).ToList();
                 for (int i = 0; i < spanPatterns.Count; i++)
                 {
                     var existingPattern = this.spanPatterns[i].ExistingPartsPattern;
