@@ -3,6 +3,7 @@ using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.AASHTO;
 using GALVENO.StructModel.Libraries.Material.Canadian;
 using GALVENO.StructModel.Libraries.Material.ECEN;
+using GALVENO.StructModel.Libraries.Material.SIA;
 using Xunit;
 
 namespace Tests.GALVENOStructModelLibrariesMater
@@ -95,6 +96,33 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			Assert.Same(steel, ((RelaxationTable)byTable).Material);
 			Assert.NotSame(byTable, clone.RelaxationTableByTable);
 			Assert.Same(clone, ((RelaxationTable)clone.RelaxationTableByTable).Material);
+		}
+
+		[Fact]
+		public void RelaxationTableByTableSIAFillsItsDefaultRows()
+		{
+			var steel = new PrestressSteelSIA { Fpk = 1860 * MPa };
+
+			var table = new RelaxationTableByTableSIA(steel);
+
+			// ratios 0 and 1/1 ... 1/10, each with 20 times
+			Assert.Equal(11, table.RatioRelaxation.Count);
+			Assert.Equal(20, table.RatioRelaxation[0].DeltatTable.Count);
+		}
+
+		/// <summary>An SIA prestressing steel: no code class of it is in the library.</summary>
+		private class PrestressSteelSIA : MaterialPrestressSteel, IMatPrestressSteelSIA
+		{
+			public double Fpk { get; set; }
+			public GALVENO.StructModel.Libraries.Material.ReinfDiagramType DiagramType { get; set; }
+			public double Epsud { get; set; }
+			public double Fpd => Fpk / 1.15;
+			public double CalcFpd(double strengthCoefficient) => Fpd * strengthCoefficient;
+			public RelaxationClassTypeSIA RelaxationClass { get; set; }
+			protected override IRelaxationTable GetRelaxationTable() => null;
+			protected override double GetRelaxationComparativeStrength() => Fpk;
+			protected override double GetEquivalentDiameter() => Diameter;
+			protected override void SetDefaultPropertiesFromCode(int position) { }
 		}
 
 		private const GALVENO.StructModel.Libraries.Material.ReinfDiagramType ReinfDiagramTypeDynamic = GALVENO.StructModel.Libraries.Material.ReinfDiagramType.Dynamic;

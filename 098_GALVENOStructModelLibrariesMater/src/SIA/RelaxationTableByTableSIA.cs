@@ -86,7 +86,7 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
       if (this.Material == null)
         return;
       this.ratioRelaxationTable.Clear();
-      RelaxationTableByTableSIA defaultTable = new RelaxationTableByTableSIA(this.Material);
+      RelaxationTableByCodeSIA defaultTable = new RelaxationTableByCodeSIA(this.Material);
       double comparativeStrength = this.Material.RelaxationComparativeStrength();
       double[] numArray = new double[20]
       {
@@ -118,13 +118,13 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
           ratio = 1.0 / (double) ratioIndex;
         RatioRelaxationTable relaxationTable = new RatioRelaxationTable();
         relaxationTable.Ratio = ratio;
-        relaxationTable.FinalRelaxation = defaultTable.GetFinalRelaxation(comparativeStrength * ratio) / comparativeStrength;
+        relaxationTable.FinalRelaxation = defaultTable.FinalRelaxation(comparativeStrength * ratio) / comparativeStrength;
         relaxationTable.DeltatTable.Clear();
         foreach (double num in numArray)
           relaxationTable.DeltatTable.Add(new RatioDeltatTable()
           {
             Deltat = num,
-            RelativeRelaxation = defaultTable.GetRelativeDecreaseOfStress(comparativeStrength * ratio, num)
+            RelativeRelaxation = defaultTable.RelativeDecreaseOfStress(comparativeStrength * ratio, num)
           });
         this.ratioRelaxationTable.Add(relaxationTable);
       }
