@@ -1,6 +1,7 @@
 using System;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.AASHTO;
+using GALVENO.StructModel.Libraries.Material.AUS;
 using GALVENO.StructModel.Libraries.Material.Canadian;
 using GALVENO.StructModel.Libraries.Material.ECEN;
 using GALVENO.StructModel.Libraries.Material.SIA;
@@ -96,6 +97,19 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			Assert.Same(steel, ((RelaxationTable)byTable).Material);
 			Assert.NotSame(byTable, clone.RelaxationTableByTable);
 			Assert.Same(clone, ((RelaxationTable)clone.RelaxationTableByTable).Material);
+		}
+
+		[Fact]
+		public void PrestressingAUSLowRelaxationTakesTheLowRelaxationConstants()
+		{
+			var steel = new MatPrestressingAUS { Fpy = 1600 * MPa, RelaxationClass = RelaxationClassTypeAUS.Low };
+
+			var table = (RelaxationTableByCodeAUS)steel.RelaxationTable;
+
+			// low relaxation: rho1000 = 2.5 %; at 0.7 fpy the final loss is
+			// 0.66 * 2.5 * e^(9.1 * 0.7) * 500^(0.75 * 0.3) * 1E-5 = 0.039013 of the stress
+			Assert.Equal(0.025, table.Rho1000, 1e-12);
+			Assert.Equal(0.039013 * 0.7 * 1600 * MPa, table.FinalRelaxation(0.7 * 1600 * MPa), 0.001 * MPa);
 		}
 
 		[Fact]

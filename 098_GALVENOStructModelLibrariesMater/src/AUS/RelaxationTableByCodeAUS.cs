@@ -41,7 +41,7 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 			{
 				double rho1000, tmp1, tmp2;
 				GetRelaxationParams(out rho1000, out tmp1, out tmp2);
-				// The code values are percentages; for example, Low gives 8.0 / 100 = 0.08.
+				// The code values are percentages; for example, Low gives 2.5 / 100 = 0.025.
 				return rho1000 / 100.0;
 			}
 			set { }
@@ -113,10 +113,10 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 			switch (RelaxationClass)
 			{
 				case  RelaxationClassTypeAUS.Low:
-					i = 0;
+					i = 1;
 					break;	
 				case RelaxationClassTypeAUS.Normal:
-					i = 1;
+					i = 0;
 					break;
 				case RelaxationClassTypeAUS.Stabilised:
 					// Stabilised with a diameter above 0.015 uses 4.0, otherwise 6.0. k1 and k2
@@ -146,7 +146,7 @@ namespace GALVENO.StructModel.Libraries.Material.AUS
 			// konstanty v exp
 			GetRelaxationParams(out r1000, out k1, out k2);
 
-			// Low at ratio 1: 5.39 * 8.0 * e^6.7 * 1 * 1E-5 ≈ 0.35.
+			// Normal at ratio 1: 5.39 * 8.0 * e^6.7 * 1 * 1E-5 ≈ 0.35.
 			return k1 * r1000 * Math.Exp(k2 * ratio) * Math.Pow(500.0, 0.75 * (1.0 - ratio)) * 1E-5;
 		}
 
