@@ -1,6 +1,7 @@
 using System;
 using GALVENO.StructModel.Libraries.Material;
 using GALVENO.StructModel.Libraries.Material.AASHTO;
+using GALVENO.StructModel.Libraries.Material.American;
 using GALVENO.StructModel.Libraries.Material.AUS;
 using GALVENO.StructModel.Libraries.Material.Canadian;
 using GALVENO.StructModel.Libraries.Material.ECEN;
@@ -73,6 +74,18 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			// E = 29 000 ksi = 199 948 MPa (rounded to 0.1 MPa), G = E / (2 (1 + 0.3))
 			Assert.Equal(199948 * MPa, bar.E, 1.0);
 			Assert.Equal(bar.E / 2.6, bar.G, 1.0);
+		}
+
+		[Fact]
+		public void ReinforcementACIGrade40UltimateStrengthIs60Ksi()
+		{
+			var bar = new MatReinforcementACI();
+			bar.SetOrderInCode(0);
+
+			// Grade 40: fy = 40 ksi = 275.777 MPa, fu = 60 ksi = 413.69 MPa (as the AASHTO Grade 40)
+			Assert.Equal("Grade 40", bar.Name);
+			Assert.Equal(275.777 * MPa, bar.Fy, 1.0);
+			Assert.Equal(413.69 * MPa, bar.Fu, 1.0);
 		}
 
 		[Fact]

@@ -88,14 +88,13 @@ namespace GALVENO.StructModel.Libraries.Material.American
                 case 0: // Grade40
                     Name = "Grade 40";
                     Fy = Conversions.MPaToSystem(275.777d);
-                    Fu = Conversions.MPaToSystem(482.63d);
+                    Fu = Conversions.MPaToSystem(413.69d);
                     Epssu = 0.05;
                     break;
                 case 1: // Grade50
                     Name = "Grade 50";
-                    // Grade 50 gives 413.69 MPa ultimate, lower than Grade 40's 482.63 MPa.
                     Fy = Conversions.MPaToSystem(344.721d);
-                    Fu = Conversions.MPaToSystem(413.69d);
+                    Fu = Conversions.MPaToSystem(482.63d);
                     Epssu = 0.05;
                     break;
                 case 2: // Grade60
