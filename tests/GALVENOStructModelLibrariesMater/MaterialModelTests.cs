@@ -137,6 +137,15 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			Assert.Equal(20, table.RatioRelaxation[0].DeltatTable.Count);
 		}
 
+		[Fact]
+		public void RelaxationTableByTableSIAReadsTheDecreaseAtATimeOfItsTable()
+		{
+			var table = new RelaxationTableByTableSIA(new PrestressSteelSIA { Fpk = 1860 * MPa });
+
+			// 1000 h at half the strength: (1000 h / 500 000 h)^(0.75 * 0.5) = 0.09725
+			Assert.Equal(0.09725, table.RelativeDecreaseOfStress(0.5 * 1860 * MPa, 3.6e6), 1e-5);
+		}
+
 		/// <summary>An SIA prestressing steel: no code class of it is in the library.</summary>
 		private class PrestressSteelSIA : MaterialPrestressSteel, IMatPrestressSteelSIA
 		{

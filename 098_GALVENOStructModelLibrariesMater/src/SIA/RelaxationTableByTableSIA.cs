@@ -248,7 +248,7 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
       for (int index = 0; index < tableCount; ++index)
       {
         int tableIndex = index == 0 ? lowerIndex : upperIndex;
-        (this.ratioRelaxationTable[tableIndex].DeltatTable as List<RatioDeltatTable>).Sort();
+        (this.ratioRelaxationTable[tableIndex].DeltatTable as List<IRatioDeltatTable>).Sort();
         double currentDeltat = 0.0;
         double previousDeltat = 0.0;
         double previousRelaxation = 0.0;
