@@ -146,6 +146,15 @@ namespace Tests.GALVENOStructModelLibrariesMater
 			Assert.Equal(0.09725, table.RelativeDecreaseOfStress(0.5 * 1860 * MPa, 3.6e6), 1e-5);
 		}
 
+		[Fact]
+		public void RelaxationTableByTableSIAHoldsTheLastTimeBeyondTheTable()
+		{
+			var table = new RelaxationTableByTableSIA(new PrestressSteelSIA { Fpk = 1860 * MPa });
+
+			// 100 years is past the last time row (1.8e9 s = 500 000 h), where the decrease is complete
+			Assert.Equal(1.0, table.RelativeDecreaseOfStress(0.5 * 1860 * MPa, 100 * 365 * 86400.0), 1e-9);
+		}
+
 		/// <summary>An SIA prestressing steel: no code class of it is in the library.</summary>
 		private class PrestressSteelSIA : MaterialPrestressSteel, IMatPrestressSteelSIA
 		{

@@ -262,7 +262,8 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
             value = deltatTable.RelativeRelaxation;
             break;
           }
-          // A time before the first entry, or past the last one, leaves value at 0 for this row.
+          // A time before the first entry leaves value at 0 for this row; past the last one it holds
+          // the last entry's value.
           if (isFirstDeltat && (deltat).IsLesser(currentDeltat, 1E-09))
             break;
           if (!isFirstDeltat && (deltat).IsGreater(previousDeltat, 1E-09) && (deltat).IsLesser(currentDeltat, 1E-09))
@@ -272,7 +273,7 @@ namespace GALVENO.StructModel.Libraries.Material.SIA
             break;
           }
           previousDeltat = currentDeltat;
-          previousRelaxation = deltatTable.RelativeRelaxation;
+          previousRelaxation = value = deltatTable.RelativeRelaxation;
           isFirstDeltat = false;
         }
         if (index == 0)
