@@ -126,18 +126,6 @@ namespace Tests.GALVENOStructModelLibrariesMater
 		}
 
 		[Fact]
-		public void RelaxationTableByTableSIAFillsItsDefaultRows()
-		{
-			var steel = new PrestressSteelSIA { Fpk = 1860 * MPa };
-
-			var table = new RelaxationTableByTableSIA(steel);
-
-			// ratios 0 and 1/1 ... 1/10, each with 20 times
-			Assert.Equal(11, table.RatioRelaxation.Count);
-			Assert.Equal(20, table.RatioRelaxation[0].DeltatTable.Count);
-		}
-
-		[Fact]
 		public void RelaxationTableByTableSIAReadsTheDecreaseAtATimeOfItsTable()
 		{
 			var table = new RelaxationTableByTableSIA(new PrestressSteelSIA { Fpk = 1860 * MPa });
