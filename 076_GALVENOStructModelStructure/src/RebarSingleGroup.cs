@@ -203,7 +203,7 @@ namespace GALVENO.StructModel.Structure
             if(spanPatterns != null)
             {
                 // The copy gets spans of its own, so setting their parts leaves this group's spans as they are.
-                rebarGroup.SpanPatterns = spanPatterns.Select(span => (ISpanPattern)new SpanPattern(span.ExistingPartsPattern)).ToList();
+                rebarGroup.SpanPatterns = spanPatterns.Select(span => (ISpanPattern)new SpanPattern()).ToList();
                 for (int i = 0; i < spanPatterns.Count; i++)
                 {
                     var existingPattern = this.spanPatterns[i].ExistingPartsPattern;
