@@ -31,6 +31,7 @@ namespace Tests.GALVENO134
 			Assert.Equal(0.00045, old.LimCrack(CombinationType.QuasiPermanent, 1).Value, 9);
 			Assert.Equal(0.0001, old.LimCrack(CombinationType.Frequent, 1).Value, 9);
 			Assert.Equal(0.05, old.LimDecompression(CombinationType.Frequent).Value, 9);
+			Assert.Equal(0.05, new SetupTable_W_max_1992_1_1_DIN(new Setup5Values<double, double, double, double, double>(0.0005, 0.00045, 0.0006, 0.0001, 0.00015), 0.05).LimDecompression(CombinationType.Frequent).Value, 9);
 
 			Assert.Null(new SetupTable_W_max().LimCrack(CombinationType.QuasiPermanent, 1));
 		}

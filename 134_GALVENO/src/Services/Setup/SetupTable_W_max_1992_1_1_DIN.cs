@@ -16,6 +16,7 @@ namespace GALVENO.Services.Setup
         }
 
         public SetupTable_W_max_1992_1_1_DIN(Setup5Values<double, double, double, double, double> oldValues, double decompression)
+            : base(oldValues, decompression)
         {
         }
 
