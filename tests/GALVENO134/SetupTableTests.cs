@@ -3,6 +3,8 @@ using GALVENO.Analysis;
 using GALVENO.Services;
 using GALVENO.Services.Concrete.Ec2;
 using GALVENO.Services.Setup;
+using GALVENO.Services.Setup.Concrete.Ec2;
+using Moq;
 using Xunit;
 
 namespace Tests.GALVENO134
@@ -34,6 +36,16 @@ namespace Tests.GALVENO134
 			Assert.Equal(0.05, new SetupTable_W_max_1992_1_1_DIN(new Setup5Values<double, double, double, double, double>(0.0005, 0.00045, 0.0006, 0.0001, 0.00015), 0.05).LimDecompression(CombinationType.Frequent).Value, 9);
 
 			Assert.Null(new SetupTable_W_max().LimCrack(CombinationType.QuasiPermanent, 1));
+		}
+
+		[Fact]
+		public void Stage_list_is_split_into_Inf_and_Sup_when_the_setup_asks_for_it()
+		{
+			var table = new SetupTable_W_max_1992_1_1();
+			var split = table.CalculationListStage(Mock.Of<IConcSetupECEN>(s => s.IsNecessaryToSplitTheCombinationToSupAndInf));
+			Assert.Contains(split, x => x.CombinationType == CombinationType.FrequentInf);
+			Assert.DoesNotContain(split, x => x.CombinationType == CombinationType.Frequent);
+			Assert.Same(table.CalculationList, table.CalculationListStage(Mock.Of<IConcSetupECEN>()));
 		}
 
 		[Fact]

@@ -18,9 +18,9 @@ namespace GALVENO.Services.Setup
         public List<CrackWidthTableValue> CalculationList { get; private set; }
         public List<CrackWidthTableValue> CalculationListStage(IConcSetupECEN setup)
         {
-            // When the setup asks for the split, the stored list is returned unchanged; otherwise
-            // each row becomes an Inf and a Sup copy.
-            if(setup.IsNecessaryToSplitTheCombinationToSupAndInf)
+            // When the setup does not ask for the split, the stored list is returned unchanged;
+            // otherwise each row becomes an Inf and a Sup copy.
+            if(!setup.IsNecessaryToSplitTheCombinationToSupAndInf)
                 return this.CalculationList;
             else
             {
