@@ -1,4 +1,5 @@
 using GALVENO.Geometry2D;
+using GALVENO.StructModel.Libraries.Material.ECEN;
 using Xunit;
 
 namespace Tests.GALVENO144
@@ -31,6 +32,16 @@ namespace Tests.GALVENO144
 			var octagon = new ShapeOctagon(0.6, 0.6, 0.2, 0.2, 0.1);
 			Assert.Single(octagon.Openings);
 			Assert.Equal(0.16, new Region2DCharacteristics().Calculate(octagon).A, 6);
+		}
+
+		[Fact]
+		public void CompositeCloneKeepsTheMaterialsOfBothParts()
+		{
+			var steel = new MatSteelECEN { E = 210e9 };
+			var concrete = new MatConcreteEN2023 { CalculateDependentValues = false, E = 33e9 };
+			var clone = (CompositeBeamShapeChamf)new CompositeBeamShapeChamf(0.25, 0.18, 0.03, 0.16, 0.05, 0.7, 0.03, 0.18, 0.5, 0.1, 0.25, 0.25, steel, concrete).Clone();
+			Assert.Same(steel, clone.Material_1stPart);
+			Assert.Same(concrete, clone.Material_2ndPart);
 		}
 	}
 }

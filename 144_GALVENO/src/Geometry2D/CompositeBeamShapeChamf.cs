@@ -487,7 +487,9 @@ GALVENO.StructModel.Libraries.Material.IMaterial material_1stPart, GALVENO.Struc
         this.hc,
 
         this.l,
-        this.r
+        this.r,
+        this.Material_1stPart,
+        this.Material_2ndPart
                 )
             {
                 CrossSection_1stPart = (IRegion2D)((ICloneable)this.CrossSection_1stPart).Clone(),
