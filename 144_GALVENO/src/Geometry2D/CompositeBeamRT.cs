@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using GALVENO.StructModel.Libraries.Material;
 
 namespace GALVENO.Geometry2D
@@ -233,6 +234,12 @@ namespace GALVENO.Geometry2D
             concreteBeam.Tfr = hc;
             concreteBeam.Tw = bn;
             concreteBeam.EndEdit();
+
+            // The T part is shifted so that its lowest edge lies on the top of the rectangle, as
+            // H = h2 + hn + hc counts both parts one above the other.
+            double heightAlligment = concreteBeam.Outline.Bounds.Top - timberBeam.Outline.Bounds.Bottom;
+            // The horizontal shift is taken from the T start point plus half the stem width bn.
+            Shapes.ShapeHelper.MoveRegion2D(concreteBeam, new Vector(concreteBeam.Outline.StartPoint.X + bn / 2, heightAlligment));
 
             //Recalculate all regions so that origin of regions2d will lay in COZ
             RecalculateAllRegionsToCenterofGravity();
