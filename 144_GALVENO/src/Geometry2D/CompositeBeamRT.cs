@@ -199,9 +199,8 @@ namespace GALVENO.Geometry2D
 
         public override object Clone()
         {
-            // The materials are not passed here. The parts assigned below replace the default
-            // parts.
-            CompositeBeamRT clone = new CompositeBeamRT(bw, h2, hc, l, r, bn, hn);
+            // The materials are passed on. The parts assigned below replace the default parts.
+            CompositeBeamRT clone = new CompositeBeamRT(bw, h2, hc, l, r, bn, hn, Material_1stPart, Material_2ndPart);
             clone.CrossSection_1stPart = (IRegion2D)(CrossSection_1stPart as ICloneable).Clone();
             clone.CrossSection_2ndPart = (IRegion2D)(CrossSection_2ndPart as ICloneable).Clone();
 
