@@ -80,7 +80,9 @@ namespace GALVENO.PresentationStrategy.Point
                 IPoint3D p22Trans = matrix.TransformToLCS(point);
                 p22Trans.Y += -(setting.Height2);
                 p22Trans = matrix.TransformToGCS(p22Trans);
-                mesh.Rotate(270,Triplet.AxisX, p22Trans);
+                // The mesh is made at the origin, so it is turned about the origin and then moved
+                // to the point.
+                mesh.Rotate(270,Triplet.AxisX, new Point3D(0, 0, 0));
                 mesh.Translate(p22Trans.X, p22Trans.Y, p22Trans.Z);               
                 result.Entities.Add(mesh);
                 // Each mesh points back to its owning entity.
