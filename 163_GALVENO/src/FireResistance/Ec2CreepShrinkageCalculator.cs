@@ -373,13 +373,13 @@ namespace FireResistance
       var fcmMpa = Conversions.SystemToMPa(bd.Material.Fcm);
       var alfads1 = 6.0;
       var alfads2 = 0.11;
-      // Any cement class other than Slow or Rapid keeps the default pair 6.0 / 0.11.
-      if (bd.Material.CementClass == ConcCementClass.Slow)
+      // Class N gives 4.0 / 0.12 and Slow 3.0 / 0.13; Rapid keeps the default pair 6.0 / 0.11.
+      if (bd.Material.CementClass == ConcCementClass.N)
       {
         alfads1 = 4.0;
         alfads2 = 0.12;
       }
-      else if (bd.Material.CementClass == ConcCementClass.Rapid)
+      else if (bd.Material.CementClass == ConcCementClass.Slow)
       {
         alfads1 = 3.0;
         alfads2 = 0.13;

@@ -195,13 +195,13 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
             double fcm = Conversions.SystemToMPa(basicData.Material.Fcm);
             double alpha_ds1 = 6;
             double alpha_ds2 = 0.11;
-            // Any cement class other than S or R keeps the defaults 6 and 0.11.
-            if (basicData.Material.CementClass == ConcCementClass.Class_S)
+            // Class N gives 4 and 0.12, class S 3 and 0.13; class R keeps the defaults 6 and 0.11.
+            if (basicData.Material.CementClass == ConcCementClass.Class_N)
             {
                 alpha_ds1 = 4;
                 alpha_ds2 = 0.12;
             }
-            else if (basicData.Material.CementClass == ConcCementClass.Class_R)
+            else if (basicData.Material.CementClass == ConcCementClass.Class_S)
             {
                 alpha_ds1 = 3;
                 alpha_ds2 = 0.13;
