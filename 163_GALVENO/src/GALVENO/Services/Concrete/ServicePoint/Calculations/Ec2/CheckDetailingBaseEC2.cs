@@ -25,9 +25,9 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
         private void RunDetailingChecks(DetailingContext parameters)
         {
             InputDataCheck(parameters);
-            // With no concrete component, the longitudinal checks are skipped and only a
+            // With no longitudinal bars, the longitudinal checks are skipped and only a
             // missing-longitudinal-reinforcement issue is recorded.
-            if (parameters.Section.ComponentCount(ComponentType.Concrete) > 0)
+            if (parameters.Section.ComponentCount(ComponentType.LongitudinalReinforcement) > 0)
             {
                 CheckMinLongReinforcement(parameters);
                 CheckMaxLongReinforcement(parameters);
