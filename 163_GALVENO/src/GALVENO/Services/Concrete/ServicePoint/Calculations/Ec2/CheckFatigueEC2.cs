@@ -57,13 +57,16 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
         private CheckFatigueBaseEC2 getCalculationClass()
         {
             CheckFatigueBaseEC2 retval = null;
-            // Only the two listed annex codes get the annex-specific calculation; every other
+            // Only the listed annex codes get an annex-specific calculation; every other
             // annex, including unknown ones, falls back to the base fatigue check.
             switch (MySetup.AnnexCode)
             {
                 case NationalAnnexCode.en1992_3_e:
                 case NationalAnnexCode.en1992_3_3e:
                     retval = new CheckFatigueBaseEC2_AnnexNEN(MySetup, MyProjectDataConcrete, MyProjectData, ModelFactory);                    
+                    break;
+                case NationalAnnexCode.Germany:
+                    retval = new CheckFatigueBaseEC2_German(MySetup, MyProjectDataConcrete, MyProjectData, ModelFactory);
                     break;
                 default:
                     retval = new CheckFatigueBaseEC2(MySetup, MyProjectDataConcrete, MyProjectData, ModelFactory);
