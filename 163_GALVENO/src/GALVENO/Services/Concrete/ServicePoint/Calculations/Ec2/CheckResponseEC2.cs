@@ -44,7 +44,7 @@ namespace GALVENO.Services.Concrete.ServicePoint.Calculations.Ec2
       {
         // Only this one national annex gets its own calculator type; every other annex code falls
         // through to the base calculator.
-        if (this.MySetup.AnnexCode == GALVENO.Services.Setup.NationalAnnexCode.EN1992_1_1_NO_20111201)
+        if (this.MySetup.AnnexCode == GALVENO.Services.Setup.NationalAnnexCode.NEN)
         {
           return new CheckResponseBaseEC2_AnnexNEN(this.MySetup, this.MyProjectDataConcrete, this.MyProjectData, ModelFactory);
         }
