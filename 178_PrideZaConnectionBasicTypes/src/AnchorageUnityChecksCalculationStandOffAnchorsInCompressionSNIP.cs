@@ -25,12 +25,13 @@ namespace PrideZa.ConnectionBasicTypes
                 GetMethodInfo<IStandOffAnchorsInteractionChecks>(i => i.StandOffInteractionTensionShearSteelCheck()),
                 GetMethodInfo<IConcreteInteractionChecks>(i => i.InteractionTensionShearConcreteCheck()),
             });
-            // No tension maximum or concrete interaction entry is listed here, although the
-            // concrete interaction check is set above.
+            // No tension maximum is listed here; the concrete interaction check set above has
+            // its entry.
             SetViewProperties(new string[]
             {
                 nameof(IAnchorCheckResData.UnityCheckShearMax),
                 nameof(IAnchorCheckResData.InteractionTensionShearSteel),
+                nameof(IAnchorCheckResData.InteractionTensionShearConcrete),
             });
         }
     }
