@@ -71,6 +71,16 @@ namespace Tests.PrideZaSettingsStore
 			Assert.Equal(0.010, reloaded.PrecisionRoundingPlate, 9);
 		}
 
+		[Fact]
+		public void A_number_typed_for_the_integer_pre_design_setting_is_stored()
+		{
+			var state = new PDSettingsState(new PDSettings());
+
+			PrideZa.SettingsStore.Reducers.ReducerHelper.UpdateSettings(state, Edit(nameof(IPDSettings.MaxNumberOfFinPlateBoltRows), "3", 1));
+
+			Assert.Equal(3, state.PDSettings.MaxNumberOfFinPlateBoltRows);
+		}
+
 		private static IHierarchicalItem Edit(string property, string content, double titleConversionFactor)
 		{
 			var item = new Mock<IHierarchicalItem>();

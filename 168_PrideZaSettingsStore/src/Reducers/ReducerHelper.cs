@@ -193,10 +193,11 @@ namespace PrideZa.SettingsStore.Reducers
                 convertedValue = ((KeyValuePair<PreferredRounding, string>)convertedValue).Key;
             }
 
-            // Int32 content is stored unchanged, ahead of both the enum and the double path.
-            if (itemContent is Int32)
+            // Int32 content, and text converted to an Int32 (an enum index too), is stored
+            // unchanged, ahead of both the enum and the double path.
+            if (itemContent is Int32 || convertedValue is Int32)
             {
-                property.SetValue(pDSettingsState.PDSettings, itemContent);
+                property.SetValue(pDSettingsState.PDSettings, convertedValue);
                 return;
             }
             else if (property.PropertyType.IsEnum)
