@@ -81,6 +81,15 @@ namespace Tests.PrideZaSettingsStore
 			Assert.Equal(3, state.PDSettings.MaxNumberOfFinPlateBoltRows);
 		}
 
+		[Fact]
+		public void Canadian_steel_fire_defaults_degrade_plates_and_bolts_by_CSA_S16()
+		{
+			var fire = (GALVENO.ApplicationSettings.FireDesign.SteelFireDesignSettings)new ProjectSharedSettingsFactory().GetDefaultSettings(SettingsType.SteelFireDesign, CodeType.CISC);
+
+			Assert.Equal(SteelMaterialDegradationType.CSA_S16_14, fire.MaterialDegradationSteelPlates);
+			Assert.Equal(SteelMaterialDegradationType.CSA_S16_14, fire.MaterialDegradationBolts);
+		}
+
 		private static IHierarchicalItem Edit(string property, string content, double titleConversionFactor)
 		{
 			var item = new Mock<IHierarchicalItem>();

@@ -394,12 +394,12 @@ namespace PrideZa.SettingsStore.SettingsFactory
 
         public override ISettings CreateDefaultSteelFireDesignSettings(FireResistanceClassType fireResistanceClass)
         {
-            // Plates and bolts use AS degradation while welds use EC3_1_2.
+            // Plates and bolts use CSA S16-14 degradation while welds use EC3_1_2.
             return new SteelFireDesignSettings
             {
                 FireResistanceClass = fireResistanceClass,
-                MaterialDegradationSteelPlates = SteelMaterialDegradationType.AS,
-                MaterialDegradationBolts = SteelMaterialDegradationType.AS,
+                MaterialDegradationSteelPlates = SteelMaterialDegradationType.CSA_S16_14,
+                MaterialDegradationBolts = SteelMaterialDegradationType.CSA_S16_14,
                 MaterialDegradationWelds = SteelMaterialDegradationType.EC3_1_2,
                 FireCurve = FireCurveType.ISO_834,
                 AlphaC = 25,
