@@ -59,6 +59,16 @@ namespace Tests.PrideZaSharedSettings
 		}
 
 		[Fact]
+		public void Imperial_general_defaults_round_other_entities_the_imperial_way()
+		{
+			var keyBuilder = new KeyBuilder(converters);
+			var treeConverter = new ValuesToObjectTreeConverter(converters);
+			var general = new Settings<GeneralSettings>(keyBuilder, new IReadOnlyProvider[] { new GeneralSettingsImperialFactoryProvider(keyBuilder, treeConverter) }, treeConverter, new SubscribersManager(keyBuilder));
+
+			Assert.Equal(GALVENO.ApplicationSettings.PreDesign.PreferredRounding.Imperial, general.Fetch(root => root.ApplicationUnits.NewEntityRounding.OtherEntityRounding));
+		}
+
+		[Fact]
 		public void File_store_merges_writes_and_sets_an_unreadable_file_aside()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "w178-" + Guid.NewGuid().ToString("N"));

@@ -273,7 +273,7 @@ public class GeneralSettingsImperialFactoryProvider : UnitSystemFactoryProvider<
                 PlateThickness = (1 / 16d) * 0.0254,
                 BoltSpacing = (1 / 8d) * 0.0254,
                 WeldSize = (1 / 16d) * 0.0254,
-                OtherEntityRounding = GALVENO.ApplicationSettings.PreDesign.PreferredRounding.Metric
+                OtherEntityRounding = GALVENO.ApplicationSettings.PreDesign.PreferredRounding.Imperial
             },
 
             ControllerIncrements = new ControllerIncrements
