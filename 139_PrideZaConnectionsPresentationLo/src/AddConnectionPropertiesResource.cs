@@ -75,11 +75,11 @@ public class AddConnectionPropertiesResource : IPropertyGridResource<AddConnecti
 		// with it, so at most one block's rows are visible at a time. For example, with DesignCode
 		// set to Codes.GB, only the GB rows are visible and the EN rows stay hidden. Adding a new
 		// code needs its own call here, or its material rows never appear.
-		AddMaterialPropertiesEN(builder, materialGroup, CodeType.EN, Codes.NoDesignCode);
-		AddMaterialPropertiesAISC(builder, materialGroup, CodeType.AISC, Codes.Aisc36Asd);
-		AddMaterialPropertiesCSA(builder, materialGroup, CodeType.CSA, Codes.CSA);
+		AddMaterialPropertiesEN(builder, materialGroup, CodeType.EN, Codes.EN1993);
+		AddMaterialPropertiesAISC(builder, materialGroup, CodeType.AISC, Codes.AISC);
+		AddMaterialPropertiesCSA(builder, materialGroup, CodeType.CSA, Codes.CAN);
 		AddMaterialPropertiesAS(builder, materialGroup, CodeType.AS, Codes.AS);
-		AddMaterialPropertiesSP(builder, materialGroup, CodeType.SP, Codes.NCCI);
+		AddMaterialPropertiesSP(builder, materialGroup, CodeType.SP, Codes.SNIP);
 		AddMaterialPropertiesGB(builder, materialGroup, CodeType.GB, Codes.GB);
 		AddMaterialPropertiesIS(builder, materialGroup, CodeType.IS, Codes.IS);
 		AddMaterialPropertiesHKG(builder, materialGroup, CodeType.HKG, Codes.HKG);
