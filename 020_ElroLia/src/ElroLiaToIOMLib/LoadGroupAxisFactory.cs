@@ -101,7 +101,7 @@ namespace ElroLiaToIOMLib
 				}
 				case ELoadGroupType.SC_Seismic:
 				{
-					return LoadGroupType.Accidental;
+					return LoadGroupType.Seismic;
 				}
 				case ELoadGroupType.SC_Variable:
 				{
