@@ -126,7 +126,7 @@ namespace ElroLiaToIOMLib
 				}
 				case ELoadGroupType.SC_Accidental:
 				{
-					break;
+					return LoadGroupType.Accidental;
 				}
 			}
 			return LoadGroupType.Variable;
