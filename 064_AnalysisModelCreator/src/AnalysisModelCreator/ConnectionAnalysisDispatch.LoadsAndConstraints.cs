@@ -275,7 +275,7 @@ namespace AnalysisModelCreator
                 double isPlHS = 0.5 * AnalysisModelCreatorOperations.Mpl(connectedBeam, (int)IntersectionType.IYY);
                 double isMiHS = 0.5 * AnalysisModelCreatorOperations.Mpl(connectedBeam, (int)IntersectionType.IZZ);
                 //Use uniform tension force so no effect of section shape on resistance
-                double Niult = N;
+                double Niult = AnalysisModelCreatorOperations.Npl(connectedBeam);
 
                 // the utilization of the beam cross-section
                 double inter = AnalysisModelCreatorOperations.LoadInteaction(N, My, Mz, Niult, isPlHS, isMiHS);
