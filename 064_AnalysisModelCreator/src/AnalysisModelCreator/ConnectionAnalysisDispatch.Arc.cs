@@ -513,7 +513,7 @@ namespace AnalysisModelCreator
                 // number of rbe points, end front part of rod
                 var rodLine = AnalysisModelCreatorOperations.GetRodNodes(analysisModel, rodIsobarElems);
                 // Load, reference and orientation points are only set when the rod has more than
-                // two nodes. Otherwise they stay null when used to build the LCS matrices below.
+                // two nodes. Otherwise the weld gets no elements, as when the rod has none.
                 if (rodLine.Count > 2)
                 {
                     roadLoadStart = rodLine[0];
@@ -532,6 +532,10 @@ namespace AnalysisModelCreator
                         roadReferenceStart = wld.AdaptedGeometry.Line1.Segments.FirstOrDefault().StartPoint;
                         roadReferenceEnd = wld.AdaptedGeometry.Line1.Segments.FirstOrDefault().EndPoint;
                     }
+                }
+                else
+                {
+                    return;
                 }
 
                 lcsRod.Origin = roadLoadStart;
