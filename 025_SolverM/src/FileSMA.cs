@@ -52,9 +52,9 @@ namespace SolverM
                     using(BinaryWriter bw = new BinaryWriter(mm))
                     {
                         // Writes one byte per macro id from 1 up to the highest id, with 0 filling
-                        // the gaps. Max() throws on an empty dictionary, and the checked cast
+                        // the gaps; a mesh without 2D macros gives an empty file. The checked cast
                         // throws for types outside 0 to 255.
-                        int max = data.macro_2d.Keys.Max();
+                        int max = data.macro_2d.Keys.DefaultIfEmpty().Max();
                         for (int id = 1; id < max + 1; id++)
                         {
                             if(data.macro_2d.TryGetValue(id, out var sub))
