@@ -51,8 +51,10 @@ namespace PrideZa.PropertyGrid.Controls
 
         protected override void SetChildren(IEnumerable<PGContainerItem> items)
         {
-            // Children are fully replaced, in the order given, on every call.
+            // Children are fully replaced on every call: the header first, then the items in the
+            // order given.
             this.Children.Clear();
+            this.Children.Add(this._tbDiplayName);
 
             foreach (PGContainerItem item in items)
             {
