@@ -259,13 +259,12 @@ namespace GALVENO.UI
 
             CheckButton(this.buttons[activeExpanderIndex][index], true);
             this.activeButtonIndex = index;
+            this.activeButtonExpander = this.activeExpanderIndex;
             if (this.buttons[activeExpanderIndex][index].Command != null)
             {
                 // While updateLock is set the button is checked but its command is not executed.
                 if (updateLock) return;
                 this.buttons[activeExpanderIndex][index].Command.Execute(this.buttons[activeExpanderIndex][index].CommandParameter);
-                // Focus uses activeButtonExpander, which may still refer to the previous expander
-                // at this point.
                 this.buttons[activeButtonExpander][index].Focus();
             }
         }
