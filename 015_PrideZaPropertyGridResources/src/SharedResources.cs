@@ -46,9 +46,9 @@ namespace PrideZa.PropertyGrid.Resources
         /// </summary>
         public static void Fill(PropertyGridCreator creator, IPGNumberStepsService numberStepsService, IUnitsProvider unitsProvider)
         {
-            // Created here and passed only to the presenter builder. The PictureSelectionService
-            // property is not set from this method.
+            // Created here, passed to the presenter builder and kept for PictureSelection().
             var pictureSelection = new CustomerLogoSelector();
+            PictureSelectionService = pictureSelection;
 
             // All default presenters, mutators and validators are added at int.MinValue, so
             // resources added with a higher value can take precedence over them.
@@ -114,7 +114,7 @@ namespace PrideZa.PropertyGrid.Resources
         }
 
         /// <summary>
-        /// Returns whatever was last stored in the static property, which may be null.
+        /// Returns the selector created by the last Fill, or null before Fill has run.
         /// </summary>
         public static IPictureSelectionService PictureSelection()
         {
