@@ -42,7 +42,7 @@ namespace PrideZa.PropertyGrid.Resources.Material
             PGBuilderProperties.AddProperty(builder, x => x.Epsc2d, string.Empty).WithGroup(group)
                 .WithName("ε_(c2d)").WithTooltip(() => global::PropertyGrid.DescriptionTemplates.Localization.ConcreteDescription_ExpEpscu2_Design_value_of_ultimate_compressive_strain_of_concrete).ShouldBePositive().WithUnit(TypeUnit.Epsilon);
             PGBuilderProperties.AddProperty(builder, x => x.Nfc, string.Empty).WithGroup(group)
-                .WithName("η_(fc)").WithTooltip(() => global::PropertyGrid.DescriptionTemplates.Localization.ConcreteDescription_ExpEpsc3_Conversion_factor_to_account_for_higher_danger_of_brittle_failure_of_high_strength_concrete).ShouldBePositive().WithUnit(TypeUnit.Epsilon);
+                .WithName("η_(fc)").WithTooltip(() => global::PropertyGrid.DescriptionTemplates.Localization.ConcreteDescription_ExpEpsc3_Conversion_factor_to_account_for_higher_danger_of_brittle_failure_of_high_strength_concrete).ShouldBePositive().WithUnit(TypeUnit.Dimensionless);
             PGBuilderProperties.AddProperty(builder, x => x.Tck, string.Empty).WithGroup(group)
                 .WithName("τ_(ck)").WithTooltip(() => global::PropertyGrid.DescriptionTemplates.Localization.ConcreteDescription_ExpEpscu3_Characteristic_value_of_shear_stress_limit).ShouldBePositive().WithUnit(TypeUnit.Stress);
             // Aggregate size is a length, so it uses the Length unit. Unlike the entries above,

@@ -78,7 +78,7 @@ public class ConcreteDescription : MaterialBaseDescription
     [InDataModel("Nfc")]
 	[Validate(typeof(PredefinedPositiveValidator))]
     [Parent(nameof(propertiesSpecific))]
-    public IdeaUnitTextBoxItem ExpEpsc3 = new ("η_(fc)", Localization.ConcreteDescription_ExpEpsc3_Conversion_factor_to_account_for_higher_danger_of_brittle_failure_of_high_strength_concrete, SyneLin.Common.TypeUnit.Strain);
+    public IdeaUnitTextBoxItem ExpEpsc3 = new ("η_(fc)", Localization.ConcreteDescription_ExpEpsc3_Conversion_factor_to_account_for_higher_danger_of_brittle_failure_of_high_strength_concrete, SyneLin.Common.TypeUnit.Coefficient);
 
     /// <summary>
     /// Binds to Tck and shows τ_(ck), although the field is named ExpEpscu3.
