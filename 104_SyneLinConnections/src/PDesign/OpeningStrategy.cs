@@ -87,11 +87,12 @@ namespace SyneLin.Connections.PDesign
         {
             IPlate openingPlate = plate;
             // When the chosen plate has bolts, the opening moves to the beam's first plate without
-            // bolts, and the command input links it to that beam and plate.
+            // bolts, and the command input links it to that beam and plate; without such a plate
+            // it stays on the chosen plate.
             if (plate.PartType != ConnectionPartType.PlateWithNoBolt)
             {
-                openingPlate = beam?.Plates?.Values?.FirstOrDefault(x => x.PartType == ConnectionPartType.PlateWithNoBolt);
-                if (openingPlate != null)
+                openingPlate = beam?.Plates?.Values?.FirstOrDefault(x => x.PartType == ConnectionPartType.PlateWithNoBolt) ?? plate;
+                if (openingPlate != plate)
                 {
                     var offset = string.Format("3:{0}:{1};", beam.Id, openingPlate.Id);
                     newPlateOpeningData.CmdInput = offset;
