@@ -107,7 +107,7 @@ namespace SyneLin.ResultsConnectionPresenter
                         {
                             Id = element.Id,
                             StartPosition = zoneRelpos_Begin,
-                            EndPosition = zoneRelpos_End,
+                            EndPosition = (elementEndAbsPos - startAbsPos) / zoneMember.Geometry.GetLength(),
                             StartCrossSection = oldElementCross,
                             EndCrossSection = element.CrossSectionEnd
                         };
@@ -132,7 +132,7 @@ namespace SyneLin.ResultsConnectionPresenter
                         StructuralModelTools.Creator.SpanGenerated newSpanGenerated = new StructuralModelTools.Creator.SpanGenerated()
                         {
                             Id = element.Id,
-                            StartPosition = zoneRelpos_Begin,
+                            StartPosition = (elementStartAbsPos - startAbsPos) / zoneMember.Geometry.GetLength(),
                             EndPosition = zoneRelpos_End,
                             StartCrossSection = element.CrossSectionBegin,
                             EndCrossSection = newElementCross
