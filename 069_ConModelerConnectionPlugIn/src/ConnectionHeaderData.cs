@@ -199,7 +199,7 @@ namespace ConModeler.ConnectionPlugIn
 
         /// <summary>
         /// Copies the fields one by one. Position and the string fields are assigned as references.
-        /// CodeDependentData is the only field that gets its own copy, through a memberwise Clone.
+        /// CodeDependentData is the only field that gets its own copy, through its Clone.
         /// DesignSubcode and Thumbnail are not copied, and DefaultMaterialID is not copied either.
         /// </summary>
         public static void Copy(ConnectionHeaderData from, ConnectionHeaderData to)
@@ -221,8 +221,8 @@ namespace ConModeler.ConnectionPlugIn
             to.DesignCode = from.DesignCode;
             to.ReportCommentary = from.ReportCommentary;
             to.NodeId = from.NodeId;
-            // Clone is shallow, so any reference-type members inside the code-specific data are
-            // still shared with the source.
+            // Clone is shallow but for the code edition data, so any other reference-type members
+            // inside the code-specific data are still shared with the source.
             to.CodeDependentData = from.CodeDependentData?.Clone() as ConnectionHeaderDataCodeBase;
             to.InitialAutodesignType = from.InitialAutodesignType;
         }

@@ -54,6 +54,16 @@ public class ConnectionHeaderDataAISC : ConnectionHeaderDataCodeBase, IConnectio
 
     public CodeEditionDataAmerica CodeEditionData { get; set; } = new CodeEditionDataAmerica();
 
+    /// <summary>
+    /// The clone gets its own CodeEditionData, so setting its DesignSubcode leaves the original's alone.
+    /// </summary>
+    public override object Clone()
+    {
+        var clone = (ConnectionHeaderDataAISC)base.Clone();
+        clone.CodeEditionData = CodeEditionData == null ? null : new CodeEditionDataAmerica() { SteelCodeEdition = CodeEditionData.SteelCodeEdition, ConcreteCodeEdition = CodeEditionData.ConcreteCodeEdition };
+        return clone;
+    }
+
     public override string GetCodeEditionName()
     {
         return DesignSubcode.GetAmericanSubcodeSpecification();

@@ -42,6 +42,16 @@ public class ConnectionHeaderDataCSA : ConnectionHeaderDataCodeBase
     public CodeEditionDataCanada CodeEditionData { get; set; } = new CodeEditionDataCanada();
 
     /// <summary>
+    /// The clone gets its own CodeEditionData, so setting its CodeEdition leaves the original's alone.
+    /// </summary>
+    public override object Clone()
+    {
+        var clone = (ConnectionHeaderDataCSA)base.Clone();
+        clone.CodeEditionData = CodeEditionData == null ? null : new CodeEditionDataCanada() { SteelCodeEdition = CodeEditionData.SteelCodeEdition, ConcreteCodeEdition = CodeEditionData.ConcreteCodeEdition };
+        return clone;
+    }
+
+    /// <summary>
     /// Each name starts with " - " so it can be appended to a code label. Unknown editions give an
     /// empty string.
     /// </summary>

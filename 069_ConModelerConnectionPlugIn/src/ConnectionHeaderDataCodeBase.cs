@@ -24,9 +24,9 @@ namespace ConModeler.ConnectionPlugIn
 
         /// <summary>
         /// MemberwiseClone copies fields shallowly, so reference-type fields in subclasses are
-        /// still shared with the original.
+        /// still shared with the original unless the subclass overrides Clone to copy them.
         /// </summary>
-        public object Clone()
+        public virtual object Clone()
         {
             return MemberwiseClone();
         }

@@ -119,5 +119,17 @@ namespace Tests.ConModelerConnectionPlugIn
 			Assert.Null(data.HeaderData.CodeDependentData);
 			Assert.Equal(GALVENO.ApplicationSettings.PreDesign.InitialAutodesignType.CBFEM, data.HeaderData.InitialAutodesignType);
 		}
+
+		[Fact]
+		public void Setting_the_edition_on_a_cloned_csa_header_leaves_the_original_edition_data()
+		{
+			var data = new ConnectionDataContract();
+			data.HeaderData.DesignCode = CodeType.csCanada;
+			data.HeaderData.CreateCodeDependentDataDefault(new CodeEditionDataCanada { SteelCodeEdition = CanadianCodeEdition.CSA19 });
+
+			data.Clone().HeaderData.GetCSAData().CodeEdition = CanadianCodeEdition.CSA14;
+
+			Assert.Equal(CanadianCodeEdition.CSA19, data.HeaderData.GetCSAData().CodeEditionData.SteelCodeEdition);
+		}
 	}
 }
