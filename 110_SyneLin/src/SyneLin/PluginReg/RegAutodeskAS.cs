@@ -210,17 +210,7 @@ namespace SyneLin.PluginReg
 			}
 
 			var currentAssembly = Assembly.GetExecutingAssembly();
-			string linkInstallPath = Path.Combine(Path.GetDirectoryName(currentAssembly.Location), string.Format("PrideZa.AdvanceSteel{0}.dll", version));
-
-			// Returns without deleting anything unless PrideZa.AdvanceSteel<version>.dll sits
-			// next to this tool. The lookups below only choose a name and do not change the
-			// outcome.
-			if (!File.Exists(linkInstallPath))
-			{
-				return 0;
-			}
-			
-			linkInstallPath = Path.Combine(Path.GetDirectoryName(currentAssembly.Location), string.Format("SyneLin.AdvanceSteel{0}.dll", version));
+			string linkInstallPath = Path.Combine(Path.GetDirectoryName(currentAssembly.Location), string.Format("SyneLin.AdvanceSteel{0}.dll", version));
 			if (!File.Exists(linkInstallPath))
 			{
 				linkInstallPath = Path.Combine(Path.GetDirectoryName(currentAssembly.Location), string.Format("PrideZa.AdvanceSteel{0}.dll", version));
