@@ -223,9 +223,9 @@ namespace SyneLin.BimToConnections.Service
 					project.ProjectData.Author = projectData.Author;
 					project.ProjectData.Date = projectData.DateOfCreate;
 					project.ProjectData.Number = projectData.ProjectNo;
-                    // Settings are read using the country code the project has before it is
-                    // reassigned from the model on the next line.
-                    var itemData = SettingsStorage.ReadData(typeof(SyneLin.WsLib.LibItemData), (new Guid(ConModeler.ConnectionPlugIn.CodeSetupGUID.GetID(project.ProjectData.CountryCode))).ToString());
+                    // Settings are read for the model's code, the one the project is given on the
+                    // next line and whose code setup TypeId is stored below.
+                    var itemData = SettingsStorage.ReadData(typeof(SyneLin.WsLib.LibItemData), (new Guid(ConModeler.ConnectionPlugIn.CodeSetupGUID.GetID(projectData.Code.GetCodeType()))).ToString());
                     project.ProjectData.CountryCode = projectData.Code.GetCodeType();
 					// CodeSetup is set only for the European codes. US and AU keep the default,
 					// and any other code throws.
