@@ -145,7 +145,7 @@ public static class SectionModulusCalculator
         var originalMatrix = new Matrix();
         // Moves the centroid to the origin and rotates by the principal angle, so the bounds
         // become extreme-fibre distances on the principal axes.
-        originalMatrix.Translate(charact.Cgx, charact.Cgy);
+        originalMatrix.Translate(-charact.Cgx, -charact.Cgy);
         // Alpha is in radians and Matrix.Rotate takes degrees, so with alpha = pi/4 this rotates
         // by -45.
         originalMatrix.Rotate(-charact.Alpha/System.Math.PI*180);
