@@ -4,7 +4,9 @@ using GALVENO.ApplicationSettings.PreDesign;
 using GALVENO.Connections.Data;
 using GALVENO.Connections.Data.Detailing;
 using GALVENO.Results.Checks;
+using GALVENO.WsTypes;
 using PrideZa.ConnectionBasicTypes.Data;
+using SyneLin.Common.Parameters;
 using SyneLin.Connections.Data;
 using SyneLin.WsLibCssService;
 using Xunit;
@@ -87,6 +89,24 @@ namespace Tests.GALVENO006
 			Assert.True(results[0].ComparePriority(results[2]) < 0);
 			Assert.True(new Res { Result = CheckResult.NotDone }.ComparePriority(results[1]) > 0);
 			Assert.Null(CheckResultHelper.FirstResultByOrder(new List<Res> { new Res { Result = CheckResult.CheckIsOff } }));
+		}
+	}
+
+	public class AppliedTemplateTests
+	{
+		[Fact]
+		public void Copying_a_template_twice_into_the_same_target_leaves_one_copy_of_each_entry()
+		{
+			var from = new AppliedTemplate();
+			from.PredictionParameters.Parameters.Add(new ParameterData { Id = 1 });
+			from.PredictionParameters.MemberMappings.Add(new MemberPredictorParameter { MemberName = "B1" });
+			var to = new AppliedTemplate();
+
+			AppliedTemplate.Copy(from, to);
+			AppliedTemplate.Copy(from, to);
+
+			Assert.Equal(1, Assert.Single(to.PredictionParameters.Parameters).Id);
+			Assert.Equal("B1", Assert.Single(to.PredictionParameters.MemberMappings).MemberName);
 		}
 	}
 }

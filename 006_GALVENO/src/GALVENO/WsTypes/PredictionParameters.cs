@@ -52,9 +52,8 @@ namespace GALVENO.WsTypes
 			to.TemplateId = from.TemplateId;
 			to.Id = from.Id;
 
-			// PredictionParameters.Copy appends to the target's lists rather than replacing them,
-			// so copying into a target that already holds parameters or mappings leaves
-			// duplicates.
+			// PredictionParameters.Copy replaces the target's parameters and mappings with copies
+			// of the source's.
 			PredictionParameters.Copy(from.PredictionParameters, to.PredictionParameters);
 			to.Operations = from.Operations.ToList();
 			to.Parameters = from.Parameters.ToList();
@@ -144,8 +143,7 @@ namespace GALVENO.WsTypes
 		public List<ParameterData> Parameters = new List<ParameterData>();
 
 		/// <summary>
-		/// Id is not copied, and Parameters and MemberMappings are appended to whatever the target
-		/// already holds.
+		/// Id is not copied; Parameters and MemberMappings replace whatever the target held.
 		/// </summary>
 		public static void Copy(PredictionParameters from, PredictionParameters to)
 		{
@@ -153,6 +151,7 @@ namespace GALVENO.WsTypes
 			to.TemplateHash = from.TemplateHash;
 			to.LoadingComponents = from.LoadingComponents;
 
+			to.Parameters.Clear();
 			foreach (var p in from.Parameters)
 			{
 				// Each parameter is copied into a new ParameterData, so the two lists never share
@@ -163,6 +162,7 @@ namespace GALVENO.WsTypes
 			}
 
 			// members
+			to.MemberMappings.Clear();
 			foreach (var m in from.MemberMappings)
 			{
 				to.MemberMappings.Add(new MemberPredictorParameter
