@@ -75,7 +75,7 @@ namespace GALVENO.StructModel.Libraries.Material.AASHTO
             set { eps0 = value; }
         }
 
-        [Unit(UnitConverterType.Strain)]
+        [Unit(UnitConverterType.Stress)]
         [LimitingValues(ValueLimiting.Min, 0.000001)]
         public override double G
         {
