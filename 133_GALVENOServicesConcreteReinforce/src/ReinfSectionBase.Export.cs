@@ -402,9 +402,9 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 					if (this.PrestressingBarsGroups.Count > 0)
 					{
 						xtext = xtext + "prestressing groups" + Environment.NewLine;
-						// Groups are picked by two separate filters, so a group that is not a slab
-						// mesh and also lies on an edge layer is written in both blocks.
-						IEnumerable<IReinfBarsGroupBase> oldGroups = this.PrestressingBarsGroups.Where(l => !(l is IReinfBarsGroupUniformTwoWaySlab));
+						// A group on an edge layer is written only in the edge block, not also bar
+						// by bar.
+						IEnumerable<IReinfBarsGroupBase> oldGroups = this.PrestressingBarsGroups.Where(l => !(l is IReinfBarsGroupUniformTwoWaySlab) && !(l.Bars is BarTypePosLayerOnCssEdgeInclCover));
 						if (oldGroups != null && oldGroups.Any())
 						{
 							xtext = xtext + "old presstr. groups" + Environment.NewLine;
@@ -430,7 +430,7 @@ namespace GALVENO.Services.Concrete.ReinforcedSection
 						// Other prestressing groups use the IsPrestressGroupOldFormat and
 						// IsPrestressGroupOnCssEdge predicates instead of the type tests used
 						// above.
-						IEnumerable<IReinfBarsGroupBase> otherOldGroups = this.OtherPrestressingBarsGroups.Where(IsPrestressGroupOldFormat);
+						IEnumerable<IReinfBarsGroupBase> otherOldGroups = this.OtherPrestressingBarsGroups.Where(g => IsPrestressGroupOldFormat(g) && !IsPrestressGroupOnCssEdge(g));
 						if (otherOldGroups != null)
 						{
 							if (otherOldGroups.Any())
