@@ -540,7 +540,7 @@ namespace GALVENO.InteropSupport
 		/// <param name="filePath">Destination path</param>
         public override void SerializeProjectData(object reinfSection, double checkTime, string filePath)
 		{
-			var project = new SingleCheckProject(ContStorage, CountryCode.Unknown, true);
+			var project = new SingleCheckProject(ContStorage, CountryCode.SIA, true);
 			var projectData = new GALVENO.ProjectData.ProjectData() {DateOfCreate = System.DateTime.Now, Description = "Data from COM interface (GALVENO.InteropSupport)"  };
 			var concrete = GetDefaultMatConcrete(reinfSection);
 			var reinforcement = GetDefaultMaterialReinforcement(reinfSection);

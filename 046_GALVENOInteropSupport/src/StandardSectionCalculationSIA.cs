@@ -376,8 +376,8 @@ namespace GALVENO.InteropSupport
         {
             // The project uses this instance's container storage, so materials and objects created
             // through matFactory are in the same storage the project reads.
-            var proj = new GALVENO.Concrete.SingleCheckProject.SingleCheckProject(ContStorage, CountryCode.CZ, true);
-            proj.InitProjectOperations(CountryCode.EN);
+            var proj = new GALVENO.Concrete.SingleCheckProject.SingleCheckProject(ContStorage, CountryCode.SIA, true);
+            proj.InitProjectOperations(CountryCode.SIA);
             proj.ProjectOperations.GetProjectData().DateOfCreate = DateTime.Now;
             proj.ProjectOperations.GetProjectData().Description = "Data from COM interface (GALVENO.InteropSupport)";
             // The default concrete and reinforcement materials are taken from the passed section.
