@@ -108,5 +108,15 @@ namespace Tests.GALVENO006
 			Assert.Equal(1, Assert.Single(to.PredictionParameters.Parameters).Id);
 			Assert.Equal("B1", Assert.Single(to.PredictionParameters.MemberMappings).MemberName);
 		}
+
+		[Fact]
+		public void A_copy_of_prediction_parameters_keeps_their_id()
+		{
+			var to = new PredictionParameters();
+
+			PredictionParameters.Copy(new PredictionParameters { Id = 7 }, to);
+
+			Assert.Equal(7, to.Id);
+		}
 	}
 }

@@ -143,10 +143,11 @@ namespace GALVENO.WsTypes
 		public List<ParameterData> Parameters = new List<ParameterData>();
 
 		/// <summary>
-		/// Id is not copied; Parameters and MemberMappings replace whatever the target held.
+		/// Parameters and MemberMappings replace whatever the target held.
 		/// </summary>
 		public static void Copy(PredictionParameters from, PredictionParameters to)
 		{
+			to.Id = from.Id;
 			to.TemplateId = from.TemplateId;
 			to.TemplateHash = from.TemplateHash;
 			to.LoadingComponents = from.LoadingComponents;
